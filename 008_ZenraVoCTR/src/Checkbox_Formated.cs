@@ -1,0 +1,17 @@
+using System.Drawing;
+using System.Windows.Forms;
+using System.Windows.Forms.Design;
+
+namespace ZenraVo.CTR
+{
+    [ToolStripItemDesignerAvailability(ToolStripItemDesignerAvailability.ToolStrip)]
+    public class Checkbox_Formated : CheckBox
+    {
+        public Checkbox_Formated()
+        {
+            // A transparent background lets the toolbar's own rendering show behind the checkbox.
+            BackColor = Color.Transparent;
+        }
+
+    }
+}

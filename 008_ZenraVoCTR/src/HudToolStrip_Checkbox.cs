@@ -1,0 +1,108 @@
+using System;
+using System.Windows.Forms;
+using System.Windows.Forms.Design;
+using System.Drawing;
+using System.Drawing.Design;
+
+
+namespace ZenraVo.CTR
+{
+    [ToolStripItemDesignerAvailability(ToolStripItemDesignerAvailability.ToolStrip)]
+    public class HudToolStrip_Checkbox : ToolStripControlHost
+    {
+
+        public HudToolStrip_Checkbox()
+            : base(new Checkbox_Formated())
+        {
+            BackColor = Color.Transparent;
+        }
+
+        public  Checkbox_Formated ToolsStrip_CheckBox
+        {
+            get 
+            {
+                var c = Control as Checkbox_Formated;
+                return c ;
+            }
+        }
+        public bool Checked
+        {
+            get
+            {
+
+                // Returns false when the hosted control is not a Checkbox_Formated, because the as
+                // cast then yields null.
+                if (ToolsStrip_CheckBox != null) return ToolsStrip_CheckBox.Checked;
+                else return false;
+            }
+            set
+            {
+                // Setting Checked raises the checkbox's CheckedChanged, which reaches the host
+                // through OnCheckedChanged.
+                ToolsStrip_CheckBox.Checked = value;
+            }
+        }
+        public string Text 
+        {
+            get
+            {
+
+                
+                    return ToolsStrip_CheckBox.Text ;
+            }
+            set
+            {
+                ToolsStrip_CheckBox.Text = value;
+            }
+        }
+        protected override void OnSubscribeControlEvents(Control c)
+        {
+            // Call the base so the base events are connected.
+            base.OnSubscribeControlEvents(c);
+
+            // The cast assumes the hosted control is a Checkbox_Formated, as the constructor
+            // supplies; any other control type throws InvalidCastException here.
+            Checkbox_Formated CreateControl = (Checkbox_Formated)c;
+
+
+            CreateControl.CheckedChanged += new EventHandler(ToolsStrip_Checkbox_CheckedChanged);
+            ToolsStrip_CheckBox.Click += new EventHandler(ToolsStrip_CheckBox_Click);
+            
+        }
+        /// <summary>
+        /// Handlers receive the inner checkbox as sender, not this toolbar item.
+        /// </summary>
+        public event EventHandler OnClick;
+        void ToolsStrip_CheckBox_Click(object sender, EventArgs e)
+        {
+            if (OnClick != null)
+                OnClick(sender, e);
+        }
+        public event EventHandler OnCheckedChanged;
+        void ToolsStrip_Checkbox_CheckedChanged(object sender, EventArgs e)
+        {
+            if (OnCheckedChanged != null)
+                OnCheckedChanged(sender, e);
+        }
+
+        /// <summary>
+        /// Removes the CheckedChanged forwarding added in OnSubscribeControlEvents, so the old
+        /// control stops notifying the host.
+        /// </summary>
+        protected override void OnUnsubscribeControlEvents(Control c)
+        {
+            // Call the base method so the basic events are unsubscribed.
+            base.OnUnsubscribeControlEvents(c);
+
+            // Cast the control to a Checkbox_Formated control.
+            Checkbox_Formated CreateControl = (Checkbox_Formated)c;
+
+            // Remove the event handler.
+            CreateControl.CheckedChanged -= new EventHandler(ToolsStrip_Checkbox_CheckedChanged);
+
+            
+
+        }
+
+    }
+}

@@ -1,0 +1,13 @@
+using System.Runtime.InteropServices;
+
+namespace ZenraVo.ICO
+{
+    class clsUser32
+    {
+        /// <summary>
+        /// Takes the handle as int to match SHFILEINFO.hIcon.
+        /// </summary>
+        [DllImport("user32.dll")]
+        public static extern int DestroyIcon(int hIcon);
+    }
+}
