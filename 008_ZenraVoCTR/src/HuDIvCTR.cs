@@ -4,7 +4,7 @@ using PrivaZa;
 
 //Referenzen für Resource Management und Internationalization
 using HuDIvContent.Contract;
-using HuDIvLOG.Contract;
+using ElnoNoIvLOG.Contract;
 
 namespace ZenraVo.CTR
 {

@@ -1,7 +1,7 @@
 using System;
 
 using LorlaLinContent.Contract;
-using LorlaLinLOG.Contract;
+using ElnoNoIvLOG.Contract;
 
 namespace ZenraVo.CTR
 {

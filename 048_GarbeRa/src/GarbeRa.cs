@@ -1,5 +1,5 @@
 using System;
-using LorlaLinLOG.Contract;
+using ElnoNoIvLOG.Contract;
 using System.Windows.Forms;
 using PrivaZa;
 namespace GarbeRa

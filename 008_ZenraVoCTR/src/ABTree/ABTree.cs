@@ -420,7 +420,7 @@ namespace ZenraVo.CTR.ABTree
             {
                 // A missing rights object is only logged here, and nothing is added.
                 if (userRights == null)
-                    MyProviderRef.LogService.Write(LorlaLinLOG.Contract.LogLevel.Fatal,
+                    MyProviderRef.LogService.Write(ElnoNoIvLOG.Contract.LogLevel.Fatal,
                         "Rechteobjekt wurde nicht uebergeben" , this);
                 else if (userRights.hasObjectRight(RightCodeKey, "open",
                             e.Abteilung.ID.ToString()))
