@@ -367,6 +367,7 @@ sealed class Session(TcpClient client, Options opt)
     void Procedure(string name, List<(string Name, bool Out, object Value)> ps)
     {
         string proc = name.Split('.').Last().Trim('[', ']', '"').ToLowerInvariant();
+        lastSql = null;
         try
         {
             using var look = new NpgsqlCommand(@"select n.nspname, p.proname,
