@@ -102,7 +102,7 @@ sealed class TdsIn
         {
             0xA5 or 0xAD or 0x22 => raw,
             0xA7 or 0xAF or 0x23 => Ansi.GetString(raw),
-            _ => Encoding.Unicode.GetString(raw),
+            _ => Encoding.Unicode.GetString(raw).TrimStart('\uFEFF'),
         };
     }
 

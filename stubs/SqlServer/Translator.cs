@@ -214,6 +214,7 @@ static class Translator
                 var msg = t.FirstOrDefault(x => x.K == K.Str);
                 r.Kind = "raise"; r.Message = msg == null ? "" : Unquote(msg.T); return r;
             case "EXEC": case "EXECUTE": t = Exec(t, a); break;
+            case "DELETE" when !IsW(t, b, "FROM", "TOP"): t.Insert(a + 1, Raw(" FROM")); break;
             case "INSERT":
                 int n = IsW(t, b, "INTO") ? Sig(t, b + 1) : b;
                 for (; n < t.Count && (t[n].K is K.Word or K.QIdent || IsOp(t, n, ".")); n++) if (!IsOp(t, n, ".")) r.Table = t[n].T.ToLowerInvariant();

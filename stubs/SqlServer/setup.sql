@@ -20,6 +20,16 @@ create operator <> (leftarg = boolean, rightarg = integer, function = tsql_bool_
 create operator = (leftarg = integer, rightarg = boolean, function = tsql_int_eq);
 create operator <> (leftarg = integer, rightarg = boolean, function = tsql_int_ne);
 
+-- An int compared with a string compares the string's number.
+create function tsql_int_text_eq(integer, text) returns boolean language sql immutable as 'select $1 = $2::integer';
+create function tsql_int_text_ne(integer, text) returns boolean language sql immutable as 'select $1 <> $2::integer';
+create function tsql_text_int_eq(text, integer) returns boolean language sql immutable as 'select $1::integer = $2';
+create function tsql_text_int_ne(text, integer) returns boolean language sql immutable as 'select $1::integer <> $2';
+create operator = (leftarg = integer, rightarg = text, function = tsql_int_text_eq);
+create operator <> (leftarg = integer, rightarg = text, function = tsql_int_text_ne);
+create operator = (leftarg = text, rightarg = integer, function = tsql_text_int_eq);
+create operator <> (leftarg = text, rightarg = integer, function = tsql_text_int_ne);
+
 -- + joins strings; datetime + n / - n adds days; LIKE on numbers compares their text.
 create operator + (leftarg = text, rightarg = text, function = textcat);
 create function tsql_add_days(timestamp, double precision) returns timestamp language sql immutable as 'select $1 + $2 * interval ''1 day''';
@@ -167,3 +177,16 @@ create view information_schema_columns as
          column_name::citext as column_name, ordinal_position::int as ordinal_position, column_default::text as column_default,
          is_nullable::citext as is_nullable, data_type::citext as data_type, character_maximum_length::int as character_maximum_length
     from information_schema.columns where table_schema in ('dbo', 'public');
+
+-- EXEC sp_fkeys 'table': the foreign keys that point at the table.
+create function sp_fkeys(p_table text) returns table (PKTABLE_QUALIFIER text, PKTABLE_OWNER text, PKTABLE_NAME text,
+    PKCOLUMN_NAME text, FKTABLE_QUALIFIER text, FKTABLE_OWNER text, FKTABLE_NAME text, FKCOLUMN_NAME text, KEY_SEQ smallint,
+    UPDATE_RULE smallint, DELETE_RULE smallint, FK_NAME text, PK_NAME text, DEFERRABILITY smallint) language sql stable as $$
+  select current_database()::text, 'dbo', pc.relname::text, pa.attname::text, current_database()::text, 'dbo', fc.relname::text,
+         fa.attname::text, k.n::smallint, (case con.confupdtype when 'c' then 0 else 1 end)::smallint,
+         (case con.confdeltype when 'c' then 0 else 1 end)::smallint, con.conname::text, null::text, 7::smallint
+    from pg_constraint con join pg_class pc on pc.oid = con.confrelid join pg_class fc on fc.oid = con.conrelid
+         cross join lateral unnest(con.confkey, con.conkey) with ordinality k(pk, fk, n)
+         join pg_attribute pa on pa.attrelid = con.confrelid and pa.attnum = k.pk
+         join pg_attribute fa on fa.attrelid = con.conrelid and fa.attnum = k.fk
+   where con.contype = 'f' and pc.relname = lower(regexp_replace(p_table, '^\[?dbo\]?\.|[\[\]]', '', 'gi'))$$;

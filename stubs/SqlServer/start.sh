@@ -43,7 +43,7 @@ if ! psql_db postgres -tAc "select 1 from pg_database where datname = '$DB'" | g
   if [ -d "$SCHEMA" ]; then
     for f in $(ls "$SCHEMA"/*.sql 2>/dev/null | sort); do
       echo "loading $f"
-      PGOPTIONS="-c search_path=dbo,public" psql_db "$DB" < "$f"
+      PGOPTIONS="-c search_path=dbo,public -c client_min_messages=warning" psql_db "$DB" < "$f"
     done
   fi
 fi
