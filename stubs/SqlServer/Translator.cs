@@ -399,10 +399,11 @@ static class Translator
                         if (args.Count < 2) break;
                         string type = MapType(args[0]);
                         var repl = new List<Tok>();
-                        bool style = args.Count > 2 && (type.StartsWith("varchar") || type.StartsWith("char") || type == "text");
-                        repl.Add(Raw(style ? "CAST(tsql_convert(" : "CAST("));
+                        bool style = args.Count > 2 && (type.StartsWith("varchar") || type.StartsWith("char") || type == "text"), date = IsDate(type);
+                        repl.Add(Raw(style ? "CAST(tsql_convert(" : date ? "CAST(tsql_datetime(" : "CAST("));
                         repl.AddRange(args[1]);
-                        if (style) { repl.Add(Raw(", ")); repl.AddRange(args[2]); repl.Add(Raw(")")); }
+                        if (style) { repl.Add(Raw(", ")); repl.AddRange(args[2]); }
+                        if (style || date) repl.Add(Raw(")"));
                         repl.Add(Raw(" AS " + type + ")"));
                         t.RemoveRange(i, c - i + 1); t.InsertRange(i, repl);
                         break;
@@ -418,6 +419,7 @@ static class Translator
                         if (asAt < 0) break;
                         string type = MapType(t.GetRange(asAt + 1, c - asAt - 1));
                         t.RemoveRange(asAt + 1, c - asAt - 1); t.Insert(asAt + 1, Raw(" " + type));
+                        if (IsDate(type)) { t.Insert(asAt, Raw(")")); t.Insert(nx + 1, Raw("tsql_datetime(")); }
                         break;
                     }
                     if (u is "DATEADD" or "DATEDIFF" or "DATEPART" or "DATENAME" && IsOp(t, nx, "("))
@@ -453,6 +455,7 @@ static class Translator
         return string.Concat(t.Select(x => x.T));
     }
 
+    static bool IsDate(string pgType) => pgType is "timestamp" or "date" or "timestamptz";
     static string Identity(Ctx ctx) => "CAST(" + Literal(ctx.Identity) + " AS numeric(38,0))";
 
     /// <summary>A T-SQL type name (tokens) as PostgreSQL's.</summary>

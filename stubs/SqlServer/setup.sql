@@ -57,6 +57,7 @@ create function charindex(text, text, integer default 1) returns integer languag
   'select case when strpos(lower(substr($2, greatest($3, 1))), lower($1)) = 0 then 0 else strpos(lower(substr($2, greatest($3, 1))), lower($1)) + greatest($3, 1) - 1 end';
 create function str(x double precision, n integer default 10, d integer default 0) returns text language sql immutable as
   'select case when length(s) > n then repeat(''*'', n) else lpad(s, n) end from (select round(x::numeric, d)::text as s) q';
+create function str(x boolean, n integer default 10, d integer default 0) returns text language sql immutable as 'select str(x::int, n, d)';
 create function round(double precision, integer) returns double precision language sql immutable as 'select round($1::numeric, $2)::double precision';
 create function isnumeric(text) returns integer language sql immutable as
   $$select case when $1 ~ '^\s*[-+]?(\d+\.?\d*|\.\d+)([eE][-+]?\d+)?\s*$' then 1 else 0 end$$;
@@ -128,6 +129,13 @@ create function tsql_convert(d timestamp, style integer) returns text language s
 create function tsql_convert(x text, style integer) returns text language sql immutable as 'select $1';
 create function tsql_convert(x numeric, style integer) returns text language sql immutable as 'select $1::text';
 create function tsql_convert(x double precision, style integer) returns text language sql immutable as 'select $1::text';
+
+-- CONVERT(datetime, x) and CAST(x AS datetime): SQL Server reads '  5.  3.  2025' as a date, so the blanks
+-- around date separators go before PostgreSQL reads the text (with DateStyle DMY).
+create function tsql_datetime(text) returns text language sql immutable as $$select trim(regexp_replace($1, '\s*([./-])\s*', '\1', 'g'))$$;
+create function tsql_datetime(timestamp) returns timestamp language sql immutable as 'select $1';
+create function tsql_datetime(timestamptz) returns timestamptz language sql immutable as 'select $1';
+create function tsql_datetime(date) returns date language sql immutable as 'select $1';
 
 -- IDENT_CURRENT('table'): the last value of the table's identity (serial) sequence.
 create function ident_current(t text) returns numeric language plpgsql stable as $$
