@@ -13,7 +13,9 @@ sealed class Session(TcpClient client, Options opt)
     readonly TdsOut o = new();
     NpgsqlConnection pg;
     int packetSize = 4096;
-    bool inTx, noexec, stop;
+    bool inTx, noexec, fmtonly, stop;
+    volatile bool watching, attention;
+    readonly object readLock = new();
     long txId, rowCount;
     string lastSql;
     decimal? identity;
@@ -32,7 +34,7 @@ sealed class Session(TcpClient client, Options opt)
                 if ((status & 0x18) != 0 && pg != null)
                 {
                     if (inTx && (status & 0x10) == 0) { Pg("ROLLBACK"); inTx = false; }
-                    noexec = false; o.EnvChangeBytes(18, null, null);
+                    noexec = fmtonly = false; o.EnvChangeBytes(18, null, null);
                 }
                 switch (type)
                 {
@@ -44,6 +46,7 @@ sealed class Session(TcpClient client, Options opt)
                     case 0x06: o.Done(0xFD, TdsOut.Attn, 0, 0); break;
                     default: o.Message(true, 50000, 16, $"TDS message type {type} is not supported by the SQL Server stand-in."); o.Done(0xFD, TdsOut.Error, 0, 0); break;
                 }
+                if (attention) { attention = false; o.Done(0xFD, TdsOut.Attn, 0, 0); }
                 if (!o.Empty) o.Send(net, packetSize);
             }
         }
@@ -196,6 +199,8 @@ sealed class Session(TcpClient client, Options opt)
                     case "skip": o.Done(done, 0, 0, 0); return;
                     case "noexec-on": noexec = true; o.Done(done, 0, 0, 0); return;
                     case "noexec-off": noexec = false; o.Done(done, 0, 0, 0); return;
+                    case "fmtonly-on": fmtonly = true; o.Done(done, 0, 0, 0); return;
+                    case "fmtonly-off": fmtonly = false; o.Done(done, 0, 0, 0); return;
                     case "begin": Begin(); o.Done(done, 0, 0, 0); return;
                     case "commit": case "rollback": End(t.Kind == "commit"); o.Done(done, 0, 0, 0); return;
                     case "return": stop = true; return;
@@ -203,12 +208,14 @@ sealed class Session(TcpClient client, Options opt)
                 }
                 lastSql = t.Sql;
                 if (opt.Verbose) Console.Error.WriteLine("sql: " + t.Sql);
-                if (noexec)
+                bool select = System.Text.RegularExpressions.Regex.IsMatch(t.Sql, @"^\s*(select|with|values)\b", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                if (noexec || fmtonly && !select)
                 {
-                    if (System.Text.RegularExpressions.Regex.IsMatch(t.Sql, @"^\s*(select|insert|update|delete|with|values)\b", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+                    if (noexec && (select || System.Text.RegularExpressions.Regex.IsMatch(t.Sql, @"^\s*(insert|update|delete)\b", System.Text.RegularExpressions.RegexOptions.IgnoreCase)))
                         Query("EXPLAIN " + t.Sql, out _, out _);
                     o.Done(done, 0, 0, 0); return;
                 }
+                if (fmtonly) t.Sql = "SELECT * FROM (" + t.Sql + ") fmtonly LIMIT 0";
                 var res = Query(t.Sql, out var type, out long affected);
                 if (type == StatementType.Insert && t.Table != null) RememberIdentity(t.Table);
                 int cmd = type switch { StatementType.Select => SelectCmd, StatementType.Insert => InsertCmd, StatementType.Update => UpdateCmd, StatementType.Delete => DeleteCmd, _ => 0 };
@@ -250,11 +257,16 @@ sealed class Session(TcpClient client, Options opt)
         {
             using var batch = new NpgsqlBatch(pg) { BatchCommands = { new NpgsqlBatchCommand(sql) } };
             var res = new Result();
-            using (var r = batch.ExecuteReader())
+            watching = true;
+            var watcher = new Thread(() => Watch(batch)) { IsBackground = true };
+            watcher.Start();
+            try
             {
+                using var r = batch.ExecuteReader();
                 if (r.FieldCount > 0) ReadRows(r, res);
                 while (r.NextResult()) { }
             }
+            finally { lock (readLock) watching = false; watcher.Join(); }
             type = batch.BatchCommands[0].StatementType;
             affected = batch.BatchCommands[0].RecordsAffected;
             if (inTx) Pg("RELEASE SAVEPOINT tds_statement");
@@ -264,6 +276,25 @@ sealed class Session(TcpClient client, Options opt)
         {
             Pg("ROLLBACK TO SAVEPOINT tds_statement");
             throw;
+        }
+    }
+
+    /// <summary>While a statement runs, an attention (the client's cancel, sent on a command timeout)
+    /// is the only thing the client can send: read it and cancel the statement in PostgreSQL.</summary>
+    void Watch(NpgsqlBatch batch)
+    {
+        while (watching)
+        {
+            if (!client.Client.Poll(50_000, SelectMode.SelectRead)) continue;
+            lock (readLock)
+            {
+                if (!watching) return;
+                var hdr = new byte[8];
+                if (Fill(hdr) && (hdr[2] << 8 | hdr[3]) > 8) Fill(new byte[(hdr[2] << 8 | hdr[3]) - 8]);
+                attention = true;
+            }
+            try { batch.Cancel(); } catch (Exception) { }
+            return;
         }
     }
 
@@ -286,6 +317,7 @@ sealed class Session(TcpClient client, Options opt)
         for (int i = 0; i < r.FieldCount; i++)
         {
             var sc = schema[i]; var t = types[i]; var vals = res.Rows.Select(x => x[i]).Where(x => x is not DBNull);
+            if (sc.DataTypeName == "void") { res.Cols.Add(null); continue; }
             var c = new Col { Name = r.GetName(i) };
             c.Type = sc.DataTypeName == "tinyint" ? Sql.TinyInt
                 : t == typeof(bool) ? Sql.Bit : t == typeof(short) ? Sql.SmallInt : t == typeof(int) ? Sql.Int
@@ -300,9 +332,8 @@ sealed class Session(TcpClient client, Options opt)
                 c.Scale = (byte)(sc.NumericScale ?? vals.Select(v => (decimal.GetBits((decimal)v)[3] >> 16) & 0xFF).DefaultIfEmpty(0).Max());
                 if (c.Scale > c.Prec) c.Prec = 38;
             }
-            if (c.Type == Sql.NVarChar) c.Max = vals.Any(v => v is string s ? s.Length > 4000 : v.ToString().Length > 4000);
+            if (c.Type == Sql.NVarChar) c.Max = vals.Any(v => (v as string ?? Convert.ToString(v, System.Globalization.CultureInfo.InvariantCulture) ?? "").Length > 4000);
             if (c.Type == Sql.VarBinary) c.Max = vals.Any(v => ((byte[])v).Length > 8000);
-            if (sc.DataTypeName == "void") c = null;
             res.Cols.Add(c);
         }
     }
@@ -433,6 +464,7 @@ sealed class Session(TcpClient client, Options opt)
 
     void Error(Exception e)
     {
+        if (attention) return;
         switch (e)
         {
             case TsqlException t: o.Message(true, t.Number, 16, t.Message); break;
@@ -450,7 +482,7 @@ sealed class Session(TcpClient client, Options opt)
 
     void Log(string sql, Exception e)
     {
-        if (e is PostgresException p && p.SqlState == "P0001" && !opt.Verbose) return;
-        Console.Error.WriteLine($"error: {(e is PostgresException pe ? pe.SqlState + " " + pe.MessageText : e.Message)}\n  in: {sql.Trim()}" + (lastSql != null ? "\n  as: " + lastSql : ""));
+        if (attention || e is PostgresException p && p.SqlState == "P0001" && !opt.Verbose) return;
+        Console.Error.WriteLine($"error: {(e is PostgresException pe ? pe.SqlState + " " + pe.MessageText : e is TsqlException ? e.Message : e.ToString())}\n  in: {sql.Trim()}" + (lastSql != null ? "\n  as: " + lastSql : ""));
     }
 }

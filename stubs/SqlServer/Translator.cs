@@ -24,7 +24,7 @@ sealed class TsqlException(int number, string message) : Exception(message) { pu
 /// <summary>What one statement turned into.</summary>
 sealed class Translated
 {
-    public string Kind = "sql";      // sql, skip, begin, commit, rollback, noexec-on, noexec-off, return, raise
+    public string Kind = "sql";      // sql, skip, begin, commit, rollback, noexec-on/off, fmtonly-on/off, return, raise
     public string Sql, Table, Message;
     public Dictionary<string, string> Names = new();   // lower-case name -> spelling in the statement
     public HashSet<string> Funcs = new();               // names used only as functions (unnamed columns)
@@ -184,7 +184,6 @@ static class Translator
 
     // ---- one statement ----
 
-    static readonly HashSet<string> SetOptions = new() { "NOCOUNT", "ANSI_NULLS", "ANSI_WARNINGS", "ANSI_PADDING", "ANSI_NULL_DFLT_ON", "QUOTED_IDENTIFIER", "ARITHABORT", "CONCAT_NULL_YIELDS_NULL", "DATEFORMAT", "LANGUAGE", "TEXTSIZE", "XACT_ABORT", "IMPLICIT_TRANSACTIONS", "DATEFIRST", "DEADLOCK_PRIORITY", "LOCK_TIMEOUT", "TRANSACTION", "ROWCOUNT", "STATISTICS", "FMTONLY", "NUMERIC_ROUNDABORT", "CURSOR_CLOSE_ON_COMMIT", "CONTEXT_INFO" };
     static readonly HashSet<string> Hints = new() { "NOLOCK", "READUNCOMMITTED", "UPDLOCK", "ROWLOCK", "HOLDLOCK", "READPAST", "TABLOCK", "TABLOCKX", "PAGLOCK", "XLOCK", "NOWAIT", "READCOMMITTED", "REPEATABLEREAD", "SERIALIZABLE", "NOEXPAND", "FASTFIRSTROW" };
 
     public sealed class Ctx
@@ -202,8 +201,8 @@ static class Translator
         string u0 = a < t.Count && t[a].K == K.Word ? t[a].U : "", u1 = b < t.Count && t[b].K == K.Word ? t[b].U : "";
         switch (u0)
         {
-            case "SET" when u1 == "NOEXEC": r.Kind = IsW(t, Sig(t, b + 1), "ON") ? "noexec-on" : "noexec-off"; return r;
-            case "SET" when SetOptions.Contains(u1): case "USE": case "GO": case "PRINT": case "SAVE": r.Kind = "skip"; return r;
+            case "SET" when u1 is "NOEXEC" or "FMTONLY": r.Kind = u1.ToLowerInvariant() + (IsW(t, Sig(t, b + 1), "ON") ? "-on" : "-off"); return r;
+            case "SET" when b < t.Count && t[b].K == K.Word: case "USE": case "GO": case "PRINT": case "SAVE": r.Kind = "skip"; return r;
             case "SET" when b < t.Count && t[b].K == K.Param: case "DECLARE": case "WHILE":
                 throw new TsqlException(102, "The SQL Server stand-in does not run T-SQL variables or loops: " + string.Concat(toks.Select(x => x.T)).Trim());
             case "BEGIN": r.Kind = "begin"; return r;

@@ -29,7 +29,9 @@ fi
 mkdir -p "$PGDIR"
 [ "$(id -u)" = 0 ] && chown postgres "$PGDIR"
 if [ ! -f "$PGDIR/data/PG_VERSION" ]; then
-  as_pg "$PGBIN/initdb" -D "$PGDIR/data" -U postgres -A trust -E UTF8 --locale=C.UTF-8 >/dev/null
+  # ICU German collation: ORDER BY sorts umlauts as SQL Server's Latin1_General does
+  as_pg "$PGBIN/initdb" -D "$PGDIR/data" -U postgres -A trust -E UTF8 --locale=C.UTF-8 \
+    --locale-provider=icu --icu-locale=de-DE >/dev/null
 fi
 if ! as_pg "$PGBIN/pg_ctl" -D "$PGDIR/data" status >/dev/null 2>&1; then
   as_pg "$PGBIN/pg_ctl" -D "$PGDIR/data" -l "$PGDIR/postgres.log" -w \
