@@ -14,8 +14,10 @@ sealed class Session(TcpClient client, Options opt)
     NpgsqlConnection pg;
     int packetSize = 4096;
     bool inTx, noexec, fmtonly, stop;
-    volatile bool watching, attention;
+    volatile bool attention, closed;
+    NpgsqlBatch running;
     readonly object readLock = new();
+    readonly ManualResetEventSlim runningSignal = new();
     long txId, rowCount;
     string lastSql;
     decimal? identity;
@@ -26,6 +28,7 @@ sealed class Session(TcpClient client, Options opt)
 
     public void Run()
     {
+        new Thread(Watch) { IsBackground = true }.Start();
         try
         {
             while (Read(out int type, out int status, out byte[] payload))
@@ -52,7 +55,7 @@ sealed class Session(TcpClient client, Options opt)
         }
         catch (Exception e) when (e is IOException or SocketException or ObjectDisposedException) { }
         catch (Exception e) { Console.Error.WriteLine("session failed: " + e); }
-        finally { pg?.Dispose(); client.Dispose(); }
+        finally { closed = true; runningSignal.Set(); pg?.Dispose(); client.Dispose(); }
     }
 
     bool Read(out int type, out int status, out byte[] payload)
@@ -257,16 +260,14 @@ sealed class Session(TcpClient client, Options opt)
         {
             using var batch = new NpgsqlBatch(pg) { BatchCommands = { new NpgsqlBatchCommand(sql) } };
             var res = new Result();
-            watching = true;
-            var watcher = new Thread(() => Watch(batch)) { IsBackground = true };
-            watcher.Start();
+            lock (readLock) { running = batch; runningSignal.Set(); }
             try
             {
                 using var r = batch.ExecuteReader();
                 if (r.FieldCount > 0) ReadRows(r, res);
                 while (r.NextResult()) { }
             }
-            finally { lock (readLock) watching = false; watcher.Join(); }
+            finally { lock (readLock) { running = null; runningSignal.Reset(); } }
             type = batch.BatchCommands[0].StatementType;
             affected = batch.BatchCommands[0].RecordsAffected;
             if (inTx) Pg("RELEASE SAVEPOINT tds_statement");
@@ -281,20 +282,22 @@ sealed class Session(TcpClient client, Options opt)
 
     /// <summary>While a statement runs, an attention (the client's cancel, sent on a command timeout)
     /// is the only thing the client can send: read it and cancel the statement in PostgreSQL.</summary>
-    void Watch(NpgsqlBatch batch)
+    void Watch()
     {
-        while (watching)
+        while (true)
         {
-            if (!client.Client.Poll(50_000, SelectMode.SelectRead)) continue;
+            runningSignal.Wait();
+            if (closed) return;
+            if (!client.Client.Poll(20_000, SelectMode.SelectRead)) continue;
+            NpgsqlBatch b;
             lock (readLock)
             {
-                if (!watching) return;
+                if ((b = running) == null) continue;
                 var hdr = new byte[8];
                 if (Fill(hdr) && (hdr[2] << 8 | hdr[3]) > 8) Fill(new byte[(hdr[2] << 8 | hdr[3]) - 8]);
                 attention = true;
             }
-            try { batch.Cancel(); } catch (Exception) { }
-            return;
+            try { b.Cancel(); } catch (Exception) { }
         }
     }
 
