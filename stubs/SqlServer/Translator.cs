@@ -445,6 +445,7 @@ static class Translator
                     {
                         t[i] = Raw("dbo.information_schema_" + t[nx + 1].T.ToLowerInvariant()); t.RemoveRange(i + 1, nx + 1 - i); break;
                     }
+                    if (u == "CROSS" && IsW(t, nx, "APPLY")) { t[nx] = Raw("JOIN LATERAL"); break; }
                     if (u is "CHAR" or "NCHAR" && IsOp(t, nx, "(") && !IsW(t, Prev(t, i), "AS")) { t[i] = Raw("chr"); break; }
                     if (k.T.Any(ch => ch > 127)) t[i] = Raw(Quote(k.T));
                     break;

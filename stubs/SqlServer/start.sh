@@ -1,6 +1,6 @@
 #!/bin/bash
-# Stand-in for SQL Server: starts PostgreSQL in its own data folder and the TDS stand-in in front
-# of it, unless they already run. The first start creates the database, loads setup.sql and then
+# Stand-in for SQL Server: starts PostgreSQL in its own data folder (reachable only through a unix
+# socket in that folder) and the TDS stand-in in front of it, unless they already run. The first start creates the database, loads setup.sql and then
 # every *.sql of 046_ZenraVoDatabase/sql in name order.
 # Settings (environment): ZENRAVO_PGDIR (/tmp/zenravo-pg), ZENRAVO_PGPORT (5432), ZENRAVO_SQLPORT (1433),
 # ZENRAVO_DB (zenravo), ZENRAVO_SCHEMA (046_ZenraVoDatabase/sql), ZENRAVO_RESET=1 drops and reloads the database.
@@ -35,7 +35,7 @@ if [ ! -f "$PGDIR/data/PG_VERSION" ]; then
 fi
 if ! as_pg "$PGBIN/pg_ctl" -D "$PGDIR/data" status >/dev/null 2>&1; then
   as_pg "$PGBIN/pg_ctl" -D "$PGDIR/data" -l "$PGDIR/postgres.log" -w \
-    -o "-p $PGPORT -k $PGDIR -c listen_addresses=127.0.0.1" start >/dev/null
+    -o "-p $PGPORT -k $PGDIR -c listen_addresses=''" start >/dev/null
 fi
 
 [ -n "$ZENRAVO_RESET" ] && psql_db postgres -c "drop database if exists \"$DB\" with (force)"
@@ -58,6 +58,7 @@ if ! port_open "$SQLPORT"; then
   for i in $(seq 1 60); do port_open "$SQLPORT" && break; sleep 0.5; done
   port_open "$SQLPORT" || { echo "stand-in did not start, see $PGDIR/sqlserver.log"; exit 1; }
 fi
-echo "SQL Server stand-in on 127.0.0.1:$SQLPORT (PostgreSQL $PGDIR, port $PGPORT, database $DB; log $PGDIR/sqlserver.log)"
+echo "SQL Server stand-in on 127.0.0.1:$SQLPORT (log $PGDIR/sqlserver.log)"
+echo "PostgreSQL: psql -h $PGDIR -p $PGPORT -U postgres $DB (unix socket only)"
 echo "connection string: Data Source=127.0.0.1,$SQLPORT;Initial Catalog=ZenraVo;User ID=zenravo;Password=zenravo"
 stop_hint
