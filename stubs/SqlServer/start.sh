@@ -51,7 +51,7 @@ if ! psql_db postgres -tAc "select 1 from pg_database where datname = '$DB'" | g
 fi
 
 if ! port_open "$SQLPORT"; then
-  dotnet build "$HERE/SqlServer.csproj" -c Release -o "$HERE/bin/Release" -nologo -v q >/dev/null
+  dotnet build "$HERE/SqlServer.csproj" -c Release -o "$HERE/bin/Release" -nologo -v:q -clp:ErrorsOnly
   nohup dotnet "$HERE/bin/Release/SqlServer.dll" --port "$SQLPORT" --names "$SCHEMA" \
     --pg "Host=$PGDIR;Port=$PGPORT;Username=postgres;Database=$DB" >"$PGDIR/sqlserver.log" 2>&1 &
   echo $! >"$PGDIR/sqlserver.pid"
