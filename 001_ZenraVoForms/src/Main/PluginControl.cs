@@ -4,12 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 namespace ZenraVo.Forms.Main {
-    public class PluginDetails {
-        public object plugin;
-        public Image moduleImage = null;
-        public Image moduleImageHover = null;
-    }
-
     public class PluginControl : UserControl {
         private Types.AvailablePlugin _plugin;
         private string _pluginname = "";

@@ -27,8 +27,6 @@ namespace ZenraVo.Forms.Overview
 {
     public partial class Overview : WeifenLuo.WinFormsUI.Docking.DockContent, ITF.IContentNotifier
     {
-        private CTR.VirtualTreeBuilderInventar virtualTreeBuilder;
-
         private void loadSavedFilter()
         {
             // Clearing first stops repeated loads from adding duplicate menu entries.
