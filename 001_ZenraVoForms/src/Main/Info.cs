@@ -12,7 +12,7 @@ using System.Reflection;
 using System.Diagnostics;
 using System.Management;
 using System.Linq;
-using ZenraVo.EXCEL;
+using DormeVo;
 
 namespace ZenraVo.Forms.Main
 {
