@@ -6,11 +6,12 @@ using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 using ElnoNoIvContent.Contract;
 using ElnoNoIvLOG.Contract;
-using ElnoNoIvRessourceManager.Contract;
+using HuDIvRessourceManager.Contract;
 using ZenraVo.BLL;
 using ZenraVo.Component;
 using ZenraVo.Forms.Login;
 using ZenraVo.Forms.Report;
+using HuDREPORTS;
 
 namespace ZenraVo.Forms.Main
 {
@@ -383,10 +384,16 @@ namespace ZenraVo.Forms.Main
             return null;
         }
 
+        /// <summary>
+        /// Plugin windows too are closed for good: the next login creates new plugins.
+        /// </summary>
         private void CloseAllContents()
         {
             foreach (IDockContent content in new List<IDockContent>(dockPanelMain.Contents))
+            {
+                content.DockHandler.HideOnClose = false;
                 content.DockHandler.Close();
+            }
         }
 
         #endregion
