@@ -52,7 +52,7 @@ namespace ZenraVo.Forms.Main
             this.dockPanelMain.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dockPanelMain.DocumentStyle = WeifenLuo.WinFormsUI.Docking.DocumentStyle.DockingWindow;
             this.dockPanelMain.Name = "dockPanelMain";
-            this.dockPanelMain.Theme = new ZenraVo.DockPanelTheme.PlainTheme();
+            this.dockPanelMain.Theme = new WeifenLuo.WinFormsUI.Docking.PlainTheme();
             // 
             // msMain
             // 
