@@ -61,7 +61,7 @@ namespace SQLMERGXLib {
   [TypeLibType(((short)(TypeLibTypeFlags.FCanCreate)))]
   [ClassInterface(((short)(ClassInterfaceType.None)))]
   [ComSourceInterfaces(typeof(_SQLMergeEvents))]
-  public class SQLMergeClass : ISQLMerge, SQLMerge, _SQLMergeEvents_Event {
+  public partial class SQLMergeClass : ISQLMerge, SQLMerge, _SQLMergeEvents_Event {
     
     [DispId(35)]
     [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
@@ -242,7 +242,7 @@ namespace SQLMERGXLib {
     }
     
     public void Dispose() {
-      this.Finalize();
+      this.Unadvise();
       System.GC.SuppressFinalize(this);
     }
   }
