@@ -73,7 +73,7 @@ namespace ARMSoft.FlexibleTreeView
                     : c.TextAlign.ToString().EndsWith("Center") ? HorizontalAlignment.Center : HorizontalAlignment.Left).Name = c.Name;
             Items.Clear();
             AddRows(Root, 0);
-            if (options.Column.AutoFitColumns && Items.Count > 0) AutoResizeColumns(ColumnHeaderAutoResizeStyle.ColumnContent);
+            if (options.Column.AutoFitColumns && Items.Count > 0) AutoResizeColumns(ColumnHeaderAutoResizeStyle.HeaderSize);
         }
 
         private void AddRows(Node parent, int level)
