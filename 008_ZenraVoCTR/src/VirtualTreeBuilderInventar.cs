@@ -7,7 +7,7 @@ using Infralution.Controls.VirtualTree;
 
 namespace ZenraVo.CTR
 {
-	public class VirtualTreeBuilderInventar : VirtualTreeBuilder
+	public partial class VirtualTreeBuilderInventar : VirtualTreeBuilder
 	{
 		string mSTDInventarnummer;
 

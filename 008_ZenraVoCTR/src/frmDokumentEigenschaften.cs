@@ -379,7 +379,7 @@ namespace ZenraVo.CTR
 
                 System.IO.FileInfo oFileInfo = new System.IO.FileInfo(DocProp.strDateiName);
                 
-                ICO.clsElnoNoGraphic oGraphic = new ICO.clsElnoNoGraphic();
+                ICO.clsHuDGraphic oGraphic = new ICO.clsHuDGraphic();
 
                 // The thumbnail is limited to 300. DocProp.strDateiName was copied from this
                 // field, so both name the same file.

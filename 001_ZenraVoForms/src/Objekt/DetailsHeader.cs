@@ -370,7 +370,7 @@ namespace ZenraVo.Forms.Objekt
                     string sDateiname = ofd.FileName;
                     FileInfo fileInfo = new FileInfo(sDateiname);
 
-                    ICO.clsElnoNoGraphic gr = new ICO.clsElnoNoGraphic();
+                    ICO.clsHuDGraphic gr = new ICO.clsHuDGraphic();
                     // The thumbnail is built before the record check, so it is also available for
                     // a record that is not saved yet.
                     Bitmap img = gr.getFileThumbnailByFileName(sDateiname, 1000);
@@ -450,7 +450,7 @@ namespace ZenraVo.Forms.Objekt
                     string sDateiname = ofd.FileName;
                     FileInfo fileInfo = new FileInfo(sDateiname);
 
-                    ICO.clsElnoNoGraphic gr = new ICO.clsElnoNoGraphic();
+                    ICO.clsHuDGraphic gr = new ICO.clsHuDGraphic();
                     Bitmap img = gr.getFileThumbnailByFileName(sDateiname, 1000);
 
                     if (objekt != null)

@@ -462,7 +462,7 @@ namespace ZenraVo.Forms.Objekt
         private void fillObjektDokumente()
         {
             DataTable tblDokumente = GlobalData.DB.getObjektDokumente_Einsatzrelevant(objekt.ID,true);
-            clsElnoNoGraphic ico = new clsElnoNoGraphic();
+            clsHuDGraphic ico = new clsHuDGraphic();
 
             lvDokumente.Items.Clear();
 

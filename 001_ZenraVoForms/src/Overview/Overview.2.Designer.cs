@@ -66,8 +66,8 @@ namespace ZenraVo.Forms.Overview
             this.toolStripMenuItem3 = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
-            this.checkBoxInaktiveInventare = new ZenraVo.CTR.ElnonoToolStrip_Checkbox();
-            this.checkBoxShow0MengenInventare = new ZenraVo.CTR.ElnonoToolStrip_Checkbox();
+            this.checkBoxInaktiveInventare = new ZenraVo.CTR.HudToolStrip_Checkbox();
+            this.checkBoxShow0MengenInventare = new ZenraVo.CTR.HudToolStrip_Checkbox();
             this.tsbtnPagingRight = new System.Windows.Forms.ToolStripButton();
             this.tslblPaging = new System.Windows.Forms.ToolStripLabel();
             this.tsbtnPagingLeft = new System.Windows.Forms.ToolStripButton();

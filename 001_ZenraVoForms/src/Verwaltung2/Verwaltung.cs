@@ -20,7 +20,7 @@ using ZenraVo.Forms.Verwaltung2.Intern;
 using ZenraVo.Forms.Verwaltung2.Brandschau;
 using ZenraVo.Forms.Verwaltung2.App;
 using WeifenLuo.WinFormsUI.Docking;
-using RaltaNo.ctrlRightsManagement;
+using RaltaNo.ctrlUserRightsManagement;
 using System.Xml;
 using GarbeRa;
 using ZenraVo.ITF;

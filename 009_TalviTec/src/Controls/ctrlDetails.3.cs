@@ -50,7 +50,7 @@ namespace TalviTec.Controls
                 sPreis = dPreisTest.ToString("F2");
             string sNotiz = Convert.ToString(HFldMaterialNotiz.Wert);
 
-            HuDListViewItem materialItem;
+            ElnoNoListViewItem materialItem;
 
             if (chkMaterialLagermaterial.Checked)
             {
@@ -99,7 +99,7 @@ namespace TalviTec.Controls
             // added.
             if (btnMaterialDelete.Enabled)
             {
-                materialItem = (HuDListViewItem)HuDlvVerbrauchsmaterial.SelectedItems[0];
+                materialItem = (ElnoNoListViewItem)HuDlvVerbrauchsmaterial.SelectedItems[0];
             }
             else
             {
@@ -195,7 +195,7 @@ namespace TalviTec.Controls
                 "" 
             };
 
-            this.newZeitItem = new HuDListViewItem(subItemKeys[0]);
+            this.newZeitItem = new ElnoNoListViewItem(subItemKeys[0]);
             for (int i = 1; i < this.HuDlvArbeitszeiten.Columns.Count; i++)
             {
                 this.newZeitItem.SubItems.Add(subItemKeys[i]);
@@ -246,10 +246,10 @@ namespace TalviTec.Controls
             {
                 personal = personalDB.GetPersonal(Convert.ToInt32(HFldZeitAusgefuehrtVon.WertID));
             }
-            HuDListViewItem zeitItem;
+            ElnoNoListViewItem zeitItem;
             if (this.btnZeitDelete.Enabled)
             {
-                zeitItem = (HuDListViewItem)HuDlvArbeitszeiten.SelectedItems[0];
+                zeitItem = (ElnoNoListViewItem)HuDlvArbeitszeiten.SelectedItems[0];
             }
             else
             {
@@ -616,7 +616,7 @@ namespace TalviTec.Controls
                 // "3,50" or "3.50" depending on the culture.
                 int i = 0;
                 while (dtMaterial.Columns[i].Caption.EndsWith("ID") && i < dtMaterial.Columns.Count) i++;
-                HuDListViewItem materialItem = new HuDListViewItem(dtRow[i].ToString());
+                ElnoNoListViewItem materialItem = new ElnoNoListViewItem(dtRow[i].ToString());
                 i++;
                 for (; i < dtRow.ItemArray.GetLength(0); i++)
                 {
@@ -656,7 +656,7 @@ namespace TalviTec.Controls
                 // skipped and the rest become subitems.
                 int i = 0;
                 while (dtZeit.Columns[i].Caption.EndsWith("ID") && i < dtZeit.Columns.Count) i++;
-                HuDListViewItem zeitItem = new HuDListViewItem(dtRow[i].ToString());
+                ElnoNoListViewItem zeitItem = new ElnoNoListViewItem(dtRow[i].ToString());
                 i++;
                 for (; i < dtRow.ItemArray.GetLength(0); i++)
                 {

@@ -15,11 +15,11 @@ namespace TalviTec.Controls
 
         private bool ControlChanged(Control ctrl)
         {
-            // Hidden controls normally count as unchanged, but TabPage, TextBox and HuDListView
+            // Hidden controls normally count as unchanged, but TabPage, TextBox and ElnoNoListView
             // are still checked while hidden: pages on inactive tabs report Visible as false, and
             // these controls keep their data when not shown.
             if ((!ctrl.Visible) && (ctrl.GetType().Name != "TabPage")
-                && (ctrl.GetType().Name != "TextBox") && (ctrl.GetType().Name != "HuDListView"))
+                && (ctrl.GetType().Name != "TextBox") && (ctrl.GetType().Name != "ElnoNoListView"))
                 { return false; }
             
             // Dispatch goes by the exact runtime type name, so a subclass of any listed control
@@ -44,10 +44,10 @@ namespace TalviTec.Controls
                     // Convert.ToBoolean returns false for a null Tag, so an unchecked box with no
                     // baseline counts as unchanged.
                     CheckBox cb = (CheckBox)ctrl; return !cb.Checked.Equals(Convert.ToBoolean(cb.Tag));
-                case ("HuDListView"):
+                case ("ElnoNoListView"):
                     // The list's baseline is the CSV text of its rows, stored in Tag when it was
                     // loaded; any added, removed or edited row changes the text.
-                    HuDListView lv = (HuDListView)ctrl; return !GetCSV(lv).Equals(ctrl.Tag + "");
+                    ElnoNoListView lv = (ElnoNoListView)ctrl; return !GetCSV(lv).Equals(ctrl.Tag + "");
 
                 case ("Button"):
                 case ("ctrlDetails"):
@@ -112,7 +112,7 @@ namespace TalviTec.Controls
                 case ("ctrlDetails"):
                 case ("FlowLayoutPanel"):
                 case ("GroupBox"):
-                case ("HuDListView"):
+                case ("ElnoNoListView"):
                 case ("Label"):
                 case ("LinkLabel"):
                 case ("NumericUpDown"):

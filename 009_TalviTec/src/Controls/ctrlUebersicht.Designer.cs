@@ -30,7 +30,7 @@ namespace TalviTec.Controls
         {
             this.components = new System.ComponentModel.Container();
             this.imgLst = new System.Windows.Forms.ImageList(this.components);
-            this.huDlvBuchungen = new ZenraVo.CTR.HuDListView();
+            this.huDlvBuchungen = new ZenraVo.CTR.ElnoNoListView();
             this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.historieAnzeigenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.bearbeitenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -168,7 +168,7 @@ namespace TalviTec.Controls
         #endregion
 
         private System.Windows.Forms.ImageList imgLst;
-        private ZenraVo.CTR.HuDListView huDlvBuchungen;
+        private ZenraVo.CTR.ElnoNoListView huDlvBuchungen;
         private System.Windows.Forms.ToolStrip toolStrip1;
         private System.Windows.Forms.ToolStripButton tsbtnNew;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;

@@ -32,7 +32,7 @@ namespace DalveDor.Verwaltung
         private System.Windows.Forms.ColumnHeader colTelefon;
         private System.Windows.Forms.Splitter splitter2;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator4;
-        private ZenraVo.CTR.ElnonoToolStrip_Checkbox tscbAktivesPersonal;
+        private ZenraVo.CTR.HudToolStrip_Checkbox tscbAktivesPersonal;
         private System.Windows.Forms.ToolStripButton tsbAktenzeichen;
         private System.Windows.Forms.ToolStripButton tsbRechte;
         private System.Windows.Forms.ToolStripButton tsbWareneingangsStandorte;
@@ -498,7 +498,7 @@ namespace DalveDor.Verwaltung
             this.tslblBenutzerSuchen = new System.Windows.Forms.ToolStripLabel();
             this.tstxtSuchen = new System.Windows.Forms.ToolStripTextBox();
             this.toolStripSeparator4 = new System.Windows.Forms.ToolStripSeparator();
-            this.tscbAktivesPersonal = new ZenraVo.CTR.ElnonoToolStrip_Checkbox();
+            this.tscbAktivesPersonal = new ZenraVo.CTR.HudToolStrip_Checkbox();
             this.ListView1 = new System.Windows.Forms.ListView();
             this.colVorname = new System.Windows.Forms.ColumnHeader();
             this.colNachname = new System.Windows.Forms.ColumnHeader();

@@ -145,7 +145,7 @@ namespace WelsaLia.Controls {
         /// "Plan.pdf" with no thumbnail gets key ".pdf".
         /// </summary>
         private void createListviewItems(ListView lvTarget, DataTable dt) {
-            clsElnoNoGraphic _ElnoNoGraphic = new clsElnoNoGraphic();
+            clsHuDGraphic _ElnoNoGraphic = new clsHuDGraphic();
             foreach (DataRow row in dt.Rows) {
                 String ID = (row["ID"]).ToString();
                 String name = (row["Name"]).ToString();

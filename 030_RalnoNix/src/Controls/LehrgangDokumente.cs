@@ -180,7 +180,7 @@ namespace RalnoNix.Controls
 
         private void createListviewItems(ListView lvTarget, DataTable dt)
         {
-            clsElnoNoGraphic gHelp = new clsElnoNoGraphic();
+            clsHuDGraphic gHelp = new clsHuDGraphic();
             
             foreach (System.Data.DataRow row in dt.Rows)
             {

@@ -76,8 +76,8 @@ namespace EvriRo.Forms
             this.listeGesamtübersichtToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.listeLehrgängeQualifikationenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.listeAltersstrukturToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.cbLehrgaengeFlach = new ZenraVo.CTR.ElnonoToolStrip_Checkbox();
-            this.cbQualifikationenFlach = new ZenraVo.CTR.ElnonoToolStrip_Checkbox();
+            this.cbLehrgaengeFlach = new ZenraVo.CTR.HudToolStrip_Checkbox();
+            this.cbQualifikationenFlach = new ZenraVo.CTR.HudToolStrip_Checkbox();
             this.tsSepFlacheDarstellungen = new System.Windows.Forms.ToolStripSeparator();
             this.tsbtnOrganigramm = new System.Windows.Forms.ToolStripButton();
             this.tsBTnBerichte = new System.Windows.Forms.ToolStripDropDownButton();

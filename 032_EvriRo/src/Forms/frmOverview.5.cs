@@ -50,8 +50,8 @@ namespace EvriRo.Forms
 
         private ToolStripMenuItem tsbtnAnsichtQualifikationen;
         private ToolStripMenuItem tsbtnAnsichtLehrgaenge;
-        private ElnonoToolStrip_Checkbox cbQualifikationenFlach;
-        private ElnonoToolStrip_Checkbox cbLehrgaengeFlach;
+        private HudToolStrip_Checkbox cbQualifikationenFlach;
+        private HudToolStrip_Checkbox cbLehrgaengeFlach;
 
 
         private TextBox txtSearch;

@@ -90,8 +90,8 @@ namespace EvriRo.Forms
         private ToolStripMenuItem tsbtnAnsichtQualifikationen;
         private ToolStripMenuItem tsbtnAnsichtLehrgaenge;
         private ToolStripSeparator tsSepFlacheDarstellungen;
-        private ElnonoToolStrip_Checkbox cbQualifikationenFlach;
-        private ElnonoToolStrip_Checkbox cbLehrgaengeFlach;
+        private HudToolStrip_Checkbox cbQualifikationenFlach;
+        private HudToolStrip_Checkbox cbLehrgaengeFlach;
         private Panel panelTop;
         private ToolStripMenuItem inZwischenablageKopierenToolStripMenuItem;
         private ToolStripMenuItem selektivenFilterSetzenToolStripMenuItem1;

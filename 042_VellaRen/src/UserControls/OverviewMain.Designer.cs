@@ -32,9 +32,9 @@ namespace VellaRen.UserControls
         private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabelAnzahlDS;
         private System.Windows.Forms.ToolStrip toolStripMainActions;
         private System.Windows.Forms.ToolStripLabel toolStripLabelBuchungstag;
-        private ZenraVo.CTR.ElnonoToolsStrip_Datetime datetimePicker_BuchungenVom;
+        private ZenraVo.CTR.HudToolsStrip_Datetime datetimePicker_BuchungenVom;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator16;
-        private ZenraVo.CTR.ElnonoToolStrip_Checkbox checkBoxOnlyOwn;
+        private ZenraVo.CTR.HudToolStrip_Checkbox checkBoxOnlyOwn;
         private System.ComponentModel.BackgroundWorker backgroundWorkerVerbrauchsdaten;
         private System.Windows.Forms.ToolStrip toolStripSearch;
         private System.Windows.Forms.ToolStripLabel toolStripLabelSearchCriterion;
@@ -295,9 +295,9 @@ namespace VellaRen.UserControls
           this.toolStripButtonResetFilter = new System.Windows.Forms.ToolStripButton();
           this.toolStripMainActions = new System.Windows.Forms.ToolStrip();
           this.toolStripLabelBuchungstag = new System.Windows.Forms.ToolStripLabel();
-          this.datetimePicker_BuchungenVom = new ZenraVo.CTR.ElnonoToolsStrip_Datetime();
+          this.datetimePicker_BuchungenVom = new ZenraVo.CTR.HudToolsStrip_Datetime();
           this.toolStripSeparator16 = new System.Windows.Forms.ToolStripSeparator();
-          this.checkBoxOnlyOwn = new ZenraVo.CTR.ElnonoToolStrip_Checkbox();
+          this.checkBoxOnlyOwn = new ZenraVo.CTR.HudToolStrip_Checkbox();
           this.toolStripButtonRefresh = new System.Windows.Forms.ToolStripButton();
           this.statusStripMain = new System.Windows.Forms.StatusStrip();
           this.toolStripStatusLabelAnzahlDS_ = new System.Windows.Forms.ToolStripStatusLabel();

@@ -715,7 +715,7 @@ namespace NordeTro.Forms
         {
             try
             {
-                clsElnoNoGraphic elnonoGraphics = new clsElnoNoGraphic();
+                clsHuDGraphic elnonoGraphics = new clsHuDGraphic();
                 htDokumente = new Hashtable();
                 Hashtable htDokumentenNamen = new Hashtable();
 

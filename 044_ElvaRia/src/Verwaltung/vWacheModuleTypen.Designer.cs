@@ -41,7 +41,7 @@ namespace ElvaRia.Verwaltung
             this.toolStripModultyp = new System.Windows.Forms.ToolStrip();
             this.tsbtnUp = new System.Windows.Forms.ToolStripButton();
             this.tsbtnDown = new System.Windows.Forms.ToolStripButton();
-            this.huDListView1 = new ZenraVo.CTR.HuDListView();
+            this.huDListView1 = new ZenraVo.CTR.ElnoNoListView();
             this.toolStripModultyp.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -185,7 +185,7 @@ namespace ElvaRia.Verwaltung
         private System.Data.DataTable dtModTyp = new System.Data.DataTable();
         private ZenraVo.DAL.DataAccessSQLClient dal;
         private ElvaRia.BLL.WacheDB db;
-        private ZenraVo.CTR.HuDListView huDListView1;
+        private ZenraVo.CTR.ElnoNoListView huDListView1;
         private System.Windows.Forms.ColumnHeader colName;
         private System.Windows.Forms.ColumnHeader colMitPositionen;
         private System.Windows.Forms.ColumnHeader colFelder;

@@ -15,15 +15,15 @@ namespace ElvaRia.Verwaltung
             // Columns are added here in the same order fillListview adds subitems: name, the bool
             // flag, then the field count. Changing one order without the other misaligns the
             // columns.
-            huDListView1.Columns.Add(new ZenraVo.CTR.HuDColumnHeader("Name", 200));
+            huDListView1.Columns.Add(new ZenraVo.CTR.ElnoNoColumnHeader("Name", 200));
 
-            ZenraVo.CTR.HuDBoolColumnHeader colMitPositionen = new ZenraVo.CTR.HuDBoolColumnHeader("mit Positionen", 100);
+            ZenraVo.CTR.ElnoNoBoolColumnHeader colMitPositionen = new ZenraVo.CTR.ElnoNoBoolColumnHeader("mit Positionen", 100);
             colMitPositionen.Editable = false;
             colMitPositionen.TrueImage = Resources.Haken;
             colMitPositionen.FalseImage = Resources.Kasten;
 
             huDListView1.Columns.Add(colMitPositionen);
-            huDListView1.Columns.Add(new ZenraVo.CTR.HuDColumnHeader("Anzahl Felder", 100));
+            huDListView1.Columns.Add(new ZenraVo.CTR.ElnoNoColumnHeader("Anzahl Felder", 100));
         }
 
         /// <summary>
@@ -60,16 +60,16 @@ namespace ElvaRia.Verwaltung
 
                 foreach (DataRow dr in dtModTyp.Rows)
                 {
-                    ZenraVo.CTR.HuDListViewItem item = new ZenraVo.CTR.HuDListViewItem(dr["Name"].ToString());
+                    ZenraVo.CTR.ElnoNoListViewItem item = new ZenraVo.CTR.ElnoNoListViewItem(dr["Name"].ToString());
                     // Parses the value's text form. A DBNull becomes an empty string, which
                     // Convert.ToBoolean rejects with a FormatException.
                     if (Convert.ToBoolean(dr["MitPositionen"].ToString()))
                     {
-                        item.SubItems.Add(new ZenraVo.CTR.HuDBoolListViewSubItem(true));
+                        item.SubItems.Add(new ZenraVo.CTR.ElnoNoBoolListViewSubItem(true));
                     }
                     else
                     {
-                        item.SubItems.Add(new ZenraVo.CTR.HuDBoolListViewSubItem(false));
+                        item.SubItems.Add(new ZenraVo.CTR.ElnoNoBoolListViewSubItem(false));
                     }
                     item.SubItems.Add(dr["Felder"].ToString());
                     // Edit, delete, the move buttons and updateReihenfolge all read ID,

@@ -955,7 +955,7 @@ namespace ZenraVo.Forms.Details.Controls
             return returnvalue;
         }
 
-        public void RefreshBerechtigungen(RaltaNo.ctrlRightsManagement.Rights_ChangedEventArgs e)
+        public void RefreshBerechtigungen(RaltaNo.ctrlUserRightsManagement.Rights_ChangedEventArgs e)
         {
 
 

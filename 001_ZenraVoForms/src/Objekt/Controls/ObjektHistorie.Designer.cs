@@ -153,7 +153,7 @@ namespace ZenraVo.Forms.Objekt.Controls
         #endregion
 
         private BLL.Objekt Objekt;
-        private CTR.ElnonoToolsStrip_Datetime datetime_von;
+        private CTR.HudToolsStrip_Datetime datetime_von;
         private System.Windows.Forms.ListView listView1;
         private System.Windows.Forms.ColumnHeader columnHeader1;
         private System.Windows.Forms.ColumnHeader columnHeader2;
@@ -163,7 +163,7 @@ namespace ZenraVo.Forms.Objekt.Controls
         private System.Windows.Forms.ToolStripDropDownButton toolStripDropDownButton3;
         private System.Windows.Forms.ToolStripMenuItem checkBox1;
         private System.Windows.Forms.ToolStripMenuItem checkBox2;
-        private CTR.ElnonoToolsStrip_Datetime datetime_Bis;
+        private CTR.HudToolsStrip_Datetime datetime_Bis;
         private System.Windows.Forms.ToolStripLabel toolStripLabel1;
         private System.Windows.Forms.ToolStripComboBox comboBox1;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;

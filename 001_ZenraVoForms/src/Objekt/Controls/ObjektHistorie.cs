@@ -31,7 +31,7 @@ namespace ZenraVo.Forms.Objekt.Controls
 
             // Added in code after the designer items, so the strip reads: designer items, the
             // "von" picker, a separator, "Bis : ", then the "bis" picker.
-            datetime_von = new ElnonoToolsStrip_Datetime();
+            datetime_von = new HudToolsStrip_Datetime();
             datetime_von.Name = "datetime_von";
             datetime_von.OnDatumChanged += datetime_von_ValueChanged;
             toolStrip1.Items.Add(datetime_von);
@@ -42,7 +42,7 @@ namespace ZenraVo.Forms.Objekt.Controls
             ToolStripLabel lblBis = new ToolStripLabel("Bis : ");
             toolStrip1.Items.Add(lblBis);
 
-            datetime_Bis = new ElnonoToolsStrip_Datetime();
+            datetime_Bis = new HudToolsStrip_Datetime();
             datetime_Bis.Name = "datetime_Bis";
             datetime_Bis.OnDatumChanged += datetime_von_ValueChanged;
             toolStrip1.Items.Add(datetime_Bis);

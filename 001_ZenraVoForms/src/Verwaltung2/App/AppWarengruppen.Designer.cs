@@ -20,7 +20,7 @@ namespace ZenraVo.Forms.Verwaltung2.App
             this.tsbtnSpeichern = new System.Windows.Forms.ToolStripButton();
             this.pnlDGV = new System.Windows.Forms.Panel();
             this.splitContainer1 = new System.Windows.Forms.SplitContainer();
-            this.hudlvGeraete = new ZenraVo.CTR.HuDListView();
+            this.hudlvGeraete = new ZenraVo.CTR.ElnoNoListView();
             this.splitContainer3 = new System.Windows.Forms.SplitContainer();
             this.panel1 = new System.Windows.Forms.Panel();
             this.lblBenutzer = new System.Windows.Forms.Label();
@@ -170,7 +170,7 @@ namespace ZenraVo.Forms.Verwaltung2.App
         private System.Windows.Forms.Label lblFirmware;
         private System.Windows.Forms.Label lblModell;
         private System.Windows.Forms.Label lblName;
-        private ZenraVo.CTR.HuDListView hudlvGeraete;
+        private ZenraVo.CTR.ElnoNoListView hudlvGeraete;
         private System.Windows.Forms.SplitContainer splitContainer3;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Label lblLogin;

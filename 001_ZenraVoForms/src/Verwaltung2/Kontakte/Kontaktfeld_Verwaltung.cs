@@ -55,7 +55,7 @@ namespace ZenraVo.Forms.Verwaltung2.Kontakte
             // it again and edits made elsewhere show up after any refresh.
             foreach(DataRow courseRow in dtKontaktfelder.Rows)
             {
-                CTR.HuDListViewItem item = new CTR.HuDListViewItem(courseRow["TypBezeichnung"].ToString());
+                CTR.ElnoNoListViewItem item = new CTR.ElnoNoListViewItem(courseRow["TypBezeichnung"].ToString());
                 item.Tag = courseRow;
 
                 // A leading '%' switches from prefix match to substring match on the rest of the
@@ -256,7 +256,7 @@ namespace ZenraVo.Forms.Verwaltung2.Kontakte
             this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
             this.tslblKontaktfeldSuchen = new System.Windows.Forms.ToolStripLabel();
             this.tstxtSuchen = new System.Windows.Forms.ToolStripTextBox();
-            this.lvKontaktfelder = new ZenraVo.CTR.HuDListView();
+            this.lvKontaktfelder = new ZenraVo.CTR.ElnoNoListView();
             this.columnHeader1 = new System.Windows.Forms.ColumnHeader();
             this.toolStripKontaktfeld.SuspendLayout();
             this.SuspendLayout();
@@ -381,7 +381,7 @@ namespace ZenraVo.Forms.Verwaltung2.Kontakte
         private ToolStripSeparator toolStripSeparator3;
         private ToolStripLabel tslblKontaktfeldSuchen;
         private ToolStripTextBox tstxtSuchen;
-        private CTR.HuDListView lvKontaktfelder;
+        private CTR.ElnoNoListView lvKontaktfelder;
         private ColumnHeader columnHeader1;
         private System.ComponentModel.IContainer components = null;
     }

@@ -54,10 +54,10 @@ namespace ZenraVo.Forms.Verwaltung2.Nutzungsarten
       #region Variablendeklaration
 
       private bool maskeSelected = false;
-      private HuDBoolColumnHeader boolcol;
-      private HuDBoolColumnHeader boolcol2;
-      private HuDBoolColumnHeader boolcol3;
-      private HuDBoolColumnHeader boolcol4;
+      private ElnoNoBoolColumnHeader boolcol;
+      private ElnoNoBoolColumnHeader boolcol2;
+      private ElnoNoBoolColumnHeader boolcol3;
+      private ElnoNoBoolColumnHeader boolcol4;
       private System.ComponentModel.IContainer components = null;
       private int naID;
       ZenraVo.BLL.Nutzungsart nutzungsart;
@@ -76,19 +76,19 @@ namespace ZenraVo.Forms.Verwaltung2.Nutzungsarten
          // The Boolean columns are appended after the three designer columns. placeDefinitions
          // adds subitems in the same order: name, type, regex, then Editierbar, Selektion,
          // Maskenübergreifend and Pflichtfeld.
-         boolcol = new HuDBoolColumnHeader("Editierbar", 100);
+         boolcol = new ElnoNoBoolColumnHeader("Editierbar", 100);
          boolcol.Editable = true;
          boolcol.TrueImage = Properties.Resources.Haken;
          boolcol.FalseImage = Properties.Resources.Kasten;
-         boolcol2 = new HuDBoolColumnHeader("Selektion", 100);
+         boolcol2 = new ElnoNoBoolColumnHeader("Selektion", 100);
          boolcol2.Editable = true;
          boolcol2.TrueImage = Properties.Resources.Haken;
          boolcol2.FalseImage = Properties.Resources.Kasten;
-         boolcol3 = new HuDBoolColumnHeader("Maskenübergreifend", 120);
+         boolcol3 = new ElnoNoBoolColumnHeader("Maskenübergreifend", 120);
          boolcol3.Editable = true;
          boolcol3.TrueImage = Properties.Resources.Haken;
          boolcol3.FalseImage = Properties.Resources.Kasten;
-         boolcol4 = new HuDBoolColumnHeader("Pflichtfeld", 120);
+         boolcol4 = new ElnoNoBoolColumnHeader("Pflichtfeld", 120);
          boolcol4.Editable = true;
          boolcol4.TrueImage = Properties.Resources.Haken;
          boolcol4.FalseImage = Properties.Resources.Kasten;
@@ -151,40 +151,40 @@ namespace ZenraVo.Forms.Verwaltung2.Nutzungsarten
          CheckBox chkBox = new CheckBox();        
          foreach(DataRow item in felder.Rows)
          {
-            HuDListViewItem feldItem = new HuDListViewItem(item["Name"].ToString());
+            ElnoNoListViewItem feldItem = new ElnoNoListViewItem(item["Name"].ToString());
             feldItem.SubItems.Add(getDatentyp(item["DatentypCode"].ToString()));
             feldItem.SubItems.Add(item["Regex"].ToString());
             if ((Convert.ToBoolean(item["Editierbar"])) == true)
             {
-               feldItem.SubItems.Add(new HuDBoolListViewSubItem(true));
+               feldItem.SubItems.Add(new ElnoNoBoolListViewSubItem(true));
             }
             else
             {
-               feldItem.SubItems.Add(new HuDBoolListViewSubItem(false));
+               feldItem.SubItems.Add(new ElnoNoBoolListViewSubItem(false));
             }
             if ((Convert.ToBoolean(item["SelectionBox"])) == true)
             {
-               feldItem.SubItems.Add(new HuDBoolListViewSubItem(true));
+               feldItem.SubItems.Add(new ElnoNoBoolListViewSubItem(true));
             }
             else
             {
-               feldItem.SubItems.Add(new HuDBoolListViewSubItem(false));
+               feldItem.SubItems.Add(new ElnoNoBoolListViewSubItem(false));
             }
             if ((Convert.ToBoolean(item["MaskenUebergreifend"])) == true)
             {
-               feldItem.SubItems.Add(new HuDBoolListViewSubItem(true));
+               feldItem.SubItems.Add(new ElnoNoBoolListViewSubItem(true));
             }
             else
             {
-               feldItem.SubItems.Add(new HuDBoolListViewSubItem(false));
+               feldItem.SubItems.Add(new ElnoNoBoolListViewSubItem(false));
             }
             if ((Convert.ToBoolean(item["Pflichtfeld"])) == true)
             {
-               feldItem.SubItems.Add(new HuDBoolListViewSubItem(true));
+               feldItem.SubItems.Add(new ElnoNoBoolListViewSubItem(true));
             }
             else
             {
-               feldItem.SubItems.Add(new HuDBoolListViewSubItem(false));
+               feldItem.SubItems.Add(new ElnoNoBoolListViewSubItem(false));
             }
             // The Tag keeps the field's DataRow; its ID and MaskenUebergreifend are read on
             // double-click.
@@ -386,7 +386,7 @@ namespace ZenraVo.Forms.Verwaltung2.Nutzungsarten
             int SubItemAtMouseXColumnIndex=0;
             ListViewItem.ListViewSubItem subItemAtMouseX = null;
 
-            HuDListViewItem itemAtMouseY = lvFelder.GetItemAt(e.X, e.Y) as HuDListViewItem;
+            ElnoNoListViewItem itemAtMouseY = lvFelder.GetItemAt(e.X, e.Y) as ElnoNoListViewItem;
             if (itemAtMouseY == null)
                return;
             int subItemAtMouseXLowerBound = itemAtMouseY.Bounds.Left;
@@ -413,15 +413,15 @@ namespace ZenraVo.Forms.Verwaltung2.Nutzungsarten
             {
                string FeldID = drFeld["ID"].ToString();
                bool FelderUebergreifend = Convert.ToBoolean(drFeld["MaskenUebergreifend"]);
-               if (columnheader.GetType() == typeof(HuDBoolColumnHeader))
+               if (columnheader.GetType() == typeof(ElnoNoBoolColumnHeader))
                {
-                  HuDBoolListViewSubItem boolsubitem = (HuDBoolListViewSubItem)subItemAtMouseX;
+                  ElnoNoBoolListViewSubItem boolsubitem = (ElnoNoBoolListViewSubItem)subItemAtMouseX;
                   if (boolsubitem != null)
                   {
                      // The subitem's current value is the one stored. Declining the confirmation
                      // below inverts it back.
                      bool neuerSubitemWert = boolsubitem.BoolValue;
-                     HuDBoolColumnHeader boolheader = (HuDBoolColumnHeader)lvFelder.Columns[SubItemAtMouseXColumnIndex];
+                     ElnoNoBoolColumnHeader boolheader = (ElnoNoBoolColumnHeader)lvFelder.Columns[SubItemAtMouseXColumnIndex];
                      // Columns are matched by header text, so the four Boolean headers need
                      // distinct texts.
                      if (boolheader.Text.Equals(boolcol.Text))
@@ -764,7 +764,7 @@ namespace ZenraVo.Forms.Verwaltung2.Nutzungsarten
          this.toolStripFelder = new System.Windows.Forms.ToolStrip();
          this.tsBtnZurueck = new System.Windows.Forms.ToolStripButton();
          this.tsbtnVor = new System.Windows.Forms.ToolStripButton();
-         this.lvFelder = new ZenraVo.CTR.HuDListView();
+         this.lvFelder = new ZenraVo.CTR.ElnoNoListView();
          this.columnHeader1 = new System.Windows.Forms.ColumnHeader();
          this.columnHeader2 = new System.Windows.Forms.ColumnHeader();
          this.columnHeader4 = new System.Windows.Forms.ColumnHeader();
@@ -919,7 +919,7 @@ namespace ZenraVo.Forms.Verwaltung2.Nutzungsarten
 
       public ToolStrip toolStripMasken;
       public ToolStrip toolStripFelder;
-      private HuDListView lvFelder;
+      private ElnoNoListView lvFelder;
       private ListView lvMasken;
       private Splitter splitter1;
       private Splitter splitter2;

@@ -30,7 +30,7 @@ namespace ZenraVo.Forms.Verwaltung2.Standorte
         /// Standort
         /// </summary>
         private Standort Standort = null;
-        private cT.HuDBoolColumnHeader boolcol;
+        private cT.ElnoNoBoolColumnHeader boolcol;
         private DataView view;
         /// <summary>
         /// Checkbox editors are collected here as the tree creates them, so AlterControlsSate can

@@ -21,7 +21,7 @@ namespace EvriRo.Forms.P_Details
         private System.Windows.Forms.ToolStripButton tsbtn_Dienstzeit_zuweisen;
         private System.Windows.Forms.ToolStripButton tsbtnAendern;
         private System.Windows.Forms.ToolStripButton tsbtn_entfernen;
-        private ZenraVo.CTR.HuDListView lvDienstzeiten;
+        private ZenraVo.CTR.ElnoNoListView lvDienstzeiten;
         private System.ComponentModel.BackgroundWorker backgroundWorker1;
         /// <summary>
         /// Erforderliche Designervariable.
@@ -237,7 +237,7 @@ namespace EvriRo.Forms.P_Details
             this.tsbtn_Dienstzeit_zuweisen = new System.Windows.Forms.ToolStripButton();
             this.tsbtnAendern = new System.Windows.Forms.ToolStripButton();
             this.tsbtn_entfernen = new System.Windows.Forms.ToolStripButton();
-            this.lvDienstzeiten = new ZenraVo.CTR.HuDListView();
+            this.lvDienstzeiten = new ZenraVo.CTR.ElnoNoListView();
             this.backgroundWorker1 = new System.ComponentModel.BackgroundWorker();
             this.tsMain.SuspendLayout();
             this.SuspendLayout();

@@ -67,7 +67,7 @@ namespace EvriRo.Forms.P_Details
         /// </summary>
         private void fillListView()
         {
-            ZenraVo.ICO.clsElnoNoGraphic icogaphic = new ZenraVo.ICO.clsElnoNoGraphic();
+            ZenraVo.ICO.clsHuDGraphic icogaphic = new ZenraVo.ICO.clsHuDGraphic();
             lvDokumente.Items.Clear();
             imglstLarge.ImageSize = new System.Drawing.Size(96, 96);
             imglstLarge.ColorDepth = ColorDepth.Depth32Bit;

@@ -19,7 +19,7 @@ namespace EvriRo.Forms.P_Details
             this.tsbtn_Ehrung_zuweisen = new System.Windows.Forms.ToolStripButton();
             this.tsbtnAendern = new System.Windows.Forms.ToolStripButton();
             this.tsbtn_entfernen = new System.Windows.Forms.ToolStripButton();
-            this.lvEhrungen = new ZenraVo.CTR.HuDListView();
+            this.lvEhrungen = new ZenraVo.CTR.ElnoNoListView();
             this.tsMain.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -99,6 +99,6 @@ namespace EvriRo.Forms.P_Details
         private System.Windows.Forms.ToolStripButton tsbtn_Ehrung_zuweisen;
         private System.Windows.Forms.ToolStripButton tsbtnAendern;
         private System.Windows.Forms.ToolStripButton tsbtn_entfernen;
-        private ZenraVo.CTR.HuDListView lvEhrungen;
+        private ZenraVo.CTR.ElnoNoListView lvEhrungen;
     }
 }

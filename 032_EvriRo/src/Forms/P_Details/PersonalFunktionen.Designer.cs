@@ -32,7 +32,7 @@ namespace EvriRo.Forms.P_Details
             this.tsbtn_Funktion_zuweisen = new System.Windows.Forms.ToolStripButton();
             this.tsbtnAendern = new System.Windows.Forms.ToolStripButton();
             this.tsbtn_entfernen = new System.Windows.Forms.ToolStripButton();
-            this.lvFunktionen = new ZenraVo.CTR.HuDListView();
+            this.lvFunktionen = new ZenraVo.CTR.ElnoNoListView();
             this.tsMain.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -114,6 +114,6 @@ namespace EvriRo.Forms.P_Details
         private System.Windows.Forms.ToolStripButton tsbtn_Funktion_zuweisen;
         private System.Windows.Forms.ToolStripButton tsbtnAendern;
         private System.Windows.Forms.ToolStripButton tsbtn_entfernen;
-        private ZenraVo.CTR.HuDListView lvFunktionen;
+        private ZenraVo.CTR.ElnoNoListView lvFunktionen;
     }
 }

@@ -25,15 +25,15 @@ namespace EvriRo.Verwaltung.Personalgruppen
 
     //--- referencen
     private PersonalDB db;
-    private HuDBoolColumnHeader boolcol;
-    private HuDBoolColumnHeader boolcol2;
-    private HuDBoolColumnHeader boolcol3;
-    private HuDBoolColumnHeader boolcol4;
+    private ElnoNoBoolColumnHeader boolcol;
+    private ElnoNoBoolColumnHeader boolcol2;
+    private ElnoNoBoolColumnHeader boolcol3;
+    private ElnoNoBoolColumnHeader boolcol4;
     private Personalgruppe personalgruppe;
     private ListViewItem oldMaske;
     private ListViewItem draggedMaske;
 
-    private HuDListView lvFelder;
+    private ElnoNoListView lvFelder;
     private System.Windows.Forms.ColumnHeader columnHeader1;
     private System.Windows.Forms.ColumnHeader columnHeader2;
     private System.Windows.Forms.ColumnHeader columnHeader4;
@@ -104,22 +104,22 @@ namespace EvriRo.Verwaltung.Personalgruppen
       this.ctrInventarDetails1.setToolbarVisible(false);
       this.ctrInventarDetails1.setStammdatenVisible(false);
 
-      boolcol = new HuDBoolColumnHeader("Editierbar",100);
+      boolcol = new ElnoNoBoolColumnHeader("Editierbar",100);
       boolcol.Editable = true;
       boolcol.TrueImage = Properties.Resources.Haken;
       boolcol.FalseImage = Properties.Resources.Kasten;
 
-      boolcol2 = new HuDBoolColumnHeader("Selektion", 100);
+      boolcol2 = new ElnoNoBoolColumnHeader("Selektion", 100);
       boolcol2.Editable = true;
       boolcol2.TrueImage = Properties.Resources.Haken; ;
       boolcol2.FalseImage = Properties.Resources.Kasten;
 
-      boolcol3 = new HuDBoolColumnHeader("Maskenübergreifend", 120);
+      boolcol3 = new ElnoNoBoolColumnHeader("Maskenübergreifend", 120);
       boolcol3.Editable = true;
       boolcol3.TrueImage = Properties.Resources.Haken;
       boolcol3.FalseImage = Properties.Resources.Kasten;
 
-      boolcol4 = new HuDBoolColumnHeader("Pflichtfeld", 120);
+      boolcol4 = new ElnoNoBoolColumnHeader("Pflichtfeld", 120);
       boolcol4.Editable = true;
       boolcol4.TrueImage = Properties.Resources.Haken;
       boolcol4.FalseImage = Properties.Resources.Kasten;
@@ -211,43 +211,43 @@ namespace EvriRo.Verwaltung.Personalgruppen
 
       foreach (DataRow row in felderFromMaske.Rows)
       {
-        HuDListViewItem itemad = new HuDListViewItem(row["Name"].ToString());
+        ElnoNoListViewItem itemad = new ElnoNoListViewItem(row["Name"].ToString());
         itemad.SubItems.Add(getDatentyp(row["DatentypCode"].ToString()));
         itemad.SubItems.Add(row["Regex"].ToString());
 
         if (Convert.ToBoolean(row["Editierbar"]))
         {
-          itemad.SubItems.Add(new HuDBoolListViewSubItem(true));
+          itemad.SubItems.Add(new ElnoNoBoolListViewSubItem(true));
         }
         else
         {
-          itemad.SubItems.Add(new HuDBoolListViewSubItem(false));
+          itemad.SubItems.Add(new ElnoNoBoolListViewSubItem(false));
         }
 
         if (Convert.ToBoolean(row["SelectionBox"]))
         {
-          itemad.SubItems.Add(new HuDBoolListViewSubItem(true));
+          itemad.SubItems.Add(new ElnoNoBoolListViewSubItem(true));
         }
         else
         {
-          itemad.SubItems.Add(new HuDBoolListViewSubItem(false));
+          itemad.SubItems.Add(new ElnoNoBoolListViewSubItem(false));
         }
         if (Convert.ToBoolean(row["MaskenUebergreifend"]))
         {
-          itemad.SubItems.Add(new HuDBoolListViewSubItem(true));
+          itemad.SubItems.Add(new ElnoNoBoolListViewSubItem(true));
         }
         else
         {
-          itemad.SubItems.Add(new HuDBoolListViewSubItem(false));
+          itemad.SubItems.Add(new ElnoNoBoolListViewSubItem(false));
         }
 
         if (Convert.ToBoolean(row["Pflichtfeld"]))
         {
-          itemad.SubItems.Add(new HuDBoolListViewSubItem(true));
+          itemad.SubItems.Add(new ElnoNoBoolListViewSubItem(true));
         }
         else
         {
-          itemad.SubItems.Add(new HuDBoolListViewSubItem(false));
+          itemad.SubItems.Add(new ElnoNoBoolListViewSubItem(false));
         }
 
         itemad.Tag = row;
@@ -470,7 +470,7 @@ namespace EvriRo.Verwaltung.Personalgruppen
         int i = 0;
         ListViewItem.ListViewSubItem SelectedSubItem = null;
 
-        ZenraVo.CTR.HuDListViewItem selectedItem = lvFelder.GetItemAt(e.X, e.Y) as ZenraVo.CTR.HuDListViewItem;
+        ZenraVo.CTR.ElnoNoListViewItem selectedItem = lvFelder.GetItemAt(e.X, e.Y) as ZenraVo.CTR.ElnoNoListViewItem;
         if (selectedItem == null) return;
 
         int X = selectedItem.Bounds.Left;
@@ -499,15 +499,15 @@ namespace EvriRo.Verwaltung.Personalgruppen
           string feldid = row["ID"].ToString();
           bool uebergreifend = Convert.ToBoolean(row["MaskenUebergreifend"]);
 
-          if (column.GetType() == typeof(HuDBoolColumnHeader))
+          if (column.GetType() == typeof(ElnoNoBoolColumnHeader))
           {
-            HuDBoolListViewSubItem c = (HuDBoolListViewSubItem)SelectedSubItem;
+            ElnoNoBoolListViewSubItem c = (ElnoNoBoolListViewSubItem)SelectedSubItem;
             if (c != null)
             {
               // The flag is taken as it now stands in the cell. The refusal branch below inverts
               // it and writes it back, which implies the cell already shows the clicked value.
               bool newVal = c.BoolValue;
-              HuDBoolColumnHeader c2 = (HuDBoolColumnHeader)lvFelder.Columns[I];
+              ElnoNoBoolColumnHeader c2 = (ElnoNoBoolColumnHeader)lvFelder.Columns[I];
               // Columns are told apart by header text, so the four flag headers must keep distinct
               // texts.
               if (c2.Text.Equals(boolcol.Text))
@@ -862,7 +862,7 @@ namespace EvriRo.Verwaltung.Personalgruppen
       this.tsp = new System.Windows.Forms.ToolStrip();
       this.tsbtnZck = new System.Windows.Forms.ToolStripButton();
       this.ctrInventarDetails1 = new ZenraVo.CTR.ctrInventarDetails();
-      this.lvFelder = new ZenraVo.CTR.HuDListView();
+      this.lvFelder = new ZenraVo.CTR.ElnoNoListView();
       this.columnHeader1 = new System.Windows.Forms.ColumnHeader();
       this.columnHeader2 = new System.Windows.Forms.ColumnHeader();
       this.columnHeader4 = new System.Windows.Forms.ColumnHeader();

@@ -24,9 +24,9 @@ namespace LanvaFen.Controls.Verwaltung
       this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
       this.tsbShowWizard = new System.Windows.Forms.ToolStripButton();
       this.splitContainer1 = new System.Windows.Forms.SplitContainer();
-      this.lvPruefDef = new ZenraVo.CTR.HuDListView();
+      this.lvPruefDef = new ZenraVo.CTR.ElnoNoListView();
       this.columnHeader2 = new System.Windows.Forms.ColumnHeader();
-      this.lvPruefSchritte = new ZenraVo.CTR.HuDListView();
+      this.lvPruefSchritte = new ZenraVo.CTR.ElnoNoListView();
       this.columnHeader5 = new System.Windows.Forms.ColumnHeader();
       this.columnHeader6 = new System.Windows.Forms.ColumnHeader();
       this.columnHeader7 = new System.Windows.Forms.ColumnHeader();
@@ -150,11 +150,11 @@ namespace LanvaFen.Controls.Verwaltung
     private System.Windows.Forms.ToolStrip toolStripBenutzer;
     private System.Windows.Forms.ToolStripButton tsbShowWizard;
     private System.Windows.Forms.SplitContainer splitContainer1;
-    private ZenraVo.CTR.HuDListView lvPruefSchritte;
+    private ZenraVo.CTR.ElnoNoListView lvPruefSchritte;
     private System.Windows.Forms.ColumnHeader columnHeader5;
     private System.Windows.Forms.ColumnHeader columnHeader6;
     private System.Windows.Forms.ColumnHeader columnHeader7;
-    private ZenraVo.CTR.HuDListView lvPruefDef;
+    private ZenraVo.CTR.ElnoNoListView lvPruefDef;
     private System.Windows.Forms.ColumnHeader columnHeader2;
     private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
     private System.Windows.Forms.ToolStripTextBox txt_Suche;

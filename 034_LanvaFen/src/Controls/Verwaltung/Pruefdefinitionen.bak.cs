@@ -16,7 +16,7 @@ namespace LanvaFen.Controls.Verwaltung
     private PruefDefinition aktPruefDef;
     private PruefDefinitionDictionary PruefDefinitionen = null;
 
-    private HuDBoolColumnHeader boolcol = null;
+    private ElnoNoBoolColumnHeader boolcol = null;
     
     public Pruefdefinitionen()
     {
@@ -41,7 +41,7 @@ namespace LanvaFen.Controls.Verwaltung
       PruefDefinitionen = new PruefDefinitionDB(pDal).GetAlleDefinitionen();
 
       // boolean Spalte erzeugen
-      boolcol = new ZenraVo.CTR.HuDBoolColumnHeader("Optional", 160);
+      boolcol = new ZenraVo.CTR.ElnoNoBoolColumnHeader("Optional", 160);
       boolcol.Editable = false;
       boolcol.TrueImage = (Image)LanvaFen.Properties.Resources.Haken;
       boolcol.FalseImage = (Image)LanvaFen.Properties.Resources.Kasten;
@@ -67,7 +67,7 @@ namespace LanvaFen.Controls.Verwaltung
       lvPruefDef.Items.Clear();
       foreach (PruefDefinition pDef in PruefDefinitionen.ValuesSorted)
       {
-        HuDListViewItem lvitem = new HuDListViewItem(pDef.Beschreibung);
+        ElnoNoListViewItem lvitem = new ElnoNoListViewItem(pDef.Beschreibung);
         lvitem.Tag = pDef;
 
         string gueltigVon = "";
@@ -146,18 +146,18 @@ namespace LanvaFen.Controls.Verwaltung
       // PruefDefSchritte in Listview eintragen
       foreach (PruefDefinitionSchritt PdSch in aktPruefDef.PruefSchritte.ValuesSorted)
       { 
-        HuDListViewItem li = new HuDListViewItem(PdSch.Reihenfolge.ToString());
+        ElnoNoListViewItem li = new ElnoNoListViewItem(PdSch.Reihenfolge.ToString());
         li.SubItems.Add(PdSch.Bezeichnung);
         li.SubItems.Add(PdSch.Anweisung);
         if (PdSch.Optional)
         {
           // The flag goes in as the fourth subitem so that it lines up with the Optional column,
           // which setDAL appends after the three designer columns.
-          li.SubItems.Add(new ZenraVo.CTR.HuDBoolListViewSubItem(true));
+          li.SubItems.Add(new ZenraVo.CTR.ElnoNoBoolListViewSubItem(true));
             }
         else
         {
-          li.SubItems.Add(new ZenraVo.CTR.HuDBoolListViewSubItem(false));
+          li.SubItems.Add(new ZenraVo.CTR.ElnoNoBoolListViewSubItem(false));
             }
         li.Tag = PdSch;
         // A step whose procedure has no group gets a null group and shows ungrouped.

@@ -37,7 +37,7 @@ namespace LanvaFen.IMPORT.UserControll.Wizard
             this.txtAnotherTrenner = new System.Windows.Forms.TextBox();
             this.rdCommaTrenner = new System.Windows.Forms.RadioButton();
             this.rdSemicolonTrenner = new System.Windows.Forms.RadioButton();
-            this.grdDateiInhaltTable = new ZenraVo.CTR.HuDDataGridView();
+            this.grdDateiInhaltTable = new ZenraVo.CTR.ElnoNoDataGridView();
             this.cmnuEigenschaftZuweisung = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.bereichAlsPrüfungMarkierenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.groupBox1.SuspendLayout();
@@ -164,7 +164,7 @@ namespace LanvaFen.IMPORT.UserControll.Wizard
         private System.Windows.Forms.TextBox txtAnotherTrenner;
         private System.Windows.Forms.RadioButton rdCommaTrenner;
         private System.Windows.Forms.RadioButton rdSemicolonTrenner;
-        private ZenraVo.CTR.HuDDataGridView grdDateiInhaltTable;
+        private ZenraVo.CTR.ElnoNoDataGridView grdDateiInhaltTable;
         private System.Windows.Forms.ContextMenuStrip cmnuEigenschaftZuweisung;
         private System.Windows.Forms.ToolStripMenuItem bereichAlsPrüfungMarkierenToolStripMenuItem;
     }

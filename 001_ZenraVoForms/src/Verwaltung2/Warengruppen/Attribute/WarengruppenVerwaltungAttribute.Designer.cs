@@ -29,7 +29,7 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen.Attribute
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(WarengruppenVerwaltungAttribute));
-            this.HudLV_Attribute = new ZenraVo.CTR.HuDListView();
+            this.HudLV_Attribute = new ZenraVo.CTR.ElnoNoListView();
             this.SuspendLayout();
             // 
             // HudLV_Attribute
@@ -58,8 +58,8 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen.Attribute
 
         internal ZenraVo.BLL.Warengruppe Warengruppe { get; set; }
 
-        private ZenraVo.CTR.HuDListView HudLV_Attribute;
-        ZenraVo.CTR.HuDBoolColumnHeader boolcol;
+        private ZenraVo.CTR.ElnoNoListView HudLV_Attribute;
+        ZenraVo.CTR.ElnoNoBoolColumnHeader boolcol;
 
         public delegate void SelectionChanged(object sender, bool value);
 

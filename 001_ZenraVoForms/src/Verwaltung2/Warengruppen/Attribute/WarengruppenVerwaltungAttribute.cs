@@ -33,9 +33,9 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen.Attribute
             {
                 // Item and subitem names hold the attribute ID so init_Attributes can find a row
                 // by ID; the Tag keeps the DataRow that the handlers read the ID from.
-                HuDListViewItem item = new HuDListViewItem(DR["Name"].ToString());
+                ElnoNoListViewItem item = new ElnoNoListViewItem(DR["Name"].ToString());
                 item.SubItems.Add(DR["Beschreibung"].ToString());
-                HuDBoolListViewSubItem SB = new HuDBoolListViewSubItem(false);
+                ElnoNoBoolListViewSubItem SB = new ElnoNoBoolListViewSubItem(false);
                 SB.Name = DR["ID"].ToString();
                 item.SubItems.Add(SB);
                 item.Tag = DR;
@@ -52,17 +52,17 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen.Attribute
             Warengruppe = pWarengruppe;
             DataTable TBL = GlobalData.DB.getAttribute_onWarengruppenID(Warengruppe.ID);
             
-            foreach (HuDListViewItem item in HudLV_Attribute.Items)
+            foreach (ElnoNoListViewItem item in HudLV_Attribute.Items)
             {
                 // All marks are reset first, so no mark from the previously shown group remains.
-                item.SubItems[2] = new HuDBoolListViewSubItem(false);
+                item.SubItems[2] = new ElnoNoBoolListViewSubItem(false);
             }
             foreach (DataRow DR in TBL.Rows)
             {
                 // Find needs every attribute assigned to the group to be in the list built by
                 // placeAttributes; an ID missing from that list makes the [0] index throw.
-                HuDListViewItem ListViewItem = (HuDListViewItem)HudLV_Attribute.Items.Find(DR["ID"].ToString(), false)[0];
-                HuDBoolListViewSubItem SubItem = (HuDBoolListViewSubItem)ListViewItem.SubItems[2];
+                ElnoNoListViewItem ListViewItem = (ElnoNoListViewItem)HudLV_Attribute.Items.Find(DR["ID"].ToString(), false)[0];
+                ElnoNoBoolListViewSubItem SubItem = (ElnoNoBoolListViewSubItem)ListViewItem.SubItems[2];
                 SubItem.BoolValue = true;
             }
         }
@@ -98,9 +98,9 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen.Attribute
 
         private void AddColumns()
         {
-            HudLV_Attribute.Columns.Add(new HuDColumnHeader("Name"));
-            HudLV_Attribute.Columns.Add(new HuDColumnHeader("Beschreibung"));
-            boolcol = new ZenraVo.CTR.HuDBoolColumnHeader("Zugewiesen");
+            HudLV_Attribute.Columns.Add(new ElnoNoColumnHeader("Name"));
+            HudLV_Attribute.Columns.Add(new ElnoNoColumnHeader("Beschreibung"));
+            boolcol = new ZenraVo.CTR.ElnoNoBoolColumnHeader("Zugewiesen");
             boolcol.Editable = true;
             boolcol.TrueImage = Properties.Resources.Haken;
             boolcol.FalseImage = Properties.Resources.Kasten;
@@ -114,7 +114,7 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen.Attribute
 
             if (HudLV_Attribute.SelectedItems.Count > 0)
             {
-                HuDListViewItem lvItem = HudLV_Attribute.GetItemAt(e.X, e.Y) as HuDListViewItem;
+                ElnoNoListViewItem lvItem = HudLV_Attribute.GetItemAt(e.X, e.Y) as ElnoNoListViewItem;
                 if (lvItem == null) return;
                 int left = lvItem.Bounds.Left;
                 int i;
@@ -134,7 +134,7 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen.Attribute
                 }
                 // The click lies right of the last column, so there is nothing to change.
                 if (i >= iMax) return;
-                HuDColumnHeader col = (HuDColumnHeader)HudLV_Attribute.Columns[i];
+                ElnoNoColumnHeader col = (ElnoNoColumnHeader)HudLV_Attribute.Columns[i];
 
                 DataRow DR = (DataRow)HudLV_Attribute.SelectedItems[0].Tag;
                 if (DR != null)
@@ -142,9 +142,9 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen.Attribute
                     string ID = DR["ID"].ToString();
                     // Only clicks in the assignment column change anything; clicks on name or
                     // description are ignored.
-                    if (col.GetType() == typeof(ZenraVo.CTR.HuDBoolColumnHeader))
+                    if (col.GetType() == typeof(ZenraVo.CTR.ElnoNoBoolColumnHeader))
                     {
-                        ZenraVo.CTR.HuDBoolListViewSubItem HuDSubItem = (HuDBoolListViewSubItem)item;
+                        ZenraVo.CTR.ElnoNoBoolListViewSubItem HuDSubItem = (ElnoNoBoolListViewSubItem)item;
                         if (HuDSubItem != null)
                         {
                             // The value is taken as the state after the click: true means assign,
@@ -198,7 +198,7 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen.Attribute
                     string ID = ((DataRow)HudLV_Attribute.SelectedItems[0].Tag)["ID"].ToString();
                     // Only unassigned attributes are added, so a repeated call stores nothing
                     // twice.
-                    if (((HuDBoolListViewSubItem)HudLV_Attribute.SelectedItems[0].SubItems[2]).BoolValue == false)
+                    if (((ElnoNoBoolListViewSubItem)HudLV_Attribute.SelectedItems[0].SubItems[2]).BoolValue == false)
                     {
                         GlobalData.DB.addAttribute_ToWarengruppe(Warengruppe.ID, Convert.ToInt32(ID));
                         Warengruppe.Attribute.Add(GlobalData.DB.getCodeFromAttribute(Convert.ToInt32(ID)));
@@ -222,7 +222,7 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen.Attribute
                 {
                     string ID = ((DataRow)HudLV_Attribute.SelectedItems[0].Tag)["ID"].ToString();
                     // Only assigned attributes are removed.
-                    if (((HuDBoolListViewSubItem)HudLV_Attribute.SelectedItems[0].SubItems[2]).BoolValue)
+                    if (((ElnoNoBoolListViewSubItem)HudLV_Attribute.SelectedItems[0].SubItems[2]).BoolValue)
                     {
                         GlobalData.DB.removeAttribute_FromWarengruppe(Warengruppe.ID, Convert.ToInt32(ID));
                         Warengruppe.Attribute.Remove(GlobalData.DB.getCodeFromAttribute(Convert.ToInt32(ID)));
@@ -250,7 +250,7 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen.Attribute
                     {
                         // Only the displayed marks are cleared; the database and
                         // Warengruppe.Attribute stay unchanged.
-                        HuDItem.SubItems[2] = new HuDBoolListViewSubItem(false);
+                        HuDItem.SubItems[2] = new ElnoNoBoolListViewSubItem(false);
                     }
                 }
             }
@@ -305,11 +305,11 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen.Attribute
                 if (DR != null)
                 {
                     string ID = DR["ID"].ToString();
-                    HuDColumnHeader col = (HuDColumnHeader)HudLV_Attribute.Columns[2];
+                    ElnoNoColumnHeader col = (ElnoNoColumnHeader)HudLV_Attribute.Columns[2];
                     
-                    if (col.GetType() == typeof(ZenraVo.CTR.HuDBoolColumnHeader))
+                    if (col.GetType() == typeof(ZenraVo.CTR.ElnoNoBoolColumnHeader))
                     {
-                        ZenraVo.CTR.HuDBoolListViewSubItem HuDSubItem = (HuDBoolListViewSubItem)HudLV_Attribute.SelectedItems[0].SubItems[2];
+                        ZenraVo.CTR.ElnoNoBoolListViewSubItem HuDSubItem = (ElnoNoBoolListViewSubItem)HudLV_Attribute.SelectedItems[0].SubItems[2];
                         if (HuDSubItem != null)
                         {
                             selected = HuDSubItem.BoolValue;

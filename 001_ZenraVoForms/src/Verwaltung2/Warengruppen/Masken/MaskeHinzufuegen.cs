@@ -19,7 +19,7 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen.Masken
         private int wgID;
         private System.Windows.Forms.Button button1;
         private System.Windows.Forms.Button button2;
-        private ZenraVo.CTR.HuDListView lvMasken;
+        private ZenraVo.CTR.ElnoNoListView lvMasken;
         private System.Windows.Forms.ColumnHeader columnHeader1;
         private List<ZenraVo.BLL.Warengruppe> mSelectedWarengruppen = null;
         private System.ComponentModel.IContainer components = null;
@@ -37,7 +37,7 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen.Masken
  
             foreach (DataRow row in this.hinzufuegbareMasken.Rows)
             {
-                ZenraVo.CTR.HuDListViewItem lvi = new ZenraVo.CTR.HuDListViewItem(row["Name"].ToString());
+                ZenraVo.CTR.ElnoNoListViewItem lvi = new ZenraVo.CTR.ElnoNoListViewItem(row["Name"].ToString());
                 lvi.Tag = row["ID"];
                 this.lvMasken.Items.Add(lvi);
             }
@@ -58,7 +58,7 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen.Masken
             {
                 foreach (DataRow row in dt.Rows)
                 {
-                    ZenraVo.CTR.HuDListViewItem lvi = new ZenraVo.CTR.HuDListViewItem(row["Name"].ToString());
+                    ZenraVo.CTR.ElnoNoListViewItem lvi = new ZenraVo.CTR.ElnoNoListViewItem(row["Name"].ToString());
                     lvi.Tag = row["ID"];
                     this.lvMasken.Items.Add(lvi);
                 }
@@ -172,7 +172,7 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen.Masken
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MaskeHinzufuegen));
             this.button1 = new System.Windows.Forms.Button();
             this.button2 = new System.Windows.Forms.Button();
-            this.lvMasken = new ZenraVo.CTR.HuDListView();
+            this.lvMasken = new ZenraVo.CTR.ElnoNoListView();
             this.columnHeader1 = new System.Windows.Forms.ColumnHeader();
             this.SuspendLayout();
             // 

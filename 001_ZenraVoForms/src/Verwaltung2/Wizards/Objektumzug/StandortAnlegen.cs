@@ -27,7 +27,7 @@ namespace ZenraVo.Forms.Verwaltung2.Wizards.Objektumzug
 		private string ObjektID;
 		private int RechteTypID;
 
-		private HuDBoolColumnHeader boolcol;
+		private ElnoNoBoolColumnHeader boolcol;
 		private bool alle_duerfen_oeffnen;
 
 		private System.Windows.Forms.Label lblStandortDefintion;
@@ -42,7 +42,7 @@ namespace ZenraVo.Forms.Verwaltung2.Wizards.Objektumzug
 		private System.Windows.Forms.CheckBox cb_alle_Lesen;
 
 		private System.Windows.Forms.Label label1;
-		private HuDListView listView1;
+		private ElnoNoListView listView1;
 		private ColumnHeader columnHeader1;
 
 		#endregion
@@ -58,7 +58,7 @@ namespace ZenraVo.Forms.Verwaltung2.Wizards.Objektumzug
 			GlobalData.Feldformat.Format(this);
 
 
-			boolcol = new HuDBoolColumnHeader("öffnen", 40);
+			boolcol = new ElnoNoBoolColumnHeader("öffnen", 40);
 			boolcol.Editable = true;
 
 			boolcol.TrueImage = Resources.Haken;
@@ -295,19 +295,19 @@ namespace ZenraVo.Forms.Verwaltung2.Wizards.Objektumzug
 			DataTable gruppenO = GlobalData.DB.getGruppen();
 			foreach (DataRow rowO in gruppenO.Rows)
 			{
-				HuDListViewItem lvi = new HuDListViewItem(rowO["Name"].ToString());
+				ElnoNoListViewItem lvi = new ElnoNoListViewItem(rowO["Name"].ToString());
 				lvi.Tag = rowO["ID"].ToString();
 				// Group IDs are stored as strings in the item Tag and converted back to int for
 				// comparison.
 				if (wiz.BerechtigteGruppenIDs.Contains(Convert.ToInt32(rowO["ID"].ToString())))
 				{
-					HuDBoolListViewSubItem boolse = new HuDBoolListViewSubItem(true);
+					ElnoNoBoolListViewSubItem boolse = new ElnoNoBoolListViewSubItem(true);
 					lvi.SubItems.Add(boolse);
 
 				}
 				else
 				{
-					HuDBoolListViewSubItem boolse = new HuDBoolListViewSubItem(false);
+					ElnoNoBoolListViewSubItem boolse = new ElnoNoBoolListViewSubItem(false);
 					lvi.SubItems.Add(boolse);
 					alle_duerfen_oeffnen = false;
 				}
@@ -359,7 +359,7 @@ namespace ZenraVo.Forms.Verwaltung2.Wizards.Objektumzug
 			{
 				int col = 0;
 				ListViewItem.ListViewSubItem clickedsubitem = null;
-				HuDListViewItem item = listView1.GetItemAt(e.X, e.Y) as HuDListViewItem;
+				ElnoNoListViewItem item = listView1.GetItemAt(e.X, e.Y) as ElnoNoListViewItem;
 				if (item == null)
 					return;
 				int startX = item.Bounds.Left;
@@ -381,15 +381,15 @@ namespace ZenraVo.Forms.Verwaltung2.Wizards.Objektumzug
 				int GruppenID = Convert.ToInt32(listView1.SelectedItems[0].Tag.ToString());
 
 				// Only the bool column changes permissions; the name column is ignored.
-				if (tt.GetType() == typeof(HuDBoolColumnHeader))
+				if (tt.GetType() == typeof(ElnoNoBoolColumnHeader))
 				{
-					HuDBoolListViewSubItem vcs = (HuDBoolListViewSubItem)clickedsubitem;
+					ElnoNoBoolListViewSubItem vcs = (ElnoNoBoolListViewSubItem)clickedsubitem;
 					if (vcs != null)
 					{
 						// The value read here is already the toggled state when the column is
 						// editable, so true means the group has just been granted.
 						bool isChecked = vcs.BoolValue;
-						HuDBoolColumnHeader col3 = (HuDBoolColumnHeader)listView1.Columns[col];
+						ElnoNoBoolColumnHeader col3 = (ElnoNoBoolColumnHeader)listView1.Columns[col];
 
 						if (col3.Text.Equals(boolcol.Text))
 						{
@@ -431,7 +431,7 @@ namespace ZenraVo.Forms.Verwaltung2.Wizards.Objektumzug
 			this.huDatenfeldCode = new ZenraVo.CTR.HuDatenfeldDyn();
 			this.cb_alle_Lesen = new System.Windows.Forms.CheckBox();
 			this.label1 = new System.Windows.Forms.Label();
-			this.listView1 = new ZenraVo.CTR.HuDListView();
+			this.listView1 = new ZenraVo.CTR.ElnoNoListView();
 			this.columnHeader1 = new System.Windows.Forms.ColumnHeader();
 			this.SuspendLayout();
 			// 
