@@ -235,7 +235,7 @@ namespace ZenraVo.CTR.SDTree {
 
         #region Component Designer generated code
         private void InitializeComponent() {
-            components = new Container ();
+            components = new System.ComponentModel.Container ();
         }
         #endregion
 
