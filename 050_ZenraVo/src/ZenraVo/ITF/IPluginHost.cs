@@ -35,6 +35,10 @@ namespace ZenraVo.ITF
         /// cached set.
         /// </summary>
         void RefreshStandorte(bool pForceRefresh);
+        /// <summary>
+        /// The host of the inventory module, whose cached master data (Standorte ...) a plugin reads.
+        /// </summary>
+        IPluginHost GetInvent();
 
         // die Standort-Definitionen! Wichtig!! Per Default sind sie  bei jedem Neustart
         // der Host-Application verfügbar ! Standortdefinitionskategorien werden in der host
