@@ -43,7 +43,7 @@ namespace ZenraVo.CTR {
             this.label3 = new System.Windows.Forms.Label();
             this.cbWarengruppenBezug = new System.Windows.Forms.CheckBox();
             this.btnclearWGSelection = new System.Windows.Forms.Button();
-            this.dropDownTreeView1 = new ZenraVo.CTR.DropDownTreeView();
+            this.dropDownTreeView1 = new QuaneVel.Component.DropDownTreeView();
             this.gbWarengruppenBezug = new System.Windows.Forms.GroupBox();
             this.label5 = new System.Windows.Forms.Label();
             this.label4 = new System.Windows.Forms.Label();
@@ -153,7 +153,7 @@ namespace ZenraVo.CTR {
             resources.ApplyResources(this.dropDownTreeView1, "dropDownTreeView1");
             this.dropDownTreeView1.FormattingEnabled = true;
             this.dropDownTreeView1.Name = "dropDownTreeView1";
-            this.dropDownTreeView1.OnSelektionChanged += new ZenraVo.CTR.DropDownTreeView.SelektionChanged(this.dropDownTreeView1_OnSelektionChanged);
+            this.dropDownTreeView1.OnSelektionChanged += new QuaneVel.Component.DropDownTreeView.SelektionChanged(this.dropDownTreeView1_OnSelektionChanged);
             // 
             // gbWarengruppenBezug
             // 
@@ -249,7 +249,7 @@ namespace ZenraVo.CTR {
         
         private System.Windows.Forms.CheckBox cbWarengruppenBezug;
         
-        private DropDownTreeView dropDownTreeView1;
+        private QuaneVel.Component.DropDownTreeView dropDownTreeView1;
         
         private System.Windows.Forms.Button btnclearWGSelection;
         
