@@ -14,6 +14,7 @@ namespace ZenraVo.CTR.Properties
         public static Bitmap ActualSizeHS { get { return Blank(); } }
         public static Bitmap add { get { return Blank(); } }
         public static Icon ausfuehren { get { return BlankIcon(); } }
+        public static Bitmap barcode { get { return Blank(); } }
         public static Bitmap bearbeiten { get { return Blank(); } }
         public static Bitmap brandschau { get { return Blank(); } }
         public static Bitmap Buchung { get { return Blank(); } }
@@ -42,6 +43,7 @@ namespace ZenraVo.CTR.Properties
         public static Bitmap f_lorrySW { get { return Blank(); } }
         public static Bitmap f_pencil { get { return Blank(); } }
         public static Bitmap Filter2HS { get { return Blank(); } }
+        public static Bitmap FilterEntfernen { get { return Blank(); } }
         public static Bitmap flag_gray { get { return Blank(); } }
         public static Bitmap flag_green { get { return Blank(); } }
         public static Bitmap flag_red { get { return Blank(); } }
