@@ -26,6 +26,7 @@ namespace ZenraVo.CTR
         private PrintDocument document = new PrintDocument();
         private List<object> _pObjects = null;
         private string _pPrinterName = null;
+        private string _optParameter = null;
         /// <summary>
         /// Shared setup for the public constructor: target printer by name, page handler wired,
         /// language applied.
@@ -48,8 +49,17 @@ namespace ZenraVo.CTR
         /// pObjects must hold at least one record, and the first record is shown in the preview. A
         /// null or empty list throws.
         /// </summary>
-        public frmBarcodePreviewMulti(string pPrinterName, List<object> pObjects) : this(pPrinterName)
+        public frmBarcodePreviewMulti(string pPrinterName, List<object> pObjects) : this(pPrinterName, pObjects, null)
         {
+        }
+
+        /// <summary>
+        /// As above; pOptParameter is handed to GetBarcode for every record (the barcode text of a
+        /// Benutzer).
+        /// </summary>
+        protected frmBarcodePreviewMulti(string pPrinterName, List<object> pObjects, string pOptParameter) : this(pPrinterName)
+        {
+            _optParameter = pOptParameter;
             //ctor
             if (pObjects == null)
                 throw new Exception("object is null");
@@ -62,7 +72,7 @@ namespace ZenraVo.CTR
             //preview
             BarcodeBuilder printBarcode = new BarcodeBuilder();
             object pObject = pObjects[0];
-            IBarcode ibc = this.GetBarcode(pObject);
+            IBarcode ibc = this.GetBarcode(pObject, _optParameter);
             Image barcode = printBarcode.GetBarcodeImage(ibc);
             // The paper size is set only when the barcode gives both dimensions. Otherwise the
             // previous or the printer's default size stays.
@@ -109,7 +119,7 @@ namespace ZenraVo.CTR
                     if (this.pbBarcode.Image != null)
                         this.pbBarcode.Image.Dispose();
                     BarcodeBuilder printBarcode = new BarcodeBuilder();
-                    IBarcode ibc = this.GetBarcode(pObject);
+                    IBarcode ibc = this.GetBarcode(pObject, _optParameter);
                     Image barcode = printBarcode.GetBarcodeImage(ibc);
                     if (ibc.LabelWidth > 0 && ibc.LabelHeight > 0)
                     {//Das Papierformat nach Angabe im Barcode einstellen
@@ -237,7 +247,7 @@ namespace ZenraVo.CTR
                 if (this.pbBarcode.Image != null)
                     this.pbBarcode.Image.Dispose();
                 BarcodeBuilder printBarcode = new BarcodeBuilder();
-                IBarcode ibc = this.GetBarcode(pObject);
+                IBarcode ibc = this.GetBarcode(pObject, _optParameter);
                 Image barcode = printBarcode.GetBarcodeImage(ibc);
                 if (ibc.LabelWidth > 0 && ibc.LabelHeight > 0)
                 {//Das Papierformat nach Angabe im Barcode einstellen

@@ -75,9 +75,9 @@ namespace ZenraVo.Forms.Overview
         private ToolStripMenuItem beziehungenAnzeigenToolStripMenuItem;
         private Panel panel1;
         private Button btnCloseBeziehungen;
-        private Splitter Splitter;
+        private System.Windows.Forms.Splitter Splitter;
         private WebBrowser webBrowserBeziehungen;
-        private Splitter splitterBeziehungenHilfe;
+        private System.Windows.Forms.Splitter splitterBeziehungenHilfe;
         private Panel pnlPapierkorb;
         private Panel panelBeziehungenHelp;
         private ToolTip toolTipPapierkorb;

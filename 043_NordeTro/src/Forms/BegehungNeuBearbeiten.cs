@@ -1753,7 +1753,7 @@ namespace NordeTro.Forms
         private HuDatenfeldDyn feldPkwAnzahl;
         private TabPage tpMarkierungen;
         private Panel pnlPreview;
-        private Splitter splitter1;
+        private System.Windows.Forms.Splitter splitter1;
         private ListView lvDokumente;
         private ToolStrip toolStrip5;
         private ColumnHeader columnHeader1;
@@ -1823,7 +1823,7 @@ namespace NordeTro.Forms
             this.tpMarkierungen = new TabPage();
             this.pnlPreview = new Panel();
             this.pbPreview = new PictureBox();
-            this.splitter1 = new Splitter();
+            this.splitter1 = new System.Windows.Forms.Splitter();
             this.lvDokumente = new ListView();
             this.columnHeader1 = new ColumnHeader();
             this.toolStrip5 = new ToolStrip();

@@ -132,7 +132,7 @@ namespace ZenraVo.Forms.Details.Controls
 						{
 							// Dividers are added to the panel only and not to Felder, so they do
 							// not count toward the empty check below.
-							Splitter split = new Splitter(r["Name"].ToString());
+							ZenraVo.CTR.Splitter split = new ZenraVo.CTR.Splitter(r["Name"].ToString());
 							invdet.Panel.Controls.Add(split);
 
 						}

@@ -921,8 +921,8 @@ namespace ZenraVo.Forms.Verwaltung2.Nutzungsarten
       public ToolStrip toolStripFelder;
       private ElnoNoListView lvFelder;
       private ListView lvMasken;
-      private Splitter splitter1;
-      private Splitter splitter2;
+      private System.Windows.Forms.Splitter splitter1;
+      private System.Windows.Forms.Splitter splitter2;
       private ColumnHeader columnHeader1;
       private ColumnHeader columnHeader2;
       private ColumnHeader columnHeader4;

@@ -40,7 +40,7 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen
         private System.Collections.Generic.List<ListViewItem> zugewiesen_draggedItems;
         private Panel pnlFooter;
         private SplitContainer splitContainer_Masken;
-        private Splitter splitter1;
+        private System.Windows.Forms.Splitter splitter1;
         private ImageList imgList;
         private Label label1;
         private Label label2;

@@ -83,7 +83,7 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen {
         private ToolStripSeparator toolStripSeparator6;
         private ToolStrip toolStripWGPruefungen;
         private ToolStripButton tsbtnPruefungLoeschen;
-        private Splitter splitter1;
+        private System.Windows.Forms.Splitter splitter1;
         private Panel pnlPlatzhalter;
         private ToolStripButton tsbtnBestehendeMaskeHinzufuegen;
         private ToolStripButton tsbtnVorhandedePruefungHinzufuegen;
@@ -1091,7 +1091,7 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen {
             this.tsbtnVorhandedePruefungHinzufuegen = new ToolStripButton();
             this.toolStripSeparator11 = new ToolStripSeparator();
             this.tsbtnPruefungLoeschen = new ToolStripButton();
-            this.splitter1 = new Splitter();
+            this.splitter1 = new System.Windows.Forms.Splitter();
             this.pnlPlatzhalter = new Panel();
             this.tvWarengruppen = new WGTree();
             this.tsbtn_Attributhinzu = new ToolStripButton();

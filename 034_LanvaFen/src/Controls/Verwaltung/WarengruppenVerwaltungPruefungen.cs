@@ -51,7 +51,7 @@ namespace LanvaFen.Controls.Verwaltung
 
         private ListView lvPruefschritte;
         private ElnoNoListView lvPruefungen;
-        private Splitter splitter1;
+        private System.Windows.Forms.Splitter splitter1;
         private ColumnHeader columnHeader1;
         private ColumnHeader columnHeader2;
         public ToolStrip toolStripPruefungen;
@@ -717,7 +717,7 @@ namespace LanvaFen.Controls.Verwaltung
             this.columnHeader3 = new ColumnHeader();
             this.columnHeader2 = new ColumnHeader();
             this.lvPruefungen = new ElnoNoListView();
-            this.splitter1 = new Splitter();
+            this.splitter1 = new System.Windows.Forms.Splitter();
             this.toolStripPruefungen = new ToolStrip();
             this.tslblWarengruppenName = new ToolStripLabel();
             this.toolStripPruefungen.SuspendLayout();
