@@ -1,8 +1,6 @@
 using ZenraVo.BLL;
-using ZenraVo.BC;
 using ZenraVo.DAL;
 using System.Windows.Forms;
-using ZenraVo.SCP;
 
 namespace ZenraVo.CTR
 {

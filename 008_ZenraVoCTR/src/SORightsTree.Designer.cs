@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using ZenraVo.BLL;
 using ZenraVo.DAL;
 using GarbeRa;
-using ZenraVo.BC;
 
 #endregion
 

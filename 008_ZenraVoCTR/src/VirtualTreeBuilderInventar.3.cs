@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Infralution.Controls.VirtualTree;
 using System.Drawing;
 
-using ZenraVo.DI;
 using ZenraVo.BLL;
 using System.Windows.Forms;
 using LorlaLin.Component;

@@ -1,7 +1,5 @@
 using ZenraVo.BLL;
 using ZenraVo.DAL;
-using ZenraVo.BC;
-using ZenraVo.EXCEPT;
 using ARMSoft.FlexibleTreeView;
 using Infralution.Controls.VirtualTree;
 using System;

@@ -7,7 +7,6 @@ using System.Data;
 using Infralution.Controls.VirtualTree;
 
 using ZenraVo.BLL;
-using ZenraVo.Stammdaten.BLL;
 using ZenraVo.CTR;
 using ZenraVo.Database;
  

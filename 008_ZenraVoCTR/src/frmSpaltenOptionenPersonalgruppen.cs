@@ -7,7 +7,6 @@ using Infralution.Controls.VirtualTree;
 
 using ZenraVo.DAL;
 using ZenraVo.BLL;
-using ZenraVo.COMMON;
 using ZenraVo.CTR.validation;
 
 namespace ZenraVo.CTR
