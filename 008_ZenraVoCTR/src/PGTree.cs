@@ -324,7 +324,7 @@ namespace ZenraVo.CTR {
                     try {
                         if( temp != null ) this.SelectedNode = temp;
                     } catch( Exception ex ) {
-                        GarbeRa.GarbeRa GarbeRa = new GarbeRa.GarbeRa( ex.Message , GarbeRa.GarbeRaLevel.ProgrammingError , ex );
+                        GarbeRa.GarbeRa GarbeRa = new GarbeRa.GarbeRa( ex.Message , global::GarbeRa.GarbeRaLevel.ProgrammingError , ex );
                         if( sender != null ) GarbeRa.Data.Add( "sender" , sender );
                         new GarbeRa.GarbeRaHandler().Handle( GarbeRa );
                     }
@@ -347,7 +347,7 @@ namespace ZenraVo.CTR {
                 try {
                     if( temp != null ) this.SelectedNode = temp;
                 } catch( Exception ex ) {
-                    GarbeRa.GarbeRa GarbeRa = new GarbeRa.GarbeRa( ex.Message , GarbeRa.GarbeRaLevel.ProgrammingError , ex );
+                    GarbeRa.GarbeRa GarbeRa = new GarbeRa.GarbeRa( ex.Message , global::GarbeRa.GarbeRaLevel.ProgrammingError , ex );
                     if( sender != null ) GarbeRa.Data.Add( "sender" , sender );
                     new GarbeRa.GarbeRaHandler().Handle( GarbeRa );
                 }
@@ -442,7 +442,7 @@ namespace ZenraVo.CTR {
 
                     base.OnGotFocus( e );
                 } catch( Exception ex ) {
-                    GarbeRa.GarbeRa GarbeRa = new GarbeRa.GarbeRa( ex.Message , GarbeRa.GarbeRaLevel.FatalError , ex );
+                    GarbeRa.GarbeRa GarbeRa = new GarbeRa.GarbeRa( ex.Message , global::GarbeRa.GarbeRaLevel.FatalError , ex );
                     new GarbeRa.GarbeRaHandler().Handle( GarbeRa );
                 }
             } else {
@@ -481,7 +481,7 @@ namespace ZenraVo.CTR {
 
                     base.OnMouseDown( e );
                 } catch( Exception ex ) {
-                    GarbeRa.GarbeRa GarbeRa = new GarbeRa.GarbeRa( ex.Message , GarbeRa.GarbeRaLevel.FatalError , ex );
+                    GarbeRa.GarbeRa GarbeRa = new GarbeRa.GarbeRa( ex.Message , global::GarbeRa.GarbeRaLevel.FatalError , ex );
                     new GarbeRa.GarbeRaHandler().Handle( GarbeRa );
                 }
             } else {
@@ -519,7 +519,7 @@ namespace ZenraVo.CTR {
                     }
                     base.OnMouseUp( e );
                 } catch( Exception ex ) {
-                    GarbeRa.GarbeRa GarbeRa = new GarbeRa.GarbeRa( ex.Message , GarbeRa.GarbeRaLevel.FatalError , ex );
+                    GarbeRa.GarbeRa GarbeRa = new GarbeRa.GarbeRa( ex.Message , global::GarbeRa.GarbeRaLevel.FatalError , ex );
                     new GarbeRa.GarbeRaHandler().Handle( GarbeRa );
                 }
             } else {
@@ -543,7 +543,7 @@ namespace ZenraVo.CTR {
 
                     base.OnItemDrag( e );
                 } catch( Exception ex ) {
-                    GarbeRa.GarbeRa GarbeRa = new GarbeRa.GarbeRa( ex.Message , GarbeRa.GarbeRaLevel.FatalError , ex );
+                    GarbeRa.GarbeRa GarbeRa = new GarbeRa.GarbeRa( ex.Message , global::GarbeRa.GarbeRaLevel.FatalError , ex );
                     new GarbeRa.GarbeRaHandler().Handle( GarbeRa );
                 }
             } else {
@@ -569,7 +569,7 @@ namespace ZenraVo.CTR {
                     base.OnBeforeSelect( e );
 
                 } catch( Exception ex ) {
-                    GarbeRa.GarbeRa GarbeRa = new GarbeRa.GarbeRa( ex.Message , GarbeRa.GarbeRaLevel.FatalError , ex );
+                    GarbeRa.GarbeRa GarbeRa = new GarbeRa.GarbeRa( ex.Message , global::GarbeRa.GarbeRaLevel.FatalError , ex );
                     new GarbeRa.GarbeRaHandler().Handle( GarbeRa );
                 }
             } else {
@@ -589,7 +589,7 @@ namespace ZenraVo.CTR {
                     base.SelectedNode = null;
 
                 } catch( Exception ex ) {
-                    GarbeRa.GarbeRa GarbeRa = new GarbeRa.GarbeRa( ex.Message , GarbeRa.GarbeRaLevel.FatalError , ex );
+                    GarbeRa.GarbeRa GarbeRa = new GarbeRa.GarbeRa( ex.Message , global::GarbeRa.GarbeRaLevel.FatalError , ex );
                     new GarbeRa.GarbeRaHandler().Handle( GarbeRa );
                 }
             } else {
@@ -722,7 +722,7 @@ namespace ZenraVo.CTR {
                         }
                     }
                 } catch( Exception ex ) {
-                    GarbeRa.GarbeRa GarbeRa = new GarbeRa.GarbeRa( ex.Message , GarbeRa.GarbeRaLevel.FatalError , ex );
+                    GarbeRa.GarbeRa GarbeRa = new GarbeRa.GarbeRa( ex.Message , global::GarbeRa.GarbeRaLevel.FatalError , ex );
                     new GarbeRa.GarbeRaHandler().Handle( GarbeRa );
                 } finally {
                     this.EndUpdate();
