@@ -101,6 +101,11 @@ namespace ZenraVo.CTR
     /// </summary>
     public class ElnoNoColumnHeader : ColumnHeader
     {
+        public ElnoNoColumnHeader(string text)
+        {
+            this.Text = text;
+        }
+
         public ElnoNoColumnHeader(string text, int width)
         {
             this.Text = text;
@@ -117,6 +122,8 @@ namespace ZenraVo.CTR
         public Image TrueImage { get; set; }
         public Image FalseImage { get; set; }
         public bool Editable { get; set; }
+
+        public ElnoNoBoolColumnHeader(string text) : this(text, 60) { }
 
         public ElnoNoBoolColumnHeader(string text, int width) : base(text, width)
         {

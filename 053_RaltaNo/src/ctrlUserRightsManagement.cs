@@ -1673,6 +1673,22 @@ namespace RaltaNo
                      
         }
 
+        /// <summary>
+        /// Reloads the groups of the current account and their rights, after the groups changed.
+        /// </summary>
+        public void getGroupsAndFillListView()
+        {
+            fillDataTablesRights();
+        }
+
+        /// <summary>
+        /// Refreshes the pages for the current account.
+        /// </summary>
+        public void RefreshBerechtigungen()
+        {
+            RefreshBerechtigungen(strBenutzerID);
+        }
+
         public void RefreshBerechtigungen(string sBenutzerID)
         {
             // Public entry point when a user is chosen. It stores the ID, reloads the permissions,
