@@ -3,7 +3,7 @@ using System;
 using PrivaZa;
 
 //Referenzen für Resource Management und Internationalization
-using HuDIvContent.Contract;
+using ElnoNoIvContent.Contract;
 using ElnoNoIvLOG.Contract;
 
 namespace ZenraVo.CTR

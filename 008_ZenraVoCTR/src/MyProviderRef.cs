@@ -1,6 +1,6 @@
 using System;
 
-using LorlaLinContent.Contract;
+using ElnoNoIvContent.Contract;
 using ElnoNoIvLOG.Contract;
 
 namespace ZenraVo.CTR

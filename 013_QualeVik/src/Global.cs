@@ -2,7 +2,7 @@ using ZenraVo.DAL;
 using System.Drawing;
 using ZenraVo.BLL;
 using ZenraVo.ITF;
-using ElnoNoIvRessourceManager.Contract;
+using HuDIvRessourceManager.Contract;
 
 namespace QualeVik
 {

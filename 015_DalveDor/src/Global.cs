@@ -15,7 +15,7 @@ namespace DalveDor
     {
         #region PluginHandling
 
-        private static LorlaLinRessourceManager.Contract.IResourceManager _resourceManagerService;
+        private static HuDIvRessourceManager.Contract.IResourceManager _resourceManagerService;
         //Code
         public static string CodeKey;
         public static ZenraVo.DAL.DataAccessSQLClient DAL;
@@ -65,12 +65,12 @@ namespace DalveDor
         /// the container has no such service, null is kept and the lookup runs again on the next
         /// access.
         /// </summary>
-        public static LorlaLinRessourceManager.Contract.IResourceManager ResourceManagerService
+        public static HuDIvRessourceManager.Contract.IResourceManager ResourceManagerService
         {
             get
             {
                 if (_resourceManagerService == null)
-                    _resourceManagerService = (LorlaLinRessourceManager.Contract.IResourceManager)Host.ServiceContainer.GetService(typeof(LorlaLinRessourceManager.Contract.IResourceManager));
+                    _resourceManagerService = (HuDIvRessourceManager.Contract.IResourceManager)Host.ServiceContainer.GetService(typeof(HuDIvRessourceManager.Contract.IResourceManager));
                 return _resourceManagerService;
             }
         }

@@ -15,7 +15,7 @@ using WeifenLuo.WinFormsUI.Docking;
 
 using GarbeRa;
 using ZenraVo.DAL;
-using LorlaLinContent.Contract;
+using ElnoNoIvContent.Contract;
 using ZenraVo.CTR;
 using ZenraVo;
 

@@ -13,7 +13,7 @@ using ZenraVo.Database;
 using ZenraVo.ITF;
 using ZenraVo.BLL;
 using ZenraVo.DAL;
-using HuDIvContent.Contract;
+using ElnoNoIvContent.Contract;
 using GarbeRa;
 using TelleNo.BLL;
 
@@ -685,7 +685,7 @@ namespace TelleNo
                             Global.Host.frmWait.setMessage("öffne Objekt");
                             int objektID = -1;
                             Int32.TryParse(objekt_id, out objektID);
-                            HuDIvContent.Contract.IContentManager myContentService = (IContentManager)Global.Host.ServiceContainer.GetService(typeof(IContentManager));
+                            ElnoNoIvContent.Contract.IContentManager myContentService = (IContentManager)Global.Host.ServiceContainer.GetService(typeof(IContentManager));
                             if (myContentService != null)
                                 myContentService.CreateContent_ObjektDetails(objektID, true);
                         }

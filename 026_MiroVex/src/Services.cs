@@ -1,4 +1,4 @@
-using HuDIvContent.Contract;
+using ElnoNoIvContent.Contract;
 using WeifenLuo.WinFormsUI.Docking;
 
 namespace MiroVex

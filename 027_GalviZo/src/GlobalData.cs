@@ -1,7 +1,7 @@
 using System.Configuration;
 using System.Reflection;
 using GarbeRa;
-using ElnoNoIvRessourceManager.Contract;
+using HuDIvRessourceManager.Contract;
 using ZenraVo.ITF;
 
 
@@ -24,7 +24,7 @@ namespace GalviZo
                 // Resolved lazily from the host's service container on first use; Host must
                 // already be assigned.
                 if (_resourceManagerService == null)
-                    _resourceManagerService = (IResourceManager)Host.ServiceContainer.GetService(typeof(global::ElnoNoIvRessourceManager.Contract.IResourceManager));
+                    _resourceManagerService = (IResourceManager)Host.ServiceContainer.GetService(typeof(global::HuDIvRessourceManager.Contract.IResourceManager));
                 return _resourceManagerService;
             }
         }

@@ -17,7 +17,7 @@ using ZenraVo.ITF;
 using ZenraVo.DAL;
 
 using IResourceManager = HuDIvRessourceManager.Contract.IResourceManager;
-using HuDIvRessourceManager;
+using HuDIvRessourceManager.Contract;
 
 namespace RaldaTor
 {

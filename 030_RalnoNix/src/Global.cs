@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using ZenraVo.BLL;
-using LorlaLinRessourceManager.Contract;
+using HuDIvRessourceManager.Contract;
 using System.Windows.Forms;
 using System.Drawing;
 

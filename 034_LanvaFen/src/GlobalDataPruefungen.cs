@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using ElnoNoIvContent.Contract;
-using ElnoNoIvRessourceManager.Contract;
+using HuDIvRessourceManager.Contract;
 using LanvaFen.BLL;
 
 namespace LanvaFen
@@ -12,15 +12,15 @@ namespace LanvaFen
         /// Cached on first use; the host service container is asked only once the getter is called,
         /// so this must not be read before Initialize has set Host.
         /// </summary>
-        private static ElnoNoIvRessourceManager.Contract.IResourceManager _resourceManagerService;
+        private static HuDIvRessourceManager.Contract.IResourceManager _resourceManagerService;
 
-        public static ElnoNoIvRessourceManager.Contract.IResourceManager ResourceManagerService
+        public static HuDIvRessourceManager.Contract.IResourceManager ResourceManagerService
         {
             get
             {
                 if (_resourceManagerService == null)
                 {
-                    _resourceManagerService = (ElnoNoIvRessourceManager.Contract.IResourceManager)Host.ServiceContainer.GetService(typeof(ElnoNoIvRessourceManager.Contract.IResourceManager));
+                    _resourceManagerService = (HuDIvRessourceManager.Contract.IResourceManager)Host.ServiceContainer.GetService(typeof(HuDIvRessourceManager.Contract.IResourceManager));
                 }
                 return _resourceManagerService;
             }

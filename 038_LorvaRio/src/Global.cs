@@ -4,7 +4,7 @@ using ZenraVo.ITF;
 using ZenraVo.DAL;
 using System.Windows.Forms;
 
-using LorlaLinContent.Contract;
+using ElnoNoIvContent.Contract;
 
 using GarbeRa.Extension;
 
@@ -51,8 +51,8 @@ namespace LorvaRio
         /// <summary>
         /// Unsynchronized lazy cache; concurrent first access may resolve twice.
         /// </summary>
-        private static LorlaLinRessourceManager.Contract.IResourceManager _resourceManagerService;
-        public static LorlaLinRessourceManager.Contract.IResourceManager ResourceManagerService
+        private static HuDIvRessourceManager.Contract.IResourceManager _resourceManagerService;
+        public static HuDIvRessourceManager.Contract.IResourceManager ResourceManagerService
         {
             get
             {
@@ -60,7 +60,7 @@ namespace LorvaRio
                 // already be set, otherwise this throws. A null result is not cached, so the
                 // lookup repeats until the host provides the service.
                 if (_resourceManagerService == null)
-                    _resourceManagerService = (LorlaLinRessourceManager.Contract.IResourceManager)Host.ServiceContainer.GetService(typeof(LorlaLinRessourceManager.Contract.IResourceManager));
+                    _resourceManagerService = (HuDIvRessourceManager.Contract.IResourceManager)Host.ServiceContainer.GetService(typeof(HuDIvRessourceManager.Contract.IResourceManager));
                 return _resourceManagerService;
             }
         }

@@ -7,7 +7,7 @@ using ZenraVo.BLL;
 using ZenraVo.DAL;
 
 using ElnoNoIvBLL.Contract;
-using ElnoNoIvResourceManager.Contract;
+using HuDIvRessourceManager.Contract;
 using GarbeRa.Component;
 using ElnoNoIvDAL;
 

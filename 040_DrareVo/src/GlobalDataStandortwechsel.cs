@@ -6,7 +6,7 @@ using System.Reflection;
 using System.Text;
 using GarbeRa;
 using HuDIvRessourceManager.Contract;
-using HuDIvContent.Contract;
+using ElnoNoIvContent.Contract;
 using ZenraVo;
 using ZenraVo.ITF;
 using ZenraVo.BLL;

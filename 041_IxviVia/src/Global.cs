@@ -33,17 +33,17 @@ namespace IxviVia
         public static Benutzer Benutzer;
         public static KostenstelleDictionary Kostenstellen;
 
-        static ElnoNoIvRessourceManager.Contract.IResourceManager _resourceManagerService;
+        static HuDIvRessourceManager.Contract.IResourceManager _resourceManagerService;
         /// <summary>
         /// Fetched lazily from the host's service container, so Host must be set before first use.
         /// A null result is not cached, so the lookup repeats on the next access.
         /// </summary>
-        public static ElnoNoIvRessourceManager.Contract.IResourceManager ResourceManagerService
+        public static HuDIvRessourceManager.Contract.IResourceManager ResourceManagerService
         {
             get
             {
                 if (_resourceManagerService == null)
-                    _resourceManagerService = (ElnoNoIvRessourceManager.Contract.IResourceManager)Host.ServiceContainer.GetService(typeof(ElnoNoIvRessourceManager.Contract.IResourceManager));
+                    _resourceManagerService = (HuDIvRessourceManager.Contract.IResourceManager)Host.ServiceContainer.GetService(typeof(HuDIvRessourceManager.Contract.IResourceManager));
                 return _resourceManagerService;
             }
         }

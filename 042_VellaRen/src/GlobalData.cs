@@ -1,4 +1,4 @@
-using HuDIvContent.Contract;
+using ElnoNoIvContent.Contract;
 using GarbeRa;
 using GarbeRa.Component;
 using HuDIvRessourceManager.Contract;

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
-using HuDIvCTRInventar.Contract;
+using ElnoNoIvCTRInventar.Contract;
 
 namespace ZenraVo.Forms.Main
 {

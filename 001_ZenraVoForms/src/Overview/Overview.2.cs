@@ -13,7 +13,7 @@ using System.Reflection;
 using System.Net.Mail;
 using ElnoNo.Settings;
 using ElnoNo.ReportBase;
-using ElnoNo.ResourceManager;
+using HuDIvRessourceManager.Contract;
 using ElnoNo.CTR;
 using ElnoNo.DB;
 using ElnoNo.Exceptions;

@@ -314,7 +314,7 @@ namespace ZenraVo.Forms.Overview
                 // list from any earlier run is cleared first.
                 this._customSqlErrorEvents.Clear();
 
-                HuDIvContent.Contract.IContentManager contentManager = (HuDIvContent.Contract.IContentManager)GlobalData.ServiceContainer.GetService(typeof(HuDIvContent.Contract.IContentManager));
+                ElnoNoIvContent.Contract.IContentManager contentManager = (ElnoNoIvContent.Contract.IContentManager)GlobalData.ServiceContainer.GetService(typeof(ElnoNoIvContent.Contract.IContentManager));
 
                 if (virtualTree1.SelectedItems.Count > 0)
                 {

@@ -11,7 +11,7 @@ using ElnoNoIvDB.DTO;
 using GarbeRa;
 using ElnoNoIvLog.Contract;
 using ElnoNoIvMessageBox;
-using ElnoNoIvResourceManager.Contract;
+using HuDIvRessourceManager.Contract;
 using ElnoNoIvContent.Contract;
 using ElnoNoIvSettings;
 using ElnoNoIvBerichte;

@@ -877,8 +877,8 @@ namespace TalviTec.Controls
         {
             if (GlobalData.Host != null)
             {
-                HuDIvContent.Contract.IContentManager cm =
-                (HuDIvContent.Contract.IContentManager)GlobalData.Host.ServiceContainer.GetService(typeof(HuDIvContent.Contract.IContentManager));
+                ElnoNoIvContent.Contract.IContentManager cm =
+                (ElnoNoIvContent.Contract.IContentManager)GlobalData.Host.ServiceContainer.GetService(typeof(ElnoNoIvContent.Contract.IContentManager));
                 if (cm != null)
                     cm.BuinessObjectChanged(this, ids, pAction);
             }

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using ZenraVo.BLL;
 using ZenraVo.DAL;
 using TalviTec.BLL;
-using LorlaLinContent.Contract;
+using ElnoNoIvContent.Contract;
 using TalviTec.Forms;
 using ZenraVo.CTR;
 

@@ -7,7 +7,7 @@ using System.IO;
 using System.Windows.Forms;
 using IxnoRix;
 using IxnoRix.BarcodeBuilder;
-using LorlaLinContent.Contract;
+using ElnoNoIvContent.Contract;
 using QuaviFen.Verwaltung;
 using GarbeRa;
 

@@ -11,7 +11,7 @@ using System.Collections.Generic;
 using System.Drawing.Imaging;
 using ZenraVo.CTR;
 using RaldaTor.Contract;
-using LorlaLinContent.Contract;
+using ElnoNoIvContent.Contract;
 using GarbeRa;
 using LorlaLinITF;
 using ZenraVo.BLL;

@@ -1,4 +1,4 @@
-using LorlaLinCTRInventar.Contract;
+using ElnoNoIvCTRInventar.Contract;
 using System.Drawing;
 using ZenleLix.UserControls;
 using ZenleLix.Models;

@@ -6,11 +6,11 @@ using System.Text;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI;
 using WeifenLuo.WinFormsUI.Docking;
-using HuDIvContent.Contract;
+using ElnoNoIvContent.Contract;
 using ZenraVo.CTR;
 using ZenraVo.BLL;
 using ZenraVo.BLL.Export;
-using HuDIvContent.Contract.Toolbarsegment;
+using ElnoNoIvContent.Contract;
 using Infralution.Controls.VirtualTree;
 using EvriRo.Forms.OrgChart;
 

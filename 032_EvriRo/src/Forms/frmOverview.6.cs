@@ -3,9 +3,9 @@ using EvriRo.Contract;
 using SpreadsheetGear.Advanced.Cells;
 using SpreadsheetGear.Drawing;
 using IxnoRix.Barcodes;
-using HuDIvContent.Contract;
-using HuDIvActionManager.Contract;
-using HuDIvContent.Contract.Controls;
+using ElnoNoIvContent.Contract;
+using ElnoNoIvActionManager;
+using ElnoNoIvContent.Contract;
 using ZenraVo.ITF;
 using WeifenLuo.WinFormsUI.Docking;
 

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using ZenraVo.DAL;
 using ZenraVo.BLL;
 using GarbeRa;
-using ElnoNoIvResourceManager;
+using HuDIvRessourceManager.Contract;
 using LorvaRio.Properties;
 using System.Drawing.Printing;
 using IxnoRix.BarcodeBuilder;

@@ -317,7 +317,7 @@ namespace VellaRen.Models
                 // The Inventar is reloaded after booking so that the ContentManager receives its
                 // state with the new consumption. It is reported as "A" here, while a cancellation
                 // reports "U".
-                HuDIvContent.Contract.IContentManager manager = (HuDIvContent.Contract.IContentManager)GlobalData.HOST.ServiceContainer.GetService(typeof(HuDIvContent.Contract.IContentManager));
+                ElnoNoIvContent.Contract.IContentManager manager = (ElnoNoIvContent.Contract.IContentManager)GlobalData.HOST.ServiceContainer.GetService(typeof(ElnoNoIvContent.Contract.IContentManager));
                 if (manager != null)
                 {
                     Inventar inventar = new InventarDB(GlobalData.DAL, GlobalData.HOST.UserRights).getInventar(this.SelectedInventar.ID);
@@ -368,7 +368,7 @@ namespace VellaRen.Models
             VerbrauchsbuchungDB vBuchungDb = new VerbrauchsbuchungDB(GlobalData.DAL, GlobalData.HOST.UserRights);
             if (vBuchungDb != null)
             {
-                HuDIvContent.Contract.IContentManager manager = (HuDIvContent.Contract.IContentManager)GlobalData.HOST.ServiceContainer.GetService(typeof(HuDIvContent.Contract.IContentManager));
+                ElnoNoIvContent.Contract.IContentManager manager = (ElnoNoIvContent.Contract.IContentManager)GlobalData.HOST.ServiceContainer.GetService(typeof(ElnoNoIvContent.Contract.IContentManager));
                 if (manager != null)
                 {
                     // das zu aktualisierende Inventar aus der Datenbank holen

@@ -9,8 +9,8 @@ namespace ZenraVo.Forms.Details.Controls
     using System.Text;
     using System.Windows.Forms;
     using ZenraVo.BLL;
-    using HuDIvActionManager.Contract;
-    using HuDIvCTRInventar.Contract;
+    using ElnoNoIvActionManager;
+    using ElnoNoIvCTRInventar.Contract;
     using ZenraVo.CTR;
     using ZenraVo.DAL;
     using Microsoft.Reporting.WinForms;
@@ -1574,7 +1574,7 @@ namespace ZenraVo.Forms.Details.Controls
 
         private void fillActions()
         {
-            HuDIvActionManager.IActionManager temp = (HuDIvActionManager.IActionManager)GlobalData.ServiceContainer.GetService(typeof(HuDIvActionManager.IActionManager));
+            ElnoNoIvActionManager.IActionManager temp = (ElnoNoIvActionManager.IActionManager)GlobalData.ServiceContainer.GetService(typeof(ElnoNoIvActionManager.IActionManager));
             if (temp != null)
             {
                 List<object> o = temp.GetActions(typeof(IInventarDetailsAction));

@@ -9,7 +9,7 @@ using DataTable = System.Data.DataTable;
 using System.Windows.Forms;
 using System.Collections;
 using ZenraVo.DAL;
-using HuDIvCTRInventar.Contract;
+using ElnoNoIvCTRInventar.Contract;
 using System.Drawing.Printing;
 
 namespace ZenraVo.Forms.Objekt.Controls
@@ -1773,7 +1773,7 @@ namespace ZenraVo.Forms.Objekt.Controls
         private void fillActions()
         {
             // Unterstützte Aktionen des Programms holen
-            HuDIvActionManager.IActionManager actionmanager = (HuDIvActionManager.IActionManager)GlobalData.ServiceContainer.GetService(typeof(HuDIvActionManager.IActionManager));
+            ElnoNoIvActionManager.IActionManager actionmanager = (ElnoNoIvActionManager.IActionManager)GlobalData.ServiceContainer.GetService(typeof(ElnoNoIvActionManager.IActionManager));
             if (actionmanager == null)
                 return;
 

@@ -11,12 +11,12 @@ using ZenraVo.Forms.Details.Controls;
 using ZenraVo.Forms.Verwaltung2.Nutzungsarten.Masken;
 using GarbeRa;
 using ZenraVo.PrintReports;
-using HuDIvContent.Contract;
+using ElnoNoIvContent.Contract;
 using Excel;
 using ZenraVo.CTR.Wizard;
 using ZenraVo.BLL;
 using ZenraVo.DAL;
-using HuDIvContent;
+using ElnoNoIvContent.Contract;
 using ZenraVo.Forms.Basicdata.Warengruppen.Felder;
 using ZenraVo.Forms.Basicdata.Warengruppen;
 

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using HuDIvResourceManager;
+using HuDIvRessourceManager.Contract;
 
 namespace ZenraVo.Forms.Verwaltung2.Warengruppen
 {

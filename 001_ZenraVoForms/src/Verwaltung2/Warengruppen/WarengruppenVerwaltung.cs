@@ -21,7 +21,7 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen {
     using ZenraVo.CTR.Sprache;
     using ZenraVo.BLL.Attribute.Warengruppe;
     using ZenraVo.BLL.HilfsClassen;
-    using LorlaLinResourceManager.Contract;
+    using HuDIvRessourceManager.Contract;
     using LorlaLinCTR.Component;
     using ZenraVo.Forms.Verwaltung2.Warengruppen.Attribute;
     using LorlaLinBLL.Interface2;

@@ -1,6 +1,6 @@
 using ZenraVo.DAL;
 using GarbeRa;
-using HuDIvResourceManager;
+using HuDIvRessourceManager.Contract;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using ElnoNoIvRessourceManager.Contract;
+using HuDIvRessourceManager.Contract;
 using ZenraVo.ITF;
 using System.Resources;
 

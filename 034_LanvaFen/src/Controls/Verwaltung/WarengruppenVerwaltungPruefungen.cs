@@ -15,7 +15,7 @@ using LanvaFen.BLL;
 using ZenraVo.DAL;
 using NorveLix.CTR;
 using DormeVo.Contract;
-using ElnoNoIvResourceManager.Contract;
+using HuDIvRessourceManager.Contract;
 using LanvaFen.CTR;
 using ElnoNoIvContent.Contract;
 

@@ -11,7 +11,7 @@ using ZenraVo.BLL;
 using ZenraVo.UserControls;
 using ZenraVo.CTR;
 using ZenraVo.Properties;
-using HuDIvResourceManager.Contract;
+using HuDIvRessourceManager.Contract;
 
 namespace ZenraVo.Forms.Verwaltung2.Wizards.Objektumzug
 {

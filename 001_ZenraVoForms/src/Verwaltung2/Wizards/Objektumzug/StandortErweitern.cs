@@ -9,7 +9,7 @@ using ZenraVo.BLL;
 using HuDIvWizard;
 using ZenraVo.CTR;
 using ZenraVo.UserControls;
-using HuDIvResourceManager.Contract;
+using HuDIvRessourceManager.Contract;
 
 namespace ZenraVo.Forms.Verwaltung2.Wizards.Objektumzug
 {

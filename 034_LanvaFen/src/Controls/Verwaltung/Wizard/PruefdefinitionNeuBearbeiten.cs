@@ -9,7 +9,7 @@ using ZenraVo.CTR;
 using LorlaLinBLL;
 using LorlaLinCTR;
 using LorlaLinWizard;
-using LorlaLinContent.Contract;
+using ElnoNoIvContent.Contract;
 
 namespace LanvaFen.Controls.Verwaltung.Wizard
 {
