@@ -301,7 +301,7 @@ namespace ZenleLix.UserControls
 			this.Name = "FrontPage";
 			this.Size = new System.Drawing.Size(811, 498);
 			this.Load += new System.EventHandler(this.FrontPage_Load);
-			this.WizardNext += new LorlaLinWizard.WizardPageEventHandler(this.FrontPage_WizardNext);
+			this.WizardNext += new HuDIvWizard.WizardPageEventHandler(this.FrontPage_WizardNext);
 			this.SetActive += new System.ComponentModel.CancelEventHandler(this.FrontPage_SetActive);
 			this.Controls.SetChildIndex(this.Sidebar, 0);
 			this.Controls.SetChildIndex(this.pMain, 0);

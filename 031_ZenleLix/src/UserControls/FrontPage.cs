@@ -9,7 +9,7 @@ using ZenraVo.DAL;
 using ZenleLix.Controllers;
 using ZenleLix.Models;
 using ZenleLix.Views;
-using LorlaLinWizard;
+using HuDIvWizard;
 
 namespace ZenleLix.UserControls
 {

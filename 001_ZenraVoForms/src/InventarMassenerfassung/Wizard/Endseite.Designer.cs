@@ -38,7 +38,7 @@ namespace ZenraVo.Forms.InventarMassenerfassung.Wizard
             this.Controls.Add(this.lvInventarnummern);
             this.Name = "Endseite";
             this.SetActive += new System.ComponentModel.CancelEventHandler(this.Endseite_SetActive);
-            this.WizardBack += new ElnoNoIvWizard.WizardPageEventHandler(this.Endseite_WizardBack);
+            this.WizardBack += new HuDIvWizard.WizardPageEventHandler(this.Endseite_WizardBack);
             this.WizardFinish += new System.ComponentModel.CancelEventHandler(this.Endseite_WizardFinish);
             this.Controls.SetChildIndex(this.lvInventarnummern, 0);
             this.Controls.SetChildIndex(this.Sidebar, 0);

@@ -6,7 +6,7 @@ using System.ComponentModel;
 
 namespace ZenraVo.Forms.InventarMassenerfassung.Wizard
 {
-    public partial class Endseite : ElnoNoIvWizard.ExternalWizardPage
+    public partial class Endseite : HuDIvWizard.ExternalWizardPage
     {
 
         public Endseite()
@@ -18,10 +18,10 @@ namespace ZenraVo.Forms.InventarMassenerfassung.Wizard
 
         private void Endseite_SetActive(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            this.SetWizardButtons(ElnoNoIvWizard.WizardButtons.Finish);
+            this.SetWizardButtons(HuDIvWizard.WizardButtons.Finish);
         }
 
-        private void Endseite_WizardBack(object sender, ElnoNoIvWizard.WizardPageEventArgs e)
+        private void Endseite_WizardBack(object sender, HuDIvWizard.WizardPageEventArgs e)
         {
             // Moves back by one index from the current page instead of to a fixed page number.
             this.GetWizard().SetActivePage(this.GetWizard().GetActiveIndex() - 1);

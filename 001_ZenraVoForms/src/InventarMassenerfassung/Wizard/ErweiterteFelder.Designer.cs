@@ -38,8 +38,8 @@ namespace ZenraVo.Forms.InventarMassenerfassung.Wizard
             this.Controls.Add(this.flpFelder);
             this.Name = "ErweiterteFelder";
             this.SetActive += new System.ComponentModel.CancelEventHandler(this.StandortAnlegen_SetActive);
-            this.WizardNext += new ElnoNoIvWizard.WizardPageEventHandler(this.StandortAnlegen_WizardNext);
-            this.WizardBack += new ElnoNoIvWizard.WizardPageEventHandler(this.StandortAnlegen_WizardBack);
+            this.WizardNext += new HuDIvWizard.WizardPageEventHandler(this.StandortAnlegen_WizardNext);
+            this.WizardBack += new HuDIvWizard.WizardPageEventHandler(this.StandortAnlegen_WizardBack);
             this.Controls.SetChildIndex(this.Banner, 0);
             this.Controls.SetChildIndex(this.flpFelder, 0);
             this.ResumeLayout(false);

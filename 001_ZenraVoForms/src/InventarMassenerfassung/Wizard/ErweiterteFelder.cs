@@ -12,7 +12,7 @@ using ZenraVo.DAL;
 
 namespace ZenraVo.Forms.InventarMassenerfassung.Wizard
 {
-    public partial class ErweiterteFelder : ElnoNoIvWizard.InternalWizardPage
+    public partial class ErweiterteFelder : HuDIvWizard.InternalWizardPage
     {
         /// <summary>
         /// Holds only the input fields (not splitters) in creation order. This same list instance
@@ -49,11 +49,11 @@ namespace ZenraVo.Forms.InventarMassenerfassung.Wizard
         {
             if (this.CheckInput())
             {
-                this.SetWizardButtons(ElnoNoIvWizard.WizardButtons.Back | ElnoNoIvWizard.WizardButtons.Next);
+                this.SetWizardButtons(HuDIvWizard.WizardButtons.Back | HuDIvWizard.WizardButtons.Next);
             }
             else
             {
-                this.SetWizardButtons(ElnoNoIvWizard.WizardButtons.Back);
+                this.SetWizardButtons(HuDIvWizard.WizardButtons.Back);
             }
         }
 
@@ -61,7 +61,7 @@ namespace ZenraVo.Forms.InventarMassenerfassung.Wizard
         /// Jumps straight back to page 2 and cancels the default step, so the wizard does not move
         /// to the next lower index on its own.
         /// </summary>
-        private void StandortAnlegen_WizardBack(object sender, ElnoNoIvWizard.WizardPageEventArgs e)
+        private void StandortAnlegen_WizardBack(object sender, HuDIvWizard.WizardPageEventArgs e)
         {
             this.GetWizard().SetActivePage(2);
             e.Cancel = true;
@@ -71,7 +71,7 @@ namespace ZenraVo.Forms.InventarMassenerfassung.Wizard
         /// Hands all collected values to the summary page at index 4. The order of the wizard's
         /// pages must keep that page there, or the cast fails.
         /// </summary>
-        private void StandortAnlegen_WizardNext(object sender, ElnoNoIvWizard.WizardPageEventArgs e)
+        private void StandortAnlegen_WizardNext(object sender, HuDIvWizard.WizardPageEventArgs e)
         {
             MassenerfassungWiz wiz = (MassenerfassungWiz)this.GetWizard();
             Zusammenfassung pg = (Zusammenfassung)wiz.Pages[4];
@@ -330,11 +330,11 @@ namespace ZenraVo.Forms.InventarMassenerfassung.Wizard
 
             if (this.CheckInput())
             {
-                this.SetWizardButtons(ElnoNoIvWizard.WizardButtons.Back | ElnoNoIvWizard.WizardButtons.Next);
+                this.SetWizardButtons(HuDIvWizard.WizardButtons.Back | HuDIvWizard.WizardButtons.Next);
             }
             else
             {
-                this.SetWizardButtons(ElnoNoIvWizard.WizardButtons.Back);
+                this.SetWizardButtons(HuDIvWizard.WizardButtons.Back);
             }
         }
 

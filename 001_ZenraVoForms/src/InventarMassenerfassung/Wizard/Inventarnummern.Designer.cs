@@ -48,8 +48,8 @@ namespace ZenraVo.Forms.InventarMassenerfassung.Wizard
             this.Controls.Add(this.lvInventarnummern);
             this.Name = "Inventarnummern";
             this.SetActive += new System.ComponentModel.CancelEventHandler(this.StandortAnlegen_SetActive);
-            this.WizardNext += new ElnoNoIvWizard.WizardPageEventHandler(this.StandortAnlegen_WizardNext);
-            this.WizardBack += new ElnoNoIvWizard.WizardPageEventHandler(this.StandortAnlegen_WizardBack);
+            this.WizardNext += new HuDIvWizard.WizardPageEventHandler(this.StandortAnlegen_WizardNext);
+            this.WizardBack += new HuDIvWizard.WizardPageEventHandler(this.StandortAnlegen_WizardBack);
             this.Controls.SetChildIndex(this.Banner, 0);
             this.Controls.SetChildIndex(this.lvInventarnummern, 0);
             this.Controls.SetChildIndex(this.lblHinweis, 0);

@@ -8,7 +8,7 @@ using ZenraVo.BLL;
 
 namespace ZenraVo.Forms.InventarMassenerfassung.Wizard
 {
-    public partial class Inventarnummern : ElnoNoIvWizard.InternalWizardPage
+    public partial class Inventarnummern : HuDIvWizard.InternalWizardPage
     {
         private string _Inventarnummer = null;
         private int _Anzahl = -1;
@@ -153,21 +153,21 @@ namespace ZenraVo.Forms.InventarMassenerfassung.Wizard
         {
             if (bOKInventarnummern)
             {
-                this.SetWizardButtons(ElnoNoIvWizard.WizardButtons.Back | ElnoNoIvWizard.WizardButtons.Next);
+                this.SetWizardButtons(HuDIvWizard.WizardButtons.Back | HuDIvWizard.WizardButtons.Next);
             }
             else
             {
-                this.SetWizardButtons(ElnoNoIvWizard.WizardButtons.Back);
+                this.SetWizardButtons(HuDIvWizard.WizardButtons.Back);
             }
         }
 
-        private void StandortAnlegen_WizardBack(object sender, ElnoNoIvWizard.WizardPageEventArgs e)
+        private void StandortAnlegen_WizardBack(object sender, HuDIvWizard.WizardPageEventArgs e)
         {
             this.GetWizard().SetActivePage(0);
             e.Cancel = true;
         }
 
-        private void StandortAnlegen_WizardNext(object sender, ElnoNoIvWizard.WizardPageEventArgs e)
+        private void StandortAnlegen_WizardNext(object sender, HuDIvWizard.WizardPageEventArgs e)
         {
             MassenerfassungWiz wiz = (MassenerfassungWiz)this.GetWizard();
             Stammdaten pg = (Stammdaten)wiz.Pages[2];

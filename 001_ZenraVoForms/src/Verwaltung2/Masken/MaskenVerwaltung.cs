@@ -341,7 +341,7 @@ namespace ZenraVo.Forms.Verwaltung2.Masken
             MaskenWiz frm = new MaskenWiz(MaskenID);
             // The close handler reloads the list and selects the form the wizard worked on. On OK
             // the list is loaded again below.
-            frm.WizardClosed += new ElnoNoIvWizard.WizardSheet.WizardClosedEventHandler(mWiz_WizardClosed);
+            frm.WizardClosed += new HuDIvWizard.WizardSheet.WizardClosedEventHandler(mWiz_WizardClosed);
             DialogResult res = frm.ShowDialog();
             if (res == DialogResult.OK)
             {

@@ -13,7 +13,7 @@ using GarbeRa;
 using ZenraVo.PrintReports;
 using ElnoNoIvContent.Contract;
 using Excel;
-using ZenraVo.CTR.Wizard;
+using HuDIvWizard;
 using ZenraVo.BLL;
 using ZenraVo.DAL;
 using ElnoNoIvContent.Contract;

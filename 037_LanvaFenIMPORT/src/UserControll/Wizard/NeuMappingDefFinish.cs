@@ -6,7 +6,7 @@ using LanvaFen.IMPORT.Controllers;
 using LanvaFen.IMPORT.Mapping;
 using LanvaFen.IMPORT.Model;
 using LanvaFen.IMPORT.View;
-using LorlaLinWizard;
+using HuDIvWizard;
 
 namespace LanvaFen.IMPORT.UserControll.Wizard
 {
@@ -360,7 +360,7 @@ namespace LanvaFen.IMPORT.UserControll.Wizard
             this.Controls.Add(this.groupBox1);
             this.Controls.Add(this.groupBox5);
             this.Name = "NeuMappingDefFinish";
-            this.WizardNext += new LorlaLinWizard.WizardPageEventHandler(this.NeuMappingDefFinish_WizardNext);
+            this.WizardNext += new HuDIvWizard.WizardPageEventHandler(this.NeuMappingDefFinish_WizardNext);
             this.SetActive += new System.ComponentModel.CancelEventHandler(this.NeuMappingDefFinish_SetActive);
             this.Controls.SetChildIndex(this.groupBox5, 0);
             this.Controls.SetChildIndex(this.groupBox1, 0);

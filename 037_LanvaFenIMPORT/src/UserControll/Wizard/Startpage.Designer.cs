@@ -263,7 +263,7 @@ namespace LanvaFen.IMPORT.UserControll.Wizard
             this.Controls.Add(this.btnNeueMappingDefinition);
             this.Name = "Startpage";
             this.SetActive += new System.ComponentModel.CancelEventHandler(this.Startseite_SetActive);
-            this.WizardNext += new LorlaLinWizard.WizardPageEventHandler(this.Startpage_WizardNext);
+            this.WizardNext += new HuDIvWizard.WizardPageEventHandler(this.Startpage_WizardNext);
             this.WizardFinish += new System.ComponentModel.CancelEventHandler(this.Startpage_Startimport);
             this.Controls.SetChildIndex(this.btnNeueMappingDefinition, 0);
             this.Controls.SetChildIndex(this.lblSchablone, 0);

@@ -11,7 +11,7 @@ using LanvaFen.IMPORT.Controllers;
 using LanvaFen.IMPORT.Mapping;
 using LanvaFen.IMPORT.Model;
 using LanvaFen.IMPORT.View;
-using LorlaLinWizard;
+using HuDIvWizard;
 using GarbeRa;
 
 

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using ZenraVo.Classes;
 using ZenraVo.GlobalObjekte;
 
-using ElnoNoIvWizard;
+using HuDIvWizard;
 
 namespace ZenraVo.Forms.Verwaltung2.Wizards.Masken
 {
@@ -680,7 +680,7 @@ namespace ZenraVo.Forms.Verwaltung2.Wizards.Masken
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.gbMasken);
             this.Name = "MaskenAuswahl";
-            this.WizardNext += new ElnoNoIvWizard.WizardPageEventHandler(this.MaskenAuswahl_WizardNext);
+            this.WizardNext += new HuDIvWizard.WizardPageEventHandler(this.MaskenAuswahl_WizardNext);
             this.SetActive += new System.ComponentModel.CancelEventHandler(this.MaskenAuswahl_SetActive);
             this.Controls.SetChildIndex(this.Banner, 0);
             this.Controls.SetChildIndex(this.gbMasken, 0);

@@ -5,7 +5,7 @@ using System.Resources;
 using System.Windows.Forms;
 using System.ComponentModel;
 using ZenraVo.DAL;
-using ElnoNoIvWizard;
+using HuDIvWizard;
 
 namespace ZenraVo.Forms.Verwaltung2.Wizards.Masken
 {
@@ -639,8 +639,8 @@ namespace ZenraVo.Forms.Verwaltung2.Wizards.Masken
             this.Controls.Add(this.gbMaskenFelder);
             this.Controls.Add(this.gbMaske);
             this.Name = "MaskenFelder";
-            this.WizardBack += new ElnoNoIvWizard.WizardPageEventHandler(this.MaskenFelder_WizardBack);
-            this.WizardNext += new ElnoNoIvWizard.WizardPageEventHandler(this.MaskenFelder_WizardNext);
+            this.WizardBack += new HuDIvWizard.WizardPageEventHandler(this.MaskenFelder_WizardBack);
+            this.WizardNext += new HuDIvWizard.WizardPageEventHandler(this.MaskenFelder_WizardNext);
             this.SetActive += new System.ComponentModel.CancelEventHandler(this.MaskenFelder_SetActive);
             this.Controls.SetChildIndex(this.Banner, 0);
             this.Controls.SetChildIndex(this.gbMaske, 0);

@@ -10,7 +10,7 @@ using ZenraVo.LIC;
 using ZenraVo.DAL;
 using ZenraVo.DB;
 using ZenraVo.ITF;
-using ElnoNoIvWizard;
+using HuDIvWizard;
 using System.Globalization;
 using System.ComponentModel;
 
@@ -305,8 +305,8 @@ namespace ZenraVo.Forms.Verwaltung2.Wizards.Masken
             this.Controls.Add(this.feldMaskenBezeichnung);
             this.Controls.Add(this.feldMaskenName);
             this.Name = "MaskenNeuBearbeiten";
-            this.WizardBack += new ElnoNoIvWizard.WizardPageEventHandler(this.MaskenNeuBearbeiten_WizardBack);
-            this.WizardNext += new ElnoNoIvWizard.WizardPageEventHandler(this.MaskenNeuBearbeiten_WizardNext);
+            this.WizardBack += new HuDIvWizard.WizardPageEventHandler(this.MaskenNeuBearbeiten_WizardBack);
+            this.WizardNext += new HuDIvWizard.WizardPageEventHandler(this.MaskenNeuBearbeiten_WizardNext);
             this.SetActive += new System.ComponentModel.CancelEventHandler(this.MaskenNeuBearbeiten_SetActive);
             this.Controls.SetChildIndex(this.Banner, 0);
             this.Controls.SetChildIndex(this.feldMaskenName, 0);

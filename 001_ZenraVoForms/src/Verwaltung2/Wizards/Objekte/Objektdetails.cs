@@ -31,7 +31,7 @@ namespace ZenraVo.Forms.Verwaltung2.Wizards.Objekte
     /// Page for the object's name, number, usage type and fire inspection flag; its Load, SetActive
     /// and Back handlers read the site from page 4 or 3, depending on the wizard status.
     /// </summary>
-    public class Objektdetails : ElnoNoIvWizard.InternalWizardPage
+    public class Objektdetails : HuDIvWizard.InternalWizardPage
     {
         private CTR.HuDatenfeldDyn feldObjektbezeichnung;
         
@@ -82,9 +82,9 @@ namespace ZenraVo.Forms.Verwaltung2.Wizards.Objekte
         void feld_HasChanged(object sender, EventArgs e)
         {
             if (feldBrandschaupflichtig.IstKorrekt && feldNutzungsart.IstKorrekt && feldObjektbezeichnung.IstKorrekt && feldObjektnummer.IstKorrekt)
-                this.SetWizardButtons(ElnoNoIvWizard.WizardButtons.Abbrechen | ElnoNoIvWizard.WizardButtons.Weiter);
+                this.SetWizardButtons(HuDIvWizard.WizardButtons.Abbrechen | HuDIvWizard.WizardButtons.Weiter);
             else
-                this.SetWizardButtons(ElnoNoIvWizard.WizardButtons.Abbrechen);
+                this.SetWizardButtons(HuDIvWizard.WizardButtons.Abbrechen);
         }
 
         /// <summary>
@@ -119,16 +119,16 @@ namespace ZenraVo.Forms.Verwaltung2.Wizards.Objekte
             // Re-checks all four fields, because values bound in Load do not raise HasChanged
             // here.
             if (feldBrandschaupflichtig.IstKorrekt && feldNutzungsart.IstKorrekt && feldObjektbezeichnung.IstKorrekt && feldObjektnummer.IstKorrekt)
-                this.SetWizardButtons(ElnoNoIvWizard.WizardButtons.Abbrechen | ElnoNoIvWizard.WizardButtons.Weiter);
+                this.SetWizardButtons(HuDIvWizard.WizardButtons.Abbrechen | HuDIvWizard.WizardButtons.Weiter);
             else
-                this.SetWizardButtons(ElnoNoIvWizard.WizardButtons.Abbrechen);
+                this.SetWizardButtons(HuDIvWizard.WizardButtons.Abbrechen);
         }
 
         /// <summary>
         /// Copies the values to the wizard before validating, so the wizard fields are overwritten
         /// even when the page does not advance.
         /// </summary>
-        private void Startseite_WizardNext(object sender, ElnoNoIvWizard.WizardPageEventArgs e)
+        private void Startseite_WizardNext(object sender, HuDIvWizard.WizardPageEventArgs e)
         {
             ObjekteWiz wizard = (ObjekteWiz)GetWizard();
             // ToString on Wert assumes the mandatory name field is non-null at this point.
@@ -150,7 +150,7 @@ namespace ZenraVo.Forms.Verwaltung2.Wizards.Objekte
         /// Back goes to the page that supplied the site, which mirrors the page lookup in SetActive
         /// and Load.
         /// </summary>
-        private void Objektdetails_WizardBack(object sender, ElnoNoIvWizard.WizardPageEventArgs e)
+        private void Objektdetails_WizardBack(object sender, HuDIvWizard.WizardPageEventArgs e)
         {
             ObjekteWiz wizard = (ObjekteWiz)GetWizard();
             if (wizard.Status == ObjekteWiz.StatusEnum.StandortNeu)
@@ -346,8 +346,8 @@ namespace ZenraVo.Forms.Verwaltung2.Wizards.Objekte
             this.Controls.Add(this.lblStandortbezeichnung);
             this.Name = "Objektdetails";
             this.SetActive += new System.ComponentModel.CancelEventHandler(this.Startseite_SetActive);
-            this.WizardNext += new ElnoNoIvWizard.WizardPageEventHandler(this.Startseite_WizardNext);
-            this.WizardBack += new ElnoNoIvWizard.WizardPageEventHandler(this.Objektdetails_WizardBack);
+            this.WizardNext += new HuDIvWizard.WizardPageEventHandler(this.Startseite_WizardNext);
+            this.WizardBack += new HuDIvWizard.WizardPageEventHandler(this.Objektdetails_WizardBack);
             this.Load += new System.EventHandler(this.Objektdetails_Load);
             this.Controls.SetChildIndex(this.Banner, 0);
             this.Controls.SetChildIndex(this.lblStandortbezeichnung, 0);

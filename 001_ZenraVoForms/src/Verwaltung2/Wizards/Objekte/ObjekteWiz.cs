@@ -27,7 +27,7 @@ namespace ZenraVo.Forms.Verwaltung2.Wizards.Objekte
     /// Wizard sheet that collects the data for a new object; pages read its public fields as shared
     /// state between steps.
     /// </summary>
-    public class ObjekteWiz : ElnoNoIvWizard.WizardSheet
+    public class ObjekteWiz : HuDIvWizard.WizardSheet
     {
         #region Member
         public delegate void NeuesObjektAngelegt(object sender, EventArgs e);

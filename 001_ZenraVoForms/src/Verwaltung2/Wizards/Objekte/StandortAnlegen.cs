@@ -8,7 +8,7 @@ using ZenraVo.BLL;
 using ZenraVo.CTR;
 using RaltaNo.BLL;
 using System.Text.RegularExpressions;
-using ElnoNoIvWizard;
+using HuDIvWizard;
 
 namespace ZenraVo.Forms.Verwaltung2.Wizards.Objekte
 {
@@ -594,8 +594,8 @@ namespace ZenraVo.Forms.Verwaltung2.Wizards.Objekte
             this.Controls.Add(this.huDatenfeldBezeichnung);
             this.Controls.Add(this.huDatenfeldCode);
             this.Name = "StandortAnlegen";
-            this.WizardBack += new ElnoNoIvWizard.WizardPageEventHandler(this.StandortAnlegen_WizardBack);
-            this.WizardNext += new ElnoNoIvWizard.WizardPageEventHandler(this.StandortAnlegen_WizardNext);
+            this.WizardBack += new HuDIvWizard.WizardPageEventHandler(this.StandortAnlegen_WizardBack);
+            this.WizardNext += new HuDIvWizard.WizardPageEventHandler(this.StandortAnlegen_WizardNext);
             this.SetActive += new System.ComponentModel.CancelEventHandler(this.StandortAnlegen_SetActive);
             this.Controls.SetChildIndex(this.huDatenfeldCode, 0);
             this.Controls.SetChildIndex(this.huDatenfeldBezeichnung, 0);

@@ -30,7 +30,7 @@ namespace ZenraVo.Forms.Verwaltung2.Wizards.Objekte
     /// Wizard page that picks an existing stationary site; the choice is stored on the wizard and
     /// the flow jumps straight to page index 3.
     /// </summary>
-    public class StandortErweitern : ElnoNoIvWizard.ExternalWizardPage
+    public class StandortErweitern : HuDIvWizard.ExternalWizardPage
     {
         private Label label1;
 
@@ -71,24 +71,24 @@ namespace ZenraVo.Forms.Verwaltung2.Wizards.Objekte
         void feldStandort_HasChanged(object sender, EventArgs e)
         {
               if (feldStandort.IstKorrekt)
-                this.SetWizardButtons(ElnoNoIvWizard.WizardButtons.Abbrechen | ElnoNoIvWizard.WizardButtons.Weiter);
+                this.SetWizardButtons(HuDIvWizard.WizardButtons.Abbrechen | HuDIvWizard.WizardButtons.Weiter);
             else
-                this.SetWizardButtons(ElnoNoIvWizard.WizardButtons.Abbrechen);
+                this.SetWizardButtons(HuDIvWizard.WizardButtons.Abbrechen);
         }
 
         private void Startseite_SetActive(object sender, CancelEventArgs e)
         {
             if (feldStandort.IstKorrekt)
-                this.SetWizardButtons(ElnoNoIvWizard.WizardButtons.Abbrechen | ElnoNoIvWizard.WizardButtons.Weiter);
+                this.SetWizardButtons(HuDIvWizard.WizardButtons.Abbrechen | HuDIvWizard.WizardButtons.Weiter);
             else
-                this.SetWizardButtons(ElnoNoIvWizard.WizardButtons.Abbrechen);
+                this.SetWizardButtons(HuDIvWizard.WizardButtons.Abbrechen);
         }
 
         /// <summary>
         /// Stores the selected site on the wizard and jumps to page index 3; the default next-page
         /// step is always cancelled, so nothing moves on when the field is invalid.
         /// </summary>
-        private void Startseite_WizardNext(object sender, ElnoNoIvWizard.WizardPageEventArgs e)
+        private void Startseite_WizardNext(object sender, HuDIvWizard.WizardPageEventArgs e)
         {
             if (feldStandort.IstKorrekt)
             {
@@ -105,7 +105,7 @@ namespace ZenraVo.Forms.Verwaltung2.Wizards.Objekte
         /// Back always returns to the start page at index 0, skipping the default previous-page
         /// navigation.
         /// </summary>
-        private void StandortErweitern_WizardBack(object sender, ElnoNoIvWizard.WizardPageEventArgs e)
+        private void StandortErweitern_WizardBack(object sender, HuDIvWizard.WizardPageEventArgs e)
         {
             GetWizard().SetActivePage(0);
 
@@ -158,8 +158,8 @@ namespace ZenraVo.Forms.Verwaltung2.Wizards.Objekte
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.label1);
             this.Name = "StandortErweitern";
-            this.WizardBack += new ElnoNoIvWizard.WizardPageEventHandler(this.StandortErweitern_WizardBack);
-            this.WizardNext += new ElnoNoIvWizard.WizardPageEventHandler(this.Startseite_WizardNext);
+            this.WizardBack += new HuDIvWizard.WizardPageEventHandler(this.StandortErweitern_WizardBack);
+            this.WizardNext += new HuDIvWizard.WizardPageEventHandler(this.Startseite_WizardNext);
             this.SetActive += new System.ComponentModel.CancelEventHandler(this.Startseite_SetActive);
             this.Controls.SetChildIndex(this.label1, 0);
             this.Controls.SetChildIndex(this.Sidebar, 0);

@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 using RaltaNo.BLL;
-using ElnoNoIvWizard;
+using HuDIvWizard;
 
 namespace ZenraVo.Forms.Verwaltung2.Wizards.Objekte
 {
@@ -116,8 +116,8 @@ namespace ZenraVo.Forms.Verwaltung2.Wizards.Objekte
             this.Controls.Add(this.rbErweitern);
             this.Controls.Add(this.rbNeu);
             this.Name = "StandortNeu";
-            this.WizardBack += new ElnoNoIvWizard.WizardPageEventHandler(this.StandortNeu_WizardBack);
-            this.WizardNext += new ElnoNoIvWizard.WizardPageEventHandler(this.Startseite_WizardNext);
+            this.WizardBack += new HuDIvWizard.WizardPageEventHandler(this.StandortNeu_WizardBack);
+            this.WizardNext += new HuDIvWizard.WizardPageEventHandler(this.Startseite_WizardNext);
             this.SetActive += new System.ComponentModel.CancelEventHandler(this.Startseite_SetActive);
             this.Controls.SetChildIndex(this.rbNeu, 0);
             this.Controls.SetChildIndex(this.rbErweitern, 0);

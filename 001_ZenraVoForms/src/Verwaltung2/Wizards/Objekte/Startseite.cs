@@ -26,7 +26,7 @@ namespace ZenraVo.Forms.Verwaltung2.Wizards.Objekte
     /// <summary>
     /// First page: the user chooses between creating a new site and converting an existing one.
     /// </summary>
-    public class Startseite : ElnoNoIvWizard.ExternalWizardPage
+    public class Startseite : HuDIvWizard.ExternalWizardPage
     {
         private RadioButton rbObjektUmwandeln;
         private Label label1;
@@ -59,14 +59,14 @@ namespace ZenraVo.Forms.Verwaltung2.Wizards.Objekte
         {
             // Only Next is offered, because a radio button is always checked (rbObjektNeu by
             // default).
-            SetWizardButtons(ElnoNoIvWizard.WizardButtons.Weiter);
+            SetWizardButtons(HuDIvWizard.WizardButtons.Weiter);
         }
 
         /// <summary>
         /// Records the path in wizard.Status, which later pages branch on, then jumps to page 1 for
         /// a new site or page 3 for conversion.
         /// </summary>
-        private void Startseite_WizardNext(object sender, ElnoNoIvWizard.WizardPageEventArgs e)
+        private void Startseite_WizardNext(object sender, HuDIvWizard.WizardPageEventArgs e)
         {
             ObjekteWiz wizard = (ObjekteWiz)GetWizard();
             if (rbObjektUmwandeln.Checked)
@@ -155,7 +155,7 @@ namespace ZenraVo.Forms.Verwaltung2.Wizards.Objekte
             this.Controls.Add(this.label1);
             this.Controls.Add(this.rbObjektUmwandeln);
             this.Name = "Startseite";
-            this.WizardNext += new ElnoNoIvWizard.WizardPageEventHandler(this.Startseite_WizardNext);
+            this.WizardNext += new HuDIvWizard.WizardPageEventHandler(this.Startseite_WizardNext);
             this.SetActive += new System.ComponentModel.CancelEventHandler(this.Startseite_SetActive);
             this.Controls.SetChildIndex(this.Sidebar, 0);
             this.Controls.SetChildIndex(this.rbObjektUmwandeln, 0);

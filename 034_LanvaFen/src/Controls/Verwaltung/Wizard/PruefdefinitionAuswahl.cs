@@ -7,7 +7,7 @@ using LanvaFen.BLL;
 
 namespace LanvaFen.Controls.Verwaltung.Wizard
 {
-    public class PruefdefinitionAuswahl : LorlaLinWizard.InternalWizardPage
+    public class PruefdefinitionAuswahl : HuDIvWizard.InternalWizardPage
     {
         private System.Windows.Forms.ListView lvPruefdefinitionen;
         private System.Windows.Forms.Button btnAdd;
@@ -42,7 +42,7 @@ namespace LanvaFen.Controls.Verwaltung.Wizard
 
         private void PruefdefinitionAuswahl_SetActive(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            SetWizardButtons(LorlaLinWizard.WizardButtons.Back | LorlaLinWizard.WizardButtons.Next);
+            SetWizardButtons(HuDIvWizard.WizardButtons.Back | HuDIvWizard.WizardButtons.Next);
             // The list is reloaded from the data source on every activation of the page, so
             // changes made on later pages are shown when the user returns.
             refreshListView();
@@ -110,7 +110,7 @@ namespace LanvaFen.Controls.Verwaltung.Wizard
             }
         }
 
-        private void PruefdefinitionAuswahl_WizardNext(object sender, LorlaLinWizard.WizardPageEventArgs e)
+        private void PruefdefinitionAuswahl_WizardNext(object sender, HuDIvWizard.WizardPageEventArgs e)
         {
             if (lvPruefdefinitionen.SelectedItems.Count > 0)
             {
@@ -350,7 +350,7 @@ namespace LanvaFen.Controls.Verwaltung.Wizard
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.groupBox1);
             this.Name = "PruefdefinitionAuswahl";
-            this.WizardNext += new LorlaLinWizard.WizardPageEventHandler(this.PruefdefinitionAuswahl_WizardNext);
+            this.WizardNext += new HuDIvWizard.WizardPageEventHandler(this.PruefdefinitionAuswahl_WizardNext);
             this.SetActive += new CancelEventHandler(this.PruefdefinitionAuswahl_SetActive);
             this.Controls.SetChildIndex(this.Banner, 0);
             this.Controls.SetChildIndex(this.groupBox1, 0);

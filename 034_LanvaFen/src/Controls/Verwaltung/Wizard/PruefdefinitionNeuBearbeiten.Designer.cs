@@ -199,8 +199,8 @@ namespace LanvaFen.Controls.Verwaltung.Wizard
             this.Controls.Add(this.feldBeschreibung);
             this.Name = "PruefdefinitionNeuBearbeiten";
             this.SetActive += new System.ComponentModel.CancelEventHandler(this.PruefdefinitionNeuBearbeiten_SetActive);
-            this.WizardNext += new LorlaLinWizard.WizardPageEventHandler(this.PruefdefinitionNeuBearbeiten_WizardNext);
-            this.WizardBack += new LorlaLinWizard.WizardPageEventHandler(this.PruefdefinitionNeuBearbeiten_WizardBack);
+            this.WizardNext += new HuDIvWizard.WizardPageEventHandler(this.PruefdefinitionNeuBearbeiten_WizardNext);
+            this.WizardBack += new HuDIvWizard.WizardPageEventHandler(this.PruefdefinitionNeuBearbeiten_WizardBack);
             this.Controls.SetChildIndex(this.Banner, 0);
             this.Controls.SetChildIndex(this.feldBeschreibung, 0);
             this.Controls.SetChildIndex(this.feldNorm, 0);

@@ -8,12 +8,12 @@ using ZenraVo.CTR;
 
 using LorlaLinBLL;
 using LorlaLinCTR;
-using LorlaLinWizard;
+using HuDIvWizard;
 using ElnoNoIvContent.Contract;
 
 namespace LanvaFen.Controls.Verwaltung.Wizard
 {
-    public partial class PruefdefinitionNeuBearbeiten : LorlaLinWizard.InternalWizardPage
+    public partial class PruefdefinitionNeuBearbeiten : HuDIvWizard.InternalWizardPage
     {
         /// <summary>
         /// Can be null when the host offers no content manager; it is checked before use.

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using ZenraVo.CTR;
 using LanvaFen;
 using LanvaFen.BLL;
-using LorlaLinWizard;
+using HuDIvWizard;
 
 namespace LanvaFen.Controls.Verwaltung.Wizard
 {
@@ -952,8 +952,8 @@ namespace LanvaFen.Controls.Verwaltung.Wizard
             this.Controls.Add(this.tabControl1);
             this.Name = "PruefdefinitionSchrittNeuBearbeiten";
             this.SetActive += new System.ComponentModel.CancelEventHandler(this.PruefdefinitionSchrittNeuBearbeiten_SetActive);
-            this.WizardNext += new LorlaLinWizard.WizardPageEventHandler(this.PruefdefinitionSchrittNeuBearbeiten_WizardNext);
-            this.WizardBack += new LorlaLinWizard.WizardPageEventHandler(this.PruefdefinitionSchrittNeuBearbeiten_WizardBack);
+            this.WizardNext += new HuDIvWizard.WizardPageEventHandler(this.PruefdefinitionSchrittNeuBearbeiten_WizardNext);
+            this.WizardBack += new HuDIvWizard.WizardPageEventHandler(this.PruefdefinitionSchrittNeuBearbeiten_WizardBack);
             this.Controls.SetChildIndex(this.Banner, 0);
             this.Controls.SetChildIndex(this.tabControl1, 0);
             this.tabControl1.ResumeLayout(false);

@@ -6,7 +6,7 @@ using CommonBLL = LanvaFen.BLL;
 
 namespace LanvaFen.Controls.Verwaltung.Wizard
 {
-    public class PruefdefinitionSchritte : LorlaLinWizard.InternalWizardPage
+    public class PruefdefinitionSchritte : HuDIvWizard.InternalWizardPage
     {
         /// <summary>
         /// aendernPruefschritt allows full step edits, and nurFehlertexte limits the step page to
@@ -54,7 +54,7 @@ namespace LanvaFen.Controls.Verwaltung.Wizard
         {
             // Only Back and Finish are enabled, because steps are added or edited through this
             // page's buttons rather than through Next.
-            SetWizardButtons(LorlaLinWizard.WizardButtons.Back | LorlaLinWizard.WizardButtons.Finish);
+            SetWizardButtons(HuDIvWizard.WizardButtons.Back | HuDIvWizard.WizardButtons.Finish);
             lblNorm.Text = oPruefObject.PruefDef.Norm;
             lblPruefDefBeschreibung.Text = oPruefObject.PruefDef.Beschreibung;
 
@@ -114,7 +114,7 @@ namespace LanvaFen.Controls.Verwaltung.Wizard
             }
         }
 
-        private void PruefdefinitionSchritte_WizardBack(object sender, LorlaLinWizard.WizardPageEventArgs e)
+        private void PruefdefinitionSchritte_WizardBack(object sender, HuDIvWizard.WizardPageEventArgs e)
         {
             // When no step is being edited, Back jumps straight to page 1 and cancels the default
             // navigation.
@@ -125,7 +125,7 @@ namespace LanvaFen.Controls.Verwaltung.Wizard
             }
         }
 
-        private void PruefdefinitionSchritte_WizardNext(object sender, LorlaLinWizard.WizardPageEventArgs e)
+        private void PruefdefinitionSchritte_WizardNext(object sender, HuDIvWizard.WizardPageEventArgs e)
         {
             // When no step is being edited, Next jumps straight to page 5 instead of the step edit
             // page.
@@ -476,8 +476,8 @@ namespace LanvaFen.Controls.Verwaltung.Wizard
             this.Controls.Add(this.gbPruefschritte);
             this.Controls.Add(this.gbPruefdefinition);
             this.Name = "PruefdefinitionSchritte";
-            this.WizardBack += new LorlaLinWizard.WizardPageEventHandler(this.PruefdefinitionSchritte_WizardBack);
-            this.WizardNext += new LorlaLinWizard.WizardPageEventHandler(this.PruefdefinitionSchritte_WizardNext);
+            this.WizardBack += new HuDIvWizard.WizardPageEventHandler(this.PruefdefinitionSchritte_WizardBack);
+            this.WizardNext += new HuDIvWizard.WizardPageEventHandler(this.PruefdefinitionSchritte_WizardNext);
             this.SetActive += new System.ComponentModel.CancelEventHandler(this.Pruefschritte_SetActive);
             this.Controls.SetChildIndex(this.Banner, 0);
             this.Controls.SetChildIndex(this.gbPruefdefinition, 0);
