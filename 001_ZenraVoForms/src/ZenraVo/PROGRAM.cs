@@ -16,7 +16,7 @@ using System.Reflection;
 using System.IO;
 using System.Collections;
 using WeifenLuo.WinFormsUI.Docking;
-using HuDREPORTS.Forms;
+using HuDREPORTS;
 
 namespace ZenraVo{
     static class Program{

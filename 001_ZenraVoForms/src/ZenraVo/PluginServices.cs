@@ -43,7 +43,7 @@ namespace ZenraVo{
 
         #region reports
 
-        public HuDREPORTS.clsHuDReport Reports{
+        public HuDREPORTS.clsElnoNoReport Reports{
             get { return GlobalData.Reports; }
         }
 
