@@ -6,7 +6,7 @@ using System.Drawing;
 using ZenraVo.DI;
 using ZenraVo.BLL;
 using System.Windows.Forms;
-using LorlaLin.Component;
+using ZenraVo.CTR;
 using ZenraVo.CTR.InventarTree;
 
 namespace ZenraVo.CTR

@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Configuration;
-using HuDIvBLL;
+using ZenraVo.BLL;
 using System.Data;
-using HuDIvDAL;
+using ZenraVo.DAL;
 using GarbeRa;
 using System.Windows.Forms;
 

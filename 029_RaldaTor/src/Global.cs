@@ -12,7 +12,7 @@ using GarbeRa;
 using ZenraVo.BLL;
 
 using Data = ZenraVo.ITF.Data;
-using HuDIvITF;
+using ZenraVo.ITF;
 using ZenraVo.ITF;
 using ZenraVo.DAL;
 

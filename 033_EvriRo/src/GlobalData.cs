@@ -15,7 +15,7 @@ using ZenraVo.CTR;
 using ZenraVo.DAL;
 
 using GarbeRa;
-using ElnoNoIvCTR_Component;
+using ZenraVo.CTR;
 using GlobalIcons = ZenraVo.BLL.Global;
 
 namespace EvriRo {

@@ -6,10 +6,10 @@ using ZenraVo;
 using ZenraVo.BLL;
 using ZenraVo.DAL;
 
-using ElnoNoIvBLL.Contract;
+using ZenraVo.BLL;
 using HuDIvRessourceManager.Contract;
 using GarbeRa.Component;
-using ElnoNoIvDAL;
+using ZenraVo.DAL;
 
 namespace DrareVo
 {

@@ -1,8 +1,8 @@
 using System;
 
 
-using HuDIvBLL;
-using HuDIvDAL;
+using ZenraVo.BLL;
+using ZenraVo.DAL;
 using GarbeRa;
 
 using System.Data;

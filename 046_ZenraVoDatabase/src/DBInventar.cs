@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using HuDIvBLL;
-using HuDIvDAL;
+using ZenraVo.BLL;
+using ZenraVo.DAL;
 using GarbeRa;
 using System.Data;
 using System.Data.SqlClient;

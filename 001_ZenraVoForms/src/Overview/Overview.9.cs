@@ -2,16 +2,16 @@
 
 using System.Collections.Generic;
 using System.Data;
-using ZenraVo.Actions;
+using ElnoNoIvActionManager;
 using ZenraVo.BLL;
 using ZenraVo.CTR;
-using ZenraVo.CTRInventar.Contract;
+using ElnoNoIvCTRInventar.Contract;
 using ZenraVo.Excel;
 using ZenraVo.ITF;
 using ZenraVo.LIC;
 using ZenraVo.SCP;
-using ElnoNoIvICO;
-using ElnoNoIvLIC.Reporting;
+using ZenraVo.ICO;
+using HuDREPORTS;
 using Infralution.Controls.VirtualTree;
 using WeifenLuo.WinFormsUI.Docking;
 using System.Windows.Forms;

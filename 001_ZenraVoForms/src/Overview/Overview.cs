@@ -7,7 +7,7 @@ using System.Drawing;
 using System.Threading;
 using GarbeRa;
 using GarbeRa.Component;
-using HuDIvSettings;
+using ZenraVo.Settings;
 using Infralution.Controls.VirtualTree;
 using System.Windows.Forms;
 using ZenraVo.BLL;
@@ -21,19 +21,19 @@ using ZenraVo.Helper.Extensions;
 using ZenraVo.ICO;
 using ZenraVo.ITF;
 using ZenraVo.Model.Core;
-using ZenraVo.ReportData;
+using HuDREPORTS;
 using ZenraVo.Settings;
-using ZenraVo.Wizard;
+using HuDIvWizard;
 using ZenraVo.Controls;
 using RaltaNo;
 using Microsoft.Win32;
 using WeifenLuo.WinFormsUI.Docking;
 using System.Linq;
 using ZenraVo.Properties;
-using HuDIvCTRReports.Model;
+using HuDREPORTS;
 using System.Management;
-using HuDIvLOG.Base;
-using HuDIvLOG.Rels;
+using ElnoNoIvLOG.Contract;
+using ElnoNoIvLOG.Contract;
 
 #endregion
 

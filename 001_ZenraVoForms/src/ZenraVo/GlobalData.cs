@@ -32,7 +32,7 @@ namespace ZenraVo
     using System.ComponentModel;
     using ZenraVo.Forms.Main;
     using HuDREPORTS;
-    using ElnoNoIvSettings.Internationalization;
+    using ZenraVo.Settings;
 
     #endregion
 

@@ -6,7 +6,7 @@ using ZenraVo.DAL;
 using ZenraVo.BLL;
 using GarbeRa;
 using System.Windows.Forms;
-using HuDIvSettings;
+using ZenraVo.Settings;
 
 namespace TalviTec.BLL
 {

@@ -6,7 +6,7 @@ using System.Data;
 using System.Data.SqlClient;
 
 using WeifenLuo.WinFormsUI.Docking;
-using ElnoNoIvCTR.Component;
+using ZenraVo.CTR;
 using GarbeRa.Component;
 using ElnoNoIvContent.Contract;
 using ZenraVo.DAL;

@@ -1,7 +1,7 @@
 using System.Linq;
 using System.Data;
 using System.Windows.Forms;
-using HuDIvDAL;
+using ZenraVo.DAL;
 
 namespace NorveLix.Datasets
 {

@@ -9,7 +9,7 @@ using System.Diagnostics;
 using System.IO;
 using SpreadsheetGear;
 using System.Collections;
-using HuDIvBLL;
+using ZenraVo.BLL;
 using ZenraVo.BLL.Contract;
 using NorveLix.Properties;
 using EvriRo.Contract;

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using DalveDor;
-using LorlaLinBLL;
+using ZenraVo.BLL;
 using DalveDor.Controls;
 using System.Data;
 using System.Collections;

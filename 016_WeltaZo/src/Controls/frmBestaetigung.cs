@@ -6,7 +6,7 @@ using System.ComponentModel;
 using System.Data;
 using ZenraVo.CTR;
 using System.Linq;
-using HuDIvBLL;
+using ZenraVo.BLL;
 using System.Text.RegularExpressions;
 
 namespace WeltaZo.Controls

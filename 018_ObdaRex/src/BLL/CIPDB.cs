@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text;
 using ZenraVo.DAL;
 using System.Data;
-using HuDIvSo.BLL;
+using ZenraVo.BLL;
 
 namespace ObdaRex.BLL
 {

@@ -13,7 +13,7 @@ using ZenraVo.CTR;
 using RaldaTor.Contract;
 using ElnoNoIvContent.Contract;
 using GarbeRa;
-using LorlaLinITF;
+using ZenraVo.ITF;
 using ZenraVo.BLL;
 using System.Drawing.Printing;
 using ZenraVo.DAL;

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using ZenraVo.DAL;
 using GarbeRa;
-using LorlaLinBLL;
+using ZenraVo.BLL;
 
 
 namespace ZenleLix.BLL

@@ -1,6 +1,6 @@
 namespace EvriRo.Forms
 {
-    using ElnoNoIvBLL.FormsLoader;
+    using ZenraVo.BLL;
     using Infralution.Controls.VirtualTree;
     using System;
     using System.Data;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using LorlaLinDAL.DTO;
+using ZenraVo.DAL;
 using LanvaFen.IMPORT.Mapping;
 using LanvaFen.DTO;
 using LanvaFen.BLL;

@@ -8,7 +8,7 @@ using System.Net;
 using System.Collections.Generic;
 using System.Configuration;
 
-using ElnoNoIvITF;
+using ZenraVo.ITF;
 using System.Reflection;
 using MivaLia.ReportService1;
 using ZenraVo.DAL;

@@ -6,7 +6,7 @@ using System.Data.SqlClient;
 using ZenraVo.CTR.Classes;   
 using ZenraVo.BLL;
 using ZenraVo.CTR;
-using ZenraVo.ContentContract;
+using ElnoNoIvContent.Contract;
 using EvriRo.Contract;
 
 namespace ZenraVo.Forms.Details.Controls

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Text;
 using System.Windows.Forms;
-using HuDc;
+using ZenraVo.CTR;
 using ZenraVo.BLL;
 using ZenraVo.CTR.Sprache;
 using ZenraVo.DB.DATAOBJECTS;

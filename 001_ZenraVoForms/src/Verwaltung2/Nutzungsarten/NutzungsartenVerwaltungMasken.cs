@@ -10,7 +10,7 @@ using ZenraVo.CTR;
 using ZenraVo.Forms.Details.Controls;
 using ZenraVo.Forms.Verwaltung2.Nutzungsarten.Masken;
 using GarbeRa;
-using ZenraVo.PrintReports;
+using HuDREPORTS;
 using ElnoNoIvContent.Contract;
 using Excel;
 using HuDIvWizard;

@@ -22,12 +22,12 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen {
     using ZenraVo.BLL.Attribute.Warengruppe;
     using ZenraVo.BLL.HilfsClassen;
     using HuDIvRessourceManager.Contract;
-    using LorlaLinCTR.Component;
+    using ZenraVo.CTR;
     using ZenraVo.Forms.Verwaltung2.Warengruppen.Attribute;
-    using LorlaLinBLL.Interface2;
-    using LorlaLinBLL;
+    using ZenraVo.BLL;
+    using ZenraVo.BLL;
     using GarbeRa;
-    using LorlaLinCTR.Component.IO;
+    using ZenraVo.CTR;
 
     public class WarengruppenVerwaltung:UserControl {
 

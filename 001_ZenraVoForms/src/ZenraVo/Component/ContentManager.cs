@@ -7,9 +7,9 @@ using ElnoNoIvContent.Contract;
 using ZenraVo.Component;
 using System.Globalization;
 using ZenraVo.CTR;
-using ElnoNoIvDB.ITF;
+using ZenraVo.Database;
 using ZenraVo.Properties;
-using ElnoNoIvCTR.Component;
+using ZenraVo.CTR;
 
 namespace ZenraVo.Component
 {

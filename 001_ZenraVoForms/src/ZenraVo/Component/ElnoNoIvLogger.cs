@@ -4,7 +4,7 @@ using log4net.Repository.Hierarchy;
 using ElnoNoIvLOG.Contract;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using ElnoNoIvCTR.Component;
+using ZenraVo.CTR;
 
 namespace ZenraVo.Component
 {

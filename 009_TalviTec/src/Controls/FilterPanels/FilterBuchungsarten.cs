@@ -6,7 +6,7 @@ using System.Text;
 using System.Windows.Forms;
 using TalviTec.BLL;
 using TalviTec.DAL.Content;
-using HuDIvBLL.Core;
+using ZenraVo.BLL;
 
 namespace TalviTec.Controls.FilterPanels
 {

@@ -5,9 +5,9 @@ using LanvaFen.BLL;
 using ZenraVo.BLL;
 
 
-using HuDIvBLL;
+using ZenraVo.BLL;
 using LanvaFen;
-using HuDIvType;
+using ZenraVo.BLL;
 using ZenraVo.CTR;
 using GarbeRa;
 

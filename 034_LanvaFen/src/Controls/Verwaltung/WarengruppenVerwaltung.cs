@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 using Cursor = System.Windows.Forms.Cursor;
 using LanvaFen.BLL;
-using HuDIvSettings;
+using ZenraVo.Settings;
 using ZenraVo.CTR;
 using ZenraVo.BLL;
 

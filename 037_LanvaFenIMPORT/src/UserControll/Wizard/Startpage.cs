@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 using GarbeRa.Controll;
 
-using LorlaLinITF;
+using ZenraVo.ITF;
 using LanvaFen.IMPORT.Controllers;
 using LanvaFen.IMPORT.Mapping;
 using LanvaFen.IMPORT.Model;

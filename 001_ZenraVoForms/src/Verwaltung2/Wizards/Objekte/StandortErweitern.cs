@@ -15,7 +15,7 @@ using ZenraVo.DatabaseAccessLayer.Queries;
 using ZenraVo.ITF;
 using ZenraVo.ITF.Verwaltung;
 using ZenraVo.LIC;
-using ZenraVo.LOG;
+using ElnoNoIvLOG.Contract;
 using ZenraVo.SCP;
 using ZenraVo.ExceptionHandling.Component;
 using ZenraVo.Forms.Verwaltung2.Wizards.Objekte;

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Data.Common;
 using System.Drawing;
 using System.Windows.Forms;
-using HuDIvCTR.Component;
+using ZenraVo.CTR;
 using ZenraVo.BLL;
 using ZenraVo.CTR;
 using ZenraVo.UserControls;

@@ -2,15 +2,15 @@ using System;
 using System.Data;
 using System.Text;
 using System.Windows.Forms;
-using HuDIvBLL;
-using HuDIvType;
+using ZenraVo.BLL;
+using ZenraVo.BLL;
 using LanvaFen.BLL;
 using ZenraVo.CTR;
 
 
 using LanvaFen;
 using ZenraVo.BLL;
-using HuDIv.Utils;
+using ZenraVo.BLL;
 using ZenraVo;
 using LanvaFen.GroupControls;
 

@@ -6,8 +6,8 @@ using System.Windows.Forms;
 using ZenraVo;
 using ZenraVo.CTR;
 
-using LorlaLinBLL;
-using LorlaLinCTR;
+using ZenraVo.BLL;
+using ZenraVo.CTR;
 using HuDIvWizard;
 using ElnoNoIvContent.Contract;
 
