@@ -2,70 +2,64 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Resources;
-using System.Threading;
 using ElnoNoIvContent.Contract;
 using HuDIvRessourceManager.Contract;
 using WeifenLuo.WinFormsUI.Docking;
-using ZenraVo.Component;
 using Xunit;
+using ZenraVo.Component;
 
 namespace ZenraVo.Tests
 {
     /// <summary>
     /// The service contracts through 001's own classes: PluginServices registers a licensed plugin's
-    /// CodeStrings with the IResourceManager service, and the IContentManager service opens a
-    /// content in the main form.
+    /// CodeStrings with the IResourceManager service, and the main form's IContentManager service
+    /// opens a content in its DockPanel.
     /// </summary>
     public class ContractsTests
     {
-        // tests/bin/../../bin/Plugins: the program's plugin folder.
-        static readonly string Plugins = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "bin", "Plugins"));
+        /// <summary>The main form registers these services again; the container is static.</summary>
+        private static void removeHostServices()
+        {
+            GlobalData.ServiceContainer.RemoveService(typeof(IContentManager));
+            GlobalData.ServiceContainer.RemoveService(typeof(ElnoNoIvLOG.Contract.ILogService));
+            GlobalData.ServiceContainer.RemoveService(typeof(IResourceManager));
+        }
 
         [Fact]
         public void PluginCodeStringsAreRegisteredThroughIResourceManager()
         {
+            removeHostServices();
             IResourceManager resources = new ResourceManagerService();
             GlobalData.ServiceContainer.AddService(typeof(IResourceManager), resources);
             try
             {
-                // The plugin list a licence carries: VellaRen's CodeKey.
-                var licensed = new List<object> { new LIC.Plugin { Name = "VellaRenen" } };
-                new PluginServices().AddPlugin(Path.Combine(Plugins, "ElnoNoIvCTRVellaRen.dll"), licensed);
+                // The plugin list a licence carries: DrareVo's CodeKey.
+                List<object> lizenz = new List<object> { new LIC.Plugin("DrareVo", "1.0") };
+                string plugins = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "bin", "Plugins");
+                new PluginServices().AddPlugin(Path.GetFullPath(Path.Combine(plugins, "ElnoNoIvCTRDrareVo.dll")), lizenz);
 
-                ResourceManager codeStrings = resources.Get("VellaRenen");
-                Assert.Equal("VellaRen.CodeStrings", codeStrings.BaseName);
+                ResourceManager codeStrings = resources.Get("DrareVo");
+                Assert.Equal("DrareVo.CodeStrings", codeStrings.BaseName);
                 Assert.Null(codeStrings.GetString("Autogen0"));
             }
             finally
             {
-                GlobalData.ServiceContainer.RemoveService(typeof(IResourceManager));
+                removeHostServices();
             }
         }
 
         [Fact]
         public void ContentIsOpenedThroughIContentManager()
         {
-            Exception failure = null;
-            var t = new Thread(() =>
+            removeHostServices();
+            using (Forms.Main.Main main = new Forms.Main.Main())
             {
-                try
-                {
-                    var main = new ZenraVo.Forms.Main.Main();
-                    GlobalData.initMain(main);
-                    GlobalData.ClearServiceContainer();
-                    main.Show();
-                    var contents = (IContentManager)GlobalData.ServiceContainer.GetService(typeof(IContentManager));
-                    var content = new DockContent { Name = "T#1", Text = "T#1" };
-                    contents.NewContent(content, true);
-                    Assert.Same(content, GlobalData.GetContent("T#1"));
-                    main.Close();
-                }
-                catch (Exception ex) { failure = ex; }
-            });
-            t.SetApartmentState(ApartmentState.STA);
-            t.Start();
-            Assert.True(t.Join(60000), "timed out");
-            Assert.Null(failure);
+                IContentManager contents = (IContentManager)GlobalData.ServiceContainer.GetService(typeof(IContentManager));
+                DockContent content = new DockContent { Name = "T#1", Text = "T#1" };
+                contents.NewContent(content, true);
+                Assert.Same(content, main.GetContent("T#1"));
+            }
+            removeHostServices();
         }
     }
 }
