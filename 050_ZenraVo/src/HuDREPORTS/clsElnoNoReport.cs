@@ -21,7 +21,7 @@ namespace HuDREPORTS
     {
         private readonly DataAccessSQLClient dal;
         private readonly Hashtable reportDefinitionen = new Hashtable();
-        private PrinterSettings printerSetting;
+        private Hashtable printerSetting;
 
         public clsElnoNoReport(DataAccessSQLClient dal)
         {
@@ -46,9 +46,10 @@ namespace HuDREPORTS
         }
 
         /// <summary>
-        /// The printer the reports are printed on; copies are set per call of loadReport.
+        /// "PrinterName": the printer the reports are printed on ("PrintPreview" comes with it;
+        /// loadReport takes the preview flag per call).
         /// </summary>
-        public PrinterSettings PrinterSetting
+        public Hashtable PrinterSetting
         {
             get { return printerSetting; }
             set { printerSetting = value; }
@@ -90,7 +91,11 @@ namespace HuDREPORTS
                     pViewer.LocalReport.DataSources.Add(source);
                 }
             }
-            PrinterSettings settings = printerSetting != null ? (PrinterSettings)printerSetting.Clone() : new PrinterSettings();
+            PrinterSettings settings = new PrinterSettings();
+            // Only an installed printer can be chosen (Mono throws for any other name).
+            string printer = printerSetting != null ? printerSetting["PrinterName"] as string : null;
+            foreach (string installed in PrinterSettings.InstalledPrinters)
+                if (installed == printer) settings.PrinterName = printer;
             settings.Copies = (short)pExemplare;
             pViewer.PrinterSettings = settings;
             if (pPrintPreview)
