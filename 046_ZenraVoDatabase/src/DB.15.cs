@@ -12,18 +12,18 @@ namespace ZenraVo.Database
     public partial class DB
     {
         public DataSet getInventarLagermengenHistorisch(
-            ZenraVo.BLL.AbteilungCollection pAbteilungen,
-            ZenraVo.BLL.WarengruppeDictionary pWarengruppen,
-            ZenraVo.BLL.Standort pStandort,
-            ZenraVo.BLL.StandortDictionary pStandorte,
-            ZenraVo.BLL.KostenstelleDictionary pKostenstellen,
+            HuDIvBLL.AbteilungCollection pAbteilungen,
+            HuDIvBLL.WarengruppeDictionary pWarengruppen,
+            HuDIvBLL.Standort pStandort,
+            HuDIvBLL.StandortDictionary pStandorte,
+            HuDIvBLL.KostenstelleDictionary pKostenstellen,
             string pSearchstring, int pPageSize, int pPageIndex,
             string pOrderBy,
-            ZenraVo.BLL.Rights pRights,
+            HuDIvBLL.Rights pRights,
             bool GroupByWarengruppen, DateTime pHistorischesDatum)
         {
             DataSet ds = new DataSet("INVENTAR");
-            ZenraVo.DAL.DataAccessParameterCollection dap = new ZenraVo.DAL.DataAccessParameterCollection();
+            HuDIvDAL.DataAccessParameterCollection dap = new HuDIvDAL.DataAccessParameterCollection();
 
             // All location attributes are loaded once up front, so the per-row LAGER checks below
             // run against this table instead of querying again for each row.
@@ -233,9 +233,9 @@ namespace ZenraVo.Database
         /// child locations. The running total is carried through pMenge. Only the first matching
         /// row per location is counted.
         /// </summary>
-        private int addMengenforStandortKinder(int InventarID, int pMenge, ZenraVo.BLL.Standort GrundStandort)
+        private int addMengenforStandortKinder(int InventarID, int pMenge, HuDIvBLL.Standort GrundStandort)
         {
-            ZenraVo.DAL.DataAccessParameterCollection dap = new ZenraVo.DAL.DataAccessParameterCollection();
+            HuDIvDAL.DataAccessParameterCollection dap = new HuDIvDAL.DataAccessParameterCollection();
 
             string SQL_Pruefe = "SELECT * FROM TBL_INVENTAR_STANDORTE WHERE INVENTARID = @INVENTARID AND STANDORTID = @STANDORTID ";
             dap.Add("@INVENTARID", InventarID, SqlDbType.Int);
@@ -250,7 +250,7 @@ namespace ZenraVo.Database
 
             if (GrundStandort.Childs.Count > 0)
             {
-                foreach (ZenraVo.BLL.Standort sx in GrundStandort.Childs.Values)
+                foreach (HuDIvBLL.Standort sx in GrundStandort.Childs.Values)
                 {
                     pMenge = addMengenforStandortKinder(InventarID, pMenge, sx);
                 }
@@ -263,9 +263,9 @@ namespace ZenraVo.Database
         /// Counts inspections rather than buildings: because of the join, a building with three
         /// inspections adds three to the count.
         /// </summary>
-        public int getObjekteCount_AlleBrandschauen(ZenraVo.BLL.NutzungsartDictionary pNutzungsarten, ZenraVo.BLL.StandortDictionary pStandorte, string pSearchstring)
+        public int getObjekteCount_AlleBrandschauen(HuDIvBLL.NutzungsartDictionary pNutzungsarten, HuDIvBLL.StandortDictionary pStandorte, string pSearchstring)
         {
-            ZenraVo.DAL.DataAccessParameterCollection dap = new ZenraVo.DAL.DataAccessParameterCollection();
+            HuDIvDAL.DataAccessParameterCollection dap = new HuDIvDAL.DataAccessParameterCollection();
 
             string WHERE = "";
             string WHERE_Nutzungsarten = getObjekte_WhereClause_Nutzungsarten(pNutzungsarten, pSearchstring);
@@ -280,9 +280,9 @@ namespace ZenraVo.Database
             return System.Convert.ToInt32(Anzahl);
         }
 
-        public int getObjekteCount_Brandschau(ZenraVo.BLL.NutzungsartDictionary pNutzungsarten, ZenraVo.BLL.StandortDictionary pStandorte, string pSearchstring)
+        public int getObjekteCount_Brandschau(HuDIvBLL.NutzungsartDictionary pNutzungsarten, HuDIvBLL.StandortDictionary pStandorte, string pSearchstring)
         {
-            ZenraVo.DAL.DataAccessParameterCollection dap = new ZenraVo.DAL.DataAccessParameterCollection();
+            HuDIvDAL.DataAccessParameterCollection dap = new HuDIvDAL.DataAccessParameterCollection();
 
             string WHERE = "";
             string WHERE_Nutzungsarten = getObjekte_WhereClause_Nutzungsarten(pNutzungsarten, pSearchstring);
@@ -295,9 +295,9 @@ namespace ZenraVo.Database
             return System.Convert.ToInt32(Anzahl);
         }
 
-        public int getObjekteCount(ZenraVo.BLL.NutzungsartDictionary pNutzungsarten, ZenraVo.BLL.StandortDictionary pStandorte, string pSearchstring, string pOrderBy)
+        public int getObjekteCount(HuDIvBLL.NutzungsartDictionary pNutzungsarten, HuDIvBLL.StandortDictionary pStandorte, string pSearchstring, string pOrderBy)
         {
-            ZenraVo.DAL.DataAccessParameterCollection dap = new ZenraVo.DAL.DataAccessParameterCollection();
+            HuDIvDAL.DataAccessParameterCollection dap = new HuDIvDAL.DataAccessParameterCollection();
 
             string WHERE = "";
             string WHERE_Nutzungsarten = getObjekte_WhereClause_Nutzungsarten(pNutzungsarten, pSearchstring);
@@ -316,9 +316,9 @@ namespace ZenraVo.Database
             return System.Convert.ToInt32(Anzahl);
         }
 
-        public DataSet getObjekte_AlleBrandschauen(ZenraVo.BLL.NutzungsartDictionary pNutzungsarten, ZenraVo.BLL.StandortDictionary pStandorte, string pSearchstring, int pPageSize, int pPageIndex, string pOrderBy, string pOrderDirection, List<ZenraVo.BLL.ColumnDefinition> pColumns)
+        public DataSet getObjekte_AlleBrandschauen(HuDIvBLL.NutzungsartDictionary pNutzungsarten, HuDIvBLL.StandortDictionary pStandorte, string pSearchstring, int pPageSize, int pPageIndex, string pOrderBy, string pOrderDirection, List<HuDIvBLL.ColumnDefinition> pColumns)
         {
-            ZenraVo.DAL.DataAccessParameterCollection dap = new ZenraVo.DAL.DataAccessParameterCollection();
+            HuDIvDAL.DataAccessParameterCollection dap = new HuDIvDAL.DataAccessParameterCollection();
             string SQL = null;
 
             string WHERE = "";
@@ -424,9 +424,9 @@ namespace ZenraVo.Database
             return ds;
         }
 
-        public DataSet getObjekte_Brandschau(ZenraVo.BLL.NutzungsartDictionary pNutzungsarten, ZenraVo.BLL.StandortDictionary pStandorte, string pSearchstring, int pPageSize, int pPageIndex, string pOrderBy, string pOrderDirection, List<ZenraVo.BLL.ColumnDefinition> pColumns)
+        public DataSet getObjekte_Brandschau(HuDIvBLL.NutzungsartDictionary pNutzungsarten, HuDIvBLL.StandortDictionary pStandorte, string pSearchstring, int pPageSize, int pPageIndex, string pOrderBy, string pOrderDirection, List<HuDIvBLL.ColumnDefinition> pColumns)
         {
-            ZenraVo.DAL.DataAccessParameterCollection dap = new ZenraVo.DAL.DataAccessParameterCollection();
+            HuDIvDAL.DataAccessParameterCollection dap = new HuDIvDAL.DataAccessParameterCollection();
 
             string WHERE = "";
             string WHERE_Nutzungsarten = getObjekte_WhereClause_Nutzungsarten(pNutzungsarten, pSearchstring);
@@ -450,7 +450,7 @@ namespace ZenraVo.Database
             if (pColumns != null && pColumns.Count > 0)
             {
                 StringBuilder sb = new StringBuilder();
-                foreach (ZenraVo.BLL.ColumnDefinition col in pColumns)
+                foreach (HuDIvBLL.ColumnDefinition col in pColumns)
                 {
                     // Only column names containing ';' are treated as extra data fields. Each
                     // becomes a correlated subquery, with the alias quoted and single quotes

@@ -376,7 +376,7 @@ namespace WelsaLia.Forms
             {
 
 
-                DataTable dtDienstbuch = WelsaLia.BLL.Zugriff.clsDienstbuch.GetDienstbuchByID(M_DienstbuchID);
+                DataTable dtDienstbuch = ElnoNoIvBLL.clsDienstbuch.GetDienstbuchByID(M_DienstbuchID);
                 if (dtDienstbuch != null)
                 {
                     if (dtDienstbuch.Rows.Count > 0)
@@ -1236,7 +1236,7 @@ namespace WelsaLia.Forms
                         }
 
                         // Einsatzkräfte
-                        int iAnzahl = WelsaLia.BLL.Zugriff.clsEinsatzkraefte.GetInventarMannstaerkeByDienstbuchID(M_DienstbuchID, inv.ID);
+                        int iAnzahl = ElnoNoIvBLL.clsEinsatzkraefte.GetInventarMannstaerkeByDienstbuchID(M_DienstbuchID, inv.ID);
                         if (iAnzahl > 0)
                         {
                             lvItem.SubItems.Add(iAnzahl.ToString());
