@@ -21,13 +21,13 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen {
     using ZenraVo.CTR.Sprache;
     using ZenraVo.BLL.Attribute.Warengruppe;
     using ZenraVo.BLL.HilfsClassen;
-    using LorlaLinResourceManager.Contract;
-    using LorlaLinCTR.Component;
+    using HuDIvRessourceManager.Contract;
+    using ZenraVo.CTR;
     using ZenraVo.Forms.Verwaltung2.Warengruppen.Attribute;
-    using LorlaLinBLL.Interface2;
-    using LorlaLinBLL;
+    using ZenraVo.BLL;
+    using ZenraVo.BLL;
     using GarbeRa;
-    using LorlaLinCTR.Component.IO;
+    using ZenraVo.CTR;
 
     public class WarengruppenVerwaltung:UserControl {
 
