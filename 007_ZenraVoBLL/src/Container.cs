@@ -8,7 +8,8 @@ namespace ZenraVo.BLL
             /// The explicit values fix the integer each member converts to when cast to int.
             /// </summary>
             istStandort = 0,
-            istPersonal = 1
+            istPersonal = 1,
+            Builtin = 2
         }
 
         int id;

@@ -1,7 +1,6 @@
 using System;
 using ZenraVo.DAL;
 using System.Data.Common;
-using ZenraVo.Exception;
 
 namespace ZenraVo.BLL
 {

@@ -11,7 +11,6 @@ namespace ZenraVo.BLL
     public partial class PersonalDB
     {
         #region private deklarationen
-        private DataAccessSQLClient dal;
         #endregion
 
         #region Funktionen TBL_Personalgruppen + TBL_DYNLISTEN

@@ -5,7 +5,7 @@ using System.Data;
 
 namespace ZenraVo.BLL
 {
-    public class PersonalDB
+    public partial class PersonalDB
     {
         private AbteilungCollection Abteilungen;
 

@@ -20,7 +20,9 @@ namespace ZenraVo.BLL.OSInfo
             Win2000,
             WinXP,
             WinVista,
-            Win7
+            Win7,
+            Win10,
+            MacOSX
         }
 
         /// <summary>
