@@ -242,7 +242,7 @@ namespace ZenraVo.BLL
         public string DefaultWert;
     }
 
-    /// <summary>Ein Knoten von TreeStruct: Wert, Tiefe (0 = oben) und Kindknoten.</summary>
+    /// <summary>Ein Knoten von TreeStruct: Wert, Tiefe (0 = oben), Kindknoten und ein beliebiges Tag.</summary>
     public class Node<T>
     {
         private T value;
@@ -254,6 +254,7 @@ namespace ZenraVo.BLL
         public T Value { get { return value; } }
         public int Level { get { return level; } set { level = value; } }
         public List<Node<T>> Childnodes { get { return childnodes; } }
+        public object Tag;
 
         /// <summary>Hängt einen Kindknoten eine Ebene tiefer an.</summary>
         public Node<T> addNode(T pValue)
