@@ -6,15 +6,8 @@ using GarbeRa;
 
 namespace ZenraVo.Database
 {
-    public class DB
+    public partial class DB
     {
-        private DataAccessSQLClient da;
-
-        /// <summary>
-        /// Read-only access to the same data-access object this class uses for every query.
-        /// </summary>
-        public DataAccessSQLClient DAL { get { return da; } }
-
         public bool addPruefDefinitionToWarenGruppe(int PruefDefID, int WgID, int WARNINTERVALL, bool STATUSAUSWIRKUNG)
         {
             DataAccessParameterCollection paras = new DataAccessParameterCollection();

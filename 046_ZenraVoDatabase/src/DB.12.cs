@@ -5,6 +5,7 @@ using System.Text;
 
 //	Klasse für PritaLio-vent
 using ZenraVo.BLL;
+using ZenraVo.BLL.Enum;
 using ZenraVo.DAL;
 using GarbeRa;
 

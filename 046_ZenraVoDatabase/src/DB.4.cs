@@ -99,7 +99,7 @@ namespace ZenraVo.Database
         public DataTable getFelderByDynListenID(int DynListenID)
         {
             DAL.DataAccessParameterCollection param = new DAL.DataAccessParameterCollection();
-            string sql = "SELECT column_name FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME = ‘dynTBL_INVENTAR_TANKDATEN’";
+            string sql = "SELECT column_name FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME = 'dynTBL_INVENTAR_TANKDATEN'";
 
             try
             {

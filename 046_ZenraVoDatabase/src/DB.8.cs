@@ -6,15 +6,8 @@ using GarbeRa;
 
 namespace ZenraVo.Database
 {
-	public class DB
+	public partial class DB
 	{
-		private DataAccessSQLClient da;
-		/// <summary>
-		/// Exposes the underlying data access object. getInventarStatusBycodeFlag reads through
-		/// this property, while the other methods use the field directly.
-		/// </summary>
-		public DataAccessSQLClient DAL {get {return da;}}
-	
 		/// <summary>
 		/// Sets or clears only the active flag. Returns false after logging if the update throws. A
 		/// missing ID still returns true, since sendStatement reports no row count back to this

@@ -1,25 +1,15 @@
 using System;
 
 
-using HuDIvBLL;
-using HuDIvDAL;
+using ZenraVo.BLL;
 using GarbeRa;
 
 using System.Data;
-using ZenraVo.Classes;
 using ZenraVo.DAL;
 namespace ZenraVo.Database
 {
     public partial class DB
     {
-
-        private DataAccessSQLClient da;
-
-        public DataAccessSQLClient DAL
-        {
-            get { return da; }
-        }
-
 
         #region "Buchungsart - BL"
 

@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using HuDIvBLL;
-using HuDIvDAL;
+using ZenraVo.BLL;
 using GarbeRa;
 using System.Data;
 using System.Data.SqlClient;
-using ZenraVo.Classes;
 using ZenraVo.DAL;
 
 namespace ZenraVo.Database
