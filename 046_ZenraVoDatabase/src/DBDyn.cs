@@ -6,20 +6,11 @@ using ZenraVo.DAL;
 using GarbeRa;
 
 using System.Data;
-using ZenraVo.Classes;
 using ZenraVo.DAL;
 namespace ZenraVo.Database
 {
     public partial class DB
     {
-
-        private DataAccessSQLClient da;
-
-        public DataAccessSQLClient DAL
-        {
-            get { return da; }
-        }
-
 
         #region "Buchungsart - BL"
 
