@@ -1,0 +1,94 @@
+// Stands in for Infralution VirtualTree (Column, ColumnList, ColumnAutoSizePolicy).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using Infralution.Controls;
+
+namespace Infralution.Controls.VirtualTree
+{
+    public enum ColumnAutoSizePolicy { None, Manual, Fixed, AutoSize, AutoIncrease, GrowOrShrink, AutoSizeToFit, Immediate }
+
+    /// <summary>A column of the tree: caption, width, styles, sorting and the field it shows.</summary>
+    public class Column : Component
+    {
+        private int width = 100;
+        private bool active = true;
+
+        public Column() { }
+
+        public VirtualTree Tree { get; internal set; }
+        public string Name { get; set; }
+        public string Caption { get; set; }
+        public string DataField { get; set; }
+        public string ToolTip { get; set; }
+        public object Tag { get; set; }
+        public int MinWidth { get; set; } = 10;
+        public int Width { get => width; set { width = Math.Max(value, MinWidth); Tree?.Invalidate(); } }
+        public float AutoFitWeight { get; set; } = 1;
+        public ColumnAutoSizePolicy AutoSizePolicy { get; set; } = ColumnAutoSizePolicy.Manual;
+        public bool Active { get => active; set { active = value; Tree?.Invalidate(); } }
+        public bool Visible => active;
+        public bool Pinned { get; set; }
+        public bool Movable { get; set; } = true;
+        public bool Resizable { get; set; } = true;
+        public bool Sortable { get; set; } = true;
+        public bool Selectable { get; set; } = true;
+        public bool ShowInHeader { get; set; } = true;
+        public ListSortDirection SortDirection { get; set; } = ListSortDirection.Ascending;
+        public Style CellStyle { get; } = new Style();
+        public Style HeaderStyle { get; } = new Style();
+        public Style CellEvenStyle => CellStyle;
+        public Style CellOddStyle => CellStyle;
+        public Image HeaderImage { get; set; }
+        public CellEditor CellEditor { get; set; }
+        public string DataFormat { get; set; }
+
+        /// <summary>Position among the tree's columns.</summary>
+        public int Index => Tree == null ? -1 : Tree.Columns.IndexOf(this);
+
+        public override string ToString() => Caption ?? Name ?? base.ToString();
+    }
+
+    public class ColumnList : CollectionBase
+    {
+        private readonly VirtualTree tree;
+        internal ColumnList(VirtualTree tree) { this.tree = tree; }
+
+        public Column this[int index] => (Column)List[index];
+        public Column this[string name]
+        {
+            get
+            {
+                foreach (Column c in List) if (c.Name == name) return c;
+                return null;
+            }
+        }
+        public int Add(Column column) => List.Add(column);
+        public void AddRange(Column[] columns) { foreach (var c in columns) Add(c); }
+        public void Insert(int index, Column column) => List.Insert(index, column);
+        public void Remove(Column column) => List.Remove(column);
+        public bool Contains(Column column) => List.Contains(column);
+        public int IndexOf(Column column) => List.IndexOf(column);
+        public Column[] ToArray() { var a = new Column[Count]; List.CopyTo(a, 0); return a; }
+
+        /// <summary>The active columns in display order.</summary>
+        public List<Column> GetVisibleColumns()
+        {
+            var r = new List<Column>();
+            foreach (Column c in List) if (c.Active && c.Pinned) r.Add(c);
+            foreach (Column c in List) if (c.Active && !c.Pinned) r.Add(c);
+            return r;
+        }
+
+        protected override void OnInsertComplete(int index, object value) { ((Column)value).Tree = tree; tree.OnColumnsChanged(); }
+        protected override void OnRemoveComplete(int index, object value)
+        {
+            ((Column)value).Tree = null;
+            if (tree.SortColumn == value) tree.SortColumn = null;
+            tree.OnColumnsChanged();
+        }
+        protected override void OnClearComplete() { tree.SortColumn = null; tree.OnColumnsChanged(); }
+    }
+}
