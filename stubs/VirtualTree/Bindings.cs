@@ -10,6 +10,13 @@ namespace Infralution.Controls.VirtualTree
 {
     public enum RowChildPolicy { Normal, OnDemand, Never }
 
+    /// <summary>The DataRows that a data binding gives as a row's children.</summary>
+    public class DataViewList : ArrayList
+    {
+        public DataViewList() { }
+        public DataViewList(ICollection rows) : base(rows) { }
+    }
+
     /// <summary>Tells the tree how to show an item: its children and the data of each cell.</summary>
     public abstract class RowBinding : Component
     {
@@ -110,6 +117,9 @@ namespace Infralution.Controls.VirtualTree
         public DataViewRowBinding() { }
         public DataViewRowBinding(string table) { Table = table; }
         public string Table { get; set; }
+        /// <summary>Kept for callers; a view's children are its own rows, so no relation is followed.</summary>
+        public string ChildRelation { get; set; }
+        public string ParentRelation { get; set; }
 
         public override bool BindsTo(object item)
         {
@@ -120,7 +130,7 @@ namespace Infralution.Controls.VirtualTree
         public override IList GetChildrenForRow(Row row)
         {
             DataView view = row.Item as DataView ?? (row.Item as DataTable)?.DefaultView;
-            var list = new List<object>();
+            var list = new DataViewList();
             if (view == null) return list;
             if (view.Table == null) return list;
             foreach (DataRowView drv in view) list.Add(drv.Row);
@@ -132,6 +142,7 @@ namespace Infralution.Controls.VirtualTree
     public class DataRowRowBinding : RowBinding
     {
         public DataRowRowBinding() { }
+        public DataRowRowBinding(string table) { Table = table; }
         public DataRowRowBinding(string table, string childRelation, string parentRelation)
         { Table = table; ChildRelation = childRelation; ParentRelation = parentRelation; }
         public string Table { get; set; }
@@ -147,7 +158,7 @@ namespace Infralution.Controls.VirtualTree
         public override IList GetChildrenForRow(Row row)
         {
             DataRow r = row.Item is DataRowView drv ? drv.Row : row.Item as DataRow;
-            var list = new List<object>();
+            var list = new DataViewList();
             if (r == null || string.IsNullOrEmpty(ChildRelation) || ChildPolicy == RowChildPolicy.Never) return list;
             if (r.Table.ChildRelations.Contains(ChildRelation))
                 foreach (DataRow c in r.GetChildRows(ChildRelation))

@@ -8,7 +8,14 @@ using Infralution.Controls;
 
 namespace Infralution.Controls.VirtualTree
 {
-    public enum ColumnAutoSizePolicy { None, Manual, Fixed, AutoSize, AutoIncrease, GrowOrShrink, AutoSizeToFit, Immediate }
+    /// <summary>How a column's width follows its content. Callers use several names for the same policies.</summary>
+    public enum ColumnAutoSizePolicy
+    {
+        Manual, None = Manual, Fixed = Manual, FixedSize = Manual,
+        AutoIncrease, Grow = AutoIncrease, GrowColumn = AutoIncrease, GrowHeader = AutoIncrease,
+        AutoSize, FullAutoSize = AutoSize, AutoSizeToFit = AutoSize, FitToData = AutoSize, ResizeToFit = AutoSize, AutoFit = AutoSize, GrowOrShrink = AutoSize, Immediate = AutoSize,
+        AutoSizeHeader, Maximum, FillAllSpace
+    }
 
     /// <summary>A column of the tree: caption, width, styles, sorting and the field it shows.</summary>
     public class Column : Component

@@ -56,15 +56,15 @@ namespace Infralution.Controls.VirtualTree
     }
     public delegate void SelectionChangingHandler(object sender, SelectionChangingEventArgs e);
 
-    public class CellEditorInitializeEventArgs : EventArgs
+    public class CellEditorEventArgs : EventArgs
     {
-        public CellEditorInitializeEventArgs(CellEditor editor, CellWidget widget) { CellEditor = editor; CellWidget = widget; }
+        public CellEditorEventArgs(CellEditor editor, Control control, CellWidget widget) { CellEditor = editor; Control = control; CellWidget = widget; }
         public CellEditor CellEditor { get; }
+        public Control Control { get; }
         public CellWidget CellWidget { get; }
-        public Control Control => CellEditor.Control;
         public bool Cancel { get; set; }
     }
-    public delegate void CellEditorInitializeHandler(object sender, CellEditorInitializeEventArgs e);
+    public delegate void CellEditorInitializeHandler(object sender, CellEditorEventArgs e);
 
     public class RowEventArgs : EventArgs
     {

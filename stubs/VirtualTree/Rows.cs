@@ -3,6 +3,7 @@ using System;
 using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using Infralution.Controls;
 
@@ -97,30 +98,64 @@ namespace Infralution.Controls.VirtualTree
         }
     }
 
-    /// <summary>A control placed over a cell to edit its value.</summary>
+    public enum CellEditorDisplayMode { OnEdit, Always }
+
+    /// <summary>A control placed over a cell to edit its value. With DisplayMode Always each shown
+    /// cell gets its own control (a new instance of the editor's control type).</summary>
     public class CellEditor : Component
     {
         public CellEditor() { }
         public CellEditor(Control control) { Control = control; }
         public Control Control { get; set; }
         public string ValueProperty { get; set; }
-
-        internal object GetValue()
+        public CellEditorDisplayMode DisplayMode { get; set; }
+        public ContentAlignment CellAlignment { get => alignment ?? ContentAlignment.MiddleLeft; set => alignment = value; }
+        private ContentAlignment? alignment;
+        /// <summary>The control's event after which its value is written back to the cell.</summary>
+        public EventInfo UpdateValueEvent { get; set; }
+        public string UpdateValueEventName
         {
-            if (ValueProperty != null) return Control.GetType().GetProperty(ValueProperty)?.GetValue(Control, null);
-            if (Control is ComboBox cb) return cb.SelectedItem ?? cb.Text;
-            if (Control is CheckBox ch) return ch.Checked;
-            if (Control is DateTimePicker dp) return dp.Value;
-            return Control.Text;
+            get => UpdateValueEvent?.Name;
+            set => UpdateValueEvent = value == null || Control == null ? null : Control.GetType().GetEvent(value);
+        }
+        public event CellEditorInitializeHandler InitializeControl;
+
+        internal bool RaiseInitialize(Control control, CellWidget widget)
+        {
+            var e = new CellEditorEventArgs(this, control, widget);
+            InitializeControl?.Invoke(this, e);
+            return !e.Cancel;
         }
 
-        internal void SetValue(object value)
+        /// <summary>Places a control in a cell: stretched, or at its own size where an alignment was set.</summary>
+        internal void Place(Control control, Rectangle cell)
         {
-            if (ValueProperty != null) { Control.GetType().GetProperty(ValueProperty)?.SetValue(Control, value, null); return; }
-            if (Control is ComboBox cb) { cb.SelectedItem = value; if (cb.SelectedItem == null) cb.Text = Convert.ToString(value); }
-            else if (Control is CheckBox ch) ch.Checked = value is bool b && b;
-            else if (Control is DateTimePicker dp) { if (value is DateTime d) dp.Value = d; }
-            else Control.Text = value == null || value == DBNull.Value ? "" : Convert.ToString(value);
+            if (alignment == null) { control.Bounds = cell; return; }
+            Size s = new Size(Math.Min(control.PreferredSize.Width, cell.Width), Math.Min(control.PreferredSize.Height, cell.Height));
+            int x = cell.X, y = cell.Y + (cell.Height - s.Height) / 2;
+            string a = alignment.ToString();
+            if (a.EndsWith("Center")) x = cell.X + (cell.Width - s.Width) / 2;
+            else if (a.EndsWith("Right")) x = cell.Right - s.Width;
+            if (a.StartsWith("Top")) y = cell.Y; else if (a.StartsWith("Bottom")) y = cell.Bottom - s.Height;
+            control.Bounds = new Rectangle(new Point(x, y), s);
+        }
+
+        internal object GetValue(Control control)
+        {
+            if (ValueProperty != null) return control.GetType().GetProperty(ValueProperty)?.GetValue(control, null);
+            if (control is ComboBox cb) return cb.SelectedItem ?? cb.Text;
+            if (control is CheckBox ch) return ch.Checked;
+            if (control is DateTimePicker dp) return dp.Value;
+            return control.Text;
+        }
+
+        internal void SetValue(Control control, object value)
+        {
+            if (ValueProperty != null) { control.GetType().GetProperty(ValueProperty)?.SetValue(control, value, null); return; }
+            if (control is ComboBox cb) { cb.SelectedItem = value; if (cb.SelectedItem == null) cb.Text = Convert.ToString(value); }
+            else if (control is CheckBox ch) ch.Checked = value is bool b && b;
+            else if (control is DateTimePicker dp) { if (value is DateTime d) dp.Value = d; }
+            else control.Text = value == null || value == DBNull.Value ? "" : Convert.ToString(value);
         }
     }
 }

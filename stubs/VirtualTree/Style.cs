@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace Infralution.Controls
 {
-    public enum ImageDrawMode { Normal, Stretch, Center, Tile, Fit, Centre = Center, Scale = Fit }
+    public enum ImageDrawMode { Normal, Stretch, Center, Tile, Fit, Centre = Center, Scale = Fit, Squeeze = Fit, StandardExtend = Normal, CenterOnWatermark = Center }
 
     /// <summary>A set of style values; unset values come from the parent style.</summary>
     public class StyleDelta
@@ -16,6 +16,7 @@ namespace Infralution.Controls
         internal StringAlignment? horz, vert;
         internal Border3DStyle? borderStyle;
         internal Image image;
+        internal int? borderRadius;
 
         public Color BackColor { get => backColor ?? Inherit(s => s.BackColor, Color.Empty); set => backColor = value; }
         public Color ForeColor { get => foreColor ?? Inherit(s => s.ForeColor, SystemColors.ControlText); set => foreColor = value; }
@@ -27,6 +28,7 @@ namespace Infralution.Controls
         public StringAlignment VertAlignment { get => vert ?? Inherit(s => s.VertAlignment, StringAlignment.Center); set => vert = value; }
         public Border3DStyle BorderStyle { get => borderStyle ?? Inherit(s => s.BorderStyle, Border3DStyle.Flat); set => borderStyle = value; }
         public Image Image { get => image ?? Inherit(s => s.Image, null); set => image = value; }
+        public int BorderRadius { get => borderRadius ?? Inherit(s => s.BorderRadius, 0); set => borderRadius = value; }
 
         protected virtual T Inherit<T>(Func<StyleDelta, T> get, T fallback) => fallback;
 
@@ -35,7 +37,7 @@ namespace Infralution.Controls
             if (d == null) return;
             backColor = d.backColor ?? backColor; foreColor = d.foreColor ?? foreColor; borderColor = d.borderColor ?? borderColor;
             font = d.font ?? font; alphaBlend = d.alphaBlend ?? alphaBlend; borderWidth = d.borderWidth ?? borderWidth;
-            horz = d.horz ?? horz; vert = d.vert ?? vert; borderStyle = d.borderStyle ?? borderStyle; image = d.image ?? image;
+            horz = d.horz ?? horz; vert = d.vert ?? vert; borderStyle = d.borderStyle ?? borderStyle; image = d.image ?? image; borderRadius = d.borderRadius ?? borderRadius;
         }
     }
 

@@ -111,6 +111,7 @@ namespace Infralution.Controls.VirtualTree
                 dataSource = value;
                 if (dataSource is IBindingList newList) newList.ListChanged += DataSource_ListChanged;
                 expanded.Clear();
+                ClearAlwaysEditors();
                 SelectedRows.ClearSilently();
                 focusRow = anchorRow = null;
                 UpdateRows();
@@ -206,7 +207,6 @@ namespace Infralution.Controls.VirtualTree
         public event EventHandler CellClick;
         public event EventHandler CellDoubleClick;
         public event MouseEventHandler CellMouseDown;
-        public event CellEditorInitializeHandler CellEditorInitialize;
         public event RowEventHandler RowExpand;
         public event RowEventHandler RowCollapse;
 
@@ -266,7 +266,14 @@ namespace Infralution.Controls.VirtualTree
         public virtual RowBinding GetRowBinding(Row row)
         {
             if (row == null) return null;
-            foreach (RowBinding b in RowBindings) if (b.BindsTo(row.Item)) return b;
+            return GetBindingForItem(row.Item);
+        }
+
+        public RowBinding GetBindingForRow(Row row) => GetRowBinding(row);
+
+        public RowBinding GetBindingForItem(object item)
+        {
+            foreach (RowBinding b in RowBindings) if (b.BindsTo(item)) return b;
             return null;
         }
 
@@ -446,6 +453,7 @@ namespace Infralution.Controls.VirtualTree
         }
 
         public void ClearSelection() => SelectedRows.Clear();
+        public void SelectAllRows() => SelectAll();
 
         public void EnsureRowVisible(Row row)
         {
@@ -489,6 +497,9 @@ namespace Infralution.Controls.VirtualTree
             w.Bounds = new Rectangle(x, rw.Bounds.Y, column.Width, rw.Bounds.Height);
             return w;
         }
+
+        /// <summary>The widget that paints a row's cell in a column.</summary>
+        public CellWidget GetCellWidget(Row row, Column column) => row == null || column == null ? null : GetCellWidget(LayoutRow(row), column);
 
         private void FitColumns()
         {
@@ -570,10 +581,12 @@ namespace Infralution.Controls.VirtualTree
             g.Clear(BackColor);
             if (BackgroundImage != null) DrawingUtilities.DrawImage(g, BackgroundImage, ClientRectangle, BackgroundImageMode);
             int top = TopRowIndex, page = RowsPerPage + 1;
+            var shown = new List<CellWidget>();
             for (int i = top; i < Math.Min(visible.Count, top + page); i++)
             {
                 RowWidget rw = LayoutRow(visible[i]);
                 rw.Paint(g, false);
+                foreach (Column c in Columns.GetVisibleColumns()) shown.Add(GetCellWidget(rw, c));
                 if (ShowRowLines)
                     using (var p = new Pen(LineColor)) g.DrawLine(p, 0, rw.Bounds.Bottom - 1, ContentWidth, rw.Bounds.Bottom - 1);
             }
@@ -583,6 +596,7 @@ namespace Infralution.Controls.VirtualTree
                 if (i >= 0 && i < page) ControlPaint.DrawFocusRectangle(g, new Rectangle(0, ContentTop + i * rowHeight, ContentWidth, rowHeight));
             }
             if (ShowColumnHeaders) PaintHeaders(g);
+            PlaceAlwaysEditors(shown);
             base.OnPaint(e);
         }
 
@@ -829,15 +843,14 @@ namespace Infralution.Controls.VirtualTree
 
         internal void StartEdit(CellWidget cw)
         {
+            EndEdit(true);
             CellEditor ed = cw.CellData.Editor ?? cw.Column.CellEditor;
-            if (ed?.Control == null) return;
-            var e = new CellEditorInitializeEventArgs(ed, cw);
-            CellEditorInitialize?.Invoke(this, e);
-            if (e.Cancel) return;
-            ed.SetValue(cw.CellData.Value);
+            if (ed?.Control == null || ed.DisplayMode == CellEditorDisplayMode.Always) return;
+            if (!ed.RaiseInitialize(ed.Control, cw)) return;
+            ed.SetValue(ed.Control, cw.CellData.Value);
             editControl = ed.Control; editWidget = cw;
-            editControl.Bounds = cw.TextBounds;
             if (editControl.Parent != this) Controls.Add(editControl);
+            ed.Place(editControl, cw.TextBounds);
             editControl.Visible = true;
             editControl.BringToFront();
             editControl.Focus();
@@ -846,20 +859,58 @@ namespace Infralution.Controls.VirtualTree
 
         private void EditControl_Leave(object sender, EventArgs e) => EndEdit(true);
 
+        /// <summary>Closes the editor; with keep the edited value goes to the cell's binding.</summary>
         public void EndEdit(bool keep)
         {
             if (editControl == null) return;
             Control c = editControl; CellWidget cw = editWidget;
             editControl = null; editWidget = null;
             c.Leave -= EditControl_Leave;
-            if (keep)
-            {
-                CellEditor ed = cw.CellData.Editor ?? cw.Column.CellEditor;
-                GetRowBinding(cw.Row)?.CellBindings[cw.Column]?.SetValue(cw.Row.Item, ed.GetValue());
-            }
+            if (keep) WriteCellValue(cw.Row, cw.Column, (cw.CellData.Editor ?? cw.Column.CellEditor).GetValue(c));
             c.Visible = false;
             cw.ClearData();
             Invalidate();
+        }
+
+        private void WriteCellValue(Row row, Column column, object value) =>
+            GetRowBinding(row)?.CellBindings[column]?.SetValue(row.Item, value);
+
+        // controls of editors shown in every cell (DisplayMode Always), by row and column
+        private readonly Dictionary<KeyValuePair<Row, Column>, Control> cellControls = new Dictionary<KeyValuePair<Row, Column>, Control>();
+
+        private void PlaceAlwaysEditors(List<CellWidget> shown)
+        {
+            var used = new HashSet<Control>();
+            foreach (CellWidget cw in shown)
+            {
+                CellEditor ed = cw.CellData.Editor ?? cw.Column.CellEditor;
+                if (ed?.Control == null || ed.DisplayMode != CellEditorDisplayMode.Always) continue;
+                var key = new KeyValuePair<Row, Column>(cw.Row, cw.Column);
+                if (!cellControls.TryGetValue(key, out Control c))
+                {
+                    c = cellControls.Count == 0 && ed.Control.Parent == null ? ed.Control : (Control)Activator.CreateInstance(ed.Control.GetType());
+                    Row row = cw.Row; Column col = cw.Column; Control cc = c;
+                    if (ed.UpdateValueEvent != null)
+                    {
+                        EventHandler h = (s, e) => WriteCellValue(row, col, ed.GetValue(cc));
+                        ed.UpdateValueEvent.AddEventHandler(c, Delegate.CreateDelegate(ed.UpdateValueEvent.EventHandlerType, h.Target, h.Method));
+                    }
+                    ed.SetValue(c, cw.CellData.Value);
+                    if (!ed.RaiseInitialize(c, cw)) continue;
+                    cellControls[key] = c;
+                    Controls.Add(c);
+                }
+                ed.Place(c, Rectangle.Intersect(cw.Bounds, new Rectangle(0, ContentTop, ContentWidth, ContentHeight)));
+                c.Visible = c.Height > 0;
+                used.Add(c);
+            }
+            foreach (Control c in cellControls.Values) if (!used.Contains(c)) c.Visible = false;
+        }
+
+        private void ClearAlwaysEditors()
+        {
+            foreach (Control c in cellControls.Values) { Controls.Remove(c); }
+            cellControls.Clear();
         }
 
         #endregion
