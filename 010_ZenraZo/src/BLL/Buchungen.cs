@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 using ZenraVo.DAL;
 using ZenraVo.BLL;
-using WinFormsUI.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 
 using TalviTec.BLL;
 using LanvaFen.BLL;

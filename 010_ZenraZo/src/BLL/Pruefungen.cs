@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 
-using WinFormsUI.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 using ZenraVo.BLL;
 using LanvaFen.BLL;
 using TalviTec.BLL;

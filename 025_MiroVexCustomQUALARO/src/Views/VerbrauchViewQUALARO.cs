@@ -1,4 +1,4 @@
-using WinFormsUI.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 
 using MiroVex.Basis.Models;
 using MiroVex.Basis.Views;

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using ZenraVo.BLL;
 using ZenraVo.Constants;
 
-using WinFormsUI.Forms;
+using WeifenLuo.WinFormsUI.Docking;
 
 namespace EvriRo.Forms.P_Details
 {

@@ -8,7 +8,7 @@ using System.Globalization;
 using System.Data;
 
 using LanvaFen.BLL;
-using WinFormsUI.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 using ZenraVo.BLL;
 using ZenraVo.CTR;
 using ZenraVo.DAL;
