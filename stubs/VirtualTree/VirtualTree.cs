@@ -283,11 +283,12 @@ namespace Infralution.Controls.VirtualTree
             IList children = null;
             if (GetChildren != null)
             {
+                // a handler replaces the bindings; children it leaves unset mean none
                 var e = new GetChildrenEventArgs(row);
                 GetChildren(this, e);
                 children = e.Children;
             }
-            if (children == null)
+            else
             {
                 RowBinding b = GetRowBinding(row);
                 if (b != null) children = b.GetChildrenForRow(row);
@@ -323,8 +324,9 @@ namespace Infralution.Controls.VirtualTree
                 OddStyle = new Style(rw.RowData.OddStyle, column.CellStyle),
                 Editor = column.CellEditor
             };
-            GetRowBinding(rw.Row)?.GetCellData(rw.Row, column, cd);
-            GetCellData?.Invoke(this, new GetCellDataEventArgs(rw.Row, column, cd));
+            // a GetCellData handler replaces the binding (handlers call the binding themselves where they want it)
+            if (GetCellData != null) GetCellData(this, new GetCellDataEventArgs(rw.Row, column, cd));
+            else GetRowBinding(rw.Row)?.GetCellData(rw.Row, column, cd);
             return cd;
         }
 
