@@ -1,4 +1,4 @@
-// Stands in for Infralution VirtualTree (row and cell bindings: objects, DataView, DataRow).
+// Stands in for Infralution VirtualTree (row and cell bindings for DataView and DataRow items).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -11,69 +11,58 @@ namespace Infralution.Controls.VirtualTree
     public enum RowChildPolicy { Normal, OnDemand, Never }
 
     /// <summary>The DataRows that a data binding gives as a row's children.</summary>
-    public class DataViewList : ArrayList
-    {
-        public DataViewList() { }
-        public DataViewList(ICollection rows) : base(rows) { }
-    }
+    public class DataViewList : ArrayList { }
 
-    /// <summary>Tells the tree how to show an item: its children and the data of each cell.</summary>
+    /// <summary>Tells the tree how to show an item: its children, its style and the data of each cell.</summary>
     public abstract class RowBinding : Component
     {
         public string Name { get; set; }
-        public VirtualTree Tree { get; internal set; }
         public CellBindingList CellBindings { get; } = new CellBindingList();
         public RowChildPolicy ChildPolicy { get; set; } = RowChildPolicy.Normal;
         public Style Style { get; } = new Style();
-        public Style OddStyle { get; } = new Style();
-        public Style SelectedStyle { get; } = new Style();
-        public bool AllowDrag { get; set; } = true;
-        public bool AllowDropOnRow { get; set; } = true;
 
-        /// <summary>True if this binding handles the given item.</summary>
-        public abstract bool BindsTo(object item);
+        /// <summary>True if this binding shows the given item.</summary>
+        internal abstract bool BindsTo(object item);
 
         /// <summary>The children of the row's item.</summary>
-        public virtual IList GetChildrenForRow(Row row) => null;
+        public virtual IList GetChildrenForRow(Row row) => new DataViewList();
 
         /// <summary>The parent item of an item, where the binding can tell.</summary>
-        public virtual object GetParentForItem(object item) => null;
+        internal virtual object GetParentForItem(object item) => null;
 
-        public virtual void GetRowData(Row row, RowData rowData)
+        internal void GetRowData(Row row, RowData rowData)
         {
             rowData.EvenStyle = new Style(rowData.EvenStyle, Style);
-            rowData.OddStyle = new Style(new Style(rowData.OddStyle, Style), OddStyle);
+            rowData.OddStyle = new Style(rowData.OddStyle, Style);
         }
 
         public virtual void GetCellData(Row row, Column column, CellData cellData)
         {
             CellBinding cb = CellBindings[column];
-            if (cb != null) cb.GetCellData(row, cellData);
+            if (cb == null) return;
+            cellData.Value = cb.GetValue(row.Item);
+            if (cb.Editor != null) cellData.Editor = cb.Editor;
         }
 
-        public virtual bool GetAllowDrag(Row row) => AllowDrag;
-
-        /// <summary>Sorts a list of child items by the values of a column.</summary>
-        public virtual void SortChildren(Row parent, IList children, Column column, ListSortDirection direction)
+        /// <summary>Sorts child items by their values in a column (stable, nulls first).</summary>
+        internal void SortChildren(List<object> children, Column column, ListSortDirection direction)
         {
             CellBinding cb = CellBindings[column];
-            if (cb == null || children == null || children.Count < 2) return;
-            var items = new List<object>();
-            foreach (object o in children) items.Add(o);
-            var keys = new Dictionary<object, object>();
-            foreach (object o in items) keys[o] = cb.GetValue(o);
-            var sorted = new List<KeyValuePair<int, object>>();
-            for (int i = 0; i < items.Count; i++) sorted.Add(new KeyValuePair<int, object>(i, items[i]));
-            sorted.Sort((a, b) =>
+            if (cb == null) return;
+            var keyed = new List<KeyValuePair<int, object>>();
+            for (int i = 0; i < children.Count; i++) keyed.Add(new KeyValuePair<int, object>(i, cb.GetValue(children[i])));
+            keyed.Sort((a, b) =>
             {
-                int c = CompareValues(keys[a.Value], keys[b.Value]);
+                int c = Compare(a.Value, b.Value);
                 if (direction == ListSortDirection.Descending) c = -c;
                 return c != 0 ? c : a.Key.CompareTo(b.Key);
             });
-            for (int i = 0; i < sorted.Count; i++) children[i] = sorted[i].Value;
+            var sorted = new List<object>();
+            foreach (var k in keyed) sorted.Add(children[k.Key]);
+            children.Clear(); children.AddRange(sorted);
         }
 
-        internal static int CompareValues(object a, object b)
+        private static int Compare(object a, object b)
         {
             if (a == DBNull.Value) a = null;
             if (b == DBNull.Value) b = null;
@@ -82,33 +71,8 @@ namespace Infralution.Controls.VirtualTree
             if (a.GetType() == b.GetType() && a is IComparable ca) return ca.CompareTo(b);
             return string.Compare(a.ToString(), b.ToString(), StringComparison.CurrentCultureIgnoreCase);
         }
-    }
 
-    /// <summary>Binds items of a type (by type name) through properties.</summary>
-    public class ObjectRowBinding : RowBinding
-    {
-        public ObjectRowBinding() { }
-        public ObjectRowBinding(Type type) { TypeName = type.FullName; }
-        public string TypeName { get; set; }
-        public string ChildProperty { get; set; }
-        public string ParentProperty { get; set; }
-
-        public override bool BindsTo(object item)
-        {
-            if (item == null) return false;
-            for (Type t = item.GetType(); t != null; t = t.BaseType)
-                if (t.FullName == TypeName || t.Name == TypeName) return true;
-            return false;
-        }
-
-        public override IList GetChildrenForRow(Row row)
-        {
-            if (string.IsNullOrEmpty(ChildProperty)) return row.Item as IList;
-            return TypeDescriptor.GetProperties(row.Item)[ChildProperty]?.GetValue(row.Item) as IList;
-        }
-
-        public override object GetParentForItem(object item) =>
-            string.IsNullOrEmpty(ParentProperty) ? null : TypeDescriptor.GetProperties(item)[ParentProperty]?.GetValue(item);
+        internal static DataRow AsDataRow(object item) => item is DataRowView drv ? drv.Row : item as DataRow;
     }
 
     /// <summary>Binds a DataView (or DataTable) of the named table: its children are the view's rows.</summary>
@@ -121,7 +85,7 @@ namespace Infralution.Controls.VirtualTree
         public string ChildRelation { get; set; }
         public string ParentRelation { get; set; }
 
-        public override bool BindsTo(object item)
+        internal override bool BindsTo(object item)
         {
             DataTable t = item is DataView v ? v.Table : item as DataTable;
             return t != null && (string.IsNullOrEmpty(Table) || t.TableName == Table);
@@ -131,14 +95,12 @@ namespace Infralution.Controls.VirtualTree
         {
             DataView view = row.Item as DataView ?? (row.Item as DataTable)?.DefaultView;
             var list = new DataViewList();
-            if (view == null) return list;
-            if (view.Table == null) return list;
-            foreach (DataRowView drv in view) list.Add(drv.Row);
+            if (view?.Table != null) foreach (DataRowView drv in view) list.Add(drv.Row);
             return list;
         }
     }
 
-    /// <summary>Binds DataRows of the named table; children come through ChildRelation.</summary>
+    /// <summary>Binds DataRows of the named table; children come through ChildRelation, the parent through ParentRelation.</summary>
     public class DataRowRowBinding : RowBinding
     {
         public DataRowRowBinding() { }
@@ -149,26 +111,26 @@ namespace Infralution.Controls.VirtualTree
         public string ChildRelation { get; set; }
         public string ParentRelation { get; set; }
 
-        public override bool BindsTo(object item)
+        internal override bool BindsTo(object item)
         {
-            DataRow r = item is DataRowView drv ? drv.Row : item as DataRow;
+            DataRow r = AsDataRow(item);
             return r != null && (string.IsNullOrEmpty(Table) || r.Table.TableName == Table);
         }
 
         public override IList GetChildrenForRow(Row row)
         {
-            DataRow r = row.Item is DataRowView drv ? drv.Row : row.Item as DataRow;
+            DataRow r = AsDataRow(row.Item);
             var list = new DataViewList();
-            if (r == null || string.IsNullOrEmpty(ChildRelation) || ChildPolicy == RowChildPolicy.Never) return list;
-            if (r.Table.ChildRelations.Contains(ChildRelation))
-                foreach (DataRow c in r.GetChildRows(ChildRelation))
-                    if (c.RowState != DataRowState.Deleted) list.Add(c);
+            if (r == null || string.IsNullOrEmpty(ChildRelation) || ChildPolicy == RowChildPolicy.Never
+                || !r.Table.ChildRelations.Contains(ChildRelation)) return list;
+            foreach (DataRow c in r.GetChildRows(ChildRelation))
+                if (c.RowState != DataRowState.Deleted) list.Add(c);
             return list;
         }
 
-        public override object GetParentForItem(object item)
+        internal override object GetParentForItem(object item)
         {
-            DataRow r = item as DataRow;
+            DataRow r = AsDataRow(item);
             if (r == null || string.IsNullOrEmpty(ParentRelation) || !r.Table.ParentRelations.Contains(ParentRelation)) return null;
             return r.GetParentRow(ParentRelation);
         }
@@ -180,32 +142,12 @@ namespace Infralution.Controls.VirtualTree
         public string Name { get; set; }
         public Column Column { get; set; }
         public CellEditor Editor { get; set; }
-        public string Format { get; set; }
-        public IFormatProvider FormatProvider { get; set; }
 
-        public abstract object GetValue(object item);
-        public virtual void SetValue(object item, object value) { }
-
-        public virtual void GetCellData(Row row, CellData cellData)
-        {
-            cellData.Value = GetValue(row.Item);
-            if (Format != null) cellData.Format = Format;
-            if (FormatProvider != null) cellData.FormatProvider = FormatProvider;
-            if (Editor != null) cellData.Editor = Editor;
-        }
+        internal abstract object GetValue(object item);
+        internal abstract void SetValue(object item, object value);
     }
 
-    public class ObjectCellBinding : CellBinding
-    {
-        public ObjectCellBinding() { }
-        public ObjectCellBinding(Column column, string field) { Column = column; Field = field; }
-        public string Field { get; set; }
-        public override object GetValue(object item) =>
-            string.IsNullOrEmpty(Field) ? item : TypeDescriptor.GetProperties(item)[Field]?.GetValue(item);
-        public override void SetValue(object item, object value) => TypeDescriptor.GetProperties(item)[Field]?.SetValue(item, value);
-    }
-
-    /// <summary>A cell of a DataRow: the value of Field, or through LookupField the value in a related row.</summary>
+    /// <summary>A cell of a DataRow: the value of Field, or where Field names a parent relation, the LookupField of the parent row.</summary>
     public class DataRowCellBinding : CellBinding
     {
         public DataRowCellBinding() { }
@@ -213,33 +155,28 @@ namespace Infralution.Controls.VirtualTree
         public string Field { get; set; }
         public string LookupField { get; set; }
 
-        public override object GetValue(object item)
+        internal override object GetValue(object item)
         {
-            DataRow r = item is DataRowView drv ? drv.Row : item as DataRow;
-            if (r == null || string.IsNullOrEmpty(Field) || r.RowState == DataRowState.Deleted || r.RowState == DataRowState.Detached && r.Table == null) return null;
-            if (!r.Table.Columns.Contains(Field))
-            {
-                // Field may name a relation to a parent row whose LookupField is shown.
-                if (!string.IsNullOrEmpty(LookupField) && r.Table.ParentRelations.Contains(Field))
-                    return r.GetParentRow(Field)?[LookupField];
-                return null;
-            }
-            return r[Field];
+            DataRow r = AsDataRow(item);
+            if (r == null || string.IsNullOrEmpty(Field) || r.RowState == DataRowState.Deleted || r.RowState == DataRowState.Detached) return null;
+            if (r.Table.Columns.Contains(Field)) return r[Field];
+            if (!string.IsNullOrEmpty(LookupField) && r.Table.ParentRelations.Contains(Field)) return r.GetParentRow(Field)?[LookupField];
+            return null;
         }
 
-        public override void SetValue(object item, object value)
+        internal override void SetValue(object item, object value)
         {
-            DataRow r = item is DataRowView drv ? drv.Row : item as DataRow;
+            DataRow r = AsDataRow(item);
             if (r != null && r.Table.Columns.Contains(Field)) r[Field] = value ?? DBNull.Value;
         }
+
+        private static DataRow AsDataRow(object item) => RowBinding.AsDataRow(item);
     }
 
-    /// <summary>A cell of a row bound by a DataViewRowBinding: the column's DataField of the view's root row.</summary>
+    /// <summary>A cell of a row bound under a DataViewRowBinding: the column's DataField.</summary>
     public class DataViewCellBinding : DataRowCellBinding
     {
-        public DataViewCellBinding() { }
-        public DataViewCellBinding(Column column) { Column = column; Field = column?.DataField; }
-        public override object GetValue(object item) => item is DataView || item is DataTable ? null : base.GetValue(item);
+        public DataViewCellBinding(Column column) : base(column, column?.DataField) { }
     }
 
     public class RowBindingList : CollectionBase
@@ -256,11 +193,9 @@ namespace Infralution.Controls.VirtualTree
             }
         }
         public int Add(RowBinding binding) => List.Add(binding);
-        public void AddRange(RowBinding[] bindings) { foreach (var b in bindings) Add(b); }
         public void Remove(RowBinding binding) => List.Remove(binding);
         public bool Contains(RowBinding binding) => List.Contains(binding);
-        public int IndexOf(RowBinding binding) => List.IndexOf(binding);
-        protected override void OnInsertComplete(int index, object value) { ((RowBinding)value).Tree = tree; tree.UpdateRows(); }
+        protected override void OnInsertComplete(int index, object value) => tree.UpdateRows();
         protected override void OnRemoveComplete(int index, object value) => tree.UpdateRows();
         protected override void OnClearComplete() => tree.UpdateRows();
     }
@@ -276,18 +211,8 @@ namespace Infralution.Controls.VirtualTree
                 return null;
             }
         }
-        public CellBinding this[string name]
-        {
-            get
-            {
-                foreach (CellBinding b in List) if (b.Name == name) return b;
-                return null;
-            }
-        }
         public int Add(CellBinding binding) => List.Add(binding);
-        public void AddRange(CellBinding[] bindings) { foreach (var b in bindings) Add(b); }
         public void Remove(CellBinding binding) => List.Remove(binding);
         public bool Contains(CellBinding binding) => List.Contains(binding);
-        public int IndexOf(CellBinding binding) => List.IndexOf(binding);
     }
 }

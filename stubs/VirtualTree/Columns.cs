@@ -3,7 +3,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Drawing;
 using Infralution.Controls;
 
 namespace Infralution.Controls.VirtualTree
@@ -22,38 +21,33 @@ namespace Infralution.Controls.VirtualTree
     {
         private int width = 100;
         private bool active = true;
-
-        public Column() { }
+        private ListSortDirection sortDirection = ListSortDirection.Ascending;
 
         public VirtualTree Tree { get; internal set; }
         public string Name { get; set; }
         public string Caption { get; set; }
         public string DataField { get; set; }
-        public string ToolTip { get; set; }
-        public object Tag { get; set; }
         public int MinWidth { get; set; } = 10;
-        public int Width { get => width; set { width = Math.Max(value, MinWidth); Tree?.Invalidate(); } }
+        public int Width { get => width; set { value = Math.Max(value, MinWidth); if (value != width) { width = value; Tree?.OnColumnsChanged(); } } }
         public float AutoFitWeight { get; set; } = 1;
         public ColumnAutoSizePolicy AutoSizePolicy { get; set; } = ColumnAutoSizePolicy.Manual;
-        public bool Active { get => active; set { active = value; Tree?.Invalidate(); } }
+        public bool Active { get => active; set { if (value != active) { active = value; Tree?.OnColumnsChanged(); } } }
+        /// <summary>True when the column is shown (active).</summary>
         public bool Visible => active;
         public bool Pinned { get; set; }
         public bool Movable { get; set; } = true;
         public bool Resizable { get; set; } = true;
         public bool Sortable { get; set; } = true;
-        public bool Selectable { get; set; } = true;
-        public bool ShowInHeader { get; set; } = true;
-        public ListSortDirection SortDirection { get; set; } = ListSortDirection.Ascending;
         public Style CellStyle { get; } = new Style();
         public Style HeaderStyle { get; } = new Style();
-        public Style CellEvenStyle => CellStyle;
-        public Style CellOddStyle => CellStyle;
-        public Image HeaderImage { get; set; }
         public CellEditor CellEditor { get; set; }
-        public string DataFormat { get; set; }
 
-        /// <summary>Position among the tree's columns.</summary>
-        public int Index => Tree == null ? -1 : Tree.Columns.IndexOf(this);
+        /// <summary>Sort direction; changing it on the tree's sort column sorts the rows again.</summary>
+        public ListSortDirection SortDirection
+        {
+            get => sortDirection;
+            set { sortDirection = value; if (Tree != null && Tree.SortColumn == this) Tree.UpdateRows(); }
+        }
 
         public override string ToString() => Caption ?? Name ?? base.ToString();
     }
@@ -73,14 +67,12 @@ namespace Infralution.Controls.VirtualTree
             }
         }
         public int Add(Column column) => List.Add(column);
-        public void AddRange(Column[] columns) { foreach (var c in columns) Add(c); }
         public void Insert(int index, Column column) => List.Insert(index, column);
         public void Remove(Column column) => List.Remove(column);
         public bool Contains(Column column) => List.Contains(column);
         public int IndexOf(Column column) => List.IndexOf(column);
-        public Column[] ToArray() { var a = new Column[Count]; List.CopyTo(a, 0); return a; }
 
-        /// <summary>The active columns in display order.</summary>
+        /// <summary>The active columns in display order: pinned ones first.</summary>
         public List<Column> GetVisibleColumns()
         {
             var r = new List<Column>();

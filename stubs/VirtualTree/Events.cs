@@ -7,7 +7,7 @@ namespace Infralution.Controls.VirtualTree
 {
     public class GetCellDataEventArgs : EventArgs
     {
-        public GetCellDataEventArgs(Row row, Column column, CellData cellData) { Row = row; Column = column; CellData = cellData; }
+        internal GetCellDataEventArgs(Row row, Column column, CellData cellData) { Row = row; Column = column; CellData = cellData; }
         public Row Row { get; }
         public Column Column { get; }
         public CellData CellData { get; }
@@ -16,7 +16,7 @@ namespace Infralution.Controls.VirtualTree
 
     public class GetRowDataEventArgs : EventArgs
     {
-        public GetRowDataEventArgs(Row row, RowData rowData) { Row = row; RowData = rowData; }
+        internal GetRowDataEventArgs(Row row, RowData rowData) { Row = row; RowData = rowData; }
         public Row Row { get; }
         public RowData RowData { get; }
     }
@@ -24,15 +24,16 @@ namespace Infralution.Controls.VirtualTree
 
     public class GetChildrenEventArgs : EventArgs
     {
-        public GetChildrenEventArgs(Row row) { Row = row; }
+        internal GetChildrenEventArgs(Row row) { Row = row; }
         public Row Row { get; }
+        /// <summary>The row's children; left unset, the row has none.</summary>
         public IList Children { get; set; }
     }
     public delegate void GetChildrenHandler(object sender, GetChildrenEventArgs e);
 
     public class GetAllowRowDragEventArgs : EventArgs
     {
-        public GetAllowRowDragEventArgs(Row row, bool allowDrag) { Row = row; AllowDrag = allowDrag; }
+        internal GetAllowRowDragEventArgs(Row row) { Row = row; }
         public Row Row { get; }
         public bool AllowDrag { get; set; }
     }
@@ -40,36 +41,20 @@ namespace Infralution.Controls.VirtualTree
 
     public class GetContextMenuStripEventArgs : EventArgs
     {
-        public GetContextMenuStripEventArgs(Row row, Column column, ContextMenuStrip menu) { Row = row; Column = column; ContextMenuStrip = menu; }
+        internal GetContextMenuStripEventArgs(Row row, ContextMenuStrip menu) { Row = row; ContextMenuStrip = menu; }
         public Row Row { get; }
-        public Column Column { get; }
         public ContextMenuStrip ContextMenuStrip { get; set; }
     }
     public delegate void GetContextMenuStripHandler(object sender, GetContextMenuStripEventArgs e);
 
-    public class SelectionChangingEventArgs : EventArgs
-    {
-        public SelectionChangingEventArgs(Row[] oldSelection, Row[] newSelection) { OldSelection = oldSelection; NewSelection = newSelection; }
-        public Row[] OldSelection { get; }
-        public Row[] NewSelection { get; }
-        public bool Cancel { get; set; }
-    }
-    public delegate void SelectionChangingHandler(object sender, SelectionChangingEventArgs e);
+    /// <summary>Named by a handler that no event of this stand-in raises.</summary>
+    public class SelectionChangingEventArgs : EventArgs { }
 
     public class CellEditorEventArgs : EventArgs
     {
-        public CellEditorEventArgs(CellEditor editor, Control control, CellWidget widget) { CellEditor = editor; Control = control; CellWidget = widget; }
-        public CellEditor CellEditor { get; }
+        internal CellEditorEventArgs(Control control, CellWidget widget) { Control = control; CellWidget = widget; }
         public Control Control { get; }
         public CellWidget CellWidget { get; }
-        public bool Cancel { get; set; }
     }
     public delegate void CellEditorInitializeHandler(object sender, CellEditorEventArgs e);
-
-    public class RowEventArgs : EventArgs
-    {
-        public RowEventArgs(Row row) { Row = row; }
-        public Row Row { get; }
-    }
-    public delegate void RowEventHandler(object sender, RowEventArgs e);
 }

@@ -1,6 +1,6 @@
 // Stands in for Infralution VirtualTree (the VirtualTree control): a tree grid drawn on a plain
 // WinForms Control. Rows come from DataSource through the RowBindings (or the GetChildren event),
-// cells from the cell bindings and the GetCellData event; it expands, selects, sorts and scrolls.
+// cells from the cell bindings (or the GetCellData event); it expands, selects, sorts and scrolls.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -13,25 +13,24 @@ using Infralution.Controls;
 
 namespace Infralution.Controls.VirtualTree
 {
-    public enum StyleTemplate { None, Applications, Default }
+    public enum StyleTemplate { None, Applications }
     public enum LineStyle { None, Solid, Dotted }
-    public enum SelectionMode { None, Single, MultiRow }
 
     public class VirtualTree : Control, ISupportInitialize
     {
+        private const int HeaderHeight = 20;
         private object dataSource;
-        private Column sortColumn;
-        private Column mainColumn;
-        private int rowHeight = 18, headerHeight = 20, indent = 16, suspendData;
-        private bool showRootRow = true, dirty = true;
+        private Column sortColumn, mainColumn;
+        private int rowHeight = 18, indent = 16, suspendData;
+        private bool showRootRow = true, rootExpanded = true, dirty = true;
         private readonly HashSet<Row> expanded = new HashSet<Row>();
-        private readonly Dictionary<Row, IList> childCache = new Dictionary<Row, IList>();
+        private readonly Dictionary<Row, List<object>> childCache = new Dictionary<Row, List<object>>();
         private readonly Dictionary<Row, RowWidget> rowWidgets = new Dictionary<Row, RowWidget>();
         private readonly Dictionary<Row, Dictionary<Column, CellWidget>> cellWidgets = new Dictionary<Row, Dictionary<Column, CellWidget>>();
         private List<Row> visible = new List<Row>();
         private Dictionary<Row, int> visibleIndex = new Dictionary<Row, int>();
-        private readonly VScrollBar vScroll = new VScrollBar();
-        private readonly HScrollBar hScroll = new HScrollBar();
+        private readonly VScrollBar vScroll = new VScrollBar { Dock = DockStyle.Right, Visible = false };
+        private readonly HScrollBar hScroll = new HScrollBar { Dock = DockStyle.Bottom, Visible = false };
         private Row focusRow, anchorRow;
         private Widget hotWidget;
         private Column resizing; private int resizeStart, resizeWidth;
@@ -46,14 +45,13 @@ namespace Infralution.Controls.VirtualTree
             Columns = new ColumnList(this);
             RowBindings = new RowBindingList(this);
             SelectedRows = new RowSelectionList(this);
+            RowOddStyle = new Style(RowStyle);
             RowStyle.BackColor = SystemColors.Window; RowStyle.ForeColor = SystemColors.WindowText;
             RowSelectedStyle.BackColor = SystemColors.Highlight; RowSelectedStyle.ForeColor = SystemColors.HighlightText;
             RowSelectedUnfocusedStyle.BackColor = SystemColors.Control; RowSelectedUnfocusedStyle.ForeColor = SystemColors.ControlText;
             HeaderStyle.BackColor = SystemColors.Control; HeaderStyle.ForeColor = SystemColors.ControlText;
-            vScroll.Dock = DockStyle.Right; hScroll.Dock = DockStyle.Bottom;
             vScroll.Scroll += (s, e) => Invalidate(); hScroll.Scroll += (s, e) => Invalidate();
             Controls.Add(vScroll); Controls.Add(hScroll);
-            HeaderContextMenu = new ContextMenuStrip();
         }
 
         #region Properties
@@ -64,44 +62,35 @@ namespace Infralution.Controls.VirtualTree
 
         public Style RowStyle { get; } = new Style();
         public Style RowEvenStyle => RowStyle;
-        public Style RowOddStyle => oddStyle ?? (oddStyle = new Style(RowStyle));
-        private Style oddStyle;
+        public Style RowOddStyle { get; }
         public Style RowSelectedStyle { get; } = new Style();
         public Style RowSelectedUnfocusedStyle { get; } = new Style();
         public Style RowPrintStyle { get; } = new Style();
         public Style RowPrintEvenStyle => RowPrintStyle;
-        public Style RowPrintOddStyle { get; } = new Style();
         public Style HeaderStyle { get; } = new Style();
 
-        public ContextMenuStrip HeaderContextMenu { get; set; }
+        public ContextMenuStrip HeaderContextMenu { get; set; } = new ContextMenuStrip();
+        /// <summary>Shows the tooltips of the cells under the mouse.</summary>
         public ToolTip ToolTipComponent { get; set; }
         public ImageDrawMode BackgroundImageMode { get; set; }
+        public BorderStyle BorderStyle { get; set; } = BorderStyle.Fixed3D;
+        public Color LineColor { get; set; } = SystemColors.ControlDark;
+        // Settings the designers set; this stand-in neither prints nor draws connector lines.
         public bool PrintBackgroundImage { get; set; }
         public StyleTemplate StyleTemplate { get; set; }
-        public LineStyle LineStyle { get; set; } = LineStyle.Dotted;
-        public Color LineColor { get; set; } = SystemColors.GrayText;
-        public BorderStyle BorderStyle { get; set; } = BorderStyle.Fixed3D;
-        public bool ShowColumnHeaders { get; set; } = true;
-        public bool ShowLines { get; set; } = true;
-        public bool ShowRowLines { get; set; }
-        public bool AutoFitColumns { get; set; }
-        public bool AllowMultiSelect { get; set; } = true;
-        public bool MultiSelect { get => AllowMultiSelect; set => AllowMultiSelect = value; }
-        public SelectionMode SelectionMode { get => AllowMultiSelect ? SelectionMode.MultiRow : SelectionMode.Single; set => AllowMultiSelect = value == SelectionMode.MultiRow; }
+        public LineStyle LineStyle { get; set; }
         public bool AllowRowResize { get; set; }
         public bool AllowIndividualRowResize { get; set; }
         public bool AllowUserPinnedColumns { get; set; }
-        public bool AllowColumnResize { get; set; } = true;
-        public bool HideSelection { get; set; }
-        public bool ShowNodeToolTips { get; set; }
-        public int ColumnMinWidth { get; set; } = 10;
+        public bool AutoFitColumns { get; set; }
+        public bool AllowMultiSelect { get; set; } = true;
+        /// <summary>The column of the last cell clicked.</summary>
         public Column SelectedColumn { get; set; }
 
-        public int RowHeight { get => rowHeight; set { rowHeight = Math.Max(8, value); Invalidate(); } }
-        public int HeaderHeight { get => headerHeight; set { headerHeight = value; Invalidate(); } }
+        public int RowHeight { get => rowHeight; set { rowHeight = Math.Max(8, value); UpdateScrollBars(); Invalidate(); } }
         public int IndentWidth { get => indent; set { indent = value; Invalidate(); } }
 
-        /// <summary>The item at the root of the tree: a DataView, DataTable, DataSet table or a list.</summary>
+        /// <summary>The item at the root of the tree, usually a DataView.</summary>
         public object DataSource
         {
             get => dataSource;
@@ -115,20 +104,19 @@ namespace Infralution.Controls.VirtualTree
                 SelectedRows.ClearSilently();
                 focusRow = anchorRow = null;
                 UpdateRows();
-                OnDataSourceChanged(EventArgs.Empty);
             }
         }
 
         public bool ShowRootRow { get => showRootRow; set { showRootRow = value; UpdateRows(); } }
 
-        public Row RootRow => dataSource == null ? null : new Row(this, dataSource, null, 0);
+        private Row RootRow => dataSource == null ? null : new Row(this, dataSource, null);
 
         /// <summary>The column that shows the tree's indent and expansion indicators.</summary>
         public Column MainColumn
         {
             get
             {
-                if (mainColumn != null && Columns.Contains(mainColumn) && mainColumn.Active) return mainColumn;
+                if (mainColumn != null && mainColumn.Tree == this && mainColumn.Active) return mainColumn;
                 var v = Columns.GetVisibleColumns();
                 return v.Count > 0 ? v[0] : null;
             }
@@ -142,29 +130,11 @@ namespace Infralution.Controls.VirtualTree
             {
                 if (sortColumn == value) return;
                 sortColumn = value;
-                if (value != null) OnSortColumnChanged();
-                else UpdateRows();
+                if (value != null) OnSortColumnChanged(); else UpdateRows();
             }
         }
 
-        public ListSortDirection SortDirection
-        {
-            get => sortColumn == null ? ListSortDirection.Ascending : sortColumn.SortDirection;
-            set { if (sortColumn != null) { sortColumn.SortDirection = value; UpdateRows(); } }
-        }
-
-        public Row FocusRow
-        {
-            get => focusRow;
-            set { focusRow = value; if (value != null) EnsureRowVisible(value); Invalidate(); }
-        }
-        public object FocusItem { get => focusRow?.Item; set => FocusRow = FindRow(value); }
-
-        public Row SelectedRow
-        {
-            get => SelectedRows.Count > 0 ? SelectedRows[0] : null;
-            set => SelectRow(value);
-        }
+        public Row SelectedRow => SelectedRows.Count > 0 ? SelectedRows[0] : null;
 
         public object SelectedItem
         {
@@ -172,6 +142,7 @@ namespace Infralution.Controls.VirtualTree
             set => SelectRow(FindRow(value));
         }
 
+        /// <summary>The items of the selected rows, in selection order.</summary>
         public IList SelectedItems
         {
             get
@@ -182,14 +153,15 @@ namespace Infralution.Controls.VirtualTree
             }
         }
 
-        public int TopRowIndex
+        /// <summary>The number of rows shown (inside expanded parents), and the row at an index.</summary>
+        public int VisibleRowCount { get { Refresh_(); return visible.Count; } }
+        public Row GetVisibleRow(int index) { Refresh_(); return index >= 0 && index < visible.Count ? visible[index] : null; }
+
+        private int TopRowIndex
         {
             get => vScroll.Value;
-            set { vScroll.Value = Math.Max(0, Math.Min(value, Math.Max(0, vScroll.Maximum - vScroll.LargeChange + 1))); Invalidate(); }
+            set { vScroll.Value = Math.Max(0, Math.Min(value, Math.Max(0, visible.Count - RowsPerPage))); Invalidate(); }
         }
-        public Row TopRow => VisibleRowCount > TopRowIndex ? GetVisibleRow(TopRowIndex) : null;
-
-        public int VisibleRowCount { get { Refresh_(); return visible.Count; } }
 
         #endregion
 
@@ -200,40 +172,23 @@ namespace Infralution.Controls.VirtualTree
         public event GetChildrenHandler GetChildren;
         public event GetAllowRowDragHandler GetAllowRowDrag;
         public event GetContextMenuStripHandler GetContextMenuStrip;
-        public event SelectionChangingHandler SelectionChanging;
         public event EventHandler SelectionChanged;
         public event EventHandler SortColumnChanged;
-        public event EventHandler DataSourceChanged;
-        public event EventHandler CellClick;
         public event EventHandler CellDoubleClick;
         public event MouseEventHandler CellMouseDown;
-        public event RowEventHandler RowExpand;
-        public event RowEventHandler RowCollapse;
 
-        protected virtual void OnDataSourceChanged(EventArgs e) => DataSourceChanged?.Invoke(this, e);
-
-        /// <summary>Called when SortColumn changes: re-sorts the rows and raises SortColumnChanged.</summary>
+        /// <summary>Called when SortColumn changes: sorts the rows again and raises SortColumnChanged.</summary>
         protected virtual void OnSortColumnChanged()
         {
             UpdateRows();
             SortColumnChanged?.Invoke(this, EventArgs.Empty);
         }
 
-        protected virtual void OnSelectionChanged()
+        internal void RaiseSelectionChanged()
         {
             Invalidate();
             SelectionChanged?.Invoke(this, EventArgs.Empty);
         }
-
-        internal bool RaiseSelectionChanging(Row[] oldSel, Row[] newSel)
-        {
-            if (SelectionChanging == null) return true;
-            var e = new SelectionChangingEventArgs(oldSel, newSel);
-            SelectionChanging(this, e);
-            return !e.Cancel;
-        }
-
-        internal void RaiseSelectionChanged() => OnSelectionChanged();
 
         #endregion
 
@@ -250,25 +205,17 @@ namespace Infralution.Controls.VirtualTree
         }
 
         /// <summary>Drops the cached children and cells so that the rows are read again from the data.</summary>
-        public virtual void UpdateRows()
+        internal void UpdateRows()
         {
             childCache.Clear();
             rowWidgets.Clear();
             cellWidgets.Clear();
             dirty = true;
-            if (IsHandleCreated && suspendData == 0) { Refresh_(); UpdateScrollBars(); }
             Invalidate();
         }
-        public void UpdateRows(bool keepSelection) => UpdateRows();
-        public void UpdateRowData() { foreach (var w in rowWidgets.Values) w.ClearData(); foreach (var d in cellWidgets.Values) foreach (var w in d.Values) w.ClearData(); Invalidate(); }
 
-        /// <summary>The binding that shows the row's item: the first whose BindsTo accepts it.</summary>
-        public virtual RowBinding GetRowBinding(Row row)
-        {
-            if (row == null) return null;
-            return GetBindingForItem(row.Item);
-        }
-
+        /// <summary>The binding that shows the row's item: the first that takes it.</summary>
+        public RowBinding GetRowBinding(Row row) => row == null ? null : GetBindingForItem(row.Item);
         public RowBinding GetBindingForRow(Row row) => GetRowBinding(row);
 
         public RowBinding GetBindingForItem(object item)
@@ -279,8 +226,8 @@ namespace Infralution.Controls.VirtualTree
 
         internal IList GetChildItems(Row row)
         {
-            if (childCache.TryGetValue(row, out IList list)) return list;
-            IList children = null;
+            if (childCache.TryGetValue(row, out List<object> list)) return list;
+            IList children;
             if (GetChildren != null)
             {
                 // a handler replaces the bindings; children it leaves unset mean none
@@ -288,29 +235,19 @@ namespace Infralution.Controls.VirtualTree
                 GetChildren(this, e);
                 children = e.Children;
             }
-            else
-            {
-                RowBinding b = GetRowBinding(row);
-                if (b != null) children = b.GetChildrenForRow(row);
-                else if (row.IsRoot && row.Item is DataView dv) children = new DataViewRowBinding().GetChildrenForRow(row);
-                else if (row.IsRoot && row.Item is DataTable dt) children = new DataViewRowBinding().GetChildrenForRow(row);
-                else if (row.IsRoot && row.Item is IList l) children = l;
-            }
-            var copy = new List<object>();
-            if (children != null) foreach (object o in children) copy.Add(o);
-            if (sortColumn != null && copy.Count > 1)
-            {
-                // children of one parent share a binding: sort them by the sort column's cell binding
-                RowBinding cb = GetRowBinding(new Row(this, copy[0], row, 0));
-                if (cb != null) cb.SortChildren(row, copy, sortColumn, sortColumn.SortDirection);
-            }
-            childCache[row] = copy;
-            return copy;
+            else if (GetRowBinding(row) is RowBinding b) children = b.GetChildrenForRow(row);
+            else children = row.IsRoot ? new DataViewRowBinding().GetChildrenForRow(row) : null;
+            list = new List<object>();
+            if (children != null) foreach (object o in children) list.Add(o);
+            if (sortColumn != null && list.Count > 1)
+                GetBindingForItem(list[0])?.SortChildren(list, sortColumn, sortColumn.SortDirection);
+            childCache[row] = list;
+            return list;
         }
 
         internal RowData GetRowDataFor(Row row)
         {
-            var rd = new RowData { EvenStyle = new Style(RowEvenStyle), OddStyle = new Style(RowOddStyle), Height = rowHeight };
+            var rd = new RowData { EvenStyle = new Style(RowEvenStyle), OddStyle = new Style(RowOddStyle) };
             GetRowBinding(row)?.GetRowData(row, rd);
             GetRowData?.Invoke(this, new GetRowDataEventArgs(row, rd));
             return rd;
@@ -332,50 +269,29 @@ namespace Infralution.Controls.VirtualTree
 
         /// <summary>Finds the row showing an item: among the rows shown, through the bindings' parent
         /// links, or by searching the tree.</summary>
-        public Row FindRow(object item)
+        private Row FindRow(object item)
         {
             if (item == null || dataSource == null) return null;
             Refresh_();
             foreach (Row r in visible) if (Equals(r.Item, item)) return r;
-            // path to the root through the bindings' parent links
             var path = new List<object> { item };
-            object cur = item;
-            for (int guard = 0; guard < 100; guard++)
-            {
-                object parent = null;
-                foreach (RowBinding b in RowBindings) if (b.BindsTo(cur)) { parent = b.GetParentForItem(cur); break; }
-                if (parent == null) break;
-                path.Insert(0, parent); cur = parent;
-            }
+            for (object parent = GetBindingForItem(item)?.GetParentForItem(item); parent != null && path.Count < 64;
+                 parent = GetBindingForItem(parent)?.GetParentForItem(parent))
+                path.Insert(0, parent);
             Row row = RootRow;
             foreach (object p in path)
             {
-                IList ch = GetChildItems(row);
-                int i = IndexOf(ch, p);
-                if (i < 0) { row = null; break; }
-                row = new Row(this, ch[i], row, i);
+                if (!GetChildItems(row).Contains(p)) { row = null; break; }
+                row = new Row(this, p, row);
             }
-            if (row != null && Equals(row.Item, item)) return row;
-            return Search(RootRow, item, 0);
-        }
-
-        private static int IndexOf(IList list, object item)
-        {
-            for (int i = 0; i < list.Count; i++) if (Equals(list[i], item)) return i;
-            return -1;
+            return row ?? Search(RootRow, item, 0);
         }
 
         private Row Search(Row row, object item, int depth)
         {
-            if (depth > 32) return null;
             IList ch = GetChildItems(row);
-            for (int i = 0; i < ch.Count; i++)
-                if (Equals(ch[i], item)) return new Row(this, ch[i], row, i);
-            for (int i = 0; i < ch.Count; i++)
-            {
-                Row r = Search(new Row(this, ch[i], row, i), item, depth + 1);
-                if (r != null) return r;
-            }
+            if (ch.Contains(item)) return new Row(this, item, row);
+            if (depth < 32) foreach (object c in ch) { Row r = Search(new Row(this, c, row), item, depth + 1); if (r != null) return r; }
             return null;
         }
 
@@ -393,7 +309,7 @@ namespace Infralution.Controls.VirtualTree
             if (root != null)
             {
                 if (showRootRow) Add(root);
-                if (!showRootRow || IsExpanded(root)) AddChildren(root);
+                if (IsExpanded(root)) AddChildren(root);
             }
             UpdateScrollBars();
         }
@@ -402,10 +318,9 @@ namespace Infralution.Controls.VirtualTree
 
         private void AddChildren(Row row)
         {
-            IList ch = GetChildItems(row);
-            for (int i = 0; i < ch.Count; i++)
+            foreach (object item in GetChildItems(row))
             {
-                var r = new Row(this, ch[i], row, i);
+                var r = new Row(this, item, row);
                 Add(r);
                 if (expanded.Contains(r)) AddChildren(r);
             }
@@ -413,82 +328,51 @@ namespace Infralution.Controls.VirtualTree
 
         internal int VisibleRowIndex(Row row) { Refresh_(); return visibleIndex.TryGetValue(row, out int i) ? i : -1; }
 
-        public Row GetVisibleRow(int index) { Refresh_(); return index >= 0 && index < visible.Count ? visible[index] : null; }
-
         internal bool IsExpanded(Row row) => row.IsRoot ? rootExpanded || !showRootRow : expanded.Contains(row);
-        private bool rootExpanded = true;
 
         internal void SetExpanded(Row row, bool value)
         {
             if (row.IsRoot) rootExpanded = value;
             else if (value) expanded.Add(row); else expanded.Remove(row);
-            (value ? RowExpand : RowCollapse)?.Invoke(this, new RowEventArgs(row));
             dirty = true;
             Invalidate();
         }
 
-        internal void ExpandRow(Row row, bool value, bool recursive)
-        {
-            IList ch = GetChildItems(row);
-            for (int i = 0; i < ch.Count; i++)
-            {
-                var r = new Row(this, ch[i], row, i);
-                if (GetChildItems(r).Count == 0) continue;
-                SetExpanded(r, value);
-                if (recursive) ExpandRow(r, value, true);
-            }
-        }
-
-        public void ExpandAll() { Row root = RootRow; if (root != null) { SetExpanded(root, true); ExpandRow(root, true, true); } }
-        public void CollapseAll() { Row root = RootRow; if (root != null) ExpandRow(root, false, true); }
-
-        public void SelectRow(Row row)
+        private void SelectRow(Row row)
         {
             SelectedRows.Set(row == null ? new Row[0] : new[] { row });
             if (row != null) { focusRow = anchorRow = row; EnsureRowVisible(row); }
         }
 
-        public void SelectAll()
-        {
-            Refresh_();
-            SelectedRows.Set(visible.ToArray());
-        }
+        public void SelectAllRows() { Refresh_(); SelectedRows.Set(visible.ToArray()); }
 
-        public void ClearSelection() => SelectedRows.Clear();
-        public void SelectAllRows() => SelectAll();
-
-        public void EnsureRowVisible(Row row)
+        private void EnsureRowVisible(Row row)
         {
             for (Row p = row.ParentRow; p != null; p = p.ParentRow)
                 if (!IsExpanded(p)) SetExpanded(p, true);
             int i = VisibleRowIndex(row);
             if (i < 0) return;
-            int page = Math.Max(1, RowsPerPage);
             if (i < TopRowIndex) TopRowIndex = i;
-            else if (i >= TopRowIndex + page) TopRowIndex = i - page + 1;
+            else if (i >= TopRowIndex + RowsPerPage) TopRowIndex = i - RowsPerPage + 1;
         }
 
         #endregion
 
         #region Widgets and layout
 
-        private int ContentTop => ShowColumnHeaders ? headerHeight : 0;
+        private int ContentTop => HeaderHeight;
         private int ContentWidth => ClientSize.Width - (vScroll.Visible ? vScroll.Width : 0);
         private int ContentHeight => ClientSize.Height - (hScroll.Visible ? hScroll.Height : 0) - ContentTop;
         private int RowsPerPage => Math.Max(1, ContentHeight / rowHeight);
+        private int TotalColumnWidth { get { int t = 0; foreach (var c in Columns.GetVisibleColumns()) t += c.Width; return t; } }
 
         internal int GetIndent(Row row) => (row.Level - (showRootRow ? 0 : 1)) * indent + indent;
 
         /// <summary>Creates the widget that paints a cell; derived trees return their own.</summary>
         protected virtual CellWidget CreateCellWidget(RowWidget rowWidget, Column column) => new CellWidget(rowWidget, column);
 
-        protected virtual RowWidget CreateRowWidget(Row row) => new RowWidget(this, row);
-
-        internal RowWidget GetRowWidget(Row row)
-        {
-            if (!rowWidgets.TryGetValue(row, out RowWidget w)) rowWidgets[row] = w = CreateRowWidget(row);
-            return w;
-        }
+        /// <summary>The widget that paints a row's cell in a column.</summary>
+        public CellWidget GetCellWidget(Row row, Column column) => row == null || column == null ? null : GetCellWidget(LayoutRow(row), column);
 
         internal CellWidget GetCellWidget(RowWidget rw, Column column)
         {
@@ -500,77 +384,79 @@ namespace Infralution.Controls.VirtualTree
             return w;
         }
 
-        /// <summary>The widget that paints a row's cell in a column.</summary>
-        public CellWidget GetCellWidget(Row row, Column column) => row == null || column == null ? null : GetCellWidget(LayoutRow(row), column);
+        private RowWidget LayoutRow(Row r)
+        {
+            if (!rowWidgets.TryGetValue(r, out RowWidget rw)) rowWidgets[r] = rw = new RowWidget(this, r);
+            rw.Bounds = new Rectangle(-hScroll.Value, ContentTop + (VisibleRowIndex(r) - TopRowIndex) * rowHeight, Math.Max(ContentWidth + hScroll.Value, TotalColumnWidth), rowHeight);
+            return rw;
+        }
 
-        private void FitColumns()
+        /// <summary>The style to draw with: the given one, overlaid with the selected style on selected rows.</summary>
+        internal Style Selecting(Style style, Row row) =>
+            row.Selected ? new Style(style, ContainsFocus ? RowSelectedStyle : RowSelectedUnfocusedStyle) : style;
+
+        /// <summary>Widens columns by their AutoSizePolicy and, with AutoFitColumns, spreads the width over them by AutoFitWeight.</summary>
+        private void SizeColumns(Graphics g, List<CellWidget> shown)
         {
             var cols = Columns.GetVisibleColumns();
-            if (!AutoFitColumns || cols.Count == 0) return;
-            float total = 0; foreach (var c in cols) total += Math.Max(0.01f, c.AutoFitWeight) * c.Width;
-            int avail = ContentWidth, sum = 0;
-            foreach (var c in cols) sum += c.Width;
-            int extra = avail - sum;
-            if (extra == 0) return;
-            foreach (var c in cols) c.Width = Math.Max(ColumnMinWidth, c.Width + (int)(extra * Math.Max(0.01f, c.AutoFitWeight) * c.Width / total));
+            foreach (Column c in cols)
+            {
+                if (c.AutoSizePolicy == ColumnAutoSizePolicy.Manual || AutoFitColumns) continue;
+                int w = (int)g.MeasureString(c.Caption ?? "", HeaderStyle.Font).Width + 16;
+                if (c.AutoSizePolicy != ColumnAutoSizePolicy.AutoSizeHeader)
+                    foreach (CellWidget cw in shown) if (cw.Column == c) w = Math.Max(w, cw.GetOptimalWidth(g));
+                if (c.AutoSizePolicy == ColumnAutoSizePolicy.AutoSize ? w != c.Width : w > c.Width) c.Width = w;
+            }
+            int extra = ContentWidth - TotalColumnWidth;
+            if (!AutoFitColumns || cols.Count == 0 || Math.Abs(extra) < 2) return;
+            float total = 0; foreach (var c in cols) total += Math.Max(0.01f, c.AutoFitWeight);
+            int given = 0;
+            for (int i = 0; i < cols.Count; i++)
+            {
+                int add = i == cols.Count - 1 ? extra - given : (int)(extra * Math.Max(0.01f, cols[i].AutoFitWeight) / total);
+                cols[i].Width += add; given += add;
+            }
         }
 
         private void UpdateScrollBars()
         {
-            int total = 0; foreach (var c in Columns.GetVisibleColumns()) total += c.Width;
+            if (!IsHandleCreated) return;
+            int total = TotalColumnWidth;
             hScroll.Visible = !AutoFitColumns && total > ClientSize.Width - vScroll.Width;
             hScroll.Maximum = Math.Max(0, total); hScroll.LargeChange = Math.Max(1, ContentWidth);
-            if (hScroll.Value > Math.Max(0, total - ContentWidth)) hScroll.Value = Math.Max(0, total - ContentWidth);
+            hScroll.Value = Math.Min(hScroll.Value, Math.Max(0, total - ContentWidth));
             int n = visible.Count, page = RowsPerPage;
             vScroll.Visible = n > page;
             vScroll.Maximum = Math.Max(0, n - 1); vScroll.LargeChange = page; vScroll.SmallChange = 1;
-            if (vScroll.Value > Math.Max(0, n - page)) vScroll.Value = Math.Max(0, n - page);
+            vScroll.Value = Math.Min(vScroll.Value, Math.Max(0, n - page));
         }
 
         internal void OnColumnsChanged()
         {
-            cellWidgets.Clear();
-            if (IsHandleCreated) UpdateScrollBars();
+            UpdateScrollBars();
             Invalidate();
         }
 
         protected override void OnResize(EventArgs e)
         {
             base.OnResize(e);
-            FitColumns();
             UpdateScrollBars();
         }
 
-        /// <summary>Row at a client point, or null.</summary>
-        public Row GetRowAt(Point p)
-        {
-            if (p.Y < ContentTop) return null;
-            return GetVisibleRow(TopRowIndex + (p.Y - ContentTop) / rowHeight);
-        }
+        private Row GetRowAt(Point p) => p.Y < ContentTop ? null : GetVisibleRow(TopRowIndex + (p.Y - ContentTop) / rowHeight);
 
-        /// <summary>Column at a client x position, or null.</summary>
-        public Column GetColumnAt(Point p)
+        private Column GetColumnAt(int px)
         {
             int x = -hScroll.Value;
-            foreach (Column c in Columns.GetVisibleColumns()) { if (p.X >= x && p.X < x + c.Width) return c; x += c.Width; }
+            foreach (Column c in Columns.GetVisibleColumns()) { if (px >= x && px < x + c.Width) return c; x += c.Width; }
             return null;
         }
 
-        public CellWidget GetCellWidgetAt(Point p)
+        private CellWidget GetCellWidgetAt(Point p)
         {
-            Row r = GetRowAt(p); Column c = GetColumnAt(p);
-            if (r == null || c == null) return null;
-            return GetCellWidget(LayoutRow(r), c);
+            Row r = GetRowAt(p); Column c = GetColumnAt(p.X);
+            return r == null || c == null ? null : GetCellWidget(LayoutRow(r), c);
         }
-
-        private RowWidget LayoutRow(Row r)
-        {
-            RowWidget rw = GetRowWidget(r);
-            rw.Bounds = new Rectangle(-hScroll.Value, ContentTop + (VisibleRowIndex(r) - TopRowIndex) * rowHeight, Math.Max(ContentWidth + hScroll.Value, TotalColumnWidth), rowHeight);
-            return rw;
-        }
-
-        private int TotalColumnWidth { get { int t = 0; foreach (var c in Columns.GetVisibleColumns()) t += c.Width; return t; } }
 
         #endregion
 
@@ -582,47 +468,42 @@ namespace Infralution.Controls.VirtualTree
             Graphics g = e.Graphics;
             g.Clear(BackColor);
             if (BackgroundImage != null) DrawingUtilities.DrawImage(g, BackgroundImage, ClientRectangle, BackgroundImageMode);
-            int top = TopRowIndex, page = RowsPerPage + 1;
+            int top = TopRowIndex, end = Math.Min(visible.Count, top + RowsPerPage + 1);
             var shown = new List<CellWidget>();
-            for (int i = top; i < Math.Min(visible.Count, top + page); i++)
-            {
-                RowWidget rw = LayoutRow(visible[i]);
-                rw.Paint(g, false);
-                foreach (Column c in Columns.GetVisibleColumns()) shown.Add(GetCellWidget(rw, c));
-                if (ShowRowLines)
-                    using (var p = new Pen(LineColor)) g.DrawLine(p, 0, rw.Bounds.Bottom - 1, ContentWidth, rw.Bounds.Bottom - 1);
-            }
+            for (int i = top; i < end; i++)
+                foreach (Column c in Columns.GetVisibleColumns()) shown.Add(GetCellWidget(LayoutRow(visible[i]), c));
+            SizeColumns(g, shown);
+            for (int i = top; i < end; i++) LayoutRow(visible[i]).Paint(g);
             if (focusRow != null && Focused)
             {
                 int i = VisibleRowIndex(focusRow) - top;
-                if (i >= 0 && i < page) ControlPaint.DrawFocusRectangle(g, new Rectangle(0, ContentTop + i * rowHeight, ContentWidth, rowHeight));
+                if (i >= 0 && i < end - top) ControlPaint.DrawFocusRectangle(g, new Rectangle(0, ContentTop + i * rowHeight, ContentWidth, rowHeight));
             }
-            if (ShowColumnHeaders) PaintHeaders(g);
+            PaintHeaders(g);
+            if (BorderStyle == BorderStyle.FixedSingle) ControlPaint.DrawBorder(g, ClientRectangle, LineColor, ButtonBorderStyle.Solid);
+            else if (BorderStyle == BorderStyle.Fixed3D) ControlPaint.DrawBorder3D(g, ClientRectangle, Border3DStyle.SunkenOuter);
             PlaceAlwaysEditors(shown);
             base.OnPaint(e);
         }
 
         private void PaintHeaders(Graphics g)
         {
-            var bounds = new Rectangle(0, 0, ContentWidth, headerHeight);
-            HeaderStyle.DrawBackground(g, bounds);
+            HeaderStyle.DrawBackground(g, new Rectangle(0, 0, ContentWidth, HeaderHeight));
             int x = -hScroll.Value;
             foreach (Column c in Columns.GetVisibleColumns())
             {
-                var r = new Rectangle(x, 0, c.Width, headerHeight);
+                var r = new Rectangle(x, 0, c.Width, HeaderHeight);
                 ControlPaint.DrawBorder3D(g, r, Border3DStyle.RaisedInner);
-                var style = new Style(HeaderStyle, c.HeaderStyle);
                 var tr = Rectangle.Inflate(r, -4, 0);
                 if (c == sortColumn)
                 {
-                    int ax = r.Right - 12, ay = r.Top + headerHeight / 2;
-                    Point[] tri = c.SortDirection == ListSortDirection.Ascending
+                    int ax = r.Right - 12, ay = r.Top + HeaderHeight / 2;
+                    g.FillPolygon(SystemBrushes.ControlDark, c.SortDirection == ListSortDirection.Ascending
                         ? new[] { new Point(ax, ay + 3), new Point(ax + 8, ay + 3), new Point(ax + 4, ay - 3) }
-                        : new[] { new Point(ax, ay - 3), new Point(ax + 8, ay - 3), new Point(ax + 4, ay + 3) };
-                    g.FillPolygon(SystemBrushes.ControlDark, tri);
+                        : new[] { new Point(ax, ay - 3), new Point(ax + 8, ay - 3), new Point(ax + 4, ay + 3) });
                     tr.Width -= 12;
                 }
-                style.DrawString(g, c.Caption, tr);
+                new Style(HeaderStyle, c.HeaderStyle).DrawString(g, c.Caption, tr);
                 x += c.Width;
             }
         }
@@ -630,11 +511,10 @@ namespace Infralution.Controls.VirtualTree
         internal void PaintExpansionIndicator(Graphics g, CellWidget cw)
         {
             Row row = cw.Row;
-            if (row.NumChildren == 0 || !cw.RowWidget.RowData.ShowExpansionIndicator) return;
+            if (row.NumChildren == 0) return;
             int x = cw.Bounds.X + GetIndent(row) - indent + 4, y = cw.Bounds.Y + (cw.Bounds.Height - 9) / 2;
-            var r = new Rectangle(x, y, 8, 8);
-            g.FillRectangle(SystemBrushes.Window, r);
-            g.DrawRectangle(SystemPens.ControlDark, r);
+            g.FillRectangle(SystemBrushes.Window, x, y, 8, 8);
+            using (var p = new Pen(LineColor)) g.DrawRectangle(p, x, y, 8, 8);
             g.DrawLine(SystemPens.ControlText, x + 2, y + 4, x + 6, y + 4);
             if (!IsExpanded(row)) g.DrawLine(SystemPens.ControlText, x + 4, y + 2, x + 4, y + 6);
         }
@@ -647,14 +527,12 @@ namespace Infralution.Controls.VirtualTree
         {
             base.OnMouseDown(e);
             Focus();
-            EndEdit(true);
+            EndEdit();
             dragStart = e.Location;
-            if (ShowColumnHeaders && e.Y < ContentTop)
+            if (e.Y < ContentTop)
             {
-                Column c = GetColumnAt(e.Location);
-                Column edge = ColumnEdgeAt(e.X);
-                if (e.Button == MouseButtons.Left && edge != null && edge.Resizable && AllowColumnResize)
-                { resizing = edge; resizeStart = e.X; resizeWidth = edge.Width; }
+                Column c = GetColumnAt(e.X), edge = ColumnEdgeAt(e.X);
+                if (e.Button == MouseButtons.Left && edge != null && edge.Resizable) { resizing = edge; resizeStart = e.X; resizeWidth = edge.Width; }
                 else if (e.Button == MouseButtons.Right) ShowHeaderContextMenu(c);
                 else if (e.Button == MouseButtons.Left && c != null && c.Sortable) ClickHeader(c);
                 return;
@@ -678,26 +556,21 @@ namespace Infralution.Controls.VirtualTree
                 else if (AllowMultiSelect && (ModifierKeys & Keys.Shift) != 0 && anchorRow != null) SelectRange(anchorRow, row);
                 else SelectRow(row);
             }
-            cw?.OnMouseDown(e);
             CellMouseDown?.Invoke(this, e);
-            if (e.Button == MouseButtons.Right) ShowRowContextMenu(row, cw?.Column, e.Location);
+            if (e.Button == MouseButtons.Right && GetContextMenuStrip != null)
+            {
+                var a = new GetContextMenuStripEventArgs(row, ContextMenuStrip);
+                GetContextMenuStrip(this, a);
+                if (a.ContextMenuStrip != null && a.ContextMenuStrip != ContextMenuStrip) a.ContextMenuStrip.Show(this, e.Location);
+            }
         }
 
         private void SelectRange(Row from, Row to)
         {
             int a = VisibleRowIndex(from), b = VisibleRowIndex(to);
             if (a < 0 || b < 0) { SelectRow(to); return; }
-            var rows = new List<Row>();
-            for (int i = Math.Min(a, b); i <= Math.Max(a, b); i++) rows.Add(visible[i]);
-            SelectedRows.Set(rows.ToArray());
+            SelectedRows.Set(visible.GetRange(Math.Min(a, b), Math.Abs(a - b) + 1).ToArray());
             focusRow = to;
-        }
-
-        private void ShowRowContextMenu(Row row, Column column, Point p)
-        {
-            var e = new GetContextMenuStripEventArgs(row, column, ContextMenuStrip);
-            GetContextMenuStrip?.Invoke(this, e);
-            if (e.ContextMenuStrip != null && e.ContextMenuStrip != ContextMenuStrip) e.ContextMenuStrip.Show(this, p);
         }
 
         private Column ColumnEdgeAt(int px)
@@ -709,57 +582,43 @@ namespace Infralution.Controls.VirtualTree
 
         private void ClickHeader(Column c)
         {
-            if (sortColumn == c)
-            {
-                c.SortDirection = c.SortDirection == ListSortDirection.Ascending ? ListSortDirection.Descending : ListSortDirection.Ascending;
-                OnSortColumnChanged();
-            }
-            else SortColumn = c;
+            if (sortColumn != c) { SortColumn = c; return; }
+            c.SortDirection = c.SortDirection == ListSortDirection.Ascending ? ListSortDirection.Descending : ListSortDirection.Ascending;
+            OnSortColumnChanged();
         }
 
         /// <summary>Shows the header menu for a column (column may be null).</summary>
         public virtual void ShowHeaderContextMenu(Column column)
         {
-            if (HeaderContextMenu != null && HeaderContextMenu.Items.Count > 0)
-                HeaderContextMenu.Show(this, PointToClient(MousePosition));
+            if (HeaderContextMenu != null && HeaderContextMenu.Items.Count > 0) HeaderContextMenu.Show(this, PointToClient(MousePosition));
         }
 
         protected override void OnMouseMove(MouseEventArgs e)
         {
             base.OnMouseMove(e);
-            if (resizing != null) { resizing.Width = Math.Max(ColumnMinWidth, resizeWidth + e.X - resizeStart); UpdateScrollBars(); return; }
-            Cursor = ShowColumnHeaders && e.Y < ContentTop && ColumnEdgeAt(e.X) != null ? Cursors.VSplit : Cursor == Cursors.VSplit ? Cursors.Default : Cursor;
-            Widget w = e.Y >= ContentTop ? GetCellWidgetAt(e.Location) : null;
+            if (resizing != null) { resizing.Width = resizeWidth + e.X - resizeStart; return; }
+            Widget w = GetCellWidgetAt(e.Location);
             if (w != hotWidget)
             {
                 hotWidget?.OnMouseLeave(EventArgs.Empty);
                 hotWidget = w;
                 w?.OnMouseEnter(e);
-                string tip = w?.ToolTipText;
-                if (ToolTipComponent != null) ToolTipComponent.SetToolTip(this, tip);
+                ToolTipComponent?.SetToolTip(this, w?.ToolTipText);
             }
-            w?.OnMouseMove(e);
             if (e.Button == MouseButtons.Left && dragStart != Point.Empty && SelectedRow != null
                 && (Math.Abs(e.X - dragStart.X) > SystemInformation.DragSize.Width || Math.Abs(e.Y - dragStart.Y) > SystemInformation.DragSize.Height))
             {
+                // the handler decides, and starts the drag with the data it wants
                 dragStart = Point.Empty;
-                var a = new GetAllowRowDragEventArgs(SelectedRow, GetRowBinding(SelectedRow)?.GetAllowDrag(SelectedRow) ?? false);
-                GetAllowRowDrag?.Invoke(this, a);
-                if (a.AllowDrag)
-                {
-                    Row[] rows = new Row[SelectedRows.Count];
-                    for (int i = 0; i < rows.Length; i++) rows[i] = SelectedRows[i];
-                    DoDragDrop(new DataObject(typeof(Row[]).FullName, rows) { }, DragDropEffects.All);
-                }
+                GetAllowRowDrag?.Invoke(this, new GetAllowRowDragEventArgs(SelectedRow));
             }
         }
 
         protected override void OnMouseUp(MouseEventArgs e)
         {
             base.OnMouseUp(e);
-            if (resizing != null) { resizing = null; FitColumns(); Invalidate(); return; }
+            resizing = null;
             dragStart = Point.Empty;
-            GetCellWidgetAt(e.Location)?.OnMouseUp(e);
         }
 
         protected override void OnMouseLeave(EventArgs e)
@@ -772,22 +631,16 @@ namespace Infralution.Controls.VirtualTree
         protected override void OnMouseClick(MouseEventArgs e)
         {
             base.OnMouseClick(e);
-            if (e.Y < ContentTop) return;
-            CellWidget cw = GetCellWidgetAt(e.Location);
-            if (cw == null) return;
-            cw.OnClick(e);
-            CellClick?.Invoke(this, e);
+            GetCellWidgetAt(e.Location)?.OnClick(e);
         }
 
         protected override void OnMouseDoubleClick(MouseEventArgs e)
         {
             base.OnMouseDoubleClick(e);
-            if (e.Y < ContentTop) return;
             CellWidget cw = GetCellWidgetAt(e.Location);
             if (cw == null) return;
-            cw.OnDoubleClick(e);
-            CellDoubleClick?.Invoke(this, e);
-            if (cw.Row.NumChildren > 0 && CellDoubleClick == null) cw.Row.Expanded = !cw.Row.Expanded;
+            if (CellDoubleClick != null) CellDoubleClick(this, e);
+            else if (cw.Row.NumChildren > 0) cw.Row.Expanded = !cw.Row.Expanded;
         }
 
         protected override void OnMouseWheel(MouseEventArgs e)
@@ -808,17 +661,15 @@ namespace Infralution.Controls.VirtualTree
         protected override void OnKeyDown(KeyEventArgs e)
         {
             base.OnKeyDown(e);
-            if (e.Handled) return;
             Refresh_();
-            if (visible.Count == 0) return;
-            int i = focusRow == null ? -1 : VisibleRowIndex(focusRow);
-            int n = i;
+            if (e.Handled || visible.Count == 0) return;
+            int i = focusRow == null ? -1 : VisibleRowIndex(focusRow), n;
             switch (e.KeyCode)
             {
-                case Keys.Up: n = Math.Max(0, i - 1); break;
-                case Keys.Down: n = Math.Min(visible.Count - 1, i + 1); break;
-                case Keys.PageUp: n = Math.Max(0, i - RowsPerPage); break;
-                case Keys.PageDown: n = Math.Min(visible.Count - 1, i + RowsPerPage); break;
+                case Keys.Up: n = i - 1; break;
+                case Keys.Down: n = i + 1; break;
+                case Keys.PageUp: n = i - RowsPerPage; break;
+                case Keys.PageDown: n = i + RowsPerPage; break;
                 case Keys.Home: n = 0; break;
                 case Keys.End: n = visible.Count - 1; break;
                 case Keys.Right: if (focusRow != null && focusRow.NumChildren > 0) focusRow.Expanded = true; return;
@@ -827,10 +678,10 @@ namespace Infralution.Controls.VirtualTree
                     if (focusRow.Expanded && focusRow.NumChildren > 0) focusRow.Expanded = false;
                     else if (focusRow.ParentRow != null && VisibleRowIndex(focusRow.ParentRow) >= 0) SelectRow(focusRow.ParentRow);
                     return;
-                case Keys.A: if (e.Control && AllowMultiSelect) SelectAll(); return;
+                case Keys.A: if (e.Control && AllowMultiSelect) SelectAllRows(); return;
                 default: return;
             }
-            if (n < 0) n = 0;
+            n = Math.Max(0, Math.Min(visible.Count - 1, n));
             if (e.Shift && AllowMultiSelect && anchorRow != null) { SelectRange(anchorRow, visible[n]); EnsureRowVisible(visible[n]); }
             else SelectRow(visible[n]);
             e.Handled = true;
@@ -845,30 +696,30 @@ namespace Infralution.Controls.VirtualTree
 
         internal void StartEdit(CellWidget cw)
         {
-            EndEdit(true);
+            EndEdit();
             CellEditor ed = cw.CellData.Editor ?? cw.Column.CellEditor;
-            if (ed?.Control == null || ed.DisplayMode == CellEditorDisplayMode.Always) return;
-            if (!ed.RaiseInitialize(ed.Control, cw)) return;
-            ed.SetValue(ed.Control, cw.CellData.Value);
+            if (ed == null || ed.DisplayMode == CellEditorDisplayMode.Always) return;
+            ed.RaiseInitialize(ed.Control, cw);
+            CellEditor.SetValue(ed.Control, cw.CellData.Value);
             editControl = ed.Control; editWidget = cw;
             if (editControl.Parent != this) Controls.Add(editControl);
-            ed.Place(editControl, cw.TextBounds);
+            ed.Place(editControl, cw.ContentBounds);
             editControl.Visible = true;
             editControl.BringToFront();
             editControl.Focus();
             editControl.Leave += EditControl_Leave;
         }
 
-        private void EditControl_Leave(object sender, EventArgs e) => EndEdit(true);
+        private void EditControl_Leave(object sender, EventArgs e) => EndEdit();
 
-        /// <summary>Closes the editor; with keep the edited value goes to the cell's binding.</summary>
-        public void EndEdit(bool keep)
+        /// <summary>Closes the editor and writes its value to the cell's binding.</summary>
+        private void EndEdit()
         {
             if (editControl == null) return;
             Control c = editControl; CellWidget cw = editWidget;
             editControl = null; editWidget = null;
             c.Leave -= EditControl_Leave;
-            if (keep) WriteCellValue(cw.Row, cw.Column, (cw.CellData.Editor ?? cw.Column.CellEditor).GetValue(c));
+            WriteCellValue(cw.Row, cw.Column, CellEditor.GetValue(c));
             c.Visible = false;
             cw.ClearData();
             Invalidate();
@@ -886,7 +737,7 @@ namespace Infralution.Controls.VirtualTree
             foreach (CellWidget cw in shown)
             {
                 CellEditor ed = cw.CellData.Editor ?? cw.Column.CellEditor;
-                if (ed?.Control == null || ed.DisplayMode != CellEditorDisplayMode.Always) continue;
+                if (ed == null || ed.DisplayMode != CellEditorDisplayMode.Always) continue;
                 var key = new KeyValuePair<Row, Column>(cw.Row, cw.Column);
                 if (!cellControls.TryGetValue(key, out Control c))
                 {
@@ -894,11 +745,12 @@ namespace Infralution.Controls.VirtualTree
                     Row row = cw.Row; Column col = cw.Column; Control cc = c;
                     if (ed.UpdateValueEvent != null)
                     {
-                        EventHandler h = (s, e) => WriteCellValue(row, col, ed.GetValue(cc));
+                        // written before the caller's own handlers (added in InitializeControl) run
+                        EventHandler h = (s, e) => WriteCellValue(row, col, CellEditor.GetValue(cc));
                         ed.UpdateValueEvent.AddEventHandler(c, Delegate.CreateDelegate(ed.UpdateValueEvent.EventHandlerType, h.Target, h.Method));
                     }
-                    ed.SetValue(c, cw.CellData.Value);
-                    if (!ed.RaiseInitialize(c, cw)) continue;
+                    CellEditor.SetValue(c, cw.CellData.Value);
+                    ed.RaiseInitialize(c, cw);
                     cellControls[key] = c;
                     Controls.Add(c);
                 }
@@ -911,7 +763,7 @@ namespace Infralution.Controls.VirtualTree
 
         private void ClearAlwaysEditors()
         {
-            foreach (Control c in cellControls.Values) { Controls.Remove(c); }
+            foreach (Control c in cellControls.Values) Controls.Remove(c);
             cellControls.Clear();
         }
 
@@ -942,13 +794,12 @@ namespace Infralution.Controls.VirtualTree
             writer.WriteEndElement();
         }
 
-        /// <summary>Reads a layout written by WriteXml and applies it to the columns of the same name.</summary>
+        /// <summary>Reads a layout written by WriteXml and applies it to the columns of the same name, in its order.</summary>
         public void ReadXml(XmlReader reader)
         {
             var doc = new XmlDocument();
             doc.Load(reader);
             XmlElement root = doc.DocumentElement;
-            if (root == null) return;
             int pos = 0;
             foreach (XmlNode n in root.SelectNodes("Columns/Column"))
             {
@@ -970,7 +821,7 @@ namespace Infralution.Controls.VirtualTree
         #endregion
     }
 
-    /// <summary>The selected rows; changes raise SelectionChanging and SelectionChanged.</summary>
+    /// <summary>The selected rows; a change raises SelectionChanged.</summary>
     public class RowSelectionList : IEnumerable
     {
         private readonly VirtualTree tree;
@@ -979,30 +830,17 @@ namespace Infralution.Controls.VirtualTree
 
         public int Count => rows.Count;
         public Row this[int index] => rows[index];
-        public bool Contains(Row row) => rows.Contains(row);
         public IEnumerator GetEnumerator() => rows.ToArray().GetEnumerator();
         public Row[] GetRows() => rows.ToArray();
 
-        public void Add(Row row)
-        {
-            if (row == null || rows.Contains(row)) return;
-            var n = new List<Row>(rows) { row };
-            Set(n.ToArray());
-        }
-        public void AddRange(IEnumerable<Row> add) { var n = new List<Row>(rows); foreach (var r in add) if (!n.Contains(r)) n.Add(r); Set(n.ToArray()); }
-        public void Remove(Row row)
-        {
-            if (!rows.Contains(row)) return;
-            var n = new List<Row>(rows); n.Remove(row);
-            Set(n.ToArray());
-        }
-        public void Clear() => Set(new Row[0]);
+        internal bool Contains(Row row) => rows.Contains(row);
+        internal void Add(Row row) { if (!rows.Contains(row)) Set(new List<Row>(rows) { row }.ToArray()); }
+        internal void Remove(Row row) { var n = new List<Row>(rows); if (n.Remove(row)) Set(n.ToArray()); }
         internal void ClearSilently() => rows = new List<Row>();
 
         internal void Set(Row[] newRows)
         {
             if (newRows.Length == rows.Count && Array.TrueForAll(newRows, r => rows.Contains(r))) return;
-            if (!tree.RaiseSelectionChanging(rows.ToArray(), newRows)) return;
             rows = new List<Row>(newRows);
             tree.RaiseSelectionChanged();
         }

@@ -10,16 +10,12 @@ namespace Infralution.Controls.VirtualTree
     /// <summary>A painted part of the tree that receives the mouse.</summary>
     public abstract class Widget
     {
-        protected Widget(VirtualTree tree) { Tree = tree; }
+        internal Widget(VirtualTree tree) { Tree = tree; }
         public VirtualTree Tree { get; }
-        public Rectangle Bounds { get; set; }
+        public Rectangle Bounds { get; internal set; }
         public virtual void OnMouseEnter(MouseEventArgs e) { }
         public virtual void OnMouseLeave(EventArgs e) { }
-        public virtual void OnMouseDown(MouseEventArgs e) { }
-        public virtual void OnMouseUp(MouseEventArgs e) { }
-        public virtual void OnMouseMove(MouseEventArgs e) { }
         public virtual void OnClick(EventArgs e) { }
-        public virtual void OnDoubleClick(EventArgs e) { }
         protected virtual string GetToolTipText() => null;
         internal string ToolTipText => GetToolTipText();
         public void Invalidate() => Tree.Invalidate(Bounds);
@@ -30,112 +26,65 @@ namespace Infralution.Controls.VirtualTree
     {
         private RowData rowData;
 
-        public RowWidget(VirtualTree tree, Row row) : base(tree) { Row = row; }
+        internal RowWidget(VirtualTree tree, Row row) : base(tree) { Row = row; }
         public Row Row { get; }
+        public RowData RowData => rowData ?? (rowData = Tree.GetRowDataFor(Row));
 
-        public RowData RowData
-        {
-            get
-            {
-                if (rowData == null) rowData = Tree.GetRowDataFor(Row);
-                return rowData;
-            }
-        }
-
-        internal bool Odd => Row.RowIndex % 2 == 1;
+        internal bool Odd => Tree.VisibleRowIndex(Row) % 2 == 1;
 
         /// <summary>The row's style for its place (even/odd) and selection.</summary>
-        public Style RowStyle
-        {
-            get
-            {
-                Style s = Odd ? RowData.OddStyle : RowData.EvenStyle;
-                if (Row.Selected) s = new Style(s, Tree.Focused || Tree.ContainsFocus ? Tree.RowSelectedStyle : Tree.RowSelectedUnfocusedStyle);
-                return s;
-            }
-        }
+        internal Style RowStyle => Tree.Selecting(Odd ? RowData.OddStyle : RowData.EvenStyle, Row);
 
-        internal void ClearData() => rowData = null;
-
-        public virtual void Paint(Graphics graphics, bool printing)
+        internal void Paint(Graphics graphics)
         {
             Style s = RowStyle;
             s.DrawBackground(graphics, Bounds);
-            foreach (Column c in Tree.Columns.GetVisibleColumns())
-            {
-                CellWidget cw = Tree.GetCellWidget(this, c);
-                if (cw.Bounds.Right < 0 || cw.Bounds.Left > Tree.ClientSize.Width) continue;
-                cw.Paint(graphics, printing);
-            }
+            foreach (Column c in Tree.Columns.GetVisibleColumns()) Tree.GetCellWidget(this, c).Paint(graphics);
             s.DrawBorder(graphics, Bounds);
         }
     }
 
-    /// <summary>Paints one cell: background, then foreground (text through PaintText).</summary>
+    /// <summary>Paints one cell: background, then foreground (its text through PaintText).</summary>
     public class CellWidget : Widget
     {
         private CellData cellData;
 
-        public CellWidget(RowWidget rowWidget, Column column) : base(rowWidget.Tree)
-        {
-            RowWidget = rowWidget; Column = column;
-        }
+        public CellWidget(RowWidget rowWidget, Column column) : base(rowWidget.Tree) { RowWidget = rowWidget; Column = column; }
 
         public RowWidget RowWidget { get; }
         public Column Column { get; }
         public Row Row => RowWidget.Row;
-
-        public CellData CellData
-        {
-            get
-            {
-                if (cellData == null) cellData = Tree.GetCellDataFor(RowWidget, Column);
-                return cellData;
-            }
-        }
+        public CellData CellData => cellData ?? (cellData = Tree.GetCellDataFor(RowWidget, Column));
 
         internal void ClearData() => cellData = null;
 
         /// <summary>The text the cell shows.</summary>
         protected virtual string Text => CellData.GetText();
 
-        /// <summary>Where the text goes: the cell less the tree indent in the main column and a margin.</summary>
-        public Rectangle TextBounds
+        /// <summary>Where the content goes: the cell less the tree indent in the main column and a margin.</summary>
+        internal Rectangle ContentBounds
         {
             get
             {
                 Rectangle r = Bounds;
-                if (Column == Tree.MainColumn)
-                {
-                    int indent = Tree.GetIndent(Row);
-                    r.X += indent; r.Width -= indent;
-                }
+                if (Column == Tree.MainColumn) { int indent = Tree.GetIndent(Row); r.X += indent; r.Width -= indent; }
                 r.Inflate(-2, 0);
                 return r;
             }
         }
 
-        public Style Style
+        internal void Paint(Graphics graphics)
         {
-            get
-            {
-                Style s = RowWidget.Odd ? CellData.OddStyle : CellData.EvenStyle;
-                if (Row.Selected) s = new Style(s, Tree.Focused || Tree.ContainsFocus ? Tree.RowSelectedStyle : Tree.RowSelectedUnfocusedStyle);
-                return s;
-            }
-        }
-
-        public virtual void Paint(Graphics graphics, bool printing)
-        {
-            Style style = Style;
+            Style style = Tree.Selecting(RowWidget.Odd ? CellData.OddStyle : CellData.EvenStyle, Row);
             GraphicsState st = graphics.Save();
-            graphics.SetClip(Bounds, System.Drawing.Drawing2D.CombineMode.Intersect);
-            PaintBackground(graphics, RowWidget.RowStyle, style, printing);
+            graphics.SetClip(Bounds, CombineMode.Intersect);
+            PaintBackground(graphics, RowWidget.RowStyle, style, false);
             if (Column == Tree.MainColumn) Tree.PaintExpansionIndicator(graphics, this);
-            PaintForeground(graphics, style, printing);
+            PaintForeground(graphics, style, false);
             graphics.Restore(st);
         }
 
+        /// <summary>Blends the cell's own back colour (by its AlphaBlend) over the row's.</summary>
         protected virtual void PaintBackground(Graphics graphics, Style rowStyle, Style cellStyle, bool printing)
         {
             Color c = cellStyle.BackColor;
@@ -144,40 +93,20 @@ namespace Infralution.Controls.VirtualTree
                 graphics.FillRectangle(b, Bounds);
         }
 
-        protected virtual void PaintForeground(Graphics graphics, Style style, bool printing)
-        {
-            Rectangle r = TextBounds;
-            Image img = CellData.Image;
-            if (img != null)
-            {
-                DrawingUtilities.DrawImage(graphics, img, new Rectangle(r.X, r.Y + (r.Height - 16) / 2, 16, 16), ImageDrawMode.Fit);
-                r.X += 18; r.Width -= 18;
-            }
-            if (CellData.ShowText) PaintText(graphics, r, style, Text);
-        }
+        protected virtual void PaintForeground(Graphics graphics, Style style, bool printing) => PaintText(graphics, ContentBounds, style, Text);
 
-        protected virtual void PaintText(Graphics graphics, Rectangle bounds, Style style, string text)
-        {
-            style.DrawString(graphics, text, bounds);
-        }
+        protected virtual void PaintText(Graphics graphics, Rectangle bounds, Style style, string text) => style.DrawString(graphics, text, bounds);
 
         /// <summary>The width the cell needs to show its content.</summary>
         public virtual int GetOptimalWidth(Graphics graphics)
         {
-            string t = Text ?? "";
-            int w = (int)Math.Ceiling(graphics.MeasureString(t, Style.Font).Width) + 6;
-            if (Column == Tree.MainColumn) w += Tree.GetIndent(Row);
-            if (CellData.Image != null) w += 18;
-            return w;
+            int w = (int)Math.Ceiling(graphics.MeasureString(Text ?? "", CellData.EvenStyle.Font).Width) + 6;
+            return Column == Tree.MainColumn ? w + Tree.GetIndent(Row) : w;
         }
 
-        protected override string GetToolTipText()
-        {
-            if (!string.IsNullOrEmpty(CellData.ToolTip)) return CellData.ToolTip;
-            return null;
-        }
+        protected override string GetToolTipText() => CellData.ToolTip;
 
-        /// <summary>Places the column's (or cell's) editor over the cell.</summary>
+        /// <summary>Places the cell's (or column's) editor over the cell.</summary>
         public virtual void StartEdit() => Tree.StartEdit(this);
     }
 }

@@ -125,7 +125,7 @@ namespace LorvaRio.Controls
             dockPaneStripToolWindowGradient1.InactiveTabGradient = tabGradient8;
             dockPaneStripSkin1.ToolWindowGradient = dockPaneStripToolWindowGradient1;
             dockPanelSkin1.DockPaneStripSkin = dockPaneStripSkin1;
-            dockPanel1.Skin = dockPanelSkin1;
+            dockPanel1.Theme = new WeifenLuo.WinFormsUI.Docking.PlainTheme(dockPanelSkin1);
             // 
             // toolStrip1
             // 
