@@ -80,7 +80,8 @@ namespace Infralution.Controls.VirtualTree
             graphics.SetClip(Bounds, CombineMode.Intersect);
             PaintBackground(graphics, RowWidget.RowStyle, style, false);
             if (Column == Tree.MainColumn) Tree.PaintExpansionIndicator(graphics, this);
-            PaintForeground(graphics, style, false);
+            // a cell with an editor shown at all times is displayed by that editor's control
+            if ((CellData.Editor ?? Column.CellEditor)?.DisplayMode != CellEditorDisplayMode.Always) PaintForeground(graphics, style, false);
             graphics.Restore(st);
         }
 
