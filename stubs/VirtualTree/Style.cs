@@ -15,7 +15,6 @@ namespace Infralution.Controls
         internal int? alphaBlend, borderWidth;
         internal StringAlignment? horz, vert;
         internal Border3DStyle? borderStyle;
-        internal Image image;
         internal int? borderRadius;
 
         public Color BackColor { get => backColor ?? Inherit(s => s.BackColor, Color.Empty); set => backColor = value; }
@@ -27,7 +26,6 @@ namespace Infralution.Controls
         public StringAlignment HorzAlignment { get => horz ?? Inherit(s => s.HorzAlignment, StringAlignment.Near); set => horz = value; }
         public StringAlignment VertAlignment { get => vert ?? Inherit(s => s.VertAlignment, StringAlignment.Center); set => vert = value; }
         public Border3DStyle BorderStyle { get => borderStyle ?? Inherit(s => s.BorderStyle, Border3DStyle.Flat); set => borderStyle = value; }
-        public Image Image { get => image ?? Inherit(s => s.Image, null); set => image = value; }
         public int BorderRadius { get => borderRadius ?? Inherit(s => s.BorderRadius, 0); set => borderRadius = value; }
 
         protected virtual T Inherit<T>(Func<StyleDelta, T> get, T fallback) => fallback;
@@ -37,7 +35,7 @@ namespace Infralution.Controls
             if (d == null) return;
             backColor = d.backColor ?? backColor; foreColor = d.foreColor ?? foreColor; borderColor = d.borderColor ?? borderColor;
             font = d.font ?? font; alphaBlend = d.alphaBlend ?? alphaBlend; borderWidth = d.borderWidth ?? borderWidth;
-            horz = d.horz ?? horz; vert = d.vert ?? vert; borderStyle = d.borderStyle ?? borderStyle; image = d.image ?? image; borderRadius = d.borderRadius ?? borderRadius;
+            horz = d.horz ?? horz; vert = d.vert ?? vert; borderStyle = d.borderStyle ?? borderStyle; borderRadius = d.borderRadius ?? borderRadius;
         }
     }
 
@@ -48,21 +46,21 @@ namespace Infralution.Controls
         public Style(Style parent) { Parent = parent; }
         public Style(Style parent, StyleDelta delta) { Parent = parent; CopyFrom(delta); }
 
-        public Style Parent { get; set; }
+        internal Style Parent { get; set; }
 
         protected override T Inherit<T>(Func<StyleDelta, T> get, T fallback) => Parent != null ? get(Parent) : fallback;
 
-        public StringFormat StringFormat => new StringFormat(StringFormatFlags.NoWrap)
+        internal StringFormat StringFormat => new StringFormat(StringFormatFlags.NoWrap)
         { Alignment = HorzAlignment, LineAlignment = VertAlignment, Trimming = StringTrimming.EllipsisCharacter };
 
-        public void DrawBackground(Graphics graphics, Rectangle bounds)
+        internal void DrawBackground(Graphics graphics, Rectangle bounds)
         {
             Color c = BackColor;
             if (c.A == 0 || c.IsEmpty) return;
             using (var b = new SolidBrush(c)) graphics.FillRectangle(b, bounds);
         }
 
-        public void DrawBorder(Graphics graphics, Rectangle bounds)
+        internal void DrawBorder(Graphics graphics, Rectangle bounds)
         {
             if (BorderWidth <= 0 || BorderColor.IsEmpty) return;
             using (var p = new Pen(BorderColor, BorderWidth))
