@@ -3,10 +3,9 @@ using System.Collections.Generic;
 using Infralution.Controls.VirtualTree;
 using System.Drawing;
 
-using ZenraVo.DI;
 using ZenraVo.BLL;
 using System.Windows.Forms;
-using LorlaLin.Component;
+using ZenraVo.CTR;
 using ZenraVo.CTR.InventarTree;
 
 namespace ZenraVo.CTR

@@ -21,13 +21,13 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen {
     using ZenraVo.CTR.Sprache;
     using ZenraVo.BLL.Attribute.Warengruppe;
     using ZenraVo.BLL.HilfsClassen;
-    using LorlaLinResourceManager.Contract;
-    using LorlaLinCTR.Component;
+    using HuDIvRessourceManager.Contract;
+    using ZenraVo.CTR;
     using ZenraVo.Forms.Verwaltung2.Warengruppen.Attribute;
-    using LorlaLinBLL.Interface2;
-    using LorlaLinBLL;
+    using ZenraVo.BLL;
+    using ZenraVo.BLL;
     using GarbeRa;
-    using LorlaLinCTR.Component.IO;
+    using ZenraVo.CTR;
 
     public class WarengruppenVerwaltung:UserControl {
 
@@ -83,7 +83,7 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen {
         private ToolStripSeparator toolStripSeparator6;
         private ToolStrip toolStripWGPruefungen;
         private ToolStripButton tsbtnPruefungLoeschen;
-        private Splitter splitter1;
+        private System.Windows.Forms.Splitter splitter1;
         private Panel pnlPlatzhalter;
         private ToolStripButton tsbtnBestehendeMaskeHinzufuegen;
         private ToolStripButton tsbtnVorhandedePruefungHinzufuegen;
@@ -1091,7 +1091,7 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen {
             this.tsbtnVorhandedePruefungHinzufuegen = new ToolStripButton();
             this.toolStripSeparator11 = new ToolStripSeparator();
             this.tsbtnPruefungLoeschen = new ToolStripButton();
-            this.splitter1 = new Splitter();
+            this.splitter1 = new System.Windows.Forms.Splitter();
             this.pnlPlatzhalter = new Panel();
             this.tvWarengruppen = new WGTree();
             this.tsbtn_Attributhinzu = new ToolStripButton();

@@ -6,12 +6,12 @@ using System.Windows.Forms;
 
 using GarbeRa.Controll;
 
-using LorlaLinITF;
+using ZenraVo.ITF;
 using LanvaFen.IMPORT.Controllers;
 using LanvaFen.IMPORT.Mapping;
 using LanvaFen.IMPORT.Model;
 using LanvaFen.IMPORT.View;
-using LorlaLinWizard;
+using HuDIvWizard;
 using GarbeRa;
 
 
