@@ -8,7 +8,7 @@ namespace IxnoRix
     /// </summary>
     public enum ElementAlignment
     {
-        Near, Center, Far, Free
+        Near, Center, Far, Free, Links = Near, Mitte = Center, Zentriert = Center, Rechts = Far
     }
     
     /// <summary>

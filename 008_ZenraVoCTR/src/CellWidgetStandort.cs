@@ -14,7 +14,7 @@ namespace ZenraVo.CTR
     /// Tree cell for a location or staff value: draws a 16-pixel icon, then the text shifted right
     /// of it, and raises ContainerClicked for mobile containers.
     /// </summary>
-    class CellWidgetStandort : CellWidget, Infralution.Controls.VirtualTree.ICellWidget
+    class CellWidgetStandort : CellWidget, ICellWidget
     {
         Bitmap imgStandort = null;
         Bitmap imgStandortInaktiv = null;

@@ -11,7 +11,7 @@ namespace ZenraVo.CTR
     /// Variant with 20-pixel icons; a location is treated as mobile by its definition's code flag
     /// rather than by IstContainer.
     /// </summary>
-    class CellWidgetStandortPersonal : CellWidget, Infralution.Controls.VirtualTree.ICellWidget
+    class CellWidgetStandortPersonal : CellWidget, ICellWidget
     {
         Bitmap imgStationaer = null;
         Bitmap imgObjekt = null;

@@ -8,7 +8,7 @@ namespace ZenraVo.CTR
     /// Shows a product group's full name as both text and tooltip; the value must be a Warengruppe
     /// or the cast throws.
     /// </summary>
-    class CellWidgetWarengruppe : CellWidget, Infralution.Controls.VirtualTree.ICellWidget
+    class CellWidgetWarengruppe : CellWidget, ICellWidget
     {
         public CellWidgetWarengruppe(RowWidget rowWidget, Column column)
             : base(rowWidget, column)
