@@ -11,7 +11,17 @@ namespace LanvaFen.BLL
                              Überfällig, 
                              Überfällig_inArbeit, 
                              Abgearbeitet, 
-                             Vorgezogen_inArbeit };
+                             Vorgezogen_inArbeit,
+                             // Die Spellings der Aufrufer ohne Umlaut; Ueberfaellig ist derselbe Wert
+                             // wie Überfällig.
+                             Ueberfaellig = Überfällig,
+                             NichtAnstehend = 6,
+                             AnstehendBerechnet,
+                             UeberfaelligBerechnet,
+                             ImGange,
+                             Bereit,
+                             InArbeit,
+                             Abgelehnt };
 		#endregion
         #region Attributes
         private int id;
