@@ -12,7 +12,7 @@ namespace LanvaFen.BLL
                              Überfällig_inArbeit, 
                              Abgearbeitet, 
                              Vorgezogen_inArbeit,
-                             // Die Spellings der Aufrufer ohne Umlaut; Ueberfaellig ist derselbe Wert
+                             // Die Schreibweisen der Aufrufer ohne Umlaut; Ueberfaellig ist derselbe Wert
                              // wie Überfällig.
                              Ueberfaellig = Überfällig,
                              NichtAnstehend = 6,

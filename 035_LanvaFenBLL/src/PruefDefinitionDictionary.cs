@@ -52,6 +52,41 @@ namespace LanvaFen.BLL
         }
 
         /// <summary>
+        /// Die Prüfdefinitionen nach Beschreibung geordnet (PruefdefinitionComparer).
+        /// </summary>
+        public List<PruefDefinition> ValuesSorted
+        {
+            get
+            {
+                List<PruefDefinition> result = new List<PruefDefinition>();
+                foreach (PruefDefinition pd in Dictionary.Values) result.Add(pd);
+                result.Sort(new PruefdefinitionComparer());
+                return result;
+            }
+        }
+
+        /// <summary>
+        /// Die Prüfdefinitionen, deren Beschreibung oder Norm zum Suchtext passt (mit "%" am Anfang:
+        /// irgendwo, sonst am Anfang); ein leerer Suchtext passt zu allen.
+        /// </summary>
+        public PruefDefinitionDictionary Filter(string pFilter)
+        {
+            string filter = (pFilter ?? string.Empty).Trim().ToUpper();
+            PruefDefinitionDictionary result = new PruefDefinitionDictionary();
+            result.Quelle = Quelle;
+            foreach (PruefDefinition pd in Dictionary.Values)
+            {
+                string beschreibung = (pd.Beschreibung ?? string.Empty).ToUpper();
+                string norm = (pd.Norm ?? string.Empty).ToUpper();
+                bool passt = filter.StartsWith("%")
+                    ? beschreibung.Contains(filter.Substring(1)) || norm.Contains(filter.Substring(1))
+                    : beschreibung.StartsWith(filter) || norm.StartsWith(filter);
+                if (passt) result.Add(pd.ID, pd);
+            }
+            return result;
+        }
+
+        /// <summary>
         /// Die aktiven Prüfdefinitionen.
         /// </summary>
         public PruefDefinitionDictionary Aktive

@@ -96,6 +96,7 @@ namespace LanvaFen.BLL
 
         public int Id { get; private set; }
         public string CodeFlag { get; private set; }
+        public string Codeflag { get { return CodeFlag; } }
         public string Name { get; private set; }
     }
 
