@@ -31,7 +31,11 @@ namespace ZenraVo.BLL
                 Container,
                 Anlagennummer,
                 Mengeneinheit,
-                MengeneinheitID
+                MengeneinheitID,
+                // Dieselben Spalten unter den Namen, die die Aufrufer auch verwenden.
+                Abteilung = AbteilungsID,
+                Warengruppe = WarengruppenID,
+                Kostenstelle = KostenstellenID
 			};
 
 			private int inventarID;

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using ZenraVo.DAL;
 
@@ -29,10 +30,10 @@ namespace ZenraVo.BLL
             return result;
         }
 
-        /// <summary>Liest die Nutzungsarten neu.</summary>
-        public NutzungsartDictionary getAllNutzungsarten()
+        /// <summary>Liest die Nutzungsarten neu, nach Bezeichnung sortiert.</summary>
+        public List<Nutzungsart> getAllNutzungsarten()
         {
-            return Get();
+            return Get().ValuesSorted;
         }
 
         public string GetNutzungsartenTimeStamp()

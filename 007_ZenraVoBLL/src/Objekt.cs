@@ -207,7 +207,7 @@ namespace ZenraVo.BLL
 			/// <summary>
 			/// ObjektartID is never raised by Objekt itself.
 			/// </summary>
-			public enum SpalteEnum { StandortID, Bezeichnung, Objektnummer, Brandschaupflichtig, ObjektartID, NutzungsartID, Intervall };
+			public enum SpalteEnum { StandortID, Bezeichnung, Objektnummer, Brandschaupflichtig, ObjektartID, NutzungsartID, Intervall, Nutzungsart = NutzungsartID };
 			#endregion Aufzählungen
 		}
 		#endregion Events
