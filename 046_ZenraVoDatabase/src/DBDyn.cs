@@ -2,6 +2,7 @@ using System;
 
 
 using ZenraVo.BLL;
+using ZenraVo.DAL;
 using GarbeRa;
 
 using System.Data;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using ZenraVo.BLL;
+using ZenraVo.DAL;
 using GarbeRa;
 using System.Data;
 using System.Data.SqlClient;

@@ -6,29 +6,27 @@ using System.Drawing;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using ElnoNoIvBerichte.Contract;
-using ElnoNoIvDB.DTO;
+using HuDREPORTS;
+using ZenraVo.Database;
 using GarbeRa;
-using ElnoNoIvLog.Contract;
-using ElnoNoIvMessageBox;
-using ElnoNoIvResourceManager.Contract;
+using ElnoNoIvLOG.Contract;
+using ZenraVo.CTR;
+using HuDIvRessourceManager.Contract;
 using ElnoNoIvContent.Contract;
-using ElnoNoIvSettings;
-using ElnoNoIvBerichte;
+using ZenraVo.Settings;
+using HuDREPORTS;
 using Infralution.Localization.Wizard;
 using Microsoft.Reporting.WinForms;
 using SpreadsheetGear;
 using SpreadsheetGear.Drawing;
 using PrivaZa;
-using PrivaZa.Contract;
+using PrivaZa;
 using System.Security;
 
 namespace ZenraVo.Forms.Overview
 {
     public partial class Overview : WeifenLuo.WinFormsUI.Docking.DockContent, ITF.IContentNotifier
     {
-        private CTR.VirtualTreeBuilderInventar virtualTreeBuilder;
-
         private void loadSavedFilter()
         {
             // Clearing first stops repeated loads from adding duplicate menu entries.
