@@ -52,7 +52,7 @@ namespace ZenraVo.BLL
             param.Add("@ID", pBenutzer.ID, SqlDbType.Int);
             param.Add("@Startmodul", pStartmodul, SqlDbType.VarChar);
             dal.sendStatement("UPDATE TBL_BENUTZER SET Startmodul = @Startmodul WHERE ID = @ID", param);
-            pBenutzer.StartModul = pStartmodul;
+            pBenutzer.Startmodul = pStartmodul;
         }
     }
 

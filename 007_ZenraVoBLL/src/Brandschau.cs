@@ -21,7 +21,7 @@ namespace ZenraVo.BLL
 
         public int ID { get { return id; } }
         public string Header { get { return header; } }
-        public string Text { get { return text; } }
+        public string Text { get { return text; } set { text = value; } }
     }
 
     /// <summary>Die Brandschaudefinition eines Objekts: Hinweise, Intervall (Minuten) und Textbausteine.</summary>

@@ -209,11 +209,8 @@ namespace ZenraVo.BLL
     /// <summary>Die Inventarstatus nach CodeKey.</summary>
     public class InventarStatusDictionary : DictionaryBase
     {
-        public InventarStatus this[string codeKey] { get { return (InventarStatus)Dictionary[codeKey]; } }
         public void Add(string codeKey, InventarStatus pStatus) { Dictionary.Add(codeKey, pStatus); }
-        public bool Contains(string codeKey) { return Dictionary.Contains(codeKey); }
         public ICollection Values { get { return Dictionary.Values; } }
-        public ICollection Keys { get { return Dictionary.Keys; } }
     }
 
     /// <summary>Die Personalstatus in der Reihenfolge ihres Einlesens.</summary>

@@ -9,20 +9,17 @@ namespace ZenraVo.BLL
     {
         private int id;
         private string bezeichnung;
-        private int indexStart;
         private int indexLaenge;
 
         public StandortDefinitionFeld(int pID, string pBezeichnung, int pIndexStart, int pIndexLaenge)
         {
             id = pID;
             bezeichnung = pBezeichnung;
-            indexStart = pIndexStart;
             indexLaenge = pIndexLaenge;
         }
 
         public int ID { get { return id; } }
         public string Bezeichnung { get { return bezeichnung; } set { bezeichnung = value; } }
-        public int IndexStart { get { return indexStart; } set { indexStart = value; } }
         public int IndexLaenge { get { return indexLaenge; } set { indexLaenge = value; } }
 
         public override string ToString() { return bezeichnung; }
@@ -142,32 +139,20 @@ namespace ZenraVo.BLL
         private int id;
         private string vorname;
         private string nachname;
-        private string loginAccount;
-        private string ntAccount;
-        private bool autoLogin;
         private string startModul;
-        private int personalID;
 
         public Benutzer(int pID, string pVorname, string pNachname, string pLoginAccount, string pNTAccount, bool pAutoLogin, string pStartModul, int pPersonalID)
         {
             id = pID;
             vorname = pVorname;
             nachname = pNachname;
-            loginAccount = pLoginAccount;
-            ntAccount = pNTAccount;
-            autoLogin = pAutoLogin;
             startModul = pStartModul;
-            personalID = pPersonalID;
         }
 
         public int ID { get { return id; } }
         public string Vorname { get { return vorname; } }
         public string Nachname { get { return nachname; } }
-        public string LoginAccount { get { return loginAccount; } }
-        public string NTAccount { get { return ntAccount; } }
-        public bool AutoLogin { get { return autoLogin; } }
-        public string StartModul { get { return startModul; } set { startModul = value; } }
-        public int PersonalID { get { return personalID; } }
+        public string Startmodul { get { return startModul; } set { startModul = value; } }
 
         public override string ToString() { return vorname + " " + nachname; }
     }
@@ -226,7 +211,6 @@ namespace ZenraVo.BLL
         }
 
         public Inventar Inventar { get { return inventar; } }
-        public int PersonalID { get { return personalID; } }
         public decimal Menge { get { return menge; } }
     }
 
