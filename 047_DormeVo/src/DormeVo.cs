@@ -7,6 +7,7 @@ namespace DormeVo
     using System.Resources;
     using System.Globalization;
     using System.ComponentModel;
+    using DormeVo.Contract;
     
     
     [GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
