@@ -12,12 +12,12 @@ using GarbeRa;
 using ZenraVo.BLL;
 
 using Data = ZenraVo.ITF.Data;
-using HuDIvITF;
+using ZenraVo.ITF;
 using ZenraVo.ITF;
 using ZenraVo.DAL;
 
 using IResourceManager = HuDIvRessourceManager.Contract.IResourceManager;
-using HuDIvRessourceManager;
+using HuDIvRessourceManager.Contract;
 
 namespace RaldaTor
 {
