@@ -1,4 +1,4 @@
-using ZenraVo.CTR.HuDatenfeldDyn;
+using static ZenraVo.CTR.HuDatenfeldDyn;
 using System;
 using System.ComponentModel;
 using System.Drawing;

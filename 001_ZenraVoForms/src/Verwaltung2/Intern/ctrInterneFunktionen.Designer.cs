@@ -1275,5 +1275,67 @@ namespace ZenraVo.Forms.Verwaltung2.Intern
         }
 
         #endregion
+
+        private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.TabControl tabControl1;
+        private System.Windows.Forms.TabPage tpDatenSichtung, tpAbfragen, tpSQLSheet, tbLogs, tbLayout, tpGMSC;
+        private System.Windows.Forms.DataGridView dgvData, dgvDataAbfragen, dgvSQLResult;
+        private System.Windows.Forms.Panel pnlDatenAuswahl, panel1, pnlGMSC;
+        private System.Windows.Forms.Label lblTabelle, lblAbfrage, label61, label1, label59, label2, label60,
+            label57, label58, label55, label56, label63, label64, label51, label52, label53, label54, label47,
+            label48, label49, label50, label43, label44, label45, label46, label39, label40, label41, label42,
+            label31, label32, label33, label34, label35, label36, label37, label38, label23, label24, label25,
+            label26, label27, label28, label29, label30, label17, label18, label19, label20, label21, label22,
+            label15, label16, label13, label14, label11, label12, label10, label9, label65, label62, lbl_Logo,
+            label4, label6, label3, lblEmail, label8, label7, label5, lbl_Farbe, lbl_Name;
+        private System.Windows.Forms.ComboBox cbTabelle, cbAbfrage, cbLayoutModus;
+        private System.Windows.Forms.Splitter splitter1;
+        private ICSharpCode.TextEditor.TextEditorControl teditSQL;
+        private System.Windows.Forms.ToolStrip toolStrip2, toolStrip1, tsGSMC;
+        private System.Windows.Forms.ToolStripButton tsbtnExecSQL, tsbtnSave, tsbtnGMSCSave;
+        private System.Windows.Forms.GroupBox gbLayout, gbIntroBilder, gbModule, gbAllgemein, groupBox1,
+            gbSichtbarFelder, gbPflichtfeld, gbSichtbarBereiche, gbAusblenden, gbAnzeigen, gbFunktionalitäten;
+        private System.Windows.Forms.Button button145, btnIntroBackVorschau, button146, btnIntroLogoVorschau,
+            button147, button139, button140, button141, button142, button143, button144, button133, button134,
+            button135, button136, button137, btnIntroLogoAdd, button138, button127, btnIntroLogoDelete, button128,
+            btnIntroBackDelete, btnIntroBackAdd, button129, button130, button131, button132, button151, button152,
+            button153, button154, button155, button156, button115, button116, button117, button118, button119,
+            button120, button121, button122, button123, button124, button125, button126, button103, button104,
+            button105, button106, button107, button108, button109, button110, button111, button112, button113,
+            button114, button91, button92, button93, button94, button95, button96, button97, button98, button99,
+            button100, button101, button102, button79, button80, button81, button82, button83, button84, button85,
+            button86, button87, button88, button89, button90, button55, button56, button57, button58, button59,
+            button60, button61, button62, button63, button64, button65, button66, button67, button68, button69,
+            button70, button71, button72, button73, button74, button75, button76, button77, button78, button31,
+            button32, button33, button34, button35, button36, button37, button38, button39, button40, button41,
+            button42, button43, button44, button45, button46, button47, button48, button49, button50, button51,
+            button52, button53, button54, button13, button14, button15, button16, button17, button18, button19,
+            button20, button21, button22, button23, button24, button25, button26, button27, button28, button29,
+            button30, button7, button8, button9, button10, button11, button12, button1, button2, button3, button4,
+            button5, button6, btnModObjekteHoverVorschau, btnModObjekteHoverAdd, btnModObjekteHoverDelete,
+            btnModObjekteVorschau, btnModObjekteDelete, btnModObjekteAdd, btnModInventareHoverVorschau,
+            btnModInventareHoverAdd, btnModInventareHoverDelete, btnModInventareVorschau, btnModInventareDelete,
+            btnModInventareAdd, button157, button158, button159, button148, button149, button150,
+            btnBitteWartenVorschau, btnAppIconVorschau, btnLogInBackVorschau, btnLogoVorschau, btnBitteWartenDelete,
+            btnBitteWartenAdd, btnAppIconDelete, btnAppIconAdd, btnLogoAdd, btnLogoDelete, btnLogInBackDelete,
+            btnLogInBackAdd;
+        private System.Windows.Forms.TextBox textBox49, textBox47, textBox48, txtIntroLogo, txtIntroBack, textBox45,
+            textBox46, textBox43, textBox44, textBox51, textBox52, textBox39, textBox40, textBox41, textBox42,
+            textBox35, textBox36, textBox37, textBox38, textBox31, textBox32, textBox33, textBox34, textBox27,
+            textBox28, textBox29, textBox30, textBox19, textBox20, textBox21, textBox22, textBox23, textBox24,
+            textBox25, textBox26, textBox11, textBox12, textBox13, textBox14, textBox15, textBox16, textBox17,
+            textBox18, textBox5, textBox6, textBox7, textBox8, textBox9, textBox10, textBox3, textBox4, textBox1,
+            textBox2, txtObjekteHover, txtObjekte, txtInventareHover, txtInventare, textBox53, textBox50,
+            txtBitteWarten, txtLogo, txtLoginBack, txtAppIcon, txtFax, txtEmail, txtTelefon, txtAnwendungsname;
+        private System.Windows.Forms.PictureBox pbClearAnwendungsfarbe;
+        private System.Windows.Forms.LinkLabel lnkAnwendungsfarbe;
+        private ZenraVo.CTR.HuDatenfeldDyn hdfStoerungAnzeigen, hdfZeigeExterneReferenz, hdfZeigeDringlichkeit,
+            hdfPflichtBerichtsstatus, hdfPflichtDurchzufuehrenAm, hdfPflichtDurchzufuehrenVon,
+            hdfPflichtDringlichkeit, hdfZeigeAbschluss, hdfZeigeAllgemein, hdfZeigeDurchfuehrung,
+            hdfStoerungsProzessAnzeigen, hdfZeigeKostenpflicht, hdfFunktionZwangskommentareWorkflow,
+            hdfFunktionZwangskommentareFelder, hdfGobalDispatcher, hdfDurchzufuehrenVonGruppe,
+            hdfFunktionKostenpflichtBestaetigen;
+        private System.Windows.Forms.ToolTip toolTip1, toolTip2;
+        private System.ComponentModel.BackgroundWorker backgroundWorker1;
     }
 }
