@@ -28,7 +28,7 @@ namespace ZenraVo.Forms.Brandschau
         {
         }
 
-        public void generate_report_Stellungname(Objekt pObjekt, BrandschauDefinition BrandschauDefinition)
+        public void generate_report_Stellungname(BLL.Objekt pObjekt, BLL.BrandschauDefinition BrandschauDefinition)
         {
             try
             {
@@ -76,7 +76,7 @@ namespace ZenraVo.Forms.Brandschau
             }
         }
 
-        public void generate_report_Brandschau_Ankuendigung(string Datum, string Uhrzeit, Objekt pObjekt)
+        public void generate_report_Brandschau_Ankuendigung(string Datum, string Uhrzeit, BLL.Objekt pObjekt)
         {
             // The report name combines a fixed prefix with the date and time, e.g.
             // "...Brandschau_Ankuendigung@" + "01.02.2024" + " " + "10:00". The same string is
@@ -105,7 +105,7 @@ namespace ZenraVo.Forms.Brandschau
                 htErsetzungInOdtTexten, ds, true);
         }
 
-        public void generate_report_Brandschau_AnordnungBVM(Brandschau brandschau, Objekt objekt)
+        public void generate_report_Brandschau_AnordnungBVM(BLL.Brandschau brandschau, BLL.Objekt objekt)
         {
             var dalBrandschau = new BrandschauDB(GlobalData.DB.DAL);
             int BrandschauID = brandschau.ID;
@@ -219,7 +219,7 @@ namespace ZenraVo.Forms.Brandschau
                 "Brandschauen.Brandschauen.Brandschau_AnordnungBVM@" + brandschauDefinitionID, null, ds, true);
         }
 
-        public void generate_report_Brandschau_AnordnungBVM_Erinnerung(string Datum, string Uhrzeit, Objekt pObjekt)
+        public void generate_report_Brandschau_AnordnungBVM_Erinnerung(string Datum, string Uhrzeit, BLL.Objekt pObjekt)
         {
             string nameDieserAblaufKarte = "Brandschauen.Brandschauen.Brandschau_AnordnungBVM_Erinnerung@" + Datum + " " +
                                            Uhrzeit;
@@ -241,7 +241,7 @@ namespace ZenraVo.Forms.Brandschau
                 htErsetzungInOdtTexten, ds, true);
         }
 
-        public void generate_report_Brandschau_FestellungBaulicheMaengel(Brandschau brandschau, Objekt objekt)
+        public void generate_report_Brandschau_FestellungBaulicheMaengel(BLL.Brandschau brandschau, BLL.Objekt objekt)
         {
             var dalBrandschau = new BrandschauDB(GlobalData.DB.DAL);
             int BrandschauID = brandschau.ID;
@@ -337,7 +337,7 @@ namespace ZenraVo.Forms.Brandschau
                 "Brandschauen.Brandschauen.Brandschau_Festellung_BM@" + brandschauDefinitionID, null, ds, true);
         }
 
-        public void generate_report_Brandschau(Brandschau brandschau, Objekt objekt)
+        public void generate_report_Brandschau(BLL.Brandschau brandschau, BLL.Objekt objekt)
         {
             BrandschauDB dalBrandschau = new BrandschauDB(GlobalData.DB.DAL);
             int BrandschauID = brandschau.ID;

@@ -17,7 +17,7 @@ namespace ZenraVo.Forms.Brandschau
     public partial class BrandschauDefinition : WeifenLuo.WinFormsUI.Docking.DockContent
     {
 
-        Objekt objekt = null;
+        BLL.Objekt objekt = null;
         BrandschauDefinitionDB brandschauDefinitionDB = null;
         BLL.BrandschauDefinition definition = null;
         /// <summary>
@@ -45,7 +45,7 @@ namespace ZenraVo.Forms.Brandschau
         /// Initialisiert eine neue Instant der Klasse <see cref="BrandschauDefinition"/>-Klasse.
         /// </summary>
         /// <param name="pObjekt">Das zugrunde liegende Objekt.</param>
-        public BrandschauDefinition(Objekt pObjekt)
+        public BrandschauDefinition(BLL.Objekt pObjekt)
         {
            
             InitializeComponent();
@@ -150,7 +150,7 @@ namespace ZenraVo.Forms.Brandschau
         /// Opens a saved assessment read-only. pStellungnameRow must not be null. The selection
         /// list and every editing control are disabled below.
         /// </summary>
-        public BrandschauDefinition(Objekt pObjekt, BLL.BrandschauDefinition Definition_toReadagain, DataRow pStellungnameRow)
+        public BrandschauDefinition(BLL.Objekt pObjekt, BLL.BrandschauDefinition Definition_toReadagain, DataRow pStellungnameRow)
         {
             InitializeComponent();
 

@@ -73,7 +73,7 @@ namespace ZenraVo.Forms.Details
             tabControl.Dock = DockStyle.Fill;
 
             meldeStatus("Details");
-            InventarDetails details = new InventarDetails(inventar, null, true);
+            Controls.InventarDetails details = new Controls.InventarDetails(inventar, null, true);
             details.InventarDetailsClosed += delegate { Close(); };
             details.OnInventarDeleted += delegate { Close(); };
             addPage("tpDetails", "Details", details);

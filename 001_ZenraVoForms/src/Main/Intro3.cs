@@ -8,9 +8,6 @@ using WeifenLuo.WinFormsUI.Docking;
 
 using ZenraVo.LIC;
 using ZenraVo.BLL;
-using ZenraVo.Forms.CTT;
-using ZenraVo.Forms.ActionAddress;
-using ZenraVo.Forms.CaseManagerOrders;
 using ZenraVo.CTR.Berichte.Configuration;
 using System.Drawing;
 

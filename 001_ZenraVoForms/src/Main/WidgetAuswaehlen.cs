@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using GarbeRa = GarbeRa.Component.GarbeRa;
 
 using ZenraVo.CTR.Sprache;
 

@@ -12,7 +12,6 @@ using ZenraVo.DAL;
 using GarbeRa;
 
 using WeifenLuo.WinFormsUI.Docking;
-using ZenraVo.Forms.Auswahl;
 using System.Diagnostics;
 using ZenraVo.ICO;
 using ZenraVo.Forms.Objekt.Controls;

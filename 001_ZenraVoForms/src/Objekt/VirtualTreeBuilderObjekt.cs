@@ -36,7 +36,7 @@ namespace ZenraVo.Forms.Objekt
         /// column per row of tblObjektSpalten. The caller's view and row binding objects are reused
         /// and renamed, so the tree keeps working with the same binding instances across rebuilds.
         /// </summary>
-        public static void setColumns(ref MiroVex pVirtTree, ref DataViewRowBinding pViewBindingTBL_OBJEKTE, ref DataRowRowBinding pRowBindingTBL_OBJEKTE, DataTable tblObjektSpalten)
+        public static void setColumns(ref CTR.MiroVex pVirtTree, ref DataViewRowBinding pViewBindingTBL_OBJEKTE, ref DataRowRowBinding pRowBindingTBL_OBJEKTE, DataTable tblObjektSpalten)
         {
             // Bindings zurücksetzen 
             pVirtTree.RowBindings.Clear();
@@ -171,7 +171,7 @@ namespace ZenraVo.Forms.Objekt
         /// date of the last one. Unlike setColumns, location and usage type are movable and not
         /// pinned here.
         /// </summary>
-        public static void setColumnsBrandschau(ref MiroVex pVirtTree, ref DataViewRowBinding pViewBindingTBL_OBJEKTE, ref DataRowRowBinding pRowBindingTBL_OBJEKTE, DataTable tblObjektSpalten)
+        public static void setColumnsBrandschau(ref CTR.MiroVex pVirtTree, ref DataViewRowBinding pViewBindingTBL_OBJEKTE, ref DataRowRowBinding pRowBindingTBL_OBJEKTE, DataTable tblObjektSpalten)
         {
             // Bindings zurücksetzen 
             pVirtTree.RowBindings.Clear();
@@ -350,7 +350,7 @@ namespace ZenraVo.Forms.Objekt
         /// (TBL_NACHSCHAUEN) as children. The four binding objects are created fresh on each call,
         /// so nothing from an earlier layout is carried over.
         /// </summary>
-        public static void setColumns_alleBrandschauen(ref MiroVex pVirtTree)
+        public static void setColumns_alleBrandschauen(ref CTR.MiroVex pVirtTree)
         {
             // Bindings zurücksetzen 
             pVirtTree.RowBindings.Clear();
@@ -570,7 +570,7 @@ namespace ZenraVo.Forms.Objekt
         /// buildings view, the same as Sicht.Objekte. For AlleBrandschauen, the object view binding
         /// and tblObjektSpalten are not passed on.
         /// </summary>
-        public void SetColumns(VirtualTree pVirtualTree, List<ColumnDefinition> pColumns, Sicht pSicht, DataViewRowBinding pViewBindingTBL_OBJEKTE, DataRowRowBinding pRowBindingTBL_OBJEKTE, DataTable tblObjektSpalten)
+        public void SetColumns(CTR.VirtualTree pVirtualTree, List<ColumnDefinition> pColumns, Sicht pSicht, DataViewRowBinding pViewBindingTBL_OBJEKTE, DataRowRowBinding pRowBindingTBL_OBJEKTE, DataTable tblObjektSpalten)
         {
             switch (pSicht)
             {
@@ -644,7 +644,7 @@ namespace ZenraVo.Forms.Objekt
         /// Builds the buildings view from user column definitions. With a null or empty list, six
         /// built-in columns are used instead. Names are matched exactly and case-sensitively.
         /// </summary>
-        protected void setColumnsObjekte(VirtualTree pVirtualTree, List<ColumnDefinition> pColumns, DataViewRowBinding pViewBindingTBL_OBJEKTE, DataRowRowBinding pRowBindingTBL_OBJEKTE, DataTable tblObjektSpalten)
+        protected void setColumnsObjekte(CTR.VirtualTree pVirtualTree, List<ColumnDefinition> pColumns, DataViewRowBinding pViewBindingTBL_OBJEKTE, DataRowRowBinding pRowBindingTBL_OBJEKTE, DataTable tblObjektSpalten)
         {
             string nichtVorhandeneSpalten = "";
             // Resolves custom field definitions whose names contain ";". It is fetched before the
@@ -773,7 +773,7 @@ namespace ZenraVo.Forms.Objekt
         /// columns when none are given. Custom fields from tblObjektSpalten are always appended
         /// after them.
         /// </summary>
-        protected void setColumnsBrandschau(VirtualTree pVirtualTree, List<ColumnDefinition> pColumns,
+        protected void setColumnsBrandschau(CTR.VirtualTree pVirtualTree, List<ColumnDefinition> pColumns,
             DataViewRowBinding pViewBindingTBL_OBJEKTE, DataRowRowBinding pRowBindingTBL_OBJEKTE, DataTable tblObjektSpalten)
         {
             string nichtVorhandeneSpalten = "";
@@ -893,7 +893,7 @@ namespace ZenraVo.Forms.Objekt
         /// Builds the inspections and follow-ups view from user definitions. pRowBindingTBL_OBJEKTE
         /// is used only for custom field columns whose names contain ";".
         /// </summary>
-        protected void setColumnsAlleBrandschauen(VirtualTree pVirtualTree, List<ColumnDefinition> pColumns,
+        protected void setColumnsAlleBrandschauen(CTR.VirtualTree pVirtualTree, List<ColumnDefinition> pColumns,
             DataRowRowBinding pRowBindingTBL_OBJEKTE)
         {
             string nichtVorhandeneSpalten = "";

@@ -19,8 +19,6 @@ using ZenraVo.Database;
 using GarbeRa;
 using ZenraVo.BLL;
 using ZenraVo.BLL;
-using DynMenu;
-using DynMenu.events;
 using Infralution.Controls.VirtualTree;
 using ZenraVo.CTR;
 using System.Xml.Linq;
@@ -32,17 +30,14 @@ using ZenraVo.CTR.Sprache;
 using System.Collections.Generic;
 using ZenraVo.BLL;
 using ZenraVo.CTR;
-using BLL;
 using ZenraVo.Properties;
-using ZenraVo.Forms.Filter;
 using ElnoNoIvContent.Contract;
 
 using ZenraVo.ICO;
 using ZenraVo.Forms;
 using ZenraVo.Forms.Details;
-using Statistik = ZenraVo.Forms.Statistik;
 using WeifenLuo.WinFormsUI.Docking;
-using ZenraVo.Forms.Details.Controls.Wareneingang;
+using static ZenraVo.Forms.Details.Controls.Wareneingang;
 using ZenraVo.ITF;
 
 namespace ZenraVo.Forms.Overview

@@ -14,8 +14,7 @@ using ZenraVo.CTR.Filter;
 using ZenraVo.ITF;
 using ZenraVo.Properties;
 using ZenraVo.CTR;
-using ZenraVo.CTR.VirtualTreeBuilderInventar;
-using ZenraVo.Forms.Operationen;
+using static ZenraVo.CTR.VirtualTreeBuilderInventar;
 
 namespace ZenraVo.Forms.Overview
 {

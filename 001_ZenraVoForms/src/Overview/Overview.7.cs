@@ -10,13 +10,10 @@ using Infralution.Controls.VirtualTree;
 
 using ZenraVo.BLL;
 using ZenraVo.DAL;
-using ZenraVo.Forms.Persistence;
 using ZenraVo.Forms.Details.Controls;
 using ZenraVo.Database;
-using ZenraVo.Listview;
 using ZenraVo.CTR;
 using System.ComponentModel;
-using ZenraVo.Enum;
 using ZenraVo.Settings;
 using System.Globalization;
 

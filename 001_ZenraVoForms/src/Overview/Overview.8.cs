@@ -15,7 +15,6 @@ using HuDIvRessourceManager.Contract;
 using ElnoNoIvContent.Contract;
 using ZenraVo.Settings;
 using HuDREPORTS;
-using Infralution.Localization.Wizard;
 using Microsoft.Reporting.WinForms;
 using SpreadsheetGear;
 using SpreadsheetGear.Drawing;

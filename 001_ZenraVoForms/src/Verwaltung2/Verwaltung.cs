@@ -20,7 +20,7 @@ using ZenraVo.Forms.Verwaltung2.Intern;
 using ZenraVo.Forms.Verwaltung2.Brandschau;
 using ZenraVo.Forms.Verwaltung2.App;
 using WeifenLuo.WinFormsUI.Docking;
-using RaltaNo.ctrlUserRightsManagement;
+using static RaltaNo.ctrlUserRightsManagement;
 using System.Xml;
 using GarbeRa;
 using ZenraVo.ITF;
@@ -306,7 +306,7 @@ namespace ZenraVo.Forms.Verwaltung2
             }
             
             //Plugins Laden
-            foreach (ZenraVo.Types.AvailablePlugin myPlugin in GlobalData.Plugins.AvailablePlugins)
+            foreach (Types.AvailablePlugin myPlugin in GlobalData.Plugins.AvailablePlugins)
             {
                 // A plugin appears only when the user holds "open" on its CodeKey and it supplies
                 // a verwaltungXML document.

@@ -73,7 +73,7 @@ namespace ZenraVo{
             if (!clsGlobaleSprache.strSpracheStandard.Equals("")){
                 if (clsGlobaleSprache.Sprachen.contains(clsGlobaleSprache.strSpracheStandard)){
                     Sprache mySprache = clsGlobaleSprache.Sprachen.get(clsGlobaleSprache.strSpracheStandard);
-                    clsGlobaleSprache.htActLanguage = mySprache._htValues;
+                    clsGlobaleSprache.htActLanguage = (Hashtable)mySprache._htValues;
                     clsGlobaleSprache.strSprache = mySprache._Name.ToString();
                     clsGlobaleSprache.CultureCode = mySprache._CultureCode.ToString();
                     clsGlobaleSprache.culture = new CultureInfo(clsGlobaleSprache.CultureCode);
@@ -333,7 +333,7 @@ namespace ZenraVo{
                         String sCultureCode = cfgLanguage.getValue("LANGUAGE", "CULTURECODE", false);
                         if (clsGlobaleSprache.Sprachen.contains(sLangName)){
                             Sprache spOld = clsGlobaleSprache.Sprachen.get(sLangName);
-                            htDE = spOld._htValues;
+                            htDE = (Hashtable)spOld._htValues;
                             clsGlobaleSprache.Sprachen.remove(sLangName);
                         }
                         SortedList<String, String> slDE2 = cfgLanguage.getCaption("VALUES");

@@ -14,7 +14,6 @@ using System.Globalization;
 using System.Windows.Forms;
 using GarbeRa;
 using System.ComponentModel.Design;
-using ZenraVo.Forms.Wizards;
 using HuDREPORTS;
 using System.IO;
 using System.Data;
@@ -54,6 +53,8 @@ namespace ZenraVo{
         public StandortDictionary Standorte{ get { return GlobalData.Standorte; } }
 
         public void RefreshStandorte(bool bForceRefresh){ GlobalData.refreshStandorte(bForceRefresh); }
+        // This host is the inventory module's host.
+        public IPluginHost GetInvent(){ return this; }
 
         #endregion
 

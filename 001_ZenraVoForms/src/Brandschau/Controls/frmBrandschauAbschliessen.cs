@@ -18,7 +18,7 @@ namespace ZenraVo.Forms.Brandschau.Controls
         /// pCounterAuflagen above zero shows the panel for unmet requirements. Zero or less shows
         /// the panel with no requirements.
         /// </summary>
-        public frmBrandschauAbschliessen(Objekt Objekt, Int32 pCounterAuflagen)
+        public frmBrandschauAbschliessen(BLL.Objekt Objekt, Int32 pCounterAuflagen)
         {
             auflagen = pCounterAuflagen;
             InitializeComponent();
@@ -39,7 +39,7 @@ namespace ZenraVo.Forms.Brandschau.Controls
             }
 
             BrandschauDefinitionDB brandschauDefinitionDB = new BrandschauDefinitionDB(GlobalData.DB.DAL);
-            BrandschauDefinition brandschauDefinition = brandschauDefinitionDB.GetDefinition(Objekt);
+            BLL.BrandschauDefinition brandschauDefinition = brandschauDefinitionDB.GetDefinition(Objekt);
 
             if (brandschauDefinition != null && brandschauDefinition.Intervall != null)
             {

@@ -526,7 +526,7 @@ namespace ZenraVo.Forms.Details.Controls
 
         private void InitializeComponent()
         {
-            this.components = new Container();
+            this.components = new System.ComponentModel.Container();
             ComponentResourceManager resources = new ComponentResourceManager(typeof(InventarRelationen));
             this.tvInventar = new TreeView();
             this.contextMenuStrip1 = new ContextMenuStrip(this.components);

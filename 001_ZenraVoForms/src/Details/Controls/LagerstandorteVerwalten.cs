@@ -8,7 +8,7 @@ using ZenraVo.BLL;
 using System.Linq;
 using ZenraVo.DAL;
 using System.Text.RegularExpressions;
-using Lagerverwaltung;
+using static ZenraVo.Forms.Details.Controls.Lagerverwaltung;
 
 namespace ZenraVo.Forms.Details.Controls
 {

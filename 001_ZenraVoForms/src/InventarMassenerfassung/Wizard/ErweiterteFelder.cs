@@ -262,16 +262,16 @@ namespace ZenraVo.Forms.InventarMassenerfassung.Wizard
                             // first selection row. With none found, the box stays without a query.
                             if (drDyn["SelektionenID"] != System.DBNull.Value)
                             {
-                                DataTable dt = GlobalData.DB.OBJEKTE_getSelektion(
+                                DataTable dtSel = GlobalData.DB.OBJEKTE_getSelektion(
                                        Convert.ToInt32(drDyn["SelektionenID"]));
-                                if (dt != null)
+                                if (dtSel != null)
                                 {
-                                    if (dt.Rows.Count > 0)
+                                    if (dtSel.Rows.Count > 0)
                                     {
-                                        hdDyn.AuswahlBoxSQL = dt.Rows[0]["SQLStatement"].ToString();
-                                        hdDyn.AuswahlBoxSQLSpalteID = dt.Rows[0]["ColumnNameID"].ToString();
-                                        hdDyn.AuswahlBoxSQLSpalteVALUE = dt.Rows[0]["ColumnNameValue"].ToString();
-                                        hdDyn.AuswahlBoxSQLSpaltenVisible = dt.Rows[0]["VisibleColumnNames"].ToString().Split(new char[] { ',' });
+                                        hdDyn.AuswahlBoxSQL = dtSel.Rows[0]["SQLStatement"].ToString();
+                                        hdDyn.AuswahlBoxSQLSpalteID = dtSel.Rows[0]["ColumnNameID"].ToString();
+                                        hdDyn.AuswahlBoxSQLSpalteVALUE = dtSel.Rows[0]["ColumnNameValue"].ToString();
+                                        hdDyn.AuswahlBoxSQLSpaltenVisible = dtSel.Rows[0]["VisibleColumnNames"].ToString().Split(new char[] { ',' });
                                     }
                                 }
                             }

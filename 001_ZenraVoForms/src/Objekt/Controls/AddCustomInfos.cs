@@ -51,11 +51,11 @@ namespace ZenraVo.Forms.Objekt.Controls
 
         HuDatenfeld<Standort> feldStandort;
         Standort standort;
-        Objekt objekt;
+        BLL.Objekt objekt;
 
         private System.ComponentModel.IContainer components = null;
 
-        public AddCustomInfos(Objekt pObjekt, Status pStatus)
+        public AddCustomInfos(BLL.Objekt pObjekt, Status pStatus)
         {
             InitializeComponent();
 

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using ZenraVo.BLL;
 using ZenraVo.CTR;
 using ZenraVo.DAL;
-using ZenraVo.Controls;
+using frmDokumentEigenschaften = ZenraVo.Controls.frmDokumentEigenschaften;
 using Infralution.Controls;
 
 // ReSharper disable once CheckNamespace
@@ -650,7 +650,7 @@ namespace ZenraVo.Forms.Objekt.Controls {
 		}
 
 		private void InitializeComponent() {
-			components = new Container();
+			components = new System.ComponentModel.Container();
 			ComponentResourceManager resources = new ComponentResourceManager(typeof(ObjektDokumente));
 			lvDokumente = new ListView();
 			columnHeader2 = new ColumnHeader();

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using ZenraVo.BLL;
 using ZenraVo.CTR.Sprache;
 using RaltaNo;
-using ZenraVo.Types;
+using Types;
 
 #endregion
 

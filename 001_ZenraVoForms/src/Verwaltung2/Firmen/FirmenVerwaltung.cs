@@ -4,7 +4,6 @@ using System.Text;
 using System.Drawing;
 using System.Windows.Forms;
 using ZenraVo.CTR.Sprache;
-using ZenraVo.DB.DATAOBJECTS;
 namespace ZenraVo.Forms.Verwaltung2.Firmen
 {
     public partial class FirmenVerwaltung : UserControl

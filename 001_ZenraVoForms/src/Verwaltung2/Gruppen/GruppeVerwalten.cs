@@ -5,9 +5,6 @@ using System.Windows.Forms;
 using ZenraVo.CTR;
 using ZenraVo.BLL;
 using ZenraVo.CTR.Sprache;
-using ZenraVo.DB.DATAOBJECTS;
-using ZenraVo.Forms.Verwaltung2.Mandanten;
-using ZenraVo.Forms.Verwaltung2.Nutzer;
 namespace ZenraVo.Forms.Verwaltung2.Gruppen
 {
     public partial class GruppeVerwalten : Form

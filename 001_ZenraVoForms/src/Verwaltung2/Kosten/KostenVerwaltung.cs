@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using ZenraVo.CTR.Sprache;
 using ZenraVo.CTR;
-using ZenraVo.PL;
 using ZenraVo.DAL;
 using ZenraVo.BLL;
 using ZenraVo.Properties;

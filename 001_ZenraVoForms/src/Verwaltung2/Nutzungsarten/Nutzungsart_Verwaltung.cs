@@ -14,12 +14,9 @@ using ZenraVo.CTR;
 using ZenraVo.CTR.Verwaltung2;
 using ZenraVo.CTR.Sprache;
 using ZenraVo.CTR.Component;
-using ZenraVo.DB;
-using RaltaNo.AccessControlKit;
 
 using ZenraVo;
 
-using ZenraVo.Helper;
 
 
 namespace ZenraVo.Forms.Verwaltung2.Nutzungsarten

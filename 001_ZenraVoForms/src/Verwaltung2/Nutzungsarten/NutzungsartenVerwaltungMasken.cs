@@ -12,13 +12,10 @@ using ZenraVo.Forms.Verwaltung2.Nutzungsarten.Masken;
 using GarbeRa;
 using HuDREPORTS;
 using ElnoNoIvContent.Contract;
-using Excel;
 using HuDIvWizard;
 using ZenraVo.BLL;
 using ZenraVo.DAL;
 using ElnoNoIvContent.Contract;
-using ZenraVo.Forms.Basicdata.Warengruppen.Felder;
-using ZenraVo.Forms.Basicdata.Warengruppen;
 
 namespace ZenraVo.Forms.Verwaltung2.Nutzungsarten
 {
@@ -933,7 +930,7 @@ namespace ZenraVo.Forms.Verwaltung2.Nutzungsarten
       private ToolStripLabel tslblWarengruppenName;
       private ToolStripButton tsBtnZurueck;
       private ToolStripButton tsbtnVor;
-      private InventarDetails inventarDetails1;
+      private ZenraVo.Forms.Details.Controls.InventarDetails inventarDetails1;
 
    }
 }

@@ -13,14 +13,8 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen {
     using ZenraVo.CTR;
     using ZenraVo.Forms;
     using ZenraVo.BLL;
-    using ZenraVo.BLL.BLLInterfaces;
-    using ZenraVo.BLL.Attribute;
-    using ZenraVo.BLL.EventArguments;
     using ZenraVo.DAL;
-    using ZenraVo.DAL.SQLiteDAL;
     using ZenraVo.CTR.Sprache;
-    using ZenraVo.BLL.Attribute.Warengruppe;
-    using ZenraVo.BLL.HilfsClassen;
     using HuDIvRessourceManager.Contract;
     using ZenraVo.CTR;
     using ZenraVo.Forms.Verwaltung2.Warengruppen.Attribute;

@@ -6,8 +6,6 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 
-using ZenraVo.Classes;
-using ZenraVo.GlobalObjekte;
 
 using HuDIvWizard;
 

@@ -8,7 +8,6 @@ using ZenraVo.CTR;
 using ZenraVo.CTR.Templates;
 using ZenraVo.LIC;
 using ZenraVo.DAL;
-using ZenraVo.DB;
 using ZenraVo.ITF;
 using HuDIvWizard;
 using System.Globalization;

@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using ZenraVo.Daten;
 using ZenraVo.Forms.Details.Controls;
 using System.Data;
 

@@ -4,23 +4,15 @@ using System.Drawing;
 using System.Data;
 using System.Text;
 using System.Windows.Forms;
-using stPLS.Classes;
 using SCS = System.Configuration;
 using ZenraVo;
 using ZenraVo.CTR;
 using ZenraVo.BLL;
 using ZenraVo.DAL;
-using ZenraVo.DatabaseAccessLayer;
-using ZenraVo.DatabaseAccessLayer.Queries;
 using ZenraVo.ITF;
-using ZenraVo.ITF.Verwaltung;
 using ZenraVo.LIC;
 using ElnoNoIvLOG.Contract;
-using ZenraVo.SCP;
-using ZenraVo.ExceptionHandling.Component;
 using ZenraVo.Forms.Verwaltung2.Wizards.Objekte;
-using ZenraVo.Classes;
-using ZenraVo.Forms.statistics;
 
 
 

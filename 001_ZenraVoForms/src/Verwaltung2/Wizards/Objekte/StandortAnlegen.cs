@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Data;
 using ZenraVo.BLL;
 using ZenraVo.CTR;
-using RaltaNo.BLL;
 using System.Text.RegularExpressions;
 using HuDIvWizard;
 

@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.Windows.Forms;
-using RaltaNo.BLL;
 using HuDIvWizard;
 
 namespace ZenraVo.Forms.Verwaltung2.Wizards.Objekte

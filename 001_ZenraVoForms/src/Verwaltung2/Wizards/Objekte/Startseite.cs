@@ -1,23 +1,15 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using stPLS.Classes;
 using SCS = System.Configuration;
 using ZenraVo;
 using ZenraVo.CTR;
 using ZenraVo.BLL;
 using ZenraVo.DAL;
-using ZenraVo.DatabaseAccessLayer;
-using ZenraVo.DatabaseAccessLayer.Queries;
 using ZenraVo.ITF;
-using ZenraVo.ITF.Verwaltung;
 using ZenraVo.LIC;
 using ElnoNoIvLOG.Contract;
-using ZenraVo.SCP;
-using ZenraVo.ExceptionHandling.Component;
 using ZenraVo.Forms.Verwaltung2.Wizards.Objekte;
-using ZenraVo.Classes;
-using ZenraVo.Forms.statistics;
 
 
 

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using ZenraVo.CTR;
 using ZenraVo.BLL;
 using ZenraVo.CTR;
-using ZenraVo.UserControls;
 using HuDIvWizard;
 
 
@@ -33,7 +32,7 @@ namespace ZenraVo.Forms.Verwaltung2.Wizards.Objektumzug
 
 		}
 
-		public Objekt Objekt;
+		public BLL.Objekt Objekt;
 
 		public Standort NeuerStandort;
 
@@ -70,7 +69,7 @@ namespace ZenraVo.Forms.Verwaltung2.Wizards.Objektumzug
 		/// <summary>
 		/// Erstellt den Wizard für die Objektelemente mit den angegebenen Seiten untereinander.
 		/// </summary>
-		public ObjekteWiz(Objekt pObjekt, bool pinklusiveKinder)
+		public ObjekteWiz(BLL.Objekt pObjekt, bool pinklusiveKinder)
 		{
 			//
 			// Required for Windows Form Designer support

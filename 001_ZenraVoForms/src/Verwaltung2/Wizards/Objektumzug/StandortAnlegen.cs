@@ -8,7 +8,6 @@ using System.Text;
 using System.Windows.Forms;
 using HuDIvWizard;
 using ZenraVo.BLL;
-using ZenraVo.UserControls;
 using ZenraVo.CTR;
 using ZenraVo.Properties;
 using HuDIvRessourceManager.Contract;

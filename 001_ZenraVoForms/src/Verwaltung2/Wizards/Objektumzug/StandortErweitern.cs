@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using ZenraVo.BLL;
 using HuDIvWizard;
 using ZenraVo.CTR;
-using ZenraVo.UserControls;
 using HuDIvRessourceManager.Contract;
 
 namespace ZenraVo.Forms.Verwaltung2.Wizards.Objektumzug

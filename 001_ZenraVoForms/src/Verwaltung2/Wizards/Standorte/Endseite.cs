@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using ZenraVo.BLL;
-using ZenraVo.Forms.Verwaltung;
 using HuDIvWizard;
 
 namespace ZenraVo.Forms.Verwaltung2.Wizards.Standorte {
