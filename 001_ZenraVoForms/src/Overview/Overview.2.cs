@@ -255,7 +255,7 @@ namespace ZenraVo.Forms.Overview
                 selectedStandorte.Add(filterStandorte1.SelectedStandort.ID, filterStandorte1.SelectedStandort);
             }
 
-            Personal20Dictionary selectedPersonal = new Personal20Dictionary();
+            PersonalDictionary selectedPersonal = new PersonalDictionary();
             if(filterPersonal1.SelectedPersonal != null)
             {
                 selectedPersonal.Add(filterPersonal1.SelectedPersonal.ID, filterPersonal1.SelectedPersonal);

@@ -43,13 +43,13 @@ namespace ZenraVo.Forms.Overview
     {
         private List<object> iPList;
         private DataSet dsErweitertSuche;
-        private InventarDB m_inventarDB = new InventarDB();
+        private InventarDB m_inventarDB;
         private MouseButtons lastPressedMouseButton = new MouseButtons();
         private int inventarCount;
         private int inventarPages;
         private Image imgOverlay;
         private Bestandsveraenderung Bestandsveraenderungen = new Bestandsveraenderung();
-        private VirtualTreeBuilderInventar virtualTreeBuilder = new VirtualTreeBuilderInventar();
+        private VirtualTreeBuilderInventar virtualTreeBuilder;
 
         private Thread counterThread = null;
         #region Controls

@@ -224,6 +224,8 @@ namespace ZenraVo
         #region storages and managers
 
         public static StandortDefinitionCollection StandortDefinitionen = new StandortDefinitionCollection();
+        /// <summary>Inventare, bei denen Bestand liegt (Standorttyp "I"), nach ID.</summary>
+        public static InventarLookup Inventar = new InventarLookup();
         private static Dictionary<string, InventarStatus> inventarStatus = null;
         private static InventarStatusDictionary inventarStatusNew = null;
         public static InventarDB inventarDB = null;

@@ -66,7 +66,7 @@ namespace ZenraVo.Forms.Details.Controls
             GlobalData.Feldformat.Format(this);
 
             // Sprache implementieren
-            Sprache.clsSprache.changeLanguage(this);
+            ZenraVo.CTR.Sprache.clsSprache.changeLanguage(this);
 		}
 
         public void bindData(int pInventarID)

@@ -61,7 +61,7 @@ namespace ZenraVo.Forms.Verwaltung2.Wizards.Objekte
             // the casts on wizard.Pages.
             Pages.Add(new Startseite());
             Pages.Add(new StandortNeu());
-            Pages.Add(new AuswahlDefinition());
+            Pages.Add(new Objektumzug.AuswahlDefinition());
             Pages.Add(new AuswahlStandort());
             Pages.Add(new StandortAnlegen());
             Pages.Add(new Objektdetails());

@@ -77,7 +77,7 @@ namespace ZenraVo.Forms.Verwaltung2.Wizards.Objekte
             {
 
                 //Aktuelle Definition des Standorts bestimmen
-                AuswahlDefinition seite = (AuswahlDefinition)wiz.Pages[2];
+                Objektumzug.AuswahlDefinition seite = (Objektumzug.AuswahlDefinition)wiz.Pages[2];
                 standortDefinition = seite.StandortDefinition;
                 // standortParent must be null here. WizardBack uses it to choose between page 2
                 // and page 3.

@@ -83,8 +83,8 @@ namespace ZenraVo.Forms.Verwaltung2.Wizards.Objektumzug
 			// Pages are addressed by position elsewhere in the wizard (3 is AuswahlStandort, 4 is
 			// StandortAnlegen, 5 is Endseite), so adding, removing or reordering pages here breaks
 			// those index lookups.
-			this.Pages.Add(new Startseite());
-			this.Pages.Add(new StandortNeu());
+			this.Pages.Add(new Objekte.Startseite());
+			this.Pages.Add(new Objekte.StandortNeu());
 			this.Pages.Add(new AuswahlDefinition());
 			this.Pages.Add(new AuswahlStandort());
 			this.Pages.Add(new StandortAnlegen());
