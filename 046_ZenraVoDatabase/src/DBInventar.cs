@@ -6,7 +6,6 @@ using ZenraVo.DAL;
 using GarbeRa;
 using System.Data;
 using System.Data.SqlClient;
-using ZenraVo.Classes;
 using ZenraVo.DAL;
 
 namespace ZenraVo.Database
