@@ -90,7 +90,7 @@ namespace ZenraVo.Forms.Main
             this.Text = GlobalData.ApplicationName + " - " + GlobalData.CurrentUser.ToString();
             tsmiVerwaltung.Visible = GlobalData.UserRights.hasObjectRight("Function", "open", "showAdministration");
             newIntro();
-            openStartmodul(GlobalData.CurrentUser.Startmodul);
+            openStartmodul(GlobalData.CurrentUser.StartModul);
 
             letzteEingabe = DateTime.Now;
             tmAutoLogout.Enabled = true;

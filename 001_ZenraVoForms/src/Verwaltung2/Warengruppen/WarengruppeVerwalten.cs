@@ -266,7 +266,7 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen
                         string code = null;
                         if (this.feldWGkurz.Wert != null)
                             code = this.feldWGkurz.Wert.ToString();
-                        ZenraVo.BLL.Warengruppe wag = this.warengruppeDB.insertWarengruppe(this.warengruppeVater, this.feldWGlang.Wert.ToString(), code, neudayNutz, Convert.ToBoolean(this.feldGwg.Wert), Convert.ToBoolean(this.feldAktiv.Wert));
+                        ZenraVo.BLL.Warengruppe wag = this.warengruppeDB.insertWarengruppe(this.warengruppeVater, this.feldWGlang.Wert.ToString(), code, Convert.ToInt32(neudayNutz), Convert.ToBoolean(this.feldGwg.Wert), Convert.ToBoolean(this.feldAktiv.Wert));
                         // The object right and the cache entry are set up before any screen is
                         // linked, and both need the ID returned by the insert.
                         GlobalData.UserRights.setObjectRight("ZenraVo.BLL.Warengruppe", wag.ID.ToString());

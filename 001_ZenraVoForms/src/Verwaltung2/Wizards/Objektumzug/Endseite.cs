@@ -121,7 +121,7 @@ namespace ZenraVo.Forms.Verwaltung2.Wizards.Objektumzug
                 if (pWizard.NeuerStandort.Parent != null) parentid = pWizard.NeuerStandort.Parent.ID;
                 // checkCode returns true when the code already exists under the same parent; the
                 // negation means the code is free.
-                bool codeIsUniqueOnParent = !stdBuilder.checkCode(pWizard.NeuerStandort.Definition.ID, pWizard.NeuerStandort.Feld.ID, pWizard.NeuerStandort.Code, parentid);
+                bool codeIsUniqueOnParent = !stdBuilder.checkCode(pWizard.NeuerStandort.Definition.ID, pWizard.NeuerStandort.Feld.ID, pWizard.NeuerStandort.Code, parentid, null);
                 if (codeIsUniqueOnParent)
                 {
                     

@@ -238,7 +238,7 @@ namespace ZenraVo.Forms.Verwaltung2.Wizards.Objektumzug
 				{
 					// checkCode returning true means the code is already taken; only a free code
 					// is turned into a new unsaved location with ID -1.
-					if (!standortBuilder.checkCode(stdef.ID, featfeld.ID, newCode, stObjParentID))
+					if (!standortBuilder.checkCode(stdef.ID, featfeld.ID, newCode, stObjParentID, null))
 					{
 
 						Standort = new Standort(id, newCode, newBezeichnung, stobjParent, null, stdef, featfeld, pflichtfeld, true, standortBuilder.getAttribute(id));
