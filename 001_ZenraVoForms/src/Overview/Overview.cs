@@ -15,12 +15,8 @@ using ZenraVo.CTR;
 using ZenraVo.CTR.InventarTree;
 using ZenraVo.Forms.Details;
 using ZenraVo.Forms.Details.Controls;
-using ZenraVo.Forms.Tabs;
-using ZenraVo.FunctionalBase.Database;
-using ZenraVo.Helper.Extensions;
 using ZenraVo.ICO;
 using ZenraVo.ITF;
-using ZenraVo.Model.Core;
 using HuDREPORTS;
 using ZenraVo.Settings;
 using HuDIvWizard;
@@ -47,13 +43,13 @@ namespace ZenraVo.Forms.Overview
     {
         private List<object> iPList;
         private DataSet dsErweitertSuche;
-        private InventarDB m_inventarDB = new InventarDB();
+        private InventarDB m_inventarDB;
         private MouseButtons lastPressedMouseButton = new MouseButtons();
         private int inventarCount;
         private int inventarPages;
         private Image imgOverlay;
         private Bestandsveraenderung Bestandsveraenderungen = new Bestandsveraenderung();
-        private VirtualTreeBuilderInventar virtualTreeBuilder = new VirtualTreeBuilderInventar();
+        private VirtualTreeBuilderInventar virtualTreeBuilder;
 
         private Thread counterThread = null;
         #region Controls
