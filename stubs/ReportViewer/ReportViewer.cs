@@ -61,10 +61,24 @@ namespace Microsoft.Reporting.WinForms
         public System.Uri ReportServerUrl { get; set; }
         public string ReportPath { get; set; }
 
+        public IEnumerable<ReportParameter> Parameters { get; private set; }
+
         public ReportParameterInfoCollection GetParameters()
         {
             return new ReportParameterInfoCollection(new List<ReportParameterInfo>());
         }
+
+        public void SetParameters(IEnumerable<ReportParameter> parameters)
+        {
+            Parameters = parameters;
+        }
+    }
+
+    public class ReportParameter
+    {
+        public ReportParameter(string name, string value) { Name = name; Value = value; }
+        public string Name { get; private set; }
+        public string Value { get; private set; }
     }
 
     public class ReportDataSource
