@@ -84,12 +84,12 @@ namespace IxnoRix.Barcodes
             // set of elements with the same ids.
             this.Elements.Clear();
 
-            BaseElement etStandort = new BaseElement(1, "[AusgabeStandort]", 0, 0.2, ElementAlignment.Center);
+            BaseElement etStandort = new BaseElement(1, "[AusgabeStandort]", 0, 0.2, ElementAlignment.Mitte);
             // Elements 2 and 3 share the asset number: the first is drawn in the barcode font at
             // 24 pt, the second as small human-readable text beneath it.
-            BaseElement etIvBarcode = new BaseElement(2, "[Inventar.Nummer]", 0, 0.6, ElementAlignment.Center, "ElnoNo Barcode 128", 24f);
-            BaseElement etIvNummer = new BaseElement(3, "[Inventar.Nummer]", 0, 1.35, ElementAlignment.Center, "Arial", 6f);
-            BaseElement etIvWarengruppe = new BaseElement(4, "[Inventar.Warengruppe.Bezeichnung]", 0, 1.55, ElementAlignment.Center);
+            BaseElement etIvBarcode = new BaseElement(2, "[Inventar.Nummer]", 0, 0.6, ElementAlignment.Mitte, "ElnoNo Barcode 128", 24f);
+            BaseElement etIvNummer = new BaseElement(3, "[Inventar.Nummer]", 0, 1.35, ElementAlignment.Mitte, "Arial", 6f);
+            BaseElement etIvWarengruppe = new BaseElement(4, "[Inventar.Warengruppe.Bezeichnung]", 0, 1.55, ElementAlignment.Mitte);
 
             Elements.Add(etStandort);
             Elements.Add(etIvBarcode);
@@ -216,8 +216,8 @@ namespace IxnoRix.Barcodes
         {
             this.Elements.Clear();
 
-            BaseElement etBenutzer = new BaseElement(1, "[Benutzer.Name]", 0, 0.2, ElementAlignment.Center);
-            BaseElement etBarcode = new BaseElement(2, "[Benutzer.Barcode]", 0, 0.6, ElementAlignment.Center, "ElnoNo Barcode 128", 24f);
+            BaseElement etBenutzer = new BaseElement(1, "[Benutzer.Name]", 0, 0.2, ElementAlignment.Mitte);
+            BaseElement etBarcode = new BaseElement(2, "[Benutzer.Barcode]", 0, 0.6, ElementAlignment.Mitte, "ElnoNo Barcode 128", 24f);
 
             Elements.Add(etBenutzer);
             Elements.Add(etBarcode);
@@ -300,9 +300,9 @@ namespace IxnoRix.Barcodes
         {
             this.Elements.Clear();
 
-            BaseElement etFirma = new BaseElement(1, "[Firma.Bezeichnung]", 0, 0.2, ElementAlignment.Center);
-            BaseElement etBarcode = new BaseElement(2, "[Firma.Barcode]", 0, 0.6, ElementAlignment.Center, "ElnoNo Barcode 128", 24f);
-            BaseElement etText = new BaseElement(3, "[Firma.Barcode]", 0, 1.35, ElementAlignment.Center, "Arial", 6f);
+            BaseElement etFirma = new BaseElement(1, "[Firma.Bezeichnung]", 0, 0.2, ElementAlignment.Mitte);
+            BaseElement etBarcode = new BaseElement(2, "[Firma.Barcode]", 0, 0.6, ElementAlignment.Mitte, "ElnoNo Barcode 128", 24f);
+            BaseElement etText = new BaseElement(3, "[Firma.Barcode]", 0, 1.35, ElementAlignment.Mitte, "Arial", 6f);
 
             Elements.Add(etFirma);
             Elements.Add(etBarcode);
@@ -386,10 +386,10 @@ namespace IxnoRix.Barcodes
         {
             this.Elements.Clear();
 
-            BaseElement etInventar = new BaseElement(1, "[Inventar.Bezeichnung]", 0, 0.2, ElementAlignment.Center);
-            BaseElement etIvBarcode = new BaseElement(2, "[Inventar.Nummer]", 0, 0.6, ElementAlignment.Center, "ElnoNo Barcode 128", 24f);
-            BaseElement etIvNummer = new BaseElement(3, "[Inventar.Nummer]", 0, 1.35, ElementAlignment.Center, "Arial", 6f);
-            BaseElement etIvAbteilung = new BaseElement(4, "[Inventar.Abteilung.Bezeichnung]", 0, 1.55, ElementAlignment.Center);
+            BaseElement etInventar = new BaseElement(1, "[Inventar.Bezeichnung]", 0, 0.2, ElementAlignment.Mitte);
+            BaseElement etIvBarcode = new BaseElement(2, "[Inventar.Nummer]", 0, 0.6, ElementAlignment.Mitte, "ElnoNo Barcode 128", 24f);
+            BaseElement etIvNummer = new BaseElement(3, "[Inventar.Nummer]", 0, 1.35, ElementAlignment.Mitte, "Arial", 6f);
+            BaseElement etIvAbteilung = new BaseElement(4, "[Inventar.Abteilung.Bezeichnung]", 0, 1.55, ElementAlignment.Mitte);
 
             Elements.Add(etInventar);
             Elements.Add(etIvBarcode);
@@ -489,11 +489,11 @@ namespace IxnoRix.Barcodes
         {
             this.Elements.Clear();
 
-            BaseElement etTitel = new BaseElement(1, "[Kostenstelle.Bezeichnung]", 0, 0.2, ElementAlignment.Center);
-            BaseElement etBarcode = new BaseElement(2, "[Kostenstelle.Barcode]", 0, 0.6, ElementAlignment.Center, "ElnoNo Barcode 128", 24f);
+            BaseElement etTitel = new BaseElement(1, "[Kostenstelle.Bezeichnung]", 0, 0.2, ElementAlignment.Mitte);
+            BaseElement etBarcode = new BaseElement(2, "[Kostenstelle.Barcode]", 0, 0.6, ElementAlignment.Mitte, "ElnoNo Barcode 128", 24f);
             // The text line under the barcode shows only the bare number, not the prefixed barcode
             // value.
-            BaseElement etText = new BaseElement(3, "[Kostenstelle.Nummer]", 0, 1.35, ElementAlignment.Center, "Arial", 6f);
+            BaseElement etText = new BaseElement(3, "[Kostenstelle.Nummer]", 0, 1.35, ElementAlignment.Mitte, "Arial", 6f);
 
             Elements.Add(etTitel);
             Elements.Add(etBarcode);
@@ -580,9 +580,9 @@ namespace IxnoRix.Barcodes
         {
             this.Elements.Clear();
 
-            BaseElement etTitel = new BaseElement(1, "[Personal.Name]", 0, 0.2, ElementAlignment.Center);
-            BaseElement etBarcode = new BaseElement(2, "[Personal.Barcode]", 0, 0.6, ElementAlignment.Center, "ElnoNo Barcode 128", 24f);
-            BaseElement etText = new BaseElement(3, "[Personal.Nummer]", 0, 1.35, ElementAlignment.Center, "Arial", 6f);
+            BaseElement etTitel = new BaseElement(1, "[Personal.Name]", 0, 0.2, ElementAlignment.Mitte);
+            BaseElement etBarcode = new BaseElement(2, "[Personal.Barcode]", 0, 0.6, ElementAlignment.Mitte, "ElnoNo Barcode 128", 24f);
+            BaseElement etText = new BaseElement(3, "[Personal.Nummer]", 0, 1.35, ElementAlignment.Mitte, "Arial", 6f);
 
             Elements.Add(etTitel);
             Elements.Add(etBarcode);
@@ -669,12 +669,12 @@ namespace IxnoRix.Barcodes
         {
             this.Elements.Clear();
 
-            BaseElement etTitel = new BaseElement(1, "[Standort.Bezeichnung]", 0, 0.2, ElementAlignment.Center);
-            BaseElement etBarcode = new BaseElement(2, "[Standort.Barcode]", 0, 0.6, ElementAlignment.Center, "ElnoNo Barcode 128", 24f);
-            BaseElement etText = new BaseElement(3, "[Standort.Barcode]", 0, 1.35, ElementAlignment.Center, "Arial", 6f);
+            BaseElement etTitel = new BaseElement(1, "[Standort.Bezeichnung]", 0, 0.2, ElementAlignment.Mitte);
+            BaseElement etBarcode = new BaseElement(2, "[Standort.Barcode]", 0, 0.6, ElementAlignment.Mitte, "ElnoNo Barcode 128", 24f);
+            BaseElement etText = new BaseElement(3, "[Standort.Barcode]", 0, 1.35, ElementAlignment.Mitte, "Arial", 6f);
             // Definition is dereferenced without a null check, so a location without a definition
             // throws when this line is resolved.
-            BaseElement etTyp = new BaseElement(4, "[Standort.Definition.Bezeichnung]", 0, 1.55, ElementAlignment.Center);
+            BaseElement etTyp = new BaseElement(4, "[Standort.Definition.Bezeichnung]", 0, 1.55, ElementAlignment.Mitte);
 
             Elements.Add(etTitel);
             Elements.Add(etBarcode);
