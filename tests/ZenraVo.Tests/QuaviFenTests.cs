@@ -1,0 +1,86 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+using ElnoNoIvContent.Contract;
+using IxnoRix;
+using Xunit;
+using ZenraVo.ITF;
+
+namespace ZenraVo.Tests
+{
+    /// <summary>
+    /// 012 QuaviFen, the Barcode Designer, as the program joins it: PluginServices loads the plugin
+    /// from bin/Plugins, the admin window creates the control its verwaltungXML names, in the
+    /// program's working directory bin/, where the barcode libraries lie. No database.
+    /// </summary>
+    public class QuaviFenTests
+    {
+        private static void designer(Action<Control> job)
+        {
+            string bin = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "bin"));
+            string cwd = Environment.CurrentDirectory;
+            GlobalData.ServiceContainer.RemoveService(typeof(IContentManager));
+            GlobalData.ServiceContainer.AddService(typeof(IContentManager), new Component.ContentManager());
+            try
+            {
+                PluginServices services = new PluginServices();
+                // QuaviFen counts as licensed whenever the licence lists any plugin.
+                services.AddPlugin(Path.Combine(bin, "Plugins", "ElnoNoIvCTRQuaviFen.dll"), new List<object> { new LIC.Plugin("HuDIvInventar", "1.0") });
+                IPlugin plugin = null;
+                foreach (Types.AvailablePlugin p in services.AvailablePlugins)
+                    if (p.Instance.CodeKey == "QuaviFen") plugin = p.Instance;
+
+                string name = plugin.verwaltungXML.DocumentElement.FirstChild.Attributes["control"].Value;
+                Environment.CurrentDirectory = bin;
+                using (Form form = new Form())
+                {
+                    Control control = (Control)plugin.GetType().Assembly.CreateInstance(name);
+                    form.Controls.Add(control);
+                    form.Show();
+                    job(control);
+                }
+            }
+            finally
+            {
+                Environment.CurrentDirectory = cwd;
+                GlobalData.ServiceContainer.RemoveService(typeof(IContentManager));
+            }
+        }
+
+        private static T find<T>(Control c, string name) where T : Control { return (T)c.Controls.Find(name, true)[0]; }
+
+        [Fact]
+        public void Designer_ListsTheBarcodeTemplatesAndPreviewsTheFirst()
+        {
+            designer(c =>
+            {
+                ListView templates = find<ListView>(c, "lvBarcodeTemplates");
+                Assert.True(templates.Items.ContainsKey(".\\Resources\\barcodeInventar.xml"));
+                Assert.True(templates.Items[0].Selected);
+                Assert.NotEmpty(find<ListView>(c, "lvElements").Items);
+                Assert.NotNull(find<PictureBox>(c, "pbBarcodePreview").Image);
+            });
+        }
+
+        [Fact]
+        public void Element_TakesItsXOnlyWhenFree()
+        {
+            designer(c =>
+            {
+                IBarcodeElement element = (IBarcodeElement)find<ListView>(c, "lvElements").SelectedItems[0].Tag;
+                ComboBox alignment = find<ComboBox>(c, "cmbAlignment");
+                NumericUpDown x = find<NumericUpDown>(c, "numPositionX");
+
+                alignment.SelectedItem = "Free";
+                x.Value = 5;
+                Assert.Equal(5.0, element.PositionX);
+
+                alignment.SelectedItem = "Center";
+                Assert.Equal(ElementAlignment.Center, element.Alignment);
+                Assert.Equal(0.0, element.PositionX);
+                Assert.False(x.Enabled);
+            });
+        }
+    }
+}
