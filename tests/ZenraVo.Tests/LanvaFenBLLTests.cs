@@ -17,6 +17,13 @@ namespace ZenraVo.Tests
         static readonly string Connection = Environment.GetEnvironmentVariable("ZENRAVO_TEST_SQL") ?? DatabaseTests.Connection;
         readonly DataAccessSQLClient dal = new DataAccessSQLClient(Connection);
 
+        public LanvaFenBLLTests()
+        {
+            // GetDefinition reads only the cache once GetAlleDefinitionen has filled it.
+            Global.dtPruefdefinitionen = null;
+            Global.dtPruefdefinitionenSchritte = null;
+        }
+
         int Insert(string sql, string name)
         {
             var p = new DataAccessParameterCollection();
