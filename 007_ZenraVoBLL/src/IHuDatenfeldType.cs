@@ -47,7 +47,16 @@ namespace ZenraVo.BLL
         /// <summary>
         /// Zeitintervall in Jahren
         /// </summary>
-        Jahre
+        Jahre,
+        /// <summary>
+        /// Zeitintervall in Wochen
+        /// </summary>
+        Wochen,
+        // Dieselben Werte unter den Namen, die die Aufrufer auch verwenden.
+        LEERSTELLE = Keiner,
+        Day = Tage,
+        Month = Monate,
+        Year = Jahre
     }
 
 

@@ -47,7 +47,7 @@ namespace ZenraVo.CTR
             foreach (MaskenFeld mf in maskenFelder)
             {
                 HuDatenfeldDyn feldDyn = new HuDatenfeldDyn();
-                feldDyn.FeldDefinitionID = mf.FelddefinitionId;
+                feldDyn.FeldDefinitionID = (int)mf.FelddefinitionId;
                 feldDyn.Pflichtfeld = mf.Pflichtfeld;
                 if (mf.Felddefinition != null) feldDyn.Anzahl_Zeilen = mf.Felddefinition.AnzahlZeilen;
                 // Width, editability, type and name are copied only when the definition supplies
