@@ -17,7 +17,6 @@ using WeifenLuo.WinFormsUI.Docking;
 using ZenraVo.CTR.Filter;
 using ZenraVo.ICO;
 using ZenraVo.Settings;
-using ZenraVo.CTR.Inventar;
 using NorveLix.BLL.Zugriff;
 using LanvaFen.BLL;
 using LanvaFen.Controls.Pruefung;
@@ -1076,7 +1075,7 @@ namespace LanvaFen.Controls
                                 foreach (InventarStandort iStandort in iStandorte)
                                 {
                                     hasRight = false;
-                                    if (GlobalDataPruefungen.Host.UserRights.hasObjectRight("ZenraVo.BLL.Standort", "open", iStandort.StandortID.ToString()) || GlobalDataPruefungen.Host.Standorte.get_Item(iStandort.StandortID).IstContainer)
+                                    if (GlobalDataPruefungen.Host.UserRights.hasObjectRight("ZenraVo.BLL.Standort", "open", iStandort.StandortID.ToString()) || GlobalDataPruefungen.Host.Standorte[iStandort.StandortID].IstContainer)
                                     {
                                         hasRight = true;
                                         break;
@@ -1226,7 +1225,7 @@ namespace LanvaFen.Controls
                                         // IDs that are missing from the cached dictionary, for
                                         // example because the user lacks rights, are shown as an
                                         // empty cell rather than as a number.
-                                        if (GlobalDataPruefungen.Host.Standorte.Contains(ID)) e.CellData.Value = GlobalDataPruefungen.Host.Standorte.get_Item(ID);
+                                        if (GlobalDataPruefungen.Host.Standorte.Contains(ID)) e.CellData.Value = GlobalDataPruefungen.Host.Standorte[ID];
                                         else e.CellData.Value = null;
                                     }
                                     else if (r["StandortTyp"].ToString().Equals("P"))
@@ -2203,7 +2202,7 @@ namespace LanvaFen.Controls
 
         private void tsbSaveFilter_Click(object sender, EventArgs e)
         {
-            FilternameEingeben fne = new FilternameEingeben(this.sActSavedFiltername);
+            ZenraVo.Forms.Main.FilternameEingeben fne = new ZenraVo.Forms.Main.FilternameEingeben(this.sActSavedFiltername);
             if (fne.ShowDialog() == DialogResult.OK)
             {
                 string sFiltername = fne.Filtername;
@@ -2445,7 +2444,7 @@ namespace LanvaFen.Controls
 
                     if (GlobalDataPruefungen.Host.Standorte.Contains(Convert.ToInt32(sFilterStandort)))
                     {
-                        Standort sta = GlobalDataPruefungen.Host.Standorte.get_Item(Convert.ToInt32(sFilterStandort));
+                        Standort sta = GlobalDataPruefungen.Host.Standorte[Convert.ToInt32(sFilterStandort)];
                         this.filterStandorte1.SelectedStandort = sta;
                     }
                     this.filterStandorte1.StandortSelected += new FilterStandorte.StandortSelectedEventHandler(this.filterStandorte1_StandortSelected);

@@ -419,7 +419,7 @@ namespace LanvaFen.Controls.Details
                         {
                             IntervalKey key;
                             int wert = 0;
-                            wert = DateBuilderISO8601.GetIntervallUndWert(pTrigger.WertIntervall, out key);
+                            wert = ZenraVo.CTR.DateBuilderISO8601.GetIntervallUndWert(pTrigger.WertIntervall, out key);
                             lTermin = "Intervall: " + wert.ToString() + " " + Enum.GetName(typeof(IntervalKey), key);
                         }
                         else
@@ -440,7 +440,7 @@ namespace LanvaFen.Controls.Details
                         {
                             IntervalKey key;
                             int wert = 0;
-                            wert = DateBuilderISO8601.GetIntervallUndWert(pTrigger.WarnIntervall, out key);
+                            wert = ZenraVo.CTR.DateBuilderISO8601.GetIntervallUndWert(pTrigger.WarnIntervall, out key);
                             lWarnTermin = "Warnintervall: " + wert.ToString() + " " + Enum.GetName(typeof(IntervalKey), key);
                         }
                         else
@@ -1036,7 +1036,7 @@ namespace LanvaFen.Controls.Details
                     foreach (PruefungWert itemWert in myPruefungWerte.Values)
                     {
                         PruefungDatumWert myPruefungDatumWert = new PruefungDatumWert(
-                            itemWert.Wert, pruef.Datum.ToShortDateString(), pruef.Benutzer.Login, itemWert.SchrittName);
+                            itemWert.Wert, pruef.Datum.ToShortDateString(), pruef.Benutzer.LoginAccount, itemWert.SchrittName);
                         myPruefungDatumWerte.Add(myPruefungDatumWert);
                     }
                     // Dates are compared as short-date strings, so two checks on the same day, at

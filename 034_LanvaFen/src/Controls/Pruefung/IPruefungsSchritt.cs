@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using ZenraVo.Misc;
 using LanvaFen.BLL;
 using ZenraVo.BLL;
 

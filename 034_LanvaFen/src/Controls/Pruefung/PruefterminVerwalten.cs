@@ -73,7 +73,7 @@ namespace LanvaFen.Controls.Pruefung
                         continue;
                 }
 
-                Pruefung pruefung = _pruefungDB.GetLastPruefung(Inventar.ID, PruefDefinitionenID);
+                LanvaFen.BLL.Pruefung pruefung = _pruefungDB.GetLastPruefung(Inventar.ID, PruefDefinitionenID);
                 DateTime termin= new DateTime();
                 bool terminVorhanden= false;
                 // Fallback order: the next scheduled date, then the due date, then GueltigVon.

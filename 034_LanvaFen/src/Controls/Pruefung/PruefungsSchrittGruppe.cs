@@ -9,7 +9,7 @@ namespace LanvaFen.Controls.Pruefung
     public partial class PruefungsSchrittGruppe : UserControl
     {
         private PruefDefinition definition;
-        private Pruefung pruefung;
+        private LanvaFen.BLL.Pruefung pruefung;
 
         public PruefDefinition PruefDefinition
         {
@@ -84,7 +84,7 @@ namespace LanvaFen.Controls.Pruefung
         /// Loads saved values, date, editor and remarks into the matching steps. If pReadOnly is
         /// set, every step is locked.
         /// </summary>
-        public void bindControl(Pruefung pPruefung, bool pReadOnly)
+        public void bindControl(LanvaFen.BLL.Pruefung pPruefung, bool pReadOnly)
         {
             this.pruefung = pPruefung;
             ZenraVo.BLL.BenutzerDB BerutzerDb = new ZenraVo.BLL.BenutzerDB(GlobalDataPruefungen.Host.DAL);
@@ -106,7 +106,7 @@ namespace LanvaFen.Controls.Pruefung
                 if (_ctrl != null)
                 {
                     IPruefungsSchritt _schritt = (IPruefungsSchritt)_ctrl;
-                    _schritt.Pruefung = ((Pruefung)pPruefung);
+                    _schritt.Pruefung = ((LanvaFen.BLL.Pruefung)pPruefung);
                     _schritt.bindValue(wert.Wert);
                     _schritt.ZuletztBearbeitetAm = wert.Datum;
                     _schritt.ZuletztBearbeitetVon = BerutzerDb.GetBenutzer(wert.BenutzerID);

@@ -209,7 +209,7 @@ namespace LanvaFen.Controls.VTPruefungen
 			// The text is drawn from this.Text, not from the text parameter, which also
 			// recalculates the flags used above.
 			style.DrawString(graphics, this.Text,
-			 new RectangleF(bounds.X + 8, bounds.Y, bounds.Width, bounds.Height));
+			 new Rectangle(bounds.X + 8, bounds.Y, bounds.Width, bounds.Height));
 		}
 	}
 }

@@ -217,7 +217,7 @@ namespace LanvaFen.Controls.VTPruefungen
 					CellData.ToolTip = sb.ToString();
 
 					style.DrawString(graphics, Text,
-					new RectangleF(52, bounds.Y + 1, bounds.Width, bounds.Height));
+					new Rectangle(52, bounds.Y + 1, bounds.Width, bounds.Height));
 				}//end row.item != null
 				#endregion Datenzeile
 			}

@@ -11,8 +11,10 @@ namespace LanvaFen.Controls.VTPruefungen
 {
 	/// <summary>
 	/// VirtualTree für die Prüfungen mit eigenen CellWidgets und eigener Sortierung der ID-Spalten.
+	/// Baut auf ZenraVo.CTR.VirtualTree (selektive Suche, Kopieren, Spaltenoptionen) und legt seine
+	/// Spalten wie VirtualTreeEx an (ColumnMinWidth, ColumnAutoSizePolicy, CreateColumn).
 	/// </summary>
-	public class VT_Pruefungen : VirtualTreeEx
+	public class VT_Pruefungen : ZenraVo.CTR.VirtualTree
 	{
 		#region EVENT-DECL 1
 		/// <summary>
@@ -46,7 +48,45 @@ namespace LanvaFen.Controls.VTPruefungen
 			set { this.userRights = value; }
 		}
 
+		private int nColumnMinWidth = 120;
+		private ColumnAutoSizePolicy eColumnAutoSizePolicy = ColumnAutoSizePolicy.Manual;
+
+		public int ColumnMinWidth
+		{
+			get { return nColumnMinWidth; }
+			set { nColumnMinWidth = value; }
+		}
+
+		public ColumnAutoSizePolicy ColumnAutoSizePolicy
+		{
+			get { return eColumnAutoSizePolicy; }
+			set { eColumnAutoSizePolicy = value; }
+		}
+
 		#endregion ENCAPS
+
+		/// <summary>
+		/// Wie VirtualTreeEx.CreateColumn: fügt die Spalte dem Baum hinzu und gibt ihre Zellbindung zurück.
+		/// </summary>
+		public DataRowCellBinding CreateColumn(int nMinWidth, string sCaption, string sDataField)
+		{
+			Column cl = new Column();
+			cl.AutoSizePolicy = eColumnAutoSizePolicy;
+			cl.Caption = sCaption;
+			cl.DataField = sDataField;
+			cl.Name = sDataField;
+			cl.Resizable = true;
+			cl.Movable = true;
+			cl.Sortable = true;
+			cl.MinWidth = nMinWidth;
+			cl.Width = nMinWidth;
+			cl.HeaderStyle.HorzAlignment = System.Drawing.StringAlignment.Near;
+			DataRowCellBinding cellBinding = new DataRowCellBinding();
+			cellBinding.Column = cl;
+			cellBinding.Field = cl.DataField;
+			this.Columns.Add(cl);
+			return cellBinding;
+		}
 		
 		#region METHODS 6
 		protected override void OnSortColumnChanged()
@@ -139,7 +179,7 @@ namespace LanvaFen.Controls.VTPruefungen
 		/// </summary>
 		private void InitializeComponent()
 		{
-			this.components = new Container();
+			this.components = new System.ComponentModel.Container();
 			this.toolTip1 = new ToolTip(this.components);
 			((System.ComponentModel.ISupportInitialize)(this)).BeginInit();
 			SuspendLayout();

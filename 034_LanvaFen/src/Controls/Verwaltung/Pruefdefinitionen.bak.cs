@@ -136,7 +136,7 @@ namespace LanvaFen.Controls.Verwaltung
 
       // Gruppierung der Prüfschritte
       // Gruppen anlegen
-      ArrayList pdf = aktPruefDef.PruefSchritte.PruefVerfahren;
+      ArrayList pdf = new ArrayList(aktPruefDef.PruefSchritte.PruefVerfahren);
       // Groups show in the order they are added, so sorting orders them by procedure name.
       pdf.Sort();
       foreach (string pf in pdf)

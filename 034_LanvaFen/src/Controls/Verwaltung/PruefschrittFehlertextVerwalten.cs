@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using LanvaFen.Controls.Verwaltung.Wizard.PruefObjekt;
+using Fehlertext = LanvaFen.Controls.Verwaltung.Wizard.PruefObjekt.Fehlertext;
 
 
 namespace LanvaFen.Controls.Verwaltung

@@ -13,7 +13,6 @@ using ZenraVo.BLL;
 using ZenraVo.CTR;
 using LanvaFen.BLL;
 using ZenraVo.DAL;
-using NorveLix.CTR;
 using DormeVo.Contract;
 using HuDIvRessourceManager.Contract;
 using LanvaFen.CTR;
@@ -157,7 +156,7 @@ namespace LanvaFen.Controls.Verwaltung
         {
             lvPruefschritte.Items.Clear();
 
-            ArrayList liste = Pruefschritte.PruefVerfahren;
+            ArrayList liste = new ArrayList(Pruefschritte.PruefVerfahren);
             // The groups appear in this sorted order, while the items keep the ValuesSorted order
             // within them.
             liste.Sort();

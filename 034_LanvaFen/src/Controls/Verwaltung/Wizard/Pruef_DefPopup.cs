@@ -12,7 +12,6 @@ using LanvaFen;
 using ZenraVo.BLL;
 using ZenraVo.BLL;
 using ZenraVo;
-using LanvaFen.GroupControls;
 
 namespace LanvaFen.Controls.Verwaltung.Wizard
 {
