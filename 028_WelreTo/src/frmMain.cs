@@ -192,7 +192,9 @@ namespace WelreTo
             dt.Columns.Add(SpalteVergleich);
             dt.Columns.Add(SpalteAktion);
             dt.Columns.Add(SpalteInfo);
-            List<string> lstAusnahmen = new List<string>(new string[] { "ID", "TS", SpalteVergleich, SpalteAktion, SpalteInfo });
+            // The inventory side has no Anlagennummer or Mengeneinheit, and writing never changes
+            // them, so they stay out of the comparison.
+            List<string> lstAusnahmen = new List<string>(new string[] { "ID", "TS", "Anlagennummer", "Mengeneinheit", SpalteVergleich, SpalteAktion, SpalteInfo });
             pbFortschritt.Value = 0;
             pbFortschritt.Maximum = Math.Max(1, dt.Rows.Count);
             foreach (DataRow dr in dt.Rows)
