@@ -3,11 +3,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
 using System.IO;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
-
-[assembly: InternalsVisibleTo("ZenraVo.Tests")]
 
 namespace WelreTo
 {
