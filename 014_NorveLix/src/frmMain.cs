@@ -8,17 +8,13 @@ using System.Data;
 using System.Diagnostics;
 using System.Drawing;
 using System.Xml;
-using BerichteDAL;
 using ZenraVo.ITF;
 using System.Xml.Serialization;
-using NorveLix.BLL.Kern;
 using NorveLix.BLL.Zugriff;
 using ZenraVo.DAL;
-using ZenraVo.ClassLibrary;
 using NorveLix.Properties;
 using System.Data.Common;
 using System.Data.SqlClient;
-using ZenraVo.BLL.Kern.Zugriff;
 
 
 namespace NorveLix
@@ -135,6 +131,7 @@ namespace NorveLix
             Global.DAL = host.DAL;
             Global.CodeKey = this.CodeKey;
             Global.UserRights = host.UserRights;
+            Global.Standorte = host.Standorte;
         }
 
         public void InitializeData()

@@ -10,7 +10,6 @@ using System.IO;
 using SpreadsheetGear;
 using System.Collections;
 using ZenraVo.BLL;
-using ZenraVo.BLL.Contract;
 using NorveLix.Properties;
 using EvriRo.Contract;
 using ZenraVo.BLL;
@@ -80,7 +79,7 @@ namespace NorveLix.Widgets
             if (this.dgvData.DataSource != null)
                 this.dgvData.DataSource = null;
 
-            DataTable dt = Zugriff.Berichte.GetStatements();
+            DataTable dt = BLL.Zugriff.Berichte.GetStatements();
             DataTable dtNew = dt.Clone();
 
             if (dt != null)
@@ -136,7 +135,7 @@ namespace NorveLix.Widgets
             string sStatement = string.Empty;
             string spath = string.Empty;
 
-            Zugriff.Berichte.GetStatement(this._Schluessel.ToString(), out sStatement, out spath);
+            BLL.Zugriff.Berichte.GetStatement(this._Schluessel.ToString(), out sStatement, out spath);
 
             if (!string.IsNullOrEmpty(sStatement))
             {
@@ -252,7 +251,7 @@ namespace NorveLix.Widgets
             dgvData.AutoGenerateColumns = true;
             dgvData.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             dgvData.MultiSelect = false;
-            dgvData.AlternatingRowsDefaultCellStyle.BackColor = Global.AlternateRowColorWidget;
+            dgvData.AlternatingRowsDefaultCellStyle.BackColor = ZenraVo.BLL.Global.AlternateRowColorWidget;
             dgvData.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
             dgvData.AllowUserToOrderColumns = true;
             dgvData.AllowUserToResizeColumns = true;

@@ -55,7 +55,7 @@ namespace NorveLix.BLL.Zugriff
         /// </summary>
         private void LoadData(bool ShowDialog)
         {
-            DataTable dtReport = NorveLix.DAL.Berichte.GetDatasetByID(_ReportID);
+            DataTable dtReport = Berichte.GetDatasetByID(_ReportID);
 
             if (dtReport != null)
             {
@@ -71,7 +71,7 @@ namespace NorveLix.BLL.Zugriff
                     string sTempfilePath = Path.Combine(sTemppath, sTempfilename);
 
                     // Layout aus DB holen + schreiben
-                    DataTable dtLayout = NorveLix.DAL.Berichte.GetLayoutByID(_ReportID);
+                    DataTable dtLayout = Berichte.GetLayoutByID(_ReportID);
 
                     if (dtLayout != null)
                     {
@@ -105,7 +105,7 @@ namespace NorveLix.BLL.Zugriff
                     
                     // SQL der Tabellen holen
 
-                    DataTable dtTables = NorveLix.DAL.Berichte.GetTabellen(_ReportID);
+                    DataTable dtTables = Berichte.GetTabellen(_ReportID);
 
                     if (dtTables != null)
                     {
