@@ -1,0 +1,183 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using ZenraVo.BLL;
+using ZenraVo.DAL;
+using ZenraVo.Database;
+using ZenraVo.ITF;
+
+namespace ZenraVo.Tests
+{
+    /// <summary>
+    /// 014 NorveLix, "Berichte", as the program joins it: a user logged in as the login does it, who
+    /// may open some saved statements (right NorveLix/open/ID); PluginServices loads the plugin from
+    /// bin/Plugins; then the plugin tab, the admin areas and the widget its XML names, and the host's
+    /// report call (LLVorschau). Needs the database stand-in.
+    /// </summary>
+    public class NorveLixTests
+    {
+        private const string Verbindung = "Server=127.0.0.1,1433;Database=ZenraVo;User ID=zenravo;Password=zenravo";
+        private static readonly string Kennung = "T" + DateTime.Now.Ticks;
+
+        private static DataAccessSQLClient dal { get { return GlobalData.DB.DAL; } }
+
+        /// <summary>Runs an INSERT with the values @p0, @p1 ... and returns the ID the lookup finds.</summary>
+        private static int neu(string insert, string lookup, params object[] werte)
+        {
+            DataAccessParameterCollection p = new DataAccessParameterCollection();
+            for (int i = 0; i < werte.Length; i++)
+                p.Add("@p" + i, werte[i], werte[i] is byte[] ? SqlDbType.Image : werte[i] is int ? SqlDbType.Int : SqlDbType.VarChar);
+            dal.sendStatement(insert, p);
+            return int.Parse(dal.getScalar(lookup, p));
+        }
+
+        private static int statement(string schluessel, string sql)
+        {
+            return neu("INSERT INTO MOD_BERICHTE_STATEMENTS (SCHLUESSEL, WERT, BESCHREIBUNG) VALUES (@p0, @p1, 'Test')",
+                "SELECT ID FROM MOD_BERICHTE_STATEMENTS WHERE SCHLUESSEL = @p0", schluessel, sql);
+        }
+
+        /// <summary>
+        /// The login's user with a group that may open the given statements (set through the rights
+        /// class, as the rights admin does), then the plugin loaded with a licence that lists it.
+        /// </summary>
+        private static IPlugin anmelden(params int[] erlaubt)
+        {
+            GlobalData.DBServer = GlobalData.DB = new DB(Verbindung, "SqlClient");
+            DataAccessParameterCollection p0 = new DataAccessParameterCollection();
+            dal.sendStatement("INSERT INTO TBL_RECHTETYPEN (Name, CodeKey) SELECT 'Berichte', 'NorveLix' WHERE NOT EXISTS (SELECT 1 FROM TBL_RECHTETYPEN WHERE CodeKey = 'NorveLix')", p0);
+            dal.sendStatement("INSERT INTO TBL_RECHTE (Name, CodeKey) SELECT 'open', 'open' WHERE NOT EXISTS (SELECT 1 FROM TBL_RECHTE WHERE CodeKey = 'open')", p0);
+            string login = Kennung + Guid.NewGuid().ToString("N");
+            int benutzer = neu("INSERT INTO TBL_BENUTZER (LoginAccount, Vorname, Nachname, Password) VALUES (@p0, 'Erika', 'Muster', '')",
+                "SELECT ID FROM TBL_BENUTZER WHERE LoginAccount = @p0", login);
+            int gruppe = neu("INSERT INTO TBL_GRUPPEN (Name, Aktiv) VALUES (@p0, 1)", "SELECT ID FROM TBL_GRUPPEN WHERE Name = @p0", login);
+            neu("INSERT INTO TBL_BENUTZER_GRUPPEN (BenutzerID, GruppenID) VALUES (@p0, @p1)", "SELECT @p0", benutzer, gruppe);
+            GlobalData.CurrentUser = new Benutzer(benutzer, "Erika", "Muster", login, null, false, null, 0);
+            GlobalData.SetUserRights();
+            foreach (int id in erlaubt)
+                GlobalData.UserRights.setObjectRight("NorveLix", "open", id.ToString(), gruppe);
+            GlobalData.UserRights.refreshRights();
+
+            PluginServices services = new PluginServices();
+            string bin = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "bin"));
+            services.AddPlugin(Path.Combine(bin, "Plugins", "ElnoNoIvCTRNorveLix.dll"), new List<object> { new LIC.Plugin("NorveLix", "1.0") });
+            foreach (Types.AvailablePlugin p in services.AvailablePlugins)
+                if (p.Instance.CodeKey == "NorveLix") return p.Instance;
+            return null;
+        }
+
+        private static IEnumerable<Control> alle(Control c)
+        {
+            foreach (Control k in c.Controls) { yield return k; foreach (Control e in alle(k)) yield return e; }
+        }
+
+        private static Control verwaltung(IPlugin plugin, int knoten)
+        {
+            string name = plugin.verwaltungXML.DocumentElement.ChildNodes[knoten].Attributes["control"].Value;
+            return (Control)plugin.GetType().Assembly.CreateInstance(name);
+        }
+
+        [Fact]
+        public void PluginTab_ListsTheOpenableStatementsAndRunsOneWithItsParameter()
+        {
+            int id = statement(Kennung + ".Anwendung", "SELECT Schluessel FROM TBL_ANWENDUNG WHERE Schluessel = @string:S");
+            statement(Kennung + ".Verboten", "SELECT 1");
+            DataAccessParameterCollection p = new DataAccessParameterCollection();
+            p.Add("@S", Kennung, SqlDbType.VarChar);
+            IPlugin plugin = anmelden(id);
+            dal.sendStatement("INSERT INTO TBL_ANWENDUNG (Schluessel, Wert) VALUES (@S, '1')", p);
+
+            using (Form tab = plugin.Form)
+            {
+                plugin.InitializeData();
+                tab.Show();
+                ListView liste = alle(tab).OfType<ListView>().First();
+                ListViewItem[] eigene = liste.Items.Cast<ListViewItem>().Where(i => i.Group != null && i.Group.Header == Kennung).ToArray();
+                Assert.Equal(new[] { "Anwendung" }, eigene.Select(i => i.Text));
+
+                // The parameter prompt is modal: a timer answers it as a user would.
+                Timer antwort = new Timer { Interval = 200 };
+                antwort.Tick += delegate
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                        if (f is NorveLix.ParameterEingeben)
+                        {
+                            antwort.Stop();
+                            alle(f).OfType<TextBox>().First().Text = Kennung;
+                            ((Button)f.AcceptButton).PerformClick();
+                        }
+                };
+                antwort.Start();
+                eigene[0].Selected = true;
+                alle(tab).OfType<Button>().First(b => b.Name == "btnGetData").PerformClick();
+                antwort.Dispose();
+
+                DataGridView ergebnis = alle(tab).OfType<DataGridView>().First();
+                Assert.Equal(1, ergebnis.Rows.Count);
+                Assert.Equal(Kennung, ergebnis.Rows[0].Cells["Schluessel"].Value);
+            }
+        }
+
+        [Fact]
+        public void HostReportCall_WritesTheStoredLayoutForListAndLabel()
+        {
+            IPlugin plugin = anmelden();
+            string name = Kennung + " Liste";
+            byte[] layout = { 1, 2, 3, 4 };
+            int id = neu("INSERT INTO MOD_BERICHTE_DATASETS (NAME, TYP, BESCHREIBUNG, BERICHT) VALUES (@p0, 'Inventardetails', '', @p1)",
+                "SELECT ID FROM MOD_BERICHTE_DATASETS WHERE NAME = @p0", name, layout);
+            string datei = Path.Combine(Path.GetTempPath(), "Inventardetails_" + name.Replace(" ", "_") + ".lst");
+            File.Delete(datei);
+
+            // As 001's InventarDetails prints an item: the item's ID replaces the typed parameter.
+            Hashtable parameter = new Hashtable { { "@int:INVENTARID", 7 } };
+            new NorveLix.BLL.Zugriff.LLVorschau().LoadReport(id.ToString(), parameter, true);
+
+            Assert.Equal(layout, File.ReadAllBytes(datei));
+            File.Delete(datei);
+        }
+
+        [Fact]
+        public void Admin_ListsTheStatementsAndTheReportsOfAType()
+        {
+            int statementId = statement(Kennung + ".Admin", "SELECT 1");
+            IPlugin plugin = anmelden();
+            string name = Kennung + " Pass";
+            neu("INSERT INTO MOD_BERICHTE_DATASETS (NAME, TYP, BESCHREIBUNG) VALUES (@p0, 'Passbilder', '')",
+                "SELECT ID FROM MOD_BERICHTE_DATASETS WHERE NAME = @p0", name);
+
+            using (Control statements = verwaltung(plugin, 0))
+                Assert.Contains(Kennung + ".Admin", alle(statements).OfType<ListView>().First().Items.Cast<ListViewItem>().Select(i => i.Text));
+
+            using (Control datasets = verwaltung(plugin, 1))
+            {
+                ListView liste = alle(datasets).OfType<ListView>().First();
+                Assert.DoesNotContain(name, liste.Items.Cast<ListViewItem>().Select(i => i.Text));
+                alle(datasets).OfType<ToolStrip>().First().Items.OfType<ToolStripComboBox>().First().SelectedItem = "Passbilder";
+                Assert.Contains(name, liste.Items.Cast<ListViewItem>().Select(i => i.Text));
+            }
+        }
+
+        [Fact]
+        public void Widget_OffersOnlyOpenableStatementsWithoutParameters()
+        {
+            int ohne = statement(Kennung + ".Widget", "SELECT Schluessel AS Inventarnummer FROM TBL_ANWENDUNG");
+            int mit = statement(Kennung + ".WidgetParameter", "SELECT 1 WHERE 1 = @int:X");
+            IPlugin plugin = anmelden(ohne, mit);
+
+            string name = plugin.widgetXML.DocumentElement.FirstChild.Attributes["control"].Value;
+            using (Control widget = (Control)plugin.GetType().Assembly.CreateInstance(name))
+            {
+                ToolStripComboBox berichte = alle(widget).OfType<ToolStrip>().SelectMany(t => t.Items.OfType<ToolStripComboBox>()).First();
+                string[] angeboten = ((DataTable)berichte.ComboBox.DataSource).Rows.Cast<DataRow>().Select(r => r["SCHLUESSEL"].ToString()).ToArray();
+                Assert.Contains(Kennung + ".Widget", angeboten);
+                Assert.DoesNotContain(Kennung + ".WidgetParameter", angeboten);
+            }
+        }
+    }
+}
