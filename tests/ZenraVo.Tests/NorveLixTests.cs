@@ -24,16 +24,28 @@ namespace ZenraVo.Tests
         private const string Verbindung = "Server=127.0.0.1,1433;Database=ZenraVo;User ID=zenravo;Password=zenravo";
         private static readonly string Kennung = "T" + DateTime.Now.Ticks;
 
-        private static DataAccessSQLClient dal { get { return GlobalData.DB.DAL; } }
+        private static DataAccessSQLClient dal
+        {
+            get
+            {
+                if (GlobalData.DB == null) GlobalData.DBServer = GlobalData.DB = new DB(Verbindung, "SqlClient");
+                return GlobalData.DB.DAL;
+            }
+        }
 
         /// <summary>Runs an INSERT with the values @p0, @p1 ... and returns the ID the lookup finds.</summary>
         private static int neu(string insert, string lookup, params object[] werte)
         {
+            dal.sendStatement(insert, parameter(werte));
+            return int.Parse(dal.getScalar(lookup, parameter(werte)));
+        }
+
+        private static DataAccessParameterCollection parameter(object[] werte)
+        {
             DataAccessParameterCollection p = new DataAccessParameterCollection();
             for (int i = 0; i < werte.Length; i++)
                 p.Add("@p" + i, werte[i], werte[i] is byte[] ? SqlDbType.Image : werte[i] is int ? SqlDbType.Int : SqlDbType.VarChar);
-            dal.sendStatement(insert, p);
-            return int.Parse(dal.getScalar(lookup, p));
+            return p;
         }
 
         private static int statement(string schluessel, string sql)
@@ -48,10 +60,8 @@ namespace ZenraVo.Tests
         /// </summary>
         private static IPlugin anmelden(params int[] erlaubt)
         {
-            GlobalData.DBServer = GlobalData.DB = new DB(Verbindung, "SqlClient");
-            DataAccessParameterCollection p0 = new DataAccessParameterCollection();
-            dal.sendStatement("INSERT INTO TBL_RECHTETYPEN (Name, CodeKey) SELECT 'Berichte', 'NorveLix' WHERE NOT EXISTS (SELECT 1 FROM TBL_RECHTETYPEN WHERE CodeKey = 'NorveLix')", p0);
-            dal.sendStatement("INSERT INTO TBL_RECHTE (Name, CodeKey) SELECT 'open', 'open' WHERE NOT EXISTS (SELECT 1 FROM TBL_RECHTE WHERE CodeKey = 'open')", p0);
+            dal.sendStatement("IF NOT EXISTS (SELECT 1 FROM TBL_RECHTETYPEN WHERE CodeKey = 'NorveLix') INSERT INTO TBL_RECHTETYPEN (Name, CodeKey) VALUES ('Berichte', 'NorveLix')", parameter(new object[0]));
+            dal.sendStatement("IF NOT EXISTS (SELECT 1 FROM TBL_RECHTE WHERE CodeKey = 'open') INSERT INTO TBL_RECHTE (Name, CodeKey) VALUES ('open', 'open')", parameter(new object[0]));
             string login = Kennung + Guid.NewGuid().ToString("N");
             int benutzer = neu("INSERT INTO TBL_BENUTZER (LoginAccount, Vorname, Nachname, Password) VALUES (@p0, 'Erika', 'Muster', '')",
                 "SELECT ID FROM TBL_BENUTZER WHERE LoginAccount = @p0", login);
@@ -87,10 +97,8 @@ namespace ZenraVo.Tests
         {
             int id = statement(Kennung + ".Anwendung", "SELECT Schluessel FROM TBL_ANWENDUNG WHERE Schluessel = @string:S");
             statement(Kennung + ".Verboten", "SELECT 1");
-            DataAccessParameterCollection p = new DataAccessParameterCollection();
-            p.Add("@S", Kennung, SqlDbType.VarChar);
             IPlugin plugin = anmelden(id);
-            dal.sendStatement("INSERT INTO TBL_ANWENDUNG (Schluessel, Wert) VALUES (@S, '1')", p);
+            dal.sendStatement("INSERT INTO TBL_ANWENDUNG (Schluessel, Wert) VALUES (@p0, '1')", parameter(new object[] { Kennung }));
 
             using (Form tab = plugin.Form)
             {
@@ -126,7 +134,7 @@ namespace ZenraVo.Tests
         [Fact]
         public void HostReportCall_WritesTheStoredLayoutForListAndLabel()
         {
-            IPlugin plugin = anmelden();
+            anmelden(); // the plugin's Initialize hands LLVorschau the host's data access
             string name = Kennung + " Liste";
             byte[] layout = { 1, 2, 3, 4 };
             int id = neu("INSERT INTO MOD_BERICHTE_DATASETS (NAME, TYP, BESCHREIBUNG, BERICHT) VALUES (@p0, 'Inventardetails', '', @p1)",
