@@ -3,21 +3,14 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using stPLS.Classes;
 using SCS = System.Configuration;
 using ZenraVo;
 using ZenraVo.CTR;
 using ZenraVo.BLL;
 using ZenraVo.DAL;
-using ZenraVo.DatabaseAccessLayer;
-using ZenraVo.DatabaseAccessLayer.Queries;
 using ZenraVo.ITF;
-using ZenraVo.ITF.Verwaltung;
 using ZenraVo.LIC;
 using ElnoNoIvLOG.Contract;
-using ZenraVo.SCP;
-using ZenraVo.ExceptionHandling.Component;
-using ZenraVo.Forms.statistics;
 
 
 
@@ -68,7 +61,7 @@ namespace ZenraVo.Forms.Verwaltung2.Wizards.Objekte
             // the casts on wizard.Pages.
             Pages.Add(new Startseite());
             Pages.Add(new StandortNeu());
-            Pages.Add(new AuswahlDefinition());
+            Pages.Add(new Objektumzug.AuswahlDefinition());
             Pages.Add(new AuswahlStandort());
             Pages.Add(new StandortAnlegen());
             Pages.Add(new Objektdetails());
