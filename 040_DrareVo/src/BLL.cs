@@ -865,7 +865,8 @@ namespace DrareVo
             // processing clears it.
             if (!hasRight(Inventar, true)) return;
 
-            if (lTabelle.Equals("TBL_INVENTAR_STANDORTE") && lAktion.StartsWith("SW"))
+            // A move between two persons is logged under TBL_INVENTAR_PERSONAL (as the history views read it).
+            if ((lTabelle.Equals("TBL_INVENTAR_STANDORTE") || lTabelle.Equals("TBL_INVENTAR_PERSONAL")) && lAktion.StartsWith("SW"))
             {
                 ZielKostenstelle = null;
                 // History values are ';'-separated, and only the first field, the ID, is used. For
