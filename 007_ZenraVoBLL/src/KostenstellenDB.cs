@@ -144,6 +144,15 @@ namespace ZenraVo.BLL
             return gruende.Count > 0 ? gruende[0] : null;
         }
 
+        /// <summary>Der Grund mit der ID, null wenn es keinen gibt.</summary>
+        public Grund GetGrund(int pID)
+        {
+            DataAccessParameterCollection param = new DataAccessParameterCollection();
+            param.Add("@ID", pID, SqlDbType.Int);
+            List<Grund> gruende = toGruende(dal.getDataTable("SELECT ID, Kennung, Bezeichnung FROM TBL_GRUENDE WHERE ID = @ID", param));
+            return gruende.Count > 0 ? gruende[0] : null;
+        }
+
         /// <summary>Die Gründe einer Kostenstelle als Tabelle (ID, Kennung, Bezeichnung).</summary>
         public DataTable GetGruende(int pKostenstelleID)
         {

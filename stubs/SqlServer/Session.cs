@@ -220,7 +220,7 @@ sealed class Session(TcpClient client, Options opt)
                 }
                 if (fmtonly) t.Sql = "SELECT * FROM (" + t.Sql + ") fmtonly LIMIT 0";
                 var res = Query(t.Sql, out var type, out long affected);
-                if (type == StatementType.Insert && t.Table != null) RememberIdentity(t.Table);
+                if (type == StatementType.Insert && t.Table != null && affected > 0) RememberIdentity(t.Table);
                 int cmd = type switch { StatementType.Select => SelectCmd, StatementType.Insert => InsertCmd, StatementType.Update => UpdateCmd, StatementType.Delete => DeleteCmd, _ => 0 };
                 if (res.Cols.Count > 0) { Emit(res, t, Enumerable.Range(0, res.Cols.Count)); if (type == StatementType.Select) affected = res.Rows.Count; }
                 rowCount = affected;
