@@ -26,6 +26,7 @@ namespace ZenleLix.UserControls
             Size = new System.Drawing.Size(598, 486);
             Banner.Title = "Erfassung";
             Banner.Subtitle = "Erfassen oder prüfen Sie die Einträge der dynamischen Liste.";
+            dgvEintraege.Name = "dgvEintraege";
             dgvEintraege.Dock = DockStyle.Fill;
             dgvEintraege.AutoGenerateColumns = false;
             Controls.Add(dgvEintraege);
