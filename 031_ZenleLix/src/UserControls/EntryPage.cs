@@ -105,6 +105,10 @@ namespace ZenleLix.UserControls
         {
             dgvEintraege.EndEdit();
             BindingContext[_eintraege].EndCurrentEdit();
+            // Committing takes in the grid's line for a new row too; left blank, it is no entry.
+            foreach (DataRow r in _eintraege.Select())
+                if (Array.TrueForAll(r.ItemArray, v => v == DBNull.Value || v.Equals(Status.offen.ToString())))
+                    _eintraege.Rows.Remove(r);
             _controller.Speichern(_eintraege);
         }
 

@@ -31,6 +31,10 @@ namespace ZenleLix.UserControls
             Size = new System.Drawing.Size(598, 486);
             Banner.Title = "Zuordnung";
             Banner.Subtitle = "Legen Sie fest, wie die Zeilen der Datei den Datensätzen zugeordnet werden.";
+            rbNummer.Name = "rbNummer";
+            rbFeld.Name = "rbFeld";
+            cbFeld.Name = "cbFeld";
+            nudSpalte.Name = "nudSpalte";
             rbNummer.Text = "über die Nummer";
             rbFeld.Text = "über das Feld";
             rbNummer.Checked = true;
