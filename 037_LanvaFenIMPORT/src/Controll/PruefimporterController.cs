@@ -15,12 +15,9 @@ using Microsoft.Win32;
 using ZenraVo.DAL;
 using System.Data.SqlClient;
 using LanvaFen.IMPORT.UserControll.Wizard;
-using LanvaFen.IMPORT.Classes;
-using LanvaFen.Component.Classes;
 using System.Data;
 using ZenraVo.BLL;
 using LanvaFen.IMPORT.BLL;
-using LanvaFen.BLL.Prueflauf;
 using System.Configuration;
 using System.Reflection;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using ZenraVo.DAL;
 using LanvaFen.IMPORT.Mapping;
-using LanvaFen.DTO;
 using LanvaFen.BLL;
 using LanvaFen.IMPORT.View;
 using LanvaFen.IMPORT.Properties;

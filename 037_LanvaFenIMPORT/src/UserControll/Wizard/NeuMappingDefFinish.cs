@@ -226,7 +226,7 @@ namespace LanvaFen.IMPORT.UserControll.Wizard
             this.dflDatum.FeldDefinitionID = 0;
             this.dflDatum.Maskiert = false;
             this.dflDatum.MaximaleBreite = false;
-            this.dflDatum.MaxLength = ((long)(450));
+            this.dflDatum.MaxLength = 450;
             this.dflDatum.Name = "dflDatum";
             this.dflDatum.Pflichtfeld = true;
             this.dflDatum.Regel = null;
@@ -256,7 +256,7 @@ namespace LanvaFen.IMPORT.UserControll.Wizard
             this.dflErsteller.FeldDefinitionID = 0;
             this.dflErsteller.Maskiert = false;
             this.dflErsteller.MaximaleBreite = false;
-            this.dflErsteller.MaxLength = ((long)(450));
+            this.dflErsteller.MaxLength = 450;
             this.dflErsteller.Name = "dflErsteller";
             this.dflErsteller.Pflichtfeld = true;
             this.dflErsteller.Regel = null;
@@ -299,7 +299,7 @@ namespace LanvaFen.IMPORT.UserControll.Wizard
             this.txtMappingDefName.FeldDefinitionID = 0;
             this.txtMappingDefName.Maskiert = false;
             this.txtMappingDefName.MaximaleBreite = false;
-            this.txtMappingDefName.MaxLength = ((long)(450));
+            this.txtMappingDefName.MaxLength = 450;
             this.txtMappingDefName.Name = "txtMappingDefName";
             this.txtMappingDefName.Pflichtfeld = true;
             this.txtMappingDefName.Regel = null;
@@ -329,7 +329,7 @@ namespace LanvaFen.IMPORT.UserControll.Wizard
             this.txtMappingDefSoftware.FeldDefinitionID = 0;
             this.txtMappingDefSoftware.Maskiert = false;
             this.txtMappingDefSoftware.MaximaleBreite = false;
-            this.txtMappingDefSoftware.MaxLength = ((long)(450));
+            this.txtMappingDefSoftware.MaxLength = 450;
             this.txtMappingDefSoftware.Name = "txtMappingDefSoftware";
             this.txtMappingDefSoftware.Pflichtfeld = true;
             this.txtMappingDefSoftware.Regel = null;

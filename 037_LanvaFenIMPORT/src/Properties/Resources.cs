@@ -1,0 +1,15 @@
+using System.Drawing;
+
+namespace LanvaFen.IMPORT.Properties
+{
+    /// <summary>
+    /// Stands in for the designer-made resource class of this library: the images its pages read.
+    /// The pictures themselves are not shipped, so each name gives a blank 16x16 placeholder.
+    /// </summary>
+    public class Resources
+    {
+        static Bitmap Blank() { return new Bitmap(16, 16); }
+
+        public static Bitmap f_folder { get { return Blank(); } }
+    }
+}
