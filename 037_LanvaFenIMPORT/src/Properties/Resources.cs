@@ -3,7 +3,7 @@ using System.Drawing;
 namespace LanvaFen.IMPORT.Properties
 {
     /// <summary>
-    /// Stands in for the designer-made resource class of this library: the images its pages read.
+    /// Stands in for the designer-made resource class of this library: the images its pages and its start-page tile read.
     /// The pictures themselves are not shipped, so each name gives a blank 16x16 placeholder.
     /// </summary>
     public class Resources
@@ -11,5 +11,7 @@ namespace LanvaFen.IMPORT.Properties
         static Bitmap Blank() { return new Bitmap(16, 16); }
 
         public static Bitmap f_folder { get { return Blank(); } }
+        public static Bitmap mod_Pruefimporter { get { return Blank(); } }
+        public static Bitmap mod_Pruefimporter_Hover { get { return Blank(); } }
     }
 }
