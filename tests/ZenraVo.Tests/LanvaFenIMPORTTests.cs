@@ -118,5 +118,15 @@ namespace ZenraVo.Tests
             Assert.Equal("True", werte.Rows[0]["Wert"]);
             Assert.Equal(2, Convert.ToInt32(dal.getScalar("SELECT COUNT(*) FROM TBL_PRUEFUNG_REL_IMPORT_PRUEFUNGEN r WHERE r.PruefungID IN (" + pruefungen.Rows[0]["ID"] + ", " + pruefungen.Rows[1]["ID"] + ")", new DataAccessParameterCollection())));
         }
+
+        [Fact]
+        public void CsvWithHeaderKeepsQuotedDelimiterInItsValue()
+        {
+            string csv = Path.GetTempFileName();
+            File.WriteAllLines(csv, new[] { "\"Nr\";\"Wert\"", "\"a;b\";'x'", "c;d" });
+            DataTable t = new LanvaFen.IMPORT.BLL.logic.ReadCSV(csv, ';', true).read();
+            Assert.Equal(new[] { "Nr", "Wert" }, new[] { t.Columns[0].ColumnName, t.Columns[1].ColumnName });
+            Assert.Equal(new object[] { "a;b", "x", "c", "d" }, new[] { t.Rows[0][0], t.Rows[0][1], t.Rows[1][0], t.Rows[1][1] });
+        }
     }
 }
