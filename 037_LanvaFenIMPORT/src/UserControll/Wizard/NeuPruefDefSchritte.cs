@@ -21,7 +21,6 @@ namespace LanvaFen.IMPORT.UserControll.Wizard
     public class NeuPruefDefSchritte : InternalWizardPage, IPruefimporterView
     {
         private IPruefimporterModel _model;
-        private IPruefimporterController _controller;
 
         private DataGridView grdPruefschritte;
         private ContextMenuStrip cmnuPruefschritte;
@@ -128,7 +127,6 @@ namespace LanvaFen.IMPORT.UserControll.Wizard
 
         void IPruefimporterView.LinkMVC(IPruefimporterController controller, IPruefimporterModel model)
         {
-            _controller = controller;
             _model = model;
             model.addObserver(this, this.Name);
         }
