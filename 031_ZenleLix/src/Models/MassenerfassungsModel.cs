@@ -116,8 +116,7 @@ namespace ZenleLix.Models
 
         /// <summary>
         /// Inserts every open row in one transaction and marks it saved; an open row without a
-        /// record, or a failure, saves nothing and leaves the rows open. With FeldwertAktualisieren the records' field values in
-        /// NeueFeldwertEintraege are written afterwards.
+        /// record, or a failure, saves nothing and leaves the rows open.
         /// </summary>
         public void save(DataTable pValues)
         {
@@ -164,35 +163,7 @@ namespace ZenleLix.Models
                 GlobalData.DAL.EndTransaction(ta, false);
                 _errorMessage = "Die Daten konnten nicht gespeichert werden:" + Environment.NewLine + e.Message;
             }
-            if (_savingSuccessful && FeldwertAktualisieren)
-                feldwerteAktualisieren();
             NotifyObservers();
-        }
-
-        private void feldwerteAktualisieren()
-        {
-            FeldwertUpdateSuccessfull = false;
-            try
-            {
-                DataAccessParameterCollection p = new DataAccessParameterCollection();
-                p.Add("@CODEFLAG", GlobalData.Feldwert_CODEFLAG, SqlDbType.NVarChar);
-                int feldID = Convert.ToInt32(GlobalData.DAL.getScalar("SELECT ID FROM TBL_FELDDEFINITIONEN WHERE CodeFlag = @CODEFLAG", p));
-                foreach (KeyValuePair<string, int> eintrag in NeueFeldwertEintraege)
-                {
-                    p = new DataAccessParameterCollection();
-                    p.Add("@ID", eintrag.Value, SqlDbType.Int);
-                    p.Add("@FELDID", feldID, SqlDbType.Int);
-                    p.Add("@WERT", eintrag.Key, SqlDbType.NVarChar);
-                    string wo = " WHERE " + _datenSpalte + " = @ID AND FeldDefinitionenID = @FELDID";
-                    if (GlobalData.DAL.ExecuteNonQuery("UPDATE " + _datenTabelle + " SET Wert = @WERT" + wo, p) == 0)
-                        GlobalData.DAL.ExecuteNonQuery("INSERT INTO " + _datenTabelle + " (" + _datenSpalte + ", FeldDefinitionenID, Wert) VALUES (@ID, @FELDID, @WERT)", p);
-                }
-                FeldwertUpdateSuccessfull = true;
-            }
-            catch (Exception e)
-            {
-                _errorMessage = "Die Feldwerte konnten nicht aktualisiert werden:" + Environment.NewLine + e.Message;
-            }
         }
 
         private static string quote(string pName)
@@ -217,6 +188,7 @@ namespace ZenleLix.Models
                 view.Update(this);
         }
 
+        // The field-value update that FinalPage reports: no page of the first commit asks for one.
         public bool FeldwertAktualisieren { get; set; }
         public Dictionary<string, int> NeueFeldwertEintraege { get; set; }
         public bool FeldwertUpdateSuccessfull { get; set; }
