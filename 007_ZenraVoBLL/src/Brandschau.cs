@@ -210,12 +210,12 @@ namespace ZenraVo.BLL
         }
 
         /// <summary>Wie InsertDefinition, mit dem Intervall (Minuten).</summary>
-        public BrandschauDefinition InsertDefinition(int pObjektID, string pHinweise, Benutzer pBenutzer, bool pStellungnahme, int pIntervall)
+        public BrandschauDefinition InsertDefinition(int pObjektID, string pHinweise, Benutzer pBenutzer, bool pStellungnahme, int? pIntervall)
         {
             return AlterIntervall_OnBrandschaudefinition(InsertDefinition(pObjektID, pHinweise, pBenutzer, pStellungnahme).ID, pIntervall);
         }
 
-        public BrandschauDefinition AlterIntervall_OnBrandschaudefinition(int pID, int pIntervall)
+        public BrandschauDefinition AlterIntervall_OnBrandschaudefinition(int pID, int? pIntervall)
         {
             DataAccessParameterCollection param = new DataAccessParameterCollection();
             param.Add("@ID", pID, SqlDbType.Int);

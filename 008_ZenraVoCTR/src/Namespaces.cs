@@ -2,7 +2,6 @@
 // A namespace exists in an assembly only through a type, so each holds one empty marker class.
 namespace ZenraVo.CTR.UI.Modules { internal static class NamespaceMarker { } }
 namespace ZenraVo.CTR.validation { internal static class NamespaceMarker { } }
-namespace ZenraVo.CTR.Entnahme { internal static class NamespaceMarker { } }
 namespace ZenraVo.CTR.Export { internal static class NamespaceMarker { } }
 namespace ZenraVo.CTR.Classes { internal static class NamespaceMarker { } }
 namespace ZenraVo.CTR.Berichte.Configuration { internal static class NamespaceMarker { } }

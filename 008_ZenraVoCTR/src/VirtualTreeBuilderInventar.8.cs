@@ -14,9 +14,9 @@ namespace ZenraVo.CTR
             ALT = 3,
             // The forms name the same views under other names; views without a case of their own
             // in SetColumns (Modell ... Column) fall back to the grouped view there.
-            Inventar = 0, Invent_Standort = 0, Standardsicht = 0,
-            Inventarnummer = 1, Liste = 1, list = 1, FLAT = 1,
-            Lager = 2, Lagerbestand = 2, Lagermenge = 2,
+            Inventar = 0, Invent_Standort = 0, Standardsicht = 0, Standorte = 0,
+            Inventarnummer = 1, Liste = 1, list = 1, FLAT = 1, StandorteFLACH = 1,
+            Lager = 2, Lagerbestand = 2, Lagermenge = 2, Gesamt = 2,
             Modell = 4, InventarNachAbteilung = 5, Anfaellig = 6, ExterneLagerdaten = 7, Beladung = 8, Column = 9,
 		}
 		

@@ -90,7 +90,7 @@ namespace ZenraVo.Forms.Main
             this.Text = GlobalData.ApplicationName + " - " + GlobalData.CurrentUser.ToString();
             tsmiVerwaltung.Visible = GlobalData.UserRights.hasObjectRight("Function", "open", "showAdministration");
             newIntro();
-            openStartmodul(GlobalData.CurrentUser.StartModul);
+            openStartmodul(GlobalData.CurrentUser.Startmodul);
 
             letzteEingabe = DateTime.Now;
             tmAutoLogout.Enabled = true;

@@ -196,7 +196,25 @@ namespace ZenraVo.CTR.Filter
             wgTree.Warengruppen = pWarengruppen;
         }
 
-        public WarengruppeDictionary SelectedWarengruppen { get { return selectedWarengruppen; } }
+        public WarengruppeDictionary SelectedWarengruppen
+        {
+            get { return selectedWarengruppen; }
+            set
+            {
+                selectedWarengruppen = value ?? new WarengruppeDictionary();
+                haken(wgTree.Nodes);
+            }
+        }
+
+        private void haken(TreeNodeCollection pNodes)
+        {
+            foreach (TreeNode node in pNodes)
+            {
+                Warengruppe wg = node.Tag as Warengruppe;
+                node.Checked = wg != null && selectedWarengruppen.Contains(wg.ID);
+                haken(node.Nodes);
+            }
+        }
 
         public Warengruppe[] SelectedWarengruppenSorted { get { return sortiert<Warengruppe>(selectedWarengruppen); } }
 
@@ -252,7 +270,15 @@ namespace ZenraVo.CTR.Filter
             fuelle(tree, kostenstellen, userRights, pFilter, k => selectedKostenstellen.Contains(((Kostenstelle)k).ID));
         }
 
-        public KostenstelleDictionary SelectedKostenstellen { get { return selectedKostenstellen; } }
+        public KostenstelleDictionary SelectedKostenstellen
+        {
+            get { return selectedKostenstellen; }
+            set
+            {
+                selectedKostenstellen = value ?? new KostenstelleDictionary();
+                fill(txtFilter.Text.Trim());
+            }
+        }
 
         public Kostenstelle[] SelectedKostenstellenSorted { get { return sortiert<Kostenstelle>(selectedKostenstellen); } }
 
