@@ -142,7 +142,9 @@ namespace ZenraVo.Forms.Login
         private delegate void HideSplashFormDelegate();
         private void HideSplashForm()
         {
-            if (GlobalData.splash == null || !GlobalData.splash.InvokeRequired)
+            // Once the splash is hidden its thread ends and its handle is gone; .NET then answers
+            // InvokeRequired with false, Mono (by thread alone) with true, so the handle is asked too.
+            if (GlobalData.splash == null || !GlobalData.splash.IsHandleCreated || !GlobalData.splash.InvokeRequired)
             {
                 if (GlobalData.splash != null)
                 {
@@ -172,7 +174,9 @@ namespace ZenraVo.Forms.Login
         private delegate void ShowSplashFormDelegate();
         private void ShowSplashForm()
         {
-            if (GlobalData.splash == null || !GlobalData.splash.InvokeRequired)
+            // Once the splash is hidden its thread ends and its handle is gone; .NET then answers
+            // InvokeRequired with false, Mono (by thread alone) with true, so the handle is asked too.
+            if (GlobalData.splash == null || !GlobalData.splash.IsHandleCreated || !GlobalData.splash.InvokeRequired)
             {
                 if (GlobalData.splash != null)
                 {
