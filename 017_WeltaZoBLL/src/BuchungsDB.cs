@@ -500,6 +500,8 @@ namespace WeltaZo.BLL
             dtbuchungspositionen = Dal.getDataTable(BuchungspositionenSql, dpc);
 
             dpc.Add("@BuchungsTypID",BuchungsTypID,SqlDbType.Int);
+            dpc.Add("@DTVON", dtVon.Date, SqlDbType.DateTime);
+            dpc.Add("@DTBIS", dtBis, SqlDbType.DateTime);
             dtbuchungen = Dal.getDataTable(BuchungenSql, dpc);
            
             dtbuchungen.TableName = "bTBL_Buchungen";
