@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Infralution.Controls.VirtualTree;
 using ZenraVo.BLL;
-using ZenraVo.ExceptionFilter;
+// using ZenraVo.ExceptionFilter; (no such namespace in the project, and nothing here needs it)
 using ZenraVo.ITF;
 
 namespace WeltaZo.Controls

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using GarbeRa;
 using WeifenLuo.WinFormsUI.Docking;
 using System;
-using WeltaZoBLL;
+using WeltaZo.BLL;
 using Infralution.Controls.VirtualTree;
 using ZenraVo.CTR.Filter;
 using ZenraVo.CTR;
