@@ -31,8 +31,8 @@ namespace WeltaZo.Verwaltung
             SplitContainer sc = new SplitContainer();
             sc.Dock = DockStyle.Fill;
             sc.Orientation = Orientation.Horizontal;
-            init(lvFirmen, "Firmennummer", "Name");
-            init(lvPreise, "Buchungstyp", "Warengruppe", "Preis");
+            init(lvFirmen, "lvFirmen", "Firmennummer", "Name");
+            init(lvPreise, "lvPreise", "Buchungstyp", "Warengruppe", "Preis");
             lvFirmen.SelectedIndexChanged += delegate { ladePreise(); };
             lvFirmen.MouseDoubleClick += delegate { firmaAendern(); };
             sc.Panel1.Controls.Add(lvFirmen);
@@ -41,8 +41,9 @@ namespace WeltaZo.Verwaltung
             Controls.Add(ts);
         }
 
-        private static void init(ListView lv, params string[] spalten)
+        private static void init(ListView lv, string name, params string[] spalten)
         {
+            lv.Name = name;
             lv.Dock = DockStyle.Fill;
             lv.View = View.Details;
             lv.FullRowSelect = true;
