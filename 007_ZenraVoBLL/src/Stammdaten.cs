@@ -211,6 +211,7 @@ namespace ZenraVo.BLL
         }
 
         public Inventar Inventar { get { return inventar; } }
+        public int PersonalID { get { return personalID; } }
         public decimal Menge { get { return menge; } }
     }
 
