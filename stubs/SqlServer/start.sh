@@ -38,7 +38,12 @@ if ! as_pg "$PGBIN/pg_ctl" -D "$PGDIR/data" status >/dev/null 2>&1; then
     -o "-p $PGPORT -k $PGDIR -c listen_addresses=''" start >/dev/null
 fi
 
-[ -n "$ZENRAVO_RESET" ] && psql_db postgres -c "drop database if exists \"$DB\" with (force)"
+if [ -n "$ZENRAVO_RESET" ]; then
+  # the stand-in keeps type information of the old database: it starts anew below
+  [ -f "$PGDIR/sqlserver.pid" ] && kill "$(cat "$PGDIR/sqlserver.pid")" 2>/dev/null
+  for i in $(seq 1 20); do port_open "$SQLPORT" || break; sleep 0.5; done
+  psql_db postgres -c "drop database if exists \"$DB\" with (force)"
+fi
 if ! psql_db postgres -tAc "select 1 from pg_database where datname = '$DB'" | grep -q 1; then
   psql_db postgres -c "create database \"$DB\""
   psql_db "$DB" < "$HERE/setup.sql"
