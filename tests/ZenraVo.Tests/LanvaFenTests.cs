@@ -1,12 +1,16 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
-using System.Data;
+using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using LanvaFen.BLL;
 using Xunit;
 using ZenraVo.BLL;
+using ZenraVo.CTR;
 using ZenraVo.DAL;
 using ZenraVo.Database;
 using ZenraVo.ITF;
@@ -14,117 +18,168 @@ using ZenraVo.ITF;
 namespace ZenraVo.Tests
 {
     /// <summary>
-    /// 034 LanvaFen, "Prüftermine", as the program joins it: a logged-in user, PluginServices loads
-    /// the plugin from bin/Plugins with a licence that lists it; then the admin area its
-    /// verwaltungXML names and the inventory tab (invExt). Needs the database stand-in.
+    /// 034 LanvaFen, "Prüftermine", as the program joins it behind its licence check: a user logged
+    /// in who may open the department, the product group and the inspection definition, the main
+    /// form's services, PluginServices loading bin/Plugins/ElnoNoIvCTRLanvaFen.dll for a licence that
+    /// lists it. Then the admin area, the inventory tab, an inspection run and the overview. Needs
+    /// the database stand-in.
     /// </summary>
     public class LanvaFenTests
     {
-        private const string Verbindung = "Server=127.0.0.1,1433;Database=ZenraVo;User ID=zenravo;Password=zenravo";
-        private static readonly string Kennung = "p034." + DateTime.Now.Ticks;
+        static DataAccessSQLClient dal;
+        static string Sql(string sql) { return dal.getScalar(sql, new DataAccessParameterCollection()); }
+        static int Id(string sql) { return Convert.ToInt32(Sql(sql + " SELECT SCOPE_IDENTITY()")); }
 
-        private static DataAccessSQLClient dal { get { return GlobalData.DB.DAL; } }
-
-        private static int neu(string insert, string name)
+        static IEnumerable<Control> alle(Control c)
         {
-            DataAccessParameterCollection p = new DataAccessParameterCollection();
-            p.Add("@NAME", name, SqlDbType.VarChar);
-            return Convert.ToInt32(dal.getScalar(insert, p));
+            foreach (Control k in c.Controls) { yield return k; foreach (Control e in alle(k)) yield return e; }
+        }
+
+        static object get(object o, string name)
+        {
+            Type t = o.GetType();
+            PropertyInfo p = t.GetProperty(name);
+            if (p != null) return p.GetValue(o, null);
+            return t.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
 
         /// <summary>
-        /// An item in a new product group with a definition of two steps (the first a measured value
-        /// from 1 to 5), assigned to the group with a yearly time trigger; returns the item's ID.
+        /// An item (named n) in a new product group with a definition of two steps, yes/no and a
+        /// measured value from 1 to 5 with the fault text "Riss", assigned to the group with a yearly
+        /// time trigger; the user logged in; the plugin loaded.
         /// </summary>
-        private static int anlegen()
+        static IPlugin plugin(out string n, out int inventar, out PruefDefinition definition)
         {
-            GlobalData.DBServer = GlobalData.DB = new DB(Verbindung, "SqlClient");
-            int abt = neu("INSERT INTO TBL_ABTEILUNGEN (Name) OUTPUT INSERTED.ID VALUES (@NAME)", Kennung);
-            int wg = neu("INSERT INTO TBL_WARENGRUPPEN (Name) OUTPUT INSERTED.ID VALUES (@NAME)", Kennung);
-            int inv = neu("INSERT INTO TBL_INVENTAR (Inventarnummer, Bezeichnung, AbteilungsID, WarengruppenID) OUTPUT INSERTED.ID VALUES (@NAME, @NAME, " + abt + ", " + wg + ")", Kennung);
+            n = "pr" + DateTime.Now.Ticks % 100000000;
+            GlobalData.DBServer = GlobalData.DB = new DB(Environment.GetEnvironmentVariable("ZENRAVO_CONNECTION") ?? DatabaseTests.Connection, "SqlClient");
+            dal = GlobalData.DB.DAL;
+            GlobalData.CultureInfo = new CultureInfo("de-DE");
+            GlobalData.Feldformat = new Feldformat(dal, Color.White, Color.White, Color.White);
+            int abt = Id("INSERT INTO TBL_ABTEILUNGEN (Name) VALUES ('" + n + "');");
+            int wg = Id("INSERT INTO TBL_WARENGRUPPEN (Name) VALUES ('" + n + "');");
+            inventar = Id("INSERT INTO TBL_INVENTAR (Inventarnummer, Bezeichnung, AbteilungsID, WarengruppenID) VALUES ('" + n + "', '" + n + "', " + abt + ", " + wg + ");");
+            // GetDefinition reads only the cache once GetAlleDefinitionen has filled it (as 035's tests).
+            Global.dtPruefdefinitionen = null;
+            Global.dtPruefdefinitionenSchritte = null;
             PruefDefinitionDB db = new PruefDefinitionDB(dal);
-            int pd = db.AddPruefDefinition(Kennung, "DIN", DateTime.Today.AddYears(-2), null, true);
-            db.AddPruefSchrittToPruefDefinition_Schritte(pd, db.AddPruefSchritt("Zweiter", "b", 0, null, null), 2, "Sicht", false);
-            db.AddPruefSchrittToPruefDefinition_Schritte(pd, db.AddPruefSchritt("Erster", "a", 2, "1", "5"), 1, "Sicht", false);
+            int pd = db.AddPruefDefinition(n, "DIN", DateTime.Today.AddYears(-2), null, true);
+            int messwert = db.AddPruefSchritt("Messwert", "a", 2, "1", "5");
+            db.AddPruefSchrittToPruefDefinition_Schritte(pd, messwert, 1, "Sicht", false);
+            db.AddPruefSchrittToPruefDefinition_Schritte(pd, db.AddPruefSchritt("Sichtprüfung", "b", 0, null, null), 2, "Sicht", false);
+            PruefungDB pruefungen = new PruefungDB(dal, null);
+            pruefungen.addFehlertextToPruefschritt(messwert, pruefungen.addFehlertext("Riss"));
             int? relation = db.AddPruefDefinitionToWarenGruppe(pd, wg, true, 1);
-            db.AddOrUpdateTriggerwert(relation, new PruefungDB(dal, null).GetTriggerTypenDict()["ZEITINTERVALL"].Id, null, "Jährlich", null, "P1Y", "P1M", null, false, 1);
-            return inv;
-        }
+            db.AddOrUpdateTriggerwert(relation, pruefungen.GetTriggerTypenDict()["ZEITINTERVALL"].Id, null, "Jährlich", null, "P1Y", "P1M", null, false, 1);
+            definition = db.GetDefinition(pd);
 
-        private static IPlugin anmelden()
-        {
-            string login = Kennung + Guid.NewGuid().ToString("N");
-            int benutzer = neu("INSERT INTO TBL_BENUTZER (LoginAccount, Vorname, Nachname, Password) OUTPUT INSERTED.ID VALUES (@NAME, 'Erika', 'Muster', '')", login);
-            GlobalData.CurrentUser = new Benutzer(benutzer, "Erika", "Muster", login, null, false, null, 0);
+            // the logged-in user, who may open the department, the product group and the definition
+            int benutzer = Id("INSERT INTO TBL_BENUTZER (LoginAccount, Vorname, Nachname) VALUES ('" + n + "', 'Erika', 'Muster');");
+            string r = Sql("SELECT ID FROM TBL_RECHTE WHERE CodeKey = 'open'") ?? Id("INSERT INTO TBL_RECHTE (Name, CodeKey) VALUES ('open', 'open');").ToString();
+            int gr = Id("INSERT INTO TBL_GRUPPEN (Name) VALUES ('" + n + "');");
+            Sql("INSERT INTO TBL_BENUTZER_GRUPPEN (BenutzerID, GruppenID) VALUES (" + benutzer + ", " + gr + ")");
+            foreach (KeyValuePair<string, int> recht in new Dictionary<string, int> { { "ZenraVo.BLL.Abteilung", abt }, { "ZenraVo.BLL.Warengruppe", wg }, { "Pruefdefinitionen", pd } })
+            {
+                string rt = Sql("SELECT ID FROM TBL_RECHTETYPEN WHERE CodeKey = '" + recht.Key + "'") ?? Id("INSERT INTO TBL_RECHTETYPEN (Name, CodeKey) VALUES ('" + recht.Key + "', '" + recht.Key + "');").ToString();
+                int be = Id("INSERT INTO TBL_BERECHTIGUNGEN (RechteTypID, RechteID, ObjektID) VALUES (" + rt + ", " + r + ", '" + recht.Value + "');");
+                Sql("INSERT INTO TBL_GRUPPEN_BERECHTIGUNGEN (GruppenID, BerechtigungsID) VALUES (" + gr + ", " + be + ")");
+            }
+            GlobalData.CurrentUser = new Benutzer(benutzer, "Erika", "Muster", n, null, false, null, 0);
             GlobalData.SetUserRights();
 
+            // the main form's services, then the plugin
+            foreach (Type t in new[] { typeof(ElnoNoIvContent.Contract.IContentManager), typeof(ElnoNoIvLOG.Contract.ILogService), typeof(HuDIvRessourceManager.Contract.IResourceManager) })
+                GlobalData.ServiceContainer.RemoveService(t);
+            new Forms.Main.Main();
             PluginServices services = new PluginServices();
-            string bin = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "bin"));
-            services.AddPlugin(Path.Combine(bin, "Plugins", "ElnoNoIvCTRLanvaFen.dll"), new List<object> { new LIC.Plugin("LanvaFen", "1.0") });
-            return services.AvailablePlugins.Cast<Types.AvailablePlugin>().Single(p => p.Instance.CodeKey == "LanvaFen").Instance;
-        }
-
-        private static IEnumerable<Control> alle(Control c)
-        {
-            foreach (Control k in c.Controls) { yield return k; foreach (Control e in alle(k)) yield return e; }
+            // the master data as the program loads it after the login
+            services.RefreshAbteilungen(true);
+            services.RefreshWarengruppen(true);
+            string plugins = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "bin", "Plugins");
+            services.AddPlugin(Path.Combine(plugins, "ElnoNoIvCTRLanvaFen.dll"), new List<object> { new LIC.Plugin("LanvaFen", "1.0") });
+            foreach (Types.AvailablePlugin p in services.AvailablePlugins)
+                if (p.Instance.CodeKey == "LanvaFen") return p.Instance;
+            return null;
         }
 
         [Fact]
         public void Admin_ListsTheDefinitionsAndTheStepsOfTheChosenOne()
         {
-            anlegen();
-            IPlugin plugin = anmelden();
+            IPlugin p = plugin(out string n, out _, out _);
             // as the admin window does: the control named in verwaltungXML, then setDAL
-            string name = plugin.verwaltungXML.DocumentElement.ChildNodes.Cast<System.Xml.XmlNode>()
-                .First(n => n.Attributes["control"].Value.EndsWith(".Pruefdefinitionen")).Attributes["control"].Value;
+            string name = p.verwaltungXML.DocumentElement.ChildNodes.Cast<System.Xml.XmlNode>()
+                .Select(k => k.Attributes["control"].Value).Single(c => c.EndsWith(".Pruefdefinitionen"));
             using (Form form = new Form())
             {
-                Control admin = (Control)plugin.GetType().Assembly.CreateInstance(name);
+                Control admin = (Control)p.GetType().Assembly.CreateInstance(name);
                 admin.GetType().GetMethod("setDAL").Invoke(admin, new object[] { dal });
                 form.Controls.Add(admin);
                 form.Show();
                 ListView definitionen = (ListView)admin.Controls.Find("lvPruefDef", true)[0];
-                ListViewItem eigene = definitionen.Items.Cast<ListViewItem>().Single(i => i.Text == Kennung);
-                eigene.Selected = true;
+                definitionen.Items.Cast<ListViewItem>().Single(i => i.Text == n).Selected = true;
                 ListView schritte = (ListView)admin.Controls.Find("lvPruefSchritte", true)[0];
-                Assert.Equal(new[] { "Erster", "Zweiter" }, schritte.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
+                Assert.Equal(new[] { "Messwert", "Sichtprüfung" }, schritte.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
             }
         }
 
         [Fact]
         public void InventoryTab_ShowsTheOverdueDefinitionOfTheItem()
         {
-            int inv = anlegen();
-            IPlugin plugin = anmelden();
-            InventarExtension tab = plugin.invExt;
+            IPlugin p = plugin(out string n, out int inventar, out _);
+            InventarExtension tab = p.invExt;
             tab.SetDAL(dal);
-            tab.SetInventar(new InventarDB(dal, GlobalData.UserRights).getInventar(inv));
+            tab.SetInventar(new InventarDB(dal, GlobalData.UserRights).getInventar(inventar));
             Assert.True(tab.Sichtbar());
             using (Form form = new Form())
             {
                 form.Controls.Add(tab);
                 form.Show();
                 ListView anstehend = (ListView)tab.Controls.Find("lvAnstehend", true)[0];
-                ListViewItem eigene = anstehend.Items.Cast<ListViewItem>().Single(i => ((LanvaFen.BLL.Pruefung)i.Tag).PruefDefinition.Beschreibung == Kennung);
-                Assert.Equal("Name: Jährlich", eigene.Text);
-                Assert.Equal(1, ((LanvaFen.Controls.Details.InventarPruefungen)tab).AnzahlAnstehenderPruefungen);
+                ListViewItem eigene = anstehend.Items.Cast<ListViewItem>().Single(i => ((Pruefung)i.Tag).PruefDefinition.Beschreibung == n);
+                Assert.Equal("Überfällig", eigene.SubItems[eigene.SubItems.Count - 1].Text);
+                Assert.Equal(1, get(tab, "AnzahlAnstehenderPruefungen"));
             }
         }
 
         [Fact]
-        public void InspectionStep_MeasuredValueIsInOrderOnlyWithinItsRange()
+        public void Inspection_SavesItsValuesAndTheFaultTextOfAStepOutOfRange()
         {
-            anlegen();
-            anmelden();
-            PruefDefinition definition = new PruefDefinitionDB(dal).GetAlleDefinitionen().Values.Cast<PruefDefinition>().Single(d => d.Beschreibung == Kennung);
-            using (var gruppe = new LanvaFen.Controls.Pruefung.PruefungsSchrittGruppe(definition, "Sicht"))
+            IPlugin p = plugin(out _, out int inventar, out PruefDefinition definition);
+            Type formTyp = p.GetType().Assembly.GetType("LanvaFen.Controls.Pruefung.Pruefung");
+            using (Form form = (Form)Activator.CreateInstance(formTyp, new InventarDB(dal, GlobalData.UserRights).getInventar(inventar), definition, false))
             {
-                var messwert = gruppe.Pruefungen.OfType<LanvaFen.Controls.Pruefung.PruefungsSchrittMinMax2>().Single();
-                messwert.bindValue("4");
-                Assert.True(messwert.Bearbeitet && messwert.InOrdnung);
-                messwert.bindValue("6");
-                Assert.False(messwert.InOrdnung);
-                Assert.False(gruppe.Pruefungen.OfType<LanvaFen.Controls.Pruefung.PruefungsSchrittJaNein2>().Single().Bearbeitet);
+                form.Show();
+                alle(form).OfType<RadioButton>().First(r => r.Text == "Ja").Checked = true;
+                Control messwert = alle(form).First(c => c.GetType().Name == "PruefungsSchrittMinMax2");
+                alle(messwert).OfType<TextBox>().First(t => !t.Multiline).Text = "7";
+                Assert.False((bool)get(messwert, "InOrdnung"));
+                CheckedListBox fehler = alle(messwert).OfType<CheckedListBox>().Single();
+                Assert.Equal("Riss", fehler.Items[0].ToString());
+                fehler.SetItemChecked(0, true);
+                ((ToolStripButton)get(form, "tsbtnSave")).PerformClick();
+
+                int id = int.Parse(form.Name.Substring(2));
+                int schritt = definition.PruefSchritte.ValuesSorted[0].ID;
+                Assert.Equal("7", Sql("SELECT Wert FROM TBL_PRUEFWERTE WHERE PruefungsID = " + id + " AND SchrittID = " + schritt));
+                Assert.Equal("True", Sql("SELECT Wert FROM TBL_PRUEFWERTE WHERE PruefungsID = " + id + " AND SchrittID <> " + schritt));
+                Assert.Equal("Riss", new PruefungDB(dal, null).getFehlerTexteEingesetzt(id, schritt).Rows[0]["Fehlertext"]);
+                // every step answered: the inspection can be closed
+                Assert.True(((ToolStripButton)get(form, "tsbtnAbschluss")).Enabled);
+            }
+        }
+
+        [Fact]
+        public void Overview_ListsTheItemWithItsDueInspection()
+        {
+            IPlugin p = plugin(out string n, out int inventar, out _);
+            using (Form overview = p.Form)
+            {
+                overview.Show();
+                VirtualTree tree = alle(overview).OfType<VirtualTree>().First();
+                // the list is filled in the background
+                Func<bool> gelistet = () => tree.DataSource is System.Data.DataView
+                    && ((System.Data.DataView)tree.DataSource).Cast<System.Data.DataRowView>().Any(r => Convert.ToInt32(r["ID"]) == inventar);
+                for (int i = 0; i < 200 && !gelistet(); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                Assert.True(gelistet());
             }
         }
     }
