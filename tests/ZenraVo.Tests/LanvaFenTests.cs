@@ -46,7 +46,7 @@ namespace ZenraVo.Tests
         /// <summary>
         /// An item (named n) in a new product group with a definition of two steps, yes/no and a
         /// measured value from 1 to 5 with the fault text "Riss", assigned to the group with a yearly
-        /// time trigger; the user logged in; the plugin loaded.
+        /// time trigger that affects the item's readiness; the user logged in; the plugin loaded.
         /// </summary>
         static IPlugin plugin(out string n, out int inventar, out PruefDefinition definition)
         {
@@ -55,6 +55,10 @@ namespace ZenraVo.Tests
             dal = GlobalData.DB.DAL;
             GlobalData.CultureInfo = new CultureInfo("de-DE");
             GlobalData.Feldformat = new Feldformat(dal, Color.White, Color.White, Color.White);
+            // the readiness states a closed inspection sets on the item
+            foreach (string status in new[] { "EINSATZBEREIT", "NICHTEINSATZBEREIT" })
+                if (Sql("SELECT ID FROM TBL_STATUS WHERE CodeFlag = '" + status + "'") == null)
+                    Id("INSERT INTO TBL_STATUS (Status, CodeFlag) VALUES ('" + status.ToLower() + "', '" + status + "');");
             int abt = Id("INSERT INTO TBL_ABTEILUNGEN (Name) VALUES ('" + n + "');");
             int wg = Id("INSERT INTO TBL_WARENGRUPPEN (Name) VALUES ('" + n + "');");
             inventar = Id("INSERT INTO TBL_INVENTAR (Inventarnummer, Bezeichnung, AbteilungsID, WarengruppenID) VALUES ('" + n + "', '" + n + "', " + abt + ", " + wg + ");");
@@ -164,6 +168,40 @@ namespace ZenraVo.Tests
                 Assert.Equal("Riss", new PruefungDB(dal, null).getFehlerTexteEingesetzt(id, schritt).Rows[0]["Fehlertext"]);
                 // every step answered: the inspection can be closed
                 Assert.True(((ToolStripButton)get(form, "tsbtnAbschluss")).Enabled);
+            }
+        }
+
+        [Fact]
+        public void Inspection_ClosedInOrderIsDueAgainAfterItsInterval()
+        {
+            IPlugin p = plugin(out _, out int inventar, out PruefDefinition definition);
+            Type formTyp = p.GetType().Assembly.GetType("LanvaFen.Controls.Pruefung.Pruefung");
+            using (Form form = (Form)Activator.CreateInstance(formTyp, new InventarDB(dal, GlobalData.UserRights).getInventar(inventar), definition, false))
+            {
+                form.Show();
+                alle(form).OfType<RadioButton>().First(r => r.Text == "Ja").Checked = true;
+                Control messwert = alle(form).First(c => c.GetType().Name == "PruefungsSchrittMinMax2");
+                alle(messwert).OfType<TextBox>().First(t => !t.Multiline).Text = "3";
+                // the closing dialog is modal: a timer confirms it as the user would
+                Timer bestaetigen = new Timer { Interval = 200 };
+                bestaetigen.Tick += delegate
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                        if (f.GetType().Name == "PruefungAbschluss")
+                        {
+                            bestaetigen.Stop();
+                            ((Button)f.Controls.Find("btnAbschluss", true)[0]).PerformClick();
+                        }
+                };
+                bestaetigen.Start();
+                ((ToolStripButton)get(form, "tsbtnAbschluss")).PerformClick();
+                bestaetigen.Dispose();
+
+                Pruefung pruefung = new PruefungDB(dal, null).GetPruefung(((Pruefung)get(form, "pruefung")).ID);
+                Assert.Equal(Pruefung.Status.Abgeschlossen_OK, pruefung.MyStatus);
+                Assert.Equal(DateTime.Today.AddYears(1), pruefung.NaechsterPrueftermin.Value.Date);
+                // the definition affects the item's readiness in its product group: passed makes it ready
+                Assert.Equal(Sql("SELECT ID FROM TBL_STATUS WHERE CodeFlag = 'EINSATZBEREIT'"), Sql("SELECT Status FROM TBL_INVENTAR WHERE ID = " + inventar));
             }
         }
 
