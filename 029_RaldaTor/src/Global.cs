@@ -11,7 +11,6 @@ using System.Linq;
 using GarbeRa;
 using ZenraVo.BLL;
 
-using Data = ZenraVo.ITF.Data;
 using ZenraVo.ITF;
 using ZenraVo.ITF;
 using ZenraVo.DAL;

@@ -11,8 +11,6 @@ using ZenraVo.BLL;
 using ZenraVo.DAL;
 using System.Windows.Forms;
 
-using Data = ZenraVo.ITF.Data;
-using DataObject = ZenraVo.ITF.DataObject;
 
 namespace RaldaTor
 {

@@ -16,7 +16,7 @@ namespace RaldaTor.Controls
         /// field. pShowPruefungen adds the narrow inspection column right after the inventory
         /// number.
         /// </summary>
-        public static void setColumns(ref MiroVex pVirtTree, System.Data.DataTable tblInventarSpalten, bool pShowPruefungen)
+        public static void setColumns(ref ZenraVo.CTR.MiroVex pVirtTree, System.Data.DataTable tblInventarSpalten, bool pShowPruefungen)
         {
             // Bindings and columns are cleared first so repeated calls do not stack duplicates
             // from an earlier layout.

@@ -18,7 +18,6 @@ using ZenraVo.BLL;
 using System.Drawing.Printing;
 using ZenraVo.DAL;
 using IxnoRix;
-using ZenraVo.Resources;
 
 
 namespace RaldaTor.Controls
@@ -1083,7 +1082,7 @@ namespace RaldaTor.Controls
 			if (standortList.Count > 0)
 			{
 				
-				Standort KKStandort = (Standort)Global.Standorte.get_Item(Global.StandortIDKleiderkammer);
+				Standort KKStandort = (Standort)Global.Standorte[Global.StandortIDKleiderkammer];
 				if (KKStandort != null)
 				{
 					InventarStandort inventarStandort = null;
@@ -1138,7 +1137,7 @@ namespace RaldaTor.Controls
 
 						// Always one unit per scan. Several units of an article take several
 						// scans.
-						setProcessArtikelAusgabe(pInventar, Global.Standorte.get_Item(inventarStandort.StandortID),1);
+						setProcessArtikelAusgabe(pInventar, Global.Standorte[inventarStandort.StandortID],1);
 					}
 					else
                         addListViewEntry(-1, Global.ResourceManagerService.Get(Global.CodeKey).GetString("Autogen53", Global.Host.CultureInfo) + pInventar.Nummer + Global.ResourceManagerService.Get(Global.CodeKey).GetString("Autogen68", Global.Host.CultureInfo));
