@@ -2,7 +2,7 @@ using System.Data;
 
 using Infralution.Controls.VirtualTree;
 
-using ZenraVo.Controls;
+using RaldaTor;
 using System.Collections;
 using ZenraVo.CTR;
 using ZenraVo.DAL;
@@ -11,7 +11,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Xml.Xsl;
 using System.Xml.XPath;
-using ITF.Core.Controls;
 
 namespace MineTia.Controls
 {
@@ -22,7 +21,7 @@ namespace MineTia.Controls
         /// again, for example when the inspections setting changes or the extra columns change.
         /// tblInventarSpalten may be null, in which case no extra columns are added.
         /// </summary>
-        public static void setColumns(ref MiroVex pVirtTree, System.Data.DataTable tblInventarSpalten,bool pShowPruefungen)
+        public static void setColumns(ref ZenraVo.CTR.MiroVex pVirtTree, System.Data.DataTable tblInventarSpalten,bool pShowPruefungen)
         {
             //Clear Rowbindings
             ((CollectionBase)pVirtTree.RowBindings).Clear();
