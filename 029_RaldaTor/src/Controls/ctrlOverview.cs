@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
+using Infralution.Controls.VirtualTree;
 
 namespace RaldaTor.Controls
 {
@@ -8,7 +9,9 @@ namespace RaldaTor.Controls
     /// Stock overview of the clothing store (tab "Inventarübersicht"): one page of the items whose
     /// goods group carries one of the used attributes, from KleiderkammerDB.getInventar, with each
     /// item's locations and holders below it, in the columns of VirtualTreeBuilder. The frame
-    /// reloads it through KKStandortChanged when the store location changes.
+    /// reloads it through KKStandortChanged when the store location changes. The tree's cell widgets
+    /// show master data objects, so the ID columns are handed over as the host's objects (a holder
+    /// row, StandortTyp "P", as the person), as the neighbouring overviews do.
     /// </summary>
     public class ctrlOverview : UserControl
     {
@@ -24,6 +27,7 @@ namespace RaldaTor.Controls
             toolStrip1.Items.AddRange(new ToolStripItem[] { tsbtnPagingLeft, tslblPaging, tsbtnPagingRight });
             tsbtnPagingLeft.Click += delegate { if (currentPageIndex > 1) getInventar(currentPageIndex - 1); };
             tsbtnPagingRight.Click += delegate { getInventar(currentPageIndex + 1); };
+            virtualTree1.GetCellData += new GetCellDataHandler(virtualTree1_GetCellData);
             virtualTree1.Dock = DockStyle.Fill;
             this.Controls.Add(virtualTree1);
             this.Controls.Add(toolStrip1);
@@ -38,6 +42,25 @@ namespace RaldaTor.Controls
         public void KKStandortChanged()
         {
             getInventar(1);
+        }
+
+        private void virtualTree1_GetCellData(object sender, GetCellDataEventArgs e)
+        {
+            RowBinding rb = virtualTree1.GetRowBinding(e.Row);
+            if (rb == null) return;
+            rb.GetCellData(e.Row, e.Column, e.CellData);
+            object wert = e.CellData.Value;
+            if (wert == null || wert == DBNull.Value || wert.ToString().Length == 0) return;
+            switch (e.Column.DataField)
+            {
+                case "WarengruppenID": e.CellData.Value = Global.Warengruppen[Convert.ToInt32(wert)]; break;
+                case "AbteilungsID": e.CellData.Value = Global.Abteilungen[Convert.ToInt32(wert)]; break;
+                case "KostenstellenID": e.CellData.Value = Global.Kostenstellen[Convert.ToInt32(wert)]; break;
+                case "StandortID":
+                    if (((DataRow)e.Row.Item)["StandortTyp"].ToString() == "P") e.CellData.Value = Global.DBPersonal.GetPersonal(Convert.ToInt32(wert));
+                    else e.CellData.Value = Global.Standorte[Convert.ToInt32(wert)];
+                    break;
+            }
         }
 
         private void getInventar(int pPageIndex)
