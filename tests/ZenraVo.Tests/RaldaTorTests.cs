@@ -1,0 +1,208 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using HuDIvRessourceManager.Contract;
+using Xunit;
+using ZenraVo.BLL;
+using ZenraVo.Component;
+using ZenraVo.DAL;
+using ZenraVo.Database;
+using ZenraVo.ITF;
+
+namespace ZenraVo.Tests
+{
+    /// <summary>
+    /// 029 RaldaTor, the clothing store, as the program joins it: PluginServices loads the licensed
+    /// plugin from bin/Plugins and registers its CodeStrings and its label service; a logged-in user
+    /// opens its form, scans a badge and an article and confirms. Needs the database stand-in.
+    /// </summary>
+    public class RaldaTorTests
+    {
+        private const string Verbindung = "Server=127.0.0.1,1433;Database=ZenraVo;User ID=zenravo;Password=zenravo";
+        private readonly string t = DateTime.Now.Ticks.ToString().Substring(8);
+        private int inv, kk, person;
+
+        private static DataAccessParameterCollection werte(object[] w)
+        {
+            DataAccessParameterCollection p = new DataAccessParameterCollection();
+            for (int i = 0; i < w.Length; i++)
+                p.Add("@p" + i, w[i], w[i] is int ? SqlDbType.Int : SqlDbType.VarChar);
+            return p;
+        }
+        private static void sql(string s, params object[] w) { GlobalData.DB.DAL.sendStatement(s, werte(w)); }
+        private static string wert(string s, params object[] w) { return GlobalData.DB.DAL.getScalar(s, werte(w)); }
+        private static int id(string s, params object[] w) { return Convert.ToInt32(wert(s, w)); }
+        private string menge(string tabelle, string spalte, int wo) { return wert("SELECT SUM(Menge) FROM " + tabelle + " WHERE InventarID = @p0 AND " + spalte + " = @p1", inv, wo); }
+
+        /// <summary>
+        /// A store location (made by the program's StandortBuilder) named in TBL_ANWENDUNG as the
+        /// store, holding <paramref name="imLager"/> of a clothing article (goods group with the
+        /// attribute KLEIDUNG); a person holding <paramref name="beiPerson"/> of it; and the login
+        /// (as StartTests) of a user with the "open" right on its department, goods group and location.
+        /// </summary>
+        private void kleiderkammer(int imLager, int beiPerson)
+        {
+            GlobalData.DBServer = GlobalData.DB = new DB(Verbindung, "SqlClient");
+            GlobalData.DatabaseServer = Verbindung;
+            GlobalData.CultureInfo = new CultureInfo("de-DE");
+            GlobalData.Feldformat = new Feldformat(GlobalData.DB.DAL, Color.White, Color.White, Color.White);
+            GlobalData.RefreshGlobalDBSettings();
+
+            sql("INSERT INTO TBL_BEZEICHNUNGEN (SprachID, Text) VALUES ((SELECT MIN(ID) FROM TBL_SPRACHEN WHERE Name = 'Deutsch'), @p0)", "KT" + t);
+            sql("INSERT INTO TBL_STANDORTTYPEN (BezeichnungID, CodeFlag, Praefix) VALUES ((SELECT MAX(ID) FROM TBL_BEZEICHNUNGEN), 'S', @p0)", "KT" + t);
+            int typ = id("SELECT MAX(ID) FROM TBL_STANDORTTYPEN");
+            sql("INSERT INTO TBL_STANDORTFELDER (BezeichnungID, IndexStart, IndexLaenge) VALUES ((SELECT MAX(ID) FROM TBL_BEZEICHNUNGEN), 0, 2)");
+            sql("INSERT INTO TBL_STANDORTTYPEN_FELDER (TypID, FeldID) VALUES (@p0, (SELECT MAX(ID) FROM TBL_STANDORTFELDER))", typ);
+            StandortDefinition definition = new StandortDefinitionBuilder(GlobalData.DB.DAL).GetStandortDefinition(typ);
+            kk = new StandortBuilder(GlobalData.DB.DAL).insertStandort(null, "Kleiderkammer " + t, definition.StandortDefinitionenFelder[0], "01", true, true, definition, false).ID;
+            sql("DELETE FROM TBL_ANWENDUNG WHERE Schluessel IN ('KK_StandortID', 'KK_PrintBericht')");
+            sql("INSERT INTO TBL_ANWENDUNG (Schluessel, Wert) VALUES ('KK_StandortID', @p0)", kk.ToString());
+            sql("INSERT INTO TBL_ANWENDUNG (Schluessel, Wert) VALUES ('KK_PrintBericht', 'False')");
+
+            sql("INSERT INTO TBL_ABTEILUNGEN (Name) VALUES (@p0)", "KA" + t);
+            int abteilung = id("SELECT ID FROM TBL_ABTEILUNGEN WHERE Name = @p0", "KA" + t);
+            sql("INSERT INTO TBL_ATTRIBUTE (Code, Type, Bezeichnung) SELECT 'KLEIDUNG', 'W', 'Kleidung' WHERE NOT EXISTS (SELECT 1 FROM TBL_ATTRIBUTE WHERE Code = 'KLEIDUNG')");
+            sql("INSERT INTO TBL_WARENGRUPPEN (Name) VALUES (@p0)", "KW" + t);
+            int warengruppe = id("SELECT ID FROM TBL_WARENGRUPPEN WHERE Name = @p0", "KW" + t);
+            sql("INSERT INTO TBL_WARENGRUPPEN_ATTRIBUTE (WarengruppenID, AttributID) VALUES (@p0, (SELECT MIN(ID) FROM TBL_ATTRIBUTE WHERE Code = 'KLEIDUNG'))", warengruppe);
+            sql("INSERT INTO TBL_STATUS (Status, CodeFlag) SELECT 'Einsatzbereit', 'E' WHERE NOT EXISTS (SELECT 1 FROM TBL_STATUS)");
+            sql("INSERT INTO TBL_INVENTAR (Inventarnummer, Bezeichnung, AbteilungsID, WarengruppenID, Status) VALUES (@p0, 'Jacke', @p1, @p2, (SELECT MIN(ID) FROM TBL_STATUS))", "KI" + t, abteilung, warengruppe);
+            inv = id("SELECT ID FROM TBL_INVENTAR WHERE Inventarnummer = @p0", "KI" + t);
+            if (imLager > 0) sql("INSERT INTO TBL_INVENTAR_STANDORTE (InventarID, StandortID, Menge) VALUES (@p0, @p1, @p2)", inv, kk, imLager);
+            sql("INSERT INTO TBL_PERSONAL (Personalnummer, Vorname, Nachname) VALUES (@p0, 'Anna', 'Alt')", "KP" + t);
+            person = id("SELECT ID FROM TBL_PERSONAL WHERE Personalnummer = @p0", "KP" + t);
+            if (beiPerson > 0) sql("INSERT INTO TBL_INVENTAR_PERSONAL (InventarID, PersonalID, Menge) VALUES (@p0, @p1, @p2)", inv, person, beiPerson);
+
+            sql("INSERT INTO TBL_BENUTZER (LoginAccount, Vorname, Nachname, Password) VALUES (@p0, 'Erika', @p0, '')", "kk" + t);
+            int benutzer = id("SELECT ID FROM TBL_BENUTZER WHERE LoginAccount = @p0", "kk" + t);
+            sql("INSERT INTO TBL_GRUPPEN (Name) VALUES (@p0)", "kk" + t);
+            int gruppe = id("SELECT ID FROM TBL_GRUPPEN WHERE Name = @p0", "kk" + t);
+            sql("INSERT INTO TBL_BENUTZER_GRUPPEN (BenutzerID, GruppenID) VALUES (@p0, @p1)", benutzer, gruppe);
+            foreach (string recht in new[] { "open", "write" })
+                sql("INSERT INTO TBL_RECHTE (Name, CodeKey) SELECT @p0, @p0 WHERE NOT EXISTS (SELECT 1 FROM TBL_RECHTE WHERE CodeKey = @p0)", recht);
+            foreach (string typCode in new[] { "ZenraVo.BLL.Abteilung", "ZenraVo.BLL.Warengruppe", "ZenraVo.BLL.Standort", "ZenraVo.BLL.Kostenstelle", "Feld", "Function" })
+                sql("INSERT INTO TBL_RECHTETYPEN (Name, CodeKey) SELECT @p0, @p0 WHERE NOT EXISTS (SELECT 1 FROM TBL_RECHTETYPEN WHERE CodeKey = @p0)", typCode);
+            object[] rechte = { "Abteilung", abteilung, "Warengruppe", warengruppe, "Standort", kk };
+            for (int i = 0; i < rechte.Length; i += 2)
+            {
+                sql("INSERT INTO TBL_BERECHTIGUNGEN (RechteTypID, RechteID, ObjektID) SELECT (SELECT MAX(ID) FROM TBL_RECHTETYPEN WHERE CodeKey = @p0), (SELECT MAX(ID) FROM TBL_RECHTE WHERE CodeKey = 'open'), @p1",
+                    "ZenraVo.BLL." + rechte[i], rechte[i + 1].ToString());
+                sql("INSERT INTO TBL_GRUPPEN_BERECHTIGUNGEN (GruppenID, BerechtigungsID) VALUES (@p0, @p1)", gruppe, id("SELECT MAX(ID) FROM TBL_BERECHTIGUNGEN"));
+            }
+            GlobalData.CurrentUser = new Benutzer(benutzer, "Erika", "kk" + t, "kk" + t, null, false, null, 0);
+            GlobalData.SetUserRights();
+            GlobalData.refreshStandorte(true);
+            GlobalData.refreshWarengruppen(true);
+            GlobalData.refreshAbteilungen(true);
+        }
+
+        /// <summary>The plugin loaded and licensed as PluginServices does, its form opened.</summary>
+        private void oeffnen(Action<Form> job)
+        {
+            GlobalData.ServiceContainer.RemoveService(typeof(IResourceManager));
+            GlobalData.ServiceContainer.AddService(typeof(IResourceManager), new ResourceManagerService());
+            IPlugin plugin = null;
+            try
+            {
+                PluginServices services = new PluginServices();
+                string plugins = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "bin", "Plugins");
+                services.AddPlugin(Path.GetFullPath(Path.Combine(plugins, "ElnoNoIvCTRRaldaTor.dll")), new List<object> { new LIC.Plugin("RaldaTor", "1.0") });
+                foreach (Types.AvailablePlugin p in services.AvailablePlugins)
+                    if (p.Instance.CodeKey == "RaldaTor") plugin = p.Instance;
+                Form form = plugin.Form;
+                form.Show();
+                Application.DoEvents();
+                job(form);
+            }
+            finally
+            {
+                if (plugin != null)
+                {
+                    GlobalData.ServiceContainer.RemoveService(plugin.GetType().Assembly.GetType("RaldaTor.Contract.IAusgabeBarcode"));
+                    plugin.Dispose();
+                }
+                GlobalData.ServiceContainer.RemoveService(typeof(IResourceManager));
+            }
+        }
+
+        private static object aufrufen(object o, string methode, params object[] args)
+        {
+            return o.GetType().GetMethod(methode, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(o, args);
+        }
+
+        /// <summary>Scans the badge and then the article on the tab "Ausgabe an Person", and confirms in its info box.</summary>
+        private void ausgabeOderRuecknahme(Form form)
+        {
+            Control barcode = form.Controls.Find("txtBarcode", true)[0], tab = barcode;
+            while (tab.GetType().Name != "ctrlAusgabeAnPerson") tab = tab.Parent;
+            foreach (string code in new[] { "PO" + "KP" + t, "KI" + t })
+            {
+                barcode.Text = code;
+                aufrufen(tab, "txtBarcode_KeyPress", barcode, new KeyPressEventArgs('\r'));
+            }
+            aufrufen(tab.Controls.Find("ctrlAusgabeAnPerson_Info1", true)[0], "btnAusgabe_Click", null, EventArgs.Empty);
+        }
+
+        [Fact]
+        public void ArticleInTheStore_IsIssuedToTheScannedPerson()
+        {
+            kleiderkammer(1, 0);
+            oeffnen(form =>
+            {
+                ausgabeOderRuecknahme(form);
+                Assert.Equal(1m, Convert.ToDecimal(menge("TBL_INVENTAR_PERSONAL", "PersonalID", person)));
+                Assert.Equal("", menge("TBL_INVENTAR_STANDORTE", "StandortID", kk));
+            });
+        }
+
+        [Fact]
+        public void ArticleHeldByThePerson_IsTakenBackIntoTheStore()
+        {
+            kleiderkammer(0, 1);
+            oeffnen(form =>
+            {
+                ausgabeOderRuecknahme(form);
+                Assert.Equal("", menge("TBL_INVENTAR_PERSONAL", "PersonalID", person));
+                Assert.Equal(1m, Convert.ToDecimal(menge("TBL_INVENTAR_STANDORTE", "StandortID", kk)));
+            });
+        }
+
+        [Fact]
+        public void Overview_ListsTheClothingArticlesWithTheirStock()
+        {
+            kleiderkammer(1, 2);
+            oeffnen(form =>
+            {
+                ((TabControl)form.Controls.Find("TCKleiderkammer", true)[0]).SelectedTab = (TabPage)form.Controls.Find("tpInventaruebersicht", true)[0];
+                Application.DoEvents();
+                Infralution.Controls.VirtualTree.VirtualTree baum = (Infralution.Controls.VirtualTree.VirtualTree)form.Controls.Find("tpInventaruebersicht", true)[0].Controls[0].Controls[0];
+                DataRow zeile = ((DataTable)baum.DataSource).Select("ID = " + inv)[0];
+                Assert.Equal(3, Convert.ToInt32(zeile["Menge"]));
+                Assert.Equal(2, zeile.GetChildRows("TBL_INVENTARTBL_INVENTAR_STANDORT").Length);
+            });
+        }
+
+        /// <summary>The label service the plugin registers: the holder's name on the label, none for an article nobody holds.</summary>
+        [Fact]
+        public void IssueLabelService_NamesTheHolder_AndGivesNoLabelWithoutOne()
+        {
+            kleiderkammer(1, 1);
+            oeffnen(form =>
+            {
+                Type vertrag = form.GetType().Assembly.GetType("RaldaTor.Contract.IAusgabeBarcode");
+                object dienst = GlobalData.ServiceContainer.GetService(vertrag);
+                MethodInfo etikett = vertrag.GetMethod("GetAusgabeBarcode", new[] { typeof(DataAccessSQLClient), typeof(Rights), typeof(int) });
+                IxnoRix.IBarcode barcode = (IxnoRix.IBarcode)etikett.Invoke(dienst, new object[] { GlobalData.DB.DAL, GlobalData.UserRights, inv });
+                Assert.Equal(new PersonalDB(GlobalData.DB.DAL).GetPersonal(person).BezeichnungKomplett, barcode.GetValueByProperty("[Standort.Bezeichnung]"));
+
+                sql("DELETE FROM TBL_INVENTAR_PERSONAL WHERE InventarID = @p0", inv);
+                Assert.Null(etikett.Invoke(dienst, new object[] { GlobalData.DB.DAL, GlobalData.UserRights, inv }));
+            });
+        }
+    }
+}
