@@ -48,6 +48,9 @@ namespace ZenraVo.Forms.Main
         public void InitServiceContainer()
         {
             LogService logService = new LogService();
+            // A new main form (after a user switch, or in a test) replaces the services of the previous one.
+            foreach (Type t in new[] { typeof(IContentManager), typeof(ILogService), typeof(IResourceManager) })
+                GlobalData.ServiceContainer.RemoveService(t);
             GlobalData.ServiceContainer.AddService(typeof(IContentManager), new ContentManager());
             GlobalData.ServiceContainer.AddService(typeof(ILogService), logService);
             GlobalData.ServiceContainer.AddService(typeof(IResourceManager), new ResourceManagerService());
