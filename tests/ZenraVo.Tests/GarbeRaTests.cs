@@ -22,12 +22,14 @@ namespace ZenraVo.Tests
         static List<string> HandleAndCloseDialogs(Exception ex)
         {
             var shown = new List<string>();
+            var before = new List<Form>(System.Linq.Enumerable.Cast<Form>(Application.OpenForms));
             var t = new Thread(() =>
             {
                 var timer = new System.Windows.Forms.Timer { Interval = 200 };
                 timer.Tick += (s, e) =>
                 {
-                    foreach (Form f in new List<Form>(System.Linq.Enumerable.Cast<Form>(Application.OpenForms))) { shown.Add(f.Text); f.Close(); }
+                    foreach (Form f in new List<Form>(System.Linq.Enumerable.Cast<Form>(Application.OpenForms)))
+                        if (!before.Contains(f)) { shown.Add(f.Text); f.Close(); }
                 };
                 timer.Start();
                 new GarbeRaHandler().Handle(ex);

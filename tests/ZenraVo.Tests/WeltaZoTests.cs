@@ -65,7 +65,9 @@ namespace ZenraVo.Tests
             int feld = Id("INSERT INTO TBL_STANDORTFELDER (BezeichnungID, IndexStart, IndexLaenge) VALUES (" + bez + ", 0, 2);");
             Id("INSERT INTO TBL_STANDORTTYPEN_FELDER (TypID, FeldID) VALUES (" + typ + ", " + feld + ");");
             int lager = Id("INSERT INTO TBL_STANDORTE (Name, Code, TypID, FeldID) VALUES ('" + n + "', '" + n + "', " + typ + ", " + feld + ");");
-            int status = Id("INSERT INTO TBL_STATUS (Status, CodeFlag) VALUES ('" + n + "', 'OK');");
+            if (Sql("SELECT ID FROM TBL_STATUS WHERE CodeFlag = 'OK'") == null)
+                Id("INSERT INTO TBL_STATUS (Status, CodeFlag) VALUES ('" + n + "', 'OK');");
+            int status = Convert.ToInt32(Sql("SELECT ID FROM TBL_STATUS WHERE CodeFlag = 'OK'"));
             if (Sql("SELECT ID FROM TBL_STATUS WHERE CodeFlag = 'GELOESCHT'") == null)
                 Id("INSERT INTO TBL_STATUS (Status, CodeFlag) VALUES ('geloescht', 'GELOESCHT');");
             int wg = Id("INSERT INTO TBL_WARENGRUPPEN (Name) VALUES ('" + n + "');");
