@@ -81,6 +81,10 @@ namespace ZenraVo.Tests
             string r = Sql("SELECT ID FROM TBL_RECHTE WHERE CodeKey = 'open'") ?? Id("INSERT INTO TBL_RECHTE (Name, CodeKey) VALUES ('open', 'open');").ToString();
             int gr = Id("INSERT INTO TBL_GRUPPEN (Name) VALUES ('" + n + "');");
             Sql("INSERT INTO TBL_BENUTZER_GRUPPEN (BenutzerID, GruppenID) VALUES (" + benutzer + ", " + gr + ")");
+            // the right types of the overview's filters exist in every installation
+            foreach (string typ in new[] { "ZenraVo.BLL.Standort", "ZenraVo.BLL.Kostenstelle", "Function", "Report" })
+                if (Sql("SELECT ID FROM TBL_RECHTETYPEN WHERE CodeKey = '" + typ + "'") == null)
+                    Id("INSERT INTO TBL_RECHTETYPEN (Name, CodeKey) VALUES ('" + typ + "', '" + typ + "');");
             foreach (KeyValuePair<string, int> recht in new Dictionary<string, int> { { "ZenraVo.BLL.Abteilung", abt }, { "ZenraVo.BLL.Warengruppe", wg }, { "Pruefdefinitionen", pd } })
             {
                 string rt = Sql("SELECT ID FROM TBL_RECHTETYPEN WHERE CodeKey = '" + recht.Key + "'") ?? Id("INSERT INTO TBL_RECHTETYPEN (Name, CodeKey) VALUES ('" + recht.Key + "', '" + recht.Key + "');").ToString();
