@@ -1,0 +1,220 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using HuDIvRessourceManager.Contract;
+using Xunit;
+using ZenraVo.BLL;
+using ZenraVo.Component;
+using ZenraVo.DAL;
+using ZenraVo.Database;
+using ZenraVo.ITF;
+
+namespace ZenraVo.Tests
+{
+    /// <summary>
+    /// 042 VellaRen, consumption bookings, as the program joins it: PluginServices loads the licensed
+    /// plugin from bin/Plugins and registers its CodeStrings; a logged-in user opens its form, picks a
+    /// consumption type, scans who takes the item and then the item, and cancels the booking from the
+    /// history with a remark; the admin area lists the types. Needs the database stand-in.
+    /// </summary>
+    public class VellaRenTests
+    {
+        private const string Verbindung = "Server=127.0.0.1,1433;Database=ZenraVo;User ID=zenravo;Password=zenravo";
+        private const BindingFlags Privat = BindingFlags.NonPublic | BindingFlags.Instance;
+        private readonly string t = DateTime.Now.Ticks.ToString().Substring(8);
+
+        private static DataAccessParameterCollection werte(object[] w)
+        {
+            DataAccessParameterCollection p = new DataAccessParameterCollection();
+            for (int i = 0; i < w.Length; i++)
+                p.Add("@p" + i, w[i], w[i] is int ? SqlDbType.Int : SqlDbType.VarChar);
+            return p;
+        }
+        private static void sql(string s, params object[] w) { GlobalData.DB.DAL.sendStatement(s, werte(w)); }
+        private static string wert(string s, params object[] w) { return GlobalData.DB.DAL.getScalar(s, werte(w)); }
+        private static int id(string s, params object[] w) { return Convert.ToInt32(wert(s, w)); }
+
+        /// <summary>
+        /// The login's work (as StartTests), the user's group with "open" on the item's department and
+        /// product group; an item, a person who takes it and a consumption type (bookings decrease).
+        /// Returns the item's ID.
+        /// </summary>
+        private int anmelden()
+        {
+            GlobalData.DBServer = GlobalData.DB = new DB(Verbindung, "SqlClient");
+            GlobalData.DatabaseServer = Verbindung;
+            GlobalData.CultureInfo = new CultureInfo("de-DE");
+            GlobalData.Feldformat = new Feldformat(GlobalData.DB.DAL, Color.White, Color.White, Color.White);
+            GlobalData.RefreshGlobalDBSettings();
+
+            sql("INSERT INTO TBL_BENUTZER (LoginAccount, Vorname, Nachname, Password) VALUES (@p0, 'Erika', @p0, '')", "vb" + t);
+            int benutzer = id("SELECT ID FROM TBL_BENUTZER WHERE LoginAccount = @p0", "vb" + t);
+            sql("INSERT INTO TBL_GRUPPEN (Name) VALUES (@p0)", "vb" + t);
+            int gruppe = id("SELECT ID FROM TBL_GRUPPEN WHERE Name = @p0", "vb" + t);
+            sql("INSERT INTO TBL_BENUTZER_GRUPPEN (BenutzerID, GruppenID) VALUES (@p0, @p1)", benutzer, gruppe);
+            sql("INSERT INTO TBL_ABTEILUNGEN (Name) VALUES (@p0)", "A" + t);
+            sql("INSERT INTO TBL_WARENGRUPPEN (Name) VALUES (@p0)", "W" + t);
+            sql("INSERT INTO TBL_RECHTE (Name, CodeKey) SELECT 'open', 'open' WHERE NOT EXISTS (SELECT 1 FROM TBL_RECHTE WHERE CodeKey = 'open')");
+            foreach (string typ in new[] { "Abteilung", "Warengruppe" })
+            {
+                sql("INSERT INTO TBL_RECHTETYPEN (Name, CodeKey) SELECT @p0, @p1 WHERE NOT EXISTS (SELECT 1 FROM TBL_RECHTETYPEN WHERE CodeKey = @p1)", typ, "ZenraVo.BLL." + typ);
+                string objekt = wert(typ == "Abteilung" ? "SELECT ID FROM TBL_ABTEILUNGEN WHERE Name = @p0" : "SELECT ID FROM TBL_WARENGRUPPEN WHERE Name = @p0", typ.Substring(0, 1) + t);
+                sql("INSERT INTO TBL_BERECHTIGUNGEN (RechteTypID, RechteID, ObjektID) SELECT (SELECT MAX(ID) FROM TBL_RECHTETYPEN WHERE CodeKey = @p0), (SELECT MAX(ID) FROM TBL_RECHTE WHERE CodeKey = 'open'), @p1",
+                    "ZenraVo.BLL." + typ, objekt);
+                sql("INSERT INTO TBL_GRUPPEN_BERECHTIGUNGEN (GruppenID, BerechtigungsID) VALUES (@p0, @p1)", gruppe, id("SELECT MAX(ID) FROM TBL_BERECHTIGUNGEN"));
+            }
+            GlobalData.CurrentUser = new Benutzer(benutzer, "Erika", "vb" + t, "vb" + t, null, false, null, 0);
+            GlobalData.SetUserRights();
+
+            sql("INSERT INTO TBL_INVENTAR (Inventarnummer, Bezeichnung, AbteilungsID, WarengruppenID) SELECT @p0, 'Handschuhe', (SELECT ID FROM TBL_ABTEILUNGEN WHERE Name = @p1), (SELECT ID FROM TBL_WARENGRUPPEN WHERE Name = @p2)",
+                "I" + t, "A" + t, "W" + t);
+            sql("INSERT INTO TBL_PERSONAL (Personalnummer, Vorname, Nachname) VALUES (@p0, 'Anna', 'Alt')", "P" + t);
+            sql("INSERT INTO TBL_VERBRAUCHSARTEN (Bezeichnung, CODEFLAG, TYPECODE, GUIrelevant) VALUES (@p0, @p0, 'A', 1)", "V" + t);
+            return id("SELECT ID FROM TBL_INVENTAR WHERE Inventarnummer = @p0", "I" + t);
+        }
+
+        /// <summary>The main form's services (a booking is reported to its contents); the container is static.</summary>
+        private static void removeHostServices()
+        {
+            GlobalData.ServiceContainer.RemoveService(typeof(ElnoNoIvContent.Contract.IContentManager));
+            GlobalData.ServiceContainer.RemoveService(typeof(ElnoNoIvLOG.Contract.ILogService));
+            GlobalData.ServiceContainer.RemoveService(typeof(IResourceManager));
+        }
+
+        /// <summary>The main form open, the plugin loaded and licensed as PluginServices does.</summary>
+        private void verbrauchsbuchung(Action<IPlugin> job)
+        {
+            removeHostServices();
+            IPlugin plugin = null;
+            try
+            {
+                using (Forms.Main.Main main = new Forms.Main.Main())
+                {
+                    PluginServices services = new PluginServices();
+                    string plugins = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "bin", "Plugins");
+                    services.AddPlugin(Path.GetFullPath(Path.Combine(plugins, "ElnoNoIvCTRVellaRen.dll")), new List<object> { new LIC.Plugin("VellaRenen", "1.0") });
+                    foreach (Types.AvailablePlugin p in services.AvailablePlugins)
+                        if (p.Instance.CodeKey == "VellaRenen") plugin = p.Instance;
+                    job(plugin);
+                }
+            }
+            finally
+            {
+                if (plugin != null) plugin.Dispose();
+                removeHostServices();
+            }
+        }
+
+        /// <summary>Opens the plugin's form and picks the test's consumption type.</summary>
+        private Form oeffnen(IPlugin plugin)
+        {
+            Form form = plugin.Form;
+            form.Show();
+            ToolStripComboBox arten = (ToolStripComboBox)form.GetType().GetField("toolStripComboBoxVerbrauchsarten", Privat).GetValue(form);
+            foreach (object art in arten.Items)
+                if (art.ToString() == "V" + t) arten.SelectedItem = art;
+            return form;
+        }
+
+        private static void scannen(Form form, string code)
+        {
+            Control bereich = form.Controls.Find("progressArea", true)[0];
+            TextBox barcode = (TextBox)bereich.Controls.Find("txtBarcode", true)[0];
+            barcode.Text = code;
+            bereich.GetType().GetMethod("txtBarcode_KeyPress", Privat).Invoke(bereich, new object[] { barcode, new KeyPressEventArgs((char)Keys.Enter) });
+        }
+
+        /// <summary>Lets the overview's BackgroundWorker read the history and show it in the tree.</summary>
+        private static DataTable historie(Form form)
+        {
+            Infralution.Controls.VirtualTree.VirtualTree baum = (Infralution.Controls.VirtualTree.VirtualTree)form.Controls.Find("verbrauchHistorieTree", true)[0];
+            BackgroundWorkerWarten(form);
+            return (DataTable)baum.DataSource;
+        }
+
+        private static void BackgroundWorkerWarten(Form form)
+        {
+            Control main = form.Controls.Find("overviewMain", true)[0];
+            System.ComponentModel.BackgroundWorker worker = (System.ComponentModel.BackgroundWorker)main.GetType().GetField("backgroundWorkerVerbrauchsdaten", Privat).GetValue(main);
+            DateTime bis = DateTime.Now.AddSeconds(20);
+            do Application.DoEvents(); while (worker.IsBusy && DateTime.Now < bis);
+            Application.DoEvents();
+        }
+
+        [Fact]
+        public void ScannedPersonAndItemBookOneConsumption_StornoWithRemarkCancelsIt()
+        {
+            int inv = anmelden();
+            int person = id("SELECT ID FROM TBL_PERSONAL WHERE Personalnummer = @p0", "P" + t);
+            verbrauchsbuchung(plugin =>
+            {
+                Form form = oeffnen(plugin);
+                scannen(form, "PO" + "P" + t);
+                scannen(form, "I" + t);
+                Assert.Equal("1", wert("SELECT COUNT(*) FROM TBL_VERBRAUCH WHERE InventarId = @p0 AND PersonalId = @p1 AND Menge = 1 AND NOT Storniert", inv, person));
+
+                DataTable buchungen = historie(form);
+                Assert.Single(buchungen.Select("InventarBezeichnung = 'Handschuhe'"));
+                Infralution.Controls.VirtualTree.VirtualTree baum = (Infralution.Controls.VirtualTree.VirtualTree)form.Controls.Find("verbrauchHistorieTree", true)[0];
+                baum.SelectedItem = buchungen.Select("InventarBezeichnung = 'Handschuhe'")[0];
+
+                // The remark dialog is modal: a timer fills it in and confirms it.
+                Timer timer = new Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form offen in Application.OpenForms)
+                        if (offen.GetType().Name == "BemerkungPopup")
+                        {
+                            timer.Stop();
+                            offen.Controls.Find("txtBemerkung", false)[0].Text = "kaputt" + t;
+                            ((Button)offen.Controls.Find("btnOK", false)[0]).PerformClick();
+                        }
+                };
+                timer.Start();
+                ((ToolStrip)form.Controls.Find("toolStripHistory", true)[0]).Items["btnStornieren"].PerformClick();
+                timer.Dispose();
+                form.Close();
+            });
+            Assert.Equal("1", wert("SELECT COUNT(*) FROM TBL_VERBRAUCH WHERE InventarId = @p0 AND Storniert", inv));
+            Assert.Equal("1", wert("SELECT COUNT(*) FROM TBL_HISTORIE WHERE PK = @p0 AND Aktion LIKE '%.STORNO' AND Bemerkung = @p1", inv, "kaputt" + t));
+        }
+
+        [Fact]
+        public void ItemScannedBeforeWhoTakesIt_BooksNothing()
+        {
+            int inv = anmelden();
+            verbrauchsbuchung(plugin =>
+            {
+                Form form = oeffnen(plugin);
+                scannen(form, "I" + t);
+                form.Close();
+            });
+            Assert.Equal("0", wert("SELECT COUNT(*) FROM TBL_VERBRAUCH WHERE InventarId = @p0", inv));
+        }
+
+        [Fact]
+        public void AdminAreaListsTheConsumptionTypes()
+        {
+            anmelden();
+            verbrauchsbuchung(plugin =>
+            {
+                string control = plugin.verwaltungXML.DocumentElement.SelectSingleNode("Knoten[@name='Verbrauchsarten']").Attributes["control"].Value;
+                UserControl verwaltung = (UserControl)Activator.CreateInstance(plugin.GetType().Assembly.GetType(control));
+                verwaltung.GetType().GetMethod("setDAL").Invoke(verwaltung, new object[] { GlobalData.DB.DAL });
+                using (Form form = new Form())
+                {
+                    form.Controls.Add(verwaltung);
+                    form.Show();
+                    TreeView arten = (TreeView)verwaltung.Controls.Find("treeViewVerbrauchsarten", true)[0];
+                    Assert.Contains(arten.Nodes.Cast<TreeNode>(), n => n.Text == "V" + t);
+                }
+            });
+        }
+    }
+}
