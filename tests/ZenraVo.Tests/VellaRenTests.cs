@@ -11,6 +11,7 @@ using HuDIvRessourceManager.Contract;
 using Xunit;
 using ZenraVo.BLL;
 using ZenraVo.Component;
+using ZenraVo.CTR;
 using ZenraVo.DAL;
 using ZenraVo.Database;
 using ZenraVo.ITF;
@@ -50,6 +51,8 @@ namespace ZenraVo.Tests
             GlobalData.DBServer = GlobalData.DB = new DB(Verbindung, "SqlClient");
             GlobalData.DatabaseServer = Verbindung;
             GlobalData.CultureInfo = new CultureInfo("de-DE");
+            // as Program.Main: the designer's date texts ("01.01.2000") are German
+            System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
             GlobalData.Feldformat = new Feldformat(GlobalData.DB.DAL, Color.White, Color.White, Color.White);
             GlobalData.RefreshGlobalDBSettings();
 
@@ -119,6 +122,7 @@ namespace ZenraVo.Tests
             ToolStripComboBox arten = (ToolStripComboBox)form.GetType().GetField("toolStripComboBoxVerbrauchsarten", Privat).GetValue(form);
             foreach (object art in arten.Items)
                 if (art.ToString() == "V" + t) arten.SelectedItem = art;
+            warten(form);
             return form;
         }
 
@@ -128,17 +132,14 @@ namespace ZenraVo.Tests
             TextBox barcode = (TextBox)bereich.Controls.Find("txtBarcode", true)[0];
             barcode.Text = code;
             bereich.GetType().GetMethod("txtBarcode_KeyPress", Privat).Invoke(bereich, new object[] { barcode, new KeyPressEventArgs((char)Keys.Enter) });
+            warten(form);
         }
 
-        /// <summary>Lets the overview's BackgroundWorker read the history and show it in the tree.</summary>
-        private static DataTable historie(Form form)
-        {
-            Infralution.Controls.VirtualTree.VirtualTree baum = (Infralution.Controls.VirtualTree.VirtualTree)form.Controls.Find("verbrauchHistorieTree", true)[0];
-            BackgroundWorkerWarten(form);
-            return (DataTable)baum.DataSource;
-        }
-
-        private static void BackgroundWorkerWarten(Form form)
+        /// <summary>
+        /// Lets the overview's BackgroundWorker read the history and show it in the tree (a refresh
+        /// asked for while it runs is dropped, as between a user's scans it has long finished).
+        /// </summary>
+        private static void warten(Form form)
         {
             Control main = form.Controls.Find("overviewMain", true)[0];
             System.ComponentModel.BackgroundWorker worker = (System.ComponentModel.BackgroundWorker)main.GetType().GetField("backgroundWorkerVerbrauchsdaten", Privat).GetValue(main);
@@ -159,22 +160,20 @@ namespace ZenraVo.Tests
                 scannen(form, "I" + t);
                 Assert.Equal("1", wert("SELECT COUNT(*) FROM TBL_VERBRAUCH WHERE InventarId = @p0 AND PersonalId = @p1 AND Menge = 1 AND NOT Storniert", inv, person));
 
-                DataTable buchungen = historie(form);
-                Assert.Single(buchungen.Select("InventarBezeichnung = 'Handschuhe'"));
                 Infralution.Controls.VirtualTree.VirtualTree baum = (Infralution.Controls.VirtualTree.VirtualTree)form.Controls.Find("verbrauchHistorieTree", true)[0];
+                DataTable buchungen = (DataTable)baum.DataSource;
+                Assert.Single(buchungen.Select("InventarBezeichnung = 'Handschuhe'"));
                 baum.SelectedItem = buchungen.Select("InventarBezeichnung = 'Handschuhe'")[0];
 
                 // The remark dialog is modal: a timer fills it in and confirms it.
                 Timer timer = new Timer { Interval = 100 };
                 timer.Tick += (s, e) =>
                 {
-                    foreach (Form offen in Application.OpenForms)
-                        if (offen.GetType().Name == "BemerkungPopup")
-                        {
-                            timer.Stop();
-                            offen.Controls.Find("txtBemerkung", false)[0].Text = "kaputt" + t;
-                            ((Button)offen.Controls.Find("btnOK", false)[0]).PerformClick();
-                        }
+                    Form popup = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "BemerkungPopup");
+                    if (popup == null) return;
+                    timer.Stop();
+                    popup.Controls.Find("txtBemerkung", false)[0].Text = "kaputt" + t;
+                    ((Button)popup.Controls.Find("btnOK", false)[0]).PerformClick();
                 };
                 timer.Start();
                 ((ToolStrip)form.Controls.Find("toolStripHistory", true)[0]).Items["btnStornieren"].PerformClick();
