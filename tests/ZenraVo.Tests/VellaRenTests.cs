@@ -148,6 +148,22 @@ namespace ZenraVo.Tests
             Application.DoEvents();
         }
 
+        /// <summary>Runs the click; the modal dialog it opens is filled in by a timer.</summary>
+        private static void dialog(string name, Action<Form> ausfuellen, Action klick)
+        {
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                Form popup = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == name);
+                if (popup == null) return;
+                timer.Stop();
+                ausfuellen(popup);
+            };
+            timer.Start();
+            klick();
+            timer.Dispose();
+        }
+
         [Fact]
         public void ScannedPersonAndItemBookOneConsumption_StornoWithRemarkCancelsIt()
         {
@@ -165,19 +181,11 @@ namespace ZenraVo.Tests
                 Assert.Single(buchungen.Select("InventarBezeichnung = 'Handschuhe'"));
                 baum.SelectedItem = buchungen.Select("InventarBezeichnung = 'Handschuhe'")[0];
 
-                // The remark dialog is modal: a timer fills it in and confirms it.
-                Timer timer = new Timer { Interval = 100 };
-                timer.Tick += (s, e) =>
+                dialog("BemerkungPopup", popup =>
                 {
-                    Form popup = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "BemerkungPopup");
-                    if (popup == null) return;
-                    timer.Stop();
                     popup.Controls.Find("txtBemerkung", false)[0].Text = "kaputt" + t;
                     ((Button)popup.Controls.Find("btnOK", false)[0]).PerformClick();
-                };
-                timer.Start();
-                ((ToolStrip)form.Controls.Find("toolStripHistory", true)[0]).Items["btnStornieren"].PerformClick();
-                timer.Dispose();
+                }, ((ToolStrip)form.Controls.Find("toolStripHistory", true)[0]).Items["btnStornieren"].PerformClick);
                 form.Close();
             });
             Assert.Equal("1", wert("SELECT COUNT(*) FROM TBL_VERBRAUCH WHERE InventarId = @p0 AND Storniert", inv));
@@ -195,6 +203,34 @@ namespace ZenraVo.Tests
                 form.Close();
             });
             Assert.Equal("0", wert("SELECT COUNT(*) FROM TBL_VERBRAUCH WHERE InventarId = @p0", inv));
+        }
+
+        [Fact]
+        public void MandatoryExtraFieldHoldsTheBookingBack_ItsValueIsStoredWithTheBooking()
+        {
+            int inv = anmelden();
+            sql("INSERT INTO TBL_MASKEN (Name) VALUES (@p0)", "M" + t);
+            sql("INSERT INTO TBL_FELDDEFINITIONEN (DatenTypCode, Name) VALUES ('VARCHAR', @p0)", "Auftrag" + t);
+            sql("INSERT INTO TBL_MASKEN_FELDER (MaskenID, FeldDefinitionenID, Pflichtfeld, Reihenfolge) SELECT (SELECT ID FROM TBL_MASKEN WHERE Name = @p0), (SELECT ID FROM TBL_FELDDEFINITIONEN WHERE Name = @p1), 1, 1",
+                "M" + t, "Auftrag" + t);
+            sql("UPDATE TBL_VERBRAUCHSARTEN SET MaskenId = (SELECT ID FROM TBL_MASKEN WHERE Name = @p0) WHERE CODEFLAG = @p1", "M" + t, "V" + t);
+            verbrauchsbuchung(plugin =>
+            {
+                Form form = oeffnen(plugin);
+                scannen(form, "PO" + "P" + t);
+                scannen(form, "I" + t);
+                Assert.Equal("0", wert("SELECT COUNT(*) FROM TBL_VERBRAUCH WHERE InventarId = @p0", inv));
+
+                Button feld = (Button)form.Controls.Find("flowLayoutPanelParameter", true)[0].Controls[0];
+                dialog("ParamButtonInputPopup", popup =>
+                {
+                    ((HuDatenfeldDyn)popup.Controls.Find("huDatenfeldDyn", true)[0]).Wert = "4711";
+                    ((Button)popup.Controls.Find("btnOK", true)[0]).PerformClick();
+                }, feld.PerformClick);
+                scannen(form, "I" + t);
+                form.Close();
+            });
+            Assert.Equal("4711", wert("SELECT Wert FROM TBL_VERBRAUCH_DATEN WHERE VerbrauchId = (SELECT MAX(Id) FROM TBL_VERBRAUCH WHERE InventarId = @p0)", inv));
         }
 
         [Fact]

@@ -31,9 +31,9 @@ namespace VellaRen.UserControls
             this.tableLayoutPanelMain.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
             this.tableLayoutPanelMain.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
             this.tableLayoutPanelMain.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
-            this.tableLayoutPanelMain.Controls.Add(this.btnKostenstelle, 0, 1);
+            this.tableLayoutPanelMain.Controls.Add(this.btnKostenstelle, 1, 1);
             this.tableLayoutPanelMain.Controls.Add(this.btnStandort, 0, 1);
-            this.tableLayoutPanelMain.Controls.Add(this.btnAbteilung, 1, 1);
+            this.tableLayoutPanelMain.Controls.Add(this.btnAbteilung, 2, 1);
             this.tableLayoutPanelMain.Controls.Add(this.lblStandort, 0, 0);
             this.tableLayoutPanelMain.Controls.Add(this.lblKostenstelle, 1, 0);
             this.tableLayoutPanelMain.Controls.Add(this.lblAbteilung, 2, 0);
