@@ -210,7 +210,7 @@ namespace ZenraVo.Tests
         {
             int inv = anmelden();
             sql("INSERT INTO TBL_MASKEN (Name) VALUES (@p0)", "M" + t);
-            sql("INSERT INTO TBL_FELDDEFINITIONEN (DatenTypCode, Name) VALUES ('VARCHAR', @p0)", "Auftrag" + t);
+            sql("INSERT INTO TBL_FELDDEFINITIONEN (DatenTypCode, Name, AnzahlZeilen) VALUES ('VARCHAR', @p0, 1)", "Auftrag" + t);
             sql("INSERT INTO TBL_MASKEN_FELDER (MaskenID, FeldDefinitionenID, Pflichtfeld, Reihenfolge) SELECT (SELECT ID FROM TBL_MASKEN WHERE Name = @p0), (SELECT ID FROM TBL_FELDDEFINITIONEN WHERE Name = @p1), 1, 1",
                 "M" + t, "Auftrag" + t);
             sql("UPDATE TBL_VERBRAUCHSARTEN SET MaskenId = (SELECT ID FROM TBL_MASKEN WHERE Name = @p0) WHERE CODEFLAG = @p1", "M" + t, "V" + t);
@@ -222,6 +222,7 @@ namespace ZenraVo.Tests
                 Assert.Equal("0", wert("SELECT COUNT(*) FROM TBL_VERBRAUCH WHERE InventarId = @p0", inv));
 
                 Button feld = (Button)form.Controls.Find("flowLayoutPanelParameter", true)[0].Controls[0];
+                Cursor.Position = feld.PointToScreen(new Point(10, 10)); // on the button, not on its arrow
                 dialog("ParamButtonInputPopup", popup =>
                 {
                     ((HuDatenfeldDyn)popup.Controls.Find("huDatenfeldDyn", true)[0]).Wert = "4711";
