@@ -235,6 +235,30 @@ namespace ZenraVo.Tests
         }
 
         [Fact]
+        public void MappedFieldTakesTheItemsValue_WithoutAButton()
+        {
+            int inv = anmelden();
+            foreach (string feld in new[] { "SRC", "TGT" })
+                sql("INSERT INTO TBL_FELDDEFINITIONEN (DatenTypCode, Name, AnzahlZeilen, CodeFlag) VALUES ('VARCHAR', @p0, 1, @p0)", feld + t);
+            sql("INSERT INTO TBL_MASKEN (Name) VALUES (@p0)", "M" + t);
+            sql("INSERT INTO TBL_MASKEN_FELDER (MaskenID, FeldDefinitionenID, Pflichtfeld, Reihenfolge) SELECT (SELECT ID FROM TBL_MASKEN WHERE Name = @p0), (SELECT ID FROM TBL_FELDDEFINITIONEN WHERE Name = @p1), 1, 1",
+                "M" + t, "TGT" + t);
+            sql("UPDATE TBL_VERBRAUCHSARTEN SET MaskenId = (SELECT ID FROM TBL_MASKEN WHERE Name = @p0) WHERE CODEFLAG = @p1", "M" + t, "V" + t);
+            sql("INSERT INTO TBL_VERBRAUCHSMAPPING (VerbrauchsartId, Bezeichnung, CODEFLAG_SOURCE, CODEFLAG_TARGET) SELECT ID, 'Größe', @p1, @p2 FROM TBL_VERBRAUCHSARTEN WHERE CODEFLAG = @p0",
+                "V" + t, "SRC" + t, "TGT" + t);
+            sql("INSERT INTO TBL_INVENTAR_DATEN (InventarID, FeldDefinitionenID, Wert) SELECT @p0, ID, 'XL' FROM TBL_FELDDEFINITIONEN WHERE Name = @p1", inv, "SRC" + t);
+            verbrauchsbuchung(plugin =>
+            {
+                Form form = oeffnen(plugin);
+                Assert.Empty(form.Controls.Find("flowLayoutPanelParameter", true)[0].Controls);
+                scannen(form, "PO" + "P" + t);
+                scannen(form, "I" + t);
+                form.Close();
+            });
+            Assert.Equal("XL", wert("SELECT Wert FROM TBL_VERBRAUCH_DATEN WHERE VerbrauchId = (SELECT MAX(Id) FROM TBL_VERBRAUCH WHERE InventarId = @p0)", inv));
+        }
+
+        [Fact]
         public void AdminAreaListsTheConsumptionTypes()
         {
             anmelden();
