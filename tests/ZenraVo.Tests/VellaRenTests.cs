@@ -63,15 +63,8 @@ namespace ZenraVo.Tests
             sql("INSERT INTO TBL_BENUTZER_GRUPPEN (BenutzerID, GruppenID) VALUES (@p0, @p1)", benutzer, gruppe);
             sql("INSERT INTO TBL_ABTEILUNGEN (Name) VALUES (@p0)", "A" + t);
             sql("INSERT INTO TBL_WARENGRUPPEN (Name) VALUES (@p0)", "W" + t);
-            sql("INSERT INTO TBL_RECHTE (Name, CodeKey) SELECT 'open', 'open' WHERE NOT EXISTS (SELECT 1 FROM TBL_RECHTE WHERE CodeKey = 'open')");
-            foreach (string typ in new[] { "Abteilung", "Warengruppe" })
-            {
-                sql("INSERT INTO TBL_RECHTETYPEN (Name, CodeKey) SELECT @p0, @p1 WHERE NOT EXISTS (SELECT 1 FROM TBL_RECHTETYPEN WHERE CodeKey = @p1)", typ, "ZenraVo.BLL." + typ);
-                string objekt = wert(typ == "Abteilung" ? "SELECT ID FROM TBL_ABTEILUNGEN WHERE Name = @p0" : "SELECT ID FROM TBL_WARENGRUPPEN WHERE Name = @p0", typ.Substring(0, 1) + t);
-                sql("INSERT INTO TBL_BERECHTIGUNGEN (RechteTypID, RechteID, ObjektID) SELECT (SELECT MAX(ID) FROM TBL_RECHTETYPEN WHERE CodeKey = @p0), (SELECT MAX(ID) FROM TBL_RECHTE WHERE CodeKey = 'open'), @p1",
-                    "ZenraVo.BLL." + typ, objekt);
-                sql("INSERT INTO TBL_GRUPPEN_BERECHTIGUNGEN (GruppenID, BerechtigungsID) VALUES (@p0, @p1)", gruppe, id("SELECT MAX(ID) FROM TBL_BERECHTIGUNGEN"));
-            }
+            recht("Abteilung", id("SELECT ID FROM TBL_ABTEILUNGEN WHERE Name = @p0", "A" + t));
+            recht("Warengruppe", id("SELECT ID FROM TBL_WARENGRUPPEN WHERE Name = @p0", "W" + t));
             GlobalData.CurrentUser = new Benutzer(benutzer, "Erika", "vb" + t, "vb" + t, null, false, null, 0);
             GlobalData.SetUserRights();
 
@@ -80,6 +73,16 @@ namespace ZenraVo.Tests
             sql("INSERT INTO TBL_PERSONAL (Personalnummer, Vorname, Nachname) VALUES (@p0, 'Anna', 'Alt')", "P" + t);
             sql("INSERT INTO TBL_VERBRAUCHSARTEN (Bezeichnung, CODEFLAG, TYPECODE, GUIrelevant) VALUES (@p0, @p0, 'A', 1)", "V" + t);
             return id("SELECT ID FROM TBL_INVENTAR WHERE Inventarnummer = @p0", "I" + t);
+        }
+
+        /// <summary>The right "open" on one object of the type, for the test user's group (read at SetUserRights).</summary>
+        private void recht(string typ, int objekt)
+        {
+            sql("INSERT INTO TBL_RECHTE (Name, CodeKey) SELECT 'open', 'open' WHERE NOT EXISTS (SELECT 1 FROM TBL_RECHTE WHERE CodeKey = 'open')");
+            sql("INSERT INTO TBL_RECHTETYPEN (Name, CodeKey) SELECT @p0, @p1 WHERE NOT EXISTS (SELECT 1 FROM TBL_RECHTETYPEN WHERE CodeKey = @p1)", typ, "ZenraVo.BLL." + typ);
+            sql("INSERT INTO TBL_BERECHTIGUNGEN (RechteTypID, RechteID, ObjektID) SELECT (SELECT MAX(ID) FROM TBL_RECHTETYPEN WHERE CodeKey = @p0), (SELECT MAX(ID) FROM TBL_RECHTE WHERE CodeKey = 'open'), @p1",
+                "ZenraVo.BLL." + typ, objekt.ToString());
+            sql("INSERT INTO TBL_GRUPPEN_BERECHTIGUNGEN (GruppenID, BerechtigungsID) VALUES ((SELECT ID FROM TBL_GRUPPEN WHERE Name = @p0), @p1)", "vb" + t, id("SELECT MAX(ID) FROM TBL_BERECHTIGUNGEN"));
         }
 
         /// <summary>The main form's services (a booking is reported to its contents); the container is static.</summary>
@@ -256,6 +259,30 @@ namespace ZenraVo.Tests
                 form.Close();
             });
             Assert.Equal("XL", wert("SELECT Wert FROM TBL_VERBRAUCH_DATEN WHERE VerbrauchId = (SELECT MAX(Id) FROM TBL_VERBRAUCH WHERE InventarId = @p0)", inv));
+        }
+
+        [Fact]
+        public void ScannedCostCentreIsTakenOnlyWithTheRightOnIt()
+        {
+            int inv = anmelden();
+            foreach (string k in new[] { "N1", "N2" })
+                sql("INSERT INTO TBL_KOSTENSTELLEN (Name, Nummer) VALUES (@p0, @p0)", k + t);
+            int erlaubt = id("SELECT ID FROM TBL_KOSTENSTELLEN WHERE Nummer = @p0", "N2" + t);
+            recht("Kostenstelle", erlaubt);
+            GlobalData.SetUserRights();
+            verbrauchsbuchung(plugin =>
+            {
+                Form form = oeffnen(plugin);
+                scannen(form, "PO" + "P" + t);
+                foreach (string k in new[] { "N1", "N2" })
+                {
+                    scannen(form, "KST" + k + t);
+                    scannen(form, "I" + t);
+                }
+                form.Close();
+            });
+            Assert.Equal("1", wert("SELECT COUNT(*) FROM TBL_VERBRAUCH WHERE InventarId = @p0 AND KostenstellenId IS NULL", inv));
+            Assert.Equal(erlaubt.ToString(), wert("SELECT KostenstellenId FROM TBL_VERBRAUCH WHERE InventarId = @p0 AND KostenstellenId IS NOT NULL", inv));
         }
 
         [Fact]
