@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using HuDIvRessourceManager.Contract;
 using Xunit;
 using ZenraVo.BLL;
+using ZenraVo.CTR;
 using ZenraVo.Component;
 using ZenraVo.DAL;
 using ZenraVo.Database;
