@@ -49,7 +49,7 @@ namespace MiroVex.Custom.QUALARO.Controllers
             }
 
             // Fahrzeug-Standort
-            Standort fzgStandort = this.Model.Host.Standorte.get_Values_Berechtigt(this.Model.Host.UserRights).Get(fzgid);
+            Standort fzgStandort = this.Model.Host.Standorte.Values_Berechtigt(this.Model.Host.UserRights).Get(fzgid);
 
             // Standort-IDs des linken Trees (Hub & Personaleinsatzort & FZ)
             string standortIDs = BLL.Helper.GetStandortIds(fzgStandort);

@@ -1,5 +1,4 @@
 using MiroVex.BLL;
-using MiroVex.Basis.Contract;
 using MiroVex.Basis.Controllers;
 using MiroVex.Basis.Models;
 using MiroVex.Basis.Views;
@@ -117,7 +116,7 @@ namespace MiroVex.Custom.QUALARO.Controllers
 
             // This lookup only covers locations the user is authorised for (Values_Berechtigt).
             // The result is shown in the dialog and its ids feed the inventory query.
-            Standort sel = _model.Host.GetInvent().Standorte.Values_Berechtigt.Get(competentId);
+            Standort sel = _model.Host.GetInvent().Standorte.Values_Berechtigt(_model.Host.UserRights).Get(competentId);
             
             string StandortIds = MiroVex.BLL.Helper.GetStandortIds(sel);
 
@@ -209,7 +208,7 @@ namespace MiroVex.Custom.QUALARO.Controllers
 
             string kennzeichen = pSelectedRow["KFZKennzeichen"].ToString();
 
-            Standort sel = _model.Host.GetInvent().Standorte.Values_Berechtigt.Get(fvId);
+            Standort sel = _model.Host.GetInvent().Standorte.Values_Berechtigt(_model.Host.UserRights).Get(fvId);
             string StandortIds = MiroVex.BLL.Helper.GetStandortIds(sel);
 
             // Unlike VerbrauchZuweisen, this passes the host's DAL and requests the list with no
@@ -243,14 +242,14 @@ namespace MiroVex.Custom.QUALARO.Controllers
         public void VerbrauchLoeschen(DataRow pSelectedRow)
         {
             // Vehicle rows and import rows are skipped, so deletion only runs for the remaining
-            // tree level. Its id is read from ID.
+            // tree level, the booked consumption, whose own id is MaterialVerbrauchId (its ID is the mission's).
             if (pSelectedRow == null || pSelectedRow.Table.TableName == "KFZ" ||
                 pSelectedRow.Table.TableName == "ImportVerbrauchDetailQUALARO")
                 return;
 
             int importId = 0;
 
-            if (!int.TryParse(pSelectedRow["ID"].ToString(), out importId))
+            if (!int.TryParse(pSelectedRow["MaterialVerbrauchId"].ToString(), out importId))
             {
                 MessageBox.Show("Die DatensatzId konnte nicht festgestellt werden.",
                                 "Hinweis! Fehlerhafter Datensatz.", MessageBoxButtons.OK, MessageBoxIcon.Information);

@@ -7,7 +7,6 @@ using ZenraVo.DAL;
 
 using MiroVex.BLL.Verbrauch;
 using MiroVex.Basis.Models;
-using MiroVex.Basis.Interfaces;
 
 namespace MiroVex.Custom.QUALARO.Models
 {
