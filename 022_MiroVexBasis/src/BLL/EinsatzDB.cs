@@ -70,12 +70,13 @@ namespace MiroVex.BLL.Einsatz
                                   WHERE eTBL_FAHRTEN.EinsatzId = @EINSATZID", pEinsatzId, pTableName);
         }
 
-        /// <summary>The missions for the overview, newest first, at most pAnzahl rows.</summary>
-        public DataTable GetEinsaetze(int pAnzahl)
+        /// <summary>One page (from 0) of the missions for the overview, newest first, pAnzahl rows a page.</summary>
+        public DataTable GetEinsaetze(int pSeite, int pAnzahl)
         {
             DataTable dt = _dal.getDataTable(string.Format(
-                @"SELECT TOP {0} EinsatzID, Einsatznummer, Einsatzdatum, VON, BIS, DAUER, Status, StatusFlag, Benutzername, AcceptDate
-                  FROM eVW_EINSAETZE ORDER BY Einsatzdatum DESC, EinsatzID DESC", pAnzahl), new DataAccessParameterCollection());
+                @"SELECT EinsatzID, Einsatznummer, Einsatzdatum, VON, BIS, DAUER, Status, StatusFlag, Benutzername, AcceptDate
+                  FROM eVW_EINSAETZE ORDER BY Einsatzdatum DESC, EinsatzID DESC OFFSET {0} ROWS FETCH NEXT {1} ROWS ONLY", pSeite * pAnzahl, pAnzahl),
+                new DataAccessParameterCollection());
             if (dt != null) dt.TableName = "Einsaetze";
             return dt;
         }
