@@ -62,7 +62,7 @@ namespace MiroVex.BLL.Einsatz
                                          eTBL_MATERIALVERBRAUCH.StandortId, dbo.fnGetStandortName('', eTBL_MATERIALVERBRAUCH.StandortId) as Standortname,
                                          eTBL_MATERIALVERBRAUCH.Menge as Verbrauchsmenge, eTBL_MATERIALVERBRAUCH.Einheit, eTBL_MATERIALVERBRAUCH.PreisEinheit,
                                          eTBL_MATERIALVERBRAUCH.Verbrauchsart, eTBL_MATERIALVERBRAUCH.ZugewiesenAm, eTBL_MATERIALVERBRAUCH.ZugewiesenVon,
-                                         ISNULL(TBL_VERBRAUCH.Storniert, 0) as VerbrauchStorniert
+                                         TBL_VERBRAUCH.Storniert as VerbrauchStorniert
                                   FROM eTBL_FAHRTEN
                                          INNER JOIN eTBL_MATERIALVERBRAUCH ON eTBL_FAHRTEN.Id = eTBL_MATERIALVERBRAUCH.FahrtId
                                          LEFT JOIN TBL_INVENTAR ON eTBL_MATERIALVERBRAUCH.InventarId = TBL_INVENTAR.Id
