@@ -48,7 +48,7 @@ namespace ZenraVo.Tests
             GlobalData.DBServer = GlobalData.DB = new DB(Verbindung, "SqlClient");
             GlobalData.DatabaseServer = Verbindung;
             GlobalData.CultureInfo = new CultureInfo("de-DE");
-            GlobalData.Feldformat = new Feldformat(GlobalData.DB.DAL, Color.White, Color.White, Color.White);
+            GlobalData.Feldformat = new ZenraVo.CTR.Feldformat(GlobalData.DB.DAL, Color.White, Color.White, Color.White);
             GlobalData.RefreshGlobalDBSettings();
             sql("INSERT INTO TBL_BENUTZER (LoginAccount, Vorname, Nachname, Password) VALUES (@p0, 'Erika', @p0, '')", "mv" + t);
             GlobalData.CurrentUser = new Benutzer(id("SELECT ID FROM TBL_BENUTZER WHERE LoginAccount = @p0", "mv" + t), "Erika", "mv" + t, "mv" + t, null, false, null, 0);

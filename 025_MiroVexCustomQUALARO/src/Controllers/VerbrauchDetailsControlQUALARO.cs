@@ -56,11 +56,11 @@ namespace MiroVex.Custom.QUALARO.Controllers
         /// <param name="pSelectedRow"></param>
         public void VerbrauchZuweisen(DataRow pSelectedRow)
         {
-            // Only import rows can be assigned. Vehicle rows and rows from
-            // ZugewiesenerVerbrauchQUALARO are ignored without a message, so a click on the wrong
+            // Only import rows can be assigned. Vehicle rows and booked rows
+            // (DataTableNameMaterialVerbrauch) are ignored without a message, so a click on the wrong
             // tree level does nothing.
             if (pSelectedRow == null || pSelectedRow.Table.TableName == "KFZ"
-                || pSelectedRow.Table.TableName == "ZugewiesenerVerbrauchQUALARO")
+                || pSelectedRow.Table.TableName == _model.DataTableNameMaterialVerbrauch)
                 return;
 
             int importId;
