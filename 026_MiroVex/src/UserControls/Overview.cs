@@ -34,11 +34,13 @@ namespace MiroVex.UserControls
             Text = TabText = "Einsätze";
             Icon = Properties.Resources.einsatz;
             btnRefresh.Image = Properties.Resources.arrow_refresh;
-            btnRefresh.ToolTipText = "Aktualisieren";
+            btnRefresh.Text = "Aktualisieren";
             btnRefresh.Click += delegate { RefreshMe(); };
             btnPrevious.Image = Properties.Resources.DataContainer_MovePreviousHS;
+            btnPrevious.Text = "<";
             btnPrevious.Click += delegate { if (_seite > 0) { _seite--; RefreshMe(); } };
             btnNext.Image = Properties.Resources.DataContainer_MoveNextHS;
+            btnNext.Text = ">";
             btnNext.Click += delegate { _seite++; RefreshMe(); };
             ddStatus.Text = "Status";
             toolStrip.Items.AddRange(new ToolStripItem[] { btnRefresh, new ToolStripSeparator(), btnPrevious, lblSeite, btnNext, new ToolStripSeparator(), ddStatus });
