@@ -101,11 +101,20 @@ namespace ZenraVo.Tests
             return null;
         }
 
+        /// <summary>The main form registers these services again; the container is static.</summary>
+        private static void hostDiensteEntfernen()
+        {
+            GlobalData.ServiceContainer.RemoveService(typeof(ElnoNoIvContent.Contract.IContentManager));
+            GlobalData.ServiceContainer.RemoveService(typeof(ElnoNoIvLOG.Contract.ILogService));
+            GlobalData.ServiceContainer.RemoveService(typeof(HuDIvRessourceManager.Contract.IResourceManager));
+            GlobalData.ServiceContainer.RemoveService(typeof(MiroVex.Contract.IEinsaetze));
+        }
+
         [Fact]
         public void OverviewListsTheMission_DoubleClickOpensTheReviewWithImportedAndAdditionalConsumption()
         {
             einsatzAnlegen();
-            GlobalData.ServiceContainer.RemoveService(typeof(MiroVex.Contract.IEinsaetze));
+            hostDiensteEntfernen();
             using (Forms.Main.Main main = new Forms.Main.Main())
             {
                 IPlugin plugin = einsaetzeLaden(new PluginServices());
@@ -133,9 +142,9 @@ namespace ZenraVo.Tests
                 finally
                 {
                     plugin.Dispose();
-                    GlobalData.ServiceContainer.RemoveService(typeof(MiroVex.Contract.IEinsaetze));
                 }
             }
+            hostDiensteEntfernen();
         }
 
         [Fact]
