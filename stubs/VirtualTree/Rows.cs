@@ -30,6 +30,19 @@ namespace Infralution.Controls.VirtualTree
         public IList ChildItems => Tree.GetChildItems(this);
         public int NumChildren => ChildItems.Count;
 
+        public void Expand() => Expanded = true;
+
+        public void ExpandChildren(bool recursive)
+        {
+            foreach (object item in ChildItems)
+            {
+                Row child = new Row(Tree, item, this);
+                if (child.NumChildren == 0) continue;
+                child.Expanded = true;
+                if (recursive) child.ExpandChildren(true);
+            }
+        }
+
         public override bool Equals(object obj) => obj is Row r && r.Tree == Tree && Equals(r.Item, Item) && Equals(r.ParentRow, ParentRow);
         public override int GetHashCode() => Item == null ? 0 : Item.GetHashCode();
     }

@@ -109,7 +109,7 @@ namespace Infralution.Controls.VirtualTree
 
         public bool ShowRootRow { get => showRootRow; set { showRootRow = value; UpdateRows(); } }
 
-        private Row RootRow => dataSource == null ? null : new Row(this, dataSource, null);
+        public Row RootRow => dataSource == null ? null : new Row(this, dataSource, null);
 
         /// <summary>The column that shows the tree's indent and expansion indicators.</summary>
         public Column MainColumn
