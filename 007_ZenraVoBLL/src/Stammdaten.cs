@@ -140,10 +140,12 @@ namespace ZenraVo.BLL
         private string vorname;
         private string nachname;
         private string startModul;
+        private string loginAccount;
 
         public Benutzer(int pID, string pVorname, string pNachname, string pLoginAccount, string pNTAccount, bool pAutoLogin, string pStartModul, int pPersonalID)
         {
             id = pID;
+            loginAccount = pLoginAccount;
             vorname = pVorname;
             nachname = pNachname;
             startModul = pStartModul;
@@ -152,6 +154,7 @@ namespace ZenraVo.BLL
         public int ID { get { return id; } }
         public string Vorname { get { return vorname; } }
         public string Nachname { get { return nachname; } }
+        public string LoginAccount { get { return loginAccount; } }
         public string Startmodul { get { return startModul; } set { startModul = value; } }
 
         public override string ToString() { return vorname + " " + nachname; }

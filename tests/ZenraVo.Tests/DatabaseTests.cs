@@ -14,6 +14,20 @@ namespace ZenraVo.Tests
     {
         internal const string Connection = "Server=127.0.0.1,1433;Database=ZenraVo;User ID=zenravo;Password=zenravo";
 
+        /// <summary>A location named n with its own type and field, as the location tree needs them; its ID.</summary>
+        internal static int StandortMitTyp(DataAccessSQLClient dal, string n)
+        {
+            var p = new DataAccessParameterCollection();
+            p.Add("@N", n, SqlDbType.VarChar);
+            return Convert.ToInt32(dal.getScalar(
+                "INSERT INTO TBL_BEZEICHNUNGEN (SprachID, Text) VALUES ((SELECT ID FROM TBL_SPRACHEN WHERE Name = 'Deutsch'), @N); " +
+                "INSERT INTO TBL_STANDORTTYPEN (CodeFlag, Praefix, BezeichnungID) VALUES ('S', @N, IDENT_CURRENT('TBL_BEZEICHNUNGEN')); " +
+                "INSERT INTO TBL_STANDORTFELDER (BezeichnungID, IndexStart, IndexLaenge) VALUES (IDENT_CURRENT('TBL_BEZEICHNUNGEN'), 0, 4); " +
+                "INSERT INTO TBL_STANDORTTYPEN_FELDER (TypID, FeldID) VALUES (IDENT_CURRENT('TBL_STANDORTTYPEN'), IDENT_CURRENT('TBL_STANDORTFELDER')); " +
+                "INSERT INTO TBL_STANDORTE (Name, Code, TypID, FeldID) VALUES (@N, @N, IDENT_CURRENT('TBL_STANDORTTYPEN'), IDENT_CURRENT('TBL_STANDORTFELDER')); " +
+                "SELECT IDENT_CURRENT('TBL_STANDORTE')", p));
+        }
+
         static DataAccessParameterCollection Login(string login, bool aktiv)
         {
             var p = new DataAccessParameterCollection();

@@ -54,8 +54,7 @@ namespace ZenraVo.Tests
             GlobalData.CurrentUser = new Benutzer(id("SELECT ID FROM TBL_BENUTZER WHERE LoginAccount = @p0", "mv" + t), "Erika", "mv" + t, "mv" + t, null, false, null, 0);
             GlobalData.SetUserRights();
 
-            sql("INSERT INTO TBL_STANDORTE (Name, Code) VALUES (@p0, @p0)", "FL" + t);
-            fahrzeug = id("SELECT ID FROM TBL_STANDORTE WHERE Code = @p0", "FL" + t);
+            fahrzeug = DatabaseTests.StandortMitTyp(GlobalData.DB.DAL, "FL" + t);
             sql("INSERT INTO TBL_INVENTAR (Inventarnummer, Bezeichnung) VALUES (@p0, 'Verband')", "V" + t);
             sql("INSERT INTO TBL_INVENTAR (Inventarnummer, Bezeichnung) VALUES (@p0, 'Decke')", "D" + t);
             inv1 = id("SELECT ID FROM TBL_INVENTAR WHERE Inventarnummer = @p0", "V" + t);

@@ -55,13 +55,13 @@ namespace ZenraVo.Tests
             string nr = "WT" + DateTime.Now.Ticks;
             foreach (string sql in new[] { "INSERT INTO TBL_ABTEILUNGEN (Name) VALUES (@N)", "INSERT INTO TBL_WARENGRUPPEN (Name) VALUES (@N)",
                 "INSERT INTO TBL_STATUS (Status, CodeFlag) VALUES (@N, @N)", "INSERT INTO TBL_INVENTAR_MENGENEINHEITEN (Bezeichnung) VALUES (@N)",
-                "INSERT INTO TBL_STANDORTTYPEN (CodeFlag, Praefix) VALUES ('S', @N)", "INSERT INTO TBL_STANDORTFELDER (IndexStart, IndexLaenge) VALUES (0, 4)",
-                "INSERT INTO TBL_STANDORTE (Name, TypID, FeldID) VALUES (@N, (SELECT MAX(ID) FROM TBL_STANDORTTYPEN), (SELECT MAX(ID) FROM TBL_STANDORTFELDER))" })
+                 })
             {
                 DataAccessParameterCollection p = new DataAccessParameterCollection();
                 p.Add("@N", nr, SqlDbType.VarChar);
                 GlobalData.DB.DAL.sendStatement(sql, p);
             }
+            DatabaseTests.StandortMitTyp(GlobalData.DB.DAL, nr);
             GlobalData.DB.DAL.sendStatement("DELETE FROM MOD_IMPORT_INVENTAR", new DataAccessParameterCollection());
             return nr;
         }

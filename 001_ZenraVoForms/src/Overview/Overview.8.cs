@@ -356,7 +356,7 @@ namespace ZenraVo.Forms.Overview
             string sPageSize = GlobalData.PagingSizeInventar.ToString();
             foreach (ToolStripMenuItem tsmi in this.tsbtnPagingSize.DropDownItems)
             {
-                if (tsmi.Text.Equals(sPageSize))
+                if (string.Equals(tsmi.Text, sPageSize))
                     tsmi.Checked = true;
                 else
                     tsmi.Checked = false;
