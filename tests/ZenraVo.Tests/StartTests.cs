@@ -64,16 +64,16 @@ namespace ZenraVo.Tests
             GlobalData.Plugins.AddPlugin(Path.Combine(plugins, "ElnoNoIvCTRQuaviFen.dll"), lizenz);
             GlobalData.refreshInventarStatus();
 
-            using (Forms.Main.Main main = new Forms.Main.Main())
-            {
-                main.newIntro();
-                main.newInventarOverview();
+            // Not disposed: the main form was never shown, so its overview never loaded its filters,
+            // which its Dispose takes for granted (the program shows it through Application.Run).
+            Forms.Main.Main main = new Forms.Main.Main();
+            main.newIntro();
+            main.newInventarOverview();
 
-                List<IDockContent> inhalte = main.dockPanelMain.Contents.ToList();
-                Assert.Contains(inhalte, c => c is Forms.Main.Intro3);
-                Assert.Contains(inhalte, c => c is Forms.Overview.Overview);
-                Assert.True(main.isPluginLoaded("QuaviFen"));
-            }
+            List<IDockContent> inhalte = main.dockPanelMain.Contents.ToList();
+            Assert.Contains(inhalte, c => c is Forms.Main.Intro3);
+            Assert.Contains(inhalte, c => c is Forms.Overview.Overview);
+            Assert.True(main.isPluginLoaded("QuaviFen"));
         }
     }
 }
