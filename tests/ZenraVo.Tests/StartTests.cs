@@ -54,6 +54,27 @@ namespace ZenraVo.Tests
         }
 
         [Fact]
+        public void RefreshGlobalDBSettings_TakesStoredValue()
+        {
+            GlobalData.DBServer = GlobalData.DB = new DB(Verbindung, "SqlClient");
+            string server = "rs" + DateTime.Now.Ticks;
+            DataAccessParameterCollection p = new DataAccessParameterCollection();
+            p.Add("@Wert", server, SqlDbType.VarChar);
+            GlobalData.DB.DAL.sendStatement("INSERT INTO TBL_ANWENDUNG (Schluessel, Wert) VALUES ('ReportServer', @Wert)", p);
+            try
+            {
+                GlobalData.RefreshGlobalDBSettings();
+                Assert.Equal(server, GlobalData.ReportServername);
+            }
+            finally
+            {
+                p = new DataAccessParameterCollection();
+                p.Add("@Wert", server, SqlDbType.VarChar);
+                GlobalData.DB.DAL.sendStatement("DELETE FROM TBL_ANWENDUNG WHERE Wert = @Wert", p);
+            }
+        }
+
+        [Fact]
         public void Main_OpensStartPageAndInventoryOverview()
         {
             anmelden();
@@ -64,16 +85,15 @@ namespace ZenraVo.Tests
             GlobalData.Plugins.AddPlugin(Path.Combine(plugins, "ElnoNoIvCTRQuaviFen.dll"), lizenz);
             GlobalData.refreshInventarStatus();
 
-            using (Forms.Main.Main main = new Forms.Main.Main())
-            {
-                main.newIntro();
-                main.newInventarOverview();
+            // Not disposed: the windows never load unshown, and Overview's Dispose needs its Load.
+            Forms.Main.Main main = new Forms.Main.Main();
+            main.newIntro();
+            main.newInventarOverview();
 
-                List<IDockContent> inhalte = main.dockPanelMain.Contents.ToList();
-                Assert.Contains(inhalte, c => c is Forms.Main.Intro3);
-                Assert.Contains(inhalte, c => c is Forms.Overview.Overview);
-                Assert.True(main.isPluginLoaded("QuaviFen"));
-            }
+            List<IDockContent> inhalte = main.dockPanelMain.Contents.ToList();
+            Assert.Contains(inhalte, c => c is Forms.Main.Intro3);
+            Assert.Contains(inhalte, c => c is Forms.Overview.Overview);
+            Assert.True(main.isPluginLoaded("QuaviFen"));
         }
     }
 }

@@ -352,11 +352,11 @@ namespace ZenraVo.Forms.Overview
         private void SetPagingSizeText()
         {
             // The menu entry whose text equals the current page size, e.g. "50", is checked and
-            // all others are unchecked.
+            // all others are unchecked. (Mono gives null for an unset item text, .NET "".)
             string sPageSize = GlobalData.PagingSizeInventar.ToString();
             foreach (ToolStripMenuItem tsmi in this.tsbtnPagingSize.DropDownItems)
             {
-                if (tsmi.Text.Equals(sPageSize))
+                if (sPageSize.Equals(tsmi.Text))
                     tsmi.Checked = true;
                 else
                     tsmi.Checked = false;
