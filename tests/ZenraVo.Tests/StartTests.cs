@@ -85,7 +85,8 @@ namespace ZenraVo.Tests
             GlobalData.Plugins.AddPlugin(Path.Combine(plugins, "ElnoNoIvCTRQuaviFen.dll"), lizenz);
             GlobalData.refreshInventarStatus();
 
-            // Not disposed: the windows never load unshown, and Overview's Dispose needs its Load.
+            // Not disposed: the main form was never shown, so its overview never loaded its filters,
+            // which its Dispose takes for granted (the program shows it through Application.Run).
             Forms.Main.Main main = new Forms.Main.Main();
             main.newIntro();
             main.newInventarOverview();

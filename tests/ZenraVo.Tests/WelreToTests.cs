@@ -54,13 +54,14 @@ namespace ZenraVo.Tests
         {
             string nr = "WT" + DateTime.Now.Ticks;
             foreach (string sql in new[] { "INSERT INTO TBL_ABTEILUNGEN (Name) VALUES (@N)", "INSERT INTO TBL_WARENGRUPPEN (Name) VALUES (@N)",
-                "INSERT INTO TBL_STATUS (Status) VALUES (@N)", "INSERT INTO TBL_INVENTAR_MENGENEINHEITEN (Bezeichnung) VALUES (@N)",
-                "INSERT INTO TBL_STANDORTE (Name) VALUES (@N)" })
+                "INSERT INTO TBL_STATUS (Status, CodeFlag) VALUES (@N, @N)", "INSERT INTO TBL_INVENTAR_MENGENEINHEITEN (Bezeichnung) VALUES (@N)",
+                 })
             {
                 DataAccessParameterCollection p = new DataAccessParameterCollection();
                 p.Add("@N", nr, SqlDbType.VarChar);
                 GlobalData.DB.DAL.sendStatement(sql, p);
             }
+            DatabaseTests.StandortMitTyp(GlobalData.DB.DAL, nr);
             GlobalData.DB.DAL.sendStatement("DELETE FROM MOD_IMPORT_INVENTAR", new DataAccessParameterCollection());
             return nr;
         }
