@@ -53,6 +53,27 @@ namespace ZenraVo.Tests
             Assert.Null(GlobalData.License);
         }
 
+        [Fact]
+        public void RefreshGlobalDBSettings_TakesStoredValue()
+        {
+            GlobalData.DBServer = GlobalData.DB = new DB(Verbindung, "SqlClient");
+            string server = "rs" + DateTime.Now.Ticks;
+            DataAccessParameterCollection p = new DataAccessParameterCollection();
+            p.Add("@Wert", server, SqlDbType.VarChar);
+            GlobalData.DB.DAL.sendStatement("INSERT INTO TBL_ANWENDUNG (Schluessel, Wert) VALUES ('ReportServer', @Wert)", p);
+            try
+            {
+                GlobalData.RefreshGlobalDBSettings();
+                Assert.Equal(server, GlobalData.ReportServername);
+            }
+            finally
+            {
+                p = new DataAccessParameterCollection();
+                p.Add("@Wert", server, SqlDbType.VarChar);
+                GlobalData.DB.DAL.sendStatement("DELETE FROM TBL_ANWENDUNG WHERE Wert = @Wert", p);
+            }
+        }
+
         [Fact(Skip = "the inventory overview's Dispose needs its Load (never run on a main form that is not shown); to be driven through a shown main form")]
         public void Main_OpensStartPageAndInventoryOverview()
         {
