@@ -74,10 +74,46 @@ namespace ZenraVo.Tests
             }
         }
 
-        [Fact(Skip = "the inventory overview's Dispose needs its Load (never run on a main form that is not shown); to be driven through a shown main form")]
+        /// <summary>
+        /// The main form once the login has passed: its Load shows the login, which the licence stops,
+        /// so this one skips it and the test does what the login leaves behind.
+        /// </summary>
+        private class AngemeldetesMain : Forms.Main.Main
+        {
+            protected override void OnLoad(EventArgs e) { }
+        }
+
+        /// <summary>Runs the SQL with the values as @p0, @p1 …; the first value of its result, if any.</summary>
+        private static int wert(string sql, params object[] werte)
+        {
+            DataAccessParameterCollection p = new DataAccessParameterCollection();
+            for (int i = 0; i < werte.Length; i++)
+                p.Add("@p" + i, werte[i], werte[i] is int ? SqlDbType.Int : SqlDbType.VarChar);
+            return Convert.ToInt32(GlobalData.DB.DAL.getScalar(sql, p));
+        }
+
+        [Fact]
         public void Main_OpensStartPageAndInventoryOverview()
         {
             anmelden();
+            // An item at a location, of a department and product group, which the user's group may open.
+            string n = "S" + DateTime.Now.Ticks;
+            int standort = DatabaseTests.StandortMitTyp(GlobalData.DB.DAL, n);
+            int abteilung = wert("INSERT INTO TBL_ABTEILUNGEN (Name) VALUES (@p0); SELECT IDENT_CURRENT('TBL_ABTEILUNGEN')", n);
+            int warengruppe = wert("INSERT INTO TBL_WARENGRUPPEN (Name) VALUES (@p0); SELECT IDENT_CURRENT('TBL_WARENGRUPPEN')", n);
+            int status = wert("INSERT INTO TBL_STATUS (Status, CodeFlag) VALUES (@p0, @p0); SELECT IDENT_CURRENT('TBL_STATUS')", n);
+            int inventar = wert("INSERT INTO TBL_INVENTAR (Inventarnummer, Bezeichnung, AbteilungsID, WarengruppenID, Status) VALUES (@p0, 'Tragkraftspritze', @p1, @p2, @p3); SELECT IDENT_CURRENT('TBL_INVENTAR')",
+                n, abteilung, warengruppe, status);
+            wert("INSERT INTO TBL_INVENTAR_STANDORTE (InventarID, StandortID, Menge) VALUES (@p0, @p1, 1)", inventar, standort);
+            int gruppe = wert("INSERT INTO TBL_GRUPPEN (Name) VALUES (@p0); SELECT IDENT_CURRENT('TBL_GRUPPEN')", n);
+            wert("INSERT INTO TBL_BENUTZER_GRUPPEN (BenutzerID, GruppenID) VALUES (@p0, @p1)", GlobalData.CurrentUser.ID, gruppe);
+            object[,] rechte = { { "ZenraVo.BLL.Standort", "open", standort }, { "ZenraVo.BLL.Abteilung", "open", abteilung },
+                { "ZenraVo.BLL.Warengruppe", "open", warengruppe }, { "Feld", "read", "fldInventarnummer" }, { "Feld", "read", "fldBezeichnung" } };
+            for (int i = 0; i < rechte.GetLength(0); i++)
+                wert("INSERT INTO TBL_GRUPPEN_BERECHTIGUNGEN (GruppenID, BerechtigungsID) VALUES (@p0, @p1)", gruppe,
+                    wert("INSERT INTO TBL_BERECHTIGUNGEN (RechteTypID, RechteID, ObjektID) VALUES ((SELECT ID FROM TBL_RECHTETYPEN WHERE CodeKey = @p0), (SELECT ID FROM TBL_RECHTE WHERE CodeKey = @p1), @p2); SELECT IDENT_CURRENT('TBL_BERECHTIGUNGEN')",
+                        rechte[i, 0], rechte[i, 1], rechte[i, 2].ToString()));
+            GlobalData.SetUserRights();
             // The reader refuses every key; the start page only takes the (empty) plugin list of it.
             GlobalData.License = new LIC.LicenseKeyReader("");
             List<object> lizenz = new List<object> { new LIC.Plugin("HuDIvInventar", "1.0"), new LIC.Plugin("QuaviFen", "1.0") };
@@ -85,16 +121,26 @@ namespace ZenraVo.Tests
             GlobalData.Plugins.AddPlugin(Path.Combine(plugins, "ElnoNoIvCTRQuaviFen.dll"), lizenz);
             GlobalData.refreshInventarStatus();
 
-            using (Forms.Main.Main main = new Forms.Main.Main())
+            Forms.Main.Main main = new AngemeldetesMain();
+            main.Show();
+            main.newIntro();
+            main.newInventarOverview();
+            Forms.Overview.Overview overview = main.dockPanelMain.Contents.OfType<Forms.Overview.Overview>().Single();
+            Infralution.Controls.VirtualTree.VirtualTree tree = overview.Controls.Find("virtualTree1", true).OfType<Infralution.Controls.VirtualTree.VirtualTree>().Single();
+            // The overview reads its rows in the background; the screenshot shows them in the window.
+            DateTime bis = DateTime.Now.AddSeconds(30);
+            while ((tree.RootRow == null || tree.RootRow.NumChildren == 0) && DateTime.Now < bis) { System.Windows.Forms.Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+            for (int i = 0; i < 20; i++) { System.Windows.Forms.Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+            using (Bitmap bild = new Bitmap(main.Width, main.Height))
             {
-                main.newIntro();
-                main.newInventarOverview();
-
-                List<IDockContent> inhalte = main.dockPanelMain.Contents.ToList();
-                Assert.Contains(inhalte, c => c is Forms.Main.Intro3);
-                Assert.Contains(inhalte, c => c is Forms.Overview.Overview);
-                Assert.True(main.isPluginLoaded("QuaviFen"));
+                using (Graphics g = Graphics.FromImage(bild)) g.CopyFromScreen(main.Location, Point.Empty, main.Size);
+                bild.Save(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Main.png"));
             }
+
+            Assert.Contains(main.dockPanelMain.Contents, c => c is Forms.Main.Intro3);
+            Assert.True(main.isPluginLoaded("QuaviFen"));
+            Assert.Equal(n, ((DataRow)tree.RootRow.ChildItems[0])["Inventarnummer"]);
+            main.Close();
         }
     }
 }

@@ -227,7 +227,7 @@ namespace ZenraVo.Forms.Main
         {
             DockContent overview = getContentOfType(typeof(Overview.Overview));
             if (overview != null) overview.Activate();
-            else newContent(new Overview.Overview(CTR.VirtualTreeBuilderInventar.Sicht.Liste), true);
+            else newContent(new Overview.Overview(CTR.VirtualTreeBuilderInventar.Sicht.Inventar), true);
         }
 
         public void newObjektOverview()

@@ -309,6 +309,8 @@ namespace ZenraVo.CTR.Filter
             init(new TreeView { HideSelection = false }, fill);
             tree.AfterSelect += delegate (object sender, TreeViewEventArgs e)
             {
+                // A tree selects its first node by itself when it gets the focus; only a choice counts.
+                if (e.Action == TreeViewAction.Unknown) return;
                 selected = e.Node.Tag as InventarStatus;
                 if (StatusSelected != null) StatusSelected(this, EventArgs.Empty);
             };
@@ -457,6 +459,7 @@ namespace ZenraVo.CTR.Filter
             init(new TreeView { HideSelection = false }, fill);
             tree.AfterSelect += delegate (object sender, TreeViewEventArgs e)
             {
+                if (e.Action == TreeViewAction.Unknown) return;
                 TreeNode node = e.Node.Parent ?? e.Node;
                 selected = node.Tag as Personal;
                 if (PersonalSelected != null) PersonalSelected(this, EventArgs.Empty);

@@ -76,8 +76,8 @@ namespace ZenraVo.CTR.InventarTree
             // location and quantity itself (see the cell widgets' NumChildren == 0 branches).
             IList children = rowBinding.GetChildrenForRow( e.Row );
             // Only lists with zero or two or more entries are assigned, so an item with exactly
-            // one location has no expandable child.
-            if (children != null && children.Count != 1)
+            // one location has no expandable child. The root keeps a single item.
+            if (children != null && (children.Count != 1 || e.Row.Level == 0))
                 e.Children = children;
         }
 
