@@ -305,14 +305,14 @@ namespace ObdaRex.BLL
             foreach (DataRow row in result.Tables[0].Rows) row["C"] = true;
             foreach (DataRow row in result.Tables[0].Rows)
             {
-                // The number is checked live against the database once per row. Category,
-                // department and location are checked against the in-memory lists in
-                // GlobalData.Host instead. GetByCodeFlag returns null for an unknown flag, which
+                // The number is checked live against the database once per row, and so are
+                // category, department and location (by name, through existsWarengruppe,
+                // existsAbteilung and existsStandort). GetByCodeFlag returns null for an unknown flag, which
                 // throws here, so all four code flags must be in Spaltenspezifikationen.
                 row["InventarnummerExists"] = existsInventarNummer(row[GlobalData.Spaltenspezifikationen.GetByCodeFlag("INVENTARNUMMER").Spaltenname].ToString());
-                row["WarengruppeExists"] = GlobalData.Host.Warengruppen.Contains(row[GlobalData.Spaltenspezifikationen.GetByCodeFlag("WARENGRUPPE").Spaltenname].ToString());
-                row["AbteilungExists"] = GlobalData.Host.Abteilungen.Contains(row[GlobalData.Spaltenspezifikationen.GetByCodeFlag("ABTEILUNG").Spaltenname].ToString());
-                row["StandortExists"] = GlobalData.Host.Standorte.Contains(row[GlobalData.Spaltenspezifikationen.GetByCodeFlag("STANDORT").Spaltenname].ToString());
+                row["WarengruppeExists"] = existsWarengruppe(row[GlobalData.Spaltenspezifikationen.GetByCodeFlag("WARENGRUPPE").Spaltenname].ToString());
+                row["AbteilungExists"] = existsAbteilung(row[GlobalData.Spaltenspezifikationen.GetByCodeFlag("ABTEILUNG").Spaltenname].ToString());
+                row["StandortExists"] = existsStandort(row[GlobalData.Spaltenspezifikationen.GetByCodeFlag("STANDORT").Spaltenname].ToString());
             }
             return result;
         }
