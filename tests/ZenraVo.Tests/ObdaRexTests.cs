@@ -1,0 +1,94 @@
+using System;
+using System.Data;
+using System.IO;
+using ObdaRex;
+using SpreadsheetGear;
+using SpreadsheetGear.Data;
+using Xunit;
+using ZenraVo.DAL;
+using ZenraVo.Database;
+
+namespace ZenraVo.Tests
+{
+    /// <summary>
+    /// 018 ObdaRex, the CIP import/export program: its main window loads a CIP Excel sheet into the
+    /// staging table TBL_ZenraVo2CIP, checks the rows, takes the valid ones over as inventory and
+    /// exports the inventory for CIP. Needs the SQL Server stand-in.
+    /// </summary>
+    public class ObdaRexTests
+    {
+        static readonly DataAccessSQLClient dal = new DB(DatabaseTests.Connection, "SqlClient").DAL;
+
+        static string Blatt(params string[][] zeilen)
+        {
+            DataTable dt = new DataTable();
+            foreach (string spalte in new[] { "Gutnummer", "Bezeichnung", "Anlagegruppe", "GKZ", "Standort", "Menge" }) dt.Columns.Add(spalte);
+            foreach (string[] zeile in zeilen) dt.Rows.Add(zeile);
+            IWorkbook wb = Factory.GetWorkbookSet().Workbooks.Add();
+            wb.Worksheets[0].Cells["A1"].CopyFromDataTable(dt, SetDataFlags.None);
+            string datei = Path.Combine(Path.GetTempPath(), "cip" + DateTime.Now.Ticks + ".xlsx");
+            wb.SaveAs(datei, FileFormat.OpenXMLWorkbook);
+            return datei;
+        }
+
+        [Fact]
+        public void ExcelLaden_Uebernehmen_LegtNurGueltigeZeilenAn_UndExportiertSie()
+        {
+            string t = DateTime.Now.Ticks.ToString();
+            dal.sendStatement("INSERT INTO TBL_STATUS (Status, CodeFlag) SELECT 'einsatzbereit', 'EINSATZBEREIT' WHERE NOT EXISTS (SELECT ID FROM TBL_STATUS WHERE CodeFlag = 'EINSATZBEREIT')", new DataAccessParameterCollection());
+            dal.sendStatement("INSERT INTO TBL_WARENGRUPPEN (Name) VALUES (@NAME)", P("wg" + t));
+            dal.sendStatement("INSERT INTO TBL_ABTEILUNGEN (Name) VALUES (@NAME)", P("ab" + t));
+            dal.sendStatement("INSERT INTO TBL_STANDORTE (Name) VALUES (@NAME)", P("so" + t));
+            // a number that is already taken, and one row naming an unknown location
+            dal.sendStatement("INSERT INTO TBL_INVENTAR (Inventarnummer, Bezeichnung) VALUES (@NAME, 'alt')", P("alt" + t));
+            string datei = Blatt(
+                new[] { "neu" + t, "Leiter", "wg" + t, "ab" + t, "so" + t, "2" },
+                new[] { "alt" + t, "Leiter", "wg" + t, "ab" + t, "so" + t, "1" },
+                new[] { "ort" + t, "Leiter", "wg" + t, "ab" + t, "fehlt" + t, "1" });
+
+            using (frmMain main = new frmMain(dal, -1))
+            {
+                main.ExcelLaden(datei);
+                DataTable geprueft = main.ZeigeDaten();
+                Assert.Equal(3, geprueft.Rows.Count);
+                DataRow alt = geprueft.Select("Gutnummer = 'alt" + t + "'")[0];
+                Assert.True((bool)alt["InventarnummerExists"]);
+                Assert.False((bool)geprueft.Select("Gutnummer = 'ort" + t + "'")[0]["StandortExists"]);
+
+                Assert.Equal(1, main.Uebernehmen());
+                Assert.Equal("2.00", dal.getScalar("SELECT s.Menge FROM TBL_INVENTAR i JOIN TBL_INVENTAR_STANDORTE s ON s.InventarID = i.ID WHERE i.Inventarnummer = @NAME", P("neu" + t)).Replace(",", "."));
+                Assert.Equal("0", dal.getScalar("SELECT COUNT(ID) FROM TBL_INVENTAR WHERE Inventarnummer = @NAME", P("ort" + t)));
+
+                string export = Path.Combine(Path.GetTempPath(), "cipexport" + t + ".xlsx");
+                main.Exportieren(export);
+                DataTable blatt = Factory.GetWorkbook(export).GetDataSet(GetDataFlags.FormattedText).Tables[0];
+                DataRow neu = blatt.Select("Gutnummer = 'neu" + t + "'")[0];
+                Assert.Equal("ab" + t, neu["GKZ"]);
+                Assert.Equal("so" + t, neu["Standort"]);
+            }
+        }
+
+        static DataAccessParameterCollection P(string name)
+        {
+            DataAccessParameterCollection p = new DataAccessParameterCollection();
+            p.Add("@NAME", name, SqlDbType.VarChar);
+            return p;
+        }
+
+        [Fact]
+        public void ExcelLaden_OhnePflichtspalte_Wirft()
+        {
+            DataTable dt = new DataTable();
+            dt.Columns.Add("Gutnummer");
+            dt.Rows.Add("x");
+            IWorkbook wb = Factory.GetWorkbookSet().Workbooks.Add();
+            wb.Worksheets[0].Cells["A1"].CopyFromDataTable(dt, SetDataFlags.None);
+            string datei = Path.Combine(Path.GetTempPath(), "cipkurz" + DateTime.Now.Ticks + ".xlsx");
+            wb.SaveAs(datei, FileFormat.OpenXMLWorkbook);
+            using (frmMain main = new frmMain(dal, -1))
+            {
+                Assert.ThrowsAny<ArgumentException>(() => main.ExcelLaden(datei));
+            }
+        }
+    }
+}
