@@ -13,6 +13,7 @@ using Infralution.Controls.VirtualTree;
 using WeifenLuo.WinFormsUI.Docking;
 using System.Data.SqlClient;
 using NorveLix;
+using Global = ZenraVo.BLL.Global;
 using System.IO.Ports;
 
 namespace TalviTec.Controls
@@ -332,7 +333,7 @@ namespace TalviTec.Controls
                 {
                     this.HFldBerichtsstatus.bindControl(kvp.Key, kvp.Value);
 
-                    this.ChangeSystemStatusMitHistorie(kvp.Key, false, jetzt);
+                    this.ChangeSystemStatusMitHistorie(kvp.Key, false, jetzt, null);
                 }
                 // The form goes read-only before saving, so the save stores the closed state and
                 // no further edits follow.

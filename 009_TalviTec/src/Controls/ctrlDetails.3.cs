@@ -207,7 +207,7 @@ namespace TalviTec.Controls
             // ID -1 matches no report, so the query returns only the table schema. NewRow then
             // gives a row of the right shape for the new item.
             dalPara.Add("@ArbeitsberichtID", -1, SqlDbType.Int);
-            DataTable dt = this.dal.getDataTable(this.sqlZeit, dalPara);
+            DataTable dt = this.dal.getDataTable(sqlZeit, dalPara);
             newZeitItem.Tag = dt.NewRow();
 
             for (int i = 1; i < this.HuDlvArbeitszeiten.Columns.Count; i++)
@@ -607,7 +607,7 @@ namespace TalviTec.Controls
             this.txtMaengelBericht.Text = (string)txtMaengelBericht.Tag;
 
             dalPara.Add("@ArbeitsberichtID", this.ArbeitsberichtID, SqlDbType.Int);
-            DataTable dtMaterial = dal.getDataTable(this.sqlMaterial, dalPara);
+            DataTable dtMaterial = dal.getDataTable(sqlMaterial, dalPara);
             foreach (DataRow dtRow in dtMaterial.Rows)
             {
                 // Leading columns whose caption ends in "ID" are hidden keys. The first other
@@ -649,7 +649,7 @@ namespace TalviTec.Controls
             HuDlvVerbrauchsmaterial.Tag = this.GetCSV(this.HuDlvVerbrauchsmaterial);
 
             dalPara.Add("@ArbeitsberichtID", this.ArbeitsberichtID, SqlDbType.Int);
-            DataTable dtZeit = dal.getDataTable(this.sqlZeit, dalPara);
+            DataTable dtZeit = dal.getDataTable(sqlZeit, dalPara);
             foreach (DataRow dtRow in dtZeit.Rows)
             {
                 // The same column layout rules apply as for material: leading "ID" columns are

@@ -26,7 +26,7 @@ namespace TalviTec.Controls
 
             if (Global.IsStoerungAktiv)
             {
-                dtTblAnwendung = this.GlobalData.DBArbeitsberichte.getArbeitsberichteAllgemeinKonfig();
+                dtTblAnwendung = GlobalData.DBArbeitsberichte.getArbeitsberichteAllgemeinKonfig();
 
                 isZwangskommentarFelder = GetBoolWertFromDataTable(dtTblAnwendung, "AB_FUNKTION_ZWANGSKOMMENTARFELDER");
                 gbKostenpflicht.Visible = this.GetBoolWertFromDataTable(dtTblAnwendung, "AB_BEREICH_KOSTENPFLICHT_ANZEIGEN");
@@ -56,7 +56,7 @@ namespace TalviTec.Controls
 
                 HFldBerichtsstatus.Pflichtfeld = this.GetBoolWertFromDataTable(dtTblAnwendung, "AB_FELD_BERICHTSSTATUS_PFLICHT");
 
-                if (this.GlobalData.DBArbeitsberichte.GetIsImportiert(ArbeitsberichtID))
+                if (GlobalData.DBArbeitsberichte.GetIsImportiert(ArbeitsberichtID))
                 {
                     this.hdfExterneReferenz.Enabled = false;
                     this.HFldBuchungsart.Enabled = false;
@@ -260,7 +260,7 @@ namespace TalviTec.Controls
             if (bIsLagermaterial)
             {
                 int InventarID = Convert.ToInt32(getLVIRow(lvi, "InventarID"));
-                ZenraVo.BLL.InventarDB iDB = new ZenraVo.BLL.InventarDB(this.GlobalData.DAL, this.GlobalData.UserRights);
+                ZenraVo.BLL.InventarDB iDB = new ZenraVo.BLL.InventarDB(GlobalData.DAL, GlobalData.UserRights);
                 ZenraVo.BLL.Inventar iN = iDB.getInventar(InventarID);
                 string          _Mengeneinheit =  iN.Mengeneinheit;
                 int             _MengeneinheitID = iN.MengeneinheitID;

@@ -286,8 +286,8 @@ namespace TalviTec.Controls
             {
                 // Report failures go through the application exception handler instead of
                 // propagating from the click event.
-                IGarbeRa ie = new GarbeRa.GarbeRa(ex.Message, GarbeRaLevel.Error, ex);
-                IGarbeRaHandler eh = new GarbeRaHandler();
+                GarbeRa.GarbeRa ie = new GarbeRa.GarbeRa(ex.Message, GarbeRaLevel.Error, ex);
+                GarbeRaHandler eh = new GarbeRaHandler();
                 eh.Handle(ie);
             }
         }
@@ -333,7 +333,5 @@ namespace TalviTec.Controls
         }
 
         public delegate void AktualisiereHandler(object sender, EventArgs e);
-
-        private delegate void RefreshPanelDelegate();
     }
 }

@@ -109,7 +109,6 @@ namespace TalviTec.Controls {
         private ToolStripMenuItem fotoÖffnenToolStripMenuItem;
         private ToolStripButton tsbtnShowPhoto;
         private PictureBox selectedBox;
-        private static System.Timers.Timer aTimer;
         private ToolStripDropDownButton tsddbtnBerichte;
         private ToolStripMenuItem tsbtn_ArbeitsberichtDetail_Bericht;
         private ContextMenuStrip contextMenuStrip1;
@@ -121,7 +120,6 @@ namespace TalviTec.Controls {
         private ZenraVo.CTR.HuDatenfeldDyn HFldGemeldetVon;
         private ZenraVo.CTR.HuDatenfeldDyn HFldDurchgefuehrtVon;
         private ZenraVo.CTR.HuDatenfeldDyn HFldBuchungsart;
-        private IContainer components;
         private Label lblAbgeschlossen;
         private Label lblAbgeschlossenDatum;
         private Label lblAbgeschlossenVon;
@@ -210,7 +208,6 @@ namespace TalviTec.Controls {
         private int bearbeiterID = -1;
         private int erstannahmeUserID = -1;
         private bool isZwangskommentarFelder = false;
-        private bool timerActive = false;
         #endregion
 
         #region initialize
@@ -258,7 +255,7 @@ namespace TalviTec.Controls {
                 // display name depends on the order.
                 iBenutzerID = value.BenutzerID;
                 if (dal != null) {
-                    daPara.Add("@BenutzerID", iBenutzerID);
+                    daPara.Add("@BenutzerID", iBenutzerID, SqlDbType.Int);
                     DataTable dtBenutzer = dal.getDataTable("SELECT Nachname + ', ' + Vorname FROM TBL_BENUTZER WHERE ID = @BenutzerID", daPara);
                     // An unknown user ID leaves the name as it was instead of throwing.
                     if (dtBenutzer.Rows.Count > 0) {

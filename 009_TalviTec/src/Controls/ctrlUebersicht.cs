@@ -450,7 +450,7 @@ namespace TalviTec.Controls
             // Every content the host returns for "I" is rebound after the stock change.
             foreach (WeifenLuo.WinFormsUI.Docking.DockContent ICopy in iArticleContentProviders)
             {
-                ICopy.Rebind();
+                ((ZenraVo.Forms.Details.Details)ICopy).Rebind();
             }
         }
 
@@ -543,7 +543,7 @@ namespace TalviTec.Controls
             {
                 fw.Show();
                 System.Windows.Forms.Application.DoEvents();
-                if (dtOut != null) Export.Export.DataTabletoExcel(dtOut);
+                if (dtOut != null) ZenraVo.BLL.Export.Export.DataTabletoExcel(dtOut);
                 fw.Hide();
                 System.Windows.Forms.Application.DoEvents();
             }
