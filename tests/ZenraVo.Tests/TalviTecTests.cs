@@ -1,0 +1,175 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using HuDIvRessourceManager.Contract;
+using Xunit;
+using ZenraVo.BLL;
+using ZenraVo.Component;
+using ZenraVo.CTR;
+using ZenraVo.DAL;
+using ZenraVo.Database;
+using ZenraVo.ITF;
+
+namespace ZenraVo.Tests
+{
+    /// <summary>
+    /// 009 TalviTec, the work reports, as the program joins it: PluginServices loads the licensed
+    /// plugin from bin/Plugins (its IArbeitsberichte service registered), a logged-in user sees the
+    /// reports of the items he may open in the plugin's widget, closed reports left out. Needs the database stand-in.
+    /// </summary>
+    public class TalviTecTests
+    {
+        private const string Verbindung = "Server=127.0.0.1,1433;Database=ZenraVo;User ID=zenravo;Password=zenravo";
+        private readonly string t = DateTime.Now.Ticks.ToString().Substring(8);
+
+        private static DataAccessParameterCollection werte(object[] w)
+        {
+            DataAccessParameterCollection p = new DataAccessParameterCollection();
+            for (int i = 0; i < w.Length; i++)
+                p.Add("@p" + i, w[i], w[i] is int ? SqlDbType.Int : SqlDbType.VarChar);
+            return p;
+        }
+        private static void sql(string s, params object[] w) { GlobalData.DB.DAL.sendStatement(s, werte(w)); }
+        private static int id(string s, params object[] w) { return Convert.ToInt32(GlobalData.DB.DAL.getScalar(s, werte(w))); }
+
+        /// <summary>The login's work (as StartTests): the user, in a group with the right "open" on the given objects.</summary>
+        public TalviTecTests()
+        {
+            GlobalData.DBServer = GlobalData.DB = new DB(Verbindung, "SqlClient");
+        }
+
+        private void anmelden(params object[] rechte)
+        {
+            GlobalData.DatabaseServer = Verbindung;
+            GlobalData.CultureInfo = new CultureInfo("de-DE");
+            GlobalData.Feldformat = new Feldformat(GlobalData.DB.DAL, Color.White, Color.White, Color.White);
+            GlobalData.RefreshGlobalDBSettings();
+
+            sql("INSERT INTO TBL_BENUTZER (LoginAccount, Vorname, Nachname, Password) VALUES (@p0, 'Erika', @p0, '')", "tt" + t);
+            int benutzer = id("SELECT ID FROM TBL_BENUTZER WHERE LoginAccount = @p0", "tt" + t);
+            sql("INSERT INTO TBL_GRUPPEN (Name) VALUES (@p0)", "tt" + t);
+            int gruppe = id("SELECT ID FROM TBL_GRUPPEN WHERE Name = @p0", "tt" + t);
+            sql("INSERT INTO TBL_BENUTZER_GRUPPEN (BenutzerID, GruppenID) VALUES (@p0, @p1)", benutzer, gruppe);
+            sql("INSERT INTO TBL_RECHTE (Name, CodeKey) SELECT 'open', 'open' WHERE NOT EXISTS (SELECT 1 FROM TBL_RECHTE WHERE CodeKey = 'open')");
+            foreach (string typ in new[] { "Abteilung", "Warengruppe", "Kostenstelle", "Standort" })
+                sql("INSERT INTO TBL_RECHTETYPEN (Name, CodeKey) SELECT @p0, @p1 WHERE NOT EXISTS (SELECT 1 FROM TBL_RECHTETYPEN WHERE CodeKey = @p1)", typ, "ZenraVo.BLL." + typ);
+            for (int i = 0; i < rechte.Length; i += 2)
+            {
+                sql("INSERT INTO TBL_BERECHTIGUNGEN (RechteTypID, RechteID, ObjektID) SELECT (SELECT MAX(ID) FROM TBL_RECHTETYPEN WHERE CodeKey = @p0), (SELECT MAX(ID) FROM TBL_RECHTE WHERE CodeKey = 'open'), @p1",
+                    "ZenraVo.BLL." + rechte[i], rechte[i + 1].ToString());
+                sql("INSERT INTO TBL_GRUPPEN_BERECHTIGUNGEN (GruppenID, BerechtigungsID) VALUES (@p0, @p1)", gruppe, id("SELECT MAX(ID) FROM TBL_BERECHTIGUNGEN"));
+            }
+            GlobalData.CurrentUser = new Benutzer(benutzer, "Erika", "tt" + t, "tt" + t, null, false, null, 0);
+            GlobalData.SetUserRights();
+        }
+
+        /// <summary>An item in a new department and product group.</summary>
+        private int inventar(string nummer, out int abteilung, out int warengruppe)
+        {
+            sql("INSERT INTO TBL_ABTEILUNGEN (Name) VALUES (@p0)", "A" + nummer);
+            abteilung = id("SELECT ID FROM TBL_ABTEILUNGEN WHERE Name = @p0", "A" + nummer);
+            sql("INSERT INTO TBL_WARENGRUPPEN (Name) VALUES (@p0)", "W" + nummer);
+            warengruppe = id("SELECT ID FROM TBL_WARENGRUPPEN WHERE Name = @p0", "W" + nummer);
+            sql("INSERT INTO TBL_INVENTAR (Inventarnummer, Bezeichnung, AbteilungsID, WarengruppenID) VALUES (@p0, 'Pumpe', @p1, @p2)", nummer, abteilung, warengruppe);
+            return id("SELECT ID FROM TBL_INVENTAR WHERE Inventarnummer = @p0", nummer);
+        }
+
+        /// <summary>
+        /// The tests' booking type: the plugin reads the booking types once a process (GlobalData.Buchungsarten),
+        /// so all tests use one, made before the first read.
+        /// </summary>
+        private static int buchungsart()
+        {
+            sql("INSERT INTO MOD_BUCHUNGSARTEN (Name) SELECT 'TalviTecTests' WHERE NOT EXISTS (SELECT 1 FROM MOD_BUCHUNGSARTEN WHERE Name = 'TalviTecTests')");
+            return id("SELECT MIN(ID) FROM MOD_BUCHUNGSARTEN WHERE Name = 'TalviTecTests'");
+        }
+
+        /// <summary>A new report on the item, as the report editor stores it (hudiv_AB_addHauptbuchungen).</summary>
+        private static int bericht(int buchungsart, int inventar)
+        {
+            DataAccessParameterCollection p = new DataAccessParameterCollection();
+            p.Add("@BuchungsartID", buchungsart, SqlDbType.Int);
+            p.Add("@InventarID", inventar, SqlDbType.Int);
+            p.Add("@Maengelbericht", "undicht", SqlDbType.VarChar);
+            p.Add("@BenutzerID", GlobalData.CurrentUser.ID, SqlDbType.Int);
+            return Convert.ToInt32(GlobalData.DB.DAL.excecuteStoredProcedure("hudiv_AB_addHauptbuchungen", p));
+        }
+
+        /// <summary>The plugin loaded and licensed as PluginServices does.</summary>
+        private IPlugin laden()
+        {
+            GlobalData.ServiceContainer.RemoveService(typeof(IResourceManager));
+            GlobalData.ServiceContainer.AddService(typeof(IResourceManager), new ResourceManagerService());
+            GlobalData.ServiceContainer.RemoveService(typeof(TalviTec.Contract.IArbeitsberichte));
+            PluginServices services = new PluginServices();
+            // the departments and product groups made by this test, as the program reloads them
+            services.RefreshAbteilungen(true);
+            services.RefreshWarengruppen(true);
+            string plugins = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "bin", "Plugins");
+            services.AddPlugin(Path.GetFullPath(Path.Combine(plugins, "ElnoNoIvCTRTalviTec.dll")), new List<object> { new LIC.Plugin("TalviTec", "1.0") });
+            return services.AvailablePlugins.Cast<Types.AvailablePlugin>().Select(p => p.Instance).First(p => p.CodeKey == "TalviTec");
+        }
+
+        [Fact]
+        public void WidgetShowsTheReportsOfTheUsersItemsOnly()
+        {
+            int abteilung, warengruppe, abteilung2, warengruppe2;
+            int inv = inventar("T" + t, out abteilung, out warengruppe);
+            int fremd = inventar("U" + t, out abteilung2, out warengruppe2);
+            anmelden("Abteilung", abteilung, "Warengruppe", warengruppe);
+            int art = buchungsart();
+            int meiner = bericht(art, inv), fremder = bericht(art, fremd);
+
+            IPlugin plugin = laden();
+            Assert.NotNull(GlobalData.ServiceContainer.GetService(typeof(TalviTec.Contract.IArbeitsberichte)));
+            XmlWidgets(plugin);
+            Control widget = (Control)Activator.CreateInstance(plugin.GetType().Assembly.GetType("TalviTec.Widgets.wdgArbeitsberichte"));
+            try
+            {
+                DataTable gezeigt = (DataTable)((DataGridView)widget.Controls.Find("dgvData", true)[0]).DataSource;
+                List<int> ids = gezeigt.Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["BuchungsID"])).ToList();
+                Assert.Contains(meiner, ids);
+                Assert.DoesNotContain(fremder, ids);
+            }
+            finally { widget.Dispose(); }
+        }
+
+        /// <summary>widget.xml names the widget control, and it is in the plugin.</summary>
+        private static void XmlWidgets(IPlugin plugin)
+        {
+            string control = plugin.widgetXML.DocumentElement.FirstChild.Attributes["control"].InnerText;
+            Assert.NotNull(plugin.GetType().Assembly.GetType(control));
+        }
+
+        /// <summary>A report closed from the item's report list (lorlalin_AB_updateHauptbuchungen2) leaves the widget.</summary>
+        [Fact]
+        public void WidgetLeavesOutClosedReports()
+        {
+            int abteilung, warengruppe;
+            int inv = inventar("V" + t, out abteilung, out warengruppe);
+            anmelden("Abteilung", abteilung, "Warengruppe", warengruppe);
+            int art = buchungsart();
+            int offen = bericht(art, inv), zu = bericht(art, inv);
+            DataAccessParameterCollection p = new DataAccessParameterCollection();
+            p.Add("@ID", zu, SqlDbType.Int);
+            p.Add("@BenutzerID", GlobalData.CurrentUser.ID, SqlDbType.Int);
+            GlobalData.DB.DAL.excecuteStoredProcedure("lorlalin_AB_updateHauptbuchungen2", p);
+
+            IPlugin plugin = laden();
+            Control widget = (Control)Activator.CreateInstance(plugin.GetType().Assembly.GetType("TalviTec.Widgets.wdgArbeitsberichte"));
+            try
+            {
+                DataTable gezeigt = (DataTable)((DataGridView)widget.Controls.Find("dgvData", true)[0]).DataSource;
+                List<int> ids = gezeigt.Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["BuchungsID"])).ToList();
+                Assert.Contains(offen, ids);
+                Assert.DoesNotContain(zu, ids);
+            }
+            finally { widget.Dispose(); }
+        }
+    }
+}
