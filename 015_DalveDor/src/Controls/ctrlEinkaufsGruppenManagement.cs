@@ -247,10 +247,10 @@ namespace DalveDor.Controls
 				// error handling
 				catch(Exception eX)
 				{
-					GarbeRa.GarbeRa exception = new GarbeRa.GarbeRa(eX.Message
-						, GarbeRa.GarbeRaLevel.ERROR, eX);
+					global::GarbeRa.GarbeRa exception = new global::GarbeRa.GarbeRa(eX.Message
+						, global::GarbeRa.GarbeRaLevel.ERROR, eX);
 
-					GarbeRa.GarbeRaHandler handler = new GarbeRaHandler();
+					global::GarbeRa.GarbeRaHandler handler = new GarbeRaHandler();
 					handler.Handle(exception);
 				}
 			}
@@ -292,10 +292,10 @@ namespace DalveDor.Controls
 				// error handling
 				catch(Exception eX)
 				{
-					GarbeRa.GarbeRa exception = new GarbeRa.GarbeRa(eX.Message
-						, GarbeRa.GarbeRaLevel.ERROR, eX);
+					global::GarbeRa.GarbeRa exception = new global::GarbeRa.GarbeRa(eX.Message
+						, global::GarbeRa.GarbeRaLevel.ERROR, eX);
 
-					GarbeRa.GarbeRaHandler handler = new GarbeRaHandler();
+					global::GarbeRa.GarbeRaHandler handler = new GarbeRaHandler();
 					handler.Handle(exception);
 				}
 			}

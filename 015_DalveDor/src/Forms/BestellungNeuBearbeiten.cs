@@ -4,11 +4,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 using System.Drawing.Text;
-using TorteZa;
 using DalveDor.BLL;
 using ZenraVo;
 using DalveDor.Forms;
-using ZenraVo.Verwaltung;
 using DalveDor.Verwaltung;
 
 namespace DalveDor.Forms

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using ZenraVo.CTR;
 using ZenraVo.ITF;
-using ZenraVo.Sonstige;
 using ZenraVo.BLL;
 using DalveDor;
 

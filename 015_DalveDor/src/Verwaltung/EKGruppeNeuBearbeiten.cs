@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Data;
 using ZenraVo.CTR;
 using ZenraVo.ITF;
-using ZenraVo.Sonstige;
 using ZenraVo.BLL;
 
 namespace DalveDor.Verwaltung

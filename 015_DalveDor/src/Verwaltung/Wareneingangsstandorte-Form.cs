@@ -1,6 +1,4 @@
 using System;
-using DalveDor.ITF;
-using DalveDor.DAL;
 using System.Windows.Forms;
 using System.Drawing;
 
