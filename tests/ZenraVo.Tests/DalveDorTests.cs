@@ -1,0 +1,150 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+using ZenraVo.BLL;
+using ZenraVo.CTR;
+using ZenraVo.DAL;
+using ZenraVo.Database;
+using ZenraVo.ITF;
+
+namespace ZenraVo.Tests
+{
+    /// <summary>
+    /// 015 DalveDor, "Bestellwesen", as the program joins it behind its licence check: a user logged
+    /// in, PluginServices loading bin/Plugins/ElnoNoIvCTRDalveDor.dll for a licence that lists it.
+    /// The order overview lists the user's order, the admin areas open, an order gets a discount and
+    /// a new status, and a failed SAP hand-over is sent again. Needs the database stand-in.
+    /// </summary>
+    public class DalveDorTests
+    {
+        static DataAccessSQLClient dal;
+        static string Sql(string sql) { return dal.getScalar(sql, new DataAccessParameterCollection()); }
+        static int Id(string sql) { return Convert.ToInt32(Sql(sql + " SELECT SCOPE_IDENTITY()")); }
+
+        /// <summary>
+        /// A user n with the ordering rights, a supplier n, a cost centre and an order of the user
+        /// (status 1, 100 € net); the plugin loaded.
+        /// </summary>
+        static IPlugin plugin(out string n, out int bestellung)
+        {
+            n = "bw" + DateTime.Now.Ticks % 100000000;
+            GlobalData.DBServer = GlobalData.DB = new DB(Environment.GetEnvironmentVariable("ZENRAVO_CONNECTION") ?? DatabaseTests.Connection, "SqlClient");
+            dal = GlobalData.DB.DAL;
+            GlobalData.CultureInfo = new CultureInfo("de-DE");
+            GlobalData.Feldformat = new Feldformat(dal, Color.White, Color.White, Color.White);
+
+            int benutzer = Id("INSERT INTO TBL_BENUTZER (LoginAccount, Vorname, Nachname) VALUES ('" + n + "', 'Erika', 'Muster');");
+            Sql("INSERT INTO TBL_ANWENDUNG (Schluessel, UserID, Wert) VALUES ('Settings.ZENRAVO-Bestellwesen-Rechte.xml', " + benutzer
+                + ", '<Rechte><ORDER>true</ORDER><SETSTATUS>true</SETSTATUS><SENDTOSAP>true</SENDTOSAP><EDITALL>true</EDITALL></Rechte>')");
+            int firma = Id("INSERT INTO MOD_BESTELLWESEN_FIRMEN (Name, Kreditorennummer) VALUES ('" + n + "', '" + n + "');");
+            int kst = Id("INSERT INTO TBL_KOSTENSTELLEN (Name, Nummer) VALUES ('" + n + "', '" + n + "');");
+            bestellung = Id("INSERT INTO MOD_BESTELLWESEN_BESTELLUNGEN (BenutzerID, Datum, FirmaID, KostenstellenID, StatusID, MwStNormal, MwStReduziert, Summe) VALUES ("
+                + benutzer + ", GETDATE(), " + firma + ", " + kst + ", 1, 19, 7, 119);");
+            GlobalData.CurrentUser = new Benutzer(benutzer, "Erika", "Muster", n, null, false, null, 0);
+            GlobalData.SetUserRights();
+
+            PluginServices services = new PluginServices();
+            string plugins = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "bin", "Plugins");
+            services.AddPlugin(Path.Combine(plugins, "ElnoNoIvCTRDalveDor.dll"), new List<object> { new LIC.Plugin("DalveDor", "1.0") });
+            foreach (Types.AvailablePlugin p in services.AvailablePlugins)
+                if (p.Instance.CodeKey == "DalveDor") return p.Instance;
+            return null;
+        }
+
+        /// <summary>An instance of the plugin's class typ.</summary>
+        static object neu(IPlugin p, string typ, params object[] args)
+        {
+            return Activator.CreateInstance(p.GetType().Assembly.GetType(typ, true), args);
+        }
+
+        /// <summary>The order read by the plugin's own order class.</summary>
+        static object bestellung(IPlugin p, int id)
+        {
+            System.Data.DataTable dt = dal.getDataTable("SELECT * FROM MOD_BESTELLWESEN_BESTELLUNGEN WHERE ID = " + id, new DataAccessParameterCollection());
+            return neu(p, "DalveDor.BLL.clsBestellung", dt.Rows[0]);
+        }
+
+        static T feld<T>(object o, string name) { return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o); }
+
+        [Fact]
+        public void Overview_ListsTheOrderAndTheAdminAreasOpen()
+        {
+            string n; int id;
+            IPlugin p = plugin(out n, out id);
+            Assert.NotNull(p);
+            using (Form f = p.Form)
+            {
+                f.Show();
+                ListView lv = (ListView)f.Controls.Find("lvBestellungen", true)[0];
+                bool gefunden = false;
+                foreach (ListViewItem item in lv.Items)
+                    foreach (ListViewItem.ListViewSubItem sub in item.SubItems)
+                        if (sub.Text == n) gefunden = true;
+                Assert.True(gefunden);
+            }
+            foreach (System.Xml.XmlNode knoten in p.verwaltungXML.DocumentElement.ChildNodes)
+                using (Control c = (Control)p.GetType().Assembly.CreateInstance(knoten.Attributes["control"].Value))
+                    Assert.NotNull(c);
+        }
+
+        [Fact]
+        public void Order_TakesADiscountAndANewStatus_WithHistory()
+        {
+            string n; int id;
+            IPlugin p = plugin(out n, out id);
+
+            Form rabatt = (Form)neu(p, "DalveDor.Forms.Rabatt", bestellung(p, id), false);
+            rabatt.Show();
+            ((RadioButton)rabatt.Controls[1]).Checked = true;   // the amount in euro
+            ((TextBox)rabatt.Controls[2]).Text = "10";
+            ((Button)rabatt.Controls[3]).PerformClick();
+            Assert.Equal(DialogResult.OK, rabatt.DialogResult);
+            Assert.Equal(10m, Convert.ToDecimal(Sql("SELECT Rabatt FROM MOD_BESTELLWESEN_BESTELLUNGEN WHERE ID = " + id)));
+            Assert.Equal("False", Sql("SELECT RabattProzent FROM MOD_BESTELLWESEN_BESTELLUNGEN WHERE ID = " + id));
+
+            object status = neu(p, "DalveDor.Forms.StatusAendern", bestellung(p, id));
+            status.GetType().GetMethod("SetStatus").Invoke(status, new object[] { 2 });
+            Assert.Equal("2", Sql("SELECT StatusID FROM MOD_BESTELLWESEN_BESTELLUNGEN WHERE ID = " + id));
+            Assert.Equal("2", Sql("SELECT COUNT(*) FROM MOD_BESTELLWESEN_HISTORIE WHERE BestellungID = " + id + " AND Feld IN ('Rabatt', 'Status')"));
+        }
+
+        [Fact]
+        public void Editor_ShowsAnOrderedOrderReadOnly()
+        {
+            string n; int id;
+            IPlugin p = plugin(out n, out id);
+            Sql("UPDATE MOD_BESTELLWESEN_BESTELLUNGEN SET StatusID = 2 WHERE ID = " + id);
+            System.Data.DataTable dt = dal.getDataTable("SELECT *, 'Muster, Erika' AS Benutzer FROM MOD_BESTELLWESEN_BESTELLUNGEN WHERE ID = " + id, new DataAccessParameterCollection());
+            Type formtyp = p.GetType().Assembly.GetType("DalveDor.Global+Formtyp");
+            using (Form editor = (Form)neu(p, "DalveDor.Forms.BestellungNeuBearbeiten", Enum.Parse(formtyp, "Bearbeiten"), dt.Rows[0]))
+            {
+                Assert.True(feld<bool>(editor, "bSchreibschutz"));
+                Assert.False(((Control)editor.Controls.Find("feldFirma", true)[0]).Enabled);
+            }
+        }
+
+        [Fact]
+        public void SAP_AFailedHandOverIsSentAgain()
+        {
+            string n; int id;
+            IPlugin p = plugin(out n, out id);
+            Sql("UPDATE MOD_BESTELLWESEN_BESTELLUNGEN SET SendToSAP = 1, SAPError = 1, SAPErrorMessage = 'Kreditor unbekannt' WHERE ID = " + id);
+
+            using (Form sap = (Form)neu(p, "DalveDor.Forms.SAPStatus", bestellung(p, id)))
+            {
+                sap.Show();
+                Assert.True(feld<Button>(sap, "btnErneutSenden").Visible);
+                Assert.Equal("Kreditor unbekannt", feld<TextBox>(sap, "txtMeldung").Text);
+                sap.GetType().GetMethod("ErneutSenden").Invoke(sap, null);
+            }
+            Assert.Equal("False", Sql("SELECT SAPError FROM MOD_BESTELLWESEN_BESTELLUNGEN WHERE ID = " + id));
+            Assert.Equal("True", Sql("SELECT SendToSAP FROM MOD_BESTELLWESEN_BESTELLUNGEN WHERE ID = " + id));
+            Assert.Equal("2", Sql("SELECT StatusID FROM MOD_BESTELLWESEN_BESTELLUNGEN WHERE ID = " + id));
+        }
+    }
+}
