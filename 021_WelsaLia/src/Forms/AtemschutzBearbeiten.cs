@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using ZenraVo.BLL;
-using ZenraVo.BLL.Settings;
 using WelsaLia.BLL.Zugriff;
 
 namespace WelsaLia.Forms

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using ZenraVo.BLL;
-using ZenraVo.BLL.Settings;
 using WelsaLia.BLL.Zugriff;
 
 namespace WelsaLia.Forms
