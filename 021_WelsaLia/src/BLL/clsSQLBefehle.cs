@@ -52,8 +52,8 @@ namespace WelsaLia.BLL
                                                     left outer join TBL_ABTEILUNGEN f on f.ID = a.AbteilungID";
 
         /// <summary>
-        /// Despite the name, this filters on a.ID and not on the service type, so it yields at most
-        /// one entry. Callers may append further AND conditions, so the text must keep ending in a
+        /// Filters on the service type (the widget passes the chosen Dienstart ID as @ArtID).
+        /// Callers may append further AND conditions, so the text must keep ending in a
         /// WHERE clause.
         /// </summary>
         public static string DienstbuchSelectAllOpen = @"Select  a.Einsatznummer, d.Bezeichnung, a.ID, a.AbteilungID, a.DienstartID, a.EinsatzleiterID, a.StandortID, a.Start, a.Ende, a.Ort, 
@@ -68,7 +68,7 @@ namespace WelsaLia.BLL
                                                     inner join MOD_DB_Dienstarten d on d.ID = a.DienstartID
                                                     left outer join TBL_BENUTZER e on e.ID = a.AbgeschlossenVon 
                                                     left outer join TBL_ABTEILUNGEN f on f.ID = a.AbteilungID
-                                                    where a.ID = @ArtID";
+                                                    where a.DienstartID = @ArtID";
 
         /// <summary>
         /// Abgeschlossen, AbgeschlossenAm, AbgeschlossenVon, Imported and ErstelltAm are not set

@@ -46,7 +46,7 @@ namespace WelsaLia.Controls {
         public DienstbuchDokumente(object DienstbuchID) {
             _DienstbuchID = DienstbuchID;
             this.InitializeComponent();
-            gotDienstbuchDokumenteRight = global::Global.UserRights.hasObjectRight("Function", "open", "DienstbuchDokumente");
+            gotDienstbuchDokumenteRight = global::WelsaLia.Global.UserRights.hasObjectRight("Function", "open", "DienstbuchDokumente");
             // Applies the tile view with small images as the start view.
             this.toolStripMIDetails_Click(this, null);
         }
@@ -123,7 +123,7 @@ namespace WelsaLia.Controls {
                 if (!String.IsNullOrEmpty(DienstbuchID.ToString()))
                 {
                     _DienstbuchID = DienstbuchID;
-                    gotDienstbuchDokumenteRight = global::Global.UserRights.hasObjectRight("Function", "open", "DienstbuchDokumente");
+                    gotDienstbuchDokumenteRight = global::WelsaLia.Global.UserRights.hasObjectRight("Function", "open", "DienstbuchDokumente");
                     this.fillListView();
                     this.toolStripMIDetails_Click(this, null);
                     this.setEditableTrue();

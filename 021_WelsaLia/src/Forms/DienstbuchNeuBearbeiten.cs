@@ -654,7 +654,7 @@ namespace WelsaLia.Forms
 
                                     if (r.Abteilung.ID > 0)
                                     {
-                                        a = Global.abteilungen.get_Item(r.Abteilung.ID);
+                                        a = Global.abteilungen.Get(r.Abteilung.ID);
                                     }
                                     //Fall Normal, Gruppe existiert noch nicht
                                     lvGroup = new ListViewGroup();
@@ -830,7 +830,7 @@ namespace WelsaLia.Forms
                             if (p.Abteilung.ID > 0)
                             {
                                 // da der Dic im Abteilungsobjekt kein lazy Loading hat, eine Abteilung über den abteilungen Dic holen
-                                Abteilung abt = Global.abteilungen.get_Item(p.Abteilung.ID);
+                                Abteilung abt = Global.abteilungen.Get(p.Abteilung.ID);
                                 string abtKuerz = getAbteilungmitKuerzel(abt);
                                 lvItem.SubItems.Add(abtKuerz);
                             }
@@ -1040,14 +1040,14 @@ namespace WelsaLia.Forms
                                     Abteilung abt = null;
                                     if (iAbtID > 0)
                                     {
-                                        abt = Global.abteilungen.get_Item(iAbtID);
+                                        abt = Global.abteilungen.Get(iAbtID);
                                     }
                                     int iWgID = 0;
                                     int.TryParse(row["WarengruppenID"].ToString(), out iWgID);
                                     Warengruppe wg = null;
                                     if (iWgID > 0)
                                     {
-                                        wg = Global.Warengruppen.get_Item(iWgID);
+                                        wg = Global.Warengruppen.Get(iWgID);
                                     }
 
 
