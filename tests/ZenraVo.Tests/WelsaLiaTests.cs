@@ -137,6 +137,18 @@ namespace ZenraVo.Tests
                 Assert.False(((HuDatenfeldDyn)feld(f, "hdfDienstart")).Berechtigt);
             }
             Assert.Equal("1", Sql("SELECT COUNT(*) FROM MOD_DB_Dienstbuch WHERE Abgeschlossen = 1 AND ID = " + id));
+
+            // the plugin's window lists it; deleting keeps a closed entry
+            using (Form o = p.Form)
+            {
+                o.Show();
+                DataGridView liste = (DataGridView)feld(o, "dgvDienstbuecher");
+                foreach (DataGridViewRow r in liste.Rows)
+                    if (r.Cells["ID"].Value.ToString() == id) liste.CurrentCell = r.Cells["Bezeichnung"];
+                Assert.Equal(n, liste.CurrentRow.Cells["Bezeichnung"].Value.ToString());
+                klick(o, "tsbtnLoeschen_Click");
+            }
+            Assert.Equal(id, Sql("SELECT ID FROM MOD_DB_Dienstbuch WHERE ID = " + id));
         }
 
         [Fact]
