@@ -18,7 +18,7 @@ namespace EvriRo
     /// <summary>
     /// Die in dieser Klasse definierten Daten bzw. Variablen können von Allen Klassen aus aufgerufen werden. Hinweis: Aber aufpassen!!!
     /// </summary>
-    public class GlobalData
+    public partial class GlobalData
     {
         public static ZenraVo.DAL.DataAccessSQLClient DAL = null;
         public static ZenraVo.BLL.PersonalDB personalDB = null;
@@ -64,8 +64,6 @@ namespace EvriRo
                 return _resourceManagerService;
             }
         }
-
-        public static EvriRo.Forms.frmOverview frmOverview;
 
         public static Benutzer CurrentUser;
 
@@ -310,52 +308,6 @@ namespace EvriRo
             }
         }
 
-        private static PlanstellenDictionary planstellen = null;
-
-        public delegate void PlanstellenRefreshedDelegate(object sender, EventArgs e);
-        public static event PlanstellenRefreshedDelegate PlanstellenRefreshed;
-
-        public static PlanstellenDictionary Planstellen
-        {
-
-            get
-            {
-                // Loads only when empty, like Dienstgrade; a newer database timestamp is picked up
-                // only through refreshPlanstellen.
-                if (planstellen == null) refreshPlanstellen(false);
-                return GlobalData.planstellen;
-            }
-        }
-
-        public static void refreshPlanstellen(bool forceRefresh = false)
-        {
-            if (GlobalData.personalDB == null)
-            {
-                GlobalData.personalDB = new PersonalDB(GlobalData.DAL);
-                
-            }
-            bool newload = false;
-            if (planstellen == null)
-            {
-                newload = true;
-            }
-            else
-            {
-                if (!personalDB.GetPlanstellenTimeStamp().Equals(timeStampPlanstellen))
-                {
-                    newload = true;
-                }
-            }
-
-            if (newload || forceRefresh)
-            {
-                planstellen = personalDB.GetPlanstellen();
-                timeStampPlanstellen = personalDB.GetPlanstellenTimeStamp();
-                if (PlanstellenRefreshed != null)
-                    PlanstellenRefreshed(null, EventArgs.Empty);
-            }
-        }
-
         /// <summary>
         /// Delegates to the host, so Host must be assigned before this or refreshPersonalgruppen is
         /// used.
@@ -440,12 +392,6 @@ namespace EvriRo
         public static void createContent_Report(string ReportName, System.Collections.Hashtable predefinedParameters, DataSet Dataset)
         {
             Host.newReport(ReportName, predefinedParameters, Dataset, true);
-        }
-
-        public static bool CheckForContent(string pName)
-        {
-            // frmOverview must be assigned before this is called; it is never set in this class.
-            return frmOverview.checkForContent(pName);
         }
 
         public static void readConfigFile(Form pForm)
