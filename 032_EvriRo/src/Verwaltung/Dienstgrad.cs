@@ -21,7 +21,7 @@ namespace EvriRo.Verwaltung
         private ZenraVo.BLL.Dienstgrad myDienstgrad = null;
         private PersonalDB PersonalDB;
         private DataAccessSQLClient Dal;
-        private HuDatenfeld<Dienstgradgruppe> feld_DienstgradGruppe;
+        private HuDatenfeld<ZenraVo.BLL.Dienstgradgruppe> feld_DienstgradGruppe;
 
         #endregion
 
@@ -50,11 +50,11 @@ namespace EvriRo.Verwaltung
             this.Dal = Dal;
             this.PersonalDB = new PersonalDB(this.Dal);
 
-            feld_DienstgradGruppe = new ZenraVo.CTR.HuDatenfeld<Dienstgradgruppe>(this.Dal);
+            feld_DienstgradGruppe = new ZenraVo.CTR.HuDatenfeld<ZenraVo.BLL.Dienstgradgruppe>(this.Dal);
 
             #region Dienstgradgruppe
 
-            feld_DienstgradGruppe = new ZenraVo.CTR.HuDatenfeld<Dienstgradgruppe>(this.Dal);
+            feld_DienstgradGruppe = new ZenraVo.CTR.HuDatenfeld<ZenraVo.BLL.Dienstgradgruppe>(this.Dal);
 
             feld_DienstgradGruppe.Bezeichnung = "Dienstgradgruppe";
             feld_DienstgradGruppe.Location = new Point(12, 112);
@@ -65,7 +65,7 @@ namespace EvriRo.Verwaltung
             DienstgradgruppeDictionary stammdaten = PersonalDB.getDienstgradGruppen();
             feld_DienstgradGruppe.Stammdaten = stammdaten;
             feld_DienstgradGruppe.Sichtbar = true;
-            feld_DienstgradGruppe.HasChanged += new HuDatenfeld<Dienstgradgruppe>.HasChangedEventHandler(this.huDatenfeldDyn_HasChanged);
+            feld_DienstgradGruppe.HasChanged += new HuDatenfeld<ZenraVo.BLL.Dienstgradgruppe>.HasChangedEventHandler(this.huDatenfeldDyn_HasChanged);
             this.Controls.Add(feld_DienstgradGruppe);
             // The group field starts empty; edit mode rebinds it below to the rank's current
             // group.
@@ -94,7 +94,7 @@ namespace EvriRo.Verwaltung
                 // to 100 throws here. A level other than 1 also raises ValueChanged and runs the
                 // change handler.
                 this.numRanghoehe.Value = myDienstgrad.Ranghoehe;
-                Dienstgradgruppe myDienstgradGruppe = PersonalDB.getDienstgradGruppeBydienstgradID(myDienstgrad.ID);
+                ZenraVo.BLL.Dienstgradgruppe myDienstgradGruppe = PersonalDB.getDienstgradGruppeBydienstgradID(myDienstgrad.ID);
                 this.feld_DienstgradGruppe.bindControl(myDienstgradGruppe);
                 // The group cannot change while editing, so the update always sends the group read
                 // here.

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 #endregion
 
 using ZenraVo.DAL;
-using ZenraVo.DAL.Connections.DataClasses;
+// using ZenraVo.DAL.Connections.DataClasses; (a namespace no part has)
 using ZenraVo.BLL;
 using ZenraVo.CTR;
 

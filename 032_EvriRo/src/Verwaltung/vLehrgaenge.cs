@@ -24,7 +24,7 @@ namespace EvriRo.Verwaltung
         private ToolStripButton tsbtnLehrgangBearbeiten;
         private ToolStripSeparator toolStripSeparator2;
         private ToolStripButton tsbtnLehrgangLoeschen;
-        private LehrgaengeTree.LehrgaengeTree treeView;
+        private ZenraVo.CTR.LehrgaengeTree.LehrgaengeTree treeView;
         private ToolStripButton tsbtnLehrgangAnlegen;
         private ToolStripSeparator toolStripSeparator3;
         private ContextMenuStrip cmLehrgang;

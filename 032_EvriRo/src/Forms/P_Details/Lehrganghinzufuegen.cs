@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 
-using ZenravoException;
+// using ZenravoException; (a namespace no part has)
 
 using ZenraVo;
 

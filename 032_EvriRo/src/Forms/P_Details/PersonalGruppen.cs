@@ -95,7 +95,7 @@ namespace EvriRo.Forms.P_Details
 
                 // The full group list is read from the database, but each group is taken from the
                 // cache, so its Parent links come from the cached objects.
-                Personalgruppe[] gruppes = GlobalData.personalDB.GetPersonalgruppen().ValuesSorted;
+                Personalgruppe[] gruppes = GlobalData.personalDB.GetPersonalgruppen().ValuesSorted.ToArray();
                 PersonalgruppeDictionary pgdAlleNichtGruppenOfPersonal = new PersonalgruppeDictionary();
 
                 foreach (Personalgruppe pGruppe in gruppes)

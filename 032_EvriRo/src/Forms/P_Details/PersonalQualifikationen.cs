@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using ZenraVo.BLL;
-using ZenraVo.Constants;
+// using ZenraVo.Constants; (a namespace no part has)
 
 using WeifenLuo.WinFormsUI.Docking;
 

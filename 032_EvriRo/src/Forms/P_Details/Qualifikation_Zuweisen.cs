@@ -7,8 +7,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using ZenraVo.BLL;
 using ZenraVo.CTR;
-using ZenraVo.GUI.Funktionen;
-using ZENRAVO.GUI.Funktionen;
+// using ZenraVo.GUI.Funktionen; (a namespace no part has)
+// using ZENRAVO.GUI.Funktionen;
 
 #endregion
 
