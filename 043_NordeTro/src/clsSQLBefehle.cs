@@ -1,6 +1,6 @@
 using System.Linq;
 
-namespace NordeTro
+namespace NordeTro.BLL.Zugriff
 {
     /// <summary>
     /// Holds every SQL text of the inspection module as a static string. Callers supply the

@@ -11,7 +11,7 @@ using ZenraVo;
 using ZenraVo.BLL;
 using ZenraVo.CTR;
 using ZenraVo.ICO;
-using ZenraVo.Management;
+// using ZenraVo.Management; -- no part ships this namespace and nothing in this file uses it
 using ElnoNoIvContent.Contract;
 using NorveLix.BLL.Zugriff;
 using NordeTro.BLL.Zugriff;

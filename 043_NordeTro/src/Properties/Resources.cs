@@ -1,0 +1,38 @@
+using System.Drawing;
+
+namespace NordeTro.Properties
+{
+    /// <summary>
+    /// Stands in for the designer-made resource class of this plugin: its window icon and toolbar,
+    /// filter and grid images. The pictures are not shipped, so each name gives a blank placeholder.
+    /// </summary>
+    internal class Resources
+    {
+        static Bitmap Blank() { return new Bitmap(16, 16); }
+
+        internal static Icon Brandschutz { get { return Icon.FromHandle(Blank().GetHicon()); } }
+        internal static Bitmap Filter2HS { get { return Blank(); } }
+        internal static Bitmap FilterEntfernen { get { return Blank(); } }
+        internal static Bitmap GlobalDelete { get { return Blank(); } }
+        internal static Bitmap Haken { get { return Blank(); } }
+        internal static Bitmap Kasten { get { return Blank(); } }
+        internal static Bitmap Save { get { return Blank(); } }
+        internal static Bitmap WarningHS { get { return Blank(); } }
+        internal static Bitmap add { get { return Blank(); } }
+        internal static Bitmap delete { get { return Blank(); } }
+        internal static Bitmap edit { get { return Blank(); } }
+        internal static Bitmap f_folder { get { return Blank(); } }
+        internal static Bitmap f_house { get { return Blank(); } }
+        internal static Bitmap fertig { get { return Blank(); } }
+        internal static Bitmap male { get { return Blank(); } }
+        internal static Bitmap nachschaunoetig { get { return Blank(); } }
+        internal static Bitmap photos { get { return Blank(); } }
+        internal static Bitmap pin_red { get { return Blank(); } }
+        internal static Bitmap rauteAdd { get { return Blank(); } }
+        internal static Bitmap report { get { return Blank(); } }
+        internal static Bitmap trans16 { get { return Blank(); } }
+        internal static Bitmap user { get { return Blank(); } }
+        internal static Bitmap user_add { get { return Blank(); } }
+        internal static Bitmap user_go { get { return Blank(); } }
+    }
+}
