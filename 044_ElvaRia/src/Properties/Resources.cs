@@ -1,0 +1,30 @@
+using System.Drawing;
+
+namespace ElvaRia.Properties
+{
+    /// <summary>
+    /// Stands in for the designer's resource class: the first commit has none of its pictures.
+    /// Each image the code reads is a blank placeholder.
+    /// </summary>
+    internal class Resources
+    {
+        private static Bitmap Blank() { return new Bitmap(16, 16); }
+
+        internal static Bitmap add { get { return Blank(); } }
+        internal static Bitmap edit { get { return Blank(); } }
+        internal static Bitmap delete { get { return Blank(); } }
+        internal static Bitmap GlobalDelete { get { return Blank(); } }
+        internal static Bitmap GlobalEdit { get { return Blank(); } }
+        internal static Bitmap BuilderDialog_moveup { get { return Blank(); } }
+        internal static Bitmap BuilderDialog_movedown { get { return Blank(); } }
+        internal static Bitmap Haken { get { return Blank(); } }
+        internal static Bitmap Kasten { get { return Blank(); } }
+        internal static Bitmap _lock { get { return Blank(); } }
+        internal static Bitmap lock_open { get { return Blank(); } }
+        internal static Bitmap arrow_left { get { return Blank(); } }
+        internal static Bitmap arrow_right { get { return Blank(); } }
+        internal static Bitmap arrow_refresh { get { return Blank(); } }
+        internal static Bitmap excel { get { return Blank(); } }
+        internal static Icon wache { get { return Icon.FromHandle(Blank().GetHicon()); } }
+    }
+}
