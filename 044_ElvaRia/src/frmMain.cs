@@ -166,6 +166,7 @@ namespace ElvaRia
             WacheDB = new WacheDB(host.DAL);
             Global.DAL = host.DAL;
             Global.CodeKey = CodeKey;
+            Global.BenutzerID = host.BenutzerID;
             // The staff list's DragEnter is wired here, not in the designer.
             lvPersonal.DragEnter += new DragEventHandler(lvPersonal_DragEnter);
         }

@@ -1,0 +1,230 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using HuDIvRessourceManager.Contract;
+using Xunit;
+using ZenraVo.BLL;
+using ZenraVo.Component;
+using ZenraVo.CTR;
+using ZenraVo.DAL;
+using ZenraVo.Database;
+using ZenraVo.ITF;
+
+namespace ZenraVo.Tests
+{
+    /// <summary>
+    /// 044 ElvaRia, the fire station's duty roster ("Wache"), as the program joins it: PluginServices
+    /// loads the licensed plugin from bin/Plugins; the user drags a person from the staff list onto a
+    /// module's position for the day, the roster keeps it; a position's qualification is checked
+    /// against the person's; the admin area lists positions with their qualifications. Needs the
+    /// database stand-in.
+    /// </summary>
+    public class ElvaRiaTests
+    {
+        private const string Verbindung = "Server=127.0.0.1,1433;Database=ZenraVo;User ID=zenravo;Password=zenravo";
+        private const BindingFlags Privat = BindingFlags.NonPublic | BindingFlags.Instance;
+        private readonly string t = DateTime.Now.Ticks.ToString().Substring(8);
+        private static readonly string Plugins = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "bin", "Plugins"));
+
+        private static DataAccessParameterCollection werte(object[] w)
+        {
+            DataAccessParameterCollection p = new DataAccessParameterCollection();
+            for (int i = 0; i < w.Length; i++)
+                p.Add("@p" + i, w[i], w[i] is int ? SqlDbType.Int : w[i] is DateTime ? SqlDbType.DateTime : SqlDbType.VarChar);
+            return p;
+        }
+        private static void sql(string s, params object[] w) { GlobalData.DB.DAL.sendStatement(s, werte(w)); }
+        private static string wert(string s, params object[] w) { return GlobalData.DB.DAL.getScalar(s, werte(w)); }
+        private static int id(string s, params object[] w) { return Convert.ToInt32(wert(s, w)); }
+
+        /// <summary>
+        /// The login's work (as StartTests) and what the personnel plugin (032 EvriRo, which 044 uses
+        /// as a library) holds once it has run for that user: its user and its PersonalDB.
+        /// </summary>
+        private void anmelden()
+        {
+            GlobalData.DBServer = GlobalData.DB = new DB(Verbindung, "SqlClient");
+            GlobalData.DatabaseServer = Verbindung;
+            GlobalData.CultureInfo = new CultureInfo("de-DE");
+            System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            GlobalData.Feldformat = new Feldformat(GlobalData.DB.DAL, Color.White, Color.White, Color.White);
+            GlobalData.RefreshGlobalDBSettings();
+
+            sql("INSERT INTO TBL_BENUTZER (LoginAccount, Vorname, Nachname, Password) VALUES (@p0, 'Erika', @p0, '')", "wa" + t);
+            int benutzer = id("SELECT ID FROM TBL_BENUTZER WHERE LoginAccount = @p0", "wa" + t);
+            GlobalData.CurrentUser = new Benutzer(benutzer, "Erika", "wa" + t, "wa" + t, null, false, null, 0);
+            GlobalData.SetUserRights();
+
+            Type evriRo = Assembly.LoadFrom(Path.Combine(Plugins, "ElnoNoIvCTREvriRo.dll")).GetType("EvriRo.GlobalData");
+            evriRo.GetField("CurrentUser").SetValue(null, GlobalData.CurrentUser);
+            evriRo.GetField("personalDB").SetValue(null, new PersonalDB(GlobalData.DB.DAL));
+        }
+
+        /// <summary>A module type with positions, one module of it and one position; returns the position's ID.</summary>
+        private int modul(bool pflicht)
+        {
+            sql("INSERT INTO MOD_WACHE_MODULTYPEN (Name, MitPositionen, Reihenfolge, IsKennung) VALUES (@p0, 1, 0, 0)", "Typ" + t);
+            int typ = id("SELECT ID FROM MOD_WACHE_MODULTYPEN WHERE Name = @p0", "Typ" + t);
+            sql("INSERT INTO MOD_WACHE_MODULE (Name, ModulTypID, Reihenfolge) VALUES (@p0, @p1, 1)", "HLF" + t, typ);
+            sql("INSERT INTO MOD_WACHE_MODULPOSITIONEN (Name, ModulTypID, Pflicht, Reihenfolge) VALUES (@p0, @p1, @p2, 1)", "Maschinist" + t, typ, pflicht ? 1 : 0);
+            return id("SELECT ID FROM MOD_WACHE_MODULPOSITIONEN WHERE Name = @p0", "Maschinist" + t);
+        }
+
+        private static void removeHostServices()
+        {
+            GlobalData.ServiceContainer.RemoveService(typeof(ElnoNoIvContent.Contract.IContentManager));
+            GlobalData.ServiceContainer.RemoveService(typeof(ElnoNoIvLOG.Contract.ILogService));
+            GlobalData.ServiceContainer.RemoveService(typeof(IResourceManager));
+        }
+
+        /// <summary>The main form open, the plugin loaded and licensed as PluginServices does.</summary>
+        private void wache(Action<IPlugin> job)
+        {
+            removeHostServices();
+            IPlugin plugin = null;
+            try
+            {
+                using (Forms.Main.Main main = new Forms.Main.Main())
+                {
+                    PluginServices services = new PluginServices();
+                    services.AddPlugin(Path.Combine(Plugins, "ElnoNoIvCTRElvaRia.dll"), new List<object> { new LIC.Plugin("ElvaRia", "1.0") });
+                    foreach (Types.AvailablePlugin p in services.AvailablePlugins)
+                        if (p.Instance.CodeKey == "ElvaRia") plugin = p.Instance;
+                    Assert.NotNull(plugin);
+                    job(plugin);
+                }
+            }
+            finally
+            {
+                if (plugin != null) plugin.Dispose();
+                removeHostServices();
+            }
+        }
+
+        /// <summary>The grid of the module control showing the test's module.</summary>
+        private DataGridView modulGrid(Form form)
+        {
+            foreach (Control c in form.Controls.Find("flowLayoutPanel1", true)[0].Controls)
+            {
+                DataGridView grid = (DataGridView)c.Controls.Find("dataGridView1", false)[0];
+                if (grid.Columns.Cast<DataGridViewColumn>().Any(col => col.HeaderText == "HLF" + t)) return grid;
+            }
+            return null;
+        }
+
+        /// <summary>The plugin's own WacheDB (frmMain's, made in Initialize).</summary>
+        private static object wacheDB(IPlugin plugin)
+        {
+            return plugin.GetType().GetField("WacheDB", Privat).GetValue(plugin);
+        }
+
+        [Fact]
+        public void PersonDroppedOnAModulePosition_IsKeptForTheDayAndShownAfterReload()
+        {
+            anmelden();
+            int position = modul(false);
+            sql("INSERT INTO TBL_PERSONAL (Personalnummer, Vorname, Nachname) VALUES (@p0, 'Anna', @p1)", "P" + t, "Wache" + t);
+            int person = id("SELECT ID FROM TBL_PERSONAL WHERE Personalnummer = @p0", "P" + t);
+            wache(plugin =>
+            {
+                Form form = plugin.Form;
+                form.Show();
+                Application.DoEvents();
+                DataGridView grid = modulGrid(form);
+                Assert.NotNull(grid);
+                int spalte = grid.Columns.Cast<DataGridViewColumn>().First(col => col.HeaderText == "HLF" + t).Index;
+                Rectangle zelle = grid.GetCellDisplayRectangle(spalte, 0, false);
+                Point p = grid.PointToScreen(new Point(zelle.X + zelle.Width / 2, zelle.Y + zelle.Height / 2));
+                DataObject daten = new DataObject(DataFormats.StringFormat, person.ToString());
+                Control modul = grid.Parent;
+                modul.GetType().GetMethod("dataGridView1_DragDrop", Privat).Invoke(modul, new object[] { grid, new DragEventArgs(daten, 0, p.X, p.Y, DragDropEffects.All, DragDropEffects.All) });
+
+                Assert.Equal("1", wert("SELECT COUNT(*) FROM MOD_WACHE_WACHZUORDNUNG WHERE ModulpositionID = @p0 AND PersonalID = @p1 AND Datum = @p2", position, person, DateTime.Today));
+                Assert.Equal("1", wert("SELECT COUNT(*) FROM MOD_WACHE_WACHZUORDNUNG_HISTORIE H JOIN MOD_WACHE_WACHZUORDNUNG Z ON Z.ID = H.WachZuordnungID WHERE Z.ModulpositionID = @p0", position));
+
+                ((ToolStripButton)((ToolStrip)form.Controls.Find("toolBarFunktionen", true)[0]).Items["tsbtnRefresh"]).PerformClick();
+                Application.DoEvents();
+                Assert.Equal("Wache" + t + ", Anna", modulGrid(form).Rows[0].Cells[spalte].Value);
+                form.Close();
+            });
+        }
+
+        [Fact]
+        public void QualificationCheck_OnlyAHeldQualificationNotRunOutPasses()
+        {
+            anmelden();
+            sql("INSERT INTO TBL_PERSONAL (Personalnummer, Vorname, Nachname) VALUES (@p0, 'Anna', 'Alt')", "P" + t);
+            int person = id("SELECT ID FROM TBL_PERSONAL WHERE Personalnummer = @p0", "P" + t);
+            sql("INSERT INTO pTBL_QUALIFIKATIONEN (Bezeichnung) VALUES (@p0), (@p1), (@p2)", "Maschinist" + t, "AGT" + t, "C1" + t);
+            int maschinist = id("SELECT ID FROM pTBL_QUALIFIKATIONEN WHERE Bezeichnung = @p0", "Maschinist" + t);
+            int agt = id("SELECT ID FROM pTBL_QUALIFIKATIONEN WHERE Bezeichnung = @p0", "AGT" + t);
+            int c1 = id("SELECT ID FROM pTBL_QUALIFIKATIONEN WHERE Bezeichnung = @p0", "C1" + t);
+            sql("INSERT INTO pTBL_PERSONAL_QUALIFIKATIONEN (PersonalID, QualifikationsID) VALUES (@p0, @p1)", person, maschinist);
+            sql("INSERT INTO pTBL_PERSONAL_QUALIFIKATIONEN (PersonalID, QualifikationsID, Ablaufdatum) VALUES (@p0, @p1, @p2)", person, agt, DateTime.Today.AddDays(-1));
+            wache(plugin =>
+            {
+                object db = wacheDB(plugin);
+                MethodInfo check = db.GetType().GetMethod("CheckQualifikation");
+                // true means "lacks it": the drop then warns instead of assigning
+                Assert.False((bool)check.Invoke(db, new object[] { person, maschinist }));
+                Assert.True((bool)check.Invoke(db, new object[] { person, agt }));
+                Assert.True((bool)check.Invoke(db, new object[] { person, c1 }));
+            });
+        }
+
+        [Fact]
+        public void DailyReport_EntriesAreSavedForTheDayAndReadBackInTimeOrder()
+        {
+            anmelden();
+            // a day of its own for this run (within smalldatetime)
+            DateTime tag = new DateTime(1950, 1, 1).AddDays(long.Parse(t) % 40000);
+            wache(plugin =>
+            {
+                object db = wacheDB(plugin);
+                Type typ = plugin.GetType().Assembly.GetType("ElvaRia.Forms.Tagesbericht");
+                Form bericht = (Form)Activator.CreateInstance(typ, new object[] { tag, db });
+                DataGridView grid = (DataGridView)bericht.Controls.Find("dgvEintraege", true)[0];
+                grid.Rows.Add(new object[] { "0", "14", "30", "15", "00", "Fahrzeugpflege" + t, "" });
+                grid.Rows.Add(new object[] { "0", "08", "00", "09", "15", "Dienstsport" + t, "" });
+                ((ToolStrip)bericht.Controls.Find("toolStrip1", true)[0]).Items["tsbtnSpeichern"].PerformClick();
+
+                int berichtID = (int)db.GetType().GetMethod("GetTagesberichtIDByDatum").Invoke(db, new object[] { tag });
+                Assert.True(berichtID > 0);
+                Form wieder = (Form)Activator.CreateInstance(typ, new object[] { tag.AddHours(10), db });
+                DataGridView eintraege = (DataGridView)wieder.Controls.Find("dgvEintraege", true)[0];
+                Assert.Equal(new[] { "Dienstsport" + t, "Fahrzeugpflege" + t },
+                    eintraege.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells["colMassnahme"].Value.ToString()).ToArray());
+                bericht.Dispose();
+                wieder.Dispose();
+            });
+        }
+
+        [Fact]
+        public void AdminPositionList_ShowsEachPositionOnceWithAllItsQualifications()
+        {
+            anmelden();
+            int position = modul(true);
+            sql("INSERT INTO pTBL_QUALIFIKATIONEN (Bezeichnung) VALUES (@p0), (@p1)", "A-Maschinist" + t, "B-Fahrer" + t);
+            sql("INSERT INTO MOD_WACHE_QUALIFIKATIONEN (ModulpositionID, QualifikationID, QualifikationPflicht) SELECT @p0, ID, 1 FROM pTBL_QUALIFIKATIONEN WHERE Bezeichnung IN (@p1, @p2)", position, "A-Maschinist" + t, "B-Fahrer" + t);
+            wache(plugin =>
+            {
+                Type typ = plugin.GetType().Assembly.GetType("ElvaRia.Verwaltung.vWacheModulpositionen");
+                UserControl liste = (UserControl)Activator.CreateInstance(typ);
+                typ.GetMethod("setDAL").Invoke(liste, new object[] { GlobalData.DB.DAL });
+                typ.GetMethod("vWacheModulpositionen_Load", Privat).Invoke(liste, new object[] { liste, EventArgs.Empty });
+                ListView lv = (ListView)liste.Controls.Find("listView1", true)[0];
+                ListViewItem[] items = lv.Items.Cast<ListViewItem>().Where(i => i.Text == "Maschinist" + t).ToArray();
+                Assert.Single(items);
+                Assert.Equal("A-Maschinist" + t + ", B-Fahrer" + t, items[0].SubItems[2].Text);
+                Assert.Equal("Typ" + t, items[0].Group.Header);
+                liste.Dispose();
+            });
+        }
+    }
+}
