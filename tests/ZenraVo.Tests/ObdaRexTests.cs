@@ -38,7 +38,7 @@ namespace ZenraVo.Tests
             dal.sendStatement("INSERT INTO TBL_STATUS (Status, CodeFlag) SELECT 'einsatzbereit', 'EINSATZBEREIT' WHERE NOT EXISTS (SELECT ID FROM TBL_STATUS WHERE CodeFlag = 'EINSATZBEREIT')", new DataAccessParameterCollection());
             dal.sendStatement("INSERT INTO TBL_WARENGRUPPEN (Name) VALUES (@NAME)", P("wg" + t));
             dal.sendStatement("INSERT INTO TBL_ABTEILUNGEN (Name) VALUES (@NAME)", P("ab" + t));
-            dal.sendStatement("INSERT INTO TBL_STANDORTE (Name) VALUES (@NAME)", P("so" + t));
+            DatabaseTests.StandortMitTyp(dal, "so" + t);
             // a number that is already taken, and one row naming an unknown location
             dal.sendStatement("INSERT INTO TBL_INVENTAR (Inventarnummer, Bezeichnung) VALUES (@NAME, 'alt')", P("alt" + t));
             string datei = Blatt(

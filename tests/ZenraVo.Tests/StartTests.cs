@@ -108,7 +108,7 @@ namespace ZenraVo.Tests
             int gruppe = wert("INSERT INTO TBL_GRUPPEN (Name) VALUES (@p0); SELECT IDENT_CURRENT('TBL_GRUPPEN')", n);
             wert("INSERT INTO TBL_BENUTZER_GRUPPEN (BenutzerID, GruppenID) VALUES (@p0, @p1)", GlobalData.CurrentUser.ID, gruppe);
             object[,] rechte = { { "ZenraVo.BLL.Standort", "open", standort }, { "ZenraVo.BLL.Abteilung", "open", abteilung },
-                { "ZenraVo.BLL.Warengruppe", "open", warengruppe }, { "Feld", "read", "fldInventarnummer" }, { "Feld", "read", "fldBezeichnung" } };
+                { "ZenraVo.BLL.Warengruppe", "open", warengruppe }, { "Feld", "read", "fldInventarnummer" }, { "Feld", "read", "fldBezeichnung" }, { "Function", "open", "ME_OpenInInventar" } };
             for (int i = 0; i < rechte.GetLength(0); i++)
                 wert("INSERT INTO TBL_GRUPPEN_BERECHTIGUNGEN (GruppenID, BerechtigungsID) VALUES (@p0, @p1)", gruppe,
                     wert("INSERT INTO TBL_BERECHTIGUNGEN (RechteTypID, RechteID, ObjektID) VALUES ((SELECT ID FROM TBL_RECHTETYPEN WHERE CodeKey = @p0), (SELECT ID FROM TBL_RECHTE WHERE CodeKey = @p1), @p2); SELECT IDENT_CURRENT('TBL_BERECHTIGUNGEN')",
@@ -116,9 +116,10 @@ namespace ZenraVo.Tests
             GlobalData.SetUserRights();
             // The reader refuses every key; the start page only takes the (empty) plugin list of it.
             GlobalData.License = new LIC.LicenseKeyReader("");
-            List<object> lizenz = new List<object> { new LIC.Plugin("HuDIvInventar", "1.0"), new LIC.Plugin("QuaviFen", "1.0") };
+            List<object> lizenz = new List<object> { new LIC.Plugin("HuDIvInventar", "1.0"), new LIC.Plugin("QuaviFen", "1.0"), new LIC.Plugin("ZenleLix", "1.0") };
             string plugins = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "bin", "Plugins");
-            GlobalData.Plugins.AddPlugin(Path.Combine(plugins, "ElnoNoIvCTRQuaviFen.dll"), lizenz);
+            foreach (string plugin in new[] { "ElnoNoIvCTRQuaviFen.dll", "ElnoNoIvCTRZenleLix.dll" })
+                if (GlobalData.Plugins.AvailablePlugins.Find(Path.Combine(plugins, plugin)) == null) GlobalData.Plugins.AddPlugin(Path.Combine(plugins, plugin), lizenz);
             GlobalData.refreshInventarStatus();
 
             Forms.Main.Main main = new AngemeldetesMain();
@@ -140,6 +141,8 @@ namespace ZenraVo.Tests
             Assert.Contains(main.dockPanelMain.Contents, c => c is Forms.Main.Intro3);
             Assert.True(main.isPluginLoaded("QuaviFen"));
             Assert.Equal(n, ((DataRow)tree.RootRow.ChildItems[0])["Inventarnummer"]);
+            // a plugin's inventory action, which the user may open, is in the overview's context menu
+            Assert.NotNull(tree.ContextMenuStrip.Items["ME_OpenInInventar"]);
             main.Close();
         }
     }
