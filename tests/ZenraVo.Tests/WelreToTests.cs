@@ -81,7 +81,7 @@ namespace ZenraVo.Tests
             Thread t = new Thread(() =>
             {
                 System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
-                timer.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) if (!(f is DockContent)) f.Close(); };
+                timer.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) if (!(f is DockContent) && f != GlobalData.frmWait) f.Close(); };
                 timer.Start();
                 try { job(); } catch (Exception e) { fehler = e; }
                 timer.Stop();
