@@ -683,7 +683,7 @@ namespace LorvaRio.Controls
 		private void doRuecknahme(Inventar pInventar)
 		{
 			// person is set here, because this is reached only after setProcessPersonal has run.
-			int mengePersonal = pdb.getInventarMengePersonal(pInventar.ID, person.ID);
+			decimal mengePersonal = pdb.getInventarMengePersonal(pInventar.ID, person.ID);
 			int mengeVG = getMengeVorgemerktRuecknahme(pInventar.ID);
 			// A return is queued only while the person holds more than is already queued; holding
 			// 2 with 2 queued refuses the next scan.
