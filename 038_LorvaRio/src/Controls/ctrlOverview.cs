@@ -211,7 +211,7 @@ namespace LorvaRio.Controls
             ZenraVo.BLL.InventarDB invDB = new ZenraVo.BLL.InventarDB(Global.Host.DAL, Global.Host.UserRights);
             // Only the location, department, group and cost-centre filters are taken from cp.
             // Ordering, status and search are fixed for counting.
-            count = invDB.GetInventarCount(cp.GruppierteDaten, " Inventarnummer ", " ASC ", cp.StandorteCSValues,
+            count = invDB.GetInventarCount(cp.GruppierteDaten, "Inventarnummer", "ASC", cp.StandorteCSValues,
                 cp.UserSelectedStandorte, cp.PersonalCSValues, cp.UserSelectedPersonal, cp.AbteilungenCSValues, cp.WarengruppenCSValues,
                 cp.KostenstellenCSValues, cp.UserSelectedKostenstelle, (string)null, cp.SearchText, false, false, (Dictionary<int, string>)null,
                 new List<ZenraVo.BLL.SelectedSearchParameter>(), new List<ZenraVo.BLL.DynamicSearchParameter>(), Global.BenutzerID);
