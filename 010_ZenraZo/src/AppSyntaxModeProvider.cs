@@ -49,7 +49,7 @@ namespace ZenraZo
             Assembly ass = Assembly.GetExecutingAssembly();
             
             // Namenskonventionen beachten
-            Stream io = ass.GetManifestResourceStream("NorveLix.Resources." + syntaxMode.FileName);
+            Stream io = ass.GetManifestResourceStream("ZenraZo.Resources." + syntaxMode.FileName);
             return new XmlTextReader(io);
         }
 
