@@ -9,7 +9,7 @@ namespace RalnoNix
 {    
     public class Global    
     {
-        public enum Status { NEW, EDIT };
+        public enum Status { NEW, EDIT, Bearbeiten = EDIT };
 
         private static IResourceManager _resourceManagerService;
         public static string CodeKey;
