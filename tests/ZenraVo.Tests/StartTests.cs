@@ -114,6 +114,10 @@ namespace ZenraVo.Tests
                     wert("INSERT INTO TBL_BERECHTIGUNGEN (RechteTypID, RechteID, ObjektID) VALUES ((SELECT ID FROM TBL_RECHTETYPEN WHERE CodeKey = @p0), (SELECT ID FROM TBL_RECHTE WHERE CodeKey = @p1), @p2); SELECT IDENT_CURRENT('TBL_BERECHTIGUNGEN')",
                         rechte[i, 0], rechte[i, 1], rechte[i, 2].ToString()));
             GlobalData.SetUserRights();
+            // as on a new start, the cached master data (other tests may have read it) is read again
+            GlobalData.refreshStandorte(true);
+            GlobalData.refreshAbteilungen(true);
+            GlobalData.refreshWarengruppen(true);
             // The reader refuses every key; the start page only takes the (empty) plugin list of it.
             GlobalData.License = new LIC.LicenseKeyReader("");
             List<object> lizenz = new List<object> { new LIC.Plugin("HuDIvInventar", "1.0"), new LIC.Plugin("QuaviFen", "1.0"), new LIC.Plugin("ZenleLix", "1.0") };
