@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using ZenraVo.Cls.Exceptions;
 using ZenraVo.DAL;
 using System.Data;
-using ZenraVo.BC.Exceptions;
 
 namespace QualeVik.BLL
 {
