@@ -49,12 +49,14 @@ namespace ZenraVo.Forms.Main
         {
             LogService logService = new LogService();
             // A new main form (after a user switch, or in a test) replaces the services of the previous one.
-            foreach (Type t in new[] { typeof(IContentManager), typeof(ILogService), typeof(IResourceManager), typeof(ElnoNoIvActionManager.IActionManager) })
+            foreach (Type t in new[] { typeof(IContentManager), typeof(ILogService), typeof(IResourceManager), typeof(ElnoNoIvActionManager.IActionManager), typeof(HuDIvCTR.Contract.IHuDIvControls) })
                 GlobalData.ServiceContainer.RemoveService(t);
             GlobalData.ServiceContainer.AddService(typeof(IContentManager), new ContentManager());
             GlobalData.ServiceContainer.AddService(typeof(ILogService), logService);
             GlobalData.ServiceContainer.AddService(typeof(IResourceManager), new ResourceManagerService());
             GlobalData.ServiceContainer.AddService(typeof(ElnoNoIvActionManager.IActionManager), new ActionManager());
+            // The controls library takes the content manager and the log service from its own service.
+            PrivaZa.ServiceLib.Load(typeof(CTR.VirtualTree).Assembly.Location, GlobalData.ServiceContainer);
             // The error handler logs through the same service.
             GarbeRa.Component.GarbeRaLogging.LogService = logService;
         }
