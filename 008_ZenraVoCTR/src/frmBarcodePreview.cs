@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Drawing;
+using IxnoRix;
 using ZenraVo.BLL;
 
 namespace ZenraVo.CTR
@@ -20,6 +22,16 @@ namespace ZenraVo.CTR
         public frmBarcodePreview(string pPrinterName, Benutzer pBenutzer, string pBarcode)
             : base(pPrinterName, new List<object> { pBenutzer }, pBarcode)
         {
+        }
+
+        /// <summary>
+        /// Ein fertiger Barcode (z.B. das Ausgabe-Etikett eines Plugins) mit seinem schon erzeugten Bild pLabel.
+        /// </summary>
+        public frmBarcodePreview(string pPrinterName, Image pLabel, IBarcode pBarcode)
+            : base(pPrinterName, new List<object> { pBarcode })
+        {
+            this.pbBarcode.Image.Dispose();
+            this.pbBarcode.Image = pLabel;
         }
     }
 }

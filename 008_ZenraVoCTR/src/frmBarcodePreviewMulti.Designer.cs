@@ -179,7 +179,7 @@ namespace ZenraVo.CTR
 
         #endregion
 
-        private System.Windows.Forms.PictureBox pbBarcode;
+        protected System.Windows.Forms.PictureBox pbBarcode;
         private System.Windows.Forms.Button btnPrint;
         private System.Windows.Forms.Label lblBarcodeKonfig;
         private System.Windows.Forms.NumericUpDown numMenge;

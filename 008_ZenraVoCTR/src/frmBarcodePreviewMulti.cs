@@ -192,6 +192,10 @@ namespace ZenraVo.CTR
             {
                 currentBarcode = new FirmenBarcode((Firma)obj);
             }
+            else if (obj is IBarcode)
+            {
+                currentBarcode = (IBarcode)obj;
+            }
             else throw new NotImplementedException();
             #endregion
 
