@@ -173,6 +173,16 @@ namespace ZenraVo.BLL
             return getKontakte("WHERE Aktiv = 1 AND (ModulName IS NULL OR ModulName = @MODULNAME)", param);
         }
 
+        /// <summary>Die aktiven Kontakte des Moduls und die ohne Modul, ohne die schon Teilnehmer der Begehung
+        /// (MOD_VB_BEGEHUNGENTEILNEHMER) sind.</summary>
+        public KontaktDictionary GetKontakteBrandschau(string pModulName, string pBegehungID)
+        {
+            DataAccessParameterCollection param = new DataAccessParameterCollection();
+            param.Add("@MODULNAME", pModulName, SqlDbType.VarChar);
+            param.Add("@BegehungID", string.IsNullOrEmpty(pBegehungID) ? "-1" : pBegehungID, SqlDbType.Int);
+            return getKontakte("WHERE Aktiv = 1 AND (ModulName IS NULL OR ModulName = @MODULNAME) AND ID NOT IN (SELECT TeilnehmerID FROM MOD_VB_BEGEHUNGENTEILNEHMER WHERE BegehungID = @BegehungID)", param);
+        }
+
         /// <summary>Alle Kontakte, deren Nachname, Vorname oder Firma mit dem Suchtext beginnt.</summary>
         public KontaktDictionary GetAllKontakte(string pSuchtext)
         {
