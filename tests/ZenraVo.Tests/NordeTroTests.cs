@@ -1,46 +1,224 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using ZenraVo.BLL;
+using ZenraVo.CTR;
 using ZenraVo.DAL;
 using ZenraVo.Database;
+using ZenraVo.ITF;
 
 namespace ZenraVo.Tests
 {
     /// <summary>
-    /// 043 NordeTro, "Begehungen" (fire-safety inspections), from bin/Plugins/ElnoNoIvCTRNordeTro.dll
-    /// with its Global set as Plugin.Initialize sets it from the host. The plugin class and the
-    /// inspection list/editor stay out of the build until 007's KontaktDB has GetKontakteBrandschau,
-    /// so these tests drive the defect window and the inspection data class directly.
-    /// Needs the database stand-in.
+    /// 043 NordeTro, "Begehungen" (fire-safety inspections), as the program joins it: a logged-in user
+    /// who may open one location and one usage type; the main form; the plugin loaded and licensed
+    /// through GlobalData.Plugins (PluginServices), which hands it the host. Needs the database stand-in.
     /// </summary>
     public class NordeTroTests
     {
         static DataAccessSQLClient dal;
         static string Sql(string sql) { return dal.getScalar(sql, new DataAccessParameterCollection()); }
         static int Id(string sql) { return Convert.ToInt32(Sql(sql + " SELECT SCOPE_IDENTITY()")); }
+        static object feld(object o, string name) { return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o); }
+        static void klick(object o, string handler) { o.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { null, EventArgs.Empty }); }
 
-        static Assembly plugin()
+        readonly string n = "vb" + DateTime.Now.Ticks % 100000000;
+        int standort, nutzungsart, gruppe;
+        Forms.Main.Main main;
+
+        /// <summary>The login's work (as StartTests), the main form and the plugin as License.loadPlugins adds it.</summary>
+        IPlugin plugin()
         {
-            GlobalData.DBServer = GlobalData.DB = new DB(Environment.GetEnvironmentVariable("ZENRAVO_CONNECTION") ?? DatabaseTests.Connection, "SqlClient");
+            GlobalData.DBServer = GlobalData.DB = new DB(DatabaseTests.Connection, "SqlClient");
+            GlobalData.DatabaseServer = DatabaseTests.Connection;
             dal = GlobalData.DB.DAL;
-            Assembly a = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "bin", "Plugins", "ElnoNoIvCTRNordeTro.dll"));
-            a.GetType("NordeTro.Global").GetField("DAL").SetValue(null, dal);
-            return a;
+            GlobalData.CultureInfo = new CultureInfo("de-DE");
+            System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            GlobalData.Feldformat = new Feldformat(dal, Color.White, Color.White, Color.White);
+            GlobalData.RefreshGlobalDBSettings();
+
+            standort = DatabaseTests.StandortMitTyp(dal, n);
+            nutzungsart = Id("INSERT INTO TBL_NUTZUNGSARTEN (Name, Intervall) VALUES ('" + n + "', 518400);");
+            int benutzer = Id("INSERT INTO TBL_BENUTZER (LoginAccount, Vorname, Nachname, Password) VALUES ('" + n + "', 'Erika', 'Muster', '');");
+            gruppe = Id("INSERT INTO TBL_GRUPPEN (Name) VALUES ('" + n + "');");
+            Sql("INSERT INTO TBL_BENUTZER_GRUPPEN (BenutzerID, GruppenID) VALUES (" + benutzer + ", " + gruppe + ")");
+            recht("Standort", standort);
+            recht("Nutzungsart", nutzungsart);
+            GlobalData.CurrentUser = new Benutzer(benutzer, "Erika", "Muster", n, null, false, null, 0);
+            GlobalData.SetUserRights();
+            GlobalData.refreshStandorte(true);
+            GlobalData.refreshNutzungsarten(true);
+
+            main = new Forms.Main.Main();
+            // The controls' service (ZenraVo.CTR.HuDIvCTR: the content manager the filters format
+            // themselves with) as PrivaZa.ServiceLib registers it; nothing in 001 loads it yet.
+            if (GlobalData.ServiceContainer.GetService(typeof(HuDIvCTR.Contract.IHuDIvControls)) == null)
+                PrivaZa.ServiceLib.Load(typeof(HuDatenfeldDyn).Assembly.Location, GlobalData.ServiceContainer);
+            GlobalData.Plugins = new PluginServices();
+            string plugins = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "bin", "Plugins");
+            GlobalData.Plugins.AddPlugin(Path.GetFullPath(Path.Combine(plugins, "ElnoNoIvCTRNordeTro.dll")), new List<object> { new LIC.Plugin("NordeTro", "1.0") });
+            return GlobalData.Plugins.AvailablePlugins.Cast<Types.AvailablePlugin>().First(p => p.Instance.CodeKey == "NordeTro").Instance;
         }
 
-        static object feld(object o, string name) { return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o); }
+        /// <summary>The right "open" on one object of the type, for the test user's group.</summary>
+        void recht(string typ, int id)
+        {
+            Sql("INSERT INTO TBL_RECHTE (Name, CodeKey) SELECT 'open', 'open' WHERE NOT EXISTS (SELECT 1 FROM TBL_RECHTE WHERE CodeKey = 'open')");
+            Sql("INSERT INTO TBL_RECHTETYPEN (Name, CodeKey) SELECT '" + typ + "', 'ZenraVo.BLL." + typ + "' WHERE NOT EXISTS (SELECT 1 FROM TBL_RECHTETYPEN WHERE CodeKey = 'ZenraVo.BLL." + typ + "')");
+            int b = Id("INSERT INTO TBL_BERECHTIGUNGEN (RechteTypID, RechteID, ObjektID) VALUES ((SELECT MAX(ID) FROM TBL_RECHTETYPEN WHERE CodeKey = 'ZenraVo.BLL." + typ + "'), (SELECT MAX(ID) FROM TBL_RECHTE WHERE CodeKey = 'open'), '" + id + "');");
+            Sql("INSERT INTO TBL_GRUPPEN_BERECHTIGUNGEN (GruppenID, BerechtigungsID) VALUES (" + gruppe + ", " + b + ")");
+        }
+
+        /// <summary>
+        /// A fire-safety object of the test's usage type; an object is a location of its own (one
+        /// object a location), which the user may open.
+        /// </summary>
+        int objekt(string name, string intervall)
+        {
+            int s = Id("INSERT INTO TBL_STANDORTE (Name, Code, TypID, FeldID) SELECT '" + name + n + "', '" + name + n + "', TypID, FeldID FROM TBL_STANDORTE WHERE ID = " + standort + ";");
+            recht("Standort", s);
+            int o = Id("INSERT INTO TBL_OBJEKTE (StandortID, NutzungsartID, Bezeichnung, Brandschaupflichtig, Intervall) VALUES (" + s + ", " + nutzungsart + ", '" + name + " " + n + "', 1, " + intervall + ");");
+            GlobalData.SetUserRights();
+            GlobalData.refreshStandorte(true);
+            return o;
+        }
+
+        /// <summary>Answers the message boxes and contact pickers that open while the test waits in them.</summary>
+        static Timer dialoge(Action<Form> kontaktwahl)
+        {
+            Timer t = new Timer { Interval = 200 };
+            t.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f is frmDatenSelektionKontakt) { kontaktwahl(f); break; }
+                    if (f.GetType().Name == "MessageBoxForm") { f.Close(); break; }
+                }
+            };
+            t.Start();
+            return t;
+        }
+
+        [Fact]
+        public void ListShowsTheNewestInspectionOfEachObject_OlderOnesOnRequest()
+        {
+            IPlugin p = plugin();
+            int o = objekt("Schule", "NULL");
+            Id("INSERT INTO MOD_VB_BEGEHUNGEN (ObjektID, Datum) VALUES (" + o + ", '2019-03-15');");
+            int neu = Id("INSERT INTO MOD_VB_BEGEHUNGEN (ObjektID, Datum) VALUES (" + o + ", '2020-03-15');");
+            try
+            {
+                // as Main.newPlugin (its dock panel stays out: a shown main form asks for the login)
+                p.InitializeData();
+                p.Form.Show();
+                Application.DoEvents();
+                p.InitializeData(); // the tile again: the shown list is reloaded
+                object liste = feld(p.Form, "ctrlBegehungen1");
+                DataGridView grid = (DataGridView)feld(liste, "DGV_Begehungen");
+                Assert.Equal(new[] { neu }, ((DataTable)grid.DataSource).Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["ID"])));
+                ((HudToolStrip_Checkbox)feld(liste, "CBoxNurAktuelle")).Checked = false;
+                Assert.Equal(2, ((DataTable)grid.DataSource).Rows.Count);
+            }
+            finally { p.Dispose(); main.Dispose(); }
+        }
+
+        [Fact]
+        public void EditorAddsAContactNotYetTakingPart()
+        {
+            IPlugin p = plugin();
+            int begehung = Id("INSERT INTO MOD_VB_BEGEHUNGEN (ObjektID, Datum) VALUES (" + objekt("Halle", "NULL") + ", GETDATE());");
+            int dabei = Id("INSERT INTO TBL_KONTAKTE (Anrede, Vorname, Nachname, Firma, Aktiv) VALUES ('Herr', 'Max', 'Dabei " + n + "', '', 1);");
+            int neu = Id("INSERT INTO TBL_KONTAKTE (Anrede, Vorname, Nachname, Firma, Aktiv) VALUES ('Frau', 'Eva', 'Neu " + n + "', '', 1);");
+            Sql("INSERT INTO MOD_VB_BEGEHUNGENTEILNEHMER (BegehungID, TeilnehmerID) VALUES (" + begehung + ", " + dabei + ")");
+            List<string> angeboten = new List<string>();
+            Type editor = p.GetType().Assembly.GetType("NordeTro.Forms.BegehungNeuBearbeiten");
+            object edit = Enum.Parse(p.GetType().Assembly.GetType("NordeTro.Global+Status"), "EDIT");
+            using (Form f = (Form)Activator.CreateInstance(editor, begehung.ToString(), edit))
+            using (dialoge(k =>
+            {
+                TreeView tree = k.Controls.OfType<TreeView>().First();
+                foreach (TreeNode node in tree.Nodes) angeboten.Add(node.Name);
+                tree.SelectedNode = tree.Nodes[neu.ToString()];
+                k.DialogResult = DialogResult.OK;
+            }))
+            {
+                f.Show();
+                ((ToolStripMenuItem)feld(f, "kontaktHinzufügenToolStripMenuItem")).PerformClick();
+                Assert.Contains(neu.ToString(), angeboten);
+                Assert.DoesNotContain(dabei.ToString(), angeboten);
+            }
+            Assert.Equal("2", Sql("SELECT count(*) FROM MOD_VB_BEGEHUNGENTEILNEHMER WHERE BegehungID = " + begehung));
+            p.Dispose(); main.Dispose();
+        }
+
+        [Fact]
+        public void EditorRefusesAReminderBeforeTheInspection()
+        {
+            IPlugin p = plugin();
+            int begehung = Id("INSERT INTO MOD_VB_BEGEHUNGEN (ObjektID, Datum, Erinnerung) VALUES (" + objekt("Halle", "NULL") + ", '2020-03-15', '2020-09-15');");
+            Type editor = p.GetType().Assembly.GetType("NordeTro.Forms.BegehungNeuBearbeiten");
+            object edit = Enum.Parse(p.GetType().Assembly.GetType("NordeTro.Global+Status"), "EDIT");
+            using (Form f = (Form)Activator.CreateInstance(editor, begehung.ToString(), edit))
+            using (dialoge(k => k.Close()))
+            {
+                f.Show();
+                ((HuDatenfeldDyn)feld(f, "feldErinnerung")).bindControl(new DateTime(2020, 3, 1));
+                klick(f, "tsbtnSave_Click");
+            }
+            Assert.Equal("2020-09-15", Convert.ToDateTime(Sql("SELECT Erinnerung FROM MOD_VB_BEGEHUNGEN WHERE ID = " + begehung)).ToString("yyyy-MM-dd"));
+            p.Dispose(); main.Dispose();
+        }
+
+        [Fact]
+        public void ObjectTabListsTheInspectionsOfItsObject()
+        {
+            IPlugin p = plugin();
+            int o = objekt("Halle", "NULL");
+            int andere = objekt("Kita", "NULL");
+            int b = Id("INSERT INTO MOD_VB_BEGEHUNGEN (ObjektID, Datum) VALUES (" + o + ", GETDATE());");
+            Id("INSERT INTO MOD_VB_BEGEHUNGEN (ObjektID, Datum) VALUES (" + andere + ", GETDATE());");
+            ObjektExtension tab = p.objektExt;
+            tab.SetObjekt(new ObjektDB(dal).GetObjekt(o, GlobalData.Standorte));
+            using (Form f = new Form())
+            {
+                f.Controls.Add(tab);
+                f.Show();
+                DataTable t = (DataTable)((DataGridView)feld(tab, "DGV_Begehungen")).DataSource;
+                Assert.Equal(new[] { b }, t.Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["ID"])));
+            }
+            p.Dispose(); main.Dispose();
+        }
+
+        [Fact]
+        public void AdminAreasNameTheDefectControls()
+        {
+            IPlugin p = plugin();
+            Id("INSERT INTO MOD_VB_MANGELSTATUS (Bezeichnung, Farbe, IsInitial) VALUES ('offen " + n + "', 'Red', 0);");
+            Assembly a = p.GetType().Assembly;
+            string[] controls = p.verwaltungXML.DocumentElement.ChildNodes.OfType<System.Xml.XmlElement>().Select(x => x.GetAttribute("control")).ToArray();
+            Assert.Equal(3, controls.Length);
+            Assert.All(controls, c => Assert.True(typeof(Control).IsAssignableFrom(a.GetType(c))));
+            using (Control status = (Control)Activator.CreateInstance(a.GetType("NordeTro.Verwaltung.ctrlStatus")))
+            {
+                DataTable t = (DataTable)((DataGridView)feld(status, "DGV_Status")).DataSource;
+                Assert.Single(t.Select("Bezeichnung = 'offen " + n + "'"));
+            }
+            p.Dispose(); main.Dispose();
+        }
 
         [Fact]
         public void NewDefectGetsTheInitialStatusAndItsWaitingPhoto()
         {
-            Assembly a = plugin();
-            string n = "vb" + DateTime.Now.Ticks % 100000000;
+            IPlugin p = plugin();
+            Assembly a = p.GetType().Assembly;
             Sql("UPDATE MOD_VB_MANGELSTATUS SET IsInitial = 0");
             Id("INSERT INTO MOD_VB_MANGELSTATUS (Bezeichnung, Farbe, IsInitial) VALUES ('offen " + n + "', 'Red', 0);");
             int initial = Id("INSERT INTO MOD_VB_MANGELSTATUS (Bezeichnung, Farbe, IsInitial) VALUES ('neu " + n + "', 'Yellow', 1);");
@@ -65,28 +243,26 @@ namespace ZenraVo.Tests
             Assert.Equal(initial.ToString(), Sql("SELECT MangelstatusID FROM MOD_VB_BEGEHUNGENMAENGEL WHERE ID = " + mangel));
             Assert.Equal(n + ".png", Sql("SELECT Dateiname FROM MOD_VB_MANGELBILDER WHERE MangelID = " + mangel));
             Assert.Equal("0", Sql("SELECT count(*) FROM MOD_VB_MANGELBILDER WHERE MangelID = -1"));
+            p.Dispose(); main.Dispose();
         }
 
         [Fact]
         public void NextInspectionFollowsTheIntervalInMinutes()
         {
-            Assembly a = plugin();
-            string n = "vb" + DateTime.Now.Ticks % 100000000;
-            // a usage type every year (518400 minutes); one object without its own interval, one every 3 months (129600)
-            int nutzungsart = Id("INSERT INTO TBL_NUTZUNGSARTEN (Name, Intervall) VALUES ('" + n + "', 518400);");
-            int jahr = Id("INSERT INTO TBL_OBJEKTE (StandortID, NutzungsartID, Bezeichnung, Brandschaupflichtig) VALUES (0, " + nutzungsart + ", 'Schule " + n + "', 1);");
-            int quartal = Id("INSERT INTO TBL_OBJEKTE (StandortID, NutzungsartID, Bezeichnung, Brandschaupflichtig, Intervall) VALUES (0, " + nutzungsart + ", 'Halle " + n + "', 1, 129600);");
-            int b1 = Id("INSERT INTO MOD_VB_BEGEHUNGEN (ObjektID, Datum) VALUES (" + jahr + ", '2020-03-15');");
-            int b2 = Id("INSERT INTO MOD_VB_BEGEHUNGEN (ObjektID, Datum) VALUES (" + quartal + ", '2020-03-15');");
+            IPlugin p = plugin();
+            // the usage type every year (518400 minutes); one object without its own interval, one every 3 months (129600)
+            int b1 = Id("INSERT INTO MOD_VB_BEGEHUNGEN (ObjektID, Datum) VALUES (" + objekt("Schule", "NULL") + ", '2020-03-15');");
+            int b2 = Id("INSERT INTO MOD_VB_BEGEHUNGEN (ObjektID, Datum) VALUES (" + objekt("Halle", "129600") + ", '2020-03-15');");
 
             NutzungsartDictionary nutzungsarten = new NutzungsartDictionary();
             nutzungsarten.Add(nutzungsart, new Nutzungsart(nutzungsart, n, true, 518400));
-            DataTable dt = (DataTable)a.GetType("NordeTro.BLL.Zugriff.Begehungen").GetMethod("GetAllBegehungen")
+            DataTable dt = (DataTable)p.GetType().Assembly.GetType("NordeTro.BLL.Zugriff.Begehungen").GetMethod("GetAllBegehungen")
                 .Invoke(null, new object[] { new StandortDictionary(), nutzungsarten, "" });
 
             Assert.Equal(2, dt.Rows.Count);
             Assert.Equal(new DateTime(2021, 3, 15), (DateTime)dt.Select("ID = " + b1)[0]["Nächste Brandschau"]);
             Assert.Equal(new DateTime(2020, 6, 15), (DateTime)dt.Select("ID = " + b2)[0]["Nächste Brandschau"]);
+            p.Dispose(); main.Dispose();
         }
     }
 }

@@ -61,7 +61,7 @@ namespace NordeTro.Controls
                     DGV_Begehungen.Columns["Intervall"].Visible = false;
                     DGV_Begehungen.Columns["StandortID"].Visible = false;
                     DGV_Begehungen.Columns["Nutzungsartid"].Visible = false;
-                    DGV_Begehungen.Columns["Rang"].Visible = false;
+                    DGV_Begehungen.Columns["rang"].Visible = false; // the query names it rang (Mono looks column names up case-sensitively)
                     DGV_Begehungen.Columns["ObjektID"].Visible = false;
 
                     // The image column is added after binding because it is not part of the table.
