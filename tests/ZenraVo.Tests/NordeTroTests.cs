@@ -58,10 +58,6 @@ namespace ZenraVo.Tests
             GlobalData.refreshNutzungsarten(true);
 
             main = new Forms.Main.Main();
-            // The controls' service (ZenraVo.CTR.HuDIvCTR: the content manager the filters format
-            // themselves with) as PrivaZa.ServiceLib registers it; nothing in 001 loads it yet.
-            if (GlobalData.ServiceContainer.GetService(typeof(HuDIvCTR.Contract.IHuDIvControls)) == null)
-                PrivaZa.ServiceLib.Load(typeof(HuDatenfeldDyn).Assembly.Location, GlobalData.ServiceContainer);
             GlobalData.Plugins = new PluginServices();
             string plugins = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "bin", "Plugins");
             GlobalData.Plugins.AddPlugin(Path.GetFullPath(Path.Combine(plugins, "ElnoNoIvCTRNordeTro.dll")), new List<object> { new LIC.Plugin("NordeTro", "1.0") });
