@@ -126,6 +126,10 @@ namespace ZenraVo.Tests
                 if (GlobalData.Plugins.AvailablePlugins.Find(Path.Combine(plugins, plugin)) == null) GlobalData.Plugins.AddPlugin(Path.Combine(plugins, plugin), lizenz);
             GlobalData.refreshInventarStatus();
 
+            // Mono's WinForms context posts to the thread that first made one (an earlier test's, maybe
+            // gone): the overview's background search reports back on a pool thread and Invokes the tree.
+            System.Windows.Forms.WindowsFormsSynchronizationContext.AutoInstall = false;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
             Forms.Main.Main main = new AngemeldetesMain();
             main.Show();
             main.newIntro();
@@ -148,6 +152,7 @@ namespace ZenraVo.Tests
             // a plugin's inventory action, which the user may open, is in the overview's context menu
             Assert.NotNull(tree.ContextMenuStrip.Items["ME_OpenInInventar"]);
             main.Close();
+            System.Windows.Forms.WindowsFormsSynchronizationContext.AutoInstall = true;
         }
     }
 }
