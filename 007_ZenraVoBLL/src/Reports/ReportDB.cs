@@ -63,6 +63,8 @@ namespace ZenraVo.BLL.Reports
             DataAccessParameterCollection param = new DataAccessParameterCollection();
             param.Add("@NAME", pServerReportName, SqlDbType.VarChar);
             dal.sendStatement("DELETE FROM TBL_BERICHTE_ZUORDNUNG WHERE BerichtsID IN (SELECT ID FROM TBL_BERICHTE WHERE ServerReportName = @NAME)", param);
+            param = new DataAccessParameterCollection();
+            param.Add("@NAME", pServerReportName, SqlDbType.VarChar);
             dal.sendStatement("DELETE FROM TBL_BERICHTE WHERE ServerReportName = @NAME", param);
         }
 
@@ -71,10 +73,13 @@ namespace ZenraVo.BLL.Reports
         {
             DataAccessParameterCollection param = new DataAccessParameterCollection();
             param.Add("@ID", pBerichtsID, SqlDbType.Int);
+            bool neu = Convert.ToInt32(dal.getScalar("SELECT COUNT(*) FROM TBL_BERICHTE_ZUORDNUNG WHERE BerichtsID = @ID", param)) == 0;
+            param = new DataAccessParameterCollection();
+            param.Add("@ID", pBerichtsID, SqlDbType.Int);
             param.Add("@MODUL", pModul, SqlDbType.VarChar);
             param.Add("@BEREICH", pBereich, SqlDbType.VarChar);
             param.Add("@GRUPPIERUNG", pGruppierung, SqlDbType.VarChar);
-            if (Convert.ToInt32(dal.getScalar("SELECT COUNT(*) FROM TBL_BERICHTE_ZUORDNUNG WHERE BerichtsID = @ID", param)) == 0)
+            if (neu)
                 dal.sendStatement("INSERT INTO TBL_BERICHTE_ZUORDNUNG (BerichtsID, Modul, Bereich, Gruppierung) VALUES (@ID, @MODUL, @BEREICH, @GRUPPIERUNG)", param);
             else
                 dal.sendStatement("UPDATE TBL_BERICHTE_ZUORDNUNG SET Modul = @MODUL, Bereich = @BEREICH, Gruppierung = @GRUPPIERUNG WHERE BerichtsID = @ID", param);
