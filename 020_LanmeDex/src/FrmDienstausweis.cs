@@ -4,6 +4,7 @@ namespace LanmeDex
     using ZenraVo.DAL;
     using ZenraVo.ITF;
     using LanmeDex.BL;
+    using Firma = LanmeDex.BL.Firma;
     using LanmeDex.Controls;
     using LanmeDex.Properties;
     using EvriRo.Contract;

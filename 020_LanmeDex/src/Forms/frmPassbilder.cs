@@ -19,6 +19,7 @@ using GarbeRa;
 using NorveLix.BLL.Zugriff;
 using WeifenLuo.WinFormsUI.Docking;
 using LanmeDex.Properties;
+using GlobalData = LanmeDex.BL.GlobalData;
 
 namespace LanmeDex.Forms
 {
