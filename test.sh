@@ -7,7 +7,7 @@ dotnet build ZenraVo.slnx -nologo -v:q -clp:ErrorsOnly
 [ -f stubs/SqlServer/start.sh ] && bash stubs/SqlServer/start.sh
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 set +e
-timeout 1500 xvfb-run -a mono "$runner" tests/bin/ZenraVo.Tests.dll -noshadow -xml tests/bin/results.xml
+timeout 1500 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/bin/ZenraVo.Tests.dll -noshadow -xml tests/bin/results.xml
 rc=$?
 set -e
 python3 - <<'PY'

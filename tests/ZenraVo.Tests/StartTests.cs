@@ -131,28 +131,37 @@ namespace ZenraVo.Tests
             System.Windows.Forms.WindowsFormsSynchronizationContext.AutoInstall = false;
             System.Threading.SynchronizationContext.SetSynchronizationContext(null);
             Forms.Main.Main main = new AngemeldetesMain();
-            main.Show();
-            main.newIntro();
-            main.newInventarOverview();
-            Forms.Overview.Overview overview = main.dockPanelMain.Contents.OfType<Forms.Overview.Overview>().Single();
-            Infralution.Controls.VirtualTree.VirtualTree tree = overview.Controls.Find("virtualTree1", true).OfType<Infralution.Controls.VirtualTree.VirtualTree>().Single();
-            // The overview reads its rows in the background; the screenshot shows them in the window.
-            DateTime bis = DateTime.Now.AddSeconds(30);
-            while ((tree.RootRow == null || tree.RootRow.NumChildren == 0) && DateTime.Now < bis) { System.Windows.Forms.Application.DoEvents(); System.Threading.Thread.Sleep(50); }
-            for (int i = 0; i < 20; i++) { System.Windows.Forms.Application.DoEvents(); System.Threading.Thread.Sleep(50); }
-            using (Bitmap bild = new Bitmap(main.Width, main.Height))
+            try
             {
-                using (Graphics g = Graphics.FromImage(bild)) g.CopyFromScreen(main.Location, Point.Empty, main.Size);
-                bild.Save(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Main.png"));
-            }
+                main.Show();
+                main.newIntro();
+                main.newInventarOverview();
+                Forms.Overview.Overview overview = main.dockPanelMain.Contents.OfType<Forms.Overview.Overview>().Single();
+                Infralution.Controls.VirtualTree.VirtualTree tree = overview.Controls.Find("virtualTree1", true).OfType<Infralution.Controls.VirtualTree.VirtualTree>().Single();
+                // The overview reads its rows in the background; the screenshot shows them in the window.
+                DateTime bis = DateTime.Now.AddSeconds(30);
+                while ((tree.RootRow == null || tree.RootRow.NumChildren == 0) && DateTime.Now < bis) { System.Windows.Forms.Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                for (int i = 0; i < 20; i++) { System.Windows.Forms.Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                Rectangle sichtbar = Rectangle.Intersect(main.Bounds, System.Windows.Forms.Screen.PrimaryScreen.Bounds);
+                using (Bitmap bild = new Bitmap(sichtbar.Width, sichtbar.Height))
+                {
+                    using (Graphics g = Graphics.FromImage(bild)) g.CopyFromScreen(sichtbar.Location, Point.Empty, sichtbar.Size);
+                    bild.Save(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Main.png"));
+                }
 
-            Assert.Contains(main.dockPanelMain.Contents, c => c is Forms.Main.Intro3);
-            Assert.True(main.isPluginLoaded("QuaviFen"));
-            Assert.Equal(n, ((DataRow)tree.RootRow.ChildItems[0])["Inventarnummer"]);
-            // a plugin's inventory action, which the user may open, is in the overview's context menu
-            Assert.NotNull(tree.ContextMenuStrip.Items["ME_OpenInInventar"]);
-            main.Close();
-            System.Windows.Forms.WindowsFormsSynchronizationContext.AutoInstall = true;
+                Assert.Contains(main.dockPanelMain.Contents, c => c is Forms.Main.Intro3);
+                Assert.True(main.isPluginLoaded("QuaviFen"));
+                Assert.Equal(n, ((DataRow)tree.RootRow.ChildItems[0])["Inventarnummer"]);
+                // a plugin's inventory action, which the user may open, is in the overview's context menu
+                Assert.NotNull(tree.ContextMenuStrip.Items["ME_OpenInInventar"]);
+            }
+            finally
+            {
+                main.Close();
+                System.Windows.Forms.WindowsFormsSynchronizationContext.AutoInstall = true;
+                // the wait window now belongs to this test's thread: later tests get a new one
+                GlobalData.frmWait = new CTR.frmWait();
+            }
         }
     }
 }
