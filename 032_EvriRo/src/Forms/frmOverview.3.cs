@@ -269,7 +269,7 @@ namespace EvriRo.Forms
             }
         }
 
-        private void renameTableColumnsToCaptionUnique(DataTable pDataTable, VirtualTree pVirtualTree)
+        private void renameTableColumnsToCaptionUnique(DataTable pDataTable, Infralution.Controls.VirtualTree.VirtualTree pVirtualTree)
         {
             Dictionary<string, string> d = new Dictionary<string, string>();
             foreach (Column col in pVirtualTree.Columns)

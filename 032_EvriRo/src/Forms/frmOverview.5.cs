@@ -21,54 +21,6 @@ namespace EvriRo.Forms
 
     public partial class frmOverview : DockContent, IPlugin
     {
-        #region deklarationen
-
-
-        private FilterDienstgrade filterDienstgrade;
-        private FilterPersonalgruppen2 filterPersonalgruppen;
-        private FilterAbteilungen filterAbteilungen;
-        private FilterLehrgaenge filterLehrgaenge;
-        private FilterQualifikationen filterQualifikationen;
-        private FilterFunktionen filterFunktionen;
-        private FilterStatus filterStatus;
-
-        private System.Drawing.Image imgOverlay;
-        private MiroVex virtualTree1;
-
-        private DataViewRowBinding viewBinding;
-        private DataRowRowBinding rowBinding;
-
-        private System.Windows.Forms.ToolStripDropDownButton tsbtnPagingSize;
-        private System.Windows.Forms.ToolStripButton tsbtnFilterDienstgrad;
-        private System.Windows.Forms.ToolStripButton tsbtnFilterGruppe;
-        private System.Windows.Forms.ToolStripButton tsbtnFilterAbteilung;
-        private System.Windows.Forms.ToolStripButton tsbtnFilterQualifikationen;
-        private System.Windows.Forms.ToolStripButton tsbtnFilterLehrgaenge;
-        private System.Windows.Forms.ToolStripButton tsbtnFilterFunktionen;
-        private System.Windows.Forms.ToolStripButton tsbtn_FilterStatus;
-        private System.Windows.Forms.ToolStripButton tbtn_alleFilterentfernen;
-
-        private ToolStripMenuItem tsbtnAnsichtQualifikationen;
-        private ToolStripMenuItem tsbtnAnsichtLehrgaenge;
-        private HudToolStrip_Checkbox cbQualifikationenFlach;
-        private HudToolStrip_Checkbox cbLehrgaengeFlach;
-
-
-        private TextBox txtSearch;
-
-        private int currentPersonalPageIndex = 1;
-
-        private ToolStripDropDownButton tddOpenFilter;
-        private UserSettings oUS;
-
-        #endregion
-        #region on_demand-Variablen
-
-        VirtualTreeBuilderPersonal mVirtualTreeBuilder;
-        #endregion
-
-        //Gespeicherter Filtername
-        private string sActSavedFiltername = "";
 
         private void tsbSaveFilter_Click(object sender, EventArgs e) {
 
@@ -76,7 +28,7 @@ namespace EvriRo.Forms
 
             // The dialog opens with the name of the last saved or loaded filter, so pressing OK
             // unchanged overwrites that filter under the same key.
-            FilternameEingeben fne = new FilternameEingeben(sActSavedFiltername);
+            ZenraVo.Forms.Main.FilternameEingeben fne = new ZenraVo.Forms.Main.FilternameEingeben(sActSavedFiltername);
             if (fne.ShowDialog() == DialogResult.OK) {
                 string sFiltername = fne.Filtername;
                 // aktuelle Settings holen

@@ -45,7 +45,7 @@ namespace EvriRo.Forms
         private ToolStrip tsMain;
         private ToolStripMenuItem personalLoeschenToolStripMenuItem;
         private ToolStripMenuItem personalbarcodeDruckenToolStripMenuItem;
-        private MiroVex virtualTree1;
+        private ZenraVo.CTR.MiroVex virtualTree1;
         private ToolStripLabel tslblNavigation;
         private ToolStripButton tsbtnPagingLeft;
         private ToolStripLabel tslblPaging;
@@ -464,8 +464,6 @@ namespace EvriRo.Forms
         private DockContent dcQualifikationen = null;
         private DockContent dcStatus = null;
         private DockContent dcFunktionen = null;
-
-        private System.ComponentModel.IContainer components = null;
 
         public frmOverview()
         {

@@ -9,6 +9,7 @@ namespace EvriRo.Properties
     internal partial class Resources
     {
         private static Bitmap Blank() { return new Bitmap(16, 16); }
+        private static Icon BlankIcon() { return Icon.FromHandle(Blank().GetHicon()); }
 
         internal static Bitmap dynliste { get { return Blank(); } }
         internal static Bitmap dynliste_aufheben { get { return Blank(); } }
@@ -19,7 +20,7 @@ namespace EvriRo.Properties
         internal static Bitmap lehrgang_geplant { get { return Blank(); } }
         internal static Bitmap oeffnen { get { return Blank(); } }
         internal static Bitmap organigramm { get { return Blank(); } }
-        internal static Bitmap personal1 { get { return Blank(); } }
+        internal static Icon personal1 { get { return BlankIcon(); } }
         internal static Bitmap zuweisung_aufheben { get { return Blank(); } }
         internal static Bitmap zuweisung_neu { get { return Blank(); } }
     }
