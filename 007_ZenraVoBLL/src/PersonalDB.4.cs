@@ -227,10 +227,12 @@ namespace ZenraVo.BLL
                 AbteilungDB abtDB = new AbteilungDB(this.dal);
                 // This is the permission boundary of the whole filter. Departments the user is not
                 // entitled to never enter Abteilungen when nothing is selected.
-                List<Abteilung> items = abtDB.GetAbteilungen().get_Values_Berechtigt(pUserRights, sRightCodeKey);
+                // sRightCodeKey is the rights type (as in ABTree), checked with the right "open".
+                List<Abteilung> items = abtDB.GetAbteilungen().Values;
                 foreach (Abteilung a in items)
                 {
-                    Abteilungen.Add(a.ID, a);
+                    if (pUserRights.hasObjectRight(sRightCodeKey, "open", a.ID.ToString()))
+                        Abteilungen.Add(a.ID, a);
                 }
 
             }

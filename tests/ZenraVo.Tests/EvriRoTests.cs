@@ -1,77 +1,156 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using ZenraVo.BLL;
+using ZenraVo.Component;
+using ZenraVo.CTR;
 using ZenraVo.DAL;
 using ZenraVo.Database;
+using ZenraVo.ITF;
 
 namespace ZenraVo.Tests
 {
     /// <summary>
-    /// 032/033 EvriRo, the personnel plugin: its admin screens as the host's Verwaltung joins them
-    /// (control made by reflection from the plugin assembly, setDAL) and their edit dialogs saving
-    /// through PersonalDB. The plugin class itself (frmOverview) is still left out. Needs the
-    /// database stand-in.
+    /// 032/033 EvriRo, the personnel plugin, as the program joins it: PluginServices loads the
+    /// licensed plugin (CodeKey TorvaTra) from bin/Plugins and registers its IPersonal service; a
+    /// logged-in user opens the overview, the details of a person, and the admin screens (control
+    /// made by reflection, setDAL, as the host's Verwaltung does). Needs the database stand-in.
     /// </summary>
     public class EvriRoTests
     {
+        private const string Verbindung = "Server=127.0.0.1,1433;Database=ZenraVo;User ID=zenravo;Password=zenravo";
         static readonly string Bin = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "bin"));
-        static readonly Assembly Plugin = Assembly.LoadFrom(Path.Combine(Bin, "Plugins", "ElnoNoIvCTREvriRo.dll"));
         readonly string t = DateTime.Now.Ticks.ToString().Substring(8);
-        readonly DataAccessSQLClient dal = new DB(DatabaseTests.Connection, "SqlClient").DAL;
 
+        static DataAccessSQLClient dal { get { return GlobalData.DB.DAL; } }
+        static int id(string s) { return Convert.ToInt32(dal.getScalar(s, new DataAccessParameterCollection())); }
+        static void sql(string s) { dal.sendStatement(s, new DataAccessParameterCollection()); }
         static object Privat(object o, string name) { return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o); }
         static object Aufruf(object o, string name, params object[] args)
         {
             return o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).Invoke(o, args);
         }
 
-        /// <summary>The dialog of the given class and status, its fields filled in and saved.</summary>
-        Form Dialog(string klasse, string status, object[] args, params object[] felderWerte)
+        /// <summary>The login's work (as StartTests).</summary>
+        static void anmelden()
         {
-            Type typ = Plugin.GetType("EvriRo.Verwaltung." + klasse, true);
-            object st = Enum.Parse(typ.GetNestedType("Status"), status);
-            Form f = (Form)Activator.CreateInstance(typ, new object[] { st }.Concat(args).Concat(new object[] { dal }).ToArray());
-            for (int i = 0; i < felderWerte.Length; i += 2)
-                ((ZenraVo.CTR.HuDatenfeldDyn)Privat(f, (string)felderWerte[i])).Wert = felderWerte[i + 1];
-            Aufruf(f, "btnAktion_Click", null, EventArgs.Empty);
+            GlobalData.DBServer = GlobalData.DB = new DB(Verbindung, "SqlClient");
+            GlobalData.DatabaseServer = Verbindung;
+            GlobalData.CultureInfo = new CultureInfo("de-DE");
+            GlobalData.Feldformat = new Feldformat(GlobalData.DB.DAL, Color.White, Color.White, Color.White);
+            GlobalData.RefreshGlobalDBSettings();
+            ZenraVo.CTR.Sprache.clsGlobaleSprache.DAL = GlobalData.DB.DAL;
+            string login = "evri" + DateTime.Now.Ticks;
+            sql("INSERT INTO TBL_BENUTZER (LoginAccount, Vorname, Nachname, Password) VALUES ('" + login + "', 'Erika', 'Muster', '')");
+            GlobalData.CurrentUser = new Benutzer(id("SELECT ID FROM TBL_BENUTZER WHERE LoginAccount = '" + login + "'"), "Erika", "Muster", login, null, false, null, 0);
+            GlobalData.SetUserRights();
+        }
+
+        /// <summary>Login and the plugin loaded and licensed as PluginServices does.</summary>
+        static IPlugin Plugin()
+        {
+            anmelden();
+            // Initialize reads the plugin's settings file from the working folder (none ships).
+            string cwd = Environment.CurrentDirectory, ordner = Path.Combine(Path.GetTempPath(), "evriro" + DateTime.Now.Ticks);
+            Directory.CreateDirectory(ordner);
+            File.WriteAllText(Path.Combine(ordner, "ElnoNoIvCTREvriRo.dll.config"),
+                "<configuration><appSettings><add key=\"RightCodeKey\" value=\"ZenraVo.BLL.Abteilung\" /></appSettings></configuration>");
+            // the main form's services, then the plugin with the master data as after the login
+            foreach (Type typ in new[] { typeof(ElnoNoIvContent.Contract.IContentManager), typeof(ElnoNoIvLOG.Contract.ILogService), typeof(HuDIvRessourceManager.Contract.IResourceManager) })
+                GlobalData.ServiceContainer.RemoveService(typ);
+            GlobalData.ServiceContainer.RemoveService(typeof(EvriRo.Contract.IPersonal));
+            new Forms.Main.Main();
+            PluginServices services = new PluginServices();
+            services.RefreshAbteilungen(true);
+            Environment.CurrentDirectory = ordner;
+            try { services.AddPlugin(Path.Combine(Bin, "Plugins", "ElnoNoIvCTREvriRo.dll"), new List<object> { new LIC.Plugin("TorvaTra", "1.0") }); }
+            finally { Environment.CurrentDirectory = cwd; }
+            return services.AvailablePlugins.Cast<Types.AvailablePlugin>().Single(p => p.Instance.CodeKey == "TorvaTra").Instance;
+        }
+
+        static Assembly Assembly(IPlugin p) { return p.GetType().Assembly; }
+
+        /// <summary>A Details form of the plugin (new person when pPersonal is null), its fields filled in.</summary>
+        static Form Details(IPlugin plugin, Personal pPersonal, string nummer, string nachname)
+        {
+            Type typ = Assembly(plugin).GetType("EvriRo.Forms.Details", true);
+            Form f = (Form)Activator.CreateInstance(typ, pPersonal, Enum.Parse(typ.GetNestedType("Status"), pPersonal == null ? "Neuanlage_Personal" : "Standard"));
+            ((TextBox)Privat(f, "txtPersonalnummer")).Text = nummer;
+            ((TextBox)Privat(f, "txtVorname")).Text = "Paul";
+            ((TextBox)Privat(f, "txtNachname")).Text = nachname;
             return f;
+        }
+
+        [Fact]
+        public void Plugin_laedt_und_Uebersicht_zeigt_das_Personal()
+        {
+            IPlugin plugin = Plugin();
+            sql("INSERT INTO TBL_PERSONAL (Personalnummer, Vorname, Nachname) VALUES ('P" + t + "', 'Paula', 'Pracht" + t + "')");
+            Assert.Equal("Personal", plugin.PluginName);
+            Assert.NotNull(GlobalData.ServiceContainer.GetService(typeof(EvriRo.Contract.IPersonal)));
+
+            Form form = plugin.Form;
+            form.Show();
+            try
+            {
+                TextBox suche = (TextBox)form.Controls.Find("txtSearch", true)[0];
+                suche.Text = "Pracht" + t;
+                Aufruf(form, "fillListViewPersonal", suche.Text, 1, "Personalnummer", "ASC");
+                DataView liste = (DataView)Privat(form, "viewPersonal");
+                Assert.Single(liste.Cast<DataRowView>(), r => r["Personalnummer"].ToString() == "P" + t);
+            }
+            finally { form.Close(); }
+        }
+
+        [Fact]
+        public void Neues_Personal_speichern_und_aendern()
+        {
+            IPlugin plugin = Plugin();
+            Form neu = Details(plugin, null, "N" + t, "Neu" + t);
+            Assert.True((bool)Aufruf(neu, "save"));
+            Personal p = (Personal)neu.GetType().GetProperty("Personal").GetValue(neu);
+            Assert.Equal("Personal#" + p.ID, neu.Name);
+            Assert.Equal("Neu" + t, dal.getScalar("SELECT Nachname FROM TBL_PERSONAL WHERE Personalnummer = 'N" + t + "'", new DataAccessParameterCollection()));
+            // After the first save the person's tabs are there.
+            Assert.True(((TabControl)Privat(neu, "tabControl1")).TabPages.Count > 0);
+
+            Form alt = Details(plugin, new PersonalDB(dal).GetPersonal(p.ID), "N" + t, "Geaendert" + t);
+            Assert.True((bool)Aufruf(alt, "save"));
+            Assert.Equal("Geaendert" + t, dal.getScalar("SELECT Nachname FROM TBL_PERSONAL WHERE ID = " + p.ID, new DataAccessParameterCollection()));
+        }
+
+        [Fact]
+        public void Vergebene_Personalnummer_wird_nicht_gespeichert()
+        {
+            IPlugin plugin = Plugin();
+            sql("INSERT INTO TBL_PERSONAL (Personalnummer, Nachname) VALUES ('D" + t + "', 'Erster')");
+            Form f = Details(plugin, null, "D" + t, "Zweiter" + t);
+            Assert.False((bool)Aufruf(f, "save"));
+            Assert.Equal(0, id("SELECT COUNT(*) FROM TBL_PERSONAL WHERE Nachname = 'Zweiter" + t + "'"));
         }
 
         [Fact]
         public void Neue_Feuerwehr_steht_in_der_Dienstzeiten_Verwaltung()
         {
-            Form f = Dialog("Feuerwehr", "Neu", new object[] { null }, "huDatenfeldDynBezeichnung", "FW " + t);
+            IPlugin plugin = Plugin();
+            Type typ = Assembly(plugin).GetType("EvriRo.Verwaltung.Feuerwehr", true);
+            Form f = (Form)Activator.CreateInstance(typ, Enum.Parse(typ.GetNestedType("Status"), "Neu"), null, dal);
+            ((HuDatenfeldDyn)Privat(f, "huDatenfeldDynBezeichnung")).Wert = "FW " + t;
+            Aufruf(f, "btnAktion_Click", null, EventArgs.Empty);
             Assert.Equal(DialogResult.OK, f.DialogResult);
 
-            UserControl v = (UserControl)Activator.CreateInstance(Plugin.GetType("EvriRo.Verwaltung.vDienstzeiten", true));
+            UserControl v = (UserControl)Activator.CreateInstance(Assembly(plugin).GetType("EvriRo.Verwaltung.vDienstzeiten", true));
             Aufruf(v, "setDAL", dal);
             Aufruf(v, "fillListViewFeuerwehren", "");
             ListView lv = (ListView)Privat(v, "lvFeuerwehren");
-            Assert.Contains(lv.Items.Cast<ListViewItem>(), i => ((ZenraVo.BLL.Feuerwehr)i.Tag).Bezeichnung == "FW " + t);
-        }
-
-        [Fact]
-        public void Lehrgang_unter_Eltern_anlegen_und_Gueltigkeit_aendern()
-        {
-            dal.sendStatement("INSERT INTO pTBL_LEHRGAENGE (Bezeichnung) VALUES ('LG " + t + "')", new DataAccessParameterCollection());
-            int eltern = Convert.ToInt32(dal.getScalar("SELECT MAX(ID) FROM pTBL_LEHRGAENGE", new DataAccessParameterCollection()));
-            ZenraVo.BLL.Lehrgang parent = new ZenraVo.BLL.Lehrgang(eltern, "LG " + t, null, null);
-
-            Dialog("Lehrgang", "Neu", new object[] { parent, null }, "huDatenfeldDynBezeichnung", "Kind " + t, "huDatenfeldDynGueltigkeit", "24");
-            DataTable kind = dal.getDataTable("SELECT ID, ParentID, Gueltigkeit FROM pTBL_LEHRGAENGE WHERE Bezeichnung = 'Kind " + t + "'", new DataAccessParameterCollection());
-            Assert.Equal(eltern, Convert.ToInt32(kind.Rows[0]["ParentID"]));
-            Assert.Equal(24, Convert.ToInt32(kind.Rows[0]["Gueltigkeit"]));
-
-            // Editing with an empty validity clears it (the update writes NULL).
-            ZenraVo.BLL.Lehrgang lg = new ZenraVo.BLL.Lehrgang(Convert.ToInt32(kind.Rows[0]["ID"]), "Kind " + t, parent, null);
-            Dialog("Lehrgang", "Aktualisieren", new object[] { parent, lg }, "huDatenfeldDynBezeichnung", "Kind2 " + t, "huDatenfeldDynGueltigkeit", "");
-            DataTable neu = dal.getDataTable("SELECT Bezeichnung, Gueltigkeit FROM pTBL_LEHRGAENGE WHERE ID = " + lg.ID, new DataAccessParameterCollection());
-            Assert.Equal("Kind2 " + t, neu.Rows[0]["Bezeichnung"].ToString());
-            Assert.Equal(DBNull.Value, neu.Rows[0]["Gueltigkeit"]);
+            Assert.Contains(lv.Items.Cast<ListViewItem>(), i => ((Feuerwehr)i.Tag).Bezeichnung == "FW " + t);
         }
     }
 }

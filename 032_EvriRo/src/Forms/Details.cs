@@ -79,13 +79,12 @@ namespace EvriRo.Forms
             dtpEintrittsdatum = feld("Eintrittsdatum", datum());
             dtpAustrittsdatum = feld("Austrittsdatum", datum());
             cbAbteilung = feld("Abteilung", new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList });
-            lblHinweis = new Label { AutoSize = true, ForeColor = Color.Red };
-            pnlStammdaten.Controls.Add(lblHinweis);
-            pnlStammdaten.SetColumnSpan(lblHinweis, 4);
+            lblHinweis = new Label { Dock = DockStyle.Top, AutoSize = true, ForeColor = Color.Red };
 
             tabControl1 = new TabControl { Dock = DockStyle.Fill };
 
             Controls.Add(tabControl1);
+            Controls.Add(lblHinweis);
             Controls.Add(pnlStammdaten);
             Controls.Add(tsDetails);
             ClientSize = new Size(900, 640);
