@@ -7,6 +7,148 @@ namespace ZenraVo.BLL
 {
     public partial class PersonalDB
     {
+        #region Personal_Daten (Felder der Personalgruppen-Masken)
+
+        /// <summary>true, wenn für die Person ein Wert des Feldes gespeichert ist.</summary>
+        public bool existsPersonalFeld(int PersonalID, int FeldDefinitionID)
+        {
+            DataAccessParameterCollection parameter = new DataAccessParameterCollection();
+            parameter.Add("@PersonalID", PersonalID, SqlDbType.Int);
+            parameter.Add("@FeldDefinitionenID", FeldDefinitionID, SqlDbType.Int);
+            return Convert.ToInt32(dal.getScalarObject("SELECT COUNT(*) FROM pTBL_PERSONAL_DATEN WHERE PersonalID = @PersonalID AND FeldDefinitionenID = @FeldDefinitionenID", parameter)) > 0;
+        }
+
+        public bool addPersonal_Daten(int PersonalID, int FeldDefinitionID, string Wert, int BenutzerID)
+        {
+            DataAccessParameterCollection parameter = datenParameter(PersonalID, FeldDefinitionID, Wert);
+            dal.sendStatement("INSERT INTO pTBL_PERSONAL_DATEN (PersonalID, FeldDefinitionenID, Wert) VALUES (@PersonalID, @FeldDefinitionenID, @Wert)", parameter);
+            addPersonal_Daten_Historie(PersonalID, FeldDefinitionID, "I", null, Wert, BenutzerID);
+            return true;
+        }
+
+        public bool updatePersonal_Daten(int PersonalID, int FeldDefinitionID, string Wert, int BenutzerID)
+        {
+            string alt = getPersonal_Daten_Wert(PersonalID, FeldDefinitionID);
+            DataAccessParameterCollection parameter = datenParameter(PersonalID, FeldDefinitionID, Wert);
+            dal.sendStatement("UPDATE pTBL_PERSONAL_DATEN SET Wert = @Wert WHERE PersonalID = @PersonalID AND FeldDefinitionenID = @FeldDefinitionenID", parameter);
+            // Only a real change is logged.
+            if (alt != Wert) addPersonal_Daten_Historie(PersonalID, FeldDefinitionID, "U", alt, Wert, BenutzerID);
+            return true;
+        }
+
+        public bool deletePersonal_Daten(int PersonalID, int FeldDefinitionID, int BenutzerID)
+        {
+            string alt = getPersonal_Daten_Wert(PersonalID, FeldDefinitionID);
+            DataAccessParameterCollection parameter = datenParameter(PersonalID, FeldDefinitionID, null);
+            dal.sendStatement("DELETE FROM pTBL_PERSONAL_DATEN WHERE PersonalID = @PersonalID AND FeldDefinitionenID = @FeldDefinitionenID", parameter);
+            addPersonal_Daten_Historie(PersonalID, FeldDefinitionID, "D", alt, null, BenutzerID);
+            return true;
+        }
+
+        private static DataAccessParameterCollection datenParameter(int PersonalID, int FeldDefinitionID, string Wert)
+        {
+            DataAccessParameterCollection parameter = new DataAccessParameterCollection();
+            parameter.Add("@PersonalID", PersonalID, SqlDbType.Int);
+            parameter.Add("@FeldDefinitionenID", FeldDefinitionID, SqlDbType.Int);
+            parameter.Add("@Wert", (object)Wert ?? DBNull.Value, SqlDbType.VarChar);
+            return parameter;
+        }
+
+        private string getPersonal_Daten_Wert(int PersonalID, int FeldDefinitionID)
+        {
+            object o = dal.getScalarObject("SELECT Wert FROM pTBL_PERSONAL_DATEN WHERE PersonalID = @PersonalID AND FeldDefinitionenID = @FeldDefinitionenID", datenParameter(PersonalID, FeldDefinitionID, null));
+            return (o == null || o == DBNull.Value) ? null : o.ToString();
+        }
+
+        /// <summary>
+        /// Schreibt die Änderung eines Maskenfeldes in die Personalhistorie (Tabelle
+        /// pTBL_PERSONAL_DATEN, PK die Person, Spalte die Bezeichnung des Feldes).
+        /// </summary>
+        private void addPersonal_Daten_Historie(int PersonalID, int FeldDefinitionID, string Aktion, string AlterWert, string NeuerWert, int BenutzerID)
+        {
+            DataAccessParameterCollection parameter = new DataAccessParameterCollection();
+            parameter.Add("@PersonalID", PersonalID, SqlDbType.Int);
+            parameter.Add("@FeldDefinitionenID", FeldDefinitionID, SqlDbType.Int);
+            parameter.Add("@Aktion", Aktion, SqlDbType.VarChar);
+            parameter.Add("@AlterWert", (object)AlterWert ?? DBNull.Value, SqlDbType.VarChar);
+            parameter.Add("@NeuerWert", (object)NeuerWert ?? DBNull.Value, SqlDbType.VarChar);
+            parameter.Add("@BenutzerID", BenutzerID, SqlDbType.Int);
+            dal.sendStatement("INSERT INTO pTBL_HISTORIE_PERSONAL (Tabelle, PK, Aktion, Spalte, AlterWert, NeuerWert, TS, Benutzer) " +
+                "SELECT 'pTBL_PERSONAL_DATEN', @PersonalID, @Aktion, Bezeichnung, @AlterWert, @NeuerWert, GETDATE(), dbo.fnGetBenutzerName(@BenutzerID) FROM TBL_FELDDEFINITIONEN WHERE ID = @FeldDefinitionenID", parameter);
+        }
+
+        /// <summary>Die gespeicherte Selektion (Auswahlliste eines Maskenfeldes).</summary>
+        public DataTable getSelektion(int SelektionID)
+        {
+            DataAccessParameterCollection parameter = new DataAccessParameterCollection();
+            parameter.Add("@ID", SelektionID, SqlDbType.Int);
+            return dal.getDataTable("SELECT Name, SQLStatement, ColumnNameID, ColumnNameValue, VisibleColumnNames FROM TBL_SELEKTIONEN WHERE ID = @ID", parameter);
+        }
+
+        #endregion
+
+        #region Personalhistorie
+
+        /// <summary>Der Kontakt (TBL_KONTAKTE) mit Anrede, Vorname, Nachname; null, wenn es ihn nicht gibt.</summary>
+        public DataRow getKontakt(int KontaktID)
+        {
+            DataAccessParameterCollection parameter = new DataAccessParameterCollection();
+            parameter.Add("@ID", KontaktID, SqlDbType.Int);
+            DataTable dt = dal.getDataTable("SELECT ID, Anrede, Vorname, Nachname, Firma FROM TBL_KONTAKTE WHERE ID = @ID", parameter);
+            return dt.Rows.Count > 0 ? dt.Rows[0] : null;
+        }
+
+        /// <summary>Die Historie der Person vom Tag pVon bis einschließlich Tag pBis, neueste zuerst.</summary>
+        public DataTable getPersonalHistorie_mitDatum(int PersonalID, DateTime pVon, DateTime pBis)
+        {
+            return getPersonalHistorie(PersonalID, pVon, pBis, null);
+        }
+
+        /// <summary>Wie getPersonalHistorie_mitDatum, nur die Einträge des Feldes pSpalte.</summary>
+        public DataTable getPersonalHistorie_mitDatum_UndSuchfeld(int PersonalID, DateTime pVon, DateTime pBis, string pSpalte)
+        {
+            return getPersonalHistorie(PersonalID, pVon, pBis, pSpalte);
+        }
+
+        private DataTable getPersonalHistorie(int PersonalID, DateTime pVon, DateTime pBis, string pSpalte)
+        {
+            DataAccessParameterCollection parameter = new DataAccessParameterCollection();
+            parameter.Add("@PK", PersonalID, SqlDbType.Int);
+            parameter.Add("@Von", pVon.Date, SqlDbType.DateTime);
+            parameter.Add("@Bis", pBis.Date.AddDays(1), SqlDbType.DateTime);
+            string sqlString = "SELECT ID, Tabelle, PK, Aktion, Spalte, AlterWert, NeuerWert, TS, Benutzer, Bemerkung FROM pTBL_HISTORIE_PERSONAL " +
+                "WHERE PK = @PK AND TS >= @Von AND TS < @Bis";
+            if (pSpalte != null)
+            {
+                parameter.Add("@Spalte", pSpalte, SqlDbType.VarChar);
+                sqlString += " AND Spalte = @Spalte";
+            }
+            return dal.getDataTable(sqlString + " ORDER BY TS DESC", parameter);
+        }
+
+        #endregion
+
+        #region Dynamische Listen der Personalgruppen
+
+        /// <summary>Die dynamischen Listen, die der Personalgruppe noch nicht zugeordnet sind.</summary>
+        public DataTable getExtraDynListenByPersonalgruppenID(int pPersonalgruppenID)
+        {
+            DataAccessParameterCollection parameter = new DataAccessParameterCollection();
+            parameter.Add("@PersonalgruppenID", pPersonalgruppenID, SqlDbType.Int);
+            return dal.getDataTable("SELECT ID, Bezeichnung FROM TBL_DYNLISTEN WHERE ID NOT IN (SELECT DynlistenID FROM TBL_PERSONALGRUPPEN_DYNLISTEN WHERE PersonalgruppenID = @PersonalgruppenID) ORDER BY Bezeichnung", parameter);
+        }
+
+        /// <summary>Die höchste Reihenfolge der Listen der Personalgruppe, 0 ohne Listen.</summary>
+        public int gethoechsteReihenfolgeOnPersonalgruppenDynamisscheListen(int PersonalgruppenID)
+        {
+            DataAccessParameterCollection parameter = new DataAccessParameterCollection();
+            parameter.Add("@PersonalgruppenID", PersonalgruppenID, SqlDbType.Int);
+            string result = dal.getScalar("SELECT MAX(Reihenfolge) FROM TBL_PERSONALGRUPPEN_DYNLISTEN WHERE PersonalgruppenID = @PersonalgruppenID", parameter);
+            return result.Equals("") ? 0 : Convert.ToInt32(result);
+        }
+
+        #endregion
+
         #region Personalgruppen-Felder
 
         /// <summary>

@@ -137,6 +137,23 @@ namespace ZenraVo.Tests
         }
 
         [Fact]
+        public void Maskenfeld_aendern_steht_in_der_Historie()
+        {
+            anmelden();
+            sql("INSERT INTO TBL_PERSONAL (Personalnummer, Nachname) VALUES ('H" + t + "', 'Hist')");
+            sql("INSERT INTO TBL_FELDDEFINITIONEN (Name, Bezeichnung) VALUES ('F" + t + "', 'Schuh" + t + "')");
+            int p = id("SELECT ID FROM TBL_PERSONAL WHERE Personalnummer = 'H" + t + "'"), f = id("SELECT ID FROM TBL_FELDDEFINITIONEN WHERE Name = 'F" + t + "'");
+            PersonalDB db = new PersonalDB(dal);
+            db.addPersonal_Daten(p, f, "42", GlobalData.CurrentUser.ID);
+            db.updatePersonal_Daten(p, f, "43", GlobalData.CurrentUser.ID);
+            Assert.True(db.existsPersonalFeld(p, f));
+            DataTable h = db.getPersonalHistorie_mitDatum_UndSuchfeld(p, DateTime.Today, DateTime.Today, "Schuh" + t);
+            Assert.Equal(new[] { "I:42", "U:43" }, h.Rows.Cast<DataRow>().Select(r => r["Aktion"] + ":" + r["NeuerWert"]).OrderBy(x => x));
+            db.deletePersonal_Daten(p, f, GlobalData.CurrentUser.ID);
+            Assert.False(db.existsPersonalFeld(p, f));
+        }
+
+        [Fact]
         public void Neue_Feuerwehr_steht_in_der_Dienstzeiten_Verwaltung()
         {
             IPlugin plugin = Plugin();

@@ -173,6 +173,10 @@ namespace EvriRo.Forms
         {
             tabControl1.TabPages.Clear();
 
+            CustomDetails felder = new CustomDetails(personal);
+            felder.On_CustomDetailsClosed += delegate { Close(); };
+            addTab("Personaldetails", felder);
+
             PersonalDienstgrade dienstgrade = new PersonalDienstgrade(personal);
             dienstgrade.On_PersonalDetails_Closed += delegate { Close(); };
             dienstgrade.On_Dienstgrade_Changed += delegate { GlobalData.Personalobserver.FireChanged(personal); };
@@ -193,6 +197,11 @@ namespace EvriRo.Forms
             PersonalDokumente dokumente = new PersonalDokumente(personal);
             dokumente.PersonalDetailsClosed += delegate { Close(); };
             addTab("Dokumente", dokumente);
+
+            PersonalHistorie historie = new PersonalHistorie();
+            historie.InventarDetailsClosed += delegate { Close(); };
+            addTab("Historie", historie);
+            historie.refresh_View(personal);
         }
 
         private void addTab(string pText, Control pControl)
