@@ -570,7 +570,7 @@ namespace ZenraVo.Forms.Overview
         private void GetPageCount(object o)
         {
             CounterParameter cp = (CounterParameter)o;
-            int Anzahl = m_inventarDB.GetInventarCount(cp.GruppierteDaten, " Inventarnummer ", " ASC ", cp.Standorte, cp.UserSelectedStandorte, cp.Personal, cp.UserSelectedPersonal, cp.Abteilungen, cp.Warengruppen, cp.Kostenstellen, cp.UserSelectedKostenstelle, cp.Status, cp.SuchText, cp.AktiveOnly, cp.Show0MengenInventare, null, ((ZenraVo.CTR.VirtualTree)virtualTree1).SelectedSuchparameter, cp.SuchTextDetailDaten, GlobalData.CurrentUser.ID);
+            int Anzahl = m_inventarDB.GetInventarCount(cp.GruppierteDaten, "Inventarnummer", "ASC", cp.Standorte, cp.UserSelectedStandorte, cp.Personal, cp.UserSelectedPersonal, cp.Abteilungen, cp.Warengruppen, cp.Kostenstellen, cp.UserSelectedKostenstelle, cp.Status, cp.SuchText, cp.AktiveOnly, cp.Show0MengenInventare, null, ((ZenraVo.CTR.VirtualTree)virtualTree1).SelectedSuchparameter, cp.SuchTextDetailDaten, GlobalData.CurrentUser.ID);
             SetInventarCount(Anzahl);
         }
 
@@ -578,7 +578,7 @@ namespace ZenraVo.Forms.Overview
         {
             int Anzahl = 0;
 
-            Anzahl = m_inventarDB.GetInventarCount(cp.GruppierteDaten, " Inventarnummer ", " ASC ", cp.Standorte, cp.UserSelectedStandorte, cp.Personal, cp.UserSelectedPersonal, cp.Abteilungen, cp.Warengruppen, cp.Kostenstellen, cp.UserSelectedKostenstelle, cp.Status, cp.SuchText, cp.AktiveOnly, cp.Show0MengenInventare, null, ((ZenraVo.CTR.VirtualTree)virtualTree1).SelectedSuchparameter, cp.SuchTextDetailDaten, GlobalData.CurrentUser.ID);
+            Anzahl = m_inventarDB.GetInventarCount(cp.GruppierteDaten, "Inventarnummer", "ASC", cp.Standorte, cp.UserSelectedStandorte, cp.Personal, cp.UserSelectedPersonal, cp.Abteilungen, cp.Warengruppen, cp.Kostenstellen, cp.UserSelectedKostenstelle, cp.Status, cp.SuchText, cp.AktiveOnly, cp.Show0MengenInventare, null, ((ZenraVo.CTR.VirtualTree)virtualTree1).SelectedSuchparameter, cp.SuchTextDetailDaten, GlobalData.CurrentUser.ID);
             return Anzahl;
         }
 
