@@ -192,7 +192,16 @@ namespace EvriRo.Forms
             qualifikationen.On_PersonalQualifikationenChanged += delegate { GlobalData.Personalobserver.FireChanged(personal); };
             addTab("Qualifikationen", qualifikationen);
 
+            PersonalLehrgaenge lehrgaenge = new PersonalLehrgaenge(personal);
+            lehrgaenge.On_PersonalDetails_Closed += delegate { Close(); };
+            lehrgaenge.On_PersonalLehrgaengeChanged += delegate { GlobalData.Personalobserver.FireChanged(personal); };
+            addTab("Lehrgänge", lehrgaenge);
+
             addTab("Dienstzeiten", new PersonalDienstzeiten(personal));
+
+            Personal_Inventar inventar = new Personal_Inventar(personal);
+            inventar.On_PersonalDetails_Closed += delegate { Close(); };
+            addTab("Inventar", inventar);
 
             PersonalDokumente dokumente = new PersonalDokumente(personal);
             dokumente.PersonalDetailsClosed += delegate { Close(); };

@@ -1,0 +1,61 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using ZenraVo.DAL;
+
+namespace ZenraVo.BLL
+{
+    public partial class PersonalDB
+    {
+        #region Inventar einer Person
+
+        /// <summary>
+        /// Das Inventar, das der Person zugeordnet ist (TBL_INVENTAR_PERSONAL), als Tabelle "TBL_INVENTAR"
+        /// mit Warengruppe, Abteilung, Menge und der letzten Prüfung (Prüfdefinition, nächster
+        /// Prüftermin, Warndatum nach dem Warnintervall der Warengruppe in Minuten, Datum und Ergebnis).
+        /// </summary>
+        public DataSet getInventar_forPersonal(Personal pPersonal) {
+               DataAccessParameterCollection parameter = new DataAccessParameterCollection();
+               string Sqlstatement = "SELECT TBL_INVENTAR.ID, TBL_INVENTAR.Inventarnummer, TBL_INVENTAR.Bezeichnung, TBL_INVENTAR.WarengruppenID, TBL_WARENGRUPPEN.Name AS WarengruppenName, " +
+                                     "TBL_INVENTAR.AbteilungsID, TBL_ABTEILUNGEN.Name AS AbteilungsName, TBL_INVENTAR.Status, TBL_INVENTAR_PERSONAL.Menge " +
+                                     "FROM TBL_INVENTAR INNER JOIN TBL_INVENTAR_PERSONAL ON TBL_INVENTAR.ID = TBL_INVENTAR_PERSONAL.InventarID " +
+                                     "LEFT OUTER JOIN TBL_WARENGRUPPEN ON TBL_INVENTAR.WarengruppenID = TBL_WARENGRUPPEN.ID " +
+                                     "LEFT OUTER JOIN TBL_ABTEILUNGEN ON TBL_INVENTAR.AbteilungsID = TBL_ABTEILUNGEN.ID " +
+                                     "WHERE TBL_INVENTAR_PERSONAL.PersonalID = @PersonalID ORDER BY TBL_INVENTAR.Inventarnummer";
+               parameter.Add("@PersonalID", pPersonal.ID, SqlDbType.Int);
+               DataTable table = dal.getDataTable(Sqlstatement, parameter);
+               table.TableName = "TBL_INVENTAR";
+               table.Columns.Add("PruefDefinition", typeof(string));
+               table.Columns.Add("PruefDatum", typeof(DateTime));
+               table.Columns.Add("WarnDatum", typeof(DateTime));
+               table.Columns.Add("LastPruefDatum", typeof(string));
+               table.Columns.Add("LastPruefErgebnis", typeof(int));
+
+               string SqlPruefung = "SELECT TOP 1 TBL_PRUEFUNGEN.Datum, TBL_PRUEFUNGEN.Status, TBL_PRUEFUNGEN.naechsterPrueftermin, TBL_PRUEFDEFINITIONEN.Beschreibung, TBL_WARENGRUPPEN_PRUEFDEFINITIONEN.WarnIntervall " +
+                                    "FROM TBL_PRUEFUNGEN INNER JOIN TBL_PRUEFDEFINITIONEN ON TBL_PRUEFUNGEN.PruefdefinitionenID = TBL_PRUEFDEFINITIONEN.ID " +
+                                    "LEFT OUTER JOIN TBL_WARENGRUPPEN_PRUEFDEFINITIONEN ON TBL_WARENGRUPPEN_PRUEFDEFINITIONEN.PruefDefinitionenID = TBL_PRUEFDEFINITIONEN.ID AND TBL_WARENGRUPPEN_PRUEFDEFINITIONEN.WarengruppenID = @WarengruppenID " +
+                                    "WHERE TBL_PRUEFUNGEN.InventarID = @InventarID ORDER BY TBL_PRUEFUNGEN.Datum DESC";
+               foreach (DataRow row in table.Rows) {
+                    DataAccessParameterCollection p = new DataAccessParameterCollection();
+                    p.Add("@WarengruppenID", row["WarengruppenID"], SqlDbType.Int);
+                    p.Add("@InventarID", row["ID"], SqlDbType.Int);
+                    DataTable pruefung = dal.getDataTable(SqlPruefung, p);
+                    if (pruefung.Rows.Count == 0) continue;
+                    DataRow last = pruefung.Rows[0];
+                    row["PruefDefinition"] = last["Beschreibung"];
+                    row["LastPruefDatum"] = Convert.ToDateTime(last["Datum"]).ToShortDateString();
+                    row["LastPruefErgebnis"] = last["Status"];
+                    if (last["naechsterPrueftermin"] != DBNull.Value) {
+                         DateTime termin = Convert.ToDateTime(last["naechsterPrueftermin"]);
+                         row["PruefDatum"] = termin;
+                         row["WarnDatum"] = last["WarnIntervall"] != DBNull.Value ? termin.AddMinutes(-Convert.ToInt32(last["WarnIntervall"])) : termin;
+                    }
+               }
+               DataSet ds = new DataSet();
+               ds.Tables.Add(table);
+               return ds;
+        }
+
+        #endregion
+    }
+}
