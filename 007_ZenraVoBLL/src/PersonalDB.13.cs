@@ -57,5 +57,52 @@ namespace ZenraVo.BLL
         }
 
         #endregion
+        #region Ehrungen einer Person
+
+        /// <summary>
+        /// Die Ehrungen der Person (pTBL_PERSONAL_EHRUNGEN): ID der Zuordnung, EhrungID, Ehrung,
+        /// Verleihdatum, Bemerkung und Parent (Bezeichnung der übergeordneten Ehrung, Gruppe der Liste).
+        /// </summary>
+        public DataTable GetEhrungenByPersonal(int pPersonalID) {
+               DataAccessParameterCollection parameter = new DataAccessParameterCollection();
+               string Sqlstatement = "SELECT pTBL_PERSONAL_EHRUNGEN.ID, pTBL_PERSONAL_EHRUNGEN.EhrungID, E.Bezeichnung AS Ehrung, pTBL_PERSONAL_EHRUNGEN.Verleihdatum, " +
+                                     "pTBL_PERSONAL_EHRUNGEN.Bemerkung, P.Bezeichnung AS Parent FROM pTBL_PERSONAL_EHRUNGEN " +
+                                     "INNER JOIN pTBL_EHRUNGEN E ON pTBL_PERSONAL_EHRUNGEN.EhrungID = E.ID LEFT OUTER JOIN pTBL_EHRUNGEN P ON E.ParentID = P.ID " +
+                                     "WHERE pTBL_PERSONAL_EHRUNGEN.PersonalID = @PersonalID ORDER BY pTBL_PERSONAL_EHRUNGEN.Verleihdatum";
+               parameter.Add("@PersonalID", pPersonalID, SqlDbType.Int);
+               return dal.getDataTable(Sqlstatement, parameter);
+        }
+
+        /// <summary>Verleiht der Person eine Ehrung.</summary>
+        public void AddPersonalEhrung(int pPersonalID, object pEhrungID, object pVerleihdatum, object pBemerkung) {
+               DataAccessParameterCollection parameter = new DataAccessParameterCollection();
+               string Sqlstatement = "INSERT INTO pTBL_PERSONAL_EHRUNGEN (PersonalID, EhrungID, Verleihdatum, Bemerkung) VALUES (@PersonalID, @EhrungID, @Verleihdatum, @Bemerkung)";
+               parameter.Add("@PersonalID", pPersonalID, SqlDbType.Int);
+               parameter.Add("@EhrungID", pEhrungID ?? DBNull.Value, SqlDbType.Int);
+               parameter.Add("@Verleihdatum", pVerleihdatum ?? DBNull.Value, SqlDbType.DateTime);
+               parameter.Add("@Bemerkung", pBemerkung ?? DBNull.Value, SqlDbType.NVarChar);
+               dal.sendStatement(Sqlstatement, parameter);
+        }
+
+        /// <summary>Ändert die Ehrung, das Verleihdatum und die Bemerkung einer Zuordnung.</summary>
+        public void UpdatePersonalEhrung(int pPersonalEhrungID, object pEhrungID, object pVerleihdatum, object pBemerkung) {
+               DataAccessParameterCollection parameter = new DataAccessParameterCollection();
+               string Sqlstatement = "UPDATE pTBL_PERSONAL_EHRUNGEN SET EhrungID = @EhrungID, Verleihdatum = @Verleihdatum, Bemerkung = @Bemerkung WHERE ID = @ID";
+               parameter.Add("@EhrungID", pEhrungID ?? DBNull.Value, SqlDbType.Int);
+               parameter.Add("@Verleihdatum", pVerleihdatum ?? DBNull.Value, SqlDbType.DateTime);
+               parameter.Add("@Bemerkung", pBemerkung ?? DBNull.Value, SqlDbType.NVarChar);
+               parameter.Add("@ID", pPersonalEhrungID, SqlDbType.Int);
+               dal.sendStatement(Sqlstatement, parameter);
+        }
+
+        /// <summary>Entfernt eine Zuordnung Person - Ehrung.</summary>
+        public void DeletePersonalEhrung(int pPersonalEhrungID) {
+               DataAccessParameterCollection parameter = new DataAccessParameterCollection();
+               string Sqlstatement = "DELETE FROM pTBL_PERSONAL_EHRUNGEN WHERE ID = @ID";
+               parameter.Add("@ID", pPersonalEhrungID, SqlDbType.Int);
+               dal.sendStatement(Sqlstatement, parameter);
+        }
+
+        #endregion
     }
 }

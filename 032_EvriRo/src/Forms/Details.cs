@@ -198,6 +198,7 @@ namespace EvriRo.Forms
             addTab("Lehrgänge", lehrgaenge);
 
             addTab("Dienstzeiten", new PersonalDienstzeiten(personal));
+            addTab("Ehrungen", new PersonalEhrungen(personal));
 
             Personal_Inventar inventar = new Personal_Inventar(personal);
             inventar.On_PersonalDetails_Closed += delegate { Close(); };
