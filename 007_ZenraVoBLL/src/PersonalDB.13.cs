@@ -51,8 +51,11 @@ namespace ZenraVo.BLL
                          row["WarnDatum"] = last["WarnIntervall"] != DBNull.Value ? termin.AddMinutes(-Convert.ToInt32(last["WarnIntervall"])) : termin;
                     }
                }
-               DataSet ds = new DataSet();
-               ds.Tables.Add(table);
+               DataSet ds = table.DataSet;
+               if (ds == null) {
+                    ds = new DataSet();
+                    ds.Tables.Add(table);
+               }
                return ds;
         }
 

@@ -169,5 +169,61 @@ namespace ZenraVo.Tests
             ListView lv = (ListView)Privat(v, "lvFeuerwehren");
             Assert.Contains(lv.Items.Cast<ListViewItem>(), i => ((Feuerwehr)i.Tag).Bezeichnung == "FW " + t);
         }
+        /// <summary>A tab control of the plugin's Details for a new person (numbers from t).</summary>
+        static Control Reiter(IPlugin plugin, string typ, out int p, string nummer)
+        {
+            sql("INSERT INTO TBL_PERSONAL (Personalnummer, Nachname) VALUES ('" + nummer + "', 'Reiter')");
+            p = id("SELECT ID FROM TBL_PERSONAL WHERE Personalnummer = '" + nummer + "'");
+            return (Control)Activator.CreateInstance(Assembly(plugin).GetType("EvriRo.Forms.P_Details." + typ, true), new PersonalDB(dal).GetPersonal(p));
+        }
+
+        [Fact]
+        public void Lehrgaenge_Reiter_zeigt_die_Lehrgaenge_der_Person()
+        {
+            IPlugin plugin = Plugin();
+            int p;
+            Control c = Reiter(plugin, "PersonalLehrgaenge", out p, "L" + t);
+            sql("INSERT INTO pTBL_LEHRGAENGE (Bezeichnung) VALUES ('Atemschutz" + t + "')");
+            sql("INSERT INTO pTBL_PERSONAL_LEHRGAENGE (PersonalID, LehrgangsID, Datum, Ergebnis) VALUES (" + p + ", " + id("SELECT ID FROM pTBL_LEHRGAENGE WHERE Bezeichnung = 'Atemschutz" + t + "'") + ", '2020-01-01', 1)");
+            // The course list reads its "no limit" date as a German date ("31.12.2999").
+            System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            Aufruf(c, "setColumns");
+            DataView v = (DataView)Privat(c, "viewLehrgaenge");
+            Assert.Equal(new[] { "Atemschutz" + t }, v.Cast<DataRowView>().Select(r => r["Bezeichnung"].ToString()));
+        }
+
+        [Fact]
+        public void Inventar_Reiter_zeigt_das_Inventar_der_Person()
+        {
+            IPlugin plugin = Plugin();
+            int p;
+            sql("INSERT INTO TBL_INVENTAR (Inventarnummer, Bezeichnung) VALUES ('I" + t + "', 'Helm')");
+            Control c = Reiter(plugin, "Personal_Inventar", out p, "I" + t);
+            sql("INSERT INTO TBL_INVENTAR_PERSONAL (InventarID, PersonalID, Menge) VALUES (" + id("SELECT ID FROM TBL_INVENTAR WHERE Inventarnummer = 'I" + t + "'") + ", " + p + ", 2)");
+            Aufruf(c, "aktualisiere");
+            DataView v = (DataView)Privat(c, "viewInventar");
+            Assert.Equal(new[] { "I" + t + ":2" }, v.Cast<DataRowView>().Select(r => r["Inventarnummer"] + ":" + Convert.ToInt32(r["Menge"])));
+        }
+
+        [Fact]
+        public void Ehrung_zuweisen_steht_in_den_Ehrungen_der_Person()
+        {
+            IPlugin plugin = Plugin();
+            int p;
+            Control c = Reiter(plugin, "PersonalEhrungen", out p, "E" + t);
+            sql("INSERT INTO pTBL_EHRUNGEN (Bezeichnung) VALUES ('Orden" + t + "')");
+            int gruppe = id("SELECT ID FROM pTBL_EHRUNGEN WHERE Bezeichnung = 'Orden" + t + "'");
+            sql("INSERT INTO pTBL_EHRUNGEN (ParentID, Bezeichnung) VALUES (" + gruppe + ", 'Gold" + t + "')");
+            Form f = (Form)Activator.CreateInstance(Assembly(plugin).GetType("EvriRo.Forms.P_Details.Ehrung_zuweisen", true), null, p);
+            ((HuDatenfeldDyn)Privat(f, "feld_Ehrung")).WertID = id("SELECT ID FROM pTBL_EHRUNGEN WHERE Bezeichnung = 'Gold" + t + "'");
+            ((HuDatenfeldDyn)Privat(f, "Feld_Verleihdatum")).Wert = new DateTime(2021, 5, 1);
+            Aufruf(f, "btnAktion_Click", null, EventArgs.Empty);
+            Assert.Equal(DialogResult.OK, f.DialogResult);
+
+            Aufruf(c, "FillListview");
+            ListViewItem i = ((ListView)Privat(c, "lvEhrungen")).Items.Cast<ListViewItem>().Single();
+            Assert.Equal("Gold" + t, i.Text);
+            Assert.Equal("Orden" + t, i.Group.Header);
+        }
     }
 }
