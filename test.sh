@@ -6,13 +6,29 @@ export MONO_IOMAP=all
 dotnet build ZenraVo.slnx -nologo -v:q -clp:ErrorsOnly
 [ -f stubs/SqlServer/start.sh ] && bash stubs/SqlServer/start.sh
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
+rm -f tests/bin/results.xml
 set +e
-timeout 1500 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/bin/ZenraVo.Tests.dll -noshadow -xml tests/bin/results.xml
-rc=$?
+timeout 1500 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/bin/ZenraVo.Tests.dll -noshadow -json \
+  -xml tests/bin/results.xml | tee tests/bin/results.log
+rc=${PIPESTATUS[0]}
 set -e
-python3 - <<'PY'
+# Mono may stop in the finalizers of the test domain after the last test, before the XML is written: the
+# progress messages (-json) then tell the result, if every collection that started also finished.
+RC=$rc python3 - <<'PY'
+import json, os, sys
 import xml.etree.ElementTree as ET
-a = ET.parse('tests/bin/results.xml').getroot().find('assembly')
-print(f"{int(a.get('passed'))} passed, {int(a.get('failed')) + int(a.get('errors', 0))} failed, {a.get('skipped')} skipped")
+if os.path.exists('tests/bin/results.xml'):
+    a = ET.parse('tests/bin/results.xml').getroot().find('assembly')
+    p, f, s = int(a.get('passed')), int(a.get('failed')) + int(a.get('errors', 0)), int(a.get('skipped'))
+    ok = int(os.environ['RC']) == 0
+else:
+    m = []
+    for l in open('tests/bin/results.log', errors='replace'):
+        try: m.append(json.loads(l)['message'] if l.startswith('{"message"') else None)
+        except ValueError: pass
+    p, f, s = m.count('testPassed'), m.count('testFailed'), m.count('testSkipped')
+    ok = m.count('testStarting') == p + f + s > 0 and m.count('testCollectionStarting') == m.count('testCollectionFinished') and f == 0
+    print('runner stopped after the tests, in the test domain\'s finalizers; result from its progress messages')
+print(f"{p} passed, {f} failed, {s} skipped")
+sys.exit(0 if ok else 1)
 PY
-exit $rc

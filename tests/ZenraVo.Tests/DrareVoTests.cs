@@ -29,6 +29,9 @@ namespace ZenraVo.Tests
         private const string Verbindung = "Server=127.0.0.1,1433;Database=ZenraVo;User ID=zenravo;Password=zenravo";
         private readonly string t = DateTime.Now.Ticks.ToString().Substring(8);
 
+        /// <summary>The connection as the start makes it (the items are made before the login).</summary>
+        public DrareVoTests() { GlobalData.DBServer = GlobalData.DB = new DB(Verbindung, "SqlClient"); }
+
         private static DataAccessParameterCollection werte(object[] w)
         {
             DataAccessParameterCollection p = new DataAccessParameterCollection();
