@@ -107,5 +107,52 @@ namespace ZenraVo.BLL
         }
 
         #endregion
+        #region Funktionen einer Person
+
+        /// <summary>
+        /// Die Funktionen der Person (pTBL_PERSONAL_FUNKTION): ID der Zuordnung, FunktionID, Funktion,
+        /// Von, Bis und Parent (Bezeichnung der übergeordneten Funktion, Gruppe der Liste).
+        /// </summary>
+        public DataTable GetFunktionenByPersonal(int pPersonalID) {
+               DataAccessParameterCollection parameter = new DataAccessParameterCollection();
+               string Sqlstatement = "SELECT pTBL_PERSONAL_FUNKTION.ID, pTBL_PERSONAL_FUNKTION.FunktionID, F.Funktion, pTBL_PERSONAL_FUNKTION.Von, " +
+                                     "pTBL_PERSONAL_FUNKTION.Bis, P.Funktion AS Parent FROM pTBL_PERSONAL_FUNKTION " +
+                                     "INNER JOIN pTBL_Funktion F ON pTBL_PERSONAL_FUNKTION.FunktionID = F.ID LEFT OUTER JOIN pTBL_Funktion P ON F.ParentID = P.ID " +
+                                     "WHERE pTBL_PERSONAL_FUNKTION.PersonalID = @PersonalID ORDER BY pTBL_PERSONAL_FUNKTION.Von";
+               parameter.Add("@PersonalID", pPersonalID, SqlDbType.Int);
+               return dal.getDataTable(Sqlstatement, parameter);
+        }
+
+        /// <summary>Weist der Person eine Funktion von - bis zu.</summary>
+        public void AddPersonalFunktion(int pPersonalID, object pFunktionID, object pVon, object pBis) {
+               DataAccessParameterCollection parameter = new DataAccessParameterCollection();
+               string Sqlstatement = "INSERT INTO pTBL_PERSONAL_FUNKTION (PersonalID, FunktionID, Von, Bis) VALUES (@PersonalID, @FunktionID, @Von, @Bis)";
+               parameter.Add("@PersonalID", pPersonalID, SqlDbType.Int);
+               parameter.Add("@FunktionID", pFunktionID ?? DBNull.Value, SqlDbType.Int);
+               parameter.Add("@Von", pVon ?? DBNull.Value, SqlDbType.DateTime);
+               parameter.Add("@Bis", pBis ?? DBNull.Value, SqlDbType.DateTime);
+               dal.sendStatement(Sqlstatement, parameter);
+        }
+
+        /// <summary>Ändert die Funktion, Von und Bis einer Zuordnung.</summary>
+        public void UpdatePersonalFunktion(int pPersonalFunktionID, object pFunktionID, object pVon, object pBis) {
+               DataAccessParameterCollection parameter = new DataAccessParameterCollection();
+               string Sqlstatement = "UPDATE pTBL_PERSONAL_FUNKTION SET FunktionID = @FunktionID, Von = @Von, Bis = @Bis WHERE ID = @ID";
+               parameter.Add("@FunktionID", pFunktionID ?? DBNull.Value, SqlDbType.Int);
+               parameter.Add("@Von", pVon ?? DBNull.Value, SqlDbType.DateTime);
+               parameter.Add("@Bis", pBis ?? DBNull.Value, SqlDbType.DateTime);
+               parameter.Add("@ID", pPersonalFunktionID, SqlDbType.Int);
+               dal.sendStatement(Sqlstatement, parameter);
+        }
+
+        /// <summary>Entfernt eine Zuordnung Person - Funktion.</summary>
+        public void DeletePersonalFunktion(int pPersonalFunktionID) {
+               DataAccessParameterCollection parameter = new DataAccessParameterCollection();
+               string Sqlstatement = "DELETE FROM pTBL_PERSONAL_FUNKTION WHERE ID = @ID";
+               parameter.Add("@ID", pPersonalFunktionID, SqlDbType.Int);
+               dal.sendStatement(Sqlstatement, parameter);
+        }
+
+        #endregion
     }
 }

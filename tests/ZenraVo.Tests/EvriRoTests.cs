@@ -225,5 +225,26 @@ namespace ZenraVo.Tests
             Assert.Equal("Gold" + t, i.Text);
             Assert.Equal("Orden" + t, i.Group.Header);
         }
+        [Fact]
+        public void Funktion_zuweisen_steht_in_den_Funktionen_der_Person()
+        {
+            IPlugin plugin = Plugin();
+            int p;
+            Control c = Reiter(plugin, "PersonalFunktionen", out p, "F" + t);
+            sql("INSERT INTO pTBL_Funktion (Funktion) VALUES ('Wehr" + t + "')");
+            int gruppe = id("SELECT ID FROM pTBL_Funktion WHERE Funktion = 'Wehr" + t + "'");
+            sql("INSERT INTO pTBL_Funktion (ParentID, Funktion) VALUES (" + gruppe + ", 'Kassierer" + t + "')");
+            Form f = (Form)Activator.CreateInstance(Assembly(plugin).GetType("EvriRo.Forms.P_Details.Funktion_zuweisen", true), null, p);
+            ((HuDatenfeldDyn)Privat(f, "feld_Funktion")).WertID = id("SELECT ID FROM pTBL_Funktion WHERE Funktion = 'Kassierer" + t + "'");
+            ((HuDatenfeldDyn)Privat(f, "Feld_Von")).Wert = new DateTime(2020, 1, 1);
+            Aufruf(f, "btnAktion_Click", null, EventArgs.Empty);
+            Assert.Equal(DialogResult.OK, f.DialogResult);
+
+            Aufruf(c, "FillListview");
+            ListViewItem i = ((ListView)Privat(c, "lvFunktionen")).Items.Cast<ListViewItem>().Single();
+            Assert.Equal("Kassierer" + t, i.Text);
+            Assert.Equal("", i.SubItems[2].Text);
+            Assert.Equal("Wehr" + t, i.Group.Header);
+        }
     }
 }

@@ -199,6 +199,7 @@ namespace EvriRo.Forms
 
             addTab("Dienstzeiten", new PersonalDienstzeiten(personal));
             addTab("Ehrungen", new PersonalEhrungen(personal));
+            addTab("Funktionen", new PersonalFunktionen(personal));
 
             Personal_Inventar inventar = new Personal_Inventar(personal);
             inventar.On_PersonalDetails_Closed += delegate { Close(); };
