@@ -154,5 +154,55 @@ namespace ZenraVo.BLL
         }
 
         #endregion
+        #region Ehrungen (Verwaltung)
+
+        /// <summary>
+        /// Der Baum der Ehrungen (pTBL_EHRUNGEN): ID, ParentID, Bezeichnung, Aktiv; mit pNurAktive nur die aktiven.
+        /// </summary>
+        public DataTable getEhrungen(bool pNurAktive) {
+               string Sqlstatement = "SELECT ID, ParentID, Bezeichnung, Aktiv FROM pTBL_EHRUNGEN" + (pNurAktive ? " WHERE Aktiv = 1" : "") + " ORDER BY Bezeichnung";
+               return dal.getDataTable(Sqlstatement, new DataAccessParameterCollection());
+        }
+
+        /// <summary>True, wenn die Ehrung schon einer Person verliehen ist.</summary>
+        public bool Check_Ehrung_OnUse(int pEhrungID) {
+               DataAccessParameterCollection parameter = new DataAccessParameterCollection();
+               parameter.Add("@EhrungID", pEhrungID, SqlDbType.Int);
+               return Convert.ToInt32(dal.getScalar("SELECT COUNT(*) FROM pTBL_PERSONAL_EHRUNGEN WHERE EhrungID = @EhrungID", parameter)) > 0;
+        }
+
+        /// <summary>Legt eine Ehrung an (pParentID null: Hauptehrung).</summary>
+        public void AddEhrung(string pBezeichnung, object pParentID) {
+               DataAccessParameterCollection parameter = new DataAccessParameterCollection();
+               parameter.Add("@Bezeichnung", pBezeichnung, SqlDbType.NVarChar);
+               parameter.Add("@ParentID", pParentID ?? DBNull.Value, SqlDbType.Int);
+               dal.sendStatement("INSERT INTO pTBL_EHRUNGEN (Bezeichnung, ParentID) VALUES (@Bezeichnung, @ParentID)", parameter);
+        }
+
+        /// <summary>Ändert Bezeichnung und übergeordnete Ehrung.</summary>
+        public void UpdateEhrung(int pEhrungID, string pBezeichnung, object pParentID) {
+               DataAccessParameterCollection parameter = new DataAccessParameterCollection();
+               parameter.Add("@Bezeichnung", pBezeichnung, SqlDbType.NVarChar);
+               parameter.Add("@ParentID", pParentID ?? DBNull.Value, SqlDbType.Int);
+               parameter.Add("@ID", pEhrungID, SqlDbType.Int);
+               dal.sendStatement("UPDATE pTBL_EHRUNGEN SET Bezeichnung = @Bezeichnung, ParentID = @ParentID WHERE ID = @ID", parameter);
+        }
+
+        /// <summary>Löscht eine Ehrung.</summary>
+        public void DeleteEhrung(int pEhrungID) {
+               DataAccessParameterCollection parameter = new DataAccessParameterCollection();
+               parameter.Add("@ID", pEhrungID, SqlDbType.Int);
+               dal.sendStatement("DELETE FROM pTBL_EHRUNGEN WHERE ID = @ID", parameter);
+        }
+
+        /// <summary>Setzt eine Ehrung aktiv oder inaktiv.</summary>
+        public void SetEhrungAktiv(int pEhrungID, bool pAktiv) {
+               DataAccessParameterCollection parameter = new DataAccessParameterCollection();
+               parameter.Add("@Aktiv", pAktiv, SqlDbType.Bit);
+               parameter.Add("@ID", pEhrungID, SqlDbType.Int);
+               dal.sendStatement("UPDATE pTBL_EHRUNGEN SET Aktiv = @Aktiv WHERE ID = @ID", parameter);
+        }
+
+        #endregion
     }
 }

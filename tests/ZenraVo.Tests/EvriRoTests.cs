@@ -246,5 +246,26 @@ namespace ZenraVo.Tests
             Assert.Equal("", i.SubItems[2].Text);
             Assert.Equal("Wehr" + t, i.Group.Header);
         }
+        [Fact]
+        public void Neue_Unterehrung_steht_im_Baum_der_Ehrungen_Verwaltung()
+        {
+            IPlugin plugin = Plugin();
+            Type typ = Assembly(plugin).GetType("EvriRo.Verwaltung.Ehrung", true);
+            object neu = Enum.Parse(typ.GetNestedType("Status"), "Neu");
+            Form f = (Form)Activator.CreateInstance(typ, false, neu, 0, null, 0, null, dal);
+            ((HuDatenfeldDyn)Privat(f, "huDatenfeldDynBezeichnung")).Wert = "Kreuz" + t;
+            Aufruf(f, "btnAktion_Click", null, EventArgs.Empty);
+            int gruppe = id("SELECT ID FROM pTBL_EHRUNGEN WHERE Bezeichnung = 'Kreuz" + t + "'");
+            f = (Form)Activator.CreateInstance(typ, true, neu, 0, null, gruppe, "Kreuz" + t, dal);
+            ((HuDatenfeldDyn)Privat(f, "huDatenfeldDynBezeichnung")).Wert = "Silber" + t;
+            Aufruf(f, "btnAktion_Click", null, EventArgs.Empty);
+            Assert.Equal(DialogResult.OK, f.DialogResult);
+
+            UserControl v = (UserControl)Activator.CreateInstance(Assembly(plugin).GetType("EvriRo.Verwaltung.vEhrungen", true));
+            Aufruf(v, "setDAL", dal);
+            Aufruf(v, "fillTreeView", "");
+            TreeNode n = ((TreeView)Privat(v, "tvEhrungen")).Nodes.Cast<TreeNode>().Single(x => x.Text == "Kreuz" + t);
+            Assert.Equal("Silber" + t, n.Nodes.Cast<TreeNode>().Single().Text);
+        }
     }
 }
