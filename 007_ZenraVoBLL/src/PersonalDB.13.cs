@@ -204,5 +204,55 @@ namespace ZenraVo.BLL
         }
 
         #endregion
+        #region Funktionen (Verwaltung)
+
+        /// <summary>
+        /// Der Baum der Funktionen (pTBL_Funktion): ID, ParentID, Funktion, Aktiv; mit pNurAktive nur die aktiven.
+        /// </summary>
+        public DataTable getFunktionen(bool pNurAktive) {
+               string Sqlstatement = "SELECT ID, ParentID, Funktion, Aktiv FROM pTBL_Funktion" + (pNurAktive ? " WHERE Aktiv = 1" : "") + " ORDER BY Funktion";
+               return dal.getDataTable(Sqlstatement, new DataAccessParameterCollection());
+        }
+
+        /// <summary>True, wenn die Funktion schon einer Person zugewiesen ist.</summary>
+        public bool Check_Funktion_OnUse(int pFunktionID) {
+               DataAccessParameterCollection parameter = new DataAccessParameterCollection();
+               parameter.Add("@FunktionID", pFunktionID, SqlDbType.Int);
+               return Convert.ToInt32(dal.getScalar("SELECT COUNT(*) FROM pTBL_PERSONAL_FUNKTION WHERE FunktionID = @FunktionID", parameter)) > 0;
+        }
+
+        /// <summary>Legt eine Funktion im Baum an (pParentID null: Hauptfunktion).</summary>
+        public void AddFunktionEintrag(string pFunktion, object pParentID) {
+               DataAccessParameterCollection parameter = new DataAccessParameterCollection();
+               parameter.Add("@Funktion", pFunktion, SqlDbType.NVarChar);
+               parameter.Add("@ParentID", pParentID ?? DBNull.Value, SqlDbType.Int);
+               dal.sendStatement("INSERT INTO pTBL_Funktion (Funktion, ParentID) VALUES (@Funktion, @ParentID)", parameter);
+        }
+
+        /// <summary>Ändert Bezeichnung und übergeordnete Funktion.</summary>
+        public void UpdateFunktionEintrag(int pFunktionID, string pFunktion, object pParentID) {
+               DataAccessParameterCollection parameter = new DataAccessParameterCollection();
+               parameter.Add("@Funktion", pFunktion, SqlDbType.NVarChar);
+               parameter.Add("@ParentID", pParentID ?? DBNull.Value, SqlDbType.Int);
+               parameter.Add("@ID", pFunktionID, SqlDbType.Int);
+               dal.sendStatement("UPDATE pTBL_Funktion SET Funktion = @Funktion, ParentID = @ParentID WHERE ID = @ID", parameter);
+        }
+
+        /// <summary>Löscht eine Funktion aus dem Baum.</summary>
+        public void DeleteFunktion(int pFunktionID) {
+               DataAccessParameterCollection parameter = new DataAccessParameterCollection();
+               parameter.Add("@ID", pFunktionID, SqlDbType.Int);
+               dal.sendStatement("DELETE FROM pTBL_Funktion WHERE ID = @ID", parameter);
+        }
+
+        /// <summary>Setzt eine Funktion aktiv oder inaktiv.</summary>
+        public void SetFuntionAktiv(int pFunktionID, bool pAktiv) {
+               DataAccessParameterCollection parameter = new DataAccessParameterCollection();
+               parameter.Add("@Aktiv", pAktiv, SqlDbType.Bit);
+               parameter.Add("@ID", pFunktionID, SqlDbType.Int);
+               dal.sendStatement("UPDATE pTBL_Funktion SET Aktiv = @Aktiv WHERE ID = @ID", parameter);
+        }
+
+        #endregion
     }
 }

@@ -267,5 +267,23 @@ namespace ZenraVo.Tests
             TreeNode n = ((TreeView)Privat(v, "tvEhrungen")).Nodes.Cast<TreeNode>().Single(x => x.Text == "Kreuz" + t);
             Assert.Equal("Silber" + t, n.Nodes.Cast<TreeNode>().Single().Text);
         }
+        [Fact]
+        public void Deaktivierte_Funktion_fehlt_im_Baum_der_aktiven_Funktionen()
+        {
+            IPlugin plugin = Plugin();
+            Type typ = Assembly(plugin).GetType("EvriRo.Verwaltung.Funktion", true);
+            Form f = (Form)Activator.CreateInstance(typ, false, Enum.Parse(typ.GetNestedType("Status"), "Neu"), 0, null, 0, null, dal);
+            ((HuDatenfeldDyn)Privat(f, "huDatenfeldDynBezeichnung")).Wert = "Zugführer" + t;
+            Aufruf(f, "btnAktion_Click", null, EventArgs.Empty);
+
+            UserControl v = (UserControl)Activator.CreateInstance(Assembly(plugin).GetType("EvriRo.Verwaltung.vFunktionen", true));
+            Aufruf(v, "setDAL", dal);
+            Aufruf(v, "fillTreeView", "");
+            TreeView tv = (TreeView)Privat(v, "tvFunktionen");
+            tv.SelectedNode = tv.Nodes.Cast<TreeNode>().Single(x => x.Text == "Zugführer" + t);
+            Aufruf(v, "cmbtnDeaktivieren_Click", null, EventArgs.Empty);
+            Aufruf(v, "fillTreeView", "");
+            Assert.DoesNotContain(tv.Nodes.Cast<TreeNode>(), x => x.Text == "Zugführer" + t);
+        }
     }
 }
