@@ -107,5 +107,152 @@ namespace ZenraVo.BLL
         }
 
         #endregion
+        #region Funktionen einer Person
+
+        /// <summary>
+        /// Die Funktionen der Person (pTBL_PERSONAL_FUNKTION): ID der Zuordnung, FunktionID, Funktion,
+        /// Von, Bis und Parent (Bezeichnung der übergeordneten Funktion, Gruppe der Liste).
+        /// </summary>
+        public DataTable GetFunktionenByPersonal(int pPersonalID) {
+               DataAccessParameterCollection parameter = new DataAccessParameterCollection();
+               string Sqlstatement = "SELECT pTBL_PERSONAL_FUNKTION.ID, pTBL_PERSONAL_FUNKTION.FunktionID, F.Funktion, pTBL_PERSONAL_FUNKTION.Von, " +
+                                     "pTBL_PERSONAL_FUNKTION.Bis, P.Funktion AS Parent FROM pTBL_PERSONAL_FUNKTION " +
+                                     "INNER JOIN pTBL_Funktion F ON pTBL_PERSONAL_FUNKTION.FunktionID = F.ID LEFT OUTER JOIN pTBL_Funktion P ON F.ParentID = P.ID " +
+                                     "WHERE pTBL_PERSONAL_FUNKTION.PersonalID = @PersonalID ORDER BY pTBL_PERSONAL_FUNKTION.Von";
+               parameter.Add("@PersonalID", pPersonalID, SqlDbType.Int);
+               return dal.getDataTable(Sqlstatement, parameter);
+        }
+
+        /// <summary>Weist der Person eine Funktion von - bis zu.</summary>
+        public void AddPersonalFunktion(int pPersonalID, object pFunktionID, object pVon, object pBis) {
+               DataAccessParameterCollection parameter = new DataAccessParameterCollection();
+               string Sqlstatement = "INSERT INTO pTBL_PERSONAL_FUNKTION (PersonalID, FunktionID, Von, Bis) VALUES (@PersonalID, @FunktionID, @Von, @Bis)";
+               parameter.Add("@PersonalID", pPersonalID, SqlDbType.Int);
+               parameter.Add("@FunktionID", pFunktionID ?? DBNull.Value, SqlDbType.Int);
+               parameter.Add("@Von", pVon ?? DBNull.Value, SqlDbType.DateTime);
+               parameter.Add("@Bis", pBis ?? DBNull.Value, SqlDbType.DateTime);
+               dal.sendStatement(Sqlstatement, parameter);
+        }
+
+        /// <summary>Ändert die Funktion, Von und Bis einer Zuordnung.</summary>
+        public void UpdatePersonalFunktion(int pPersonalFunktionID, object pFunktionID, object pVon, object pBis) {
+               DataAccessParameterCollection parameter = new DataAccessParameterCollection();
+               string Sqlstatement = "UPDATE pTBL_PERSONAL_FUNKTION SET FunktionID = @FunktionID, Von = @Von, Bis = @Bis WHERE ID = @ID";
+               parameter.Add("@FunktionID", pFunktionID ?? DBNull.Value, SqlDbType.Int);
+               parameter.Add("@Von", pVon ?? DBNull.Value, SqlDbType.DateTime);
+               parameter.Add("@Bis", pBis ?? DBNull.Value, SqlDbType.DateTime);
+               parameter.Add("@ID", pPersonalFunktionID, SqlDbType.Int);
+               dal.sendStatement(Sqlstatement, parameter);
+        }
+
+        /// <summary>Entfernt eine Zuordnung Person - Funktion.</summary>
+        public void DeletePersonalFunktion(int pPersonalFunktionID) {
+               DataAccessParameterCollection parameter = new DataAccessParameterCollection();
+               string Sqlstatement = "DELETE FROM pTBL_PERSONAL_FUNKTION WHERE ID = @ID";
+               parameter.Add("@ID", pPersonalFunktionID, SqlDbType.Int);
+               dal.sendStatement(Sqlstatement, parameter);
+        }
+
+        #endregion
+        #region Ehrungen (Verwaltung)
+
+        /// <summary>
+        /// Der Baum der Ehrungen (pTBL_EHRUNGEN): ID, ParentID, Bezeichnung, Aktiv; mit pNurAktive nur die aktiven.
+        /// </summary>
+        public DataTable getEhrungen(bool pNurAktive) {
+               string Sqlstatement = "SELECT ID, ParentID, Bezeichnung, Aktiv FROM pTBL_EHRUNGEN" + (pNurAktive ? " WHERE Aktiv = 1" : "") + " ORDER BY Bezeichnung";
+               return dal.getDataTable(Sqlstatement, new DataAccessParameterCollection());
+        }
+
+        /// <summary>True, wenn die Ehrung schon einer Person verliehen ist.</summary>
+        public bool Check_Ehrung_OnUse(int pEhrungID) {
+               DataAccessParameterCollection parameter = new DataAccessParameterCollection();
+               parameter.Add("@EhrungID", pEhrungID, SqlDbType.Int);
+               return Convert.ToInt32(dal.getScalar("SELECT COUNT(*) FROM pTBL_PERSONAL_EHRUNGEN WHERE EhrungID = @EhrungID", parameter)) > 0;
+        }
+
+        /// <summary>Legt eine Ehrung an (pParentID null: Hauptehrung).</summary>
+        public void AddEhrung(string pBezeichnung, object pParentID) {
+               DataAccessParameterCollection parameter = new DataAccessParameterCollection();
+               parameter.Add("@Bezeichnung", pBezeichnung, SqlDbType.NVarChar);
+               parameter.Add("@ParentID", pParentID ?? DBNull.Value, SqlDbType.Int);
+               dal.sendStatement("INSERT INTO pTBL_EHRUNGEN (Bezeichnung, ParentID) VALUES (@Bezeichnung, @ParentID)", parameter);
+        }
+
+        /// <summary>Ändert Bezeichnung und übergeordnete Ehrung.</summary>
+        public void UpdateEhrung(int pEhrungID, string pBezeichnung, object pParentID) {
+               DataAccessParameterCollection parameter = new DataAccessParameterCollection();
+               parameter.Add("@Bezeichnung", pBezeichnung, SqlDbType.NVarChar);
+               parameter.Add("@ParentID", pParentID ?? DBNull.Value, SqlDbType.Int);
+               parameter.Add("@ID", pEhrungID, SqlDbType.Int);
+               dal.sendStatement("UPDATE pTBL_EHRUNGEN SET Bezeichnung = @Bezeichnung, ParentID = @ParentID WHERE ID = @ID", parameter);
+        }
+
+        /// <summary>Löscht eine Ehrung.</summary>
+        public void DeleteEhrung(int pEhrungID) {
+               DataAccessParameterCollection parameter = new DataAccessParameterCollection();
+               parameter.Add("@ID", pEhrungID, SqlDbType.Int);
+               dal.sendStatement("DELETE FROM pTBL_EHRUNGEN WHERE ID = @ID", parameter);
+        }
+
+        /// <summary>Setzt eine Ehrung aktiv oder inaktiv.</summary>
+        public void SetEhrungAktiv(int pEhrungID, bool pAktiv) {
+               DataAccessParameterCollection parameter = new DataAccessParameterCollection();
+               parameter.Add("@Aktiv", pAktiv, SqlDbType.Bit);
+               parameter.Add("@ID", pEhrungID, SqlDbType.Int);
+               dal.sendStatement("UPDATE pTBL_EHRUNGEN SET Aktiv = @Aktiv WHERE ID = @ID", parameter);
+        }
+
+        #endregion
+        #region Funktionen (Verwaltung)
+
+        /// <summary>
+        /// Der Baum der Funktionen (pTBL_Funktion): ID, ParentID, Funktion, Aktiv; mit pNurAktive nur die aktiven.
+        /// </summary>
+        public DataTable getFunktionen(bool pNurAktive) {
+               string Sqlstatement = "SELECT ID, ParentID, Funktion, Aktiv FROM pTBL_Funktion" + (pNurAktive ? " WHERE Aktiv = 1" : "") + " ORDER BY Funktion";
+               return dal.getDataTable(Sqlstatement, new DataAccessParameterCollection());
+        }
+
+        /// <summary>True, wenn die Funktion schon einer Person zugewiesen ist.</summary>
+        public bool Check_Funktion_OnUse(int pFunktionID) {
+               DataAccessParameterCollection parameter = new DataAccessParameterCollection();
+               parameter.Add("@FunktionID", pFunktionID, SqlDbType.Int);
+               return Convert.ToInt32(dal.getScalar("SELECT COUNT(*) FROM pTBL_PERSONAL_FUNKTION WHERE FunktionID = @FunktionID", parameter)) > 0;
+        }
+
+        /// <summary>Legt eine Funktion im Baum an (pParentID null: Hauptfunktion).</summary>
+        public void AddFunktionEintrag(string pFunktion, object pParentID) {
+               DataAccessParameterCollection parameter = new DataAccessParameterCollection();
+               parameter.Add("@Funktion", pFunktion, SqlDbType.NVarChar);
+               parameter.Add("@ParentID", pParentID ?? DBNull.Value, SqlDbType.Int);
+               dal.sendStatement("INSERT INTO pTBL_Funktion (Funktion, ParentID) VALUES (@Funktion, @ParentID)", parameter);
+        }
+
+        /// <summary>Ändert Bezeichnung und übergeordnete Funktion.</summary>
+        public void UpdateFunktionEintrag(int pFunktionID, string pFunktion, object pParentID) {
+               DataAccessParameterCollection parameter = new DataAccessParameterCollection();
+               parameter.Add("@Funktion", pFunktion, SqlDbType.NVarChar);
+               parameter.Add("@ParentID", pParentID ?? DBNull.Value, SqlDbType.Int);
+               parameter.Add("@ID", pFunktionID, SqlDbType.Int);
+               dal.sendStatement("UPDATE pTBL_Funktion SET Funktion = @Funktion, ParentID = @ParentID WHERE ID = @ID", parameter);
+        }
+
+        /// <summary>Löscht eine Funktion aus dem Baum.</summary>
+        public void DeleteFunktion(int pFunktionID) {
+               DataAccessParameterCollection parameter = new DataAccessParameterCollection();
+               parameter.Add("@ID", pFunktionID, SqlDbType.Int);
+               dal.sendStatement("DELETE FROM pTBL_Funktion WHERE ID = @ID", parameter);
+        }
+
+        /// <summary>Setzt eine Funktion aktiv oder inaktiv.</summary>
+        public void SetFuntionAktiv(int pFunktionID, bool pAktiv) {
+               DataAccessParameterCollection parameter = new DataAccessParameterCollection();
+               parameter.Add("@Aktiv", pAktiv, SqlDbType.Bit);
+               parameter.Add("@ID", pFunktionID, SqlDbType.Int);
+               dal.sendStatement("UPDATE pTBL_Funktion SET Aktiv = @Aktiv WHERE ID = @ID", parameter);
+        }
+
+        #endregion
     }
 }

@@ -225,5 +225,65 @@ namespace ZenraVo.Tests
             Assert.Equal("Gold" + t, i.Text);
             Assert.Equal("Orden" + t, i.Group.Header);
         }
+        [Fact]
+        public void Funktion_zuweisen_steht_in_den_Funktionen_der_Person()
+        {
+            IPlugin plugin = Plugin();
+            int p;
+            Control c = Reiter(plugin, "PersonalFunktionen", out p, "F" + t);
+            sql("INSERT INTO pTBL_Funktion (Funktion) VALUES ('Wehr" + t + "')");
+            int gruppe = id("SELECT ID FROM pTBL_Funktion WHERE Funktion = 'Wehr" + t + "'");
+            sql("INSERT INTO pTBL_Funktion (ParentID, Funktion) VALUES (" + gruppe + ", 'Kassierer" + t + "')");
+            Form f = (Form)Activator.CreateInstance(Assembly(plugin).GetType("EvriRo.Forms.P_Details.Funktion_zuweisen", true), null, p);
+            ((HuDatenfeldDyn)Privat(f, "feld_Funktion")).WertID = id("SELECT ID FROM pTBL_Funktion WHERE Funktion = 'Kassierer" + t + "'");
+            ((HuDatenfeldDyn)Privat(f, "Feld_Von")).Wert = new DateTime(2020, 1, 1);
+            Aufruf(f, "btnAktion_Click", null, EventArgs.Empty);
+            Assert.Equal(DialogResult.OK, f.DialogResult);
+
+            Aufruf(c, "FillListview");
+            ListViewItem i = ((ListView)Privat(c, "lvFunktionen")).Items.Cast<ListViewItem>().Single();
+            Assert.Equal("Kassierer" + t, i.Text);
+            Assert.Equal("", i.SubItems[2].Text);
+            Assert.Equal("Wehr" + t, i.Group.Header);
+        }
+        [Fact]
+        public void Neue_Unterehrung_steht_im_Baum_der_Ehrungen_Verwaltung()
+        {
+            IPlugin plugin = Plugin();
+            Type typ = Assembly(plugin).GetType("EvriRo.Verwaltung.Ehrung", true);
+            object neu = Enum.Parse(typ.GetNestedType("Status"), "Neu");
+            Form f = (Form)Activator.CreateInstance(typ, false, neu, 0, null, 0, null, dal);
+            ((HuDatenfeldDyn)Privat(f, "huDatenfeldDynBezeichnung")).Wert = "Kreuz" + t;
+            Aufruf(f, "btnAktion_Click", null, EventArgs.Empty);
+            int gruppe = id("SELECT ID FROM pTBL_EHRUNGEN WHERE Bezeichnung = 'Kreuz" + t + "'");
+            f = (Form)Activator.CreateInstance(typ, true, neu, 0, null, gruppe, "Kreuz" + t, dal);
+            ((HuDatenfeldDyn)Privat(f, "huDatenfeldDynBezeichnung")).Wert = "Silber" + t;
+            Aufruf(f, "btnAktion_Click", null, EventArgs.Empty);
+            Assert.Equal(DialogResult.OK, f.DialogResult);
+
+            UserControl v = (UserControl)Activator.CreateInstance(Assembly(plugin).GetType("EvriRo.Verwaltung.vEhrungen", true));
+            Aufruf(v, "setDAL", dal);
+            Aufruf(v, "fillTreeView", "");
+            TreeNode n = ((TreeView)Privat(v, "tvEhrungen")).Nodes.Cast<TreeNode>().Single(x => x.Text == "Kreuz" + t);
+            Assert.Equal("Silber" + t, n.Nodes.Cast<TreeNode>().Single().Text);
+        }
+        [Fact]
+        public void Deaktivierte_Funktion_fehlt_im_Baum_der_aktiven_Funktionen()
+        {
+            IPlugin plugin = Plugin();
+            Type typ = Assembly(plugin).GetType("EvriRo.Verwaltung.Funktion", true);
+            Form f = (Form)Activator.CreateInstance(typ, false, Enum.Parse(typ.GetNestedType("Status"), "Neu"), 0, null, 0, null, dal);
+            ((HuDatenfeldDyn)Privat(f, "huDatenfeldDynBezeichnung")).Wert = "Zugführer" + t;
+            Aufruf(f, "btnAktion_Click", null, EventArgs.Empty);
+
+            UserControl v = (UserControl)Activator.CreateInstance(Assembly(plugin).GetType("EvriRo.Verwaltung.vFunktionen", true));
+            Aufruf(v, "setDAL", dal);
+            Aufruf(v, "fillTreeView", "");
+            TreeView tv = (TreeView)Privat(v, "tvFunktionen");
+            tv.SelectedNode = tv.Nodes.Cast<TreeNode>().Single(x => x.Text == "Zugführer" + t);
+            Aufruf(v, "cmbtnDeaktivieren_Click", null, EventArgs.Empty);
+            Aufruf(v, "fillTreeView", "");
+            Assert.DoesNotContain(tv.Nodes.Cast<TreeNode>(), x => x.Text == "Zugführer" + t);
+        }
     }
 }
