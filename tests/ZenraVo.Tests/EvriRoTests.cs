@@ -285,5 +285,22 @@ namespace ZenraVo.Tests
             Aufruf(v, "fillTreeView", "");
             Assert.DoesNotContain(tv.Nodes.Cast<TreeNode>(), x => x.Text == "Zugführer" + t);
         }
+        [Fact]
+        public void Verwaltung_zeigt_die_Bereiche_des_Plugins()
+        {
+            IPlugin plugin = Plugin();
+            // as the admin window does: each area's control from the plugin's assembly, setDAL, shown
+            System.Xml.XmlElement[] knoten = plugin.verwaltungXML.DocumentElement.ChildNodes.OfType<System.Xml.XmlElement>().ToArray();
+            Assert.Contains(knoten, k => k.GetAttribute("control") == "EvriRo.Verwaltung.vDienstgrade");
+            foreach (System.Xml.XmlElement k in knoten)
+                using (Form f = new Form())
+                {
+                    Control c = (Control)Assembly(plugin).CreateInstance(k.GetAttribute("control"));
+                    c.GetType().GetMethod("setDAL").Invoke(c, new object[] { dal });
+                    f.Controls.Add(c);
+                    f.Show();
+                    Assert.True(c.Created, k.GetAttribute("name"));
+                }
+        }
     }
 }
