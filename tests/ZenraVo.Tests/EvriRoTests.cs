@@ -302,5 +302,59 @@ namespace ZenraVo.Tests
                     Assert.True(c.Created, k.GetAttribute("name"));
                 }
         }
+
+        /// <summary>A position's details (new position when id is 0), as ComponentPlanstelle opens them.</summary>
+        static Form Planstelle(IPlugin plugin, int planstelle)
+        {
+            Type typ = Assembly(plugin).GetType("EvriRo.Forms.Planstellen.PlanstellenDetails", true);
+            object status = Enum.Parse(typ.GetNestedType("Status"), planstelle == 0 ? "Neuanlage_Planstelle" : "Standard");
+            Planstelle p = planstelle == 0 ? null : new PersonalDB(dal).GetPlanstellen()[planstelle];
+            return (Form)Activator.CreateInstance(typ, p, planstelle == 0 ? null : new PersonalDB(dal).getPlanstellenDataRow(planstelle), status);
+        }
+        [Fact]
+        public void Neue_Planstelle_anlegen_zeigt_ihre_Reiter()
+        {
+            IPlugin plugin = Plugin();
+            sql("INSERT INTO pTBL_PLANSTELLENTYPEN (Bezeichnung) VALUES ('Typ" + t + "')");
+            // the positions as loaded before (the new one is added to them on saving)
+            Assembly(plugin).GetType("EvriRo.GlobalData").GetMethod("refreshPlanstellen").Invoke(null, new object[] { true });
+            Form f = Planstelle(plugin, 0);
+            Control e = (Control)Privat(f, "Planstelle_Eigenschaften");
+            ((HuDatenfeldDyn)e.GetType().GetField("feld_Planstellennummer").GetValue(e)).Wert = "PS" + t;
+            ((HuDatenfeldDyn)e.GetType().GetField("feld_Bezeichnung").GetValue(e)).Wert = "Wache" + t;
+            Abteilung abteilung = GlobalData.Abteilungen.Values.Cast<Abteilung>().First();
+            ((HuDatenfeld<Abteilung>)e.GetType().GetField("feldAbteilung").GetValue(e)).bindControl(abteilung);
+            ComboBox typ = (ComboBox)e.GetType().GetField("cb_Typ").GetValue(e);
+            typ.SelectedItem = typ.Items.Cast<object>().Single(x => x.ToString() == "Typ" + t);
+            Assert.True((bool)Aufruf(e, "CheckOnKorrekt"));
+            Aufruf(f, "tsbtnSave_Click", null, EventArgs.Empty);
+
+            int ps = id("SELECT ID FROM pTBL_PLANSTELLEN WHERE Planstellennummer = 'PS" + t + "'");
+            Assert.Equal("Planstelle#" + ps, f.Name);
+            Assert.Equal(abteilung.ID, id("SELECT AbteilungsID FROM pTBL_PLANSTELLEN WHERE ID = " + ps));
+            Assert.Equal(3, ((TabControl)Privat(f, "tabControl1")).TabPages.Count);
+        }
+        [Fact]
+        public void Entfernte_Funktion_verlaesst_die_Planstelle_beim_Speichern()
+        {
+            IPlugin plugin = Plugin();
+            sql("INSERT INTO pTBL_PLANSTELLENTYPEN (Bezeichnung) VALUES ('Typ" + t + "')");
+            sql("INSERT INTO pTBL_PLANSTELLEN (Planstellennummer, Bezeichnung, AbteilungsID, Typ) VALUES ('PF" + t + "', 'Leitung', " + GlobalData.Abteilungen.Values.Cast<Abteilung>().First().ID + ", '" + id("SELECT ID FROM pTBL_PLANSTELLENTYPEN WHERE Bezeichnung = 'Typ" + t + "'") + "')");
+            int ps = id("SELECT ID FROM pTBL_PLANSTELLEN WHERE Planstellennummer = 'PF" + t + "'");
+            sql("INSERT INTO pTBL_FUNKTIONEN (Funktionsbezeichnung, Bezeichnung_m, Bezeichnung_f) VALUES ('Leiter" + t + "', 'Leiter', 'Leiterin')");
+            sql("INSERT INTO pTBL_PLANSTELLEN_FUNKTIONEN (PlanstellenID, FunktionsID) VALUES (" + ps + ", " + id("SELECT ID FROM pTBL_FUNKTIONEN WHERE Funktionsbezeichnung = 'Leiter" + t + "'") + ")");
+            Assembly(plugin).GetType("EvriRo.GlobalData").GetMethod("refreshPlanstellen").Invoke(null, new object[] { true });
+            Form f = Planstelle(plugin, ps);
+            f.Show();
+            ((TabControl)Privat(f, "tabControl1")).SelectedIndex = 1;
+            Control funktionen = (Control)Privat(f, "Planstelle_Funktionen");
+            ListView lv = (ListView)Privat(funktionen, "lvFunktionen");
+            Assert.Equal(new[] { "Leiter" + t }, lv.Items.Cast<ListViewItem>().Select(i => i.Text));
+            lv.Items[0].Selected = true;
+            Aufruf(funktionen, "tsbtnEntfernen_Click", null, EventArgs.Empty);
+            Assert.Empty(lv.Items);
+            Aufruf(f, "On_WishToSave_anUpdate", null, EventArgs.Empty);
+            Assert.Equal(0, id("SELECT COUNT(*) FROM pTBL_PLANSTELLEN_FUNKTIONEN WHERE PlanstellenID = " + ps));
+        }
     }
 }

@@ -21,7 +21,7 @@ namespace EvriRo.Component
             // data row; both are handed to the detail view.
             ZenraVo.BLL.Planstelle pPlanstelle = GlobalData.Planstellen[pPlanstellenID];
             
-            System.Data.DataRow drPlanstelle = GlobalData.personalDB.getPlanstelle_Datarow(pPlanstellenID);
+            System.Data.DataRow drPlanstelle = GlobalData.personalDB.getPlanstellenDataRow(pPlanstellenID);
             
             Forms.Planstellen.PlanstellenDetails plDetails = new EvriRo.Forms.Planstellen.PlanstellenDetails(pPlanstelle, drPlanstelle, Forms.Planstellen.PlanstellenDetails.Status.Standard);
             // The name contains the position ID, for example "Planstelle#42", so each opened

@@ -360,7 +360,7 @@ namespace EvriRo.Forms.Planstellen
 
                 // The row is reloaded from the database so the properties tab of the Standard
                 // layout binds to the stored record.
-                this.Row_Eigenschaften = GlobalData.personalDB.getPlanstelle_Datarow(this.Planstelle.ID);
+                this.Row_Eigenschaften = GlobalData.personalDB.getPlanstellenDataRow(this.Planstelle.ID);
 
                 return true;
             }
@@ -435,7 +435,7 @@ namespace EvriRo.Forms.Planstellen
                                                     this.Planstelle_Funktionen.Funktionen_zugewiesen);
             // Reloaded after the update so the properties view can be rebound to the stored values
             // at the end of this method.
-            this.Row_Eigenschaften = GlobalData.personalDB.getPlanstelle_Datarow(this.Planstelle.ID);
+            this.Row_Eigenschaften = GlobalData.personalDB.getPlanstellenDataRow(this.Planstelle.ID);
 
             //geänderte Daten übernehmen
             if (this.Planstelle_Eigenschaften.feld_Bezeichnung.WurdeGeaendert)
@@ -540,7 +540,7 @@ namespace EvriRo.Forms.Planstellen
         /// </summary>
         private void InitializeComponent()
         {
-            this.components = new Container();
+            this.components = new System.ComponentModel.Container();
             this.tsNeuAnlage = new ToolStrip();
             this.tsbtnSave = new ToolStripButton();
             this.toolStripSeparator1 = new ToolStripSeparator();
