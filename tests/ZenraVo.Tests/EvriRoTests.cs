@@ -356,5 +356,17 @@ namespace ZenraVo.Tests
             Aufruf(f, "On_WishToSave_anUpdate", null, EventArgs.Empty);
             Assert.Equal(0, id("SELECT COUNT(*) FROM pTBL_PLANSTELLEN_FUNKTIONEN WHERE PlanstellenID = " + ps));
         }
+
+        [Fact]
+        public void Planstellen_Dienst_oeffnet_die_Planstelle_im_Hauptfenster()
+        {
+            IPlugin plugin = Plugin();
+            sql("INSERT INTO pTBL_PLANSTELLEN (Planstellennummer, Bezeichnung) VALUES ('PD" + t + "', 'Kasse')");
+            int ps = id("SELECT ID FROM pTBL_PLANSTELLEN WHERE Planstellennummer = 'PD" + t + "'");
+            Assembly(plugin).GetType("EvriRo.GlobalData").GetMethod("refreshPlanstellen").Invoke(null, new object[] { true });
+            Aufruf(Activator.CreateInstance(Assembly(plugin).GetType("EvriRo.Component.ComponentPlanstelle", true)), "NeuesPlanstellenDetail", ps);
+            Forms.Main.Main main = (Forms.Main.Main)typeof(GlobalData).GetField("frmMain", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            Assert.Contains(main.dockPanelMain.Contents, c => ((Form)c).Name == "Planstelle#" + ps);
+        }
     }
 }
