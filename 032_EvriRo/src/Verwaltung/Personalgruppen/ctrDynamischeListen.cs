@@ -8,8 +8,6 @@ using ZenraVo.BLL;
 using ZenraVo.BLL;
 using EvriRo.Properties;
 using System.Linq;
-using EvriRo.PopUp;
-using ZenraVo.BLL.Uebergabe;
 using ZenraVo.DAL;
 using WeifenLuo.WinFormsUI.Docking;
 

@@ -41,7 +41,7 @@ namespace EvriRo.Verwaltung.Personalgruppen
     private System.Windows.Forms.ListView lvMasken;
     public System.Windows.Forms.ToolStrip toolStripMasken;
     private System.Windows.Forms.ToolStripLabel tslblWarengruppenName;
-    private ctrInventarDetails ctrInventarDetails1;
+    private ZenraVo.Forms.Details.Controls.InventarDetails ctrInventarDetails1;
     private System.Windows.Forms.ToolStripButton tsbtnVor;
     private System.Windows.Forms.ToolStripButton toolStripButton1;
     public System.Windows.Forms.ToolStrip tsp;
@@ -256,8 +256,7 @@ namespace EvriRo.Verwaltung.Personalgruppen
 
       // Builds the preview of the selected mask's fields in the details control from the same
       // table as the list.
-      InventarDetails binder = new InventarDetails(GlobalData.CurrentUser, GlobalData.UserRights, GlobalData.DAL);
-      vInventarDetailsBinder LBinder = new vInventarDetailsBinder(this.ctrInventarDetails1, felderFromMaske, binder);
+      ZenraVo.Forms.Details.Controls.InventarDetailsBinder LBinder = new ZenraVo.Forms.Details.Controls.InventarDetailsBinder(this.ctrInventarDetails1, felderFromMaske);
       LBinder.IgnoreRights = true;
       LBinder.setControl(true);
       this.ctrInventarDetails1.Show();
@@ -431,7 +430,7 @@ namespace EvriRo.Verwaltung.Personalgruppen
           {
             foreach (DataRow reihenfolge in tbl_Masken.Rows)
             {
-              GlobalData.personalDB.alterReihenfolgeOnPersonalgruppen_Masken(pgID, Convert.ToInt32(reihenfolge["ID"]), i);
+              GlobalData.personalDB.alterReihenfolgeOnPersonalgruppe_Masken(pgID, Convert.ToInt32(reihenfolge["ID"]), i);
               i++;
             }
           }
@@ -861,7 +860,7 @@ namespace EvriRo.Verwaltung.Personalgruppen
       this.toolStripButton1 = new System.Windows.Forms.ToolStripButton();
       this.tsp = new System.Windows.Forms.ToolStrip();
       this.tsbtnZck = new System.Windows.Forms.ToolStripButton();
-      this.ctrInventarDetails1 = new ZenraVo.CTR.ctrInventarDetails();
+      this.ctrInventarDetails1 = new ZenraVo.Forms.Details.Controls.InventarDetails();
       this.lvFelder = new ZenraVo.CTR.ElnoNoListView();
       this.columnHeader1 = new System.Windows.Forms.ColumnHeader();
       this.columnHeader2 = new System.Windows.Forms.ColumnHeader();
