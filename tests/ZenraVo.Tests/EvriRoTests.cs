@@ -286,6 +286,27 @@ namespace ZenraVo.Tests
             Assert.DoesNotContain(tv.Nodes.Cast<TreeNode>(), x => x.Text == "Zugführer" + t);
         }
         [Fact]
+        public void Neue_Personalgruppe_bekommt_eine_Maske()
+        {
+            IPlugin plugin = Plugin();
+            Type typ = Assembly(plugin).GetType("EvriRo.Verwaltung.Personalgruppen.PersonalGruppe", true);
+            Form f = (Form)Activator.CreateInstance(typ, Enum.Parse(typ.GetNestedType("Status"), "Neu"), null, dal);
+            ((HuDatenfeldDyn)Privat(f, "huDatenfeldDynBezeichnung")).Wert = "Atemschutz" + t;
+            Aufruf(f, "btnAktion_Click", null, EventArgs.Empty);
+            int pg = id("SELECT ID FROM pTBL_PERSONALGRUPPEN WHERE Bezeichnung = 'Atemschutz" + t + "'");
+            int maske = id("INSERT INTO TBL_MASKEN (Name, Bezeichnung) OUTPUT INSERTED.ID VALUES ('AGT" + t + "', 'AGT')");
+            sql("INSERT INTO TBL_MASKENTYPEN (MaskenID, Typ) VALUES (" + maske + ", 'PG')");
+
+            Form h = (Form)Activator.CreateInstance(Assembly(plugin).GetType("EvriRo.Verwaltung.Personalgruppen.Masken.MaskeHinzufuegen", true),
+                pg, new ZenraVo.BLL.PersonalDB(dal).getExtraMaskenByPersonalgruppenID(pg));
+            ListView lv = (ListView)Privat(h, "lvMasken");
+            using (Form host = new Form()) { host.Controls.Add(lv); host.Show(); lv.Items.Cast<ListViewItem>().Single(x => x.Text == "AGT" + t).Selected = true; Aufruf(h, "btnHinzufuegen_Click", null, EventArgs.Empty); }
+
+            UserControl c = (UserControl)Activator.CreateInstance(Assembly(plugin).GetType("EvriRo.Verwaltung.Personalgruppen.ctrMasken", true));
+            c.GetType().GetMethod("placeMasken").Invoke(c, new object[] { pg, new ZenraVo.BLL.PersonalDB(dal).getPersonalGruppe(pg) });
+            Assert.Equal(new[] { "1) AGT" + t }, ((ListView)Privat(c, "lvMasken")).Items.Cast<ListViewItem>().Select(x => x.Text));
+        }
+        [Fact]
         public void Verwaltung_zeigt_die_Bereiche_des_Plugins()
         {
             IPlugin plugin = Plugin();
@@ -297,6 +318,7 @@ namespace ZenraVo.Tests
                 {
                     Control c = (Control)Assembly(plugin).CreateInstance(k.GetAttribute("control"));
                     c.GetType().GetMethod("setDAL").Invoke(c, new object[] { dal });
+                    if (c is ZenraVo.ITF.IPluginVerwaltung) ((ZenraVo.ITF.IPluginVerwaltung)c).NodeSelected(new TreeNode(k.GetAttribute("name")));
                     f.Controls.Add(c);
                     f.Show();
                     Assert.True(c.Created, k.GetAttribute("name"));
