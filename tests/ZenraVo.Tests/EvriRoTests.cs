@@ -333,6 +333,14 @@ namespace ZenraVo.Tests
             Planstelle p = planstelle == 0 ? null : new PersonalDB(dal).GetPlanstellen()[planstelle];
             return (Form)Activator.CreateInstance(typ, p, planstelle == 0 ? null : new PersonalDB(dal).getPlanstellenDataRow(planstelle), status);
         }
+        /// <summary>A department of its own, read into the program's departments.</summary>
+        Abteilung NeueAbteilung()
+        {
+            sql("INSERT INTO TBL_ABTEILUNGEN (Name) VALUES ('A" + t + "')");
+            GlobalData.refreshAbteilungen(true);
+            return GlobalData.Abteilungen.Values.Cast<Abteilung>().Single(x => x.ID == id("SELECT ID FROM TBL_ABTEILUNGEN WHERE Name = 'A" + t + "'"));
+        }
+
         [Fact]
         public void Neue_Planstelle_anlegen_zeigt_ihre_Reiter()
         {
@@ -344,7 +352,7 @@ namespace ZenraVo.Tests
             Control e = (Control)Privat(f, "Planstelle_Eigenschaften");
             ((HuDatenfeldDyn)e.GetType().GetField("feld_Planstellennummer").GetValue(e)).Wert = "PS" + t;
             ((HuDatenfeldDyn)e.GetType().GetField("feld_Bezeichnung").GetValue(e)).Wert = "Wache" + t;
-            Abteilung abteilung = GlobalData.Abteilungen.Values.Cast<Abteilung>().First();
+            Abteilung abteilung = NeueAbteilung();
             ((HuDatenfeld<Abteilung>)e.GetType().GetField("feldAbteilung").GetValue(e)).bindControl(abteilung);
             ComboBox typ = (ComboBox)e.GetType().GetField("cb_Typ").GetValue(e);
             typ.SelectedItem = typ.Items.Cast<object>().Single(x => x.ToString() == "Typ" + t);
@@ -361,7 +369,7 @@ namespace ZenraVo.Tests
         {
             IPlugin plugin = Plugin();
             sql("INSERT INTO pTBL_PLANSTELLENTYPEN (Bezeichnung) VALUES ('Typ" + t + "')");
-            sql("INSERT INTO pTBL_PLANSTELLEN (Planstellennummer, Bezeichnung, AbteilungsID, Typ) VALUES ('PF" + t + "', 'Leitung', " + GlobalData.Abteilungen.Values.Cast<Abteilung>().First().ID + ", '" + id("SELECT ID FROM pTBL_PLANSTELLENTYPEN WHERE Bezeichnung = 'Typ" + t + "'") + "')");
+            sql("INSERT INTO pTBL_PLANSTELLEN (Planstellennummer, Bezeichnung, AbteilungsID, Typ) VALUES ('PF" + t + "', 'Leitung', " + NeueAbteilung().ID + ", '" + id("SELECT ID FROM pTBL_PLANSTELLENTYPEN WHERE Bezeichnung = 'Typ" + t + "'") + "')");
             int ps = id("SELECT ID FROM pTBL_PLANSTELLEN WHERE Planstellennummer = 'PF" + t + "'");
             sql("INSERT INTO pTBL_FUNKTIONEN (Funktionsbezeichnung, Bezeichnung_m, Bezeichnung_f) VALUES ('Leiter" + t + "', 'Leiter', 'Leiterin')");
             sql("INSERT INTO pTBL_PLANSTELLEN_FUNKTIONEN (PlanstellenID, FunktionsID) VALUES (" + ps + ", " + id("SELECT ID FROM pTBL_FUNKTIONEN WHERE Funktionsbezeichnung = 'Leiter" + t + "'") + ")");
