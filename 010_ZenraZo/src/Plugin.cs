@@ -117,7 +117,6 @@ namespace ZenraZo
  
         public void Dispose()
         {
-            throw new NotImplementedException();
         }
  
         #endregion
