@@ -61,40 +61,55 @@ namespace ZenraVo.Forms.Error
             strSysteminfos += "Betriebssystem: " + System.Environment.OSVersion + "\r\n";
             strSysteminfos += "Prozessoren: " + System.Environment.ProcessorCount + "\r\n";
 
-            // Durch ein WMI-Query werden Hardwareinformationen abgefragt
-            ManagementObjectSearcher moSearch = new ManagementObjectSearcher("SELECT * FROM Win32_processor");
-            ManagementObjectCollection moCollection = moSearch.Get();
-
-            // Adds one line for each Win32_processor instance the query returns.
-            foreach(ManagementObject moObject in moCollection)
+            // Durch ein WMI-Query werden Hardwareinformationen abgefragt. Where WMI cannot be read
+            // (Mono does not implement it), the hardware lines are left out.
+            try
             {
-                string s = moObject["caption"].ToString();
-                strSysteminfos += "Prozessor: " + s + "\r\n";
+                ManagementObjectSearcher moSearch = new ManagementObjectSearcher("SELECT * FROM Win32_processor");
+                ManagementObjectCollection moCollection = moSearch.Get();
+
+                // Adds one line for each Win32_processor instance the query returns.
+                foreach(ManagementObject moObject in moCollection)
+                {
+                    string s = moObject["caption"].ToString();
+                    strSysteminfos += "Prozessor: " + s + "\r\n";
+                }
+
+                ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT Capacity FROM Win32_PhysicalMemory");
+                ManagementObjectCollection items = searcher.Get();
+
+                foreach (ManagementObject item in items)
+                {
+                    try
+                    {
+                        // A memory module whose Capacity cannot be parsed is skipped and gets no RAM
+                        // line. Capacity is in bytes and divided by 1000 twice, e.g. 8589934592
+                        // becomes 8589 MB.
+                        long capacity = long.Parse(item["Capacity"].ToString());
+                        strSysteminfos += "RAM: " + capacity / 1000 / 1000 + " MB\r\n";
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
             }
-
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT Capacity FROM Win32_PhysicalMemory");
-            ManagementObjectCollection items = searcher.Get();
-
-            foreach (ManagementObject item in items)
+            catch (NotImplementedException)
             {
-                try
-                {
-                    // A memory module whose Capacity cannot be parsed is skipped and gets no RAM
-                    // line. Capacity is in bytes and divided by 1000 twice, e.g. 8589934592
-                    // becomes 8589 MB.
-                    long capacity = long.Parse(item["Capacity"].ToString());
-                    strSysteminfos += "RAM: " + capacity / 1000 / 1000 + " MB\r\n";
-                }
-                catch (Exception)
-                {
-                }
             }
             System.Diagnostics.Process[] plist = System.Diagnostics.Process.GetProcesses(".");
             foreach (System.Diagnostics.Process process in plist)
             {
-                // WorkingSet64 is in bytes and divided by 1000, e.g. 52428800 becomes 52428 KB.
-                long memory= process.WorkingSet64 / 1000;
-                strProzessinfos += process.ProcessName + "\t\t\t" + memory.ToString() + " KB\r\n";   
+                // A process that has ended since the list was read can no longer be read and is
+                // left out.
+                try
+                {
+                    // WorkingSet64 is in bytes and divided by 1000, e.g. 52428800 becomes 52428 KB.
+                    long memory= process.WorkingSet64 / 1000;
+                    strProzessinfos += process.ProcessName + "\t\t\t" + memory.ToString() + " KB\r\n";   
+                }
+                catch (InvalidOperationException)
+                {
+                }
             }
             #endregion
         }
