@@ -42,8 +42,17 @@ namespace ZenraVo.ICO
 
             // The shell returns a fresh icon handle each call, owned by the caller; DestroyIcon in
             // clsUser32 matches the int handle type.
-            int result = Shell32.SHGetFileInfo(key, (int)attributes, ref shinfo, Marshal.SizeOf(shinfo), (int)flags);
+            try
+            {
+                int result = Shell32.SHGetFileInfo(key, (int)attributes, ref shinfo, Marshal.SizeOf(shinfo), (int)flags);
+            }
+            catch (DllNotFoundException)
+            {
+                // No Windows shell (Mono): no system icon, hIcon stays 0.
+            }
 
+            // A blank icon where the system has none for the extension.
+            if (shinfo.hIcon == 0) return Icon.FromHandle(new Bitmap(32, 32).GetHicon());
             return Icon.FromHandle(new IntPtr(shinfo.hIcon));
         }
 
