@@ -206,7 +206,9 @@ namespace ZenraVo.Forms.Main
             foreach (Types.AvailablePlugin p in GlobalData.Plugins.AvailablePlugins)
             {
                 if (!p.Instance.PluginName.Equals(pPluginName)) continue;
-                p.Instance.InitializeData();
+                // A plugin without data to prepare answers NotSupportedException.
+                try { p.Instance.InitializeData(); }
+                catch (NotSupportedException) { }
                 DockContent form = p.Instance.Form;
                 if (form == null) return;
                 form.HideOnClose = true;
