@@ -14,6 +14,7 @@ namespace ZenraVo.Forms.Main
         private System.Windows.Forms.ToolStripMenuItem tsmiInventar;
         private System.Windows.Forms.ToolStripMenuItem tsmiObjekte;
         private System.Windows.Forms.ToolStripMenuItem tsmiModulAuswaehlen;
+        private System.Windows.Forms.ToolStripMenuItem tsmiWidgetAuswaehlen;
         private System.Windows.Forms.ToolStripMenuItem tsmiVerwaltung;
         private System.Windows.Forms.ToolStripMenuItem tsmiInfo;
         private System.Windows.Forms.Timer tmAutoLogout;
@@ -41,6 +42,7 @@ namespace ZenraVo.Forms.Main
             this.tsmiInventar = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiObjekte = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiModulAuswaehlen = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiWidgetAuswaehlen = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiVerwaltung = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiInfo = new System.Windows.Forms.ToolStripMenuItem();
             this.tmAutoLogout = new System.Windows.Forms.Timer(this.components);
@@ -90,7 +92,8 @@ namespace ZenraVo.Forms.Main
             this.tsmiModule.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tsmiInventar,
             this.tsmiObjekte,
-            this.tsmiModulAuswaehlen});
+            this.tsmiModulAuswaehlen,
+            this.tsmiWidgetAuswaehlen});
             this.tsmiModule.Name = "tsmiModule";
             this.tsmiModule.Text = "Module";
             this.tsmiInventar.Name = "tsmiInventar";
@@ -102,6 +105,9 @@ namespace ZenraVo.Forms.Main
             this.tsmiModulAuswaehlen.Name = "tsmiModulAuswaehlen";
             this.tsmiModulAuswaehlen.Text = "Modul auswählen...";
             this.tsmiModulAuswaehlen.Click += new System.EventHandler(this.tsmiModulAuswaehlen_Click);
+            this.tsmiWidgetAuswaehlen.Name = "tsmiWidgetAuswaehlen";
+            this.tsmiWidgetAuswaehlen.Text = "Widget auswählen...";
+            this.tsmiWidgetAuswaehlen.Click += new System.EventHandler(this.tsmiWidgetAuswaehlen_Click);
             // 
             // tsmiVerwaltung
             // 

@@ -437,6 +437,25 @@ namespace ZenraVo.Forms.Main
             }
         }
 
+        /// <summary>
+        /// The chosen widget is docked as a document. Its tab shows the widget's Bezeichnung,
+        /// which the widget may change (e.g. to name its filter).
+        /// </summary>
+        private void tsmiWidgetAuswaehlen_Click(object sender, EventArgs e)
+        {
+            using (WidgetAuswaehlen auswahl = new WidgetAuswaehlen())
+            {
+                if (auswahl.ShowDialog(this) != DialogResult.OK) return;
+                CTR.WidgetControl widget = auswahl.ctrlWidget;
+                DockContent content = new DockContent();
+                content.Text = content.TabText = widget.Bezeichnung;
+                widget.BezeichnungChanged += delegate { content.Text = content.TabText = widget.Bezeichnung; };
+                widget.Dock = DockStyle.Fill;
+                content.Controls.Add(widget);
+                newContent(content, true);
+            }
+        }
+
         #endregion
     }
 }
