@@ -1,0 +1,333 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Resources;
+using System.Threading;
+using System.Windows.Forms;
+using WeifenLuo.WinFormsUI.Docking;
+using Xunit;
+using ZenraVo.BLL;
+using ZenraVo.CTR;
+using ZenraVo.DAL;
+using ZenraVo.Database;
+using Timer = System.Windows.Forms.Timer;
+
+namespace ZenraVo.Tests
+{
+    /// <summary>
+    /// The host's own jobs from its main window, behind the licence check as StartTests begins: the
+    /// admin window, the widgets, a plugin's start-page tile, closing, the error dialog, a document's
+    /// icon, a tab opened from a modal dialog. Needs the database stand-in.
+    /// </summary>
+    public class HostTests
+    {
+        private const string Verbindung = "Server=127.0.0.1,1433;Database=ZenraVo;User ID=zenravo;Password=zenravo";
+        private const BindingFlags Privat = BindingFlags.NonPublic | BindingFlags.Instance;
+        private readonly string n = "h" + DateTime.Now.Ticks % 100000000;
+
+        private static string pluginOrdner
+        {
+            get { return Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "bin", "Plugins")); }
+        }
+
+        /// <summary>The main form once the login has passed (its Load would show the login).</summary>
+        private class AngemeldetesMain : Forms.Main.Main
+        {
+            protected override void OnLoad(EventArgs e) { }
+        }
+
+        /// <summary>Runs the SQL with the values as @p0, @p1 …; the first value of its result, if any.</summary>
+        private static int wert(string sql, params object[] werte)
+        {
+            DataAccessParameterCollection p = new DataAccessParameterCollection();
+            for (int i = 0; i < werte.Length; i++)
+                p.Add("@p" + i, werte[i], werte[i] is int ? SqlDbType.Int : SqlDbType.VarChar);
+            return Convert.ToInt32(GlobalData.DB.DAL.getScalar(sql, p));
+        }
+
+        /// <summary>
+        /// What the login leaves behind: a user (read by the program's code) in a new group with the
+        /// "open" rights given as "type:object", the main form, then the plugins (file name part,
+        /// CodeKey) loaded for a licence that lists them, as License.loadPlugins does.
+        /// </summary>
+        private Forms.Main.Main anmelden(string[,] plugins, params string[] rechte)
+        {
+            GlobalData.DBServer = GlobalData.DB = new DB(Verbindung, "SqlClient");
+            GlobalData.DatabaseServer = Verbindung;
+            GlobalData.CultureInfo = new CultureInfo("de-DE");
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            GlobalData.ResourceManager = new ResourceManager("ZenraVo.CodeStrings", typeof(GlobalData).Assembly);
+            GlobalData.Feldformat = new Feldformat(GlobalData.DB.DAL, Color.White, Color.White, Color.White);
+            GlobalData.RefreshGlobalDBSettings();
+
+            wert("INSERT INTO TBL_BENUTZER (LoginAccount, Vorname, Nachname, Password) VALUES (@p0, 'Erika', 'Muster', ''); SELECT 0", n);
+            DataRow dr = GlobalData.DB.getBenutzer(n).Rows[0];
+            GlobalData.CurrentUser = new Benutzer(Convert.ToInt32(dr["ID"]), Convert.ToString(dr["Vorname"]), Convert.ToString(dr["Nachname"]),
+                Convert.ToString(dr["LoginAccount"]), Convert.ToString(dr["NTAccount"]), Convert.ToBoolean(dr["Autologin"]), null, 0);
+            int gruppe = wert("INSERT INTO TBL_GRUPPEN (Name) VALUES (@p0); SELECT IDENT_CURRENT('TBL_GRUPPEN')", n);
+            wert("INSERT INTO TBL_BENUTZER_GRUPPEN (BenutzerID, GruppenID) VALUES (@p0, @p1); SELECT 0", GlobalData.CurrentUser.ID, gruppe);
+            foreach (string recht in rechte)
+            {
+                string[] r = recht.Split(':');
+                wert("INSERT INTO TBL_GRUPPEN_BERECHTIGUNGEN (GruppenID, BerechtigungsID) VALUES (@p0, @p1); SELECT 0", gruppe,
+                    wert("INSERT INTO TBL_BERECHTIGUNGEN (RechteTypID, RechteID, ObjektID) VALUES ((SELECT MAX(ID) FROM TBL_RECHTETYPEN WHERE CodeKey = @p0), (SELECT MAX(ID) FROM TBL_RECHTE WHERE CodeKey = 'open'), @p1); SELECT IDENT_CURRENT('TBL_BERECHTIGUNGEN')",
+                        r[0], r[1]));
+            }
+            GlobalData.SetUserRights();
+            GlobalData.refreshAbteilungen(true);
+            GlobalData.refreshWarengruppen(true);
+
+            GlobalData.License = new LIC.LicenseKeyReader("");
+            Forms.Main.Main main = new AngemeldetesMain();
+            List<object> lizenz = new List<object>();
+            for (int i = 0; i < plugins.GetLength(0); i++) lizenz.Add(new LIC.Plugin(plugins[i, 1], "1.0"));
+            for (int i = 0; i < plugins.GetLength(0); i++)
+                GlobalData.Plugins.AddPlugin(Path.Combine(pluginOrdner, "ElnoNoIvCTR" + plugins[i, 0] + ".dll"), lizenz);
+            GlobalData.refreshInventarStatus();
+            return main;
+        }
+
+        /// <summary>Closes the main form (which closes the plugins); the wait window belongs to this test's thread.</summary>
+        private static void schliessen(Forms.Main.Main main)
+        {
+            if (!main.IsDisposed) main.Close();
+            GlobalData.frmWait = new frmWait();
+        }
+
+        private static ITF.IPlugin plugin(string codeKey)
+        {
+            return GlobalData.Plugins.AvailablePlugins.Cast<Types.AvailablePlugin>().Select(p => p.Instance).First(p => p.CodeKey == codeKey);
+        }
+
+        private static IEnumerable<Control> alle(Control c)
+        {
+            foreach (Control k in c.Controls) { yield return k; foreach (Control e in alle(k)) yield return e; }
+        }
+
+        private static IEnumerable<TreeNode> knoten(TreeNodeCollection c)
+        {
+            foreach (TreeNode k in c) { yield return k; foreach (TreeNode e in knoten(k.Nodes)) yield return e; }
+        }
+
+        private static void klick(Forms.Main.Main main, string menue)
+        {
+            ((ToolStripMenuItem)typeof(Forms.Main.Main).GetField(menue, Privat).GetValue(main)).PerformClick();
+        }
+
+        /// <summary>Handles the first open window of the type while the test waits in a modal one.</summary>
+        private static Timer wenn(string typ, Action<Form> tun)
+        {
+            Timer t = new Timer { Interval = 200 };
+            t.Tick += delegate
+            {
+                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(o => o.GetType().Name == typ && o.Visible);
+                if (f == null) return;
+                t.Stop();
+                tun(f);
+            };
+            t.Start();
+            return t;
+        }
+
+        [Fact]
+        public void Verwaltung_MenuOpensTheTree_EachNodeOpensItsControl()
+        {
+            // the site knows the right of the plugin's admin area, which the user's group holds
+            if (wert("SELECT COUNT(*) FROM TBL_FUNKTIONALITAETEN WHERE CodeKey = 'QuaviFen.vBarcodes'") == 0)
+                wert("INSERT INTO TBL_FUNKTIONALITAETEN (CodeKey, Name) VALUES ('QuaviFen.vBarcodes', 'Barcodes'); SELECT 0");
+            Forms.Main.Main main = anmelden(new[,] { { "QuaviFen", "QuaviFen" } },
+                "Plugin:QuaviFen", "Plugin:ElnoNoIvObjekte", "Function:QuaviFen.vBarcodes");
+            try
+            {
+                main.Show();
+                klick(main, "tsmiVerwaltung");
+                Forms.Verwaltung2.Verwaltung verwaltung = main.dockPanelMain.Contents.OfType<Forms.Verwaltung2.Verwaltung>().Single();
+                TreeView baum = (TreeView)alle(verwaltung).Single(c => c.Name == "tvVerwaltung");
+                Control platz = alle(verwaltung).Single(c => c.Name == "pnlPlatzhalter");
+                Assert.Equal(new[] { "tnAllgemein", "tnPlugins", "tnCustomizing" }, baum.Nodes.Cast<TreeNode>().Select(k => k.Name).Take(3));
+
+                // every area of Allgemein and of the objects module opens its control in front
+                TreeNode plugins = baum.Nodes["tnPlugins"];
+                foreach (TreeNode k in knoten(baum.Nodes["tnAllgemein"].Nodes).Concat(knoten(plugins.Nodes["tnPluginObjekte"].Nodes)).ToList())
+                {
+                    baum.SelectedNode = k;
+                    Assert.True(platz.Controls[0] is UserControl, k.Name);
+                }
+                // and the plugin's area, named in its Verwaltung.xml
+                baum.SelectedNode = plugins.Nodes["Barcode Designer"].Nodes["QuaviFen.Verwaltung.vBarcodes"];
+                Assert.Equal("QuaviFen.Verwaltung.vBarcodes", platz.Controls[0].GetType().FullName);
+            }
+            finally
+            {
+                schliessen(main);
+            }
+        }
+
+        [Fact]
+        public void Widget_ChosenInTheDialog_IsDockedUnderItsName()
+        {
+            Forms.Main.Main main = anmelden(new[,] { { "WelsaLia", "WelsaLia" } }, "Plugin:WelsaLia");
+            try
+            {
+                main.Show();
+                // the user double-clicks the plugin's widget in the list
+                using (wenn("WidgetAuswaehlen", f =>
+                {
+                    ListView liste = (ListView)alle(f).Single(c => c.Name == "lvWidgets");
+                    liste.Items[0].Selected = true;
+                    typeof(Control).GetMethod("OnDoubleClick", Privat).Invoke(liste, new object[] { EventArgs.Empty });
+                }))
+                    klick(main, "tsmiWidgetAuswaehlen");
+
+                DockContent tab = main.dockPanelMain.Contents.OfType<DockContent>().Single(c => c.Controls.OfType<WidgetControl>().Any());
+                WidgetControl widget = tab.Controls.OfType<WidgetControl>().Single();
+                Assert.Equal("wdgDienstbuch", widget.GetType().Name);
+                Assert.Equal(widget.Bezeichnung, tab.TabText);
+                widget.Bezeichnung = n;
+                Assert.Equal(n, tab.TabText);
+            }
+            finally
+            {
+                schliessen(main);
+            }
+        }
+
+        [Fact]
+        public void EinsaetzeTile_OpensThePluginWindow()
+        {
+            // The plugin's adaptation is named relative to the program's folder, which here is the test runner's.
+            string config = Path.Combine(pluginOrdner, "ElnoNoIvCTRMiroVex.dll.config"), ausgeliefert = File.ReadAllText(config);
+            File.WriteAllText(config, "<configuration><appSettings><add key=\"CustomModelAssembly\" value=\""
+                + Path.Combine(pluginOrdner, "MiroVex.Custom.QUALARO.dll") + "\" /></appSettings></configuration>");
+            Forms.Main.Main main;
+            try { main = anmelden(new[,] { { "MiroVex", "HuDIvCTREinsatz" } }, "Plugin:HuDIvCTREinsatz"); }
+            finally { File.WriteAllText(config, ausgeliefert); }
+            try
+            {
+                main.Show();
+                main.newIntro();
+                Forms.Main.Intro3 intro = main.dockPanelMain.Contents.OfType<Forms.Main.Intro3>().Single();
+                PictureBox kachel = (PictureBox)alle(intro).Single(c => c.Name == "pbModul1");
+                typeof(Forms.Main.Intro3).GetMethod("pb_Click", Privat).Invoke(intro, new object[] { kachel, EventArgs.Empty });
+                Assert.Contains(main.dockPanelMain.Contents, c => ((DockContent)c).TabText == "Einsätze");
+            }
+            finally
+            {
+                schliessen(main);
+            }
+        }
+
+        [Fact]
+        public void Closing_DisposesEveryPlugin()
+        {
+            Forms.Main.Main main = anmelden(new[,] { { "ZenraZo", "ZenraZo" }, { "QuaviFen", "QuaviFen" } });
+            main.Show();
+            Assert.Equal(2, GlobalData.Plugins.AvailablePlugins.Count);
+            schliessen(main);
+            Assert.Equal(0, GlobalData.Plugins.AvailablePlugins.Count);
+        }
+
+        [Fact]
+        public void UnhandledError_ShowsTheErrorDialog()
+        {
+            Forms.Main.Main main = anmelden(new string[0, 2]);
+            // the program's own hook (Program.Main registers it)
+            ThreadExceptionEventHandler hook = (ThreadExceptionEventHandler)Delegate.CreateDelegate(typeof(ThreadExceptionEventHandler),
+                typeof(GlobalData).Assembly.GetType("ZenraVo.Program").GetMethod("Application_ThreadException", BindingFlags.NonPublic | BindingFlags.Static));
+            Application.ThreadException += hook;
+            string gezeigt = null;
+            try
+            {
+                main.Show();
+                using (wenn("frmError", f => { gezeigt = alle(f).Single(c => c.Name == "txtError").Text; f.Close(); }))
+                using (Form fenster = new Form())
+                {
+                    fenster.Load += delegate { throw new InvalidOperationException(n); };
+                    fenster.Show();
+                }
+                Assert.Equal(n, gezeigt);
+            }
+            finally
+            {
+                Application.ThreadException -= hook;
+                schliessen(main);
+            }
+        }
+
+        [Fact]
+        public void DocumentList_ShowsATextDocumentWithItsIcon()
+        {
+            Forms.Main.Main main = anmelden(new[,] { { "WelsaLia", "WelsaLia" } }, "Plugin:WelsaLia", "Function:CreateDienstbuch", "Function:DienstbuchDokumente");
+            try
+            {
+                Assembly welsaLia = plugin("WelsaLia").GetType().Assembly;
+                int abteilung = wert("INSERT INTO TBL_ABTEILUNGEN (Name) VALUES (@p0); SELECT IDENT_CURRENT('TBL_ABTEILUNGEN')", n);
+                int dienstart = wert("INSERT INTO MOD_DB_Dienstarten (Bezeichnung) VALUES (@p0); SELECT IDENT_CURRENT('MOD_DB_Dienstarten')", n);
+                string id = wert("INSERT INTO MOD_DB_Dienstbuch (DienstartID, AbteilungID) VALUES (@p0, @p1); SELECT IDENT_CURRENT('MOD_DB_Dienstbuch')", dienstart, abteilung).ToString();
+                int art = wert("INSERT INTO TBL_DOKUMENTE_ARTEN (Dokumentenart, Dienstbuchart) VALUES (@p0, 1); SELECT IDENT_CURRENT('TBL_DOKUMENTE_ARTEN')", n);
+                string datei = Path.Combine(Path.GetTempPath(), n + ".txt");
+                File.WriteAllText(datei, "Einsatzbericht");
+
+                // attached as the entry's document dialog does, then listed
+                using (Form f = (Form)Activator.CreateInstance(welsaLia.GetType("WelsaLia.Forms.DokumentEigenschaften"), (object)id, datei))
+                {
+                    f.Show();
+                    ((ComboBox)f.GetType().GetField("cbDokumentenart", Privat).GetValue(f)).SelectedValue = art;
+                    f.GetType().GetMethod("butSpeichern_Click", Privat).Invoke(f, new object[] { null, EventArgs.Empty });
+                }
+                using (Control liste = (Control)Activator.CreateInstance(welsaLia.GetType("WelsaLia.Controls.DienstbuchDokumente")))
+                {
+                    liste.GetType().GetMethod("bindData").Invoke(liste, new object[] { id });
+                    ListViewItem eintrag = alle(liste).OfType<ListView>().Single().Items.Cast<ListViewItem>().Single();
+                    Assert.Equal(n + ".txt", eintrag.Text);
+                    Assert.NotNull(eintrag.ListView.LargeImageList.Images[".txt"]);
+                }
+            }
+            finally
+            {
+                schliessen(main);
+            }
+        }
+
+        [Fact]
+        public void TabOpenedFromAModalDialog_Opens()
+        {
+            Forms.Main.Main main = anmelden(new[,] { { "TalviTec", "TalviTec" } }, "Plugin:TalviTec");
+            ThreadExceptionEventHandler hook = (ThreadExceptionEventHandler)Delegate.CreateDelegate(typeof(ThreadExceptionEventHandler),
+                typeof(GlobalData).Assembly.GetType("ZenraVo.Program").GetMethod("Application_ThreadException", BindingFlags.NonPublic | BindingFlags.Static));
+            Application.ThreadException += hook;
+            // an error of the new tab's own shows the error dialog, which the user closes
+            Timer fehler = new Timer { Interval = 200 };
+            fehler.Tick += delegate { foreach (Form f in Application.OpenForms.Cast<Form>().Where(o => o.GetType().Name == "frmError").ToList()) f.Close(); };
+            fehler.Start();
+            try
+            {
+                main.Show();
+                int inventar = wert("INSERT INTO TBL_INVENTAR (Inventarnummer, Bezeichnung) VALUES (@p0, 'Pumpe'); SELECT IDENT_CURRENT('TBL_INVENTAR')", n);
+                TalviTec.Contract.IArbeitsberichte arbeitsberichte = (TalviTec.Contract.IArbeitsberichte)GlobalData.ServiceContainer.GetService(typeof(TalviTec.Contract.IArbeitsberichte));
+                // as a closing inspection asks for a work report from its modal dialog
+                using (Form dialog = new Form())
+                {
+                    dialog.Shown += delegate
+                    {
+                        arbeitsberichte.NeuerArbeitsbericht(GlobalData.Plugins, inventar, new List<string> { "Riss" });
+                        dialog.Close();
+                    };
+                    dialog.ShowDialog(main);
+                }
+                Assert.Contains(main.dockPanelMain.Contents, c => c.GetType().FullName == "TalviTec.Controls.ctrlDetails");
+            }
+            finally
+            {
+                fehler.Dispose();
+                Application.ThreadException -= hook;
+                schliessen(main);
+            }
+        }
+    }
+}
