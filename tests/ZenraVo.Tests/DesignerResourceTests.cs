@@ -1,0 +1,316 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Resources;
+using System.Windows.Forms;
+using WeifenLuo.WinFormsUI.Docking;
+using Xunit;
+using ZenraVo.BLL;
+using ZenraVo.CTR;
+using ZenraVo.DAL;
+using ZenraVo.Database;
+
+namespace ZenraVo.Tests
+{
+    /// <summary>
+    /// The windows whose designers read objects from their .resx (list groups, combo items, page sizes,
+    /// selection SQL), opened from the main window behind the licence as StartTests begins. Needs the
+    /// database stand-in.
+    /// </summary>
+    public class DesignerResourceTests
+    {
+        private const string Verbindung = "Server=127.0.0.1,1433;Database=ZenraVo;User ID=zenravo;Password=zenravo";
+        private readonly string n = "R" + DateTime.Now.Ticks;
+
+        public DesignerResourceTests()
+        {
+            GlobalData.DBServer = GlobalData.DB = new DB(Verbindung, "SqlClient");
+        }
+
+        private class AngemeldetesMain : Forms.Main.Main
+        {
+            protected override void OnLoad(EventArgs e) { }
+        }
+
+        private static int wert(string sql, params object[] werte)
+        {
+            DataAccessParameterCollection p = new DataAccessParameterCollection();
+            for (int i = 0; i < werte.Length; i++)
+                p.Add("@p" + i, werte[i], werte[i] is int ? SqlDbType.Int : SqlDbType.VarChar);
+            return Convert.ToInt32(GlobalData.DB.DAL.getScalar(sql, p));
+        }
+
+        /// <summary>
+        /// What the login leaves behind: the user read by the login's query, in a group with the given rights
+        /// (type, right, object), the master data read again.
+        /// </summary>
+        private void anmelden(params object[] rechte)
+        {
+            GlobalData.DatabaseServer = Verbindung;
+            GlobalData.CultureInfo = new CultureInfo("de-DE");
+            GlobalData.ResourceManager = new ResourceManager("ZenraVo.CodeStrings", typeof(GlobalData).Assembly);
+            GlobalData.Feldformat = new Feldformat(GlobalData.DB.DAL, Color.White, Color.White, Color.White);
+            GlobalData.RefreshGlobalDBSettings();
+            wert("INSERT INTO TBL_BENUTZER (LoginAccount, Vorname, Nachname, Password) VALUES (@p0, 'Erika', 'Muster', ''); SELECT IDENT_CURRENT('TBL_BENUTZER')", n);
+            DataRow dr = GlobalData.DB.getBenutzer(n).Rows[0];
+            GlobalData.CurrentUser = new Benutzer(Convert.ToInt32(dr["ID"]), Convert.ToString(dr["Vorname"]), Convert.ToString(dr["Nachname"]),
+                Convert.ToString(dr["LoginAccount"]), Convert.ToString(dr["NTAccount"]), Convert.ToBoolean(dr["Autologin"]), null, 0);
+            int gruppe = wert("INSERT INTO TBL_GRUPPEN (Name) VALUES (@p0); SELECT IDENT_CURRENT('TBL_GRUPPEN')", n);
+            wert("INSERT INTO TBL_BENUTZER_GRUPPEN (BenutzerID, GruppenID) VALUES (@p0, @p1)", GlobalData.CurrentUser.ID, gruppe);
+            for (int i = 0; i < rechte.Length; i += 3)
+                wert("INSERT INTO TBL_GRUPPEN_BERECHTIGUNGEN (GruppenID, BerechtigungsID) VALUES (@p0, @p1)", gruppe,
+                    wert("INSERT INTO TBL_BERECHTIGUNGEN (RechteTypID, RechteID, ObjektID) VALUES ((SELECT ID FROM TBL_RECHTETYPEN WHERE CodeKey = @p0), (SELECT ID FROM TBL_RECHTE WHERE CodeKey = @p1), @p2); SELECT IDENT_CURRENT('TBL_BERECHTIGUNGEN')",
+                        rechte[i], rechte[i + 1], rechte[i + 2].ToString()));
+            GlobalData.SetUserRights();
+            GlobalData.refreshStandorte(true);
+            GlobalData.refreshAbteilungen(true);
+            GlobalData.refreshWarengruppen(true);
+            GlobalData.refreshInventarStatus();
+            // The reader refuses every key; the start page only takes the (empty) plugin list of it.
+            GlobalData.License = new LIC.LicenseKeyReader("");
+        }
+
+        /// <summary>The main form, its message loop turned for the windows it shows; then the test's steps.</summary>
+        private static void mitMain(Action<Forms.Main.Main> schritte)
+        {
+            System.Windows.Forms.WindowsFormsSynchronizationContext.AutoInstall = false;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
+            Forms.Main.Main main = new AngemeldetesMain();
+            try
+            {
+                main.Show();
+                main.newIntro();
+                schritte(main);
+            }
+            finally
+            {
+                main.Close();
+                System.Windows.Forms.WindowsFormsSynchronizationContext.AutoInstall = true;
+                GlobalData.frmWait = new CTR.frmWait();
+            }
+        }
+
+        private static void warten(Func<bool> bis = null)
+        {
+            DateTime ende = DateTime.Now.AddSeconds(30);
+            while (bis != null && !bis() && DateTime.Now < ende) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+            for (int i = 0; i < 10; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(30); }
+        }
+
+        /// <summary>A screenshot of the main window in tests/bin, to look at.</summary>
+        private static void bild(Form main, string name)
+        {
+            warten();
+            Rectangle sichtbar = Rectangle.Intersect(main.Bounds, Screen.PrimaryScreen.Bounds);
+            using (Bitmap b = new Bitmap(sichtbar.Width, sichtbar.Height))
+            {
+                using (Graphics g = Graphics.FromImage(b)) g.CopyFromScreen(sichtbar.Location, Point.Empty, sichtbar.Size);
+                b.Save(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name + ".png"));
+            }
+        }
+
+        private static T finde<T>(Control c, string name) where T : Control
+        {
+            return c.Controls.Find(name, true).OfType<T>().First();
+        }
+
+        private static T finde<T>(Control c) where T : Control
+        {
+            foreach (Control k in c.Controls)
+            {
+                if (k is T) return (T)k;
+                T t = finde<T>(k);
+                if (t != null) return t;
+            }
+            return null;
+        }
+
+        /// <summary>A menu entry by name, in any tool strip of the control or its drop-downs.</summary>
+        private static ToolStripItem eintrag(Control c, string name)
+        {
+            Func<ToolStripItemCollection, ToolStripItem> suche = null;
+            suche = items =>
+            {
+                foreach (ToolStripItem i in items)
+                {
+                    if (i.Name == name) return i;
+                    ToolStripDropDownItem d = i as ToolStripDropDownItem;
+                    ToolStripItem t = d == null ? null : suche(d.DropDownItems);
+                    if (t != null) return t;
+                }
+                return null;
+            };
+            foreach (ToolStrip s in alle<ToolStrip>(c))
+            {
+                ToolStripItem t = suche(s.Items);
+                if (t != null) return t;
+            }
+            return null;
+        }
+
+        private static IEnumerable<T> alle<T>(Control c) where T : Control
+        {
+            foreach (Control k in c.Controls)
+            {
+                if (k is T) yield return (T)k;
+                foreach (T t in alle<T>(k)) yield return t;
+            }
+        }
+
+        /// <summary>Typing into a field: its text box.</summary>
+        private static void tippen(HuDatenfeldDyn feld, string text)
+        {
+            finde<TextBox>(feld, "txtData").Text = text;
+        }
+
+        /// <summary>
+        /// Picking from a field's selection box: its button opens the list, the row with the text is chosen, OK.
+        /// </summary>
+        private static void auswaehlen(HuDatenfeldDyn feld, string text)
+        {
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += delegate
+                {
+                    frmSelektion box = Application.OpenForms.OfType<frmSelektion>().FirstOrDefault();
+                    if (box == null) return;
+                    timer.Stop();
+                    finde<ListView>(box).Items.Cast<ListViewItem>().First(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Any(s => s.Text == text)).Selected = true;
+                    box.AcceptButton.PerformClick();
+                };
+                timer.Start();
+                finde<Button>(feld, "btnSelect").PerformClick();
+            }
+        }
+
+        /// <summary>Department, product group and location of the test, which the user may open; the location's ID.</summary>
+        private int stammdaten(out int abteilung, out int warengruppe)
+        {
+            int standort = DatabaseTests.StandortMitTyp(GlobalData.DB.DAL, n);
+            abteilung = wert("INSERT INTO TBL_ABTEILUNGEN (Name) VALUES (@p0); SELECT IDENT_CURRENT('TBL_ABTEILUNGEN')", n);
+            warengruppe = wert("INSERT INTO TBL_WARENGRUPPEN (Name) VALUES (@p0); SELECT IDENT_CURRENT('TBL_WARENGRUPPEN')", n);
+            anmelden("ZenraVo.BLL.Standort", "open", standort, "ZenraVo.BLL.Abteilung", "open", abteilung, "ZenraVo.BLL.Warengruppe", "open", warengruppe,
+                "Feld", "read", "fldInventarnummer", "Feld", "read", "fldBezeichnung");
+            return standort;
+        }
+
+        /// <summary>
+        /// An item opens from the main window with its pages; its history (InventarHistorie, whose list groups
+        /// come from its .resx) shows the item's creation and its first stock in the groups the code names.
+        /// </summary>
+        [Fact]
+        public void Inventardetails_OeffnenMitGruppierterHistorie()
+        {
+            int abteilung, warengruppe;
+            int standort = stammdaten(out abteilung, out warengruppe);
+            int status = wert("INSERT INTO TBL_STATUS (Status, CodeFlag) VALUES (@p0, @p0); SELECT IDENT_CURRENT('TBL_STATUS')", n);
+            int inventar = GlobalData.inventarDB.addInventar(n, null, "Tragkraftspritze", warengruppe, abteilung, null, status, "", 0, GlobalData.CurrentUser.ID).Value;
+            GlobalData.DB.addInventar_Standort(inventar, standort, 1, GlobalData.CurrentUser.ID);
+            mitMain(main =>
+            {
+                main.newInventarDetails(Forms.Details.Details.Status.Standard, inventar, null, null, null, "tpHistorie", null);
+                Forms.Details.Details details = main.dockPanelMain.Contents.OfType<Forms.Details.Details>().Single();
+                ListView historie = finde<ListView>(finde<Forms.Details.Controls.InventarHistorie>(details), "listView1");
+                bild(main, "Inventar_Historie");
+                Assert.Equal("I#" + inventar, details.Name);
+                Assert.Equal(new[] { "Bestandsveränderungen", "Inventardetails" }, historie.Items.Cast<ListViewItem>().Select(i => i.Group.Name).OrderBy(g => g));
+            });
+        }
+
+        /// <summary>
+        /// The inventory overview's page sizes are the texts of its paging menu (Overview.resx): a size picked
+        /// there is the page size the overview reads its rows with.
+        /// </summary>
+        [Fact]
+        public void Inventaruebersicht_SeitengroesseAusDemMenue()
+        {
+            int abteilung, warengruppe;
+            stammdaten(out abteilung, out warengruppe);
+            mitMain(main =>
+            {
+                try
+                {
+                    main.newInventarOverview();
+                    Forms.Overview.Overview overview = main.dockPanelMain.Contents.OfType<Forms.Overview.Overview>().Single();
+                    ToolStripMenuItem hundert = (ToolStripMenuItem)eintrag(overview, "toolStripMenuItem3");
+                    Assert.Equal(new[] { "1000", "500", "100", "50" }, hundert.Owner.Items.Cast<ToolStripItem>().Select(m => m.Text));
+                    hundert.PerformClick();
+                    warten();
+                    bild(main, "Inventar_Seitengroesse");
+                    Assert.Equal(100, GlobalData.PagingSizeInventar);
+                    Assert.True(hundert.Checked);
+                }
+                finally { GlobalData.PagingSizeInventar = 50; }
+            });
+        }
+
+        /// <summary>
+        /// The object list opens from the main window and shows the user's object; a page size from its menu
+        /// (Objekt/Overview.resx) is taken; the object opens with its pages, the hazardous goods' kinds
+        /// (Gefahrstoffe.resx) and the Brandschau tab.
+        /// </summary>
+        [Fact]
+        public void Objektliste_UndObjektdetailsMitBrandschau()
+        {
+            int standort = DatabaseTests.StandortMitTyp(GlobalData.DB.DAL, n);
+            int nutzungsart = wert("INSERT INTO TBL_NUTZUNGSARTEN (Name) VALUES (@p0); SELECT IDENT_CURRENT('TBL_NUTZUNGSARTEN')", n);
+            anmelden("ZenraVo.BLL.Standort", "open", standort, "ZenraVo.BLL.Nutzungsart", "open", nutzungsart);
+            GlobalData.refreshNutzungsarten(true);
+            BLL.Objekt objekt = new ObjektDB(GlobalData.DB.DAL).AddObjekt(GlobalData.Standorte[standort], "Halle " + n, n, true, nutzungsart, 0, GlobalData.Standorte, GlobalData.CurrentUser.ID);
+            mitMain(main =>
+            {
+                try
+                {
+                    main.newObjektOverview();
+                    Forms.Objekt.Overview liste = main.dockPanelMain.Contents.OfType<Forms.Objekt.Overview>().Single();
+                    Infralution.Controls.VirtualTree.VirtualTree tree = finde<Infralution.Controls.VirtualTree.VirtualTree>(liste, "virtualTree1");
+                    warten(() => tree.RootRow != null && tree.RootRow.NumChildren > 0);
+                    bild(main, "Objektliste");
+                    Assert.Contains(tree.RootRow.ChildItems.Cast<DataRow>(), r => Convert.ToInt32(r["ID"]) == objekt.ID);
+                    ToolStripMenuItem hundert = (ToolStripMenuItem)eintrag(liste, "toolStripMenuItem3");
+                    hundert.PerformClick();
+                    Assert.Equal(100, GlobalData.PagingSizeObjekte);
+
+                    GlobalData.createContent_ObjektDetails(objekt.ID, true);
+                    Forms.Objekt.ObjektDetailsContent details = main.dockPanelMain.Contents.OfType<Forms.Objekt.ObjektDetailsContent>().Single();
+                    TabControl seiten = finde<TabControl>(details);
+                    seiten.SelectedTab = seiten.TabPages.Cast<TabPage>().Single(p => p.Text == "Brandschau");
+                    bild(main, "Objektdetails_Brandschau");
+                    Assert.NotNull(finde<Forms.Objekt.Controls.ObjektBrandschau>(seiten.SelectedTab));
+                    ToolStripComboBox arten = (ToolStripComboBox)eintrag(finde<Forms.Objekt.Controls.Gefahrstoffe.Gefahrstoffe>(details), "toolStripComboBox1");
+                    Assert.Equal(3, arten.Items.Count);
+                }
+                finally { GlobalData.PagingSizeObjekte = 50; }
+            });
+        }
+
+        /// <summary>
+        /// The admin area App-Warengruppen, made as the admin window makes it (Verwaltung.showAppWG): the
+        /// general entry and a device stand in the list groups the code names (AppWarengruppen.resx).
+        /// </summary>
+        [Fact]
+        public void AppWarengruppen_GeraeteInIhrenGruppen()
+        {
+            anmelden();
+            // the general entry's product groups (a new database has no such setting)
+            wert("INSERT INTO TBL_ANWENDUNG (Schluessel, Wert) SELECT 'APP_WGIDS', '' WHERE NOT EXISTS (SELECT 1 FROM TBL_ANWENDUNG WHERE Schluessel = 'APP_WGIDS')");
+            wert("INSERT INTO APP_GERAETE (UniqueID, Name, Modell, Aktiv) VALUES (@p0, @p0, 'M', true)", n);
+            mitMain(main =>
+            {
+                DockContent fenster = new DockContent();
+                Forms.Verwaltung2.App.AppWarengruppen app = new Forms.Verwaltung2.App.AppWarengruppen();
+                app.Dock = DockStyle.Fill;
+                fenster.Controls.Add(app);
+                main.newContent(fenster, true);
+                ListView geraete = finde<ListView>(app, "hudlvGeraete");
+                bild(main, "AppWarengruppen");
+                Assert.Equal("lvgAllgemein", geraete.Items[0].Group.Name);
+                Assert.Equal("lvgAktiviert", geraete.Items.Cast<ListViewItem>().Single(i => i.Text == n).Group.Name);
+            });
+        }
+    }
+}
