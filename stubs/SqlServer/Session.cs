@@ -292,7 +292,9 @@ sealed class Session(TcpClient client, Options opt)
             NpgsqlBatch b;
             lock (readLock)
             {
-                if ((b = running) == null) continue;
+                // what the poll saw may have been the next request, read meanwhile by Run: only data
+                // still waiting while a statement runs is the client's attention (or its close)
+                if ((b = running) == null || !client.Client.Poll(0, SelectMode.SelectRead)) continue;
                 var hdr = new byte[8];
                 if (Fill(hdr) && (hdr[2] << 8 | hdr[3]) > 8) Fill(new byte[(hdr[2] << 8 | hdr[3]) - 8]);
                 attention = true;
