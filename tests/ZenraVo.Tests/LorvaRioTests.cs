@@ -189,6 +189,39 @@ namespace ZenraVo.Tests
             });
         }
 
+        /// <summary>
+        /// A key both in the store and with the person: 016's choice dialog asks, and "Rücknahme"
+        /// takes it back.
+        /// </summary>
+        [Fact]
+        public void KeyInTheStoreAndWithThePerson_IsTakenBackWhenChosenInTheDialog()
+        {
+            schluessel(1, 1);
+            oeffnen(form =>
+            {
+                string gefragt = null;
+                using (Timer timer = new Timer { Interval = 100 })
+                {
+                    timer.Tick += delegate
+                    {
+                        foreach (Form f in Application.OpenForms)
+                            if (f.GetType().FullName == "WeltaZo.Controls.MessageBoxAusgabeRuecknahme")
+                            {
+                                timer.Stop();
+                                gefragt = f.GetType().Assembly.GetName().Name;
+                                ((Button)f.Controls.Find("btnRuecknahme", true)[0]).PerformClick();
+                                break;
+                            }
+                    };
+                    timer.Start();
+                    Assert.Contains("Schluesselverwaltung.Schluesselverwaltung.Inventarrueckbuchungen", ausgabeOderRuecknahme(form));
+                }
+                Assert.Equal("ElnoNoIvCTRWeltaZo", gefragt);
+                Assert.Equal("", menge("TBL_INVENTAR_PERSONAL", "PersonalID", person));
+                Assert.Equal(2m, Convert.ToDecimal(menge("TBL_INVENTAR_STANDORTE", "StandortID", lager)));
+            });
+        }
+
         /// <summary>An item whose goods group lacks the key attribute is refused: nothing is booked.</summary>
         [Fact]
         public void ItemWithoutTheKeyAttribute_IsNotIssued()

@@ -798,7 +798,7 @@ namespace RaldaTor.Controls
                                             // scan is refused.
                                             if (MengeKK > 0 && MengePerson > 0)
                                             {
-                                                MessageBoxAusgabeRuecknahme msgBox = new MessageBoxAusgabeRuecknahme();
+                                                WeltaZo.Controls.MessageBoxAusgabeRuecknahme msgBox = new WeltaZo.Controls.MessageBoxAusgabeRuecknahme();
 
                                                 System.Media.SoundPlayer player = new System.Media.SoundPlayer();
                                                 player.Stream = Properties.Resources.chord; player.Play();

@@ -421,7 +421,7 @@ namespace LorvaRio.Controls
 											// holds nothing.
 											if(mengeStandort > 0 && mengePersonal > 0)
 											{
-												MessageBoxAusgabeRuecknahme mbxAR = new MessageBoxAusgabeRuecknahme();
+												WeltaZo.Controls.MessageBoxAusgabeRuecknahme mbxAR = new WeltaZo.Controls.MessageBoxAusgabeRuecknahme();
                                                 System.Media.SoundPlayer player = new System.Media.SoundPlayer();
                                                 player.Stream = Resources.chord;
                                                 player.Play();
