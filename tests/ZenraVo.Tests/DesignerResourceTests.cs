@@ -79,6 +79,9 @@ namespace ZenraVo.Tests
         {
             System.Windows.Forms.WindowsFormsSynchronizationContext.AutoInstall = false;
             System.Threading.SynchronizationContext.SetSynchronizationContext(null);
+            // the program's thread culture (Program.Main)
+            CultureInfo kultur = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
             Forms.Main.Main main = new AngemeldetesMain();
             try
             {
@@ -89,6 +92,7 @@ namespace ZenraVo.Tests
             finally
             {
                 main.Close();
+                System.Threading.Thread.CurrentThread.CurrentCulture = kultur;
                 System.Windows.Forms.WindowsFormsSynchronizationContext.AutoInstall = true;
                 GlobalData.frmWait = new CTR.frmWait();
             }
@@ -310,6 +314,67 @@ namespace ZenraVo.Tests
                 bild(main, "AppWarengruppen");
                 Assert.Equal("lvgAllgemein", geraete.Items[0].Group.Name);
                 Assert.Equal("lvgAktiviert", geraete.Items.Cast<ListViewItem>().Single(i => i.Text == n).Group.Name);
+            });
+        }
+
+        /// <summary>
+        /// An item of a product group with the attribute EINZEL (only such items can be the basis of a work report),
+        /// and 009 loaded and licensed as the program loads it; the item's ID.
+        /// </summary>
+        private int berichtsinventar()
+        {
+            int abteilung, warengruppe;
+            int standort = stammdaten(out abteilung, out warengruppe);
+            int einzel = wert("INSERT INTO TBL_ATTRIBUTE (Code, Bezeichnung) SELECT 'EINZEL', 'EINZEL' WHERE NOT EXISTS (SELECT 1 FROM TBL_ATTRIBUTE WHERE Code = 'EINZEL'); SELECT MIN(ID) FROM TBL_ATTRIBUTE WHERE Code = 'EINZEL'");
+            wert("INSERT INTO TBL_WARENGRUPPEN_ATTRIBUTE (WarengruppenID, AttributID) VALUES (@p0, @p1)", warengruppe, einzel);
+            GlobalData.refreshWarengruppen(true);
+            int inventar = wert("INSERT INTO TBL_INVENTAR (Inventarnummer, Bezeichnung, AbteilungsID, WarengruppenID) VALUES (@p0, 'Pumpe', @p1, @p2); SELECT IDENT_CURRENT('TBL_INVENTAR')", n, abteilung, warengruppe);
+            wert("INSERT INTO TBL_INVENTAR_STANDORTE (InventarID, StandortID, Menge) VALUES (@p0, @p1, 1)", inventar, standort);
+            string plugin = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "bin", "Plugins", "ElnoNoIvCTRTalviTec.dll"));
+            GlobalData.ServiceContainer.RemoveService(typeof(TalviTec.Contract.IArbeitsberichte));
+            GlobalData.Plugins.AddPlugin(plugin, new List<object> { new LIC.Plugin("TalviTec", "1.0") });
+            return inventar;
+        }
+
+        /// <summary>A new report opened by 009's service, as a failed inspection (034) or the report list opens one.</summary>
+        private static HuDatenfeldDyn neuerBericht(Forms.Main.Main main, int inventar)
+        {
+            TalviTec.Contract.IArbeitsberichte berichte = (TalviTec.Contract.IArbeitsberichte)GlobalData.ServiceContainer.GetService(typeof(TalviTec.Contract.IArbeitsberichte));
+            berichte.NeuerArbeitsbericht(GlobalData.Plugins, inventar, new List<string> { "undicht" });
+            DockContent bericht = main.dockPanelMain.Contents.OfType<DockContent>().Last(c => c.GetType().FullName == "TalviTec.Controls.ctrlDetails");
+            warten();
+            return finde<HuDatenfeldDyn>(bericht, "HFldInventarnummer4New");
+        }
+
+        /// <summary>
+        /// A new work report for an item, as a failed inspection opens one: the item is read by the selection SQL
+        /// of ctrlDetails.resx and shown with its number.
+        /// </summary>
+        [Fact]
+        public void Arbeitsbericht_NeuFuerEinInventar()
+        {
+            int inventar = berichtsinventar();
+            mitMain(main =>
+            {
+                HuDatenfeldDyn feld = neuerBericht(main, inventar);
+                bild(main, "Arbeitsbericht_Inventar");
+                Assert.Equal(n, feld.Wert);
+                Assert.Equal(inventar, feld.WertID);
+                Assert.Equal("Pumpe", ((DockContent)feld.FindForm()).TabText);
+            });
+        }
+
+        /// <summary>A new work report without an item: the user picks the item from the field's selection list.</summary>
+        [Fact]
+        public void Arbeitsbericht_NeuInventarAusDerAuswahl()
+        {
+            int inventar = berichtsinventar();
+            mitMain(main =>
+            {
+                HuDatenfeldDyn feld = neuerBericht(main, 0);
+                auswaehlen(feld, n);
+                bild(main, "Arbeitsbericht_Auswahl");
+                Assert.Equal(inventar, feld.WertID);
             });
         }
     }
