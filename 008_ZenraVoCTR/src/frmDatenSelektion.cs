@@ -166,6 +166,7 @@ namespace ZenraVo.CTR
         {
             tree = new SOTree();
             tree.UserRights = pRights;
+            tree.DAL = Sprache.clsGlobaleSprache.DAL;
             tree.Standorte = pStandorte;
             init(tree, () => tree.SelectedStandort, tree.Filter);
         }

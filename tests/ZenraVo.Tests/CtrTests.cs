@@ -1,5 +1,9 @@
 using System;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
 using System.Text.RegularExpressions;
+using System.Windows.Forms;
 using Xunit;
 using ZenraVo.CTR;
 using ZenraVo.DAL;
@@ -69,6 +73,55 @@ namespace ZenraVo.Tests
             feld.bindControlByID(7);
             Assert.Null(feld.Wert);
             Assert.Null(feld.WertID);
+        }
+    }
+    /// <summary>What the user does in the modal dialogs the program opens.</summary>
+    internal static class ImDialog
+    {
+        /// <summary>
+        /// Runs <paramref name="oeffnen"/>, which opens a modal dialog, and answers it: once a dialog
+        /// of type T shows, the job runs on it (from a timer of its modal loop). A dialog still open
+        /// 10 s after the job is cancelled; the job's exception, or a dialog that never showed,
+        /// fails the test.
+        /// </summary>
+        public static void Beantworten<T>(Action oeffnen, Action<T> job) where T : Form
+        {
+            T dialog = null;
+            DateTime bis = DateTime.MaxValue;
+            Exception fehler = null;
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += delegate
+                {
+                    if (dialog == null)
+                    {
+                        dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                        if (dialog == null) return;
+                        bis = DateTime.Now.AddSeconds(10);
+                        try { job(dialog); }
+                        catch (Exception e) { fehler = e; }
+                    }
+                    else if (dialog.Visible && DateTime.Now > bis)
+                        dialog.DialogResult = DialogResult.Cancel;
+                };
+                timer.Start();
+                oeffnen();
+            }
+            if (fehler != null) throw new InvalidOperationException(typeof(T).Name + ": " + fehler.Message, fehler);
+            Assert.True(dialog != null, typeof(T).Name + " did not open");
+        }
+    }
+
+    /// <summary>What the user's mouse does on a control.</summary>
+    internal static class Maus
+    {
+        /// <summary>Clicks the tree's node of that key as the mouse does (down and up on its text).</summary>
+        public static void Klicken(TreeView baum, string schluessel)
+        {
+            Rectangle knoten = baum.Nodes.Find(schluessel, true).Single().Bounds;
+            MouseEventArgs maus = new MouseEventArgs(MouseButtons.Left, 1, knoten.X + 5, knoten.Y + knoten.Height / 2, 0);
+            foreach (string ereignis in new[] { "OnMouseDown", "OnMouseUp" })
+                baum.GetType().GetMethod(ereignis, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(baum, new object[] { maus });
         }
     }
 }

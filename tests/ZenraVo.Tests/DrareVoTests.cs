@@ -4,6 +4,7 @@ using System.Data;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Resources;
 using System.Windows.Forms;
@@ -21,8 +22,8 @@ namespace ZenraVo.Tests
     /// <summary>
     /// 040 DrareVo, the location change, as the program joins it: PluginServices loads the licensed
     /// plugin from bin/Plugins and registers its CodeStrings; a logged-in user opens its form, scans a
-    /// target and then an item, and takes the booking back with Storno from the history. Needs the
-    /// database stand-in.
+    /// target (or picks it in the location tree) and then an item, and takes the booking back with
+    /// Storno from the history. Needs the database stand-in.
     /// </summary>
     public class DrareVoTests
     {
@@ -68,6 +69,7 @@ namespace ZenraVo.Tests
             }
             GlobalData.CurrentUser = new Benutzer(benutzer, "Erika", "sw" + t, "sw" + t, null, false, null, 0);
             GlobalData.SetUserRights();
+            ZenraVo.CTR.Sprache.clsGlobaleSprache.DAL = GlobalData.DB.DAL;
         }
 
         /// <summary>An item with a department and a product group (as the program creates them), and a cost centre if one is given.</summary>
@@ -179,6 +181,24 @@ namespace ZenraVo.Tests
 
                 stornieren(form, historie);
                 Assert.Equal(alt, id(kostenstelle, inv));
+            });
+        }
+
+        [Fact]
+        public void TargetButton_PicksALocationInTheLocationTree()
+        {
+            int ziel = DatabaseTests.StandortMitTyp(GlobalData.DB.DAL, "Z" + t), anderer = DatabaseTests.StandortMitTyp(GlobalData.DB.DAL, "Y" + t);
+            anmelden("Standort", ziel, "Standort", anderer);
+            GlobalData.refreshStandorte(true);
+            standortwechsel(form =>
+            {
+                Control auswahl = form.Controls.Find("parameterChoice1", true)[0];
+                ImDialog.Beantworten<frmDatenSelektionStandortPersonal>(((Button)auswahl.Controls.Find("btnStandort", true)[0]).PerformClick, dialog =>
+                {
+                    Maus.Klicken(dialog.Controls.OfType<SOTree>().Single(), ziel.ToString());
+                    ((Button)dialog.AcceptButton).PerformClick();
+                });
+                Assert.Equal(ziel, ((Standort)auswahl.GetType().GetProperty("Standort").GetValue(auswahl)).ID);
             });
         }
     }

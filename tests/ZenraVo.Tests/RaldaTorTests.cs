@@ -4,6 +4,7 @@ using System.Data;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using HuDIvRessourceManager.Contract;
@@ -20,7 +21,8 @@ namespace ZenraVo.Tests
     /// <summary>
     /// 029 RaldaTor, the clothing store, as the program joins it: PluginServices loads the licensed
     /// plugin from bin/Plugins and registers its CodeStrings and its label service; a logged-in user
-    /// opens its form, scans a badge and an article and confirms. Needs the database stand-in.
+    /// opens its form, picks the store's location in its settings, scans a badge and an article and
+    /// confirms. Needs the database stand-in.
     /// </summary>
     public class RaldaTorTests
     {
@@ -97,6 +99,7 @@ namespace ZenraVo.Tests
             }
             GlobalData.CurrentUser = new Benutzer(benutzer, "Erika", "kk" + t, "kk" + t, null, false, null, 0);
             GlobalData.SetUserRights();
+            ZenraVo.CTR.Sprache.clsGlobaleSprache.DAL = GlobalData.DB.DAL;
             GlobalData.refreshStandorte(true);
             GlobalData.refreshWarengruppen(true);
             GlobalData.refreshAbteilungen(true);
@@ -147,6 +150,28 @@ namespace ZenraVo.Tests
                 aufrufen(tab, "txtBarcode_KeyPress", barcode, new KeyPressEventArgs('\r'));
             }
             aufrufen(tab.Controls.Find("ctrlAusgabeAnPerson_Info1", true)[0], "btnAusgabe_Click", null, EventArgs.Empty);
+        }
+
+        [Fact]
+        public void SettingsLocationLink_PicksTheStoreInTheLocationTree()
+        {
+            kleiderkammer(1, 0);
+            int lager = DatabaseTests.StandortMitTyp(GlobalData.DB.DAL, "KL" + t);
+            sql("INSERT INTO TBL_BERECHTIGUNGEN (RechteTypID, RechteID, ObjektID) SELECT (SELECT MAX(ID) FROM TBL_RECHTETYPEN WHERE CodeKey = 'ZenraVo.BLL.Standort'), (SELECT MAX(ID) FROM TBL_RECHTE WHERE CodeKey = 'open'), @p0", lager.ToString());
+            sql("INSERT INTO TBL_GRUPPEN_BERECHTIGUNGEN (GruppenID, BerechtigungsID) VALUES ((SELECT ID FROM TBL_GRUPPEN WHERE Name = @p0), (SELECT MAX(ID) FROM TBL_BERECHTIGUNGEN))", "kk" + t);
+            GlobalData.SetUserRights();
+            GlobalData.refreshStandorte(true);
+            oeffnen(form =>
+            {
+                Control einstellungen = form.Controls.Find("ctrlEinstellungen1", true)[0];
+                ImDialog.Beantworten<frmDatenSelektionStandort2>(() => aufrufen(einstellungen, "llblKleiderkammerStandort_LinkClicked", null, null), dialog =>
+                {
+                    Maus.Klicken(dialog.Controls.OfType<SOTree>().Single(), lager.ToString());
+                    ((Button)dialog.AcceptButton).PerformClick();
+                });
+                Assert.Equal(lager, form.GetType().Assembly.GetType("RaldaTor.Global").GetProperty("StandortIDKleiderkammer").GetValue(null));
+                Assert.Equal(GlobalData.Standorte.Get(lager).BezeichnungKomplett, einstellungen.Controls.Find("llblKleiderkammerStandort", true)[0].Text);
+            });
         }
 
         [Fact]
