@@ -80,11 +80,11 @@ namespace ZenraVo.Tests
     {
         /// <summary>
         /// Runs <paramref name="oeffnen"/>, which opens a modal dialog, and answers it: once a dialog
-        /// of type T shows, the job runs on it (from a timer of its modal loop). A dialog still open
-        /// 10 s after the job is cancelled; the job's exception, or a dialog that never showed,
-        /// fails the test.
+        /// of type T (and of the class <paramref name="klasse"/>, if given: a plugin's) shows, the job
+        /// runs on it (from a timer of its modal loop). A dialog still open 10 s after the job is
+        /// cancelled; the job's exception, or a dialog that never showed, fails the test.
         /// </summary>
-        public static void Beantworten<T>(Action oeffnen, Action<T> job) where T : Form
+        public static void Beantworten<T>(Action oeffnen, Action<T> job, string klasse = null) where T : Form
         {
             T dialog = null;
             DateTime bis = DateTime.MaxValue;
@@ -95,7 +95,7 @@ namespace ZenraVo.Tests
                 {
                     if (dialog == null)
                     {
-                        dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                        dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (klasse == null || f.GetType().Name == klasse));
                         if (dialog == null) return;
                         bis = DateTime.Now.AddSeconds(10);
                         try { job(dialog); }
@@ -107,8 +107,8 @@ namespace ZenraVo.Tests
                 timer.Start();
                 oeffnen();
             }
-            if (fehler != null) throw new InvalidOperationException(typeof(T).Name + ": " + fehler.Message, fehler);
-            Assert.True(dialog != null, typeof(T).Name + " did not open");
+            if (fehler != null) throw new InvalidOperationException((klasse ?? typeof(T).Name) + ": " + fehler.Message, fehler);
+            Assert.True(dialog != null, (klasse ?? typeof(T).Name) + " did not open");
         }
     }
 

@@ -22,8 +22,8 @@ namespace ZenraVo.Tests
     /// 044 ElvaRia, the fire station's duty roster ("Wache"), as the program joins it: PluginServices
     /// loads the licensed plugin from bin/Plugins; the user drags a person from the staff list onto a
     /// module's position for the day, the roster keeps it; a position's qualification is checked
-    /// against the person's; the admin area lists positions with their qualifications. Needs the
-    /// database stand-in.
+    /// against the person's; the admin area lists positions with their qualifications, and a module
+    /// made in it is a column of the roster. Needs the database stand-in.
     /// </summary>
     public class ElvaRiaTests
     {
@@ -224,6 +224,50 @@ namespace ZenraVo.Tests
                 Assert.Equal("A-Maschinist" + t + ", B-Fahrer" + t, items[0].SubItems[2].Text);
                 Assert.Equal("Typ" + t, items[0].Group.Header);
                 liste.Dispose();
+            });
+        }
+
+        [Fact]
+        public void ModuleMadeInTheAdminArea_IsAColumnOfTheRoster()
+        {
+            anmelden();
+            sql("INSERT INTO MOD_WACHE_MODULTYPEN (Name, MitPositionen, Reihenfolge, IsKennung) VALUES (@p0, 1, 0, 0)", "Typ" + t);
+            int typ = id("SELECT ID FROM MOD_WACHE_MODULTYPEN WHERE Name = @p0", "Typ" + t);
+            sql("INSERT INTO MOD_WACHE_MODULPOSITIONEN (Name, ModulTypID, Pflicht, Reihenfolge) VALUES (@p0, @p1, 0, 1)", "Maschinist" + t, typ);
+            wache(plugin =>
+            {
+                // the admin area the plugin names, made as the host's Verwaltung makes it
+                string name = plugin.verwaltungXML.SelectSingleNode("//Knoten[@name='Module']").Attributes["control"].Value;
+                Type art = plugin.GetType().Assembly.GetType(name);
+                UserControl liste = (UserControl)Activator.CreateInstance(art);
+                art.GetMethod("setDAL").Invoke(liste, new object[] { GlobalData.DB.DAL });
+                using (Form verwaltung = new Form())
+                {
+                    liste.Dock = DockStyle.Fill;
+                    verwaltung.Controls.Add(liste);
+                    verwaltung.Show();
+                    ToolStripItem anlegen = ((ToolStrip)liste.Controls.Find("toolStripModule", true)[0]).Items["tsbtnModulAnlegen"];
+                    ImDialog.Beantworten<Form>(anlegen.PerformClick, dialog =>
+                    {
+                        HuDatenfeldDyn modultyp = (HuDatenfeldDyn)dialog.Controls.Find("feldWacheModultyp", true)[0];
+                        ImDialog.Beantworten<frmSelektion>(((Button)modultyp.Controls.Find("btnSelect", true)[0]).PerformClick, auswahl =>
+                        {
+                            auswahl.Controls.OfType<TextBox>().Single().Text = "Typ" + t;
+                            auswahl.Controls.OfType<ListView>().Single().Items[0].Selected = true;
+                            ((Button)auswahl.AcceptButton).PerformClick();
+                        });
+                        ((HuDatenfeldDyn)dialog.Controls.Find("feldWacheModulName", true)[0]).txtData.Text = "HLF" + t;
+                        ((Button)dialog.Controls.Find("btnAktion", true)[0]).PerformClick();
+                    }, "WacheModul");
+                    ListViewItem modul = ((ListView)liste.Controls.Find("elnoNoListView1", true)[0]).Items.Cast<ListViewItem>().Single(i => i.Text == "HLF" + t);
+                    Assert.Equal("Typ" + t, modul.SubItems[1].Text);
+                }
+
+                Form form = plugin.Form;
+                form.Show();
+                Application.DoEvents();
+                Assert.NotNull(modulGrid(form));
+                form.Close();
             });
         }
     }
