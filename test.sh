@@ -5,6 +5,13 @@ cd "$(dirname "$0")"
 export MONO_IOMAP=all
 dotnet build ZenraVo.slnx -nologo -v:q -clp:ErrorsOnly
 [ -f stubs/SqlServer/start.sh ] && bash stubs/SqlServer/start.sh
+# The printer: CUPS's queue "PDF" (printer-driver-cups-pdf), which writes each job's pages to ~/PDF;
+# cupsd started if it is not running, the queue made once.
+if command -v cupsd >/dev/null; then
+  [ "$(LC_ALL=C lpstat -r 2>/dev/null)" = "scheduler is running" ] || cupsd
+  lpstat -p PDF >/dev/null 2>&1 || { lpadmin -p PDF -E -v cups-pdf:/ -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd && lpadmin -d PDF; } 2>/dev/null \
+    || echo "no PDF printer (printer-driver-cups-pdf is missing)"
+fi
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 rm -f tests/bin/results.xml
 set +e

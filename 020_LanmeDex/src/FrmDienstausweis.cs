@@ -699,6 +699,22 @@ namespace LanmeDex
             this.pdocument.DefaultPageSettings.Margins.Bottom = 0;
             PrintPreviewDialog dialog = new PrintPreviewDialog();
             dialog.Document = this.pdocument;
+            // Mono's preview (a ToolBar, made with its window; .NET's has a ToolStrip) leaves its
+            // print button, the first, without a job, and keeps its own controller on the document:
+            // there the button prints the document here.
+            dialog.Load += delegate
+            {
+                foreach (Control leiste in dialog.Controls)
+                    if (leiste is ToolBar)
+                        ((ToolBar)leiste).ButtonClick += delegate (object s, ToolBarButtonClickEventArgs a)
+                        {
+                            if (a.Button != ((ToolBar)s).Buttons[0]) return;
+                            PrintController vorschau = this.pdocument.PrintController;
+                            this.pdocument.PrintController = new StandardPrintController();
+                            this.pdocument.Print();
+                            this.pdocument.PrintController = vorschau;
+                        };
+            };
             // This opens a preview; the actual print is started from that dialog.
             dialog.ShowDialog();
         }

@@ -19,7 +19,8 @@ namespace ZenraVo.Tests
     /// the plugin loaded by PluginServices for a licence that lists it, its personnel actions run as
     /// the personnel overview runs them, their windows opened as tabs of the main form. The card
     /// window reads its layout config and Firmen.xml from the working directory: a folder of the
-    /// test's with bin's config and companies of its own. Needs the database stand-in.
+    /// test's with bin's config and companies of its own, or bin itself with the shipped ones. Cards
+    /// print on the machine's printer (<see cref="PdfDrucker"/>). Needs the database stand-in.
     /// </summary>
     public class LanmeDexTests : IDisposable
     {
@@ -158,6 +159,34 @@ namespace ZenraVo.Tests
             Assert.True(feld<ToolStripButton>(f, "tsbtnPrintFront").Enabled);
             Assert.True(feld<ToolStripButton>(f, "tsbtnPrintBack").Enabled);
             f.Close();
+        }
+
+        [Fact]
+        public void DienstausweisWithTheShippedIssuer_PrintsOnTheUsersCardPrinter()
+        {
+            IPlugin p = plugin();
+            int id = person("männlich");
+            // the program's working directory, with the shipped layout config and Firmen.xml
+            Environment.CurrentDirectory = Bin;
+            GlobalData.PrinterNameDienstausweise = PdfDrucker.Name;
+            try
+            {
+                Form f = aktion(p, "DienstausweisErstellen", id, "Dienstausweis");
+                feld<TextBox>(f, "txtRegNrDA").Text = "1234";
+                feld<ComboBox>(f, "cbAussteller").SelectedIndex = 0;
+                ToolStripButton drucken = feld<ToolStripButton>(f, "tsbtnPrintFront");
+                Assert.True(drucken.Enabled);
+                // the print preview's print button
+                string[] seiten = PdfDrucker.Drucken(() => ImDialog.Beantworten<PrintPreviewDialog>(drucken.PerformClick, vorschau =>
+                {
+                    ToolBar leiste = vorschau.Controls.OfType<ToolBar>().Single();
+                    typeof(ToolBar).GetMethod("OnButtonClick", Privat).Invoke(leiste, new object[] { new ToolBarButtonClickEventArgs(leiste.Buttons[0]) });
+                    vorschau.Close();
+                }));
+                Assert.NotEmpty(seiten);
+                f.Close();
+            }
+            finally { GlobalData.PrinterNameDienstausweise = null; }
         }
 
         [Fact]

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 using Xunit;
@@ -14,8 +16,8 @@ namespace ZenraVo.Tests
     /// <summary>
     /// 013 QualeVik, the "Barcodedruckerei", as the program joins it behind its licence check:
     /// PluginServices loads bin/Plugins/ElnoNoIvCTRQualeVik.dll for a licence that lists it and the
-    /// host opens its tab (InitializeData, Form). The rows stand for inventory numbers SAP created.
-    /// Printing itself is not tried (no print system here). Needs the database stand-in.
+    /// host opens its tab (InitializeData, Form). The rows stand for inventory numbers SAP created;
+    /// their labels go to the machine's printer (<see cref="PdfDrucker"/>). Needs the database stand-in.
     /// </summary>
     public class QualeVikTests
     {
@@ -80,6 +82,56 @@ namespace ZenraVo.Tests
             Assert.Equal("alt", Sql("SELECT Bezeichnung FROM MOD_SAP_CREATED_INVENTNRS WHERE Barcode = @p0", n + "b"));
             Assert.Equal("Tragkraftspritze", Convert.ToString(grid.Rows[Zeile(grid, n + "a")].Cells["Bezeichnung"].Value));
             tab.Hide();
+        }
+
+        [Fact]
+        public void Drucken_PrintsTheMarkedRowsLabelsAndStampsThem()
+        {
+            string n = "QV" + DateTime.Now.Ticks;
+            GlobalData.DBServer = GlobalData.DB = new DB(DatabaseTests.Connection, "SqlClient");
+            // the label printer of the general settings
+            Sql("DELETE FROM TBL_ANWENDUNG WHERE Schluessel = 'BD_PrinterName'");
+            Sql("INSERT INTO TBL_ANWENDUNG (Schluessel, Wert) VALUES ('BD_PrinterName', @p0)", PdfDrucker.Name);
+            Sql("INSERT INTO MOD_SAP_CREATED_INVENTNRS (Barcode, Bezeichnung, Erstellt) VALUES (@p0, 'Schlauch', GETDATE())", n + "a");
+            Sql("INSERT INTO MOD_SAP_CREATED_INVENTNRS (Barcode, Bezeichnung, Erstellt) VALUES (@p0, 'Leiter', GETDATE())", n + "b");
+            DockContent tab = Tab();
+            DataGridView grid = Grid(tab);
+            grid.ClearSelection();
+            grid.Rows[Zeile(grid, n + "a")].Selected = true;
+            string[] seiten = PdfDrucker.Drucken(((ToolStrip)tab.Controls.Find("tsMain", true)[0]).Items["tsbDrucken"].PerformClick);
+
+            Assert.NotEmpty(seiten);
+            Assert.NotEqual("", Sql("SELECT Gedruckt FROM MOD_SAP_CREATED_INVENTNRS WHERE Barcode = @p0", n + "a"));
+            Assert.Equal("", Sql("SELECT Gedruckt FROM MOD_SAP_CREATED_INVENTNRS WHERE Barcode = @p0", n + "b"));
+            tab.Hide();
+        }
+    }
+
+    /// <summary>
+    /// The machine's printer: the queue "PDF" of CUPS with printer-driver-cups-pdf (set up by test.sh),
+    /// which writes each job's pages as a PDF file into ~/PDF.
+    /// </summary>
+    internal static class PdfDrucker
+    {
+        public const string Name = "PDF";
+        private static readonly string ordner = Path.Combine(Environment.GetEnvironmentVariable("HOME") ?? "/root", "PDF");
+
+        private static string[] dateien() { return Directory.Exists(ordner) ? Directory.GetFiles(ordner, "*.pdf") : new string[0]; }
+
+        /// <summary>Runs the print and returns the PDF files written since, once complete (waits up to 60 s for one).</summary>
+        public static string[] Drucken(Action drucken)
+        {
+            string[] vorher = dateien();
+            drucken();
+            DateTime bis = DateTime.Now.AddSeconds(60);
+            string[] neu;
+            do
+            {
+                Thread.Sleep(250);
+                neu = dateien().Except(vorher).ToArray();
+            }
+            while ((neu.Length == 0 || neu.Any(f => !File.ReadAllText(f).TrimEnd().EndsWith("%%EOF"))) && DateTime.Now < bis);
+            return neu;
         }
     }
 }

@@ -22,7 +22,8 @@ namespace ZenraVo.Tests
     /// 029 RaldaTor, the clothing store, as the program joins it: PluginServices loads the licensed
     /// plugin from bin/Plugins and registers its CodeStrings and its label service; a logged-in user
     /// opens its form, picks the store's location in its settings, scans a badge and an article and
-    /// confirms. Needs the database stand-in.
+    /// confirms, or prints an issued article's label on the machine's printer (<see cref="PdfDrucker"/>).
+    /// Needs the database stand-in.
     /// </summary>
     public class RaldaTorTests
     {
@@ -229,6 +230,25 @@ namespace ZenraVo.Tests
                 sql("DELETE FROM TBL_INVENTAR_PERSONAL WHERE InventarID = @p0", inv);
                 Assert.Null(etikett.Invoke(dienst, new object[] { GlobalData.DB.DAL, GlobalData.UserRights, inv }));
             });
+        }
+
+        [Fact]
+        public void IssueLabelAction_PrintsTheLabelFromItsPreview()
+        {
+            kleiderkammer(1, 1);
+            GlobalData.PrinterNameAusgabeKK = PdfDrucker.Name;
+            try
+            {
+                oeffnen(form =>
+                {
+                    // the item action, as the item's details run it
+                    object aktion = Activator.CreateInstance(form.GetType().Assembly.GetType("RaldaTor.Actions.AusgabeBarcodeDrucken"));
+                    string[] seiten = PdfDrucker.Drucken(() => ImDialog.Beantworten<frmBarcodePreview>(() => aufrufen(aktion, "Do", inv),
+                        vorschau => ((Button)vorschau.Controls.Find("btnPrint", true)[0]).PerformClick()));
+                    Assert.NotEmpty(seiten);
+                });
+            }
+            finally { GlobalData.PrinterNameAusgabeKK = null; }
         }
     }
 }
