@@ -213,6 +213,12 @@ namespace ZenraVo.Tests
                 Infralution.Controls.VirtualTree.VirtualTree baum = (Infralution.Controls.VirtualTree.VirtualTree)form.Controls.Find("virtualTree1", true)[0];
                 DataView zeilen = (DataView)baum.DataSource;
                 Assert.Contains(zeilen.Table.Rows.Cast<DataRow>(), r => Convert.ToInt32(r["ID"]) == inv);
+                // a page size from the overview's menu (ctrlOverview.resx) lists the keys again, 100 a page
+                ToolStrip leiste = form.Controls.Find("toolStrip1", true).OfType<ToolStrip>().First(s => s.Items.ContainsKey("tsbtnPagingSize"));
+                ToolStripMenuItem hundert = (ToolStripMenuItem)((ToolStripDropDownButton)leiste.Items["tsbtnPagingSize"]).DropDownItems["toolStripMenuItem3"];
+                hundert.PerformClick();
+                Assert.True(hundert.Checked);
+                Assert.Contains(((DataView)baum.DataSource).Table.Rows.Cast<DataRow>(), r => Convert.ToInt32(r["ID"]) == inv);
             });
         }
     }
