@@ -191,10 +191,16 @@ namespace ZenraVo.Tests
             }
         }
 
-        /// <summary>Department, product group and location of the test, which the user may open; the location's ID.</summary>
+        private int status;
+
+        /// <summary>
+        /// Department, product group and location of the test, which the user may open, and an item status (the
+        /// inventory overview lists items of the known statuses); the location's ID.
+        /// </summary>
         private int stammdaten(out int abteilung, out int warengruppe)
         {
             int standort = DatabaseTests.StandortMitTyp(GlobalData.DB.DAL, n);
+            status = wert("INSERT INTO TBL_STATUS (Status, CodeFlag) VALUES (@p0, @p0); SELECT IDENT_CURRENT('TBL_STATUS')", n);
             abteilung = wert("INSERT INTO TBL_ABTEILUNGEN (Name) VALUES (@p0); SELECT IDENT_CURRENT('TBL_ABTEILUNGEN')", n);
             warengruppe = wert("INSERT INTO TBL_WARENGRUPPEN (Name) VALUES (@p0); SELECT IDENT_CURRENT('TBL_WARENGRUPPEN')", n);
             anmelden("ZenraVo.BLL.Standort", "open", standort, "ZenraVo.BLL.Abteilung", "open", abteilung, "ZenraVo.BLL.Warengruppe", "open", warengruppe,
@@ -211,7 +217,6 @@ namespace ZenraVo.Tests
         {
             int abteilung, warengruppe;
             int standort = stammdaten(out abteilung, out warengruppe);
-            int status = wert("INSERT INTO TBL_STATUS (Status, CodeFlag) VALUES (@p0, @p0); SELECT IDENT_CURRENT('TBL_STATUS')", n);
             int inventar = GlobalData.inventarDB.addInventar(n, null, "Tragkraftspritze", warengruppe, abteilung, null, status, "", 0, GlobalData.CurrentUser.ID).Value;
             GlobalData.DB.addInventar_Standort(inventar, standort, 1, GlobalData.CurrentUser.ID);
             mitMain(main =>
