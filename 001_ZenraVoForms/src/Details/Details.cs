@@ -109,6 +109,20 @@ namespace ZenraVo.Forms.Details
             verknuepfungen.InventarDetailsClosed += delegate { Close(); };
             addPage("tpVerknuepfungen", "Verknüpfungen", verknuepfungen);
 
+            // A page of each loaded plugin that extends the item and shows for it (e.g. its
+            // inspections, its bookings), named by the plugin.
+            foreach (Types.AvailablePlugin plugin in GlobalData.Plugins.AvailablePlugins)
+            {
+                ITF.InventarExtension erweiterung = plugin.Instance.invExt;
+                if (erweiterung == null) continue;
+                erweiterung.SetDAL(GlobalData.DB.DAL);
+                erweiterung.SetInventar(inventar);
+                if (!erweiterung.Sichtbar()) continue;
+                meldeStatus(plugin.Instance.PluginName);
+                erweiterung.Close += delegate { Close(); };
+                addPage(plugin.Instance.CodeKey, plugin.Instance.PluginName, erweiterung);
+            }
+
             // The front tab is named by its page ("tpHistorie") or its text ("Historie").
             foreach (TabPage page in tabControl.TabPages)
                 if (page.Name == frontTab || page.Text == frontTab) tabControl.SelectedTab = page;

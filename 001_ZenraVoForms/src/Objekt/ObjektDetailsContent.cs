@@ -46,6 +46,19 @@ namespace ZenraVo.Forms.Objekt
             historie.ObjektDetailsClosed += delegate { Close(); };
             addPage("Historie", historie);
 
+            // A page of each loaded plugin that extends the object and shows for it (e.g. its
+            // inspections), named by the plugin.
+            foreach (Types.AvailablePlugin plugin in GlobalData.Plugins.AvailablePlugins)
+            {
+                ITF.ObjektExtension erweiterung = plugin.Instance.objektExt;
+                if (erweiterung == null) continue;
+                erweiterung.SetDAL(GlobalData.DB.DAL);
+                erweiterung.SetObjekt(pObjekt);
+                if (!erweiterung.Sichtbar()) continue;
+                erweiterung.Close += delegate { Close(); };
+                addPage(plugin.Instance.PluginName, erweiterung);
+            }
+
             DetailsHeader header = new DetailsHeader();
             header.Dock = DockStyle.Top;
             header.SetObjekt(pObjekt, GlobalData.DB.DAL, false);
