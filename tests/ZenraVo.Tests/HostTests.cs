@@ -50,12 +50,8 @@ namespace ZenraVo.Tests
             return Convert.ToInt32(GlobalData.DB.DAL.getScalar(sql, p));
         }
 
-        /// <summary>
-        /// What the login leaves behind: a user (read by the program's code) in a new group with the
-        /// "open" rights given as "type:object", the main form, then the plugins (file name part,
-        /// CodeKey) loaded for a licence that lists them, as License.loadPlugins does.
-        /// </summary>
-        private Forms.Main.Main anmelden(string[,] plugins, params string[] rechte)
+        /// <summary>The program's start: the database and the global settings.</summary>
+        private static void verbinden()
         {
             GlobalData.DBServer = GlobalData.DB = new DB(Verbindung, "SqlClient");
             GlobalData.DatabaseServer = Verbindung;
@@ -64,7 +60,17 @@ namespace ZenraVo.Tests
             GlobalData.ResourceManager = new ResourceManager("ZenraVo.CodeStrings", typeof(GlobalData).Assembly);
             GlobalData.Feldformat = new Feldformat(GlobalData.DB.DAL, Color.White, Color.White, Color.White);
             GlobalData.RefreshGlobalDBSettings();
+        }
 
+        /// <summary>
+        /// What the login leaves behind: a user (read by the program's code) in a new group with the
+        /// rights given as "type:object" (open) or "type:right:object", the main form, then the
+        /// plugins (file name part, CodeKey) loaded for a licence that lists them, as
+        /// License.loadPlugins does.
+        /// </summary>
+        private Forms.Main.Main anmelden(string[,] plugins, params string[] rechte)
+        {
+            verbinden();
             wert("INSERT INTO TBL_BENUTZER (LoginAccount, Vorname, Nachname, Password) VALUES (@p0, 'Erika', 'Muster', ''); SELECT 0", n);
             DataRow dr = GlobalData.DB.getBenutzer(n).Rows[0];
             GlobalData.CurrentUser = new Benutzer(Convert.ToInt32(dr["ID"]), Convert.ToString(dr["Vorname"]), Convert.ToString(dr["Nachname"]),
@@ -75,15 +81,18 @@ namespace ZenraVo.Tests
             {
                 string[] r = recht.Split(':');
                 wert("INSERT INTO TBL_GRUPPEN_BERECHTIGUNGEN (GruppenID, BerechtigungsID) VALUES (@p0, @p1); SELECT 0", gruppe,
-                    wert("INSERT INTO TBL_BERECHTIGUNGEN (RechteTypID, RechteID, ObjektID) VALUES ((SELECT MAX(ID) FROM TBL_RECHTETYPEN WHERE CodeKey = @p0), (SELECT MAX(ID) FROM TBL_RECHTE WHERE CodeKey = 'open'), @p1); SELECT IDENT_CURRENT('TBL_BERECHTIGUNGEN')",
-                        r[0], r[1]));
+                    wert("INSERT INTO TBL_BERECHTIGUNGEN (RechteTypID, RechteID, ObjektID) VALUES ((SELECT MAX(ID) FROM TBL_RECHTETYPEN WHERE CodeKey = @p0), (SELECT MAX(ID) FROM TBL_RECHTE WHERE CodeKey = @p1), @p2); SELECT IDENT_CURRENT('TBL_BERECHTIGUNGEN')",
+                        r[0], r.Length == 3 ? r[1] : "open", r[r.Length - 1]));
             }
             GlobalData.SetUserRights();
+            GlobalData.refreshStandorte(true);
             GlobalData.refreshAbteilungen(true);
             GlobalData.refreshWarengruppen(true);
+            GlobalData.refreshNutzungsarten(true);
 
             GlobalData.License = new LIC.LicenseKeyReader("");
             Forms.Main.Main main = new AngemeldetesMain();
+            GlobalData.ClearServiceContainer();
             List<object> lizenz = new List<object>();
             for (int i = 0; i < plugins.GetLength(0); i++) lizenz.Add(new LIC.Plugin(plugins[i, 1], "1.0"));
             for (int i = 0; i < plugins.GetLength(0); i++)
@@ -119,13 +128,13 @@ namespace ZenraVo.Tests
             ((ToolStripMenuItem)typeof(Forms.Main.Main).GetField(menue, Privat).GetValue(main)).PerformClick();
         }
 
-        /// <summary>Handles the first open window of the type while the test waits in a modal one.</summary>
+        /// <summary>Handles the first open window of the type (or name) while the test waits in a modal one.</summary>
         private static Timer wenn(string typ, Action<Form> tun)
         {
             Timer t = new Timer { Interval = 200 };
             t.Tick += delegate
             {
-                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(o => o.GetType().Name == typ && o.Visible);
+                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(o => (o.GetType().Name == typ || o.Name == typ) && o.Visible);
                 if (f == null) return;
                 t.Stop();
                 tun(f);
@@ -301,9 +310,9 @@ namespace ZenraVo.Tests
             ThreadExceptionEventHandler hook = (ThreadExceptionEventHandler)Delegate.CreateDelegate(typeof(ThreadExceptionEventHandler),
                 typeof(GlobalData).Assembly.GetType("ZenraVo.Program").GetMethod("Application_ThreadException", BindingFlags.NonPublic | BindingFlags.Static));
             Application.ThreadException += hook;
-            // an error of the new tab's own shows the error dialog, which the user closes
+            // an error of the new tab's own shows the error dialog (or a message), which the user closes
             Timer fehler = new Timer { Interval = 200 };
-            fehler.Tick += delegate { foreach (Form f in Application.OpenForms.Cast<Form>().Where(o => o.GetType().Name == "frmError").ToList()) f.Close(); };
+            fehler.Tick += delegate { foreach (Form f in Application.OpenForms.Cast<Form>().Where(o => o.GetType().Name == "frmError" || o.GetType().Name == "MessageBoxForm").ToList()) f.Close(); };
             fehler.Start();
             try
             {
@@ -311,21 +320,53 @@ namespace ZenraVo.Tests
                 int inventar = wert("INSERT INTO TBL_INVENTAR (Inventarnummer, Bezeichnung) VALUES (@p0, 'Pumpe'); SELECT IDENT_CURRENT('TBL_INVENTAR')", n);
                 TalviTec.Contract.IArbeitsberichte arbeitsberichte = (TalviTec.Contract.IArbeitsberichte)GlobalData.ServiceContainer.GetService(typeof(TalviTec.Contract.IArbeitsberichte));
                 // as a closing inspection asks for a work report from its modal dialog
-                using (Form dialog = new Form())
+                using (Form dialog = new Form { Name = "Dialog" + n })
+                using (wenn(dialog.Name, f =>
                 {
-                    dialog.Shown += delegate
-                    {
-                        arbeitsberichte.NeuerArbeitsbericht(GlobalData.Plugins, inventar, new List<string> { "Riss" });
-                        dialog.Close();
-                    };
+                    arbeitsberichte.NeuerArbeitsbericht(GlobalData.Plugins, inventar, new List<string> { "Riss" });
+                    f.Close();
+                }))
                     dialog.ShowDialog(main);
-                }
                 Assert.Contains(main.dockPanelMain.Contents, c => c.GetType().FullName == "TalviTec.Controls.ctrlDetails");
             }
             finally
             {
                 fehler.Dispose();
                 Application.ThreadException -= hook;
+                schliessen(main);
+            }
+        }
+
+        [Fact]
+        public void DetailWindows_ShowThePagesOfThePlugins()
+        {
+            verbinden();
+            int standort = DatabaseTests.StandortMitTyp(GlobalData.DB.DAL, n);
+            int abteilung = wert("INSERT INTO TBL_ABTEILUNGEN (Name) VALUES (@p0); SELECT IDENT_CURRENT('TBL_ABTEILUNGEN')", n);
+            int warengruppe = wert("INSERT INTO TBL_WARENGRUPPEN (Name) VALUES (@p0); SELECT IDENT_CURRENT('TBL_WARENGRUPPEN')", n);
+            int nutzungsart = wert("INSERT INTO TBL_NUTZUNGSARTEN (Name) VALUES (@p0); SELECT IDENT_CURRENT('TBL_NUTZUNGSARTEN')", n);
+            Forms.Main.Main main = anmelden(new[,] { { "WeltaZo", "WeltaZo" }, { "NordeTro", "NordeTro" } }, "Plugin:WeltaZo", "Plugin:NordeTro",
+                "ZenraVo.BLL.Standort:" + standort, "ZenraVo.BLL.Abteilung:" + abteilung, "ZenraVo.BLL.Warengruppe:" + warengruppe,
+                "ZenraVo.BLL.Nutzungsart:" + nutzungsart, "Feld:read:fldInventarnummer", "Feld:read:fldBezeichnung");
+            try
+            {
+                int inventar = GlobalData.inventarDB.addInventar(n, null, "Tragkraftspritze", warengruppe, abteilung, null, "", 0, GlobalData.CurrentUser.ID).Value;
+                GlobalData.DB.addInventar_Standort(inventar, standort, 1, GlobalData.CurrentUser.ID);
+                BLL.Objekt objekt = new ObjektDB(GlobalData.DB.DAL).AddObjekt(GlobalData.Standorte[standort], "Halle " + n, n, true, nutzungsart, 0, GlobalData.Standorte, GlobalData.CurrentUser.ID);
+                main.Show();
+
+                // the item's window has the bookings page of 016, the object's the inspections page of 043
+                GlobalData.createContent_InventarDetails(inventar);
+                TabControl seiten = alle(main.dockPanelMain.Contents.OfType<Forms.Details.Details>().Single()).OfType<TabControl>().First();
+                TabPage buchungen = seiten.TabPages.Cast<TabPage>().Single(p => p.Text == "Buchungen");
+                Assert.Equal(inventar, ((ITF.InventarExtension)buchungen.Controls[0]).oInventar.ID);
+                GlobalData.createContent_ObjektDetails(objekt.ID, true);
+                seiten = alle(main.dockPanelMain.Contents.OfType<Forms.Objekt.ObjektDetailsContent>().Single()).OfType<TabControl>().First();
+                TabPage begehungen = seiten.TabPages.Cast<TabPage>().Single(p => p.Text == "Begehungen");
+                Assert.Equal(objekt.ID, ((ITF.ObjektExtension)begehungen.Controls[0]).oObjekt.ID);
+            }
+            finally
+            {
                 schliessen(main);
             }
         }
