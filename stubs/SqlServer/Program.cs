@@ -20,7 +20,7 @@ sealed class Options
 static class Program
 {
     static readonly HashSet<string> Keywords = new(("create table view function procedure returns return language begin end if not null default primary key " +
-        "references integer int smallint bigint boolean text citext varchar char character varying timestamp numeric decimal date time bytea uuid " +
+        "references integer int smallint bigint boolean citext varchar char character varying timestamp numeric decimal date time bytea uuid " +
         "serial bigserial identity generated always by as select from where and or insert into values update set delete on constraint unique " +
         "check index replace declare plpgsql sql setof void raise exception then else elsif loop table_name out inout in is cascade drop exists " +
         "schema extension trigger for each row execute new old found perform query double precision real using join left inner outer order group").Split(' '));

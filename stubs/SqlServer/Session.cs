@@ -166,7 +166,7 @@ sealed class Session(TcpClient client, Options opt)
         int done = inProc ? 0xFF : 0xFD;
         try
         {
-            var ctx = new Translator.Ctx { Param = name => prms != null && prms.TryGetValue(name, out var v) ? (true, v) : (false, null) };
+            var ctx = new Translator.Ctx { Param = name => prms != null && prms.TryGetValue(name, out var v) ? (true, v) : (false, null), Types = Types };
             Run(Translator.Parse(Translator.Lex(sql)), ctx, done);
             if (!inProc && !o.HasDone) o.Done(done, 0, 0, 0);
             return true;
@@ -249,7 +249,26 @@ sealed class Session(TcpClient client, Options opt)
         identity = Convert.ToDecimal(q.ExecuteScalar());
     }
 
-    sealed class Result { public List<Col> Cols = new(); public List<string> PgNames = new(); public List<object[]> Rows = new(); }
+    /// <summary>The PostgreSQL type names of a query's result columns, from its description alone (null if it fails).</summary>
+    List<string> Types(string sql)
+    {
+        if (inTx) Pg("SAVEPOINT tds_types");
+        try
+        {
+            using var c = new NpgsqlCommand(sql, pg);
+            List<string> r;
+            using (var rd = c.ExecuteReader(System.Data.CommandBehavior.SchemaOnly)) r = rd.GetColumnSchema().Select(x => x.DataTypeName).ToList();
+            if (inTx) Pg("RELEASE SAVEPOINT tds_types");
+            return r;
+        }
+        catch (PostgresException)
+        {
+            if (inTx) Pg("ROLLBACK TO SAVEPOINT tds_types");
+            return null;
+        }
+    }
+
+    sealed class Result { public List<Col> Cols = new(); public List<string> PgNames = new(); public List<bool> Named = new(); public List<object[]> Rows = new(); }
 
     /// <summary>Runs one PostgreSQL statement (inside a savepoint when a transaction is open, so that
     /// a failed statement leaves the transaction usable, as in SQL Server) and buffers its rows.</summary>
@@ -307,7 +326,7 @@ sealed class Session(TcpClient client, Options opt)
     {
         var schema = r.GetColumnSchema();
         var types = new List<Type>();
-        for (int i = 0; i < r.FieldCount; i++) { res.PgNames.Add(r.GetName(i)); types.Add(r.GetFieldType(i)); }
+        for (int i = 0; i < r.FieldCount; i++) { res.PgNames.Add(r.GetName(i)); res.Named.Add(schema[i].TableOID != 0); types.Add(r.GetFieldType(i)); }
         while (r.Read())
         {
             var row = new object[r.FieldCount];
@@ -348,7 +367,7 @@ sealed class Session(TcpClient client, Options opt)
     {
         var idx = which.Where(i => res.Cols[i] != null).ToList();
         if (idx.Count == 0) return;
-        foreach (var i in idx) res.Cols[i].Name = ColumnName(res.PgNames[i], t);
+        foreach (var i in idx) res.Cols[i].Name = ColumnName(res.PgNames[i], t, res.Named[i]);
         o.ColMetadata(idx.Select(i => res.Cols[i]).ToList());
         foreach (var row in res.Rows)
         {
@@ -359,13 +378,14 @@ sealed class Session(TcpClient client, Options opt)
 
     static readonly HashSet<string> Unnamed = new() { "?column?", "coalesce", "nullif", "case", "exists", "varchar", "text", "int4", "int2", "int8", "numeric", "timestamp", "timestamptz", "date", "bool", "float8", "float4", "uuid", "bytea", "bpchar", "time", "chr", "tsql_convert" };
 
-    string ColumnName(string pg, Translated t)
+    /// <summary>A table's column (or a procedure's declared one) keeps its name, whatever it is; an
+    /// expression PostgreSQL names after its function or type has none, as in SQL Server.</summary>
+    string ColumnName(string pg, Translated t, bool named)
     {
         if (pg == "?column?") return "";
         if (t != null && t.Names.TryGetValue(pg, out var n)) return n;
-        if (t != null && t.Funcs.Contains(pg)) return "";
-        if (opt.Names.TryGetValue(pg, out n)) return n;
-        return Unnamed.Contains(pg) ? "" : pg;
+        if (!named && (t != null && t.Funcs.Contains(pg) || Unnamed.Contains(pg))) return "";
+        return opt.Names.TryGetValue(pg, out n) ? n : pg;
     }
 
     // ---- RPC: sp_executesql and stored procedures ----
@@ -431,6 +451,7 @@ sealed class Session(TcpClient client, Options opt)
             lastSql = sql;
             if (opt.Verbose) Console.Error.WriteLine("rpc: " + sql);
             var res = Query(sql, out _, out _);
+            for (int i = 0; i < res.Cols.Count; i++) res.Named[i] |= names.Contains(res.PgNames[i], StringComparer.OrdinalIgnoreCase);
             int status = 0;
             var outs = new Dictionary<string, object>();
             var rest = new List<int>();

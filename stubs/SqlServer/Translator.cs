@@ -190,6 +190,7 @@ static class Translator
     {
         public Func<string, (bool Found, object Value)> Param;
         public decimal? Identity; public long RowCount; public bool InTx;
+        public Func<string, List<string>> Types;   // PostgreSQL's type names of a query's result columns (null if it has none)
     }
 
     public static Translated Translate(List<Tok> toks, Ctx ctx)
@@ -220,6 +221,7 @@ static class Translator
                 break;
         }
         ForXml(t);
+        UnionNulls(t, ctx);
         r.Sql = Rewrite(t, ctx);
         return r;
     }
@@ -326,6 +328,71 @@ static class Translator
         repl.Add(Raw(" AS text)" + (wrap ? " || '</" + alias + ">'" : "") + ", '" + (alias == "data()" ? " " : "") + "') AS \"XML_F52E2B61-18A1-11d1-B105-00805F49916B\" "));
         t.RemoveRange(select + 1, from - select - 1);
         t.InsertRange(select + 1, repl);
+    }
+
+    /// <summary>
+    /// SQL Server gives an untyped NULL in a UNION the type of the other branches; PostgreSQL resolves a
+    /// UNION pairwise and makes NULLs that meet first as text, which then cannot match a later branch's
+    /// number. Such a NULL in the first branch gets the type of the first later branch that has a value
+    /// there (int where all have NULL, SQL Server's type of NULL).
+    /// </summary>
+    static void UnionNulls(List<Tok> t, Ctx ctx)
+    {
+        var branches = new List<(int From, int To)>();
+        int start = 0, end = t.Count;
+        for (int i = 0, d = 0; i < t.Count; i++)
+        {
+            if (IsOp(t, i, "(")) d++; else if (IsOp(t, i, ")")) d--;
+            else if (d == 0 && IsW(t, i, "UNION", "EXCEPT", "INTERSECT"))
+            {
+                branches.Add((start, i));
+                start = IsW(t, Sig(t, i + 1), "ALL", "DISTINCT") ? Sig(t, i + 1) + 1 : i + 1;
+            }
+            else if (d == 0 && branches.Count > 0 && IsW(t, i, "ORDER")) { end = i; break; }
+        }
+        if (branches.Count == 0 || ctx.Types == null) return;
+        branches.Add((start, end));
+        var items = branches.Select(b => SelectItems(t, b.From, b.To)).ToList();
+        if (items.Any(x => x == null || x.Count != items[0].Count)) return;
+        bool IsNull(int b, int c) { int k = Sig(t, items[b][c].From); return IsW(t, k, "NULL") && (Sig(t, k + 1) >= items[b][c].To || IsW(t, Sig(t, k + 1), "AS") || t[Sig(t, k + 1)].K is K.Word or K.QIdent or K.Str); }
+        var types = new Dictionary<int, List<string>>();
+        for (int c = items[0].Count - 1; c >= 0; c--)
+        {
+            if (!IsNull(0, c) || !IsNull(1, c)) continue;
+            int b = Enumerable.Range(2, branches.Count - 2).FirstOrDefault(x => !IsNull(x, c));
+            string type = "integer";
+            if (b > 0)
+            {
+                if (!types.ContainsKey(b)) types[b] = ctx.Types(Rewrite(t.GetRange(branches[b].From, branches[b].To - branches[b].From), ctx));
+                if (types[b] == null || types[b].Count != items[0].Count) continue;
+                type = types[b][c];
+            }
+            int n = Sig(t, items[0][c].From);
+            t[n] = Raw("CAST(NULL AS " + type + ")");
+        }
+    }
+
+    /// <summary>The items of a SELECT's list (token ranges), or null.</summary>
+    static List<(int From, int To)> SelectItems(List<Tok> t, int from, int to)
+    {
+        int i = Sig(t, from);
+        while (i < to && !IsW(t, i, "SELECT")) { if (IsOp(t, i, "(")) return null; i = Sig(t, i + 1); }
+        if (i >= to) return null;
+        i = Sig(t, i + 1);
+        if (IsW(t, i, "DISTINCT", "ALL")) i = Sig(t, i + 1);
+        if (IsW(t, i, "TOP")) { i = Sig(t, i + 1); i = Sig(t, (IsOp(t, i, "(") ? Match(t, i) : i) + 1); if (IsW(t, i, "PERCENT")) i = Sig(t, i + 1); }
+        var r = new List<(int From, int To)>();
+        int st = i;
+        for (int d = 0; i <= to; i++)
+        {
+            if (i < to && IsOp(t, i, "(")) d++; else if (i < to && IsOp(t, i, ")")) d--;
+            else if (i == to || d == 0 && (IsOp(t, i, ",") || IsW(t, i, "FROM", "INTO", "WHERE", "GROUP", "ORDER", "HAVING")))
+            {
+                r.Add((st, i)); st = i + 1;
+                if (!IsOp(t, i, ",")) break;
+            }
+        }
+        return r;
     }
 
     /// <summary>The token rules: names, parameters, TOP, CONVERT/CAST types, date parts, hints, OUTPUT, @@ variables.</summary>

@@ -40,7 +40,7 @@ fi
 
 if [ -n "$ZENRAVO_RESET" ]; then
   # the stand-in keeps type information of the old database: it starts anew below
-  [ -f "$PGDIR/sqlserver.pid" ] && kill "$(cat "$PGDIR/sqlserver.pid")" 2>/dev/null
+  [ -f "$PGDIR/sqlserver.pid" ] && kill "$(cat "$PGDIR/sqlserver.pid")" 2>/dev/null || true
   for i in $(seq 1 20); do port_open "$SQLPORT" || break; sleep 0.5; done
   psql_db postgres -c "drop database if exists \"$DB\" with (force)"
 fi
