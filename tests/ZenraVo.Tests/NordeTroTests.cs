@@ -156,6 +156,49 @@ namespace ZenraVo.Tests
         }
 
         [Fact]
+        public void EditorListsContactStaffAndTypedInParticipants()
+        {
+            IPlugin p = plugin();
+            int begehung = Id("INSERT INTO MOD_VB_BEGEHUNGEN (ObjektID, Datum) VALUES (" + objekt("Halle", "NULL") + ", GETDATE());");
+            int kontakt = Id("INSERT INTO TBL_KONTAKTE (Anrede, Vorname, Nachname, Firma, Aktiv) VALUES ('Herr', 'Max', 'B" + n + "', 'Bau', 1);");
+            Sql("INSERT INTO MOD_VB_BEGEHUNGENTEILNEHMER (BegehungID, TeilnehmerID) VALUES (" + begehung + ", " + kontakt + ")");
+            Sql("INSERT INTO MOD_VB_BEGEHUNGENCUSTOMTEILNEHMER (BegehungID, Anrede, Vorname, Nachname, Firma) VALUES (" + begehung + ", 'Frau', 'Eva', 'A" + n + "', 'Stadt')");
+            int personal = Id("INSERT INTO TBL_PERSONAL (Vorname, Nachname) VALUES ('Ida', 'C" + n + "');");
+            Sql("INSERT INTO MOD_VB_BEGEHUNGENTEILNEHMERPERSONAL (BegehungID, PersonalID) VALUES (" + begehung + ", " + personal + ")");
+            Type editor = p.GetType().Assembly.GetType("NordeTro.Forms.BegehungNeuBearbeiten");
+            object edit = Enum.Parse(p.GetType().Assembly.GetType("NordeTro.Global+Status"), "EDIT");
+            using (Form f = (Form)Activator.CreateInstance(editor, begehung.ToString(), edit))
+            {
+                f.Show();
+                DataTable t = (DataTable)((DataGridView)feld(f, "dgvTeilnehmer")).DataSource;
+                // the contact's, the typed-in and the staff member's rows, in one list sorted by name
+                Assert.Equal(new[] { "A" + n, "B" + n, "C" + n }, t.Rows.Cast<DataRow>().Select(r => r["Nachname"].ToString()));
+                Assert.Equal(kontakt, t.Rows[1]["TeilnehmerID"]);
+                Assert.Equal(personal, t.Rows[2]["PersonalID"]);
+            }
+            p.Dispose(); main.Dispose();
+        }
+
+        [Fact]
+        public void NewInspectionIsSavedWithTheCheckBoxUntouched()
+        {
+            IPlugin p = plugin();
+            int o = objekt("Kita", "NULL");
+            Type editor = p.GetType().Assembly.GetType("NordeTro.Forms.BegehungNeuBearbeiten");
+            object neu = Enum.Parse(p.GetType().Assembly.GetType("NordeTro.Global+Status"), "NEW");
+            using (Form f = (Form)Activator.CreateInstance(editor, "", neu))
+            using (dialoge(k => k.Close()))
+            {
+                f.Show();
+                ((HuDatenfeldDyn)feld(f, "feldObjekte")).bindControl(o.ToString(), "Kita " + n);
+                ((HuDatenfeldDyn)feld(f, "feldDatum")).bindControl(new DateTime(2021, 5, 4));
+                klick(f, "tsbtnSave_Click");
+            }
+            Assert.Equal("1", Sql("SELECT count(*) FROM MOD_VB_BEGEHUNGEN WHERE ObjektID = " + o + " AND Datum = '2021-05-04'"));
+            p.Dispose(); main.Dispose();
+        }
+
+        [Fact]
         public void EditorRefusesAReminderBeforeTheInspection()
         {
             IPlugin p = plugin();

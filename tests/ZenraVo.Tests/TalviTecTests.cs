@@ -139,6 +139,41 @@ namespace ZenraVo.Tests
             finally { widget.Dispose(); }
         }
 
+        /// <summary>A new booking type from the admin list's dialog, its "Standard" box left untouched.</summary>
+        [Fact]
+        public void NewBookingTypeIsSavedWithTheStandardBoxUntouched()
+        {
+            anmelden();
+            IPlugin plugin = laden();
+            System.Reflection.Assembly a = plugin.GetType().Assembly;
+            System.Reflection.BindingFlags intern = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            // as the admin area creates the control its Verwaltung.xml names
+            Type typ = a.GetType(plugin.verwaltungXML.SelectSingleNode("//*[@name='Buchungstypen']").Attributes["control"].Value);
+            Control liste = (Control)Activator.CreateInstance(typ);
+            typ.GetMethod("setDAL").Invoke(liste, new object[] { GlobalData.DB.DAL });
+            typ.GetMethod("set_HOST").Invoke(liste, new object[] { a.GetType("TalviTec.GlobalData").GetField("Host").GetValue(null) });
+            string name = "BT" + t;
+            bool gespeichert = false;
+            Timer antwort = new Timer { Interval = 200 };
+            antwort.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    // a message box the save shows (an error) is closed as a user would
+                    if (f.GetType().Name == "MessageBoxForm") f.Close();
+                    if (f.GetType().Name != "BuchungstypenVerwalten" || gespeichert) continue;
+                    gespeichert = true;
+                    ((HuDatenfeldDyn)f.Controls.Find("feldBezeichnung", true)[0]).Wert = name;
+                    Form dialog = f;
+                    f.BeginInvoke((Action)(() => dialog.GetType().GetMethod("btn_Speichern_Click", intern).Invoke(dialog, new object[] { null, EventArgs.Empty })));
+                }
+            };
+            antwort.Start();
+            try { typ.GetMethod("tsbtnBuchungstypNeu_Click", intern).Invoke(liste, new object[] { null, EventArgs.Empty }); }
+            finally { antwort.Dispose(); liste.Dispose(); }
+            Assert.Equal(1, id("SELECT COUNT(*) FROM MOD_BUCHUNGSARTEN WHERE Name = @p0 AND NOT IsFremdinstandsetzung", name));
+        }
+
         /// <summary>widget.xml names the widget control, and it is in the plugin.</summary>
         private static void XmlWidgets(IPlugin plugin)
         {
