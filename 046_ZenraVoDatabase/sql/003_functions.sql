@@ -47,3 +47,8 @@ create function hudiv_fnGetAllUnterstandorte(pParentSoId int) returns table (ID 
 with recursive u as (select s.ID, s.ParentID, s.Name, s.Code, s.TypID, s.FeldID, s.Aktiv, 1 as d from TBL_STANDORTE s where s.ParentID = $1
   union all select s.ID, s.ParentID, s.Name, s.Code, s.TypID, s.FeldID, s.Aktiv, u.d + 1 from TBL_STANDORTE s join u on s.ParentID = u.ID where u.d < 100)
 select ID, ParentID, Name, Code, TypID, FeldID, Aktiv from u $$;
+-- 014's standard table "InventarPrüfungen" (filtered by the item's ID): each item's inspections.
+create function hudiv_fnGetInventarPruefungen() returns table (ID int, Inventarnummer citext, Bezeichnung citext, PruefungID int, PruefDefinition citext,
+  PruefDatum timestamp, PruefErgebnis int, Pruefer citext, naechsterPrueftermin timestamp) stable language sql as $$
+select i.ID, i.Inventarnummer, i.Bezeichnung, p.ID, d.Beschreibung, p.Datum, p.Status, fnGetBenutzerName(p.BenutzerID), p.naechsterPrueftermin
+from TBL_INVENTAR i join TBL_PRUEFUNGEN p on p.InventarID = i.ID left join TBL_PRUEFDEFINITIONEN d on d.ID = p.PruefdefinitionenID $$;

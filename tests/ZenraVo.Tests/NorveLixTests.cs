@@ -150,6 +150,26 @@ namespace ZenraVo.Tests
             File.Delete(datei);
         }
 
+        /// <summary>
+        /// The standard table "InventarPrüfungen" of an item's report, with the item's ID put in
+        /// for its parameter as the host's report call (LLVorschau) does: the item's inspections.
+        /// </summary>
+        [Fact]
+        public void StandardTableInventarPruefungen_ListsTheInspectionsOfTheItem()
+        {
+            IPlugin plugin = anmelden();
+            int inventar = neu("INSERT INTO TBL_INVENTAR (Inventarnummer, Bezeichnung) VALUES (@p0, 'Leiter')", "SELECT ID FROM TBL_INVENTAR WHERE Inventarnummer = @p0", Kennung);
+            int definition = neu("INSERT INTO TBL_PRUEFDEFINITIONEN (Beschreibung) VALUES (@p0)", "SELECT ID FROM TBL_PRUEFDEFINITIONEN WHERE Beschreibung = @p0", Kennung);
+            neu("INSERT INTO TBL_PRUEFUNGEN (InventarID, PruefdefinitionenID, BenutzerID, Status) VALUES (@p0, @p1, @p2, 1)", "SELECT @p0", inventar, definition, GlobalData.CurrentUser.ID);
+            DataTable standard = (DataTable)plugin.GetType().Assembly.GetType("NorveLix.Datasets.Datasets").GetMethod("GetInventarData").Invoke(null, null);
+            string sql = standard.Select("Name = 'InventarPrüfungen'")[0]["Wert"].ToString().ToUpper().Replace("@INT:INVENTARID", inventar.ToString());
+
+            DataTable pruefungen = dal.getDataTable(sql, parameter(new object[0]));
+            Assert.Equal(1, pruefungen.Rows.Count);
+            Assert.Equal(Kennung, pruefungen.Rows[0]["PruefDefinition"]);
+            Assert.Equal("Erika Muster", pruefungen.Rows[0]["Pruefer"]);
+        }
+
         [Fact]
         public void Admin_ListsTheStatementsAndTheReportsOfAType()
         {
