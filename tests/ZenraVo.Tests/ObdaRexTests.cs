@@ -56,7 +56,7 @@ namespace ZenraVo.Tests
                 Assert.False((bool)geprueft.Select("Gutnummer = 'ort" + t + "'")[0]["StandortExists"]);
 
                 Assert.Equal(1, main.Uebernehmen());
-                Assert.Equal("2.00", dal.getScalar("SELECT s.Menge FROM TBL_INVENTAR i JOIN TBL_INVENTAR_STANDORTE s ON s.InventarID = i.ID WHERE i.Inventarnummer = @NAME", P("neu" + t)).Replace(",", "."));
+                Assert.Equal("2", dal.getScalar("SELECT s.Menge FROM TBL_INVENTAR i JOIN TBL_INVENTAR_STANDORTE s ON s.InventarID = i.ID WHERE i.Inventarnummer = @NAME", P("neu" + t)).Replace(",", "."));
                 Assert.Equal("0", dal.getScalar("SELECT COUNT(ID) FROM TBL_INVENTAR WHERE Inventarnummer = @NAME", P("ort" + t)));
 
                 string export = Path.Combine(Path.GetTempPath(), "cipexport" + t + ".xlsx");

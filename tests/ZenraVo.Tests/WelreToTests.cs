@@ -139,7 +139,26 @@ namespace ZenraVo.Tests
         }
 
         [Fact]
-        public void Vereinzeln_StagesOneRowPerPiece()
+        public void SameItemAgain_IsIdentical()
+        {
+            MitMeldungen(() =>
+            {
+                DockContent tab = Tab();
+                string nr = NeueStammdaten();
+                Call(tab, "Einlesen", Csv(nr, "Leiter", 3));
+                Call(tab, "InZwischentabelle");
+                Call(tab, "Uebernehmen");
+
+                Call(tab, "Einlesen", Csv(nr, "Leiter", 3));
+                Call(tab, "InZwischentabelle");
+                DataRow dr = Daten(tab).Select("Inventarnummer = '" + nr + "'").Single();
+                Assert.Equal("identisch", dr["Vergleich"]);
+                Assert.Equal("Ignorieren", dr["Aktion"]);
+            });
+        }
+
+        [Fact]
+        public void Vereinzeln_StagesAndWritesEachPiece()
         {
             MitMeldungen(() =>
             {
@@ -151,6 +170,12 @@ namespace ZenraVo.Tests
                 string[] nummern = Daten(tab).Select("Inventarnummer LIKE '" + nr + "-*'").Select(r => (string)r["Inventarnummer"]).OrderBy(s => s).ToArray();
                 Assert.Equal(new[] { nr + "-1", nr + "-2", nr + "-3" }, nummern);
                 Assert.All(Daten(tab).Select("Inventarnummer LIKE '" + nr + "-*'"), r => Assert.Equal("1", r["Menge"]));
+
+                // each piece is written with the number of its collective item
+                Call(tab, "Uebernehmen");
+                Assert.Empty(Daten(tab).Select("Inventarnummer LIKE '" + nr + "-*'"));
+                Assert.Equal(nr, Sql("SELECT d.Wert FROM TBL_INVENTAR_DATEN d INNER JOIN TBL_INVENTAR i ON i.ID = d.InventarID " +
+                    "INNER JOIN TBL_FELDDEFINITIONEN f ON f.ID = d.FeldDefinitionenID WHERE f.CodeFlag = 'SammelinventarID' AND i.Inventarnummer = @N", nr + "-2"));
             });
         }
 
