@@ -154,6 +154,54 @@ namespace ZenraVo.Tests
             Assert.DoesNotContain("14:30", html);
         }
 
+        /// <summary>
+        /// The predefined mails "Arbeitsberichte" and "Prüfungen" as the mail preview reads them (the
+        /// work reports plugin loaded beside it): a report due in 60 days is in the 90-day mail and
+        /// leaves the 7-day one empty; the item's inspection comes in the mail's columns.
+        /// </summary>
+        [Fact]
+        public void PredefinedMails_ReadTheDueReportsAndTheInspectionsOfTheUsersItems()
+        {
+            IPlugin plugin;
+            int benutzer = anmelden(out plugin);
+            string n = Kennung + "M" + benutzer;
+            Func<string, object[], int> neu = (sql, werte) => int.Parse(dal.getScalar(sql, parameter(werte)));
+            int abteilung = neu("INSERT INTO TBL_ABTEILUNGEN (Name) OUTPUT INSERTED.ID VALUES (@p0)", new object[] { n });
+            int warengruppe = neu("INSERT INTO TBL_WARENGRUPPEN (Name) OUTPUT INSERTED.ID VALUES (@p0)", new object[] { n });
+            int inventar = neu("INSERT INTO TBL_INVENTAR (Inventarnummer, Bezeichnung, AbteilungsID, WarengruppenID) OUTPUT INSERTED.ID VALUES (@p0, 'Leiter', @p1, @p2)", new object[] { n, abteilung, warengruppe });
+            int gruppe = neu("INSERT INTO TBL_GRUPPEN (Name, Aktiv) OUTPUT INSERTED.ID VALUES (@p0, 1)", new object[] { n });
+            dal.sendStatement("INSERT INTO TBL_BENUTZER_GRUPPEN (BenutzerID, GruppenID) VALUES (@p0, @p1)", parameter(benutzer, gruppe));
+            GlobalData.UserRights.setObjectRight("ZenraVo.BLL.Abteilung", "open", abteilung.ToString(), gruppe);
+            GlobalData.UserRights.setObjectRight("ZenraVo.BLL.Warengruppe", "open", warengruppe.ToString(), gruppe);
+            GlobalData.UserRights.refreshRights();
+            int art = neu("INSERT INTO MOD_BUCHUNGSARTEN (Name) OUTPUT INSERTED.ID VALUES (@p0)", new object[] { n });
+            dal.sendStatement("INSERT INTO AB_HAUPTBUCHUNGEN (BuchungsartID, InventarID, ErstelltDatum, DurchzufuehrenDatum) VALUES (@p0, @p1, GETDATE(), DATEADD(day, 60, GETDATE()))", parameter(art, inventar));
+            int definition = neu("INSERT INTO TBL_PRUEFDEFINITIONEN (Beschreibung) OUTPUT INSERTED.ID VALUES (@p0)", new object[] { n });
+            dal.sendStatement("INSERT INTO TBL_WARENGRUPPEN_PRUEFDEFINITIONEN (WarengruppenID, PruefDefinitionenID) VALUES (@p0, @p1)", parameter(warengruppe, definition));
+            ZenraVo.BLL.Global.dtPruefdefinitionen = null;
+
+            // the work reports plugin, as a licence that lists both loads it
+            GlobalData.ServiceContainer.RemoveService(typeof(HuDIvRessourceManager.Contract.IResourceManager));
+            GlobalData.ServiceContainer.AddService(typeof(HuDIvRessourceManager.Contract.IResourceManager), new Component.ResourceManagerService());
+            GlobalData.ServiceContainer.RemoveService(typeof(TalviTec.Contract.IArbeitsberichte));
+            PluginServices services = new PluginServices();
+            services.RefreshAbteilungen(true);
+            services.RefreshWarengruppen(true);
+            string bin = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "bin"));
+            services.AddPlugin(Path.Combine(bin, "Plugins", "ElnoNoIvCTRTalviTec.dll"), new List<object> { new LIC.Plugin("TalviTec", "1.0") });
+
+            Assembly a = plugin.GetType().Assembly;
+            Func<string, int, DataTable> mail = (klasse, wert) => (DataTable)a.GetType("ZenraZo.BLL." + klasse).GetMethod("loadData").Invoke(null, new object[] { wert, benutzer });
+            Assert.Empty(mail("Arbeitsberichte", 7).Rows);
+            DataTable berichte = mail("Arbeitsberichte", 90);
+            Assert.Equal(new[] { n }, berichte.Rows.Cast<DataRow>().Select(r => r["Inventarnummer"].ToString()));
+            Assert.False(berichte.Columns.Contains("BuchungsID"));
+            DataTable pruefungen = mail("Pruefungen", 0);
+            Assert.Equal(n, pruefungen.Select("Inventarnummer = '" + n + "'").Single()["PruefDefinition"]);
+            Assert.Equal(new[] { "Inventarnummer", "Bezeichnung", "PruefDefinition", "PruefTermin", "PruefTerminBerechnetWarnung", "StandortBezeichnung", "Menge" }.OrderBy(c => c),
+                pruefungen.Columns.Cast<DataColumn>().Select(c => c.ColumnName).OrderBy(c => c));
+        }
+
         [Fact]
         public void Analyse_ReportsAnErrorForBrokenSqlAndForAnEmptyQuery()
         {

@@ -81,8 +81,10 @@ namespace ZenraZo.BLL
                     {
                         filtereddata.ImportRow(dr);
                     }
-                    dt = filtereddata;
                 }
+                // Also without a due report: the data set's own table keeps its relation to
+                // T_KOSTEN, whose key cannot be dropped below.
+                dt = filtereddata;
 			}
 
             // dt is still null only when the data set held no tables.

@@ -131,6 +131,10 @@ namespace ZenraZo.BLL
                     columns.Add("PruefTerminBerechnetWarnung");
                     columns.Add("PruefDefinition");
 
+                    // The page's key and its relation to the locations (rownum) hold columns
+                    // that are removed below.
+                    dtx.Relations.Clear();
+                    dtInventory.PrimaryKey = null;
                     // Columns are collected first and removed afterwards, because removing from
                     // Columns while enumerating it throws. Only the names in columns are kept, and
                     // the match is case-sensitive.
