@@ -206,7 +206,9 @@ namespace ZenraVo.Forms.Main
             foreach (Types.AvailablePlugin p in GlobalData.Plugins.AvailablePlugins)
             {
                 if (!p.Instance.PluginName.Equals(pPluginName)) continue;
-                p.Instance.InitializeData();
+                // A plugin without data to prepare answers NotSupportedException.
+                try { p.Instance.InitializeData(); }
+                catch (NotSupportedException) { }
                 DockContent form = p.Instance.Form;
                 if (form == null) return;
                 form.HideOnClose = true;
@@ -432,6 +434,25 @@ namespace ZenraVo.Forms.Main
                 container.Bezeichnung = auswahl.ctrlPlugin.Bezeichnung;
                 container.addPluginContent(auswahl.ctrlPlugin);
                 container.Show(this);
+            }
+        }
+
+        /// <summary>
+        /// The chosen widget is docked as a document. Its tab shows the widget's Bezeichnung,
+        /// which the widget may change (e.g. to name its filter).
+        /// </summary>
+        private void tsmiWidgetAuswaehlen_Click(object sender, EventArgs e)
+        {
+            using (WidgetAuswaehlen auswahl = new WidgetAuswaehlen())
+            {
+                if (auswahl.ShowDialog(this) != DialogResult.OK) return;
+                CTR.WidgetControl widget = auswahl.ctrlWidget;
+                DockContent content = new DockContent();
+                content.Text = content.TabText = widget.Bezeichnung;
+                widget.BezeichnungChanged += delegate { content.Text = content.TabText = widget.Bezeichnung; };
+                widget.Dock = DockStyle.Fill;
+                content.Controls.Add(widget);
+                newContent(content, true);
             }
         }
 
