@@ -175,6 +175,24 @@ namespace ZenraVo.Tests
             }
         }
 
+        /// <summary>The blank inspection sheet with the item's data: the definition's steps and the item reach the report viewer.</summary>
+        [Fact]
+        public void BlankSheet_ReachesTheReportViewer()
+        {
+            IPlugin p = plugin(out string n, out int inventar, out PruefDefinition definition);
+            ReportTests.Berichte();
+            Type formTyp = p.GetType().Assembly.GetType("LanvaFen.Controls.Pruefung.Pruefung");
+            using (Form form = (Form)Activator.CreateInstance(formTyp, new InventarDB(dal, GlobalData.UserRights).getInventar(inventar), definition, false))
+            {
+                form.Show();
+                ((ToolStripMenuItem)get(form, "prüfbogeninklInventardatenToolStripMenuItem")).PerformClick();
+                Microsoft.Reporting.WinForms.ReportViewer viewer = ReportTests.Bericht("Pruefungen.Pruefungen.PruefungenBlanko");
+                Assert.Equal(n, ReportTests.Parameter(viewer, "pPruefName"));
+                Assert.Equal(n, ReportTests.Parameter(viewer, "pInvNummer"));
+                Assert.Equal(new[] { "Messwert", "Sichtprüfung" }, ReportTests.Daten(viewer, "DSPruefErgebnisse_TBL_PRUEFSCHRITTE").Rows.Cast<System.Data.DataRow>().Select(r => r["Name"].ToString()).OrderBy(x => x));
+            }
+        }
+
         [Fact]
         public void Inspection_ClosedInOrderIsDueAgainAfterItsInterval()
         {

@@ -110,7 +110,7 @@ namespace ZenraVo.Tests
             foreach (Type s in new[] { typeof(ElnoNoIvContent.Contract.IContentManager), typeof(ElnoNoIvLOG.Contract.ILogService), typeof(HuDIvRessourceManager.Contract.IResourceManager) })
                 GlobalData.ServiceContainer.RemoveService(s);
             new Forms.Main.Main();
-            GlobalData.Reports = new HuDREPORTS.clsElnoNoReport(GlobalData.DB.DAL);
+            ReportTests.Berichte();
             IPlugin plugin = null;
             try
             {
@@ -120,6 +120,8 @@ namespace ZenraVo.Tests
                 foreach (Types.AvailablePlugin p in services.AvailablePlugins)
                     if (p.Instance.CodeKey == "LorvaRio") plugin = p.Instance;
                 plugin.GetType().Assembly.GetType("LorvaRio.Global").GetField("StandortIDKleiderkammer").SetValue(null, lager);
+                // the receipt shown in a window, as the setting KK_PrintPreview does
+                plugin.GetType().Assembly.GetType("LorvaRio.Global").GetField("PrintPreview").SetValue(null, true);
                 Form form = plugin.Form;
                 form.Show();
                 Application.DoEvents();
@@ -155,7 +157,7 @@ namespace ZenraVo.Tests
             }
             catch (TargetInvocationException e)
             {
-                // after the bookings the receipt is asked of the host; its report files are not shipped
+                // after the bookings the receipt is asked of the host
                 return e.InnerException.Message;
             }
             return null;
@@ -169,7 +171,10 @@ namespace ZenraVo.Tests
             sql("INSERT INTO TBL_INVENTAR_DATEN (InventarID, FeldDefinitionenID, Wert) VALUES (@p0, (SELECT MIN(ID) FROM TBL_FELDDEFINITIONEN WHERE CodeFlag = 'KK_ERSTE_AUSGABE'), '2001-02-03T04:05:06')", inv);
             oeffnen(form =>
             {
-                Assert.Contains("Schluesselverwaltung.Schluesselverwaltung.Inventarzubuchungen", ausgabeOderRuecknahme(form));
+                Assert.Null(ausgabeOderRuecknahme(form));
+                Microsoft.Reporting.WinForms.ReportViewer beleg = ReportTests.Bericht("Schluesselverwaltung.Schluesselverwaltung.Inventarzubuchungen");
+                Assert.Equal("Erika sv" + t, ReportTests.Parameter(beleg, "Ausgebender"));
+                Assert.Equal("SI" + t, ReportTests.Daten(beleg, "DSPersonal_Inventarzubuchungen_tbl_Inventarbuchungen").Rows[0]["Inventarnummer"]);
                 Assert.Equal(1m, Convert.ToDecimal(menge("TBL_INVENTAR_PERSONAL", "PersonalID", person)));
                 Assert.Equal("", menge("TBL_INVENTAR_STANDORTE", "StandortID", lager));
                 Assert.Equal("2001-02-03T04:05:06", datum("KK_ERSTE_AUSGABE"));
@@ -183,7 +188,8 @@ namespace ZenraVo.Tests
             schluessel(0, 1);
             oeffnen(form =>
             {
-                Assert.Contains("Schluesselverwaltung.Schluesselverwaltung.Inventarrueckbuchungen", ausgabeOderRuecknahme(form));
+                Assert.Null(ausgabeOderRuecknahme(form));
+                Assert.NotNull(ReportTests.Bericht("Schluesselverwaltung.Schluesselverwaltung.Inventarrueckbuchungen"));
                 Assert.Equal("", menge("TBL_INVENTAR_PERSONAL", "PersonalID", person));
                 Assert.Equal(1m, Convert.ToDecimal(menge("TBL_INVENTAR_STANDORTE", "StandortID", lager)));
             });

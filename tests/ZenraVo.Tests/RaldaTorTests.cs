@@ -205,5 +205,32 @@ namespace ZenraVo.Tests
                 Assert.Null(etikett.Invoke(dienst, new object[] { GlobalData.DB.DAL, GlobalData.UserRights, inv }));
             });
         }
+
+        /// <summary>The main window as after a login, with the reports of bin/Reports; the store's report settings.</summary>
+        private void hauptfenster(bool pBericht)
+        {
+            sql("UPDATE TBL_ANWENDUNG SET Wert = @p0 WHERE Schluessel = 'KK_PrintBericht'", pBericht.ToString());
+            foreach (Type s in new[] { typeof(ElnoNoIvContent.Contract.IContentManager), typeof(ElnoNoIvLOG.Contract.ILogService), typeof(IResourceManager) })
+                GlobalData.ServiceContainer.RemoveService(s);
+            new Forms.Main.Main();
+            ReportTests.Berichte();
+        }
+
+        /// <summary>After the issue the receipt reaches the report viewer: the booked article, the issuer as parameter.</summary>
+        [Fact]
+        public void IssueReceipt_ReachesTheReportViewer()
+        {
+            kleiderkammer(1, 0);
+            hauptfenster(true);
+            oeffnen(form =>
+            {
+                ausgabeOderRuecknahme(form);
+                Microsoft.Reporting.WinForms.ReportViewer viewer = ReportTests.Bericht("Kleiderkammer.Kleiderkammer.Inventarzubuchungen");
+                Assert.Equal("Erika kk" + t, ReportTests.Parameter(viewer, "Ausgebender"));
+                DataRow zeile = ReportTests.Daten(viewer, "DSPersonal_Inventarzubuchungen_tbl_Inventarbuchungen").Rows[0];
+                Assert.Equal("KI" + t, zeile["Inventarnummer"]);
+                Assert.Equal("KP" + t, zeile["Personalnummer"]);
+            });
+        }
     }
 }

@@ -171,5 +171,35 @@ namespace ZenraVo.Tests
             }
             finally { widget.Dispose(); }
         }
+
+        /// <summary>
+        /// The report editor opened on a report, as the widget opens it in the main window; its print
+        /// hands the report, its times and its item to the report viewer with the booking number.
+        /// </summary>
+        [Fact]
+        public void ReportEditor_Print_ReachesTheReportViewer()
+        {
+            int abteilung, warengruppe;
+            int inv = inventar("D" + t, out abteilung, out warengruppe);
+            anmelden("Abteilung", abteilung, "Warengruppe", warengruppe);
+            int id = bericht(buchungsart(), inv);
+            foreach (Type s in new[] { typeof(ElnoNoIvContent.Contract.IContentManager), typeof(ElnoNoIvLOG.Contract.ILogService) })
+                GlobalData.ServiceContainer.RemoveService(s);
+            new Forms.Main.Main();
+            ReportTests.Berichte();
+            IPlugin plugin = laden();
+            IPluginHost host = new PluginServices();
+            Control details = (Control)Activator.CreateInstance(plugin.GetType().Assembly.GetType("TalviTec.Controls.ctrlDetails"));
+            foreach (object[] wert in new[] { new object[] { "DAL", GlobalData.DB.DAL }, new object[] { "ArbeitsberichtID", id }, new object[] { "InventarID", inv }, new object[] { "Host", host } })
+                details.GetType().GetProperty((string)wert[0]).SetValue(details, wert[1]);
+            host.newTab((WeifenLuo.WinFormsUI.Docking.DockContent)details, true);
+            Application.DoEvents();
+            details.GetType().GetMethod("tsbtn_Bericht_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(details, new object[] { null, EventArgs.Empty });
+
+            Microsoft.Reporting.WinForms.ReportViewer viewer = ReportTests.Bericht("Arbeitsberichte.Arbeitsberichte.Arbeitsbericht_Detail");
+            Assert.Equal(id.ToString(), ReportTests.Parameter(viewer, "BuchungsNr"));
+            Assert.Equal("D" + t, ReportTests.Daten(viewer, "NewDataSet_AB_Hauptbuchungen").Rows[0]["Inventarnummer"]);
+            Assert.Equal("D" + t, ReportTests.Daten(viewer, "NewDataSet_dt_InventarDetails").Rows[0]["Inventarnummer"]);
+        }
     }
 }

@@ -19,8 +19,8 @@ namespace ZenraVo.Tests
     /// the main form and its services, PluginServices loading bin/Plugins/ElnoNoIvCTRWeltaZo.dll for a
     /// licence that lists it. An item is issued to a company and taken back by scanning, the
     /// inventory details show the booking, the admin areas list types and companies. Needs the
-    /// database stand-in; message boxes (the receipts' report files are not shipped) are closed
-    /// and the confirmation dialog confirmed as a user would.
+    /// database stand-in; message boxes are closed and the confirmation dialog confirmed as a user
+    /// would. The receipt of an issue reaches the report viewer.
     /// </summary>
     public class WeltaZoTests
     {
@@ -95,7 +95,7 @@ namespace ZenraVo.Tests
             foreach (Type t in new[] { typeof(ElnoNoIvContent.Contract.IContentManager), typeof(ElnoNoIvLOG.Contract.ILogService), typeof(HuDIvRessourceManager.Contract.IResourceManager) })
                 GlobalData.ServiceContainer.RemoveService(t);
             new Forms.Main.Main();
-            GlobalData.Reports = new HuDREPORTS.clsElnoNoReport(dal);
+            ReportTests.Berichte();
 
             PluginServices services = new PluginServices();
             host = services;
@@ -156,6 +156,25 @@ namespace ZenraVo.Tests
                 scan(form, n);
                 call(ausgabe, "ctrlAusgabeAnFirma_Info1_AusgabeBestaetigt", null, EventArgs.Empty);
                 Assert.Equal("0", Sql(offen));
+            }
+        }
+
+        [Fact]
+        public void IssueReceipt_ReachesTheReportViewer()
+        {
+            string n, firma; int inventarID; IPluginHost host;
+            IPlugin p = plugin(out n, out firma, out inventarID, out host);
+            using (Timer t = dialoge())
+            using (Form form = p.Form)
+            {
+                form.Show();
+                Application.DoEvents();
+                scan(form, firma);
+                scan(form, n);
+                call(find(form, "Ausgabe_AnFirma"), "ctrlAusgabeAnFirma_Info1_AusgabeBestaetigt", null, EventArgs.Empty);
+                System.Data.DataRow zeile = ReportTests.Daten(ReportTests.Bericht("Buchungen.Buchungen.Ausgabebeleg"), "NewDataSet_TBL_BUCHUNGEN").Rows[0];
+                Assert.Equal(n, zeile["Inventarnummer"]);
+                Assert.Equal(n, zeile["Firmenname"]);
             }
         }
 

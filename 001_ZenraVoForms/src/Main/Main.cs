@@ -311,16 +311,20 @@ namespace ZenraVo.Forms.Main
         }
 
         /// <summary>
-        /// pTarget is an open ReportViewer to load the report into; otherwise a new one is made.
-        /// Without preview the report is only printed and no window opens.
+        /// pTarget is an open ReportViewer to load the report into; otherwise the report's window
+        /// "R#" + pReportName, if open, or a new one. A key after '@' in the name ("…Inventardetails@42")
+        /// thus gives the report a window of its own. Without preview the report is only printed
+        /// and no window opens.
         /// </summary>
         public void newReport(string pReportName, Hashtable predefinedParams, DataSet pData, object pTarget, bool pPrintPreview, int iExemplare)
         {
-            ReportViewer viewer = pTarget as ReportViewer;
+            ReportViewer viewer = pTarget as ReportViewer ?? GetContent("R#" + pReportName) as ReportViewer;
             bool neu = viewer == null;
             if (neu) viewer = new ReportViewer();
+            if (neu) viewer.Name = "R#" + pReportName;
             viewer.loadReport(pReportName, pData, predefinedParams, pPrintPreview, iExemplare);
             if (pPrintPreview && neu) newContent(viewer, true);
+            else if (pPrintPreview) viewer.Activate();
         }
 
         /// <summary>

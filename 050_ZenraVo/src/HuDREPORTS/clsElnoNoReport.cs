@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing.Printing;
 using System.IO;
@@ -15,12 +16,13 @@ namespace HuDREPORTS
     /// &lt;Report Name="Gruppe.Gruppe.Bericht" AssemblyName="..." ReportEmbeddedResource="..."
     /// ReportTabText="..." ParameterContent="..."&gt;&lt;Parameter Name="..." Default="..."
     /// FelddefinitionsID="..."/&gt;&lt;/Report&gt;. A report is looked up by its Name; its group is the
-    /// part of the name before the first dot.
+    /// part of the name before the first dot. A name may carry a key after '@' ("Inventar.Inventar.Inventardetails@42"),
+    /// which tells the callers' report windows apart: the definition is the part before '@'.
     /// </summary>
     public class clsElnoNoReport
     {
         private readonly DataAccessSQLClient dal;
-        private readonly Hashtable reportDefinitionen = new Hashtable();
+        private readonly Hashtable reportDefinitionen = new Definitionen();
         private Hashtable printerSetting;
 
         public clsElnoNoReport(DataAccessSQLClient dal)
@@ -34,6 +36,18 @@ namespace HuDREPORTS
                 if (ext != ".rep" && ext != ".xml") continue;
                 clsReportDefiniftion def = clsReportDefiniftion.Read(XElement.Load(file), folder);
                 reportDefinitionen[def.strReportName] = def;
+            }
+        }
+
+        /// <summary>
+        /// Report name to clsReportDefiniftion; a key after '@' in the name is left out of the lookup.
+        /// </summary>
+        private class Definitionen : Hashtable
+        {
+            public override object this[object key]
+            {
+                get { return base[key is string ? ((string)key).Split('@')[0] : key]; }
+                set { base[key] = value; }
             }
         }
 
@@ -71,7 +85,8 @@ namespace HuDREPORTS
 
         /// <summary>
         /// Puts the report and its data into the viewer: each table of pData becomes the data source
-        /// "DataSetName_TableName". With pPrintPreview the viewer shows the print layout.
+        /// "DataSetName_TableName", each parameter of the definition gets its value from pParameter
+        /// or else its default. With pPrintPreview the viewer shows the print layout.
         /// </summary>
         public void loadReport(ref ReportViewer pViewer, string pReportName, Hashtable pParameter, DataSet pData, bool pPrintPreview, int pExemplare)
         {
@@ -81,6 +96,7 @@ namespace HuDREPORTS
 
             pViewer.Reset();
             pViewer.LocalReport.ReportEmbeddedResource = def.ReportEmbeddedResource;
+            pViewer.LocalReport.DisplayName = def.ReportTabText;
             if (pData != null)
             {
                 foreach (DataTable table in pData.Tables)
@@ -91,6 +107,10 @@ namespace HuDREPORTS
                     pViewer.LocalReport.DataSources.Add(source);
                 }
             }
+            List<ReportParameter> parameter = new List<ReportParameter>();
+            foreach (Parametereingabe.Berichtsparameter p in def.ReportParameterCollection)
+                parameter.Add(new ReportParameter(p.Name, pParameter != null && pParameter.ContainsKey(p.Name) ? Convert.ToString(pParameter[p.Name]) : p.Default));
+            pViewer.LocalReport.SetParameters(parameter);
             PrinterSettings settings = new PrinterSettings();
             // Only an installed printer can be chosen (Mono throws for any other name).
             string printer = printerSetting != null ? printerSetting["PrinterName"] as string : null;

@@ -1,0 +1,178 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using WeifenLuo.WinFormsUI.Docking;
+using Xunit;
+using ZenraVo.BLL;
+using ZenraVo.CTR;
+using ZenraVo.DAL;
+using ZenraVo.Database;
+using ZenraVo.ITF;
+using Viewer = Microsoft.Reporting.WinForms.ReportViewer;
+
+namespace ZenraVo.Tests
+{
+    /// <summary>
+    /// The program's reports, as after a login: the host's report class reads the definitions that ship
+    /// in bin/Reports, and a report reaches the report viewer (the stand-in) with its data and
+    /// parameters, in the window "R#" + its name. The parts' report tests use the helpers here.
+    /// Needs the database stand-in.
+    /// </summary>
+    public class ReportTests : IDisposable
+    {
+        private const string Verbindung = "Server=127.0.0.1,1433;Database=ZenraVo;User ID=zenravo;Password=zenravo";
+        internal static readonly string Bin = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "bin"));
+        private readonly string t = "R" + DateTime.Now.Ticks.ToString().Substring(8);
+
+        /// <summary>The host's reports as the login reads them, in the program's working folder bin/.</summary>
+        internal static void Berichte()
+        {
+            string cwd = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = Bin;
+            try { GlobalData.Reports = new HuDREPORTS.clsElnoNoReport(GlobalData.DB.DAL); }
+            finally { Environment.CurrentDirectory = cwd; }
+        }
+
+        /// <summary>The viewer (the stand-in) in the main window's report window "R#" + pName.</summary>
+        internal static Viewer Bericht(string pName)
+        {
+            DockContent fenster = GlobalData.GetContent("R#" + pName);
+            Assert.NotNull(fenster);
+            return (Viewer)fenster.GetType().GetField("reportViewer1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fenster);
+        }
+
+        internal static string Parameter(Viewer pViewer, string pName)
+        {
+            return pViewer.LocalReport.Parameters.Single(p => p.Name == pName).Value;
+        }
+
+        /// <summary>The table the viewer got as data source pName ("DataSetName_TableName").</summary>
+        internal static DataTable Daten(Viewer pViewer, string pName)
+        {
+            return (DataTable)pViewer.LocalReport.DataSources.Single(s => s.Name == pName).Value;
+        }
+
+        private static int wert(string sql, params object[] werte)
+        {
+            DataAccessParameterCollection p = new DataAccessParameterCollection();
+            for (int i = 0; i < werte.Length; i++)
+                p.Add("@p" + i, werte[i], werte[i] is int ? SqlDbType.Int : SqlDbType.VarChar);
+            return Convert.ToInt32(GlobalData.DB.DAL.getScalar(sql, p));
+        }
+
+        private readonly List<string> meldungen = new List<string>();
+        private readonly Timer boxen = new Timer { Interval = 200 };
+
+        /// <summary>Message boxes are noted and closed; a test expects none.</summary>
+        public ReportTests()
+        {
+            GlobalData.DBServer = GlobalData.DB = new DB(Verbindung, "SqlClient");
+            boxen.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f.GetType().Name == "MessageBoxForm")
+                    {
+                        meldungen.Add(string.Join(" | ", f.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(x => x.FieldType == typeof(string)).Select(x => (string)x.GetValue(f))));
+                        f.Close();
+                        return;
+                    }
+            };
+            boxen.Start();
+        }
+
+        public void Dispose()
+        {
+            boxen.Dispose();
+            Assert.Equal("", string.Join("\n", meldungen));
+        }
+
+        /// <summary>The login's work (as StartTests): a user in a group with the given (type, right, object) rights.</summary>
+        private void anmelden(params object[] rechte)
+        {
+            GlobalData.DatabaseServer = Verbindung;
+            GlobalData.CultureInfo = new CultureInfo("de-DE");
+            GlobalData.ResourceManager = new System.Resources.ResourceManager("ZenraVo.CodeStrings", typeof(GlobalData).Assembly);
+            GlobalData.Feldformat = new Feldformat(GlobalData.DB.DAL, Color.White, Color.White, Color.White);
+            GlobalData.RefreshGlobalDBSettings();
+            CTR.Sprache.clsGlobaleSprache.DAL = GlobalData.DB.DAL;
+            int benutzer = wert("INSERT INTO TBL_BENUTZER (LoginAccount, Vorname, Nachname, Password) VALUES (@p0, 'Erika', 'Muster', ''); SELECT IDENT_CURRENT('TBL_BENUTZER')", t);
+            int gruppe = wert("INSERT INTO TBL_GRUPPEN (Name) VALUES (@p0); SELECT IDENT_CURRENT('TBL_GRUPPEN')", t);
+            wert("INSERT INTO TBL_BENUTZER_GRUPPEN (BenutzerID, GruppenID) VALUES (@p0, @p1)", benutzer, gruppe);
+            for (int i = 0; i < rechte.Length; i += 3)
+                wert("INSERT INTO TBL_GRUPPEN_BERECHTIGUNGEN (GruppenID, BerechtigungsID) VALUES (@p0, @p1)", gruppe,
+                    wert("INSERT INTO TBL_BERECHTIGUNGEN (RechteTypID, RechteID, ObjektID) VALUES ((SELECT MAX(ID) FROM TBL_RECHTETYPEN WHERE CodeKey = @p0), (SELECT MAX(ID) FROM TBL_RECHTE WHERE CodeKey = @p1), @p2); SELECT IDENT_CURRENT('TBL_BERECHTIGUNGEN')",
+                        rechte[i], rechte[i + 1], rechte[i + 2].ToString()));
+            GlobalData.CurrentUser = new Benutzer(benutzer, "Erika", "Muster", t, null, false, null, 0);
+            GlobalData.SetUserRights();
+            GlobalData.refreshStandorte(true);
+            GlobalData.refreshAbteilungen(true);
+            GlobalData.refreshWarengruppen(true);
+            GlobalData.refreshKostenstellen(true);
+        }
+
+        /// <summary>The main form once the login has passed (its Load, the login, is skipped).</summary>
+        private class AngemeldetesMain : Forms.Main.Main
+        {
+            protected override void OnLoad(EventArgs e) { }
+        }
+
+        /// <summary>
+        /// Inventory overview ▸ "Gesamtbestand": the whole stock, with the filter parameters, goes to the
+        /// report "Inventar.Inventar.Inventardetails" in the window keyed by the count of items the overview shows.
+        /// </summary>
+        [Fact]
+        public void Gesamtbestand_ReachesTheViewer_InTheWindowOfItsCount()
+        {
+            int standort = DatabaseTests.StandortMitTyp(GlobalData.DB.DAL, t);
+            int abteilung = wert("INSERT INTO TBL_ABTEILUNGEN (Name) VALUES (@p0); SELECT IDENT_CURRENT('TBL_ABTEILUNGEN')", t);
+            int warengruppe = wert("INSERT INTO TBL_WARENGRUPPEN (Name) VALUES (@p0); SELECT IDENT_CURRENT('TBL_WARENGRUPPEN')", t);
+            int status = wert("INSERT INTO TBL_STATUS (Status, CodeFlag) VALUES (@p0, @p0); SELECT IDENT_CURRENT('TBL_STATUS')", t);
+            foreach (string nummer in new[] { t + "a", t + "b" })
+                wert("INSERT INTO TBL_INVENTAR_STANDORTE (InventarID, StandortID, Menge) VALUES (@p0, @p1, 1)",
+                    wert("INSERT INTO TBL_INVENTAR (Inventarnummer, Bezeichnung, AbteilungsID, WarengruppenID, Status) VALUES (@p0, 'Schlauch', @p1, @p2, @p3); SELECT IDENT_CURRENT('TBL_INVENTAR')", nummer, abteilung, warengruppe, status), standort);
+            anmelden("ZenraVo.BLL.Standort", "open", standort, "ZenraVo.BLL.Abteilung", "open", abteilung, "ZenraVo.BLL.Warengruppe", "open", warengruppe,
+                "Feld", "read", "fldInventarnummer");
+            GlobalData.refreshInventarStatus();
+            // The reader refuses every key; the overview only takes the (empty) plugin list of it.
+            GlobalData.License = new LIC.LicenseKeyReader("");
+            Berichte();
+
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
+            Forms.Main.Main main = new AngemeldetesMain();
+            try
+            {
+                main.Show();
+                main.newInventarOverview();
+                Forms.Overview.Overview overview = main.dockPanelMain.Contents.OfType<Forms.Overview.Overview>().Single();
+                // the overview counts the user's items in the background (as StartTests waits for it)
+                Infralution.Controls.VirtualTree.VirtualTree tree = overview.Controls.Find("virtualTree1", true).OfType<Infralution.Controls.VirtualTree.VirtualTree>().Single();
+                DateTime bis = DateTime.Now.AddSeconds(30);
+                while ((tree.RootRow == null || tree.RootRow.NumChildren == 0) && DateTime.Now < bis) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                ((ToolStripMenuItem)typeof(Forms.Overview.Overview).GetField("tsmiGesamtBestand", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(overview)).PerformClick();
+
+                // the window is keyed by the count of items the overview shows the user
+                Viewer viewer = Bericht("Inventar.Inventar.Inventardetails@2");
+                Assert.Equal("Inventar.Inventar.Inventardetails", viewer.LocalReport.DisplayName);
+                Assert.Equal("", Parameter(viewer, "Standorte_param"));
+                // the whole stock, its product groups by name
+                DataTable inventar = Daten(viewer, "INVENTAR_TBL_INVENTAR");
+                Assert.NotEmpty(inventar.Rows);
+                foreach (DataRow zeile in inventar.Rows)
+                    Assert.Equal(GlobalData.Warengruppen[Convert.ToInt32(zeile["WarengruppenID"])].Bezeichnung, zeile["Warengruppe"]);
+            }
+            finally
+            {
+                main.Close();
+                WindowsFormsSynchronizationContext.AutoInstall = true;
+                GlobalData.frmWait = new CTR.frmWait();
+            }
+        }
+    }
+}
