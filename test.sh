@@ -1,10 +1,11 @@
 #!/bin/bash
-# Builds every part and the tests, starts the database stand-in, runs the tests under Mono in Xvfb.
+# Builds every part and the tests, starts the database and report server stand-ins, runs the tests under Mono in Xvfb.
 set -euo pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
 dotnet build ZenraVo.slnx -nologo -v:q -clp:ErrorsOnly
 [ -f stubs/SqlServer/start.sh ] && bash stubs/SqlServer/start.sh
+bash stubs/ReportServer/start.sh
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 rm -f tests/bin/results.xml
 set +e

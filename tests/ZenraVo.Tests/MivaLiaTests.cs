@@ -18,9 +18,9 @@ namespace ZenraVo.Tests
     /// 039 MivaLia, the SQL Server Reporting Services plugin, as the program joins it: PluginServices loads
     /// the licensed plugin from bin/Plugins, its admin area (verwaltungXML) lists the server reports of
     /// TBL_BERICHTE with their assignment to module, area and grouping, assigns one through its dialog and
-    /// removes an assignment. No report server can be had: the plugin's settings name an address that
-    /// refuses, so the sync before a new assignment fails (its message is answered) and changes nothing.
-    /// Needs the database stand-in.
+    /// removes an assignment. The program's settings name the report server stand-in, whose reports the
+    /// sync lists; other tests' settings name an address that refuses, so the sync before a new assignment
+    /// fails (its message is answered) and changes nothing. Needs the database and report server stand-ins.
     /// </summary>
     public class MivaLiaTests
     {
@@ -62,19 +62,23 @@ namespace ZenraVo.Tests
 
         /// <summary>
         /// The program's state behind the login, the plugin loaded as PluginServices does and its admin
-        /// control made, given the DAL and shown as the admin screen does; job gets the control.
+        /// control made, given the DAL and shown as the admin screen does; job gets the control. The
+        /// plugin reads its settings from the working folder ordner (the program's is bin/); without one,
+        /// from settings that name a report server that refuses at once.
         /// </summary>
-        private void serverberichte(Action<UserControl> job)
+        private void serverberichte(Action<UserControl> job, string ordner = null)
         {
             GlobalData.DBServer = GlobalData.DB = new DB(Verbindung, "SqlClient");
             GlobalData.DatabaseServer = Verbindung;
             GlobalData.CultureInfo = new CultureInfo("de-DE");
             string cwd = Environment.CurrentDirectory;
-            string ordner = Path.Combine(Path.GetTempPath(), "mivalia" + t);
-            Directory.CreateDirectory(ordner);
-            // the plugin reads its settings from the working folder; this report server refuses at once
-            File.WriteAllText(Path.Combine(ordner, "ElnoNoIvCTRMivaLia.dll.config"),
-                "<configuration><appSettings><add key=\"URL\" value=\"http://127.0.0.1:9/ReportServer/ReportService.asmx\" /></appSettings></configuration>");
+            if (ordner == null)
+            {
+                ordner = Path.Combine(Path.GetTempPath(), "mivalia" + t);
+                Directory.CreateDirectory(ordner);
+                File.WriteAllText(Path.Combine(ordner, "ElnoNoIvCTRMivaLia.dll.config"),
+                    "<configuration><appSettings><add key=\"URL\" value=\"http://127.0.0.1:9/ReportServer/ReportService.asmx\" /></appSettings></configuration>");
+            }
             GlobalData.ServiceContainer.RemoveService(typeof(IResourceManager));
             GlobalData.ServiceContainer.AddService(typeof(IResourceManager), new ResourceManagerService());
             IPlugin plugin = null;
@@ -189,6 +193,33 @@ namespace ZenraVo.Tests
                 Assert.Equal(t + ".Frei", wert("SELECT ServerReportName FROM TBL_BERICHTE WHERE ID = @p0", frei));
                 Assert.Equal("Personal", suchen(v, t)[0]["Modul"]);
             });
+        }
+
+        /// <summary>
+        /// "Neu" with the program's settings: the reports of the report server (the stand-in, stubs/ReportServer)
+        /// are listed into TBL_BERICHTE under their dotted paths, and one of them is assigned.
+        /// </summary>
+        [Fact]
+        public void NewListsTheReportServersReports_AndAssignsOne()
+        {
+            const string personal = "Personal.Personalübersicht.Personaldetails";
+            serverberichte(v =>
+            {
+                sql("DELETE FROM TBL_BERICHTE_ZUORDNUNG WHERE BerichtsID IN (SELECT ID FROM TBL_BERICHTE WHERE ServerReportName = @p0)", personal);
+                using (Timer timer = dialoge(f =>
+                {
+                    ((ComboBox)f.Controls["cbBericht"]).SelectedValue = Convert.ToInt32(wert("SELECT ID FROM TBL_BERICHTE WHERE ServerReportName = @p0", personal));
+                    f.Controls["cbModul"].Text = "Personal";
+                    f.Controls["cbBereich"].Text = "Personalübersicht";
+                    f.Controls["cbGruppierung"].Text = "Listen";
+                    ((Button)f.Controls["btnOK"]).PerformClick();
+                }))
+                {
+                    klick(v, "tsbtnNeuerBericht");
+                }
+                Assert.Equal("1", wert("SELECT COUNT(*) FROM TBL_BERICHTE WHERE ServerReportName = @p0", "Inventar.Inventardetail.Inventardetails"));
+                Assert.Equal("Personal", wert("SELECT z.Modul FROM TBL_BERICHTE_ZUORDNUNG z JOIN TBL_BERICHTE b ON b.ID = z.BerichtsID WHERE b.ServerReportName = @p0", personal));
+            }, bin);
         }
 
         [Fact]
