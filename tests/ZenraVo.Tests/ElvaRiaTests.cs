@@ -61,7 +61,7 @@ namespace ZenraVo.Tests
             GlobalData.CurrentUser = new Benutzer(benutzer, "Erika", "wa" + t, "wa" + t, null, false, null, 0);
             GlobalData.SetUserRights();
 
-            Type evriRo = Assembly.LoadFrom(Path.Combine(Plugins, "ElnoNoIvCTREvriRo.dll")).GetType("EvriRo.GlobalData");
+            Type evriRo = Assembly.LoadFrom(Path.Combine(Plugins, "ElnoNoIvCTRTorvaTra.dll")).GetType("EvriRo.GlobalData");
             evriRo.GetField("CurrentUser").SetValue(null, GlobalData.CurrentUser);
             evriRo.GetField("personalDB").SetValue(null, new PersonalDB(GlobalData.DB.DAL));
         }

@@ -57,10 +57,10 @@ namespace ZenraVo.Tests
         static IPlugin Plugin()
         {
             anmelden();
-            // Initialize reads the plugin's settings file from the working folder (none ships).
+            // Initialize reads the plugin's settings file from the working folder (the program's is bin/).
             string cwd = Environment.CurrentDirectory, ordner = Path.Combine(Path.GetTempPath(), "evriro" + DateTime.Now.Ticks);
             Directory.CreateDirectory(ordner);
-            File.WriteAllText(Path.Combine(ordner, "ElnoNoIvCTREvriRo.dll.config"),
+            File.WriteAllText(Path.Combine(ordner, "ElnoNoIvCTRTorvaTra.dll.config"),
                 "<configuration><appSettings><add key=\"RightCodeKey\" value=\"ZenraVo.BLL.Abteilung\" /></appSettings></configuration>");
             // the main form's services, then the plugin with the master data as after the login
             foreach (Type typ in new[] { typeof(ElnoNoIvContent.Contract.IContentManager), typeof(ElnoNoIvLOG.Contract.ILogService), typeof(HuDIvRessourceManager.Contract.IResourceManager) })
@@ -70,7 +70,7 @@ namespace ZenraVo.Tests
             PluginServices services = new PluginServices();
             services.RefreshAbteilungen(true);
             Environment.CurrentDirectory = ordner;
-            try { services.AddPlugin(Path.Combine(Bin, "Plugins", "ElnoNoIvCTREvriRo.dll"), new List<object> { new LIC.Plugin("TorvaTra", "1.0") }); }
+            try { services.AddPlugin(Path.Combine(Bin, "Plugins", "ElnoNoIvCTRTorvaTra.dll"), new List<object> { new LIC.Plugin("TorvaTra", "1.0") }); }
             finally { Environment.CurrentDirectory = cwd; }
             return services.AvailablePlugins.Cast<Types.AvailablePlugin>().Single(p => p.Instance.CodeKey == "TorvaTra").Instance;
         }

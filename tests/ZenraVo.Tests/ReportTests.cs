@@ -174,5 +174,110 @@ namespace ZenraVo.Tests
                 GlobalData.frmWait = new CTR.frmWait();
             }
         }
+
+        /// <summary>
+        /// The main window, and the report server plugin MivaLia and the staff plugin loaded for a licence
+        /// that lists both, as License.loadPlugins loads them: in file-name order, from the program's working folder.
+        /// </summary>
+        private IPlugin personal(out Forms.Main.Main main)
+        {
+            foreach (Type s in new[] { typeof(ElnoNoIvContent.Contract.IContentManager), typeof(ElnoNoIvLOG.Contract.ILogService), typeof(HuDIvRessourceManager.Contract.IResourceManager) })
+                GlobalData.ServiceContainer.RemoveService(s);
+            GlobalData.ServiceContainer.RemoveService(typeof(EvriRo.Contract.IPersonal));
+            main = new AngemeldetesMain();
+            // the program finds the plugins' libraries (the report server's client, stand-ins) beside ZenraVo.exe
+            AppDomain.CurrentDomain.AssemblyResolve += programmordner;
+            List<object> lizenz = new List<object> { new LIC.Plugin("MivaLia", "1.0"), new LIC.Plugin("TorvaTra", "1.0") };
+            string cwd = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = Bin;
+            try
+            {
+                foreach (string dll in Directory.GetFiles(Path.Combine(Bin, "Plugins"), "ElnoNoIvCTR*.dll").OrderBy(d => d, StringComparer.OrdinalIgnoreCase))
+                    if (dll.EndsWith("MivaLia.dll") || dll.EndsWith("TorvaTra.dll"))
+                        GlobalData.Plugins.AddPlugin(dll, lizenz);
+            }
+            finally { Environment.CurrentDirectory = cwd; }
+            return GlobalData.Plugins.AvailablePlugins.Cast<Types.AvailablePlugin>().Last(p => p.Instance.CodeKey == "TorvaTra").Instance;
+        }
+
+        private static Assembly programmordner(object sender, ResolveEventArgs e)
+        {
+            string datei = Path.Combine(Bin, new AssemblyName(e.Name).Name + ".dll");
+            return File.Exists(datei) ? Assembly.LoadFrom(datei) : null;
+        }
+
+        /// <summary>The two plugins leave the program's plugin list again.</summary>
+        private static void entladen()
+        {
+            AppDomain.CurrentDomain.AssemblyResolve -= programmordner;
+            foreach (Types.AvailablePlugin p in GlobalData.Plugins.AvailablePlugins.Cast<Types.AvailablePlugin>().Where(p => p.Instance.CodeKey == "MivaLia" || p.Instance.CodeKey == "TorvaTra").ToList())
+            {
+                p.Instance.Dispose();
+                GlobalData.Plugins.AvailablePlugins.Remove(p);
+            }
+        }
+
+        /// <summary>The staff plugin starts with the settings file that ships beside the program: no message (see Dispose).</summary>
+        [Fact]
+        public void StaffPlugin_StartsWithItsShippedSettings()
+        {
+            anmelden();
+            Forms.Main.Main main;
+            try
+            {
+                personal(out main);
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(300);
+                Application.DoEvents();
+            }
+            finally { entladen(); }
+        }
+
+        /// <summary>
+        /// Staff overview ▸ Berichte ▸ Serverberichte: a report of the report server under
+        /// Personal/Personalübersicht is offered (MivaLia is loaded before the staff plugin), and opened for the
+        /// selected person it reaches the viewer with the report server the program's settings name and PERS_DET.
+        /// </summary>
+        [Fact]
+        public void StaffOverview_ServerReport_OpensForTheSelectedPerson()
+        {
+            string bericht = "Personal.Personalübersicht." + t;
+            wert("INSERT INTO TBL_BERICHTE (Name, ServerReportName) VALUES (@p0, @p0)", bericht);
+            int person = wert("INSERT INTO TBL_PERSONAL (Personalnummer, Vorname, Nachname) VALUES (@p0, 'Paula', @p0); SELECT IDENT_CURRENT('TBL_PERSONAL')", t);
+            anmelden("Plugin", "open", "MivaLia", "Report", "open", bericht);
+            // the setting the program reads from its ZenraVo.exe.config at the start
+            System.Configuration.ExeConfigurationFileMap programm = new System.Configuration.ExeConfigurationFileMap { ExeConfigFilename = Path.Combine(Bin, "ZenraVo.exe.config") };
+            GlobalData.ReportServername = System.Configuration.ConfigurationManager.OpenMappedExeConfiguration(programm, System.Configuration.ConfigurationUserLevel.None).AppSettings.Settings["ReportServer"].Value;
+            Forms.Main.Main main = null;
+            try
+            {
+                Form form = personal(out main).Form;
+                main.Show();
+                form.Show();
+                TextBox suche = (TextBox)form.Controls.Find("txtSearch", true)[0];
+                suche.Text = t;
+                form.GetType().GetMethod("fillListViewPersonal", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { t, 1, "Personalnummer", "ASC" });
+                DataRow zeile = ((DataView)form.GetType().GetField("viewPersonal", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Cast<DataRowView>().Single().Row;
+                ((Infralution.Controls.VirtualTree.VirtualTree)form.Controls.Find("virtualTree1", true)[0]).SelectedItem = zeile;
+                ToolStripMenuItem serverberichte = (ToolStripMenuItem)form.GetType().GetField("serverberichteToolStripMenuItem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                Assert.True(serverberichte.Available);
+                serverberichte.DropDownItems["#tsReport" + t].PerformClick();
+
+                Forms.Report.WebReportViewer fenster = main.dockPanelMain.Contents.OfType<Forms.Report.WebReportViewer>().Single();
+                Viewer viewer = (Viewer)typeof(Forms.Report.WebReportViewer).GetField("reportViewer1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fenster);
+                Assert.Equal(new Uri("http://127.0.0.1:8080/ReportServer"), viewer.ServerReport.ReportServerUrl);
+                Assert.Equal("/Personal/Personalübersicht/" + t, viewer.ServerReport.ReportPath);
+                Assert.Equal(person.ToString(), viewer.ServerReport.Parameters.Single(p => p.Name == "PERS_DET").Value);
+                // the wait window ("Öffne Report...") is gone once the report is open
+                Assert.False(((Form)form.GetType().Assembly.GetType("EvriRo.GlobalData").GetField("frmWait").GetValue(null)).Visible);
+                form.Hide();
+            }
+            finally
+            {
+                entladen();
+                if (main != null) main.Close();
+                GlobalData.frmWait = new CTR.frmWait();
+            }
+        }
     }
 }

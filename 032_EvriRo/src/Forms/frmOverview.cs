@@ -394,6 +394,7 @@ namespace EvriRo.Forms
                     reportParameters.Add("PERS_DET", PersonalID);
                 }
                 GlobalData.Host.newWebReport(reportname, reportParameters);
+                GlobalData.frmWait.Hide();
             }
             catch (Exception ex)
             {
