@@ -232,5 +232,42 @@ namespace ZenraVo.Tests
                 Assert.Equal("KP" + t, zeile["Personalnummer"]);
             });
         }
+
+        /// <summary>
+        /// Menu "Kleideranforderung drucken": the person's badge, a size and quantity for a clothing goods
+        /// group, "Drucken" hands the request to the report viewer; an unknown badge leaves nothing to print.
+        /// </summary>
+        [Fact]
+        public void ClothingRequest_OfTheScannedPerson_IsPrinted()
+        {
+            kleiderkammer(1, 0);
+            hauptfenster(false);
+            oeffnen(form =>
+            {
+                ToolStripMenuItem menue = (ToolStripMenuItem)form.GetType().GetField("kleideranforderungDruckenToolStripMenuItem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                menue.PerformClick();
+                Form anforderung = (Form)GlobalData.GetContent("frmKleideranforderung");
+                TextBox personal = (TextBox)anforderung.Controls.Find("txtPersonal", true)[0];
+                ToolStripButton drucken = (ToolStripButton)((ToolStrip)anforderung.Controls[2]).Items["tsbtnDrucken"];
+                foreach (string code in new[] { "PO" + "XX" + t, "PO" + "KP" + t })
+                {
+                    personal.Text = code;
+                    aufrufen(anforderung, "txtPersonal_KeyPress", personal, new KeyPressEventArgs('\r'));
+                    Assert.Equal(code.EndsWith("KP" + t), drucken.Enabled);
+                }
+                DataGridView liste = (DataGridView)anforderung.Controls.Find("dgvKleidung", true)[0];
+                DataRow jacke = ((DataTable)liste.DataSource).Select("Warengruppe = 'KW" + t + "'")[0];
+                jacke["Groesse"] = "52";
+                jacke["Menge"] = "2";
+                drucken.PerformClick();
+
+                Microsoft.Reporting.WinForms.ReportViewer viewer = ReportTests.Bericht("Kleiderkammer.Kleiderkammer.Kleideranforderung");
+                Assert.Equal("KP" + t, ReportTests.Parameter(viewer, "Personalnummer"));
+                Assert.Equal(new PersonalDB(GlobalData.DB.DAL).GetPersonal(person).ToString(), ReportTests.Parameter(viewer, "Name"));
+                DataRow zeile = ReportTests.Daten(viewer, "DSKleideranforderung_Kleideranforderung").Select("Warengruppe = 'KW" + t + "'")[0];
+                Assert.Equal("52", zeile["Groesse"]);
+                Assert.Equal("2", zeile["Menge"]);
+            });
+        }
     }
 }
