@@ -9,3 +9,9 @@ insert into TBL_RECHTETYPEN (Name, CodeKey) values ('Function', 'Function'), ('F
   ('Berichte', 'NorveLix'), ('ZenraVo.BLL.Standort', 'ZenraVo.BLL.Standort'), ('ZenraVo.BLL.Abteilung', 'ZenraVo.BLL.Abteilung'),
   ('ZenraVo.BLL.Warengruppe', 'ZenraVo.BLL.Warengruppe'), ('ZenraVo.BLL.Kostenstelle', 'ZenraVo.BLL.Kostenstelle'),
   ('ZenraVo.BLL.Nutzungsart', 'ZenraVo.BLL.Nutzungsart'), ('ZenraVo.BLL.Adressentyp', 'ZenraVo.BLL.Adressentyp');
+-- item statuses by the code flags the code asks for (a new item is EINSATZBEREIT, a failed inspection sets NICHTEINSATZBEREIT,
+-- GELOESCHT is left out of number checks and bookings; the inventory overview lists items of the active ones)
+insert into TBL_STATUS (Status, CodeFlag, Aktiv) values ('EINSATZBEREIT', 'EINSATZBEREIT', true), ('NICHTEINSATZBEREIT', 'NICHTEINSATZBEREIT', true),
+  ('GELOESCHT', 'GELOESCHT', false);
+-- the general product groups of App-Warengruppen (AppWarengruppen reads the row, its save keeps it)
+insert into TBL_ANWENDUNG (Schluessel, Wert) values ('APP_WGIDS', '');

@@ -74,6 +74,7 @@ namespace ZenraVo.Forms.Details
 
             meldeStatus("Details");
             Controls.InventarDetails details = new Controls.InventarDetails(inventar, null, true);
+            details.InventarDetailsSaved += delegate { details.saveAktualisierung(); };
             details.InventarDetailsClosed += delegate { Close(); };
             details.OnInventarDeleted += delegate { Close(); };
             addPage("tpDetails", "Details", details);
@@ -179,7 +180,7 @@ namespace ZenraVo.Forms.Details
             int benutzerID = GlobalData.CurrentUser.ID;
             int? kostenstelleID = null;
             if (stammdaten.Kostenstelle != null) kostenstelleID = stammdaten.Kostenstelle.ID;
-            int mengeneinheitID = Convert.ToInt32(stammdaten.HuDatenfeldMengeneinheit.Wert);
+            int mengeneinheitID = Convert.ToInt32(stammdaten.HuDatenfeldMengeneinheit.WertID);
             string anlagennummer = Convert.ToString(stammdaten.HuDatenfeldAnlagennummer.Wert);
 
             int? inventarID = GlobalData.inventarDB.addInventar(stammdaten.Inventarnummer, null, stammdaten.Bezeichnung,
