@@ -23,6 +23,15 @@ namespace ZenraVo.BLL
             if (pAdd) item.OnChanged += OnItemChanged; else item.OnChanged -= OnItemChanged;
         }
 
+        /// <summary>
+        /// Fügt den Standort hinzu; ein schon enthaltener wird übersprungen (die Containerbeladung fügt den
+        /// Containerstandort und die Liste aus getStandorteBerechtigt hinzu, die ihn und Doppelte enthält).
+        /// </summary>
+        public new void Add(int id, Standort pStandort)
+        {
+            if (!Contains(id)) base.Add(id, pStandort);
+        }
+
         /// <summary>Fügt den Standort und alle seine Unterstandorte hinzu; schon enthaltene werden übersprungen.</summary>
         public void AddStandortRek(int id, Standort pStandort)
         {
