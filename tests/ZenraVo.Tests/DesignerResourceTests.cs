@@ -204,7 +204,7 @@ namespace ZenraVo.Tests
             abteilung = wert("INSERT INTO TBL_ABTEILUNGEN (Name) VALUES (@p0); SELECT IDENT_CURRENT('TBL_ABTEILUNGEN')", n);
             warengruppe = wert("INSERT INTO TBL_WARENGRUPPEN (Name) VALUES (@p0); SELECT IDENT_CURRENT('TBL_WARENGRUPPEN')", n);
             anmelden("ZenraVo.BLL.Standort", "open", standort, "ZenraVo.BLL.Abteilung", "open", abteilung, "ZenraVo.BLL.Warengruppe", "open", warengruppe,
-                "Feld", "read", "fldInventarnummer", "Feld", "read", "fldBezeichnung");
+                "Feld", "read", "fldInventarnummer", "Feld", "read", "fldBezeichnung", "Feld", "write", "fldInventarnummer", "Feld", "write", "fldBezeichnung");
             return standort;
         }
 
@@ -227,6 +227,112 @@ namespace ZenraVo.Tests
                 bild(main, "Inventar_Historie");
                 Assert.Equal("I#" + inventar, details.Name);
                 Assert.Equal(new[] { "Bestandsveränderungen", "Inventardetails" }, historie.Items.Cast<ListViewItem>().Select(i => i.Group.Name).OrderBy(g => g));
+            });
+        }
+
+        /// <summary>A tool strip button by its caption.</summary>
+        private static ToolStripItem knopf(Control c, string text)
+        {
+            return alle<ToolStrip>(c).SelectMany(s => s.Items.Cast<ToolStripItem>()).First(i => i.Text == text);
+        }
+
+        /// <summary>A click as the user's: only on an enabled button (Mono's PerformClick clicks a disabled one too).</summary>
+        private static void klicken(ToolStripItem knopf)
+        {
+            Assert.True(knopf.Enabled, knopf.Name + " is disabled");
+            knopf.PerformClick();
+        }
+
+        /// <summary>
+        /// A new item as the inventory overview's "new item" opens it with the department, product group and
+        /// location chosen in its filters: number and name typed, the unit picked, saved; the window turns
+        /// into the item's details.
+        /// </summary>
+        [Fact]
+        public void Inventar_NeuGespeichert()
+        {
+            int abteilung, warengruppe;
+            int standort = stammdaten(out abteilung, out warengruppe);
+            int einheit = wert("INSERT INTO TBL_INVENTAR_MENGENEINHEITEN (Bezeichnung) VALUES (@p0); SELECT IDENT_CURRENT('TBL_INVENTAR_MENGENEINHEITEN')", n);
+            mitMain(main =>
+            {
+                GlobalData.createContent_InventarNeu(GlobalData.Abteilungen[abteilung], GlobalData.Warengruppen[warengruppe], null, GlobalData.Standorte[standort]);
+                Forms.Details.Details details = main.dockPanelMain.Contents.OfType<Forms.Details.Details>().Single();
+                Forms.Details.Controls.InventarStammdaten neu = finde<Forms.Details.Controls.InventarStammdaten>(details);
+                tippen(neu.HuDatenfeldInventarnummer, n);
+                tippen(neu.HuDatenfeldBezeichnung, "Leiter");
+                auswaehlen(neu.HuDatenfeldMengeneinheit, n);
+                bild(main, "Inventar_Neu");
+                klicken(knopf(details, "Speichern"));
+                int inventar = wert("SELECT ID FROM TBL_INVENTAR WHERE Inventarnummer = @p0", n);
+                Assert.Equal("I#" + inventar, details.Name);
+                Assert.Equal(new[] { abteilung, warengruppe, einheit }, new[] { "AbteilungsID", "WarengruppenID", "MengeneinheitID" }
+                    .Select(spalte => wert("SELECT " + spalte + " FROM TBL_INVENTAR WHERE ID = @p0", inventar)));
+                Assert.Equal(1, wert("SELECT COUNT(*) FROM TBL_INVENTAR_STANDORTE WHERE InventarID = @p0 AND StandortID = @p1 AND Menge = 1", inventar, standort));
+            });
+        }
+
+        /// <summary>
+        /// An item opened, its name changed and saved, read back in a window opened again; its number changed to
+        /// another item's is refused with the code's message (the name is still saved).
+        /// </summary>
+        [Fact]
+        public void Inventar_BearbeitetUndGespeichert()
+        {
+            int abteilung, warengruppe;
+            int standort = stammdaten(out abteilung, out warengruppe);
+            int inventar = GlobalData.inventarDB.addInventar(n, null, "Pumpe", warengruppe, abteilung, null, status, "", 0, GlobalData.CurrentUser.ID).Value;
+            GlobalData.inventarDB.addInventar(n + "X", null, "Pumpe", warengruppe, abteilung, null, status, "", 0, GlobalData.CurrentUser.ID);
+            GlobalData.DB.addInventar_Standort(inventar, standort, 1, GlobalData.CurrentUser.ID);
+            List<string> meldungen = new List<string>();
+            mitMain(main =>
+            {
+                Func<HuDatenfeldDyn, bool> bezeichnung = f => f.Bezeichnung == "Bezeichnung";
+                main.newInventarDetails(Forms.Details.Details.Status.Standard, inventar, null, null, null, null, null);
+                Forms.Details.Details details = main.dockPanelMain.Contents.OfType<Forms.Details.Details>().Single();
+                tippen(alle<HuDatenfeldDyn>(details).Single(bezeichnung), "Saugpumpe");
+                tippen(alle<HuDatenfeldDyn>(details).Single(f => f.Bezeichnung == "Inventarnummer"), n + "X");
+                using (Timer timer = new Timer { Interval = 100 })
+                {
+                    timer.Tick += delegate
+                    {
+                        foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                        {
+                            meldungen.AddRange(f.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Where(x => x.FieldType == typeof(string)).Select(x => (string)x.GetValue(f)));
+                            f.Close();
+                        }
+                    };
+                    timer.Start();
+                    bild(main, "Inventar_Bearbeitet");
+                    klicken(eintrag(details, "tsbtnSave"));
+                }
+                Assert.Contains(meldungen, m => m.Contains("Inventarnummer ist bereits im System vorhanden"));
+                Assert.Equal("Saugpumpe", GlobalData.DB.DAL.getScalar("SELECT Bezeichnung FROM TBL_INVENTAR WHERE ID = " + inventar, new DataAccessParameterCollection()));
+                Assert.Equal(n, GlobalData.DB.DAL.getScalar("SELECT Inventarnummer FROM TBL_INVENTAR WHERE ID = " + inventar, new DataAccessParameterCollection()));
+                details.Close();
+                main.newInventarDetails(Forms.Details.Details.Status.Standard, inventar, null, null, null, null, null);
+                details = main.dockPanelMain.Contents.OfType<Forms.Details.Details>().Single();
+                Assert.Equal("Saugpumpe", alle<HuDatenfeldDyn>(details).Single(bezeichnung).Wert);
+            });
+        }
+
+        /// <summary>
+        /// A container opens with its load: the page lists the container's location.
+        /// </summary>
+        [Fact]
+        public void Container_OeffnenMitBeladung()
+        {
+            int abteilung, warengruppe;
+            int standort = stammdaten(out abteilung, out warengruppe);
+            int inventar = GlobalData.inventarDB.addInventar(n, null, "Rollcontainer", warengruppe, abteilung, null, status, "", 0, GlobalData.CurrentUser.ID).Value;
+            GlobalData.DB.addInventar_Standort(inventar, standort, 1, GlobalData.CurrentUser.ID);
+            GlobalData.inventarDB.convertToContainer(GlobalData.inventarDB.getInventar(inventar), GlobalData.Standorte[standort]);
+            mitMain(main =>
+            {
+                main.newInventarDetails(Forms.Details.Details.Status.Standard, inventar, null, null, null, "tpBeladung", null);
+                Forms.Details.Details details = main.dockPanelMain.Contents.OfType<Forms.Details.Details>().Single();
+                bild(main, "Container_Beladung");
+                Assert.Equal("tpBeladung", finde<TabControl>(details).SelectedTab.Name);
             });
         }
 
@@ -305,8 +411,6 @@ namespace ZenraVo.Tests
         public void AppWarengruppen_GeraeteInIhrenGruppen()
         {
             anmelden();
-            // the general entry's product groups (a new database has no such setting)
-            wert("INSERT INTO TBL_ANWENDUNG (Schluessel, Wert) SELECT 'APP_WGIDS', '' WHERE NOT EXISTS (SELECT 1 FROM TBL_ANWENDUNG WHERE Schluessel = 'APP_WGIDS')");
             wert("INSERT INTO APP_GERAETE (UniqueID, Name, Modell, Aktiv) VALUES (@p0, @p0, 'M', true)", n);
             mitMain(main =>
             {
@@ -353,19 +457,26 @@ namespace ZenraVo.Tests
 
         /// <summary>
         /// A new work report for an item, as a failed inspection opens one: the item is read by the selection SQL
-        /// of ctrlDetails.resx and shown with its number.
+        /// of ctrlDetails.resx and shown with its number; with a booking type picked it is saved, created by the
+        /// user today.
         /// </summary>
         [Fact]
         public void Arbeitsbericht_NeuFuerEinInventar()
         {
             int inventar = berichtsinventar();
+            wert("INSERT INTO MOD_BUCHUNGSARTEN (Name) VALUES (@p0)", n);
             mitMain(main =>
             {
                 HuDatenfeldDyn feld = neuerBericht(main, inventar);
-                bild(main, "Arbeitsbericht_Inventar");
+                DockContent bericht = (DockContent)feld.FindForm();
                 Assert.Equal(n, feld.Wert);
                 Assert.Equal(inventar, feld.WertID);
-                Assert.Equal("Pumpe", ((DockContent)feld.FindForm()).TabText);
+                Assert.Equal("Pumpe", bericht.TabText);
+                auswaehlen(finde<HuDatenfeldDyn>(bericht, "HFldBuchungsart"), n);
+                klicken(eintrag(bericht, "tsbSave"));
+                bild(main, "Arbeitsbericht_Inventar");
+                Assert.Equal(1, wert("SELECT COUNT(*) FROM AB_HAUPTBUCHUNGEN WHERE InventarID = @p0 AND ErstelltVon = @p1 AND ErstelltDatum >= @p2",
+                    inventar, GlobalData.CurrentUser.ID, DateTime.Today.ToString("yyyy-MM-dd")));
             });
         }
 
