@@ -220,8 +220,9 @@ namespace ZenraVo.Tests
                             }
                     };
                     timer.Start();
-                    Assert.Contains("Schluesselverwaltung.Schluesselverwaltung.Inventarrueckbuchungen", ausgabeOderRuecknahme(form));
+                    Assert.Null(ausgabeOderRuecknahme(form));
                 }
+                Assert.NotNull(ReportTests.Bericht("Schluesselverwaltung.Schluesselverwaltung.Inventarrueckbuchungen"));
                 Assert.Equal("ElnoNoIvCTRWeltaZo", gefragt);
                 Assert.Equal("", menge("TBL_INVENTAR_PERSONAL", "PersonalID", person));
                 Assert.Equal(2m, Convert.ToDecimal(menge("TBL_INVENTAR_STANDORTE", "StandortID", lager)));

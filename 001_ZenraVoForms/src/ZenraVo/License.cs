@@ -101,6 +101,8 @@ namespace ZenraVo
                     if (Directory.Exists("Plugins"))
                     {
                         string[] strPluginDll = Directory.GetFiles("Plugins", "ElnoNoIvCTR*.dll");
+                        // in file-name order, as Windows lists them (Mono lists a folder in directory order)
+                        Array.Sort(strPluginDll, StringComparer.OrdinalIgnoreCase);
                         List<Object> lstPluginTypes = licenseReader.getPlugins();
                         foreach (string strDll in strPluginDll)
                         {
