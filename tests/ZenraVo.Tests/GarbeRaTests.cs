@@ -36,6 +36,9 @@ namespace ZenraVo.Tests
                 timer.Stop();
             });
             t.SetApartmentState(ApartmentState.STA);
+            // Mono's WinForms context posts every BackgroundWorker's completion to the thread that
+            // first touches it: that is the tests' thread, not this one, which ends with the job.
+            _ = WindowsFormsSynchronizationContext.AutoInstall;
             t.Start();
             Assert.True(t.Join(20000), "Handle did not return");
             return shown;

@@ -78,15 +78,20 @@ namespace ZenraVo.Tests
         static void MitMeldungen(Action job)
         {
             Exception fehler = null;
+            // forms an earlier test left open belong to another thread: only the job's own are closed
+            List<Form> vorher = Application.OpenForms.Cast<Form>().ToList();
             Thread t = new Thread(() =>
             {
                 System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
-                timer.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) if (!(f is DockContent) && f != GlobalData.frmWait) f.Close(); };
+                timer.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) if (!(f is DockContent) && f != GlobalData.frmWait && !vorher.Contains(f)) f.Close(); };
                 timer.Start();
                 try { job(); } catch (Exception e) { fehler = e; }
                 timer.Stop();
             });
             t.SetApartmentState(ApartmentState.STA);
+            // Mono's WinForms context posts every BackgroundWorker's completion to the thread that
+            // first touches it: that is the tests' thread, not this one, which ends with the job.
+            _ = WindowsFormsSynchronizationContext.AutoInstall;
             t.Start();
             Assert.True(t.Join(120000), "the importer did not return");
             if (fehler != null) throw fehler;

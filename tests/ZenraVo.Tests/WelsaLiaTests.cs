@@ -50,6 +50,8 @@ namespace ZenraVo.Tests
             GlobalData.Feldformat = new Feldformat(dal, Color.White, Color.White, Color.White);
             abteilung = Id("INSERT INTO TBL_ABTEILUNGEN (Name, Kuerzel) VALUES ('" + n + "', '" + n + "');");
             dienstart = Id("INSERT INTO MOD_DB_Dienstarten (Bezeichnung) VALUES ('" + n + "');");
+            // an active item status: the editor's list of available items reads the items of active statuses
+            Sql("INSERT INTO TBL_STATUS (Status, CodeFlag) VALUES ('" + n + "', '" + n + "')");
 
             int benutzer = Id("INSERT INTO TBL_BENUTZER (LoginAccount, Vorname, Nachname) VALUES ('" + n + "', 'Erika', 'Muster');");
             int gr = Id("INSERT INTO TBL_GRUPPEN (Name) VALUES ('" + n + "');");
@@ -59,6 +61,8 @@ namespace ZenraVo.Tests
                 recht(gr, "Function", f);
             GlobalData.CurrentUser = new Benutzer(benutzer, "Erika", "Muster", n, null, false, null, 0);
             GlobalData.SetUserRights();
+            // as on a new start, the cached departments (an earlier test may have read them) are read again
+            GlobalData.refreshAbteilungen(true);
 
             foreach (Type t in new[] { typeof(ElnoNoIvContent.Contract.IContentManager), typeof(ElnoNoIvLOG.Contract.ILogService), typeof(HuDIvRessourceManager.Contract.IResourceManager) })
                 GlobalData.ServiceContainer.RemoveService(t);
