@@ -142,7 +142,7 @@ namespace WelsaLia.Forms
                     }
 
                 }
-                if (IDs.Length > 2)
+                if (IDs.Length > 0)
                 {
 
                     // Drops the trailing comma, e.g. "12,15," becomes "12,15".
