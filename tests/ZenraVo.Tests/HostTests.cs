@@ -95,6 +95,7 @@ namespace ZenraVo.Tests
             GlobalData.ClearServiceContainer();
             List<object> lizenz = new List<object>();
             for (int i = 0; i < plugins.GetLength(0); i++) lizenz.Add(new LIC.Plugin(plugins[i, 1], "1.0"));
+            GlobalData.ClearServiceContainer();
             for (int i = 0; i < plugins.GetLength(0); i++)
                 GlobalData.Plugins.AddPlugin(Path.Combine(pluginOrdner, "ElnoNoIvCTR" + plugins[i, 0] + ".dll"), lizenz);
             GlobalData.refreshInventarStatus();

@@ -250,5 +250,69 @@ namespace ZenraVo.Tests
             }
             finally { GlobalData.PrinterNameAusgabeKK = null; }
         }
+
+        /// <summary>The main window as after a login, with the reports of bin/Reports; the store's report settings.</summary>
+        private void hauptfenster(bool pBericht)
+        {
+            sql("UPDATE TBL_ANWENDUNG SET Wert = @p0 WHERE Schluessel = 'KK_PrintBericht'", pBericht.ToString());
+            foreach (Type s in new[] { typeof(ElnoNoIvContent.Contract.IContentManager), typeof(ElnoNoIvLOG.Contract.ILogService), typeof(IResourceManager) })
+                GlobalData.ServiceContainer.RemoveService(s);
+            new Forms.Main.Main();
+            ReportTests.Berichte();
+        }
+
+        /// <summary>After the issue the receipt reaches the report viewer: the booked article, the issuer as parameter.</summary>
+        [Fact]
+        public void IssueReceipt_ReachesTheReportViewer()
+        {
+            kleiderkammer(1, 0);
+            hauptfenster(true);
+            oeffnen(form =>
+            {
+                ausgabeOderRuecknahme(form);
+                Microsoft.Reporting.WinForms.ReportViewer viewer = ReportTests.Bericht("Kleiderkammer.Kleiderkammer.Inventarzubuchungen");
+                Assert.Equal("Erika kk" + t, ReportTests.Parameter(viewer, "Ausgebender"));
+                DataRow zeile = ReportTests.Daten(viewer, "DSPersonal_Inventarzubuchungen_tbl_Inventarbuchungen").Rows[0];
+                Assert.Equal("KI" + t, zeile["Inventarnummer"]);
+                Assert.Equal("KP" + t, zeile["Personalnummer"]);
+            });
+        }
+
+        /// <summary>
+        /// Menu "Kleideranforderung drucken": the person's badge, a size and quantity for a clothing goods
+        /// group, "Drucken" hands the request to the report viewer; an unknown badge leaves nothing to print.
+        /// </summary>
+        [Fact]
+        public void ClothingRequest_OfTheScannedPerson_IsPrinted()
+        {
+            kleiderkammer(1, 0);
+            hauptfenster(false);
+            oeffnen(form =>
+            {
+                ToolStripMenuItem menue = (ToolStripMenuItem)form.GetType().GetField("kleideranforderungDruckenToolStripMenuItem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                menue.PerformClick();
+                Form anforderung = (Form)GlobalData.GetContent("frmKleideranforderung");
+                TextBox personal = (TextBox)anforderung.Controls.Find("txtPersonal", true)[0];
+                ToolStripButton drucken = (ToolStripButton)((ToolStrip)anforderung.Controls[2]).Items["tsbtnDrucken"];
+                foreach (string code in new[] { "PO" + "XX" + t, "PO" + "KP" + t })
+                {
+                    personal.Text = code;
+                    aufrufen(anforderung, "txtPersonal_KeyPress", personal, new KeyPressEventArgs('\r'));
+                    Assert.Equal(code.EndsWith("KP" + t), drucken.Enabled);
+                }
+                DataGridView liste = (DataGridView)anforderung.Controls.Find("dgvKleidung", true)[0];
+                DataRow jacke = ((DataTable)liste.DataSource).Select("Warengruppe = 'KW" + t + "'")[0];
+                jacke["Groesse"] = "52";
+                jacke["Menge"] = "2";
+                drucken.PerformClick();
+
+                Microsoft.Reporting.WinForms.ReportViewer viewer = ReportTests.Bericht("Kleiderkammer.Kleiderkammer.Kleideranforderung");
+                Assert.Equal("KP" + t, ReportTests.Parameter(viewer, "Personalnummer"));
+                Assert.Equal(new PersonalDB(GlobalData.DB.DAL).GetPersonal(person).ToString(), ReportTests.Parameter(viewer, "Name"));
+                DataRow zeile = ReportTests.Daten(viewer, "DSKleideranforderung_Kleideranforderung").Select("Warengruppe = 'KW" + t + "'")[0];
+                Assert.Equal("52", zeile["Groesse"]);
+                Assert.Equal("2", zeile["Menge"]);
+            });
+        }
     }
 }

@@ -139,6 +139,41 @@ namespace ZenraVo.Tests
             finally { widget.Dispose(); }
         }
 
+        /// <summary>A new booking type from the admin list's dialog, its "Standard" box left untouched.</summary>
+        [Fact]
+        public void NewBookingTypeIsSavedWithTheStandardBoxUntouched()
+        {
+            anmelden();
+            IPlugin plugin = laden();
+            System.Reflection.Assembly a = plugin.GetType().Assembly;
+            System.Reflection.BindingFlags intern = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            // as the admin area creates the control its Verwaltung.xml names
+            Type typ = a.GetType(plugin.verwaltungXML.SelectSingleNode("//*[@name='Buchungstypen']").Attributes["control"].Value);
+            Control liste = (Control)Activator.CreateInstance(typ);
+            typ.GetMethod("setDAL").Invoke(liste, new object[] { GlobalData.DB.DAL });
+            typ.GetMethod("set_HOST").Invoke(liste, new object[] { a.GetType("TalviTec.GlobalData").GetField("Host").GetValue(null) });
+            string name = "BT" + t;
+            bool gespeichert = false;
+            Timer antwort = new Timer { Interval = 200 };
+            antwort.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    // a message box the save shows (an error) is closed as a user would
+                    if (f.GetType().Name == "MessageBoxForm") f.Close();
+                    if (f.GetType().Name != "BuchungstypenVerwalten" || gespeichert) continue;
+                    gespeichert = true;
+                    ((HuDatenfeldDyn)f.Controls.Find("feldBezeichnung", true)[0]).Wert = name;
+                    Form dialog = f;
+                    f.BeginInvoke((Action)(() => dialog.GetType().GetMethod("btn_Speichern_Click", intern).Invoke(dialog, new object[] { null, EventArgs.Empty })));
+                }
+            };
+            antwort.Start();
+            try { typ.GetMethod("tsbtnBuchungstypNeu_Click", intern).Invoke(liste, new object[] { null, EventArgs.Empty }); }
+            finally { antwort.Dispose(); liste.Dispose(); }
+            Assert.Equal(1, id("SELECT COUNT(*) FROM MOD_BUCHUNGSARTEN WHERE Name = @p0 AND NOT IsFremdinstandsetzung", name));
+        }
+
         /// <summary>widget.xml names the widget control, and it is in the plugin.</summary>
         private static void XmlWidgets(IPlugin plugin)
         {
@@ -170,6 +205,36 @@ namespace ZenraVo.Tests
                 Assert.DoesNotContain(zu, ids);
             }
             finally { widget.Dispose(); }
+        }
+
+        /// <summary>
+        /// The report editor opened on a report, as the widget opens it in the main window; its print
+        /// hands the report, its times and its item to the report viewer with the booking number.
+        /// </summary>
+        [Fact]
+        public void ReportEditor_Print_ReachesTheReportViewer()
+        {
+            int abteilung, warengruppe;
+            int inv = inventar("D" + t, out abteilung, out warengruppe);
+            anmelden("Abteilung", abteilung, "Warengruppe", warengruppe);
+            int id = bericht(buchungsart(), inv);
+            foreach (Type s in new[] { typeof(ElnoNoIvContent.Contract.IContentManager), typeof(ElnoNoIvLOG.Contract.ILogService) })
+                GlobalData.ServiceContainer.RemoveService(s);
+            new Forms.Main.Main();
+            ReportTests.Berichte();
+            IPlugin plugin = laden();
+            IPluginHost host = new PluginServices();
+            Control details = (Control)Activator.CreateInstance(plugin.GetType().Assembly.GetType("TalviTec.Controls.ctrlDetails"));
+            foreach (object[] wert in new[] { new object[] { "DAL", GlobalData.DB.DAL }, new object[] { "ArbeitsberichtID", id }, new object[] { "InventarID", inv }, new object[] { "Host", host } })
+                details.GetType().GetProperty((string)wert[0]).SetValue(details, wert[1]);
+            host.newTab((WeifenLuo.WinFormsUI.Docking.DockContent)details, true);
+            Application.DoEvents();
+            details.GetType().GetMethod("tsbtn_Bericht_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(details, new object[] { null, EventArgs.Empty });
+
+            Microsoft.Reporting.WinForms.ReportViewer viewer = ReportTests.Bericht("Arbeitsberichte.Arbeitsberichte.Arbeitsbericht_Detail");
+            Assert.Equal(id.ToString(), ReportTests.Parameter(viewer, "BuchungsNr"));
+            Assert.Equal("D" + t, ReportTests.Daten(viewer, "NewDataSet_AB_Hauptbuchungen").Rows[0]["Inventarnummer"]);
+            Assert.Equal("D" + t, ReportTests.Daten(viewer, "NewDataSet_dt_InventarDetails").Rows[0]["Inventarnummer"]);
         }
     }
 }
