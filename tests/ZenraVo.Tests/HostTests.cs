@@ -92,7 +92,6 @@ namespace ZenraVo.Tests
 
             GlobalData.License = new LIC.LicenseKeyReader("");
             Forms.Main.Main main = new AngemeldetesMain();
-            GlobalData.ClearServiceContainer();
             List<object> lizenz = new List<object>();
             for (int i = 0; i < plugins.GetLength(0); i++) lizenz.Add(new LIC.Plugin(plugins[i, 1], "1.0"));
             GlobalData.ClearServiceContainer();
