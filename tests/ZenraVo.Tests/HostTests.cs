@@ -234,9 +234,11 @@ namespace ZenraVo.Tests
         [Fact]
         public void Closing_DisposesEveryPlugin()
         {
-            Forms.Main.Main main = anmelden(new[,] { { "ZenraZo", "ZenraZo" }, { "QuaviFen", "QuaviFen" } });
+            Forms.Main.Main main = anmelden(new[,] { { "ZenraZo", "ZenraZo" }, { "QuaviFen", "QuaviFen" }, { "LanvaFen", "LanvaFen" } });
             main.Show();
-            Assert.Equal(2, GlobalData.Plugins.AvailablePlugins.Count);
+            // the start page asks each plugin for its window (034's overview, never shown)
+            main.newIntro();
+            Assert.Equal(3, GlobalData.Plugins.AvailablePlugins.Count);
             schliessen(main);
             Assert.Equal(0, GlobalData.Plugins.AvailablePlugins.Count);
         }

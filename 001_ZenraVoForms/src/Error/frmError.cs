@@ -53,7 +53,7 @@ namespace ZenraVo.Forms.Error
 
             #region Systeminformationen ermitteln
             strSysteminfos += "data-bee-Version: " + System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString() + "\r\n";
-            strSysteminfos += "Lizenznehmer: " + GlobalData.License.CustomerName + "\r\n";
+            strSysteminfos += "Lizenznehmer: " + (GlobalData.License != null ? GlobalData.License.CustomerName : "") + "\r\n";
             strSysteminfos += "Datenbankname: " + GlobalData.ServerDBName + "\r\n";
 
             strSysteminfos += "Computername: " + System.Environment.MachineName + "\r\n";

@@ -1768,6 +1768,8 @@ namespace LanvaFen.Controls
 
         private void DisposeEventHandler()
         {
+            // The handlers and filters are made in Load: an overview never shown has none.
+            if (filterStandorte1 == null) return;
             //Change-Events
             EventsPruefungen.OnStandorteRightsChanged -= new LanvaFen.EventsPruefungen.StandorteRightsChanged(GlobalDataPruefungen_OnStandorteRightsChanged);
             EventsPruefungen.OnWarengruppenRightsChanged -= new LanvaFen.EventsPruefungen.WarengruppenRightsChanged(GlobalDataPruefungen_OnWarengruppenRightsChanged);
