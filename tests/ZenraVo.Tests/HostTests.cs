@@ -94,7 +94,9 @@ namespace ZenraVo.Tests
             Forms.Main.Main main = new AngemeldetesMain();
             List<object> lizenz = new List<object>();
             for (int i = 0; i < plugins.GetLength(0); i++) lizenz.Add(new LIC.Plugin(plugins[i, 1], "1.0"));
+            // as on a new start: no plugin of an earlier test stays loaded
             GlobalData.ClearServiceContainer();
+            GlobalData.Plugins.AvailablePlugins.Clear();
             for (int i = 0; i < plugins.GetLength(0); i++)
                 GlobalData.Plugins.AddPlugin(Path.Combine(pluginOrdner, "ElnoNoIvCTR" + plugins[i, 0] + ".dll"), lizenz);
             GlobalData.refreshInventarStatus();
