@@ -754,7 +754,7 @@ namespace ZenraVo.BLL
             standortParams.Add("@IDToSupress", System.DBNull.Value, SqlDbType.Int);
 
 
-            string checkCode = dal.getScalar(strCheckCode, standortParams);
+            string checkCode = dal.getScalarAllowNullParams(strCheckCode, standortParams);
             if (checkCode.Length > 0)
             {
                 try

@@ -145,7 +145,7 @@ namespace ZenraVo.CTR
 
         public frmDatenSelektionWarengruppe2(WarengruppeDictionary pWarengruppen, Rights pRights)
         {
-            tree = new WGTree(pRights);
+            tree = new WGTree { UserRights = pRights };
             tree.Warengruppen = pWarengruppen;
             init(tree, () => tagOf(tree.SelectedNode), tree.Filter);
         }

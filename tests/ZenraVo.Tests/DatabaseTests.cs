@@ -36,6 +36,19 @@ namespace ZenraVo.Tests
             return p;
         }
 
+        /// <summary>The wizards' code check of a new top-level location: a code taken under no parent is found.</summary>
+        [Fact]
+        public void CodeCheckFindsATakenCodeOfATopLevelLocation()
+        {
+            DB db = new DB(Connection, "SqlClient");
+            string n = "C" + DateTime.Now.Ticks % 100000;
+            int id = StandortMitTyp(db.DAL, n);
+            DataRow s = db.DAL.getDataTable("SELECT TypID, FeldID FROM TBL_STANDORTE WHERE ID = " + id, new DataAccessParameterCollection()).Rows[0];
+            var builder = new ZenraVo.BLL.StandortBuilder(db.DAL);
+            Assert.True(builder.checkCode(Convert.ToInt32(s["TypID"]), Convert.ToInt32(s["FeldID"]), n, null, null));
+            Assert.False(builder.checkCode(Convert.ToInt32(s["TypID"]), Convert.ToInt32(s["FeldID"]), n, null, id));
+        }
+
         [Fact]
         public void LoginLookupFindsOnlyActiveUsers()
         {

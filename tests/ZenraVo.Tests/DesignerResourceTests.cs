@@ -244,8 +244,8 @@ namespace ZenraVo.Tests
         }
 
         /// <summary>
-        /// A new item as the inventory overview's "new item" opens it with the department, product group and
-        /// location chosen in its filters: number and name typed, the unit picked, saved; the window turns
+        /// A new item as the inventory overview's "new item" opens it with the department and location chosen
+        /// in its filters: the product group picked, number and name typed, the unit picked, saved; the window turns
         /// into the item's details.
         /// </summary>
         [Fact]
@@ -256,9 +256,15 @@ namespace ZenraVo.Tests
             int einheit = wert("INSERT INTO TBL_INVENTAR_MENGENEINHEITEN (Bezeichnung) VALUES (@p0); SELECT IDENT_CURRENT('TBL_INVENTAR_MENGENEINHEITEN')", n);
             mitMain(main =>
             {
-                GlobalData.createContent_InventarNeu(GlobalData.Abteilungen[abteilung], GlobalData.Warengruppen[warengruppe], null, GlobalData.Standorte[standort]);
+                GlobalData.createContent_InventarNeu(GlobalData.Abteilungen[abteilung], null, null, GlobalData.Standorte[standort]);
                 Forms.Details.Details details = main.dockPanelMain.Contents.OfType<Forms.Details.Details>().Single();
                 Forms.Details.Controls.InventarStammdaten neu = finde<Forms.Details.Controls.InventarStammdaten>(details);
+                // the product group picked in its tree
+                ImDialog.Beantworten<frmDatenSelektionWarengruppe2>(finde<Button>(neu.HuDatenfeldWarengruppe, "btnSelect").PerformClick, dialog =>
+                {
+                    Maus.Klicken(finde<WGTree>(dialog), warengruppe.ToString());
+                    dialog.AcceptButton.PerformClick();
+                });
                 tippen(neu.HuDatenfeldInventarnummer, n);
                 tippen(neu.HuDatenfeldBezeichnung, "Leiter");
                 auswaehlen(neu.HuDatenfeldMengeneinheit, n);
@@ -376,6 +382,8 @@ namespace ZenraVo.Tests
             anmelden("ZenraVo.BLL.Standort", "open", standort, "ZenraVo.BLL.Nutzungsart", "open", nutzungsart);
             GlobalData.refreshNutzungsarten(true);
             BLL.Objekt objekt = new ObjektDB(GlobalData.DB.DAL).AddObjekt(GlobalData.Standorte[standort], "Halle " + n, n, true, nutzungsart, 0, GlobalData.Standorte, GlobalData.CurrentUser.ID);
+            // an open Brandschau: no definition, not yet carried out
+            wert("INSERT INTO TBL_BRANDSCHAU (ObjektID, Datum, Anlass, Ergebnis) VALUES (@p0, GETDATE(), 'Anlass', 0); SELECT 0", objekt.ID);
             mitMain(main =>
             {
                 try
@@ -395,7 +403,7 @@ namespace ZenraVo.Tests
                     TabControl seiten = finde<TabControl>(details);
                     seiten.SelectedTab = seiten.TabPages.Cast<TabPage>().Single(p => p.Text == "Brandschau");
                     bild(main, "Objektdetails_Brandschau");
-                    Assert.NotNull(finde<Forms.Objekt.Controls.ObjektBrandschau>(seiten.SelectedTab));
+                    Assert.Equal(1, finde<Infralution.Controls.VirtualTree.VirtualTree>(finde<Forms.Objekt.Controls.ObjektBrandschau>(seiten.SelectedTab)).RootRow.NumChildren);
                     ToolStripComboBox arten = (ToolStripComboBox)eintrag(finde<Forms.Objekt.Controls.Gefahrstoffe.Gefahrstoffe>(details), "toolStripComboBox1");
                     Assert.Equal(3, arten.Items.Count);
                 }

@@ -65,6 +65,8 @@ namespace ZenraVo.Tests
             {
                 GlobalData.RefreshGlobalDBSettings();
                 Assert.Equal(server, GlobalData.ReportServername);
+                // the language table, which saving a location definition reads
+                Assert.Equal(wert("SELECT ID FROM TBL_SPRACHEN WHERE Name = 'Deutsch'"), GlobalData.DB.getSprachID("Deutsch"));
             }
             finally
             {

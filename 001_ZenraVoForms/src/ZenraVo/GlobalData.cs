@@ -1311,6 +1311,8 @@ namespace ZenraVo
             // The preload runs first so that every initField call below is served from one query
             // instead of one query per key.
             preloadAnwendungsdata();
+            // the languages that names are stored under (DB.getSprachID: the location definitions' names)
+            ZenraVo.BLL.Global.dtSprachen = DB.DAL.getDataTable("SELECT ID, Name FROM TBL_SPRACHEN", new DataAccessParameterCollection());
 
             // Each setting below overwrites its static default only when the stored value is
             // non-empty; otherwise the previous value is kept.

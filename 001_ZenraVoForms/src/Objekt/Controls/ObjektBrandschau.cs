@@ -311,11 +311,11 @@ namespace ZenraVo.Forms.Objekt.Controls
 
             dr[this.dsSource.TBL_BRANDSCHAU.IDColumn] = pID;
             dr[this.dsSource.TBL_BRANDSCHAU.ObjektIDColumn] = pObjektID;
-            dr[this.dsSource.TBL_BRANDSCHAU.BrandschauDefinitionIDColumn] = pBrandschauDefinitionID;
+            dr[this.dsSource.TBL_BRANDSCHAU.BrandschauDefinitionIDColumn] = (object)pBrandschauDefinitionID ?? DBNull.Value;
             dr[this.dsSource.TBL_BRANDSCHAU.AnlassColumn] = pAnlass;
             dr[this.dsSource.TBL_BRANDSCHAU.DatumColumn] = pDatum;
             dr[this.dsSource.TBL_BRANDSCHAU.BenutzerColumn] = pDurchgefuehrtVon;
-            dr[this.dsSource.TBL_BRANDSCHAU.AbgeschlossenAmColumn] = pDurchgefuehrtAm;
+            dr[this.dsSource.TBL_BRANDSCHAU.AbgeschlossenAmColumn] = (object)pDurchgefuehrtAm ?? DBNull.Value;
             dr[this.dsSource.TBL_BRANDSCHAU.BrandschaunummerColumn] = pBrandschaunummer;
             dr["Typ"] = pTyp;
             dr[this.dsSource.TBL_BRANDSCHAU.FKColumn] = pFK;
@@ -339,7 +339,7 @@ namespace ZenraVo.Forms.Objekt.Controls
                 }
             }
 
-            dr[this.dsSource.TBL_BRANDSCHAU.ErgebnisColumn] = pErgebnis;
+            dr[this.dsSource.TBL_BRANDSCHAU.ErgebnisColumn] = (object)pErgebnis ?? DBNull.Value;
             this.dsSource.TBL_BRANDSCHAU.Rows.Add(dr);
         }
 
