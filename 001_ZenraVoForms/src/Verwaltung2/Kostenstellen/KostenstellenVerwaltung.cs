@@ -188,6 +188,8 @@ namespace ZenraVo.Forms.Verwaltung2.Kostenstellen
         {
             KostenstelleVerwalten pForm = new KostenstelleVerwalten(KostenstelleVerwalten.Status.Neu, null);
             pForm.ShowDialog();
+            // the new cost centre is added to GlobalData.Kostenstellen, which raises Added, not Changed
+            filterKostenstelle(tstxtSuchen.Text);
         }
 
         private void KostenstelleÄndernToolStripMenuItem_Click(object sender, EventArgs e)
