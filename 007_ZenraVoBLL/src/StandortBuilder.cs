@@ -590,6 +590,7 @@ namespace ZenraVo.BLL
             dal.sendStatement(strRemoveAusgemusterteInventarTempSql, standortParams);
 
             strRemoveAusgemusterteInventarTempSql = "SELECT COUNT (INVENTARID) FROM TBL_INVENTAR_STANDORTE WHERE STANDORTID = @STANDORTID";
+            standortParams.Add("@STANDORTID", standortID, SqlDbType.Int);
 
             String countOnStandort = dal.getScalar(strRemoveAusgemusterteInventarTempSql, standortParams);
             // An empty scalar result is treated as "no inventory".

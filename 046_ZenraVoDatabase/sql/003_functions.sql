@@ -52,3 +52,8 @@ create function hudiv_fnGetInventarPruefungen() returns table (ID int, Inventarn
   PruefDatum timestamp, PruefErgebnis int, Pruefer citext, naechsterPrueftermin timestamp) stable language sql as $$
 select i.ID, i.Inventarnummer, i.Bezeichnung, p.ID, d.Beschreibung, p.Datum, p.Status, fnGetBenutzerName(p.BenutzerID), p.naechsterPrueftermin
 from TBL_INVENTAR i join TBL_PRUEFUNGEN p on p.InventarID = i.ID left join TBL_PRUEFDEFINITIONEN d on d.ID = p.PruefdefinitionenID $$;
+-- 014's data set "Prüfungsdetails": the next due date of an item's inspection definition (the one its latest inspection
+-- set), and the date to sort by: a date set for the item (TBL_INVENTAR_PRUEFTERMIN) before that one, as 035 takes it.
+create function fn_GetPrueftermin(pInventarID int, pPruefdefinitionID int) returns timestamp stable language sql as $$
+select naechsterPrueftermin from TBL_PRUEFUNGEN where InventarID = $1 and PruefdefinitionenID = $2 order by Datum desc, ID desc limit 1 $$;
+create function fn_GetPruefterminSortable(pPrueftermin timestamp, pGesetzt timestamp) returns timestamp immutable language sql as $$ select coalesce($2, $1) $$;

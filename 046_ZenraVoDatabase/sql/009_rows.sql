@@ -15,3 +15,5 @@ insert into TBL_STATUS (Status, CodeFlag, Aktiv) values ('EINSATZBEREIT', 'EINSA
   ('GELOESCHT', 'GELOESCHT', false);
 -- the general product groups of App-Warengruppen (AppWarengruppen reads the row, its save keeps it)
 insert into TBL_ANWENDUNG (Schluessel, Wert) values ('APP_WGIDS', '');
+-- the group the admin window grants each new plugin area to (Verwaltung.SavePluginControlAsFunctionRight)
+insert into TBL_GRUPPEN (Name) values ('Administratoren');

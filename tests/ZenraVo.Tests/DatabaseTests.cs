@@ -49,6 +49,23 @@ namespace ZenraVo.Tests
             Assert.False(builder.checkCode(Convert.ToInt32(s["TypID"]), Convert.ToInt32(s["FeldID"]), n, null, id));
         }
 
+        /// <summary>Editing a location: one that holds an item is in use, so its code stays as it is.</summary>
+        [Fact]
+        public void LocationWithAnItemIsInUse()
+        {
+            DB db = new DB(Connection, "SqlClient");
+            string n = "U" + DateTime.Now.Ticks % 100000;
+            int id = StandortMitTyp(db.DAL, n);
+            var builder = new ZenraVo.BLL.StandortBuilder(db.DAL);
+            var standort = new ZenraVo.BLL.Standort(id, n, n, null, null, null, null, true, false, null);
+            Assert.False(builder.checkOnInventory(standort));
+            var p = new DataAccessParameterCollection();
+            p.Add("@N", n, SqlDbType.VarChar);
+            p.Add("@S", id, SqlDbType.Int);
+            db.DAL.sendStatement("INSERT INTO TBL_INVENTAR (Inventarnummer, Bezeichnung) VALUES (@N, @N); INSERT INTO TBL_INVENTAR_STANDORTE (InventarID, StandortID, Menge) VALUES (IDENT_CURRENT('TBL_INVENTAR'), @S, 1)", p);
+            Assert.True(builder.checkOnInventory(standort));
+        }
+
         [Fact]
         public void LoginLookupFindsOnlyActiveUsers()
         {

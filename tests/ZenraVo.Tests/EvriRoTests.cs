@@ -109,6 +109,24 @@ namespace ZenraVo.Tests
             finally { form.Close(); }
         }
 
+        /// <summary>The overview's lists "Lehrgänge / Qualifikationen" and "Altersstruktur" close their wait window.</summary>
+        [Fact]
+        public void Listen_schliessen_ihr_Wartefenster()
+        {
+            IPlugin plugin = Plugin();
+            Form form = plugin.Form;
+            form.Show();
+            try
+            {
+                foreach (string liste in new[] { "listeLehrgängeQualifikationenToolStripMenuItem", "listeAltersstrukturToolStripMenuItem" })
+                {
+                    ((ToolStripMenuItem)Privat(form, liste)).PerformClick();
+                    Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is frmWait && f.Visible);
+                }
+            }
+            finally { form.Close(); }
+        }
+
         [Fact]
         public void Neues_Personal_speichern_und_aendern()
         {

@@ -148,11 +148,12 @@ namespace ZenraVo.Tests
         [Fact]
         public void Verwaltung_MenuOpensTheTree_EachNodeOpensItsControl()
         {
-            // the site knows the right of the plugin's admin area, which the user's group holds
-            if (wert("SELECT COUNT(*) FROM TBL_FUNKTIONALITAETEN WHERE CodeKey = 'QuaviFen.vBarcodes'") == 0)
-                wert("INSERT INTO TBL_FUNKTIONALITAETEN (CodeKey, Name) VALUES ('QuaviFen.vBarcodes', 'Barcodes'); SELECT 0");
-            Forms.Main.Main main = anmelden(new[,] { { "QuaviFen", "QuaviFen" } },
-                "Plugin:QuaviFen", "Plugin:ElnoNoIvObjekte", "Function:QuaviFen.vBarcodes");
+            // as on a fresh database the plugin's admin area is not registered: the admin window
+            // registers it and grants it to the group 'Administratoren' of the start rows
+            Forms.Main.Main main = anmelden(new[,] { { "QuaviFen", "QuaviFen" } }, "Plugin:QuaviFen", "Plugin:ElnoNoIvObjekte");
+            wert("DELETE FROM TBL_GRUPPEN_BERECHTIGUNGEN WHERE BerechtigungsID IN (SELECT ID FROM TBL_BERECHTIGUNGEN WHERE ObjektID = 'QuaviFen.vBarcodes'); "
+                + "DELETE FROM TBL_BERECHTIGUNGEN WHERE ObjektID = 'QuaviFen.vBarcodes'; DELETE FROM TBL_FUNKTIONALITAETEN WHERE CodeKey = 'QuaviFen.vBarcodes'; SELECT 0");
+            wert("INSERT INTO TBL_BENUTZER_GRUPPEN (BenutzerID, GruppenID) VALUES (@p0, (SELECT ID FROM TBL_GRUPPEN WHERE Name = 'Administratoren')); SELECT 0", GlobalData.CurrentUser.ID);
             try
             {
                 main.Show();

@@ -170,6 +170,43 @@ namespace ZenraVo.Tests
             Assert.Equal("Erika Muster", pruefungen.Rows[0]["Pruefer"]);
         }
 
+        /// <summary>
+        /// The data set type "Prüfungsdetails" as the data set dialog runs its tables: the
+        /// inspection's parameter read from each statement, the master data with the next due date
+        /// (a date set for the item comes before the one the inspection set), the step values.
+        /// </summary>
+        [Fact]
+        public void DatasetPruefungsdetails_RunsBothTablesForAnInspection()
+        {
+            IPlugin plugin = anmelden();
+            int inventar = neu("INSERT INTO TBL_INVENTAR (Inventarnummer, Bezeichnung) VALUES (@p0, 'Leiter')", "SELECT ID FROM TBL_INVENTAR WHERE Inventarnummer = @p0", Kennung + "P");
+            int definition = neu("INSERT INTO TBL_PRUEFDEFINITIONEN (Beschreibung) VALUES (@p0)", "SELECT ID FROM TBL_PRUEFDEFINITIONEN WHERE Beschreibung = @p0", Kennung + "P");
+            int pruefung = neu("INSERT INTO TBL_PRUEFUNGEN (InventarID, PruefdefinitionenID, BenutzerID, Status, naechsterPrueftermin) VALUES (@p0, @p1, @p2, 1, '2027-03-01')",
+                "SELECT ID FROM TBL_PRUEFUNGEN WHERE InventarID = @p0", inventar, definition, GlobalData.CurrentUser.ID);
+            neu("INSERT INTO TBL_INVENTAR_PRUEFTERMIN (InventarID, PruefdefinitionID, Datum) VALUES (@p0, @p1, '2027-02-01')", "SELECT @p0", inventar, definition);
+            int feld = neu("INSERT INTO TBL_FELDDEFINITIONEN (Name, Bezeichnung) VALUES (@p0, @p0)", "SELECT ID FROM TBL_FELDDEFINITIONEN WHERE Name = @p0", Kennung + "P");
+            int schritt = neu("INSERT INTO TBL_PRUEFSCHRITTE (Name, FeldDefinitionenID) VALUES (@p0, @p1)", "SELECT ID FROM TBL_PRUEFSCHRITTE WHERE Name = @p0", Kennung + "P", feld);
+            neu("INSERT INTO TBL_PRUEFDEFINITIONEN_SCHRITTE (PruefDefinitionenID, SchrittID, Reihenfolge) VALUES (@p0, @p1, 1)", "SELECT @p0", definition, schritt);
+            neu("INSERT INTO TBL_PRUEFWERTE (PruefungsID, SchrittID, Wert, BenutzerID) VALUES (@p0, @p1, '12', @p2)", "SELECT @p0", pruefung, schritt, GlobalData.CurrentUser.ID);
+
+            System.Reflection.Assembly a = plugin.GetType().Assembly;
+            DataTable tabellen = (DataTable)a.GetType("NorveLix.Datasets.Datasets").GetMethod("GetPruefungData").Invoke(null, null);
+            Type dialog = a.GetType("NorveLix.Controls.DatasetNeuBearbeiten");
+            object leer = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(dialog);
+            Dictionary<string, DataTable> ergebnis = new Dictionary<string, DataTable>();
+            foreach (DataRow tabelle in tabellen.Rows)
+            {
+                object[] sql = { tabelle["Wert"].ToString() };
+                var namen = (Dictionary<string, SqlDbType>)dialog.GetMethod("GetStatementWithParameter", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(leer, sql);
+                Assert.Equal(new[] { "PRUEFUNGID" }, namen.Keys);
+                DataAccessParameterCollection p = new DataAccessParameterCollection();
+                p.Add("@PRUEFUNGID", pruefung, SqlDbType.Int);
+                ergebnis[tabelle["Name"].ToString()] = dal.getDataTable((string)sql[0], p);
+            }
+            Assert.Equal(new DateTime(2027, 2, 1), ergebnis["PrüfungStammdaten"].Rows[0]["naechsterPruefTermin"]);
+            Assert.Equal("12", ergebnis["PrüfungWerte"].Rows[0]["Wert"]);
+        }
+
         [Fact]
         public void Admin_ListsTheStatementsAndTheReportsOfAType()
         {

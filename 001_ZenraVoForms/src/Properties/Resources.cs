@@ -9,7 +9,17 @@ namespace ZenraVo.Properties
     /// </summary>
     internal class Resources
     {
-        private static Bitmap Blank() { return new Bitmap(16, 16); }
+        private static Bitmap Blank()
+        {
+            // a visible placeholder for the missing art: a light square with a thin border
+            Bitmap bild = new Bitmap(16, 16);
+            using (Graphics g = Graphics.FromImage(bild))
+            {
+                g.Clear(Color.WhiteSmoke);
+                g.DrawRectangle(Pens.Gray, 0, 0, bild.Width - 1, bild.Height - 1);
+            }
+            return bild;
+        }
         private static Icon BlankIcon() { return Icon.FromHandle(Blank().GetHicon()); }
 
         internal static Bitmap add { get { return Blank(); } }
@@ -20,7 +30,7 @@ namespace ZenraVo.Properties
         internal static Bitmap attributzuweisung_aufheben { get { return Blank(); } }
         internal static Bitmap attributzuweisung_neu { get { return Blank(); } }
         internal static Bitmap b2_business_w_w { get { return Blank(); } }
-        internal static Bitmap Background_NoHiveShadow { get { return Blank(); } }
+        internal static Bitmap Background_NoHiveShadow { get { return new Bitmap(16, 16); } } // a background: stays transparent
         internal static Bitmap barcode { get { return Blank(); } }
         internal static Bitmap beladung_umbuchen { get { return Blank(); } }
         internal static Bitmap berechtigungen { get { return Blank(); } }
@@ -84,7 +94,7 @@ namespace ZenraVo.Properties
         internal static string help_EinsatzrelevanteDokumente { get { return null; } }
         internal static string help_EinsatzrelevanteFelder { get { return null; } }
         internal static string help_EinsatzrelevanteGefahrstoffe { get { return null; } }
-        internal static Bitmap HiveSchattenEinzeln { get { return Blank(); } }
+        internal static Bitmap HiveSchattenEinzeln { get { return new Bitmap(16, 16); } } // a background: stays transparent
         internal static Icon inventar { get { return BlankIcon(); } }
         internal static Bitmap Kasten { get { return Blank(); } }
         internal static Bitmap kontaktfeld { get { return Blank(); } }

@@ -480,6 +480,8 @@ namespace ZenraVo.Forms.Verwaltung2
                     strSQL = "Insert into TBL_GRUPPEN_BERECHTIGUNGEN (GruppenID,BerechtigungsID) VALUES ((SELECT ID FROM TBL_GRUPPEN WHERE Name = 'Administratoren'), (SELECT ID FROM TBL_BERECHTIGUNGEN WHERE RechteTypID = (SELECT ID FROM TBL_RECHTETYPEN WHERE CodeKey = 'Function') and RechteID = (SELECT ID FROM TBL_RECHTE WHERE CodeKey = 'open') and ObjektID = @ObjektID))";
                     dacParams.Add("ObjektID", strKontenKey, SqlDbType.VarChar);
                     GlobalData.DB.DAL.getScalar(strSQL, dacParams);
+                    // the grant counts at once: the rights check of this opening reads it
+                    GlobalData.UserRights.refreshRights();
                 }
             }
         }

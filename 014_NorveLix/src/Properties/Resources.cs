@@ -8,7 +8,17 @@ namespace NorveLix.Properties
     /// </summary>
     internal class Resources
     {
-        static Bitmap Blank() { return new Bitmap(16, 16); }
+        static Bitmap Blank()
+        {
+            // a visible placeholder for the missing art: a light square with a thin border
+            Bitmap bild = new Bitmap(16, 16);
+            using (Graphics g = Graphics.FromImage(bild))
+            {
+                g.Clear(Color.WhiteSmoke);
+                g.DrawRectangle(Pens.Gray, 0, 0, bild.Width - 1, bild.Height - 1);
+            }
+            return bild;
+        }
 
         internal static Icon reports { get { return Icon.FromHandle(Blank().GetHicon()); } }
         internal static Bitmap reports_03 { get { return Blank(); } }

@@ -9,7 +9,17 @@ namespace WeltaZo.Properties
     /// </summary>
     internal class Resources
     {
-        private static Bitmap Blank() { return new Bitmap(16, 16); }
+        private static Bitmap Blank()
+        {
+            // a visible placeholder for the missing art: a light square with a thin border
+            Bitmap bild = new Bitmap(16, 16);
+            using (Graphics g = Graphics.FromImage(bild))
+            {
+                g.Clear(Color.WhiteSmoke);
+                g.DrawRectangle(Pens.Gray, 0, 0, bild.Width - 1, bild.Height - 1);
+            }
+            return bild;
+        }
 
         internal static Bitmap add { get { return Blank(); } }
         internal static Bitmap edit { get { return Blank(); } }

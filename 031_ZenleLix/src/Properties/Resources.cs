@@ -9,6 +9,18 @@ namespace ZenleLix.Properties
     /// </summary>
     internal class Resources
     {
-        internal static Bitmap table { get { return new Bitmap(16, 16); } }
+        private static Bitmap Blank()
+        {
+            // a visible placeholder for the missing art: a light square with a thin border
+            Bitmap bild = new Bitmap(16, 16);
+            using (Graphics g = Graphics.FromImage(bild))
+            {
+                g.Clear(Color.WhiteSmoke);
+                g.DrawRectangle(Pens.Gray, 0, 0, bild.Width - 1, bild.Height - 1);
+            }
+            return bild;
+        }
+
+        internal static Bitmap table { get { return Blank(); } }
     }
 }

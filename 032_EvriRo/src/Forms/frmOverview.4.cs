@@ -18,7 +18,7 @@ namespace EvriRo.Forms
     {
         private void listeLehrgängeQualifikationenToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ZenraVo.CTR.frmWait frmWait = new ZenraVo.CTR.frmWait();
+            ZenraVo.CTR.frmWait frmWait = GlobalData.frmWait;
             frmWait.Show();
             frmWait.setMessage("Hole Daten...");
             Application.DoEvents();
@@ -177,7 +177,7 @@ namespace EvriRo.Forms
         private void listeAltersstrukturToolStripMenuItem_Click(object sender, EventArgs e)
         {
             ZenraVo.DAL.DataAccessParameterCollection dap = new ZenraVo.DAL.DataAccessParameterCollection();
-            ZenraVo.CTR.frmWait frmWait = new ZenraVo.CTR.frmWait();
+            ZenraVo.CTR.frmWait frmWait = GlobalData.frmWait;
             frmWait.Show();
             frmWait.setMessage("Hole Daten...");
             Application.DoEvents();

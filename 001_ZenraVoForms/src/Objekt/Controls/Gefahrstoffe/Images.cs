@@ -9,7 +9,17 @@ namespace ZenraVo.Forms.Objekt.Controls.Gefahrstoffe
     /// </summary>
     internal class Images
     {
-        private static Bitmap Blank() { return new Bitmap(200, 200); }
+        private static Bitmap Blank()
+        {
+            // a visible placeholder for the missing art: a light square with a thin border
+            Bitmap bild = new Bitmap(200, 200);
+            using (Graphics g = Graphics.FromImage(bild))
+            {
+                g.Clear(Color.WhiteSmoke);
+                g.DrawRectangle(Pens.Gray, 0, 0, bild.Width - 1, bild.Height - 1);
+            }
+            return bild;
+        }
 
         internal static Bitmap Acid { get { return Blank(); } }
         internal static Bitmap Bio { get { return Blank(); } }
