@@ -161,6 +161,39 @@ namespace ZenraVo.Tests
         }
 
         [Fact]
+        public void ClickOnACalendarDayListsItsCourses()
+        {
+            IPlugin p = plugin();
+            // two one-day courses in the calendar's second month
+            DateTime tag = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1).AddMonths(1).AddDays(2);
+            string[] ids = new string[2];
+            for (int i = 0; i < 2; i++)
+                ids[i] = Id("INSERT INTO MOD_LV_Lehrgaenge (LehrgangstypID, LehrgangsleiterID, Start, Ende, ErstelltVon) VALUES ("
+                    + typ + ", " + leiter + ", '" + tag.AddDays(7 * i).ToString("yyyy-MM-dd") + "', '" + tag.AddDays(7 * i).ToString("yyyy-MM-dd") + "', " + benutzer + ");").ToString();
+            using (Form o = p.Form)
+            {
+                o.Show();
+                object overview = feld(o, "ctrlOverview1");
+                klick(o, "tsmiKalenderansicht_Click");
+                overview.GetType().GetMethod("loadData").Invoke(overview, null);
+                Control kalender = (Control)feld(overview, "ctrKalender");
+                Point punkt = Point.Empty;
+                for (int y = 0; y < kalender.Height && punkt.IsEmpty; y += 4)
+                    for (int x = 0; x < kalender.Width && punkt.IsEmpty; x += 4)
+                    {
+                        MonthCalendar.HitTestInfo h = (MonthCalendar.HitTestInfo)kalender.GetType().GetMethod("HitTest", new[] { typeof(Point) }).Invoke(kalender, new object[] { new Point(x, y) });
+                        if (h.HitArea == MonthCalendar.HitArea.Date && h.Time.Date == tag) punkt = new Point(x, y);
+                    }
+                typeof(Control).GetMethod("OnMouseDown", Privat).Invoke(kalender, new object[] { new MouseEventArgs(MouseButtons.Left, 1, punkt.X, punkt.Y, 0) });
+                List<string> gelistet = new List<string>();
+                foreach (ListViewItem i in ((ListView)feld(overview, "lvKalenderLehrgaenge")).Items)
+                    gelistet.Add((string)i.Tag);
+                Assert.Contains(ids[0], gelistet);
+                Assert.DoesNotContain(ids[1], gelistet);
+            }
+        }
+
+        [Fact]
         public void EditorWritesACourseAndClosingCopiesTheResults()
         {
             IPlugin p = plugin();
