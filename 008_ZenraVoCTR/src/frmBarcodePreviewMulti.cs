@@ -98,7 +98,10 @@ namespace ZenraVo.CTR
             double x = 0.0;
             double y = 0.0;
 
-            e.Graphics.DrawImage(this.pbBarcode.Image, Convert.ToInt32(x), Convert.ToInt32(y));
+            // At the bitmap's size in hundredths of an inch (the page's unit), as .NET draws it; Mono
+            // draws an image given no size pixel for pixel.
+            Image image = this.pbBarcode.Image;
+            e.Graphics.DrawImage(image, Convert.ToInt32(x), Convert.ToInt32(y), image.Width * 100f / image.HorizontalResolution, image.Height * 100f / image.VerticalResolution);
         }
 
         /// <summary>

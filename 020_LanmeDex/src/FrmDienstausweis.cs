@@ -637,7 +637,8 @@ namespace LanmeDex
         /// This redraws from the current control state instead of reusing the preview bitmap, so
         /// the output matches the inputs at print time. PrintPreviewDialog calls this handler to
         /// render its preview and again when printing from it. It produces one page, drawn at the
-        /// origin, since all margins are zero.
+        /// origin, since all margins are zero, at the bitmap's size in hundredths of an inch (the
+        /// page's unit), as .NET draws it; Mono draws an image given no size pixel for pixel.
         /// </summary>
         private void pdocument_PrintPage(object sender, PrintPageEventArgs e)
         {
@@ -652,7 +653,7 @@ namespace LanmeDex
                     bezeichnung = ((Firma)this.cbZugehoerigkeit.SelectedItem).Bezeichnung;
                 }
                 Bitmap image = this.grafik.redrawPapierBack(ref this.personal, "" + this.lblRegNrPraefix.Text + this.txtRegNrDA.Text, this.dateTimePicker1.Value.ToShortDateString(), this.ctrVermerke.VermerkeAusgewaehlt, bezeichnung, this.orsteil, false);
-                e.Graphics.DrawImage(image, num, num2);
+                e.Graphics.DrawImage(image, num, num2, image.Width * 100f / image.HorizontalResolution, image.Height * 100f / image.VerticalResolution);
             }
             else
             {
@@ -670,7 +671,7 @@ namespace LanmeDex
                     }
                 }
                 Bitmap bitmap2 = this.grafik.redrawPapierFront(ref this.personal, aussteller, this.nation, this.wohnort, this.plz, blGueltigkeitsdauerZweiJahre, false);
-                e.Graphics.DrawImage(bitmap2, num, num2);
+                e.Graphics.DrawImage(bitmap2, num, num2, bitmap2.Width * 100f / bitmap2.HorizontalResolution, bitmap2.Height * 100f / bitmap2.VerticalResolution);
             }
         }
 

@@ -251,6 +251,38 @@ namespace ZenraVo.Tests
             finally { GlobalData.PrinterNameAusgabeKK = null; }
         }
 
+        /// <summary>
+        /// An issue with label printing on (the setting KK_PrintBarcodes): the article's label comes out on
+        /// the issue printer at its own size, its 300 DPI bitmap at 300 pixels an inch on the page.
+        /// </summary>
+        [Fact]
+        public void ArticleIssued_PrintsItsLabelAtItsSize()
+        {
+            kleiderkammer(1, 0);
+            GlobalData.PrinterNameAusgabeKK = PdfDrucker.Name;
+            try
+            {
+                oeffnen(form =>
+                {
+                    FieldInfo drucken = form.GetType().Assembly.GetType("RaldaTor.Global").GetField("BarcodeDrucken");
+                    drucken.SetValue(null, true);
+                    try
+                    {
+                        string[] seiten = PdfDrucker.Drucken(() => ausgabeOderRuecknahme(form));
+                        // pdfimages (poppler-utils, with CUPS) lists the pages' images: their pixels, and their pixels per inch on the page
+                        Assert.Contains("531 236 300 300", seiten.SelectMany(seite =>
+                        {
+                            System.Diagnostics.Process bilder = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdfimages", "-list \"" + seite + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
+                            return bilder.StandardOutput.ReadToEnd().Split('\n').Skip(2).Select(z => z.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
+                                .Where(z => z.Length > 13).Select(z => string.Join(" ", z[3], z[4], z[12], z[13]));
+                        }));
+                    }
+                    finally { drucken.SetValue(null, false); }
+                });
+            }
+            finally { GlobalData.PrinterNameAusgabeKK = null; }
+        }
+
         /// <summary>The main window as after a login, with the reports of bin/Reports; the store's report settings.</summary>
         private void hauptfenster(bool pBericht)
         {

@@ -575,8 +575,11 @@ namespace QuaviFen.Verwaltung
 			{
 				IBarcode barcode = (IBarcode)lvBarcodeTemplates.SelectedItems[0].Tag;
 				
-				// Prints the currently selected template, rendered again at the page origin.
-				e.Graphics.DrawImage(_barcodeBuilder.GetBarcodeImage(barcode), 0, 0);
+				// Prints the currently selected template, rendered again at the page origin, at the
+				// bitmap's size in hundredths of an inch (the page's unit), as .NET draws it; Mono draws
+				// an image given no size pixel for pixel.
+				Image image = _barcodeBuilder.GetBarcodeImage(barcode);
+				e.Graphics.DrawImage(image, 0, 0, image.Width * 100f / image.HorizontalResolution, image.Height * 100f / image.VerticalResolution);
 			}
 		}
 		

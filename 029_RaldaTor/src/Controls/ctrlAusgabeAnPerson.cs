@@ -258,11 +258,12 @@ namespace RaldaTor.Controls
 
 		/// <summary>
 		/// Draws the last built barcode image at the page origin. imageBarcode must therefore be
-		/// set before document.Print is called.
+		/// set before document.Print is called. It is drawn at its size in hundredths of an inch (the
+		/// page's unit), as .NET draws it; Mono draws an image given no size pixel for pixel.
 		/// </summary>
 		private void document_PrintPage(object sender,PrintPageEventArgs e)
 		{
-			e.Graphics.DrawImage(imageBarcode,0,0);
+			e.Graphics.DrawImage(imageBarcode,0,0,imageBarcode.Width * 100f / imageBarcode.HorizontalResolution,imageBarcode.Height * 100f / imageBarcode.VerticalResolution);
 		}
 
         #endregion

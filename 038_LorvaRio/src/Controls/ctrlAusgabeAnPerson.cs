@@ -112,8 +112,9 @@ namespace LorvaRio.Controls
 		private void document_PrintPage(object sender, PrintPageEventArgs e)
 		{
 			// Draws whatever imageBarcode holds, so it must be set before each call to
-			// document.Print.
-			e.Graphics.DrawImage(imageBarcode,0,0);
+			// document.Print. It is drawn at its size in hundredths of an inch (the page's unit), as
+			// .NET draws it; Mono draws an image given no size pixel for pixel.
+			e.Graphics.DrawImage(imageBarcode,0,0,imageBarcode.Width * 100f / imageBarcode.HorizontalResolution,imageBarcode.Height * 100f / imageBarcode.VerticalResolution);
 		}
 		private void ctrlAusgabeAnPerson_Load(object sender, System.EventArgs e)
 		{
