@@ -495,6 +495,9 @@ namespace ZenraVo.CTR
             this.btnSelect.Click += new EventHandler(this.btnSelect_Click);
 
             this.SuspendLayout();
+            // Das Feld setzt seine Teile in festen Pixeln (drawControl); skaliert die Form sie mit ihrer
+            // Schrift (Mono), lägen Auswahl- und Löschknopf außerhalb des Feldes.
+            this.AutoScaleMode = AutoScaleMode.None;
             this.BackColor = Color.WhiteSmoke;
             this.Controls.AddRange(new Control[] { btnCancel, lblHideDate, dtpData, cbData, btnSelect, pbChanged, pbError, pbWarning, pbNoRights, txtData, lblBezeichnung });
             this.Name = "HuDatenfeldDyn";
@@ -586,24 +589,36 @@ namespace ZenraVo.CTR
         }
 
         /// <summary>
-        /// Bindet den Eintrag der Auswahlbox mit der ID an das Feld: der Wert ist dessen VALUE-Spalte.
-        /// Ohne ID oder ohne passenden Eintrag wird das Feld geleert.
+        /// Bindet die ID an das Feld; der Wert ist die VALUE-Spalte ihres Eintrags der Auswahlbox. Die ID
+        /// wird in der ID-Spalte der Auswahlbox gesucht, sonst in deren Spalte "ID" (ist die ID-Spalte
+        /// z.B. die Inventarnummer, bindet der Aufrufer die ID des Inventars). Ohne passenden Eintrag
+        /// bleibt die ID gebunden und der Wert leer; ohne ID wird das Feld geleert.
         /// </summary>
         public void bindControlByID(object pid)
         {
             object value = null;
-            if (pid != null && pid != DBNull.Value)
+            if (pid == DBNull.Value)
+                pid = null;
+            if (pid != null)
             {
                 DataTable tbl = getAuswahlboxDaten();
                 if (tbl != null)
-                    foreach (DataRow row in tbl.Rows)
-                        if (row[_auswahlboxSQLSpalteID].ToString().Equals(pid.ToString()))
-                        {
-                            value = row[_auswahlboxSQLSpalteVALUE];
-                            break;
-                        }
+                    value = wertZurID(tbl, _auswahlboxSQLSpalteID, pid) ?? wertZurID(tbl, "ID", pid);
             }
-            bindControl(value == null ? null : pid, value);
+            bindControl(pid, value);
+        }
+
+        /// <summary>
+        /// Die VALUE-Spalte der ersten Zeile, deren Spalte pspalte die ID enthält; null, wenn es keine gibt.
+        /// </summary>
+        private object wertZurID(DataTable ptbl, string pspalte, object pid)
+        {
+            if (pspalte == null || !ptbl.Columns.Contains(pspalte))
+                return null;
+            foreach (DataRow row in ptbl.Rows)
+                if (row[pspalte].ToString().Equals(pid.ToString()))
+                    return row[_auswahlboxSQLSpalteVALUE];
+            return null;
         }
 
         /// <summary>

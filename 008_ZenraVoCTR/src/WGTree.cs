@@ -749,7 +749,8 @@ namespace ZenraVo.CTR
             else
             {
                 // With multi-select off this copies the native selection into m_SelectedNode, so
-                // the SelectedNode getter matches what the user clicked.
+                // the SelectedNode getter matches what the user clicked; the native selection shows
+                // the node.
                 SelectSingleNode(e.Node);
                 base.OnAfterSelect(e);
             }
@@ -1093,8 +1094,14 @@ namespace ZenraVo.CTR
                 m_SelectedNode = node;
                 // The Contains check keeps each node in the list only once.
                 if (!m_SelectedNodes.Contains(node)) m_SelectedNodes.Add(node);
-                node.BackColor = SystemColors.Highlight;
-                node.ForeColor = SystemColors.HighlightText;
+                // Not with multi-select off: there the node is natively selected, and Mono paints a
+                // selected node on the tree's own BackColor once the tree has lost the focus (its
+                // caption would be white on white).
+                if (multiselect)
+                {
+                    node.BackColor = SystemColors.Highlight;
+                    node.ForeColor = SystemColors.HighlightText;
+                }
             }
             else
             {

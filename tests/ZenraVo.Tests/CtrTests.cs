@@ -1,11 +1,14 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Xunit;
+using ZenraVo.BLL;
 using ZenraVo.CTR;
+using ZenraVo.CTR.Filter;
 using ZenraVo.DAL;
 
 namespace ZenraVo.Tests
@@ -70,9 +73,39 @@ namespace ZenraVo.Tests
             Assert.Equal("zwei", feld.Wert);
             Assert.Equal(2, feld.WertID);
 
+            // an ID no row holds stays bound, without a value
             feld.bindControlByID(7);
             Assert.Null(feld.Wert);
-            Assert.Null(feld.WertID);
+            Assert.Equal(7, feld.WertID);
+        }
+
+        /// <summary>
+        /// The product-group filter of the overviews, a tree with check boxes: once the tree has had
+        /// the focus (which selects its first node) and lost it to the search box, the node's caption
+        /// is still painted (dark pixels in its text bounds on screen).
+        /// </summary>
+        [Fact]
+        public void FilterTreeShowsTheCaptionOfItsSelectedNode()
+        {
+            WarengruppeDictionary gruppen = new WarengruppeDictionary();
+            gruppen.Add(1, new Warengruppe(1, "Schläuche", "", true, null, new WarengruppeDictionary(), new List<string>(), false, 0));
+            FilterWarengruppen filter = new FilterWarengruppen { IgnoreRights = true, Dock = DockStyle.Fill };
+            filter.BindData(null, gruppen, null, null);
+            using (Form form = new Form { StartPosition = FormStartPosition.Manual, Location = Point.Empty })
+            {
+                form.Controls.Add(filter);
+                form.Show();
+                TreeView baum = filter.Controls.OfType<TreeView>().Single();
+                baum.Focus();
+                filter.Controls.OfType<Panel>().Single().Controls.OfType<TextBox>().Single().Focus();
+                Application.DoEvents();
+                Rectangle text = baum.RectangleToScreen(baum.Nodes[0].Bounds);
+                using (Bitmap bild = new Bitmap(text.Width, text.Height))
+                {
+                    using (Graphics g = Graphics.FromImage(bild)) g.CopyFromScreen(text.Location, Point.Empty, text.Size);
+                    Assert.Contains(Enumerable.Range(0, text.Width * text.Height), i => bild.GetPixel(i % text.Width, i / text.Width).GetBrightness() < 0.5f);
+                }
+            }
         }
     }
     /// <summary>What the user does in the modal dialogs the program opens.</summary>

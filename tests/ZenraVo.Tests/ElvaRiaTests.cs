@@ -250,7 +250,11 @@ namespace ZenraVo.Tests
                     ImDialog.Beantworten<Form>(anlegen.PerformClick, dialog =>
                     {
                         HuDatenfeldDyn modultyp = (HuDatenfeldDyn)dialog.Controls.Find("feldWacheModultyp", true)[0];
-                        ImDialog.Beantworten<frmSelektion>(((Button)modultyp.Controls.Find("btnSelect", true)[0]).PerformClick, auswahl =>
+                        Button knopf = (Button)modultyp.Controls.Find("btnSelect", true)[0];
+                        // the select button lies inside its field as shown, where the user can click it
+                        Application.DoEvents();
+                        Assert.True(modultyp.ClientRectangle.Contains(knopf.Bounds));
+                        ImDialog.Beantworten<frmSelektion>(knopf.PerformClick, auswahl =>
                         {
                             auswahl.Controls.OfType<TextBox>().Single().Text = "Typ" + t;
                             auswahl.Controls.OfType<ListView>().Single().Items[0].Selected = true;

@@ -89,12 +89,13 @@ namespace ZenraVo.Tests
             return id("SELECT MIN(ID) FROM MOD_BUCHUNGSARTEN WHERE Name = 'TalviTecTests'");
         }
 
-        /// <summary>A new report on the item, as the report editor stores it (hudiv_AB_addHauptbuchungen).</summary>
+        /// <summary>A new report on the item by the user, as the report editor stores it (hudiv_AB_addHauptbuchungen).</summary>
         private static int bericht(int buchungsart, int inventar)
         {
             DataAccessParameterCollection p = new DataAccessParameterCollection();
             p.Add("@BuchungsartID", buchungsart, SqlDbType.Int);
             p.Add("@InventarID", inventar, SqlDbType.Int);
+            p.Add("@ErstelltVon", GlobalData.CurrentUser.ID, SqlDbType.Int);
             p.Add("@Maengelbericht", "undicht", SqlDbType.VarChar);
             p.Add("@BenutzerID", GlobalData.CurrentUser.ID, SqlDbType.Int);
             return Convert.ToInt32(GlobalData.DB.DAL.excecuteStoredProcedure("hudiv_AB_addHauptbuchungen", p));
@@ -207,34 +208,50 @@ namespace ZenraVo.Tests
             finally { widget.Dispose(); }
         }
 
+        /// <summary>The main form once the login has passed (its Load, the login, is skipped).</summary>
+        private class AngemeldetesMain : Forms.Main.Main
+        {
+            protected override void OnLoad(EventArgs e) { }
+        }
+
         /// <summary>
-        /// The report editor opened on a report, as the widget opens it in the main window; its print
-        /// hands the report, its times and its item to the report viewer with the booking number.
+        /// The report editor opened on a stored report, as the widget opens it in the shown main window
+        /// (which loads the report); it keeps the report's item, an item of a single-unit product group,
+        /// and shows its number, and its print hands the report, its times and its item to the report
+        /// viewer with the booking number.
         /// </summary>
         [Fact]
         public void ReportEditor_Print_ReachesTheReportViewer()
         {
             int abteilung, warengruppe;
             int inv = inventar("D" + t, out abteilung, out warengruppe);
+            sql("INSERT INTO TBL_ATTRIBUTE (Code) SELECT 'EINZEL' WHERE NOT EXISTS (SELECT 1 FROM TBL_ATTRIBUTE WHERE Code = 'EINZEL')");
+            sql("INSERT INTO TBL_WARENGRUPPEN_ATTRIBUTE (WarengruppenID, AttributID) SELECT @p0, MIN(ID) FROM TBL_ATTRIBUTE WHERE Code = 'EINZEL'", warengruppe);
             anmelden("Abteilung", abteilung, "Warengruppe", warengruppe);
             int id = bericht(buchungsart(), inv);
             foreach (Type s in new[] { typeof(ElnoNoIvContent.Contract.IContentManager), typeof(ElnoNoIvLOG.Contract.ILogService) })
                 GlobalData.ServiceContainer.RemoveService(s);
-            new Forms.Main.Main();
-            ReportTests.Berichte();
-            IPlugin plugin = laden();
-            IPluginHost host = new PluginServices();
-            Control details = (Control)Activator.CreateInstance(plugin.GetType().Assembly.GetType("TalviTec.Controls.ctrlDetails"));
-            foreach (object[] wert in new[] { new object[] { "DAL", GlobalData.DB.DAL }, new object[] { "ArbeitsberichtID", id }, new object[] { "InventarID", inv }, new object[] { "Host", host } })
-                details.GetType().GetProperty((string)wert[0]).SetValue(details, wert[1]);
-            host.newTab((WeifenLuo.WinFormsUI.Docking.DockContent)details, true);
-            Application.DoEvents();
-            details.GetType().GetMethod("tsbtn_Bericht_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(details, new object[] { null, EventArgs.Empty });
+            Forms.Main.Main main = new AngemeldetesMain();
+            main.Show();
+            try
+            {
+                ReportTests.Berichte();
+                IPlugin plugin = laden();
+                IPluginHost host = new PluginServices();
+                Control details = (Control)Activator.CreateInstance(plugin.GetType().Assembly.GetType("TalviTec.Controls.ctrlDetails"));
+                foreach (object[] wert in new[] { new object[] { "DAL", GlobalData.DB.DAL }, new object[] { "ArbeitsberichtID", id }, new object[] { "InventarID", inv }, new object[] { "Host", host } })
+                    details.GetType().GetProperty((string)wert[0]).SetValue(details, wert[1]);
+                host.newTab((WeifenLuo.WinFormsUI.Docking.DockContent)details, true);
+                Application.DoEvents();
+                Assert.Equal("D" + t, ((HuDatenfeldDyn)details.Controls.Find("HFldInventarnummer4New", true)[0]).Wert);
+                details.GetType().GetMethod("tsbtn_Bericht_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(details, new object[] { null, EventArgs.Empty });
 
-            Microsoft.Reporting.WinForms.ReportViewer viewer = ReportTests.Bericht("Arbeitsberichte.Arbeitsberichte.Arbeitsbericht_Detail");
-            Assert.Equal(id.ToString(), ReportTests.Parameter(viewer, "BuchungsNr"));
-            Assert.Equal("D" + t, ReportTests.Daten(viewer, "NewDataSet_AB_Hauptbuchungen").Rows[0]["Inventarnummer"]);
-            Assert.Equal("D" + t, ReportTests.Daten(viewer, "NewDataSet_dt_InventarDetails").Rows[0]["Inventarnummer"]);
+                Microsoft.Reporting.WinForms.ReportViewer viewer = ReportTests.Bericht("Arbeitsberichte.Arbeitsberichte.Arbeitsbericht_Detail");
+                Assert.Equal(id.ToString(), ReportTests.Parameter(viewer, "BuchungsNr"));
+                Assert.Equal("D" + t, ReportTests.Daten(viewer, "NewDataSet_AB_Hauptbuchungen").Rows[0]["Inventarnummer"]);
+                Assert.Equal("D" + t, ReportTests.Daten(viewer, "NewDataSet_dt_InventarDetails").Rows[0]["Inventarnummer"]);
+            }
+            finally { main.Close(); }
         }
     }
 }

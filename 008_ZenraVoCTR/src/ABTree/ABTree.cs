@@ -753,8 +753,8 @@ namespace ZenraVo.CTR.ABTree
             }
             else
             {
-                // Single mode mirrors the native selection into m_SelectedNode and the highlight
-                // colors.
+                // Single mode mirrors the native selection into m_SelectedNode; the native
+                // selection shows the node.
                 SelectSingleNode(e.Node);
                 base.OnAfterSelect(e);
             }
@@ -1155,9 +1155,14 @@ namespace ZenraVo.CTR.ABTree
                     m_SelectedNodes.Add(node);
                 }
 
-                // Set the colors to the default highlight colors
-                node.BackColor = SystemColors.Highlight;
-                node.ForeColor = SystemColors.HighlightText;
+                // Set the colors to the default highlight colors. Not in single mode: there the
+                // node is natively selected, and Mono paints a selected node on the tree's own
+                // BackColor once the tree has lost the focus (its caption would be white on white).
+                if (multiselect)
+                {
+                    node.BackColor = SystemColors.Highlight;
+                    node.ForeColor = SystemColors.HighlightText;
+                }
             }
             else
             {
