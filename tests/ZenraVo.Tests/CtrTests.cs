@@ -15,7 +15,8 @@ namespace ZenraVo.Tests
 {
     /// <summary>
     /// HuDatenfeldDyn, the data-entry field of the forms: value and change state, required field
-    /// and rule, selection list from SQL (this one needs the SQL Server stand-in, stubs/SqlServer).
+    /// and rule, selection list from SQL (this one needs the SQL Server stand-in, stubs/SqlServer);
+    /// the check-box tree of the overviews' filters.
     /// </summary>
     public class CtrTests
     {
