@@ -483,7 +483,9 @@ namespace TalviTec.Controls {
             this.lblCaption.TabIndex = 13;
             this.lblCaption.TabStop = true;
             this.lblCaption.Text = "Arbeitsbericht \'<ab_id>\' zu \'<inv_b>\' [InvNr: <inv_n>]";
-            this.lblCaption.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            // Top left: Mono's LinkLabel clips its link text to where a top-left text stands (other
+            // alignments and paddings show only a corner of the caption).
+            this.lblCaption.TextAlign = System.Drawing.ContentAlignment.TopLeft;
             this.lblCaption.VisitedLinkColor = System.Drawing.SystemColors.ControlText;
             this.lblCaption.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lblCaption_LinkClicked);
             // 
