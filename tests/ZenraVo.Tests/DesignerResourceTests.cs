@@ -219,6 +219,10 @@ namespace ZenraVo.Tests
             int standort = stammdaten(out abteilung, out warengruppe);
             int inventar = GlobalData.inventarDB.addInventar(n, null, "Tragkraftspritze", warengruppe, abteilung, null, status, "", 0, GlobalData.CurrentUser.ID).Value;
             GlobalData.DB.addInventar_Standort(inventar, standort, 1, GlobalData.CurrentUser.ID);
+            string datei = Path.Combine(Path.GetTempPath(), n + ".txt");
+            File.WriteAllText(datei, "Prüfbericht");
+            int art = wert("INSERT INTO TBL_DOKUMENTE_ARTEN (Dokumentenart) VALUES (@p0); SELECT IDENT_CURRENT('TBL_DOKUMENTE_ARTEN')", n);
+            GlobalData.DB.insertInventarDokument(inventar, "", art, n + ".txt", datei, null, GlobalData.CurrentUser.ID);
             mitMain(main =>
             {
                 main.newInventarDetails(Forms.Details.Details.Status.Standard, inventar, null, null, null, "tpHistorie", null);
@@ -227,6 +231,8 @@ namespace ZenraVo.Tests
                 bild(main, "Inventar_Historie");
                 Assert.Equal("I#" + inventar, details.Name);
                 Assert.Equal(new[] { "Bestandsveränderungen", "Inventardetails" }, historie.Items.Cast<ListViewItem>().Select(i => i.Group.Name).OrderBy(g => g));
+                // the documents page lists the item's document
+                Assert.Equal(new[] { n + ".txt" }, finde<ListView>(finde<Forms.Details.Controls.InventarDokumente>(details), "lvDokumenteInventar").Items.Cast<ListViewItem>().Select(i => i.Text));
             });
         }
 

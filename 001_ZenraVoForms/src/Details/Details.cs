@@ -95,6 +95,7 @@ namespace ZenraVo.Forms.Details
 
             meldeStatus("Dokumente");
             InventarDokumente dokumente = new InventarDokumente(inventar);
+            dokumente.bindData(inventar);
             dokumente.InventarDetailsClosed += delegate { Close(); };
             addPage("tpDokumente", "Dokumente", dokumente);
 
