@@ -41,6 +41,7 @@ namespace ZenraVo.CTR
             this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.toolStripLabel1,
             this.tspSuchen});
+            this.toolStrip1.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
             this.toolStrip1.Location = new System.Drawing.Point(0, 0);
             this.toolStrip1.Name = "toolStrip1";
             this.toolStrip1.Size = new System.Drawing.Size(292, 25);
@@ -54,6 +55,7 @@ namespace ZenraVo.CTR
             // 
             // tspSuchen
             // 
+            this.tspSuchen.AutoSize = false;
             this.tspSuchen.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.tspSuchen.Name = "tspSuchen";
             this.tspSuchen.Size = new System.Drawing.Size(200, 25);

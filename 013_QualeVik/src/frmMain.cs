@@ -50,10 +50,12 @@ namespace QualeVik
             this.tsbAktualisieren.Click += delegate { LoadBarcodes(); };
             this.tsbDrucken.Name = "tsbDrucken";
             this.tsbDrucken.Click += delegate { Drucken(); };
+            this.tstBezeichnung.AutoSize = false;
             this.tstBezeichnung.Name = "tstBezeichnung";
             this.tsbBezeichnung.Name = "tsbBezeichnung";
             this.tsbBezeichnung.Click += delegate { BezeichnungSetzen(); };
             this.tsMain.Name = "tsMain";
+            this.tsMain.LayoutStyle = ToolStripLayoutStyle.Flow;
             this.tsMain.Items.AddRange(new ToolStripItem[] { tsbAktualisieren, tsbDrucken, new ToolStripSeparator(), tstBezeichnung, tsbBezeichnung });
 
             this.dgvBarcodes.Name = "dgvBarcodes";

@@ -62,6 +62,7 @@ namespace TalviTec.Verwaltung
             this.toolStripSeparator3,
             this.tslblKontaktfeldSuchen,
             this.tstxtSuchen});
+            this.toolStripBerichtsstatus.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
             this.toolStripBerichtsstatus.Location = new System.Drawing.Point(0, 0);
             this.toolStripBerichtsstatus.Name = "toolStripBerichtsstatus";
             this.toolStripBerichtsstatus.Size = new System.Drawing.Size(867, 25);
@@ -123,6 +124,7 @@ namespace TalviTec.Verwaltung
             // 
             // tstxtSuchen
             // 
+            this.tstxtSuchen.AutoSize = false;
             this.tstxtSuchen.Name = "tstxtSuchen";
             this.tstxtSuchen.Size = new System.Drawing.Size(200, 25);
             this.tstxtSuchen.TextChanged += new System.EventHandler(this.tstxtSuchen_TextChanged);

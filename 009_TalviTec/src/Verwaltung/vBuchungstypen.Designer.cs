@@ -46,6 +46,7 @@ namespace TalviTec.Verwaltung
             this.toolStripSeparator3,
             this.tslblKontaktfeldSuchen,
             this.tstxtSuchen});
+            this.toolStripBuchungstyp.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
             this.toolStripBuchungstyp.Location = new System.Drawing.Point(0, 0);
             this.toolStripBuchungstyp.Name = "toolStripBuchungstyp";
             this.toolStripBuchungstyp.Size = new System.Drawing.Size(867, 25);
@@ -104,6 +105,7 @@ namespace TalviTec.Verwaltung
             // 
             // tstxtSuchen
             // 
+            this.tstxtSuchen.AutoSize = false;
             this.tstxtSuchen.Name = "tstxtSuchen";
             this.tstxtSuchen.Size = new System.Drawing.Size(200, 25);
             this.tstxtSuchen.TextChanged += new System.EventHandler(this.tstxtSuchen_TextChanged);

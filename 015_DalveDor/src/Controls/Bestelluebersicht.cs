@@ -536,6 +536,7 @@ namespace DalveDor.Controls
             this.tsbRefresh,
             this.toolStripSeparator7,
             this.tsbSAP});
+            this.toolStripBestellung.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
             this.toolStripBestellung.Location = new System.Drawing.Point(0, 0);
             this.toolStripBestellung.Name = "toolStripBestellung";
             this.toolStripBestellung.Size = new System.Drawing.Size(1101, 25);
@@ -565,6 +566,7 @@ namespace DalveDor.Controls
             // 
             // tstxtSuchen
             // 
+            this.tstxtSuchen.AutoSize = false;
             this.tstxtSuchen.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.tstxtSuchen.Name = "tstxtSuchen";
             this.tstxtSuchen.Size = new System.Drawing.Size(200, 25);

@@ -61,6 +61,7 @@ namespace DalveDor.Verwaltung
             this.toolStripSeparator3,
             this.tsbStatus,
             this.toolStripSeparator1});
+            this.toolStripArtikel.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
             this.toolStripArtikel.Location = new System.Drawing.Point(0, 0);
             this.toolStripArtikel.Name = "toolStripArtikel";
             this.toolStripArtikel.Size = new System.Drawing.Size(952, 25);
@@ -90,6 +91,7 @@ namespace DalveDor.Verwaltung
             // 
             // tstxtSuchen
             // 
+            this.tstxtSuchen.AutoSize = false;
             this.tstxtSuchen.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.tstxtSuchen.Name = "tstxtSuchen";
             this.tstxtSuchen.Size = new System.Drawing.Size(200, 25);

@@ -155,6 +155,7 @@ namespace DalveDor.Verwaltung
             this.toolStripSeparator3,
             this.tslblSuchen,
             this.tstxtSuchen});
+            this.tsCOAuftraege.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
             this.tsCOAuftraege.Location = new System.Drawing.Point(0, 0);
             this.tsCOAuftraege.Name = "tsCOAuftraege";
             this.tsCOAuftraege.Size = new System.Drawing.Size(819, 25);
@@ -213,6 +214,7 @@ namespace DalveDor.Verwaltung
             // 
             // tstxtSuchen
             // 
+            this.tstxtSuchen.AutoSize = false;
             this.tstxtSuchen.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.tstxtSuchen.Name = "tstxtSuchen";
             this.tstxtSuchen.Size = new System.Drawing.Size(200, 25);

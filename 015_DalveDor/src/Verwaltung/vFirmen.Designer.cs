@@ -105,6 +105,7 @@ namespace DalveDor.Verwaltung
             this.tstxtSuchen,
             this.tsbAnsicht,
             this.tsbImport});
+            this.toolStripFirma.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
             this.toolStripFirma.Location = new System.Drawing.Point(0, 0);
             this.toolStripFirma.Name = "toolStripFirma";
             this.toolStripFirma.Size = new System.Drawing.Size(929, 25);
@@ -163,6 +164,7 @@ namespace DalveDor.Verwaltung
             // 
             // tstxtSuchen
             // 
+            this.tstxtSuchen.AutoSize = false;
             this.tstxtSuchen.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.tstxtSuchen.Name = "tstxtSuchen";
             this.tstxtSuchen.Size = new System.Drawing.Size(200, 25);

@@ -255,6 +255,7 @@ namespace DalveDor.Verwaltung
             this.toolStripSeparator3,
             this.tslblSuchen,
             this.tstxtSuchen});
+            this.tsKontierungstypen.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
             this.tsKontierungstypen.Location = new System.Drawing.Point(0, 0);
             this.tsKontierungstypen.Name = "tsKontierungstypen";
             this.tsKontierungstypen.Size = new System.Drawing.Size(819, 25);
@@ -313,6 +314,7 @@ namespace DalveDor.Verwaltung
             // 
             // tstxtSuchen
             // 
+            this.tstxtSuchen.AutoSize = false;
             this.tstxtSuchen.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.tstxtSuchen.Name = "tstxtSuchen";
             this.tstxtSuchen.Size = new System.Drawing.Size(200, 25);

@@ -297,6 +297,7 @@ namespace DalveDor.Verwaltung
             this.toolStripSeparator3,
             this.tslblSuchen,
             this.tstxtSuchen});
+            this.tsMaterialtypen.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
             this.tsMaterialtypen.Location = new System.Drawing.Point(0, 0);
             this.tsMaterialtypen.Name = "tsMaterialtypen";
             this.tsMaterialtypen.Size = new System.Drawing.Size(819, 25);
@@ -355,6 +356,7 @@ namespace DalveDor.Verwaltung
             // 
             // tstxtSuchen
             // 
+            this.tstxtSuchen.AutoSize = false;
             this.tstxtSuchen.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.tstxtSuchen.Name = "tstxtSuchen";
             this.tstxtSuchen.Size = new System.Drawing.Size(200, 25);

@@ -57,6 +57,7 @@ namespace DalveDor.Verwaltung
             this.toolStripSeparator3,
             this.tslblSuchen,
             this.tstxtSuchen});
+            this.tsPSPElemente.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
             this.tsPSPElemente.Location = new System.Drawing.Point(0, 0);
             this.tsPSPElemente.Name = "tsPSPElemente";
             this.tsPSPElemente.Size = new System.Drawing.Size(819, 25);
@@ -115,6 +116,7 @@ namespace DalveDor.Verwaltung
             // 
             // tstxtSuchen
             // 
+            this.tstxtSuchen.AutoSize = false;
             this.tstxtSuchen.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.tstxtSuchen.Name = "tstxtSuchen";
             this.tstxtSuchen.Size = new System.Drawing.Size(200, 25);

@@ -71,6 +71,7 @@ namespace DalveDor.Verwaltung
             this.toolStripSeparator3,
             this.tslblSuchen,
             this.tstxtSuchen});
+            this.tsSachkonten.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
             this.tsSachkonten.Location = new System.Drawing.Point(0, 0);
             this.tsSachkonten.Name = "tsSachkonten";
             this.tsSachkonten.Size = new System.Drawing.Size(819, 25);
@@ -129,6 +130,7 @@ namespace DalveDor.Verwaltung
             // 
             // tstxtSuchen
             // 
+            this.tstxtSuchen.AutoSize = false;
             this.tstxtSuchen.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.tstxtSuchen.Name = "tstxtSuchen";
             this.tstxtSuchen.Size = new System.Drawing.Size(200, 25);

@@ -85,6 +85,7 @@ namespace DalveDor.Verwaltung
             this.toolStripSeparator3,
             this.tslblSuchen,
             this.tstxtSuchen});
+            this.tsZahlungsbedingungen.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
             this.tsZahlungsbedingungen.Location = new System.Drawing.Point(0, 0);
             this.tsZahlungsbedingungen.Name = "tsZahlungsbedingungen";
             this.tsZahlungsbedingungen.Size = new System.Drawing.Size(819, 25);
@@ -143,6 +144,7 @@ namespace DalveDor.Verwaltung
             // 
             // tstxtSuchen
             // 
+            this.tstxtSuchen.AutoSize = false;
             this.tstxtSuchen.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.tstxtSuchen.Name = "tstxtSuchen";
             this.tstxtSuchen.Size = new System.Drawing.Size(200, 23);

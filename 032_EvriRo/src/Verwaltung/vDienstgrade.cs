@@ -262,6 +262,7 @@ namespace EvriRo.Verwaltung
             this.toolStripSeparator3,
             this.tslblBenutzerSuchen,
             this.tstxtSuchen});
+         this.toolStripDienstgrade.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
          this.toolStripDienstgrade.Location = new System.Drawing.Point(0, 0);
          this.toolStripDienstgrade.Name = "toolStripDienstgrade";
          this.toolStripDienstgrade.Size = new System.Drawing.Size(761, 25);
@@ -320,6 +321,7 @@ namespace EvriRo.Verwaltung
          // 
          // tstxtSuchen
          // 
+         this.tstxtSuchen.AutoSize = false;
          this.tstxtSuchen.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
          this.tstxtSuchen.Name = "tstxtSuchen";
          this.tstxtSuchen.Size = new System.Drawing.Size(200, 25);

@@ -67,6 +67,7 @@ namespace EvriRo.Verwaltung {
             this.toolStripSeparator3,
             this.tslblBenutzerSuchen,
             this.tstxtSuchen});
+            this.toolStripDokumentengruppe.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
             this.toolStripDokumentengruppe.Location = new System.Drawing.Point(0, 0);
             this.toolStripDokumentengruppe.Name = "toolStripDokumentengruppe";
             this.toolStripDokumentengruppe.Size = new System.Drawing.Size(831, 25);
@@ -125,6 +126,7 @@ namespace EvriRo.Verwaltung {
             // 
             // tstxtSuchen
             // 
+            this.tstxtSuchen.AutoSize = false;
             this.tstxtSuchen.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.tstxtSuchen.Name = "tstxtSuchen";
             this.tstxtSuchen.Size = new System.Drawing.Size(200, 25);

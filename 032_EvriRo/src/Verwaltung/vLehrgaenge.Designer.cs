@@ -55,6 +55,7 @@ namespace EvriRo.Verwaltung
             this.toolStripSeparator4,
             this.tslblBenutzerSuchen,
             this.tstxtSuchen});
+            this.toolStripLehrgang.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
             this.toolStripLehrgang.Location = new System.Drawing.Point(0, 0);
             this.toolStripLehrgang.Name = "toolStripLehrgang";
             this.toolStripLehrgang.Size = new System.Drawing.Size(688, 25);
@@ -128,6 +129,7 @@ namespace EvriRo.Verwaltung
             // 
             // tstxtSuchen
             // 
+            this.tstxtSuchen.AutoSize = false;
             this.tstxtSuchen.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.tstxtSuchen.Name = "tstxtSuchen";
             this.tstxtSuchen.Size = new System.Drawing.Size(200, 23);

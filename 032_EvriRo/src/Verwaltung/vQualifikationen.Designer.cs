@@ -58,6 +58,7 @@ namespace EvriRo.Verwaltung
             this.toolStripSeparator4,
             this.tslblBenutzerSuchen,
             this.tstxtSuchen});
+         this.toolStripQualifikationen.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
          this.toolStripQualifikationen.Location = new System.Drawing.Point(0, 0);
          this.toolStripQualifikationen.Name = "toolStripQualifikationen";
          this.toolStripQualifikationen.Size = new System.Drawing.Size(917, 29);
@@ -131,6 +132,7 @@ namespace EvriRo.Verwaltung
          // 
          // tstxtSuchen
          // 
+         this.tstxtSuchen.AutoSize = false;
          this.tstxtSuchen.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
          this.tstxtSuchen.Name = "tstxtSuchen";
          this.tstxtSuchen.Size = new System.Drawing.Size(200, 27);

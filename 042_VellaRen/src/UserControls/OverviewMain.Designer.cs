@@ -382,6 +382,7 @@ namespace VellaRen.UserControls
             this.toolStripComboBoxCriterion,
             this.toolStripTextBoxCriterionValue,
             this.toolStripButtonResetFilter});
+          this.toolStripSearch.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
           this.toolStripSearch.Location = new System.Drawing.Point(0, 26);
           this.toolStripSearch.Name = "toolStripSearch";
           this.toolStripSearch.Size = new System.Drawing.Size(900, 25);
@@ -403,6 +404,7 @@ namespace VellaRen.UserControls
           // 
           // toolStripTextBoxCriterionValue
           // 
+          this.toolStripTextBoxCriterionValue.AutoSize = false;
           this.toolStripTextBoxCriterionValue.Name = "toolStripTextBoxCriterionValue";
           this.toolStripTextBoxCriterionValue.Size = new System.Drawing.Size(100, 25);
           this.toolStripTextBoxCriterionValue.KeyPress += this.toolStripTextBoxCriterionValue_KeyPress;

@@ -44,6 +44,7 @@ namespace ElvaRia.Verwaltung
             this.toolStripSeparator3,
             this.tslblBenutzerSuchen,
             this.tstxtSuchen});
+            this.toolStripModulPositionen.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
             this.toolStripModulPositionen.Location = new System.Drawing.Point(0, 0);
             this.toolStripModulPositionen.Name = "toolStripModulPositionen";
             this.toolStripModulPositionen.Size = new System.Drawing.Size(761, 25);
@@ -102,6 +103,7 @@ namespace ElvaRia.Verwaltung
             // 
             // tstxtSuchen
             // 
+            this.tstxtSuchen.AutoSize = false;
             this.tstxtSuchen.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.tstxtSuchen.Name = "tstxtSuchen";
             this.tstxtSuchen.Size = new System.Drawing.Size(200, 25);

@@ -273,6 +273,7 @@ namespace ZenraVo.Forms.Verwaltung2.Kontakte
             this.toolStripSeparator3,
             this.tslblKontaktfeldSuchen,
             this.tstxtSuchen});
+            this.toolStripKontaktfeld.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
             this.toolStripKontaktfeld.Location = new System.Drawing.Point(0, 0);
             this.toolStripKontaktfeld.Name = "toolStripKontaktfeld";
             this.toolStripKontaktfeld.Size = new System.Drawing.Size(867, 25);
@@ -331,6 +332,7 @@ namespace ZenraVo.Forms.Verwaltung2.Kontakte
             // 
             // tstxtSuchen
             // 
+            this.tstxtSuchen.AutoSize = false;
             this.tstxtSuchen.Name = "tstxtSuchen";
             this.tstxtSuchen.Size = new System.Drawing.Size(200, 25);
             this.tstxtSuchen.TextChanged += new System.EventHandler(this.tstxtSuchen_TextChanged);

@@ -154,6 +154,7 @@ namespace EvriRo.Verwaltung.Personalgruppen
             this.toolStripSeparator7,
             this.tsbtnGruppeAdressdatenBearbeiten,
            this.toolStripSeparator6,this.tslblBenutzerSuchen,this.tstxtSuchen});
+            this.tspPersonalgruppen.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
             this.tspPersonalgruppen.Location = new System.Drawing.Point(0, 0);
             this.tspPersonalgruppen.Name = "tspPersonalgruppen";
             this.tspPersonalgruppen.Size = new System.Drawing.Size(1023, 25);
@@ -238,6 +239,7 @@ namespace EvriRo.Verwaltung.Personalgruppen
             // 
             // tstxtSuchen
             // 
+            this.tstxtSuchen.AutoSize = false;
             this.tstxtSuchen.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.tstxtSuchen.Name = "tstxtSuchen";
             this.tstxtSuchen.Size = new System.Drawing.Size(200, 25);

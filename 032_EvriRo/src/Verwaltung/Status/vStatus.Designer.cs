@@ -54,6 +54,7 @@ namespace EvriRo.Verwaltung.Status
             this.toolStripSeparator3,
             this.tslblBenutzerSuchen,
             this.tstxtSuchen});
+          this.toolStripDienstgrade.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
           this.toolStripDienstgrade.Location = new System.Drawing.Point(0, 0);
           this.toolStripDienstgrade.Name = "toolStripDienstgrade";
           this.toolStripDienstgrade.Size = new System.Drawing.Size(898, 25);
@@ -112,6 +113,7 @@ namespace EvriRo.Verwaltung.Status
           // 
           // tstxtSuchen
           // 
+          this.tstxtSuchen.AutoSize = false;
           this.tstxtSuchen.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
           this.tstxtSuchen.Name = "tstxtSuchen";
           this.tstxtSuchen.Size = new System.Drawing.Size(200, 25);
