@@ -45,6 +45,9 @@ namespace DrareVo {
             vtStandortwechsel.setcontrol();
             
             tsDateTime_Von.Datum = System.DateTime.Now;
+            // Bis follows Von while its picker is not shown, as on .NET while the window loads; Mono
+            // counts it as shown already, so it takes Von's date here.
+            tsDateTime_Bis.Datum = tsDateTime_Von.Datum;
             txtBarcode.Focus();
 
             // The overlay must be loaded before any search Return, which uses it to mark the
