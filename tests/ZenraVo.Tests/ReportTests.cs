@@ -1,6 +1,8 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Data;
+using System.Diagnostics;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
@@ -172,6 +174,83 @@ namespace ZenraVo.Tests
                 main.Close();
                 WindowsFormsSynchronizationContext.AutoInstall = true;
                 GlobalData.frmWait = new CTR.frmWait();
+            }
+        }
+
+        /// <summary>The text of printed pages (pdftotext, of cups' poppler-utils).</summary>
+        private static string text(string[] pdfs)
+        {
+            string text = "";
+            foreach (string pdf in pdfs)
+                using (Process p = Process.Start(new ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true }))
+                    text += p.StandardOutput.ReadToEnd();
+            return text;
+        }
+
+        /// <summary>
+        /// A receipt asked for without preview, as 038 asks for it after a key booking (setting KK_PrintPreview off):
+        /// no window opens, it is printed with its data; asked for with preview, its window's print button prints it.
+        /// </summary>
+        [Fact]
+        public void Receipt_IsPrintedWithoutPreview_AndFromItsPreview()
+        {
+            anmelden();
+            Berichte();
+            // the user's printer, as the login reads it
+            GlobalData.PrinterNameDefault = PdfDrucker.Name;
+            string bericht = "Schluesselverwaltung.Schluesselverwaltung.Inventarzubuchungen";
+            DataSet daten = new DataSet("DSPersonal_Inventarzubuchungen");
+            daten.Tables.Add("tbl_Inventarbuchungen").Columns.Add("Inventarnummer");
+            daten.Tables[0].Rows.Add("SI" + t);
+            IPluginHost host = new PluginServices();
+            Forms.Main.Main main = new AngemeldetesMain();
+            try
+            {
+                main.Show();
+                Assert.Contains("SI" + t, text(PdfDrucker.Drucken(() => host.newReport(bericht, new Hashtable { { "Ausgebender", "Erika Muster" } }, daten, false))));
+                Assert.Null(GlobalData.GetContent("R#" + bericht));
+
+                host.newReport(bericht, daten, true);
+                ToolStrip leiste = Bericht(bericht).Controls.OfType<ToolStrip>().Single();
+                Assert.Contains("SI" + t, text(PdfDrucker.Drucken(leiste.Items["drucken"].PerformClick)));
+            }
+            finally { main.Close(); }
+        }
+
+        /// <summary>
+        /// 015, an order ▸ "Vorschau": the preview shows the order, its two positions and their sums
+        /// (2 × 50 at the normal VAT rate 19 %, 1 × 30 at the reduced 7 %).
+        /// </summary>
+        [Fact]
+        public void OrderPreview_ShowsTheOrderItsPositionsAndSums()
+        {
+            anmelden();
+            int firma = wert("INSERT INTO MOD_BESTELLWESEN_FIRMEN (Name, Kreditorennummer) VALUES (@p0, @p0); SELECT IDENT_CURRENT('MOD_BESTELLWESEN_FIRMEN')", t);
+            int kostenstelle = wert("INSERT INTO TBL_KOSTENSTELLEN (Name, Nummer) VALUES (@p0, @p0); SELECT IDENT_CURRENT('TBL_KOSTENSTELLEN')", t);
+            int bestellung = wert("INSERT INTO MOD_BESTELLWESEN_BESTELLUNGEN (BenutzerID, Datum, FirmaID, KostenstellenID, StatusID, MwStNormal, MwStReduziert, Summe) VALUES (@p0, GETDATE(), @p1, @p2, 1, 19, 7, 151.1); SELECT IDENT_CURRENT('MOD_BESTELLWESEN_BESTELLUNGEN')",
+                GlobalData.CurrentUser.ID, firma, kostenstelle);
+            int material = wert("INSERT INTO MOD_BESTELLWESEN_MATERIALTYPEN (Bezeichnung) VALUES (@p0); SELECT IDENT_CURRENT('MOD_BESTELLWESEN_MATERIALTYPEN')", t);
+            wert("INSERT INTO MOD_BESTELLWESEN_BESTELLPOSITIONEN (BestellungID, Anzahl, MwStSatz, Preis, MaterialtypID, Bezeichnung) VALUES (@p0, 2, 2, 50, @p1, 'Schlauch'), (@p0, 1, 1, 30, @p1, 'Kupplung')", bestellung, material);
+            // the user's goods-receipt location, without which the editor asks for one
+            wert("INSERT INTO MOD_BESTELLWESEN_WARENEINGANGSSTANDORTE_BENUTZER (StandortID, BenutzerID, DefaultWert) VALUES (@p0, @p1, 1)", DatabaseTests.StandortMitTyp(GlobalData.DB.DAL, t), GlobalData.CurrentUser.ID);
+            PluginServices services = new PluginServices();
+            services.AddPlugin(Path.Combine(Bin, "Plugins", "ElnoNoIvCTRDalveDor.dll"), new List<object> { new LIC.Plugin("DalveDor", "1.0") });
+            Assembly plugin = services.AvailablePlugins.Cast<Types.AvailablePlugin>().Single(p => p.Instance.CodeKey == "DalveDor").Instance.GetType().Assembly;
+            // the order as the overview hands it to its editor
+            DataRow zeile = GlobalData.DB.DAL.getDataTable("SELECT *, 'Muster, Erika' AS Benutzer FROM MOD_BESTELLWESEN_BESTELLUNGEN WHERE ID = " + bestellung, new DataAccessParameterCollection()).Rows[0];
+            using (Form editor = (Form)Activator.CreateInstance(plugin.GetType("DalveDor.Forms.BestellungNeuBearbeiten"), Enum.Parse(plugin.GetType("DalveDor.Global+Formtyp"), "Bearbeiten"), zeile))
+            {
+                editor.Show();
+                ((Button)editor.Controls.Find("btnVorschau", true)[0]).PerformClick();
+                using (Form vorschau = Application.OpenForms.Cast<Form>().Single(f => f.GetType().Name == "Berichte"))
+                {
+                    Viewer viewer = (Viewer)vorschau.GetType().GetField("reportViewer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(vorschau);
+                    DataGridView[] tabellen = viewer.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<DataGridView>().ToArray();
+                    Assert.Equal(t, tabellen[0].Rows[0].Cells["Firma"].Value);
+                    Assert.Equal(new[] { "Schlauch", "Kupplung" }, tabellen[1].Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Bezeichnung"].Value).OrderByDescending(b => b));
+                    Assert.Equal(130m, tabellen[2].Rows[0].Cells["Summe"].Value);
+                    Assert.Equal(151.1m, tabellen[2].Rows[0].Cells["GesamtSummeMitRabatt"].Value);
+                }
             }
         }
 

@@ -86,7 +86,8 @@ namespace HuDREPORTS
         /// <summary>
         /// Puts the report and its data into the viewer: each table of pData becomes the data source
         /// "DataSetName_TableName", each parameter of the definition gets its value from pParameter
-        /// or else its default. With pPrintPreview the viewer shows the print layout.
+        /// or else its default. With pPrintPreview the viewer shows the print layout; without it the
+        /// report is printed, pExemplare copies.
         /// </summary>
         public void loadReport(ref ReportViewer pViewer, string pReportName, Hashtable pParameter, DataSet pData, bool pPrintPreview, int pExemplare)
         {
@@ -121,6 +122,8 @@ namespace HuDREPORTS
             if (pPrintPreview)
                 pViewer.SetDisplayMode(DisplayMode.PrintLayout);
             pViewer.RefreshReport();
+            if (!pPrintPreview)
+                pViewer.PrintReport();
         }
     }
 
