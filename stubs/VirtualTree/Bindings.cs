@@ -75,29 +75,34 @@ namespace Infralution.Controls.VirtualTree
         internal static DataRow AsDataRow(object item) => item is DataRowView drv ? drv.Row : item as DataRow;
     }
 
-    /// <summary>Binds a DataView (or DataTable) of the named table: its children are the view's rows.</summary>
+    /// <summary>Binds a DataView (or DataTable) of the named table: its children are the view's rows.
+    /// Where it names a relation it binds the view's rows too: their children come through
+    /// ChildRelation, their parent through ParentRelation.</summary>
     public class DataViewRowBinding : RowBinding
     {
         public DataViewRowBinding() { }
         public DataViewRowBinding(string table) { Table = table; }
         public string Table { get; set; }
-        /// <summary>Kept for callers; a view's children are its own rows, so no relation is followed.</summary>
         public string ChildRelation { get; set; }
         public string ParentRelation { get; set; }
 
         internal override bool BindsTo(object item)
         {
             DataTable t = item is DataView v ? v.Table : item as DataTable;
+            if (t == null && (!string.IsNullOrEmpty(ChildRelation) || !string.IsNullOrEmpty(ParentRelation))) t = AsDataRow(item)?.Table;
             return t != null && (string.IsNullOrEmpty(Table) || t.TableName == Table);
         }
 
         public override IList GetChildrenForRow(Row row)
         {
+            if (AsDataRow(row.Item) is DataRow r) return DataRowRowBinding.ChildRows(r, ChildRelation, ChildPolicy);
             DataView view = row.Item as DataView ?? (row.Item as DataTable)?.DefaultView;
             var list = new DataViewList();
             if (view?.Table != null) foreach (DataRowView drv in view) list.Add(drv.Row);
             return list;
         }
+
+        internal override object GetParentForItem(object item) => DataRowRowBinding.ParentRow(AsDataRow(item), ParentRelation);
     }
 
     /// <summary>Binds DataRows of the named table; children come through ChildRelation, the parent through ParentRelation.</summary>
@@ -117,22 +122,25 @@ namespace Infralution.Controls.VirtualTree
             return r != null && (string.IsNullOrEmpty(Table) || r.Table.TableName == Table);
         }
 
-        public override IList GetChildrenForRow(Row row)
+        public override IList GetChildrenForRow(Row row) => ChildRows(AsDataRow(row.Item), ChildRelation, ChildPolicy);
+
+        internal override object GetParentForItem(object item) => ParentRow(AsDataRow(item), ParentRelation);
+
+        /// <summary>The rows of a row's child relation, without the deleted ones.</summary>
+        internal static IList ChildRows(DataRow r, string relation, RowChildPolicy policy)
         {
-            DataRow r = AsDataRow(row.Item);
             var list = new DataViewList();
-            if (r == null || string.IsNullOrEmpty(ChildRelation) || ChildPolicy == RowChildPolicy.Never
-                || !r.Table.ChildRelations.Contains(ChildRelation)) return list;
-            foreach (DataRow c in r.GetChildRows(ChildRelation))
+            if (r == null || string.IsNullOrEmpty(relation) || policy == RowChildPolicy.Never
+                || !r.Table.ChildRelations.Contains(relation)) return list;
+            foreach (DataRow c in r.GetChildRows(relation))
                 if (c.RowState != DataRowState.Deleted) list.Add(c);
             return list;
         }
 
-        internal override object GetParentForItem(object item)
+        internal static object ParentRow(DataRow r, string relation)
         {
-            DataRow r = AsDataRow(item);
-            if (r == null || string.IsNullOrEmpty(ParentRelation) || !r.Table.ParentRelations.Contains(ParentRelation)) return null;
-            return r.GetParentRow(ParentRelation);
+            if (r == null || string.IsNullOrEmpty(relation) || !r.Table.ParentRelations.Contains(relation)) return null;
+            return r.GetParentRow(relation);
         }
     }
 

@@ -90,15 +90,16 @@ namespace Infralution.Controls.VirtualTree
         public int RowHeight { get => rowHeight; set { rowHeight = Math.Max(8, value); UpdateScrollBars(); Invalidate(); } }
         public int IndentWidth { get => indent; set { indent = value; Invalidate(); } }
 
-        /// <summary>The item at the root of the tree, usually a DataView.</summary>
+        /// <summary>The item at the root of the tree, usually a DataView; a DataTable is shown through
+        /// its DefaultView, and the tree follows that view (its RowFilter, Sort and rows).</summary>
         public object DataSource
         {
             get => dataSource;
             set
             {
-                if (dataSource is IBindingList oldList) oldList.ListChanged -= DataSource_ListChanged;
+                if (ListOf(dataSource) is IBindingList oldList) oldList.ListChanged -= DataSource_ListChanged;
                 dataSource = value;
-                if (dataSource is IBindingList newList) newList.ListChanged += DataSource_ListChanged;
+                if (ListOf(dataSource) is IBindingList newList) newList.ListChanged += DataSource_ListChanged;
                 expanded.Clear();
                 ClearAlwaysEditors();
                 SelectedRows.ClearSilently();
@@ -198,6 +199,8 @@ namespace Infralution.Controls.VirtualTree
         public void EndInit() { suspendData = Math.Max(0, suspendData - 1); UpdateRows(); }
         public void SuspendDataUpdate() => suspendData++;
         public void ResumeDataUpdate() { suspendData = Math.Max(0, suspendData - 1); UpdateRows(); }
+
+        private static IBindingList ListOf(object source) => source as IBindingList ?? (source as DataTable)?.DefaultView;
 
         private void DataSource_ListChanged(object sender, ListChangedEventArgs e)
         {

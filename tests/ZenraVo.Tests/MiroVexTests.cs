@@ -4,10 +4,12 @@ using System.Data;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using MiroVex.Basis.Models;
 using MiroVex.CTR.VirtualTree;
 using Xunit;
+using Timer = System.Windows.Forms.Timer;
 using ZenraVo.BLL;
 using ZenraVo.Component;
 using ZenraVo.DAL;
@@ -137,6 +139,78 @@ namespace ZenraVo.Tests
                     sql("UPDATE eTBL_EINSAETZE SET StatusFlag = 'Completed' WHERE Id = @p0", einsatz);
                     ((MiroVex.Contract.IEinsaetze)GlobalData.ServiceContainer.GetService(typeof(MiroVex.Contract.IEinsaetze))).RefreshOverview();
                     Assert.Equal("Completed", ((DataTable)liste.DataSource).Select("Einsatznummer = 'E" + t + "'")[0]["StatusFlag"].ToString());
+                }
+                finally
+                {
+                    plugin.Dispose();
+                }
+            }
+            hostDiensteEntfernen();
+        }
+
+        /// <summary>The items of the rows the tree shows.</summary>
+        private static List<DataRow> gezeigt(ZenraVo.CTR.VirtualTree baum)
+        {
+            List<DataRow> zeilen = new List<DataRow>();
+            for (int i = 0; i < baum.VisibleRowCount; i++)
+                if (baum.GetVisibleRow(i).Item is DataRow) zeilen.Add((DataRow)baum.GetVisibleRow(i).Item);
+            return zeilen;
+        }
+
+        [Fact]
+        public void StatusFilterChangesTheMissionsList()
+        {
+            einsatzAnlegen();
+            hostDiensteEntfernen();
+            using (Forms.Main.Main main = new Forms.Main.Main())
+            {
+                IPlugin plugin = einsaetzeLaden(new PluginServices());
+                try
+                {
+                    Form overview = plugin.Form;
+                    overview.Show();
+                    EinsatzTreeUebersicht liste = finden<EinsatzTreeUebersicht>(overview);
+                    Assert.Contains(gezeigt(liste), r => r["Einsatznummer"].ToString() == "E" + t);
+
+                    ToolStripDropDownButton status = finden<ToolStrip>(overview).Items.OfType<ToolStripDropDownButton>().Single();
+                    foreach (ToolStripMenuItem item in status.DropDownItems)
+                        if (((MiroVex.BLL.Einsatz.StatusDefinition)item.Tag).CodeFlag == "Completed") item.PerformClick();
+                    Assert.DoesNotContain(gezeigt(liste), r => r["Einsatznummer"].ToString() == "E" + t);
+                    Assert.All(gezeigt(liste), r => Assert.Equal("Completed", r["StatusFlag"].ToString()));
+                }
+                finally
+                {
+                    plugin.Dispose();
+                }
+            }
+            hostDiensteEntfernen();
+        }
+
+        [Fact]
+        public void ReviewShowsTheBookedRowUnderItsItem_VerbrauchEntfernenRemovesIt()
+        {
+            einsatzAnlegen();
+            hostDiensteEntfernen();
+            using (Forms.Main.Main main = new Forms.Main.Main())
+            using (Timer ja = new Timer { Interval = 200 })
+            {
+                IPlugin plugin = einsaetzeLaden(new PluginServices());
+                try
+                {
+                    plugin.Form.Show();
+                    EinsatzTreeUebersicht liste = finden<EinsatzTreeUebersicht>(plugin.Form);
+                    liste.SelectedEinsatz_initiateChange(MiroVex.BLL.Einsatz.Einsatz.GetEinsatzObject(((DataTable)liste.DataSource).Select("Einsatznummer = 'E" + t + "'")[0]));
+                    VerbrauchsTreeDetails pruefung = finden<VerbrauchsTreeDetails>(main.GetContent("ED#E" + t));
+                    DataRow gebucht = gezeigt(pruefung).Find(r => r.Table.TableName == "MaterialVerbrauch" && Convert.ToInt32(r["InventarId"]) == inv1);
+                    Assert.NotNull(gebucht);
+
+                    pruefung.SelectedItem = gebucht;
+                    pruefung.ContextMenuStrip.Show(pruefung, 10, 10);
+                    ja.Tick += delegate { foreach (Form f in Application.OpenForms) if (f.GetType().Name == "MessageBoxForm") { f.DialogResult = DialogResult.Yes; return; } };
+                    ja.Start();
+                    pruefung.ContextMenuStrip.Items["verbrauchEntfernenToolStripMenuItem"].PerformClick();
+                    Assert.Equal(0, id("SELECT COUNT(*) FROM eTBL_MATERIALVERBRAUCH WHERE FahrtId = @p0 AND InventarId = @p1", fahrt, inv1));
+                    Assert.DoesNotContain(gezeigt(pruefung), r => r.Table.TableName == "MaterialVerbrauch" && Convert.ToInt32(r["InventarId"]) == inv1);
                 }
                 finally
                 {
