@@ -123,7 +123,7 @@ begin
   v_neu := case when upper(a.TYPECODE) = 'E' then v_alt + $7 else v_alt - $7 end;
   if o is not null then perform hudiv_setBestand(t, $2, o, v_neu, $8, $9, '-'); end if;
   insert into TBL_VERBRAUCH (VerbrauchsartId, InventarId, StandortId, PersonalId, KostenstellenId, AbteilungsId, Menge, Datum, BenutzerId, Benutzername, Bemerkung)
-    values ($1, $2, $3, $4, $5, $6, $7, localtimestamp, $8, fnGetBenutzerName($8), $9) returning Id into v_id;
+    values ($1, $2, $3, $4, $5, $6, $7, localtimestamp, $8, (select (coalesce(Nachname, '') || ', ' || coalesce(Vorname, ''))::citext from TBL_BENUTZER where ID = $8), $9) returning Id into v_id;
   perform hudiv_addHistorie(case when t = 'P' then 'TBL_INVENTAR_PERSONAL' else 'TBL_INVENTAR_STANDORTE' end, $2, coalesce(upper(a.TYPECODE), 'A') || '.' || coalesce(a.CODEFLAG, ''), o::text, hudiv_fnOrt(t, o, v_alt), hudiv_fnOrt(t, o, v_neu), $8, $9);
   return v_id;
 end $$;
@@ -213,7 +213,7 @@ begin
   return v_id;
 end $$;
 create function hudiv_addInventar_Dokument_REF(InventarID int default null, Name text default null, Beschreibung text default null, DokumentenartID int default null, PFAD text default null, Thumbdaten bytea default null, BenutzerID int default null) returns int language sql as $$ select hudiv_addInventar_Dokument($1, $2, $3, $4, null, null, $6, $7, $5) $$;
-create function hudiv_addWarengruppe_Dokument(WarengruppenID int default null, Name text default null, Beschreibung text default null, DokumentenartID int default null, Daten bytea default null, Groesse text default null, Thumbdaten bytea default null, BenutzerID int default null, Warengruppenvererbung boolean default false, PFAD text default null) returns int language plpgsql as $$
+create function hudiv_addWarengruppe_Dokument(WarengruppenID int default null, Name text default null, Beschreibung text default null, DokumentenartID int default null, Daten bytea default null, Groesse text default null, Thumbdaten bytea default null, BenutzerID int default null, pWarengruppenvererbung boolean default false, PFAD text default null) returns int language plpgsql as $$
 declare v_id int := hudiv_addDokument($2, $3, $5, $10, $6, $7, $8);
 begin
   insert into TBL_WARENGRUPPEN_DOKUMENTE (WarengruppenID, DokumentID, DokumentenartID, UnterWGVererbung) values ($1, v_id, $4, coalesce($9, false));

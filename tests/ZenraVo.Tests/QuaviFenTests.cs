@@ -82,5 +82,25 @@ namespace ZenraVo.Tests
                 Assert.False(x.Enabled);
             });
         }
+
+        [Fact]
+        public void Save_WritesTheTemplateThatTheNextStartReads()
+        {
+            string datei = null;
+            try
+            {
+                designer(c =>
+                {
+                    string name = ((IBarcode)find<ListView>(c, "lvBarcodeTemplates").SelectedItems[0].Tag).TemplateFilename;
+                    datei = Path.Combine(Environment.CurrentDirectory, "Resources", name.Substring(name.LastIndexOf('\\') + 1));
+                    find<ComboBox>(c, "cmbAlignment").SelectedItem = "Free";
+                    find<NumericUpDown>(c, "numPositionX").Value = 7;
+                    ((ToolStripButton)c.GetType().GetField("tsbtnSave", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(c)).PerformClick();
+                });
+                Assert.True(File.Exists(datei));
+                designer(c => Assert.Equal(7.0, ((IBarcodeElement)find<ListView>(c, "lvElements").SelectedItems[0].Tag).PositionX));
+            }
+            finally { if (datei != null) File.Delete(datei); }
+        }
     }
 }
