@@ -204,7 +204,7 @@ namespace ZenraVo.Tests
             abteilung = wert("INSERT INTO TBL_ABTEILUNGEN (Name) VALUES (@p0); SELECT IDENT_CURRENT('TBL_ABTEILUNGEN')", n);
             warengruppe = wert("INSERT INTO TBL_WARENGRUPPEN (Name) VALUES (@p0); SELECT IDENT_CURRENT('TBL_WARENGRUPPEN')", n);
             anmelden("ZenraVo.BLL.Standort", "open", standort, "ZenraVo.BLL.Abteilung", "open", abteilung, "ZenraVo.BLL.Warengruppe", "open", warengruppe,
-                "Feld", "read", "fldInventarnummer", "Feld", "read", "fldBezeichnung", "Feld", "write", "fldInventarnummer", "Feld", "write", "fldBezeichnung");
+                "Feld", "read", "fldInventarnummer", "Feld", "read", "fldBezeichnung", "Feld", "write", "fldInventarnummer", "Feld", "write", "fldBezeichnung", "Function", "open", "WarengruppenDokumente");
             return standort;
         }
 
