@@ -418,6 +418,46 @@ namespace ZenraVo.Tests
         }
 
         /// <summary>
+        /// An object with a hazardous substance opens (its history puts it in a list group); a substance
+        /// added on its page is listed at once and the history shows both under "Gefahrstoffe".
+        /// </summary>
+        [Fact]
+        public void Objekt_MitGefahrstoff_OeffnetUndNimmtEinenNeuenAuf()
+        {
+            int standort = DatabaseTests.StandortMitTyp(GlobalData.DB.DAL, n);
+            int nutzungsart = wert("INSERT INTO TBL_NUTZUNGSARTEN (Name) VALUES (@p0); SELECT IDENT_CURRENT('TBL_NUTZUNGSARTEN')", n);
+            anmelden("ZenraVo.BLL.Standort", "open", standort, "ZenraVo.BLL.Nutzungsart", "open", nutzungsart);
+            GlobalData.refreshNutzungsarten(true);
+            BLL.Objekt objekt = new ObjektDB(GlobalData.DB.DAL).AddObjekt(GlobalData.Standorte[standort], "Halle " + n, n, true, nutzungsart, 0, GlobalData.Standorte, GlobalData.CurrentUser.ID);
+            GlobalData.DB.addGefahrstoffCustomToObjekt(objekt.ID, standort, "Benzin " + n, "", 1, GlobalData.CurrentUser.ID);
+            mitMain(main =>
+            {
+                GlobalData.createContent_ObjektDetails(objekt.ID, true);
+                Forms.Objekt.ObjektDetailsContent details = main.dockPanelMain.Contents.OfType<Forms.Objekt.ObjektDetailsContent>().Single();
+                Forms.Objekt.Controls.Gefahrstoffe.Gefahrstoffe gefahrstoffe = finde<Forms.Objekt.Controls.Gefahrstoffe.Gefahrstoffe>(details);
+                finde<TabControl>(details).SelectedTab = (TabPage)gefahrstoffe.Parent;
+                ((ToolStripComboBox)eintrag(gefahrstoffe, "toolStripComboBox1")).SelectedIndex = 2;
+                using (Timer timer = new Timer { Interval = 100 })
+                {
+                    timer.Tick += delegate
+                    {
+                        Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(o => o.Name == "AddCustomInfos" && o.Visible);
+                        if (f == null) return;
+                        timer.Stop();
+                        tippen(finde<HuDatenfeldDyn>(f, "feldKurzbezeichnung"), "Diesel " + n);
+                        finde<Button>(f, "btnAdd").PerformClick();
+                    };
+                    timer.Start();
+                    klicken(eintrag(gefahrstoffe, "toolStripButton1"));
+                }
+                bild(main, "Objekt_Gefahrstoffe");
+                Assert.Equal(2, finde<ListView>(gefahrstoffe, "listView1").Items.Count);
+                ListView historie = finde<ListView>(finde<Forms.Objekt.Controls.ObjektHistorie>(details), "listView1");
+                Assert.Equal(2, historie.Items.Cast<ListViewItem>().Count(i => i.Group == historie.Groups["Gefahrstoffe"]));
+            });
+        }
+
+        /// <summary>
         /// The admin area App-Warengruppen, made as the admin window makes it (Verwaltung.showAppWG): the
         /// general entry and a device stand in the list groups the code names (AppWarengruppen.resx).
         /// </summary>

@@ -44,6 +44,7 @@ namespace ZenraVo.Forms.Objekt
             ObjektHistorie historie = new ObjektHistorie();
             historie.refresh_View(pObjekt);
             historie.ObjektDetailsClosed += delegate { Close(); };
+            gefahrstoffe.Changed += delegate(object sender, Controls.Gefahrstoffe.Gefahrstoffe.GefahrstoffEventArgs e) { historie.refresh_View(e.Objekt); };
             addPage("Historie", historie);
 
             // A page of each loaded plugin that extends the object and shows for it (e.g. its

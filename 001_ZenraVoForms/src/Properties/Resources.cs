@@ -100,7 +100,7 @@ namespace ZenraVo.Properties
         internal static Bitmap kontaktfeld { get { return Blank(); } }
         internal static Bitmap kopieren { get { return Blank(); } }
         internal static Icon lehrgang { get { return BlankIcon(); } }
-        internal static Bitmap Login { get { return Blank(); } }
+        internal static Bitmap Login { get { return new Bitmap(16, 16); } } // a background: stays transparent
         internal static Bitmap lorry_add { get { return Blank(); } }
         internal static Bitmap MainNav_Left { get { return Blank(); } }
         internal static Bitmap MainNav_Left_Hover { get { return Blank(); } }

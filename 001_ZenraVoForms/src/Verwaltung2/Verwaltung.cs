@@ -302,7 +302,7 @@ namespace ZenraVo.Forms.Verwaltung2
             // window is being created to keep the Intern node.
             if (!(System.Windows.Forms.Control.ModifierKeys == Keys.Control)) // Intern nur anzeigen, wenn STRG gedrückt ist
             {
-                this.tvVerwaltung.Nodes.Remove(tnIntern);
+                tnIntern.Remove();
             }
             
             //Plugins Laden

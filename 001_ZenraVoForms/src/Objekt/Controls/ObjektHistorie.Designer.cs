@@ -54,11 +54,11 @@ namespace ZenraVo.Forms.Objekt.Controls
             resources.ApplyResources(this.listView1, "listView1");
             this.listView1.FullRowSelect = true;
             this.listView1.Groups.AddRange(new System.Windows.Forms.ListViewGroup[] {
-            ((System.Windows.Forms.ListViewGroup)(resources.GetObject("listView1.Groups"))),
-            ((System.Windows.Forms.ListViewGroup)(resources.GetObject("listView1.Groups1"))),
-            ((System.Windows.Forms.ListViewGroup)(resources.GetObject("listView1.Groups2"))),
-            ((System.Windows.Forms.ListViewGroup)(resources.GetObject("listView1.Groups3"))),
-            ((System.Windows.Forms.ListViewGroup)(resources.GetObject("listView1.Groups4")))});
+            new System.Windows.Forms.ListViewGroup("Gefahrstoffe", "Gefahrstoffe"),
+            new System.Windows.Forms.ListViewGroup("Brandschau", "Brandschau"),
+            new System.Windows.Forms.ListViewGroup("Brandschutztechnische Stellungname", "Brandschutztechnische Stellungname"),
+            new System.Windows.Forms.ListViewGroup("Dokumente", "Dokumente"),
+            new System.Windows.Forms.ListViewGroup("Objektdetails", "Objektdetails")});
             this.listView1.MultiSelect = false;
             this.listView1.Name = "listView1";
             this.listView1.UseCompatibleStateImageBehavior = false;
