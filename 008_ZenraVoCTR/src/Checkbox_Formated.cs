@@ -9,8 +9,6 @@ namespace ZenraVo.CTR
     {
         public Checkbox_Formated()
         {
-            // A transparent background lets the toolbar's own rendering show behind the checkbox.
-            BackColor = Color.Transparent;
         }
 
     }

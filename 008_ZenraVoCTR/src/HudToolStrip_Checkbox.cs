@@ -14,7 +14,16 @@ namespace ZenraVo.CTR
         public HudToolStrip_Checkbox()
             : base(new Checkbox_Formated())
         {
-            BackColor = Color.Transparent;
+        }
+
+        /// <summary>
+        /// Not passed on to the check box: Mono paints the strip's other items over a transparent
+        /// hosted control (its caption then cannot be read).
+        /// </summary>
+        public override Color BackColor
+        {
+            get { return base.BackColor; }
+            set { }
         }
 
         public  Checkbox_Formated ToolsStrip_CheckBox
@@ -73,6 +82,11 @@ namespace ZenraVo.CTR
         /// Handlers receive the inner checkbox as sender, not this toolbar item.
         /// </summary>
         public event EventHandler OnClick;
+        /// <summary>
+        /// The item's Click runs on the check box's click through OnClick: Mono's ToolStripControlHost
+        /// does not pass the control's Click on to the item (.NET's does).
+        /// </summary>
+        public new event EventHandler Click { add { OnClick += value; } remove { OnClick -= value; } }
         void ToolsStrip_CheckBox_Click(object sender, EventArgs e)
         {
             if (OnClick != null)

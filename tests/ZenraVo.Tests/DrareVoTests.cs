@@ -185,6 +185,22 @@ namespace ZenraVo.Tests
         }
 
         [Fact]
+        public void DateCheckBoxClicked_TurnsTheDateFilterOff()
+        {
+            anmelden();
+            standortwechsel(form =>
+            {
+                Func<string, object> feld = n => form.GetType().GetField(n, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                Control datum = ((HudToolStrip_Checkbox)feld("CBoxDatum")).Control;
+                // the left button down and up on its box, as the window system reports a click
+                foreach (int nachricht in new[] { 0x201, 0x202 })
+                    datum.GetType().GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(datum, new object[] { Message.Create(datum.Handle, nachricht, (IntPtr)(nachricht & 1), (IntPtr)(datum.Height / 2 << 16 | 7)) });
+                Assert.False(((ToolStripItem)feld("tsDateTime_Von")).Enabled);
+            });
+        }
+
+        [Fact]
         public void TargetButton_PicksALocationInTheLocationTree()
         {
             int ziel = DatabaseTests.StandortMitTyp(GlobalData.DB.DAL, "Z" + t), anderer = DatabaseTests.StandortMitTyp(GlobalData.DB.DAL, "Y" + t);
