@@ -195,6 +195,34 @@ namespace ZenraVo.Tests
             Assert.Equal("1", wert("SELECT COUNT(*) FROM TBL_HISTORIE WHERE PK = @p0 AND Aktion LIKE '%.STORNO' AND Bemerkung = @p1", inv, "kaputt" + t));
         }
 
+        /// <summary>"nur eigene anzeigen" clicked: the history keeps the user's own two bookings, not another user's.</summary>
+        [Fact]
+        public void OnlyOwnShowsTheUsersBookings()
+        {
+            int inv = anmelden();
+            verbrauchsbuchung(plugin =>
+            {
+                Form form = oeffnen(plugin);
+                for (int i = 0; i < 2; i++)
+                {
+                    scannen(form, "PO" + "P" + t);
+                    scannen(form, "I" + t);
+                }
+                sql("INSERT INTO TBL_VERBRAUCH (VerbrauchsartId, InventarId, Menge, Datum, Benutzername) SELECT Id, @p0, 1, GETDATE(), 'Andere, Anna' FROM TBL_VERBRAUCHSARTEN WHERE CODEFLAG = @p1", inv, "V" + t);
+                Control main = form.Controls.Find("overviewMain", true)[0];
+                main.GetType().GetMethod("RefreshData", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null);
+                warten(form);
+                Infralution.Controls.VirtualTree.VirtualTree baum = (Infralution.Controls.VirtualTree.VirtualTree)form.Controls.Find("verbrauchHistorieTree", true)[0];
+                Assert.Equal(3, ((DataTable)baum.DataSource).Select("InventarBezeichnung = 'Handschuhe'").Length);
+
+                CheckBox nurEigene = ((HudToolStrip_Checkbox)main.GetType().GetField("checkBoxOnlyOwn", Privat).GetValue(main)).ToolsStrip_CheckBox;
+                typeof(CheckBox).GetMethod("OnClick", Privat).Invoke(nurEigene, new object[] { EventArgs.Empty });
+                warten(form);
+                Assert.Equal(2, ((DataTable)baum.DataSource).Select("InventarBezeichnung = 'Handschuhe'").Length);
+                form.Close();
+            });
+        }
+
         [Fact]
         public void ItemScannedBeforeWhoTakesIt_BooksNothing()
         {
