@@ -204,7 +204,14 @@ namespace Infralution.Controls.VirtualTree
 
         private void DataSource_ListChanged(object sender, ListChangedEventArgs e)
         {
-            if (suspendData == 0) UpdateRows();
+            if (suspendData > 0) return;
+            if (e.ListChangedType != ListChangedType.ItemChanged) { UpdateRows(); return; }
+            // only an item's values changed: the rows keep their widgets, which read their data again
+            childCache.Clear();
+            foreach (RowWidget rw in rowWidgets.Values) rw.ClearData();
+            foreach (var d in cellWidgets.Values) foreach (CellWidget w in d.Values) w.ClearData();
+            dirty = true;
+            Invalidate();
         }
 
         /// <summary>Drops the cached children and cells so that the rows are read again from the data.</summary>

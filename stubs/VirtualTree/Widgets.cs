@@ -30,6 +30,8 @@ namespace Infralution.Controls.VirtualTree
         public Row Row { get; }
         public RowData RowData => rowData ?? (rowData = Tree.GetRowDataFor(Row));
 
+        internal void ClearData() => rowData = null;
+
         internal bool Odd => Tree.VisibleRowIndex(Row) % 2 == 1;
 
         /// <summary>The row's style for its place (even/odd) and selection.</summary>

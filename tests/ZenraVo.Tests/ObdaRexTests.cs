@@ -1,6 +1,10 @@
 using System;
 using System.Data;
+using System.Drawing;
 using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Infralution.Controls.VirtualTree;
 using ObdaRex;
 using SpreadsheetGear;
 using SpreadsheetGear.Data;
@@ -65,6 +69,31 @@ namespace ZenraVo.Tests
                 DataRow neu = blatt.Select("Gutnummer = 'neu" + t + "'")[0];
                 Assert.Equal("ab" + t, neu["GKZ"]);
                 Assert.Equal("so" + t, neu["Standort"]);
+            }
+        }
+
+        [Fact]
+        public void ExcelLaden_HakenZweimalGeklickt_IstWiederAngehakt_UndWirdUebernommen()
+        {
+            string t = DateTime.Now.Ticks.ToString();
+            dal.sendStatement("INSERT INTO TBL_WARENGRUPPEN (Name) VALUES (@NAME)", P("wg" + t));
+            dal.sendStatement("INSERT INTO TBL_ABTEILUNGEN (Name) VALUES (@NAME)", P("ab" + t));
+            DatabaseTests.StandortMitTyp(dal, "so" + t);
+            string datei = Blatt(new[] { "neu" + t, "Leiter", "wg" + t, "ab" + t, "so" + t, "1" });
+            using (frmMain main = new frmMain(dal, -1))
+            {
+                main.ExcelLaden(datei);
+                VirtualTree tree = (VirtualTree)main.Controls.Find("miroVex", true)[0];
+                Row row = tree.GetVisibleRow(0);
+                Rectangle kasten = tree.GetCellWidget(row, tree.Columns["dumb_PruefID"]).Bounds;
+                // a click on the tick box, as the mouse gives it to the tree
+                object[] klick = { new MouseEventArgs(MouseButtons.Left, 1, kasten.X + 12, kasten.Y + 8, 0) };
+                MethodInfo onMouseClick = typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance);
+                onMouseClick.Invoke(tree, klick);
+                Assert.False((bool)((DataRow)row.Item)["C"]);
+                onMouseClick.Invoke(tree, klick);
+                Assert.True((bool)((DataRow)row.Item)["C"]);
+                Assert.Equal(1, main.Uebernehmen());
             }
         }
 
