@@ -228,6 +228,35 @@ namespace ZenraVo.Tests
         }
 
         [Fact]
+        public void SavedMandatoryQualification_ShowsTickedInThePositionEditor()
+        {
+            anmelden();
+            int position = modul(true);
+            sql("INSERT INTO pTBL_QUALIFIKATIONEN (Bezeichnung) VALUES (@p0)", "Pflicht-Quali" + t);
+            sql("INSERT INTO MOD_WACHE_QUALIFIKATIONEN (ModulpositionID, QualifikationID, QualifikationPflicht) SELECT @p0, ID, 1 FROM pTBL_QUALIFIKATIONEN WHERE Bezeichnung = @p1", position, "Pflicht-Quali" + t);
+            wache(plugin =>
+            {
+                Type typ = plugin.GetType().Assembly.GetType("ElvaRia.Verwaltung.vWacheModulpositionen");
+                using (Form verwaltung = new Form())
+                {
+                    UserControl liste = (UserControl)Activator.CreateInstance(typ);
+                    typ.GetMethod("setDAL").Invoke(liste, new object[] { GlobalData.DB.DAL });
+                    verwaltung.Controls.Add(liste);
+                    verwaltung.Show();
+                    ((ListView)liste.Controls.Find("listView1", true)[0]).Items.Cast<ListViewItem>().Single(i => i.Text == "Maschinist" + t).Selected = true;
+                    ToolStripItem bearbeiten = ((ToolStrip)liste.Controls.Find("toolStripModulPositionen", true)[0]).Items["tsbtnModulpositionBearbeiten"];
+                    ImDialog.Beantworten<Form>(bearbeiten.PerformClick, dialog =>
+                    {
+                        DataGridViewCell pflicht = ((DataGridView)dialog.Controls.Find("dgvQualifikationen", true)[0]).Rows[0].Cells["Pflicht"];
+                        // as the grid draws it: ticked
+                        Assert.Equal(true, pflicht.FormattedValue);
+                        dialog.Close();
+                    }, "WacheModulpositionen");
+                }
+            });
+        }
+
+        [Fact]
         public void ModuleMadeInTheAdminArea_IsAColumnOfTheRoster()
         {
             anmelden();

@@ -127,7 +127,7 @@ namespace ElvaRia.Verwaltung
                         r["ID"].ToString(),           
                         r["QualifikationID"].ToString(),
                         r["Bezeichnung"].ToString(),
-                        r["QualifikationPflicht"].ToString()}); 
+                        Convert.ToBoolean(r["QualifikationPflicht"])}); 
                 }
 
             }
@@ -347,7 +347,7 @@ namespace ElvaRia.Verwaltung
                             0,           
                             dtQuali.Rows[i]["QualifikationID"].ToString(),
                             dtQuali.Rows[i]["Bezeichnung"].ToString(),
-                            dtQuali.Rows[i]["Pflicht"].ToString()   }); 
+                            Convert.ToBoolean(dtQuali.Rows[i]["Pflicht"])   }); 
                         }
 
                         // Re-evaluates the save button after the list changed.
@@ -462,7 +462,7 @@ namespace ElvaRia.Verwaltung
                             0,           
                             dtQuali.Rows[0]["QualifikationID"].ToString(),
                             dtQuali.Rows[0]["Bezeichnung"].ToString(),
-                            dtQuali.Rows[0]["Pflicht"].ToString()   }); 
+                            Convert.ToBoolean(dtQuali.Rows[0]["Pflicht"])   }); 
 
                         huDatenfeldDyn_HasChanged(sender, e);
                     }
