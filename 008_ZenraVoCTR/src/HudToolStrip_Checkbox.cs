@@ -14,6 +14,19 @@ namespace ZenraVo.CTR
         public HudToolStrip_Checkbox()
             : base(new Checkbox_Formated())
         {
+            // Mono's check box gives the size its caption needs as its preferred size only when it
+            // sizes itself (.NET's always does), so the item is laid out that wide.
+            Control.AutoSize = true;
+        }
+
+        /// <summary>
+        /// The check box takes the item's bounds, as on .NET: Mono's only centres it at its own size.
+        /// Set in one go, since on Mono a resize alone moves it again while it is being placed.
+        /// </summary>
+        protected override void OnBoundsChanged()
+        {
+            Control.Bounds = Bounds;
+            base.OnBoundsChanged();
         }
 
         /// <summary>
