@@ -264,7 +264,7 @@ namespace ZenraVo.Tests
                 baum.SelectedNode = baum.Nodes.Find(warengruppe.ToString(), true)[0];
                 finde<Button>(frm, "butSpeichern").PerformClick();
                 ListView liste = finde<ListView>(dokumente, "lvDokumenteWarengruppen");
-                for (DateTime bis = DateTime.Now.AddSeconds(20); liste.Items.Count == 0 && DateTime.Now < bis; ) Application.DoEvents();
+                warten(() => liste.Items.Count > 0);
                 Assert.Equal(new[] { n + ".txt" }, liste.Items.Cast<ListViewItem>().Select(i => i.Text));
             });
         }
