@@ -97,6 +97,41 @@ namespace ZenraVo.Tests
             }
         }
 
+        [Fact]
+        public void ExcelLaden_HakenWeg_NachSortieren_BleibtLeer_UndEinKlickHaktWiederAn()
+        {
+            string t = DateTime.Now.Ticks.ToString();
+            dal.sendStatement("INSERT INTO TBL_WARENGRUPPEN (Name) VALUES (@NAME)", P("wg" + t));
+            dal.sendStatement("INSERT INTO TBL_ABTEILUNGEN (Name) VALUES (@NAME)", P("ab" + t));
+            DatabaseTests.StandortMitTyp(dal, "so" + t);
+            string datei = Blatt(new[] { "c" + t, "Leiter", "wg" + t, "ab" + t, "so" + t, "1" }, new[] { "a" + t, "Leiter", "wg" + t, "ab" + t, "so" + t, "1" },
+                new[] { "d" + t, "Leiter", "wg" + t, "ab" + t, "so" + t, "1" }, new[] { "b" + t, "Leiter", "wg" + t, "ab" + t, "so" + t, "1" });
+            using (frmMain main = new frmMain(dal, -1))
+            {
+                main.Show();
+                main.ExcelLaden(datei);
+                VirtualTree tree = (VirtualTree)main.Controls.Find("miroVex", true)[0];
+                MethodInfo onMouseClick = typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance);
+                Func<int, Rectangle> kasten = i => tree.GetCellWidget(tree.GetVisibleRow(i), tree.Columns["dumb_PruefID"]).Bounds;
+                Action<int> klick = i => onMouseClick.Invoke(tree, new object[] { new MouseEventArgs(MouseButtons.Left, 1, kasten(i).X + 12, kasten(i).Y + 8, 0) });
+                DataRow zweite = (DataRow)tree.GetVisibleRow(1).Item;
+                klick(1);
+                Assert.False((bool)zweite["C"]);
+                // a click on the "Gutnummer" header sorts: the unticked row "a…" comes first
+                Rectangle kopf = tree.GetCellWidget(tree.GetVisibleRow(0), tree.Columns["Gutnummer"]).Bounds;
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree, new object[] { new MouseEventArgs(MouseButtons.Left, 1, kopf.X + 10, 5, 0) });
+                Assert.Same(zweite, tree.GetVisibleRow(0).Item);
+                // its box is drawn other than that of the ticked row "c…" in the same (even) place
+                Bitmap bild = new Bitmap(tree.Width, tree.Height);
+                tree.DrawToBitmap(bild, new Rectangle(Point.Empty, tree.Size));
+                Func<int, string> zeichnung = i => { string s = ""; Rectangle r = kasten(i); for (int x = r.X; x < r.Right; x++) for (int y = r.Y; y < r.Bottom; y++) s += bild.GetPixel(x, y).ToArgb(); return s; };
+                Assert.NotEqual(zeichnung(2), zeichnung(0));
+                klick(0);
+                Assert.True((bool)zweite["C"]);
+                Assert.Equal(4, main.Uebernehmen());
+            }
+        }
+
         static DataAccessParameterCollection P(string name)
         {
             DataAccessParameterCollection p = new DataAccessParameterCollection();

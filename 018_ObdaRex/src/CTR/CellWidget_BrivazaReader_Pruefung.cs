@@ -39,8 +39,7 @@ namespace ObdaRex.CTR
         }       
 
         /// <summary>
-        /// The state lives in the widget, not in the DataRow, so it is lost if the tree creates a
-        /// new widget for the row.
+        /// The state shown; it is read from the cell's bound value, so a new widget for the row keeps it.
         /// </summary>
         public Checkstate myCheckState = Checkstate.is_checked;
 
@@ -71,6 +70,7 @@ namespace ObdaRex.CTR
             // Cells with no value or an empty value neither toggle nor draw an image.
             if (CellData.Value != null && CellData.Value.ToString().Length > 0)
             {
+                myCheckState = Convert.ToBoolean(CellData.Value) ? Checkstate.is_checked : Checkstate.is_unchecked;
                 if (myCheckState == Checkstate.is_checked)
                 {
                     Aktuell = Kasten;
@@ -100,7 +100,7 @@ namespace ObdaRex.CTR
         {
             if (CellData.Value != null && CellData.Value.ToString().Length > 0)
             {
-
+                Aktuell = Convert.ToBoolean(CellData.Value) ? Haken : Kasten;
                 // The image is drawn 8 px right and 2 px up of the cell origin, and its height is
                 // taken from its width, so a non-square image gets squashed.
                 DrawingUtilities.DrawImage(
