@@ -195,6 +195,42 @@ namespace ZenraVo.Tests
             return (Control)Activator.CreateInstance(Assembly(plugin).GetType("EvriRo.Forms.P_Details." + typ, true), new PersonalDB(dal).GetPersonal(p));
         }
 
+        /// <summary>"Bearbeiten" of a stored document in the person's "Dokumente" tab: its type shown, a new description and type saved and listed at once.</summary>
+        [Fact]
+        public void Dokument_bearbeiten_zeigt_und_speichert_seine_Art()
+        {
+            IPlugin plugin = Plugin();
+            int gruppe = id("INSERT INTO TBL_GRUPPEN (Name, Aktiv) OUTPUT INSERTED.ID VALUES ('Dok" + t + "', 1)");
+            sql("INSERT INTO TBL_BENUTZER_GRUPPEN (BenutzerID, GruppenID) VALUES (" + GlobalData.CurrentUser.ID + ", " + gruppe + ")");
+            int[] arten = new[] { "Zeugnis", "Ausweis" }.Select(a => id("INSERT INTO pTBL_DOKUMENTGRUPPEN (Dokumentgruppe) OUTPUT INSERTED.ID VALUES ('" + a + t + "')")).ToArray();
+            foreach (int a in arten) GlobalData.UserRights.setObjectRight("Dokumentgruppe", "open", a.ToString(), gruppe);
+            int p = id("INSERT INTO TBL_PERSONAL (Personalnummer, Nachname) OUTPUT INSERTED.ID VALUES ('K" + t + "', 'Akte')");
+            int dok = id("INSERT INTO pTBL_DOKUMENTE (DokumentengruppenID, Name, Beschreibung) OUTPUT INSERTED.ID VALUES (" + arten[0] + ", 'z" + t + ".pdf', 'alt')");
+            sql("INSERT INTO pTBL_PERSONAL_DOKUMENTE (PersonalID, DokumentenID) VALUES (" + p + ", " + dok + ")");
+
+            Form details = Details(plugin, new PersonalDB(dal).GetPersonal(p), "K" + t, "Akte");
+            details.Show();
+            try
+            {
+                TabControl reiter = (TabControl)Privat(details, "tabControl1");
+                reiter.SelectedTab = reiter.TabPages["tpPersonalDokumente"];
+                Control c = reiter.SelectedTab.Controls[0];
+                ListView lv = (ListView)Privat(c, "lvDokumente");
+                lv.Items[0].Selected = true;
+                ((ToolStripMenuItem)Privat(c, "tsmibearbeiten")).PerformClick();
+                Form f = Application.OpenForms.Cast<Form>().Single(x => x.Name == "frmDokumentEigenschaften");
+                ComboBox art = (ComboBox)Privat(f, "cbDokumentenart");
+                Assert.Equal("Zeugnis" + t, art.Text);
+                ((TextBox)Privat(f, "txtBeschreibung")).Text = "neu" + t;
+                art.SelectedIndex = art.FindStringExact("Ausweis" + t);
+                ((Button)Privat(f, "butSpeichern")).PerformClick();
+                Assert.False(f.Visible);
+                ListViewItem i = lv.Items.Cast<ListViewItem>().Single();
+                Assert.Equal("neu" + t + " | Ausweis" + t, i.SubItems[1].Text + " | " + i.Group.Header);
+            }
+            finally { details.Close(); }
+        }
+
         [Fact]
         public void Lehrgaenge_Reiter_zeigt_die_Lehrgaenge_der_Person()
         {

@@ -112,7 +112,7 @@ namespace EvriRo.Forms.P_Details
                 this.strBeschreibung = dr["Beschreibung"].ToString();
                 this.strDokumentengruppenID = dr["DokumentengruppenID"].ToString();
 
-                cbDokumentenart.SelectedValue = this.strDokumentengruppenID;
+                cbDokumentenart.SelectedValue = dr["DokumentengruppenID"];
                 this.txtBeschreibung.Text = this.strBeschreibung;
             }
         
