@@ -152,7 +152,7 @@ namespace ZenraVo.CTR
                 this.strBeschreibung = pDataRow["Beschreibung"].ToString();
                 this.strDokumentenartID = pDataRow["DokumentenartID"].ToString();
 
-                this.cbDokumentenart.SelectedValue = strDokumentenartID;
+                this.cbDokumentenart.SelectedValue = pDataRow["DokumentenartID"];
                 this.txtBeschreibung.Text = this.strBeschreibung;
 
                 string tmpSpeichermodus = pDataRow["Groesse"].ToString();

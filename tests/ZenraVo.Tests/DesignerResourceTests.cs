@@ -269,6 +269,88 @@ namespace ZenraVo.Tests
             });
         }
 
+        /// <summary>
+        /// A stored item document edited from the documents page ("Bearbeiten" in its menu): the dialog shows its
+        /// type; a new description and another type saved, the page lists it so at once.
+        /// </summary>
+        [Fact]
+        public void Inventardokument_Bearbeitet()
+        {
+            int abteilung, warengruppe;
+            stammdaten(out abteilung, out warengruppe);
+            int inventar = GlobalData.inventarDB.addInventar(n, null, "Atemschutzgeraet", warengruppe, abteilung, null, status, "", 0, GlobalData.CurrentUser.ID).Value;
+            string datei = Path.Combine(Path.GetTempPath(), n + ".txt");
+            File.WriteAllText(datei, "Bedienungsanleitung");
+            int art = wert("INSERT INTO TBL_DOKUMENTE_ARTEN (Dokumentenart, Inventarart) VALUES (@p0, 1); SELECT IDENT_CURRENT('TBL_DOKUMENTE_ARTEN')", n);
+            wert("INSERT INTO TBL_DOKUMENTE_ARTEN (Dokumentenart, Inventarart) VALUES (@p0, 1); SELECT IDENT_CURRENT('TBL_DOKUMENTE_ARTEN')", n + "B");
+            GlobalData.DB.insertInventarDokument(inventar, "alt", art, n + ".txt", datei, null, GlobalData.CurrentUser.ID);
+            mitMain(main =>
+            {
+                main.newInventarDetails(Forms.Details.Details.Status.Standard, inventar, null, null, null, "tpDokumente", null);
+                ListView liste = finde<ListView>(main.dockPanelMain.Contents.OfType<Forms.Details.Details>().Single(), "lvDokumenteInventar");
+                liste.Items[0].Selected = true;
+                // its menu as a right click on the item opens it (WM_CONTEXTMENU at the item)
+                Point punkt = liste.PointToScreen(liste.Items[0].Position);
+                typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(liste, new object[] { Message.Create(liste.Handle, 0x7B, liste.Handle, (IntPtr)((punkt.Y << 16) | punkt.X)) });
+                klicken(liste.ContextMenuStrip.Items["tsmibearbeiten"]);
+                frmDokumentEigenschaften frm = Application.OpenForms.OfType<frmDokumentEigenschaften>().Single();
+                ComboBox arten = finde<ComboBox>(frm, "cbDokumentenart");
+                Assert.Equal(n, arten.Text);
+                finde<TextBox>(frm, "txtBeschreibung").Text = "neu";
+                arten.SelectedIndex = arten.FindStringExact(n + "B");
+                finde<Button>(frm, "butSpeichern").PerformClick();
+                Assert.True(frm.IsDisposed);
+                Assert.Equal(new[] { n + "B: neu" }, liste.Items.Cast<ListViewItem>().Select(i => i.Group.Header + ": " + i.SubItems[1].Text));
+            });
+        }
+
+        /// <summary>
+        /// A new document with "Warengruppen Bezug": "WG Auswahl" opens the product-group tree, another group is
+        /// clicked in it; stored for that group, an item of that group lists it.
+        /// </summary>
+        [Fact]
+        public void Inventardokument_AndereWarengruppe()
+        {
+            int abteilung, warengruppe;
+            stammdaten(out abteilung, out warengruppe);
+            int andere = wert("INSERT INTO TBL_WARENGRUPPEN (Name) VALUES (@p0); SELECT IDENT_CURRENT('TBL_WARENGRUPPEN')", n + "B");
+            wert("INSERT INTO TBL_GRUPPEN_BERECHTIGUNGEN (GruppenID, BerechtigungsID) VALUES ((SELECT ID FROM TBL_GRUPPEN WHERE Name = @p0), @p1)", n,
+                wert("INSERT INTO TBL_BERECHTIGUNGEN (RechteTypID, RechteID, ObjektID) VALUES ((SELECT ID FROM TBL_RECHTETYPEN WHERE CodeKey = 'ZenraVo.BLL.Warengruppe'), (SELECT ID FROM TBL_RECHTE WHERE CodeKey = 'open'), @p0); SELECT IDENT_CURRENT('TBL_BERECHTIGUNGEN')", andere.ToString()));
+            GlobalData.SetUserRights();
+            GlobalData.refreshWarengruppen(true);
+            int inventar = GlobalData.inventarDB.addInventar(n, null, "Atemschutzgeraet", warengruppe, abteilung, null, status, "", 0, GlobalData.CurrentUser.ID).Value;
+            int anderes = GlobalData.inventarDB.addInventar(n + "B", null, "Atemschutzgeraet", andere, abteilung, null, status, "", 0, GlobalData.CurrentUser.ID).Value;
+            string datei = Path.Combine(Path.GetTempPath(), n + ".txt");
+            File.WriteAllText(datei, "Bedienungsanleitung");
+            wert("INSERT INTO TBL_DOKUMENTE_ARTEN (Dokumentenart, Inventarart) VALUES (@p0, 1); SELECT IDENT_CURRENT('TBL_DOKUMENTE_ARTEN')", n);
+            mitMain(main =>
+            {
+                main.newInventarDetails(Forms.Details.Details.Status.Standard, inventar, null, null, null, "tpDokumente", null);
+                var dokumente = finde<Forms.Details.Controls.InventarDokumente>(main.dockPanelMain.Contents.OfType<Forms.Details.Details>().Single());
+                var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                var frm = new frmDokumentEigenschaften(GlobalData.DB, (Inventar)dokumente.GetType().GetField("oInventar", flags).GetValue(dokumente),
+                    GlobalData.Warengruppen, datei, GlobalData.UserRights, GlobalData.CurrentUser);
+                frm.Show();
+                finde<CheckBox>(frm, "cbWarengruppenBezug").Checked = true;
+                // "WG Auswahl" pressed and let go as the mouse does
+                ComboBox auswahl = finde<ComboBox>(frm, "dropDownTreeView1");
+                MouseEventArgs maus = new MouseEventArgs(MouseButtons.Left, 1, auswahl.Width - 8, auswahl.Height / 2, 0);
+                foreach (string ereignis in new[] { "OnMouseDown", "OnMouseUp" })
+                    typeof(Control).GetMethod(ereignis, flags).Invoke(auswahl, new object[] { maus });
+                TreeView baum = ((QuaneVel.Component.DropDownTreeView)auswahl).TreeView;
+                warten(() => baum.Visible);
+                Assert.True(baum.Visible, "the product-group tree did not open");
+                Maus.Klicken(baum, andere.ToString());
+                Assert.Equal(n + "B", auswahl.Text);
+                finde<Button>(frm, "butSpeichern").PerformClick();
+                warten(() => frm.IsDisposed);
+                main.newInventarDetails(Forms.Details.Details.Status.Standard, anderes, null, null, null, "tpDokumente", null);
+                ListView liste = finde<ListView>(main.dockPanelMain.Contents.OfType<Forms.Details.Details>().Single(d => d.Name == "I#" + anderes), "lvDokumenteWarengruppen");
+                Assert.Equal(new[] { n + ".txt" }, liste.Items.Cast<ListViewItem>().Select(i => i.Text));
+            });
+        }
+
         /// <summary>A tool strip button by its caption.</summary>
         private static ToolStripItem knopf(Control c, string text)
         {

@@ -269,6 +269,26 @@ namespace QuaneVel.Component
             base.WndProc(ref m);
         }
 
+        /// <summary>
+        /// Mono's ComboBox sends no CBN_DROPDOWN: it shows its own list and raises DropDown. Its list is
+        /// closed and the tree drop-down opened instead, once. (.NET raises DropDown only from the
+        /// CBN_DROPDOWN that WndProc takes first.)
+        /// </summary>
+        protected override void OnDropDown(EventArgs e)
+        {
+            base.OnDropDown(e);
+            this.BeginInvoke((MethodInvoker)delegate
+            {
+                this.DroppedDown = false;
+                if (this.dropDown.Visible) return;
+                // The opening click ends on the combo box, not on a host, so nothing would clear the flag
+                // Opened sets; it is held while the tree shows (its first handle selects its node).
+                this.expand = true;
+                this.ShowDropDown();
+                this.expand = false;
+            });
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing)
