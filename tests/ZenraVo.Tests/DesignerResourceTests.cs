@@ -491,6 +491,43 @@ namespace ZenraVo.Tests
         }
 
         /// <summary>
+        /// A stored object document edited from its page's menu ("Bearbeiten"): the dialog shows its type; a new
+        /// description and another type saved are listed at once.
+        /// </summary>
+        [Fact]
+        public void Objektdokument_BearbeitetUndGespeichert()
+        {
+            int standort = DatabaseTests.StandortMitTyp(GlobalData.DB.DAL, n);
+            int nutzungsart = wert("INSERT INTO TBL_NUTZUNGSARTEN (Name) VALUES (@p0); SELECT IDENT_CURRENT('TBL_NUTZUNGSARTEN')", n);
+            anmelden("ZenraVo.BLL.Standort", "open", standort, "ZenraVo.BLL.Nutzungsart", "open", nutzungsart);
+            GlobalData.refreshNutzungsarten(true);
+            BLL.Objekt objekt = new ObjektDB(GlobalData.DB.DAL).AddObjekt(GlobalData.Standorte[standort], "Halle " + n, n, true, nutzungsart, 0, GlobalData.Standorte, GlobalData.CurrentUser.ID);
+            int plan = wert("INSERT INTO TBL_DOKUMENTE_ARTEN (Dokumentenart, Objektart) VALUES (@p0, 1); SELECT IDENT_CURRENT('TBL_DOKUMENTE_ARTEN')", "Plan " + n);
+            wert("INSERT INTO TBL_DOKUMENTE_ARTEN (Dokumentenart, Objektart) VALUES (@p0, 1); SELECT 0", "Gutachten " + n);
+            string datei = Path.Combine(Path.GetTempPath(), n + ".txt");
+            File.WriteAllText(datei, "Lageplan");
+            GlobalData.DB.insertObjektDokument(objekt.ID, "alt", plan, n + ".txt", datei, null, GlobalData.CurrentUser.ID, standort);
+            mitMain(main =>
+            {
+                GlobalData.createContent_ObjektDetails(objekt.ID, true);
+                Forms.Objekt.ObjektDetailsContent details = main.dockPanelMain.Contents.OfType<Forms.Objekt.ObjektDetailsContent>().Single();
+                Forms.Objekt.Controls.ObjektDokumente dokumente = finde<Forms.Objekt.Controls.ObjektDokumente>(details);
+                finde<TabControl>(details).SelectedTab = (TabPage)dokumente.Parent;
+                ListView liste = finde<ListView>(dokumente, "lvDokumente");
+                liste.Items[0].Selected = true;
+                ImDialog.Beantworten<Controls.frmDokumentEigenschaften>(() => klicken(liste.ContextMenuStrip.Items["tsmibearbeiten"]), dialog =>
+                {
+                    ComboBox art = finde<ComboBox>(dialog, "cbDokumentenart");
+                    Assert.Equal("Plan " + n, art.Text);
+                    finde<TextBox>(dialog, "txtBeschreibung").Text = "Lageplan Erdgeschoss";
+                    art.SelectedIndex = art.FindStringExact("Gutachten " + n);
+                    finde<Button>(dialog, "butSpeichern").PerformClick();
+                });
+                Assert.Equal(new[] { "Lageplan Erdgeschoss|Gutachten " + n }, liste.Items.Cast<ListViewItem>().Select(i => i.SubItems[2].Text + "|" + i.SubItems[4].Text));
+            });
+        }
+
+        /// <summary>
         /// The admin area App-Warengruppen, made as the admin window makes it (Verwaltung.showAppWG): the
         /// general entry and a device stand in the list groups the code names (AppWarengruppen.resx).
         /// </summary>

@@ -160,7 +160,7 @@ namespace ZenraVo.Controls
 				this.strBeschreibung = row["Beschreibung"].ToString();
 				this.strDokumentenartID = row["DokumentenartID"].ToString();
 
-				this.cbDokumentenart.SelectedValue = this.strDokumentenartID;
+				this.cbDokumentenart.SelectedValue = row["DokumentenartID"];
 				this.txtBeschreibung.Text = this.strBeschreibung;
 			}
 
@@ -197,7 +197,7 @@ namespace ZenraVo.Controls
                 this.strBeschreibung = row["Beschreibung"].ToString();
                 this.strDokumentenartID = row["DokumentenartID"].ToString();
 
-                this.cbDokumentenart.SelectedValue = this.strDokumentenartID;
+                this.cbDokumentenart.SelectedValue = row["DokumentenartID"];
                 this.txtBeschreibung.Text = this.strBeschreibung;
                 // A row marked "REF" in GROESSE switches the display from the default Dateisystem
                 // option to Datenbank.
