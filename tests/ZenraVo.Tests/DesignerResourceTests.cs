@@ -237,39 +237,6 @@ namespace ZenraVo.Tests
         }
 
         /// <summary>
-        /// A new document with "Warengruppen Bezug", stored in the database (the default): the properties dialog,
-        /// as "Neues Dokument" opens it for the chosen file, stores it for the product group, and the documents
-        /// page lists it under the group.
-        /// </summary>
-        [Fact]
-        public void Inventardokument_MitWarengruppenBezug()
-        {
-            int abteilung, warengruppe;
-            stammdaten(out abteilung, out warengruppe);
-            int inventar = GlobalData.inventarDB.addInventar(n, null, "Atemschutzgeraet", warengruppe, abteilung, null, status, "", 0, GlobalData.CurrentUser.ID).Value;
-            string datei = Path.Combine(Path.GetTempPath(), n + ".txt");
-            File.WriteAllText(datei, "Bedienungsanleitung");
-            wert("INSERT INTO TBL_DOKUMENTE_ARTEN (Dokumentenart, Inventarart) VALUES (@p0, 1); SELECT IDENT_CURRENT('TBL_DOKUMENTE_ARTEN')", n);
-            mitMain(main =>
-            {
-                main.newInventarDetails(Forms.Details.Details.Status.Standard, inventar, null, null, null, "tpDokumente", null);
-                var dokumente = finde<Forms.Details.Controls.InventarDokumente>(main.dockPanelMain.Contents.OfType<Forms.Details.Details>().Single());
-                var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
-                var frm = new frmDokumentEigenschaften(GlobalData.DB, (Inventar)dokumente.GetType().GetField("oInventar", flags).GetValue(dokumente),
-                    GlobalData.Warengruppen, datei, GlobalData.UserRights, GlobalData.CurrentUser);
-                frm.Completed += (frmDokumentEigenschaften.CompletedDelegate)Delegate.CreateDelegate(typeof(frmDokumentEigenschaften.CompletedDelegate), dokumente, "frmDokEig_Completed");
-                frm.Show();
-                finde<CheckBox>(frm, "cbWarengruppenBezug").Checked = true;
-                TreeView baum = ((QuaneVel.Component.DropDownTreeView)frm.GetType().GetField("dropDownTreeView1", flags).GetValue(frm)).TreeView;
-                baum.SelectedNode = baum.Nodes.Find(warengruppe.ToString(), true)[0];
-                finde<Button>(frm, "butSpeichern").PerformClick();
-                ListView liste = finde<ListView>(dokumente, "lvDokumenteWarengruppen");
-                warten(() => liste.Items.Count > 0);
-                Assert.Equal(new[] { n + ".txt" }, liste.Items.Cast<ListViewItem>().Select(i => i.Text));
-            });
-        }
-
-        /// <summary>
         /// A stored item document edited from the documents page ("Bearbeiten" in its menu): the dialog shows its
         /// type; a new description and another type saved, the page lists it so at once.
         /// </summary>
@@ -306,8 +273,8 @@ namespace ZenraVo.Tests
         }
 
         /// <summary>
-        /// A new document with "Warengruppen Bezug": "WG Auswahl" opens the product-group tree, another group is
-        /// clicked in it; stored for that group, an item of that group lists it.
+        /// A new document with "Warengruppen Bezug", stored in the database (the default): "WG Auswahl" opens the
+        /// product-group tree, another group is clicked in it; stored for that group, an item of that group lists it.
         /// </summary>
         [Fact]
         public void Inventardokument_AndereWarengruppe()
