@@ -208,6 +208,16 @@ namespace ZenraVo.Tests
             return standort;
         }
 
+        /// <summary>An object "Halle" at a location of the test, of a use type the user may open as the location.</summary>
+        private BLL.Objekt objektAnlegen(out int standort)
+        {
+            standort = DatabaseTests.StandortMitTyp(GlobalData.DB.DAL, n);
+            int nutzungsart = wert("INSERT INTO TBL_NUTZUNGSARTEN (Name) VALUES (@p0); SELECT IDENT_CURRENT('TBL_NUTZUNGSARTEN')", n);
+            anmelden("ZenraVo.BLL.Standort", "open", standort, "ZenraVo.BLL.Nutzungsart", "open", nutzungsart);
+            GlobalData.refreshNutzungsarten(true);
+            return new ObjektDB(GlobalData.DB.DAL).AddObjekt(GlobalData.Standorte[standort], "Halle " + n, n, true, nutzungsart, 0, GlobalData.Standorte, GlobalData.CurrentUser.ID);
+        }
+
         /// <summary>
         /// An item opens from the main window with its pages; its history (InventarHistorie, whose list groups
         /// come from its .resx) shows the item's creation and its first stock in the groups the code names.
@@ -465,11 +475,8 @@ namespace ZenraVo.Tests
         [Fact]
         public void Objektliste_UndObjektdetailsMitBrandschau()
         {
-            int standort = DatabaseTests.StandortMitTyp(GlobalData.DB.DAL, n);
-            int nutzungsart = wert("INSERT INTO TBL_NUTZUNGSARTEN (Name) VALUES (@p0); SELECT IDENT_CURRENT('TBL_NUTZUNGSARTEN')", n);
-            anmelden("ZenraVo.BLL.Standort", "open", standort, "ZenraVo.BLL.Nutzungsart", "open", nutzungsart);
-            GlobalData.refreshNutzungsarten(true);
-            BLL.Objekt objekt = new ObjektDB(GlobalData.DB.DAL).AddObjekt(GlobalData.Standorte[standort], "Halle " + n, n, true, nutzungsart, 0, GlobalData.Standorte, GlobalData.CurrentUser.ID);
+            int standort;
+            BLL.Objekt objekt = objektAnlegen(out standort);
             // an open Brandschau: no definition, not yet carried out
             wert("INSERT INTO TBL_BRANDSCHAU (ObjektID, Datum, Anlass, Ergebnis) VALUES (@p0, GETDATE(), 'Anlass', 0); SELECT 0", objekt.ID);
             mitMain(main =>
@@ -506,11 +513,8 @@ namespace ZenraVo.Tests
         [Fact]
         public void Objekt_MitGefahrstoff_OeffnetUndNimmtEinenNeuenAuf()
         {
-            int standort = DatabaseTests.StandortMitTyp(GlobalData.DB.DAL, n);
-            int nutzungsart = wert("INSERT INTO TBL_NUTZUNGSARTEN (Name) VALUES (@p0); SELECT IDENT_CURRENT('TBL_NUTZUNGSARTEN')", n);
-            anmelden("ZenraVo.BLL.Standort", "open", standort, "ZenraVo.BLL.Nutzungsart", "open", nutzungsart);
-            GlobalData.refreshNutzungsarten(true);
-            BLL.Objekt objekt = new ObjektDB(GlobalData.DB.DAL).AddObjekt(GlobalData.Standorte[standort], "Halle " + n, n, true, nutzungsart, 0, GlobalData.Standorte, GlobalData.CurrentUser.ID);
+            int standort;
+            BLL.Objekt objekt = objektAnlegen(out standort);
             GlobalData.DB.addGefahrstoffCustomToObjekt(objekt.ID, standort, "Benzin " + n, "", 1, GlobalData.CurrentUser.ID);
             mitMain(main =>
             {
@@ -546,11 +550,8 @@ namespace ZenraVo.Tests
         [Fact]
         public void Objektdokument_BearbeitetUndGespeichert()
         {
-            int standort = DatabaseTests.StandortMitTyp(GlobalData.DB.DAL, n);
-            int nutzungsart = wert("INSERT INTO TBL_NUTZUNGSARTEN (Name) VALUES (@p0); SELECT IDENT_CURRENT('TBL_NUTZUNGSARTEN')", n);
-            anmelden("ZenraVo.BLL.Standort", "open", standort, "ZenraVo.BLL.Nutzungsart", "open", nutzungsart);
-            GlobalData.refreshNutzungsarten(true);
-            BLL.Objekt objekt = new ObjektDB(GlobalData.DB.DAL).AddObjekt(GlobalData.Standorte[standort], "Halle " + n, n, true, nutzungsart, 0, GlobalData.Standorte, GlobalData.CurrentUser.ID);
+            int standort;
+            BLL.Objekt objekt = objektAnlegen(out standort);
             int plan = wert("INSERT INTO TBL_DOKUMENTE_ARTEN (Dokumentenart, Objektart) VALUES (@p0, 1); SELECT IDENT_CURRENT('TBL_DOKUMENTE_ARTEN')", "Plan " + n);
             wert("INSERT INTO TBL_DOKUMENTE_ARTEN (Dokumentenart, Objektart) VALUES (@p0, 1); SELECT 0", "Gutachten " + n);
             string datei = Path.Combine(Path.GetTempPath(), n + ".txt");

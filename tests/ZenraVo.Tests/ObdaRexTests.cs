@@ -35,14 +35,20 @@ namespace ZenraVo.Tests
             return datei;
         }
 
+        /// <summary>The product group "wg…", department "ab…" and location "so…" that the sheets' rows name.</summary>
+        static void Stammdaten(string t)
+        {
+            dal.sendStatement("INSERT INTO TBL_WARENGRUPPEN (Name) VALUES (@NAME)", P("wg" + t));
+            dal.sendStatement("INSERT INTO TBL_ABTEILUNGEN (Name) VALUES (@NAME)", P("ab" + t));
+            DatabaseTests.StandortMitTyp(dal, "so" + t);
+        }
+
         [Fact]
         public void ExcelLaden_Uebernehmen_LegtNurGueltigeZeilenAn_UndExportiertSie()
         {
             string t = DateTime.Now.Ticks.ToString();
             dal.sendStatement("INSERT INTO TBL_STATUS (Status, CodeFlag) SELECT 'einsatzbereit', 'EINSATZBEREIT' WHERE NOT EXISTS (SELECT ID FROM TBL_STATUS WHERE CodeFlag = 'EINSATZBEREIT')", new DataAccessParameterCollection());
-            dal.sendStatement("INSERT INTO TBL_WARENGRUPPEN (Name) VALUES (@NAME)", P("wg" + t));
-            dal.sendStatement("INSERT INTO TBL_ABTEILUNGEN (Name) VALUES (@NAME)", P("ab" + t));
-            DatabaseTests.StandortMitTyp(dal, "so" + t);
+            Stammdaten(t);
             // a number that is already taken, and one row naming an unknown location
             dal.sendStatement("INSERT INTO TBL_INVENTAR (Inventarnummer, Bezeichnung) VALUES (@NAME, 'alt')", P("alt" + t));
             string datei = Blatt(
@@ -76,9 +82,7 @@ namespace ZenraVo.Tests
         public void ExcelLaden_HakenZweimalGeklickt_IstWiederAngehakt_UndWirdUebernommen()
         {
             string t = DateTime.Now.Ticks.ToString();
-            dal.sendStatement("INSERT INTO TBL_WARENGRUPPEN (Name) VALUES (@NAME)", P("wg" + t));
-            dal.sendStatement("INSERT INTO TBL_ABTEILUNGEN (Name) VALUES (@NAME)", P("ab" + t));
-            DatabaseTests.StandortMitTyp(dal, "so" + t);
+            Stammdaten(t);
             string datei = Blatt(new[] { "neu" + t, "Leiter", "wg" + t, "ab" + t, "so" + t, "1" });
             using (frmMain main = new frmMain(dal, -1))
             {
@@ -101,9 +105,7 @@ namespace ZenraVo.Tests
         public void ExcelLaden_HakenWeg_NachSortieren_BleibtLeer_UndEinKlickHaktWiederAn()
         {
             string t = DateTime.Now.Ticks.ToString();
-            dal.sendStatement("INSERT INTO TBL_WARENGRUPPEN (Name) VALUES (@NAME)", P("wg" + t));
-            dal.sendStatement("INSERT INTO TBL_ABTEILUNGEN (Name) VALUES (@NAME)", P("ab" + t));
-            DatabaseTests.StandortMitTyp(dal, "so" + t);
+            Stammdaten(t);
             string datei = Blatt(new[] { "c" + t, "Leiter", "wg" + t, "ab" + t, "so" + t, "1" }, new[] { "a" + t, "Leiter", "wg" + t, "ab" + t, "so" + t, "1" },
                 new[] { "d" + t, "Leiter", "wg" + t, "ab" + t, "so" + t, "1" }, new[] { "b" + t, "Leiter", "wg" + t, "ab" + t, "so" + t, "1" });
             using (frmMain main = new frmMain(dal, -1))
