@@ -544,8 +544,8 @@ namespace ZenraVo.Tests
         }
 
         /// <summary>
-        /// A stored object document edited from its page's menu ("Bearbeiten"): the dialog shows its type; a new
-        /// description and another type saved are listed at once.
+        /// A stored object document edited from its page's menu ("Bearbeiten"): the dialog shows its type and its
+        /// storage (Datenbank); a new description and another type saved are listed at once.
         /// </summary>
         [Fact]
         public void Objektdokument_BearbeitetUndGespeichert()
@@ -569,6 +569,7 @@ namespace ZenraVo.Tests
                 {
                     ComboBox art = finde<ComboBox>(dialog, "cbDokumentenart");
                     Assert.Equal("Plan " + n, art.Text);
+                    Assert.True(finde<RadioButton>(dialog, "rbDatenbank").Checked, "a document stored in the database shows Dateisystem");
                     finde<TextBox>(dialog, "txtBeschreibung").Text = "Lageplan Erdgeschoss";
                     art.SelectedIndex = art.FindStringExact("Gutachten " + n);
                     finde<Button>(dialog, "butSpeichern").PerformClick();

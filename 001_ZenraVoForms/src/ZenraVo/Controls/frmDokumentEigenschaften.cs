@@ -199,9 +199,9 @@ namespace ZenraVo.Controls
 
                 this.cbDokumentenart.SelectedValue = row["DokumentenartID"];
                 this.txtBeschreibung.Text = this.strBeschreibung;
-                // A row marked "REF" in GROESSE switches the display from the default Dateisystem
-                // option to Datenbank.
-                if (row["GROESSE"].ToString() == "REF")
+                // "REF" in GROESSE marks a file reference (the default Dateisystem option); any other
+                // row is stored in the database and switches the display to Datenbank.
+                if (row["GROESSE"].ToString() != "REF")
                 {
                     rbDateisystem.Checked = false;
                     rbDatenbank.Checked = true;
