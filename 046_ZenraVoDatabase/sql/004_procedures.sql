@@ -212,14 +212,14 @@ begin
   perform hudiv_addHistorie('TBL_INVENTAR_DOKUMENTE', $1, 'I', null, null, $2, $8);
   return v_id;
 end $$;
-create function hudiv_addInventar_Dokument_REF(InventarID int default null, Name text default null, Beschreibung text default null, DokumentenartID int default null, PFAD text default null, Thumbdaten bytea default null, BenutzerID int default null) returns int language sql as $$ select hudiv_addInventar_Dokument($1, $2, $3, $4, null, null, $6, $7, $5) $$;
+create function hudiv_addInventar_Dokument_REF(InventarID int default null, Name text default null, Beschreibung text default null, DokumentenartID int default null, PFAD text default null, Thumbdaten bytea default null, BenutzerID int default null) returns int language sql as $$ select hudiv_addInventar_Dokument($1, $2, $3, $4, null, 'REF', $6, $7, $5) $$;
 create function hudiv_addWarengruppe_Dokument(WarengruppenID int default null, Name text default null, Beschreibung text default null, DokumentenartID int default null, Daten bytea default null, Groesse text default null, Thumbdaten bytea default null, BenutzerID int default null, pWarengruppenvererbung boolean default false, PFAD text default null) returns int language plpgsql as $$
 declare v_id int := hudiv_addDokument($2, $3, $5, $10, $6, $7, $8);
 begin
   insert into TBL_WARENGRUPPEN_DOKUMENTE (WarengruppenID, DokumentID, DokumentenartID, UnterWGVererbung) values ($1, v_id, $4, coalesce($9, false));
   return v_id;
 end $$;
-create function hudiv_addWarengruppe_Dokument_REF(WarengruppenID int default null, Name text default null, Beschreibung text default null, DokumentenartID int default null, Warengruppenvererbung boolean default false, PFAD text default null, Thumbdaten bytea default null, BenutzerID int default null) returns int language sql as $$ select hudiv_addWarengruppe_Dokument($1, $2, $3, $4, null, null, $7, $8, $5, $6) $$;
+create function hudiv_addWarengruppe_Dokument_REF(WarengruppenID int default null, Name text default null, Beschreibung text default null, DokumentenartID int default null, Warengruppenvererbung boolean default false, PFAD text default null, Thumbdaten bytea default null, BenutzerID int default null) returns int language sql as $$ select hudiv_addWarengruppe_Dokument($1, $2, $3, $4, null, 'REF', $7, $8, $5, $6) $$;
 create function hudiv_addObjekt_Dokument(ObjektID int default null, Name text default null, Beschreibung text default null, DokumentenartID int default null, Daten bytea default null, Groesse text default null, Thumbdaten bytea default null, BenutzerID int default null, StandortID int default null, PFAD text default null) returns int language plpgsql as $$
 declare v_id int := hudiv_addDokument($2, $3, $5, $10, $6, $7, $8);
 begin
@@ -227,7 +227,7 @@ begin
   perform hudiv_addHistorie('TBL_OBJEKTE_DOKUMENTE', $1, 'I', null, null, $2, $8);
   return v_id;
 end $$;
-create function hudiv_addObjekt_Dokument_REF(ObjektID int default null, Name text default null, Beschreibung text default null, DokumentenartID int default null, PFAD text default null, Thumbdaten bytea default null, BenutzerID int default null, StandortID int default null) returns int language sql as $$ select hudiv_addObjekt_Dokument($1, $2, $3, $4, null, null, $6, $7, $8, $5) $$;
+create function hudiv_addObjekt_Dokument_REF(ObjektID int default null, Name text default null, Beschreibung text default null, DokumentenartID int default null, PFAD text default null, Thumbdaten bytea default null, BenutzerID int default null, StandortID int default null) returns int language sql as $$ select hudiv_addObjekt_Dokument($1, $2, $3, $4, null, 'REF', $6, $7, $8, $5) $$;
 create function hudiv_deleteDokument(ObjektID int default null, DokumentID int default null, BenutzerID int default null) returns void language plpgsql as $$
 declare n text := (select Name from TBL_DOKUMENTE where ID = $2);
 begin
@@ -412,7 +412,7 @@ begin
   perform hudiv_addPersonalHistorie($1, 'I', 'Dokument', null, $2, $8);
   return v_id;
 end $$;
-create function hudiv_addPersonal_Dokument_REF(PersonalID int default null, Name text default null, Beschreibung text default null, DokumentengruppenID int default null, PFAD text default null, Thumbdaten bytea default null, BenutzerID int default null) returns int language sql as $$ select hudiv_addPersonal_Dokument($1, $2, $3, $4, null, null, $6, $7, $5) $$;
+create function hudiv_addPersonal_Dokument_REF(PersonalID int default null, Name text default null, Beschreibung text default null, DokumentengruppenID int default null, PFAD text default null, Thumbdaten bytea default null, BenutzerID int default null) returns int language sql as $$ select hudiv_addPersonal_Dokument($1, $2, $3, $4, null, 'REF', $6, $7, $5) $$;
 create function hudiv_deletePersonal_Dokument(PersonalID int default null, DokumentID int default null, BenutzerID int default null) returns void language plpgsql as $$
 declare n text := (select d.Name from pTBL_DOKUMENTE d where d.ID = $2);
 begin

@@ -545,7 +545,7 @@ namespace ZenraVo.Tests
 
         /// <summary>
         /// A stored object document edited from its page's menu ("Bearbeiten"): the dialog shows its type and its
-        /// storage (Datenbank); a new description and another type saved are listed at once.
+        /// storage (a file reference: Dateisystem); a new description and another type saved are listed at once.
         /// </summary>
         [Fact]
         public void Objektdokument_BearbeitetUndGespeichert()
@@ -556,7 +556,7 @@ namespace ZenraVo.Tests
             wert("INSERT INTO TBL_DOKUMENTE_ARTEN (Dokumentenart, Objektart) VALUES (@p0, 1); SELECT 0", "Gutachten " + n);
             string datei = Path.Combine(Path.GetTempPath(), n + ".txt");
             File.WriteAllText(datei, "Lageplan");
-            GlobalData.DB.insertObjektDokument(objekt.ID, "alt", plan, n + ".txt", datei, null, GlobalData.CurrentUser.ID, standort);
+            GlobalData.DB.insertObjektDokument_Ref(objekt.ID, "alt", plan, n + ".txt", datei, null, GlobalData.CurrentUser.ID, standort);
             mitMain(main =>
             {
                 GlobalData.createContent_ObjektDetails(objekt.ID, true);
@@ -569,7 +569,7 @@ namespace ZenraVo.Tests
                 {
                     ComboBox art = finde<ComboBox>(dialog, "cbDokumentenart");
                     Assert.Equal("Plan " + n, art.Text);
-                    Assert.True(finde<RadioButton>(dialog, "rbDatenbank").Checked, "a document stored in the database shows Dateisystem");
+                    Assert.True(finde<RadioButton>(dialog, "rbDateisystem").Checked, "a file reference shows Datenbank");
                     finde<TextBox>(dialog, "txtBeschreibung").Text = "Lageplan Erdgeschoss";
                     art.SelectedIndex = art.FindStringExact("Gutachten " + n);
                     finde<Button>(dialog, "butSpeichern").PerformClick();
