@@ -231,6 +231,96 @@ namespace ZenraVo.Tests
             finally { details.Close(); }
         }
 
+        /// <summary>
+        /// The admin area "Dokumentgruppen" (opened as Verwaltung does): two document types created, a name given twice
+        /// refused, one renamed; with its open right granted, a type is offered for a new document of a person, which is
+        /// saved and listed under it; the type in use is refused on delete, the unused one deleted.
+        /// </summary>
+        [Fact]
+        public void Dokumentgruppen_anlegen_und_fuer_ein_neues_Personaldokument_anbieten()
+        {
+            IPlugin plugin = Plugin();
+            string datei = Path.Combine(Path.GetTempPath(), "zeugnis" + t + ".txt");
+            File.WriteAllText(datei, "Zeugnis");
+            List<string> meldungen = new List<string>();
+            using (Timer boxen = new Timer { Interval = 100 })
+            using (Form host = new Form())
+            {
+                // message boxes are noted and answered Yes
+                boxen.Tick += delegate
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                    {
+                        meldungen.Add(string.Join(" | ", f.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(x => x.FieldType == typeof(string)).Select(x => (string)x.GetValue(f))));
+                        f.DialogResult = DialogResult.Yes;
+                    }
+                };
+                boxen.Start();
+                System.Xml.XmlElement knoten = plugin.verwaltungXML.DocumentElement.ChildNodes.OfType<System.Xml.XmlElement>().Single(k => k.GetAttribute("name") == "Dokumentgruppen");
+                Control v = (Control)Assembly(plugin).CreateInstance(knoten.GetAttribute("control"));
+                Aufruf(v, "setDAL", dal);
+                host.Controls.Add(v);
+                host.Show();
+                ListView lv = (ListView)Privat(v, "lvDokumentengruppen");
+                Func<string, ListViewItem> eintrag = name => lv.Items.Cast<ListViewItem>().Single(i => i.Text == name);
+                // a button of the area, the name typed into the dialog, "Speichern" (and "Abbrechen" when it stays open)
+                Action<string, string> dialog = (knopf, name) => ImDialog.Beantworten<Form>(() => ((ToolStripButton)Privat(v, knopf)).PerformClick(), d =>
+                {
+                    d.Controls.Find("txtData", true)[0].Text = name;
+                    ((Button)Privat(d, "btnAktion")).PerformClick();
+                    if (d.Visible) ((Button)Privat(d, "btnAbbrechen")).PerformClick();
+                }, "Dokumentengruppe");
+                dialog("tsbtnDokumentengruppeAnlegen", "Zeugnis" + t);
+                dialog("tsbtnDokumentengruppeAnlegen", "Ausweis" + t);
+                dialog("tsbtnDokumentengruppeAnlegen", "Zeugnis" + t);
+                Assert.Contains(meldungen, m => m.Contains("existiert bereits"));
+                eintrag("Ausweis" + t).Selected = true;
+                dialog("tsbtnDokumentengruppeBearbeiten", "Pass" + t);
+                Assert.Equal(new[] { "Pass" + t, "Zeugnis" + t }, lv.Items.Cast<ListViewItem>().Select(i => i.Text).Where(x => x.EndsWith(t)).OrderBy(x => x));
+
+                // the open right of "Zeugnis" granted to a group of the user; "Neues Dokument hinzufügen", the file chosen
+                int gruppe = id("INSERT INTO TBL_GRUPPEN (Name, Aktiv) OUTPUT INSERTED.ID VALUES ('Dok" + t + "', 1)");
+                sql("INSERT INTO TBL_BENUTZER_GRUPPEN (BenutzerID, GruppenID) VALUES (" + GlobalData.CurrentUser.ID + ", " + gruppe + ")");
+                GlobalData.UserRights.setObjectRight("Dokumentgruppe", "open", id("SELECT ID FROM pTBL_DOKUMENTGRUPPEN WHERE Dokumentgruppe = 'Zeugnis" + t + "'").ToString(), gruppe);
+                int p = id("INSERT INTO TBL_PERSONAL (Personalnummer, Nachname) OUTPUT INSERTED.ID VALUES ('Z" + t + "', 'Akte')");
+                Form details = Details(plugin, new PersonalDB(dal).GetPersonal(p), "Z" + t, "Akte");
+                details.Show();
+                try
+                {
+                    TabControl reiter = (TabControl)Privat(details, "tabControl1");
+                    reiter.SelectedTab = reiter.TabPages["tpPersonalDokumente"];
+                    Control c = reiter.SelectedTab.Controls[0];
+                    ImDialog.Beantworten<Form>(() => ((ToolStripButton)Privat(c, "toolStripButtonNeuesDokument")).PerformClick(), d =>
+                    {
+                        // Mono's file dialog: the file's name typed, "Öffnen"
+                        object ofd = Privat(d, "owner");
+                        Func<string, object> feld = name => typeof(FileDialog).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ofd);
+                        ((ComboBox)feld("fileNameComboBox")).Text = datei;
+                        ((Button)feld("openSaveButton")).PerformClick();
+                    }, "DialogForm");
+                    Form f = Application.OpenForms.Cast<Form>().Single(x => x.Name == "frmDokumentEigenschaften");
+                    ComboBox art = (ComboBox)Privat(f, "cbDokumentenart");
+                    Assert.Equal(new[] { "Zeugnis" + t }, art.Items.Cast<DataRowView>().Select(r => r["Dokumentgruppe"].ToString()).Where(x => x.EndsWith(t)));
+                    art.SelectedIndex = art.FindStringExact("Zeugnis" + t);
+                    ((Button)Privat(f, "butSpeichern")).PerformClick();
+                    for (DateTime bis = DateTime.Now.AddSeconds(20); !f.IsDisposed && DateTime.Now < bis; ) Application.DoEvents();
+                    ListViewItem i = ((ListView)Privat(c, "lvDokumente")).Items.Cast<ListViewItem>().Single();
+                    Assert.Equal("zeugnis" + t + ".txt | Zeugnis" + t, i.Text + " | " + i.Group.Header);
+                }
+                finally { details.Close(); }
+
+                // "Zeugnis" is in use and stays; "Pass" is deleted
+                foreach (string name in new[] { "Zeugnis" + t, "Pass" + t })
+                {
+                    lv.SelectedItems.Clear();
+                    eintrag(name).Selected = true;
+                    ((ToolStripButton)Privat(v, "tsbtnDokumentengruppeLoeschen")).PerformClick();
+                }
+                Assert.Contains(meldungen, m => m.Contains("wird bereits verwendet"));
+                Assert.Equal(new[] { "Zeugnis" + t }, lv.Items.Cast<ListViewItem>().Select(x => x.Text).Where(x => x.EndsWith(t)));
+            }
+        }
+
         [Fact]
         public void Lehrgaenge_Reiter_zeigt_die_Lehrgaenge_der_Person()
         {
