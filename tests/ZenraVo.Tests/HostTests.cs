@@ -181,6 +181,41 @@ namespace ZenraVo.Tests
         }
 
         [Fact]
+        public void Warengruppe_NewInVerwaltung_IsOpenForTheGroupChosenInTheRightsDialog()
+        {
+            Forms.Main.Main main = anmelden(new string[0, 2]);
+            try
+            {
+                main.Show();
+                klick(main, "tsmiVerwaltung");
+                Forms.Verwaltung2.Verwaltung verwaltung = main.dockPanelMain.Contents.OfType<Forms.Verwaltung2.Verwaltung>().Single();
+                TreeView baum = (TreeView)alle(verwaltung).Single(c => c.Name == "tvVerwaltung");
+                baum.SelectedNode = baum.Nodes["tnAllgemein"].Nodes["tnWarengruppen"];
+                Control seite = alle(verwaltung).First(c => c.Name == "pnlPlatzhalter").Controls[0];
+                // a new main group named, saved, and in the rights dialog that follows the user's group ticked
+                using (wenn("DlgRechteVergabe", f =>
+                {
+                    CheckedListBox gruppen = alle(f).OfType<CheckedListBox>().Single();
+                    gruppen.SetItemChecked(gruppen.Items.Cast<DataRowView>().ToList().FindIndex(g => g["Name"].ToString() == n), true);
+                    f.AcceptButton.PerformClick();
+                }))
+                using (wenn("WarengruppeVerwalten", f =>
+                {
+                    alle(alle(f).Single(c => c.Name == "feldWGlang")).Single(c => c.Name == "txtData").Text = n;
+                    ((Button)alle(f).Single(c => c.Name == "btnAktion")).PerformClick();
+                }))
+                    ((ToolStripButton)seite.GetType().GetField("tsbtnNeueHauptWarengruppe", Privat).GetValue(seite)).PerformClick();
+
+                Warengruppe neu = GlobalData.Warengruppen.Values.Single(w => w.Bezeichnung == n);
+                Assert.True(GlobalData.UserRights.hasObjectRight("ZenraVo.BLL.Warengruppe", "open", neu.ID.ToString()));
+            }
+            finally
+            {
+                schliessen(main);
+            }
+        }
+
+        [Fact]
         public void Widget_ChosenInTheDialog_IsDockedUnderItsName()
         {
             Forms.Main.Main main = anmelden(new[,] { { "WelsaLia", "WelsaLia" } }, "Plugin:WelsaLia");
