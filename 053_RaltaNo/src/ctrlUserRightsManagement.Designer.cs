@@ -80,7 +80,7 @@ namespace RaltaNo
         #endregion
 
         private System.Windows.Forms.Label lblCaption;
-        private System.Windows.Forms.TabControl tbCtrlRechte;
+        protected System.Windows.Forms.TabControl tbCtrlRechte;
         private System.Windows.Forms.Panel pnlRights;
     }
 }

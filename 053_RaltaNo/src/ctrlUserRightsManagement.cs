@@ -68,10 +68,10 @@ namespace RaltaNo
         private ZenraVo.BLL.KostenstelleDictionary Kostenstellen;
         private ZenraVo.BLL.NutzungsartDictionary Nutzungsarten;
 
-        private DataAccessSQLClient oHuDDAL;
+        protected DataAccessSQLClient oHuDDAL;
 
         // user rights data table
-        private DataTable dtBerechtigungen = null;
+        protected DataTable dtBerechtigungen = null;
 
         // nodes for unchecking
         private List<TreeNode> nodes_abteilungen;
@@ -228,7 +228,7 @@ namespace RaltaNo
         /// <summary>
         /// Fills the control with all rights and the persistent rights of the given account.
         /// </summary>
-        public void fillControl()
+        public virtual void fillControl()
         {
             buildTabPages();
         }
@@ -381,6 +381,7 @@ namespace RaltaNo
                         // reflection to cut flicker while painting.
                         typeof(DataGridView).InvokeMember("DoubleBuffered", System.Reflection.BindingFlags.SetProperty | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, dgv, new object[] { true });
                         dgv.MouseMove += new MouseEventHandler(dgv_MouseMove);
+                        dgv.CellClick += new DataGridViewCellEventHandler(dgv_CellClick);
                         
                         dgv.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
                         dgv.BackgroundColor = SystemColors.Window;
@@ -438,10 +439,28 @@ namespace RaltaNo
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void tree_BeforeCheck(object sender, TreeViewCancelEventArgs e)
+        protected virtual void tree_BeforeCheck(object sender, TreeViewCancelEventArgs e)
         {
-             // Cancels every check change, so the trees stay read-only.
-             e.Cancel = true;
+             // Cancels the user's check changes, so the trees stay read-only; the ticks that the
+             // fills set (TreeViewAction.Unknown) stay.
+             if (e.Action != TreeViewAction.Unknown)
+                 e.Cancel = true;
+        }
+
+        /// <summary>
+        /// A click on a cell of a page's grid; the grids here are read-only.
+        /// </summary>
+        protected virtual void dgv_CellClick(object sender, DataGridViewCellEventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// Raises RightsChanged for the rights type (page) name.
+        /// </summary>
+        protected void OnRightsChanged(string pName)
+        {
+            if (RightsChanged != null)
+                RightsChanged(this, new Rights_ChangedEventArgs(pName));
         }
 
         /// <summary>
@@ -633,7 +652,7 @@ namespace RaltaNo
         /// <summary>
         /// Function to return the users rights data table and user specific captions.
         /// </summary>
-        public void fillDataTablesRights()
+        public virtual void fillDataTablesRights()
         {
             DataAccessParameterCollection oElnoNoHelper = new DataAccessParameterCollection();
            
@@ -1676,7 +1695,7 @@ namespace RaltaNo
         /// <summary>
         /// Reloads the groups of the current account and their rights, after the groups changed.
         /// </summary>
-        public void getGroupsAndFillListView()
+        public virtual void getGroupsAndFillListView()
         {
             fillDataTablesRights();
         }

@@ -216,6 +216,44 @@ namespace ZenraVo.Tests
         }
 
         [Fact]
+        public void Berechtigungen_ChosenGroup_ShowsItsRights_AClickGrantsAndTakesAway()
+        {
+            verbinden();
+            int warengruppe = wert("INSERT INTO TBL_WARENGRUPPEN (Name) VALUES (@p0); SELECT IDENT_CURRENT('TBL_WARENGRUPPEN')", n);
+            string art = wert("INSERT INTO pTBL_DOKUMENTGRUPPEN (Dokumentgruppe) VALUES (@p0); SELECT IDENT_CURRENT('pTBL_DOKUMENTGRUPPEN')", n).ToString();
+            Forms.Main.Main main = anmelden(new string[0, 2], "ZenraVo.BLL.Warengruppe:" + warengruppe);
+            try
+            {
+                main.Show();
+                klick(main, "tsmiVerwaltung");
+                Forms.Verwaltung2.Verwaltung verwaltung = main.dockPanelMain.Contents.OfType<Forms.Verwaltung2.Verwaltung>().Single();
+                TreeView baum = (TreeView)alle(verwaltung).Single(c => c.Name == "tvVerwaltung");
+                baum.SelectedNode = baum.Nodes["tnAllgemein"].Nodes["tnBerechtigungen"];
+                Control rechte = alle(verwaltung).Single(c => c.Name == "ctrlRightsManagement1");
+                alle(rechte).OfType<ListView>().Single(l => l.Parent == rechte).Items.Cast<ListViewItem>().Single(i => i.Text == n).Selected = true;
+                TabControl seiten = alle(rechte).OfType<TabControl>().Single();
+
+                // the group's product group is ticked
+                seiten.SelectedTab = seiten.TabPages.Cast<TabPage>().Single(p => p.Text == "Warengruppen");
+                Assert.True(alle(seiten.SelectedTab).OfType<WGTree>().Single().Nodes.Find(warengruppe.ToString(), true).Single().Checked);
+
+                // a click on the document group's open right grants it to the group, a second takes it away
+                seiten.SelectedTab = seiten.TabPages.Cast<TabPage>().Single(p => p.Text == "Dokumentgruppe");
+                DataGridView tabelle = alle(seiten.SelectedTab).OfType<DataGridView>().Single();
+                DataGridViewCellEventArgs klickAufOpen = new DataGridViewCellEventArgs(tabelle.Columns["open"].Index,
+                    tabelle.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["ID"].Value.ToString() == art).Index);
+                typeof(DataGridView).GetMethod("OnCellClick", Privat).Invoke(tabelle, new object[] { klickAufOpen });
+                Assert.True(GlobalData.UserRights.hasObjectRight("Dokumentgruppe", "open", art));
+                typeof(DataGridView).GetMethod("OnCellClick", Privat).Invoke(tabelle, new object[] { klickAufOpen });
+                Assert.False(GlobalData.UserRights.hasObjectRight("Dokumentgruppe", "open", art));
+            }
+            finally
+            {
+                schliessen(main);
+            }
+        }
+
+        [Fact]
         public void Widget_ChosenInTheDialog_IsDockedUnderItsName()
         {
             Forms.Main.Main main = anmelden(new[,] { { "WelsaLia", "WelsaLia" } }, "Plugin:WelsaLia");

@@ -18,7 +18,7 @@ namespace ZenraVo.Forms.Verwaltung2.Berechtigungen
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(BerechtigungenVerwaltung));
             this.toolStripBerechtigungen = new System.Windows.Forms.ToolStrip();
             this.tsbtn_ClearBerechtigungen = new System.Windows.Forms.ToolStripButton();
-            this.ctrlRightsManagement1 = new RaltaNo.ctrlUserRightsManagement();
+            this.ctrlRightsManagement1 = new RaltaNo.ctrlRightsManagement();
             this.toolStripBerechtigungen.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -47,7 +47,7 @@ namespace ZenraVo.Forms.Verwaltung2.Berechtigungen
             this.ctrlRightsManagement1.nutzungsarten = null;
             this.ctrlRightsManagement1.standorte = null;
             this.ctrlRightsManagement1.warengruppen = null;
-            this.ctrlRightsManagement1.RightsChanged += new RaltaNo.ctrlUserRightsManagement.RightsChangedDelegate(this.ctrlRightsManagement1_RightsChanged);
+            this.ctrlRightsManagement1.RightsChanged += new RaltaNo.ctrlRightsManagement.RightsChangedDelegate(this.ctrlRightsManagement1_RightsChanged);
             // 
             // BerechtigungenVerwaltung
             // 
@@ -64,7 +64,7 @@ namespace ZenraVo.Forms.Verwaltung2.Berechtigungen
         }
 
         #endregion
-        private RaltaNo.ctrlUserRightsManagement ctrlRightsManagement1;
+        private RaltaNo.ctrlRightsManagement ctrlRightsManagement1;
         private System.Windows.Forms.ToolStrip toolStripBerechtigungen;
         private System.Windows.Forms.ToolStripButton tsbtn_ClearBerechtigungen;
     }

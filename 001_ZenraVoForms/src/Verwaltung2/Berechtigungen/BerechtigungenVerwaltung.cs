@@ -285,6 +285,7 @@ namespace ZenraVo.Forms.Verwaltung2.Berechtigungen
                 }
             }
             ctrlRightsManagement1.setPersonalAvailable(personalVorhanden);
+            ctrlRightsManagement1.UserRights = GlobalData.UserRights;
 
             // The data layer is handed over after the personnel flag, so the control already knows
             // whether that filter exists when it receives database access.
@@ -303,7 +304,7 @@ namespace ZenraVo.Forms.Verwaltung2.Berechtigungen
             ctrlRightsManagement1.RefreshBerechtigungen();
         }
 
-        public delegate void RightsChangedDelegate(object sender, ctrlUserRightsManagement.Rights_ChangedEventArgs e);
+        public delegate void RightsChangedDelegate(object sender, ctrlRightsManagement.Rights_ChangedEventArgs e);
 
         public event RightsChangedDelegate RightsChanged;
 
@@ -311,8 +312,8 @@ namespace ZenraVo.Forms.Verwaltung2.Berechtigungen
         /// ctrlRightsManagement1_RightsChanged
         /// </summary>
         /// <param name="sender">System.Object</param>
-        /// <param name="e">RaltaNo.ctrlUserRightsManagement.Rights_ChangedEventArgs</param>
-        private void ctrlRightsManagement1_RightsChanged(object sender, ctrlUserRightsManagement.Rights_ChangedEventArgs e)
+        /// <param name="e">RaltaNo.ctrlRightsManagement.Rights_ChangedEventArgs</param>
+        private void ctrlRightsManagement1_RightsChanged(object sender, ctrlRightsManagement.Rights_ChangedEventArgs e)
         {
             // Events from the control are passed on with only the rights type name, so callers
             // outside the control can raise the same refresh without event args.
