@@ -240,7 +240,11 @@ namespace ZenraVo.Tests
         public void Dokumentgruppen_anlegen_und_fuer_ein_neues_Personaldokument_anbieten()
         {
             IPlugin plugin = Plugin();
-            string datei = Path.Combine(Path.GetTempPath(), "zeugnis" + t + ".txt");
+            // Mono's file dialog opens in the folder it showed last and makes thumbnails of its pictures there, which can
+            // hang its closing: it is sent to a folder of the test's own
+            string ordner = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "zeugnis" + t)).FullName;
+            typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig").GetMethod("SetValue").Invoke(null, new object[] { "FileDialog", "LastFolder", ordner });
+            string datei = Path.Combine(ordner, "zeugnis" + t + ".txt");
             File.WriteAllText(datei, "Zeugnis");
             List<string> meldungen = new List<string>();
             using (Timer boxen = new Timer { Interval = 100 })
