@@ -284,14 +284,15 @@ namespace ZenraVo.Tests
 
         /// <summary>
         /// A new document with "Warengruppen Bezug", stored in the database (the default): "WG Auswahl" opens the
-        /// product-group tree, another group is clicked in it; stored for that group, an item of that group lists it.
+        /// product-group tree, the +/- of the item's group is clicked and then its child group, which closes the tree;
+        /// stored for that group, an item of that group lists it.
         /// </summary>
         [Fact]
         public void Inventardokument_AndereWarengruppe()
         {
             int abteilung, warengruppe;
             stammdaten(out abteilung, out warengruppe);
-            int andere = wert("INSERT INTO TBL_WARENGRUPPEN (Name) VALUES (@p0); SELECT IDENT_CURRENT('TBL_WARENGRUPPEN')", n + "B");
+            int andere = wert("INSERT INTO TBL_WARENGRUPPEN (Name, ParentID) VALUES (@p0, @p1); SELECT IDENT_CURRENT('TBL_WARENGRUPPEN')", n + "B", warengruppe);
             wert("INSERT INTO TBL_GRUPPEN_BERECHTIGUNGEN (GruppenID, BerechtigungsID) VALUES ((SELECT ID FROM TBL_GRUPPEN WHERE Name = @p0), @p1)", n,
                 wert("INSERT INTO TBL_BERECHTIGUNGEN (RechteTypID, RechteID, ObjektID) VALUES ((SELECT ID FROM TBL_RECHTETYPEN WHERE CodeKey = 'ZenraVo.BLL.Warengruppe'), (SELECT ID FROM TBL_RECHTE WHERE CodeKey = 'open'), @p0); SELECT IDENT_CURRENT('TBL_BERECHTIGUNGEN')", andere.ToString()));
             GlobalData.SetUserRights();
@@ -311,15 +312,22 @@ namespace ZenraVo.Tests
                 frm.Show();
                 finde<CheckBox>(frm, "cbWarengruppenBezug").Checked = true;
                 // "WG Auswahl" pressed and let go as the mouse does
+                Action<Control, int, int> druecken = (c, x, y) =>
+                {
+                    foreach (string ereignis in new[] { "OnMouseDown", "OnMouseUp" })
+                        typeof(Control).GetMethod(ereignis, flags).Invoke(c, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+                };
                 ComboBox auswahl = finde<ComboBox>(frm, "dropDownTreeView1");
-                MouseEventArgs maus = new MouseEventArgs(MouseButtons.Left, 1, auswahl.Width - 8, auswahl.Height / 2, 0);
-                foreach (string ereignis in new[] { "OnMouseDown", "OnMouseUp" })
-                    typeof(Control).GetMethod(ereignis, flags).Invoke(auswahl, new object[] { maus });
+                druecken(auswahl, auswahl.Width - 8, auswahl.Height / 2);
                 TreeView baum = ((QuaneVel.Component.DropDownTreeView)auswahl).TreeView;
                 warten(() => baum.Visible);
                 Assert.True(baum.Visible, "the product-group tree did not open");
+                Rectangle eltern = baum.Nodes.Find(warengruppe.ToString(), true).Single().Bounds;
+                int mitte = eltern.Y + eltern.Height / 2;
+                druecken(baum, Enumerable.Range(0, eltern.X).First(x => baum.HitTest(x, mitte).Location == TreeViewHitTestLocations.PlusMinus), mitte);
                 Maus.Klicken(baum, andere.ToString());
                 Assert.Equal(n + "B", auswahl.Text);
+                Assert.False(baum.Visible, "the product-group tree stayed open");
                 finde<Button>(frm, "butSpeichern").PerformClick();
                 warten(() => frm.IsDisposed);
                 main.newInventarDetails(Forms.Details.Details.Status.Standard, anderes, null, null, null, "tpDokumente", null);

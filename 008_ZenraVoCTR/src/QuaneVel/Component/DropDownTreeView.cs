@@ -78,6 +78,7 @@ namespace QuaneVel.Component
 
                 treeView.AfterExpand += new TreeViewEventHandler(treeView_AfterExpand);
                 treeView.AfterCollapse += new TreeViewEventHandler(treeView_AfterCollapse);
+                treeView.NodeMouseClick += new TreeNodeMouseClickEventHandler(treeView_NodeMouseClick);
 
                 dropDown.Opened += new EventHandler(dropDown_Opened);
 
@@ -102,6 +103,17 @@ namespace QuaneVel.Component
         void treeView_AfterExpand(object sender, TreeViewEventArgs e)
         {
             this.expand = true;
+        }
+
+        /// <summary>
+        /// Mono raises no Click on the host when its tree is clicked, so a click on a node off its +/- sign clears
+        /// expand here, before the tree selects the node; the node already selected raises no AfterSelect and is taken here.
+        /// </summary>
+        void treeView_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
+        {
+            if (this.treeView.HitTest(e.Location).Location == TreeViewHitTestLocations.PlusMinus) return;
+            this.expand = false;
+            if (e.Node == this.treeView.SelectedNode) this.treeView_AfterSelect(sender, new TreeViewEventArgs(e.Node));
         }
 
         void DropDownTreeView_MouseClick(object sender, MouseEventArgs e)
