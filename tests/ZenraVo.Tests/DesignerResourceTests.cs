@@ -284,8 +284,8 @@ namespace ZenraVo.Tests
 
         /// <summary>
         /// A new document with "Warengruppen Bezug", stored in the database (the default): "WG Auswahl" opens the
-        /// product-group tree, the +/- of the item's group is clicked and then its child group, which closes the tree;
-        /// stored for that group, an item of that group lists it.
+        /// product-group tree, the +/- of the item's group is clicked and then its child group, which closes the tree
+        /// and lets go of Mono's keyboard capture; stored for that group, an item of that group lists it.
         /// </summary>
         [Fact]
         public void Inventardokument_AndereWarengruppe()
@@ -328,6 +328,8 @@ namespace ZenraVo.Tests
                 Maus.Klicken(baum, andere.ToString());
                 Assert.Equal(n + "B", auswahl.Text);
                 Assert.False(baum.Visible, "the product-group tree stayed open");
+                // nor does the closed tree keep Mono's keyboard capture, which the message loop reads on a click after the dialog disposed it
+                Assert.Null(typeof(Application).GetProperty("KeyboardCapture", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null));
                 finde<Button>(frm, "butSpeichern").PerformClick();
                 warten(() => frm.IsDisposed);
                 main.newInventarDetails(Forms.Details.Details.Status.Standard, anderes, null, null, null, "tpDokumente", null);

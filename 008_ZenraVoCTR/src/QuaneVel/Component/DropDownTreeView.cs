@@ -241,7 +241,9 @@ namespace QuaneVel.Component
                 {
                     this.SelectedIndex = -1;
                 }
-                this.dropDown.Hide();
+                // Mono's Hide leaves the drop-down its keyboard capture, which its message loop reads on the next click, even once disposed; its own close path (Dismiss) lets go of it.
+                if (Type.GetType("Mono.Runtime") != null) typeof(ToolStripDropDown).GetMethod("Dismiss", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, new[] { typeof(ToolStripDropDownCloseReason) }, null).Invoke(this.dropDown, new object[] { ToolStripDropDownCloseReason.ItemClicked });
+                else this.dropDown.Hide();
             }
         }
 
