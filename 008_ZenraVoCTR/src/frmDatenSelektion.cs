@@ -168,7 +168,11 @@ namespace ZenraVo.CTR
             tree.UserRights = pRights;
             tree.DAL = Sprache.clsGlobaleSprache.DAL;
             tree.Standorte = pStandorte;
-            init(tree, () => tree.SelectedStandort, tree.Filter);
+            // The node the tree shows as selected: SelectedStandort skips a selection made without
+            // mouse or keys, as of the first node when the tree takes the focus (so a click on
+            // that node changes nothing). SOTree reports a double click by its own DoubleClick.
+            init(tree, () => tagOf(((TreeView)tree).SelectedNode), tree.Filter);
+            tree.DoubleClick += delegate { DialogResult = DialogResult.OK; };
         }
 
         public DataAccessSQLClient DAL { set { tree.DAL = value; } }

@@ -55,6 +55,7 @@ namespace ZenraVo.Tests
             GlobalData.ResourceManager = new ResourceManager("ZenraVo.CodeStrings", typeof(GlobalData).Assembly);
             GlobalData.Feldformat = new Feldformat(GlobalData.DB.DAL, Color.White, Color.White, Color.White);
             GlobalData.RefreshGlobalDBSettings();
+            CTR.Sprache.clsGlobaleSprache.DAL = GlobalData.DB.DAL;
             wert("INSERT INTO TBL_BENUTZER (LoginAccount, Vorname, Nachname, Password) VALUES (@p0, 'Erika', 'Muster', ''); SELECT IDENT_CURRENT('TBL_BENUTZER')", n);
             DataRow dr = GlobalData.DB.getBenutzer(n).Rows[0];
             GlobalData.CurrentUser = new Benutzer(Convert.ToInt32(dr["ID"]), Convert.ToString(dr["Vorname"]), Convert.ToString(dr["Nachname"]),
@@ -342,9 +343,9 @@ namespace ZenraVo.Tests
         }
 
         /// <summary>
-        /// A new item as the inventory overview's "new item" opens it with the department and location chosen
-        /// in its filters: the product group picked, number and name typed, the unit picked, saved; the window turns
-        /// into the item's details.
+        /// A new item as the inventory overview's "new item" opens it with the department chosen in its filters:
+        /// the product group picked, the location double-clicked in its tree, number and name typed, the unit picked,
+        /// saved; the window turns into the item's details.
         /// </summary>
         [Fact]
         public void Inventar_NeuGespeichert()
@@ -354,7 +355,7 @@ namespace ZenraVo.Tests
             int einheit = wert("INSERT INTO TBL_INVENTAR_MENGENEINHEITEN (Bezeichnung) VALUES (@p0); SELECT IDENT_CURRENT('TBL_INVENTAR_MENGENEINHEITEN')", n);
             mitMain(main =>
             {
-                GlobalData.createContent_InventarNeu(GlobalData.Abteilungen[abteilung], null, null, GlobalData.Standorte[standort]);
+                GlobalData.createContent_InventarNeu(GlobalData.Abteilungen[abteilung], null, null, null);
                 Forms.Details.Details details = main.dockPanelMain.Contents.OfType<Forms.Details.Details>().Single();
                 Forms.Details.Controls.InventarStammdaten neu = finde<Forms.Details.Controls.InventarStammdaten>(details);
                 // the product group picked in its tree
@@ -362,6 +363,16 @@ namespace ZenraVo.Tests
                 {
                     Maus.Klicken(finde<WGTree>(dialog), warengruppe.ToString());
                     dialog.AcceptButton.PerformClick();
+                });
+                // the location double-clicked as Mono's mouse does it: the tree takes the focus (Mono's tree selects
+                // its first node then), down and up on the node, the double click's message, which SOTree takes itself
+                ImDialog.Beantworten<frmDatenSelektionStandort2>(finde<Button>(neu.HuDatenfeldStandort, "btnSelect").PerformClick, dialog =>
+                {
+                    SOTree baum = finde<SOTree>(dialog);
+                    baum.Select();
+                    Maus.Klicken(baum, standort.ToString());
+                    typeof(SOTree).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(baum, new object[] { Message.Create(baum.Handle, 0x0203, IntPtr.Zero, IntPtr.Zero) });
                 });
                 tippen(neu.HuDatenfeldInventarnummer, n);
                 tippen(neu.HuDatenfeldBezeichnung, "Leiter");
