@@ -153,9 +153,15 @@ namespace ZenraVo.Tests
         public static void Klicken(TreeView baum, string schluessel)
         {
             Rectangle knoten = baum.Nodes.Find(schluessel, true).Single().Bounds;
-            MouseEventArgs maus = new MouseEventArgs(MouseButtons.Left, 1, knoten.X + 5, knoten.Y + knoten.Height / 2, 0);
+            Druecken(baum, knoten.X + 5, knoten.Y + knoten.Height / 2);
+        }
+
+        /// <summary>Presses and lets go the left button at that point of the control, as the mouse does.</summary>
+        public static void Druecken(Control c, int x, int y)
+        {
+            MouseEventArgs maus = new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
             foreach (string ereignis in new[] { "OnMouseDown", "OnMouseUp" })
-                baum.GetType().GetMethod(ereignis, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(baum, new object[] { maus });
+                c.GetType().GetMethod(ereignis, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { maus });
         }
     }
 }

@@ -294,8 +294,7 @@ namespace ZenraVo.Tests
             int abteilung, warengruppe;
             stammdaten(out abteilung, out warengruppe);
             int andere = wert("INSERT INTO TBL_WARENGRUPPEN (Name, ParentID) VALUES (@p0, @p1); SELECT IDENT_CURRENT('TBL_WARENGRUPPEN')", n + "B", warengruppe);
-            wert("INSERT INTO TBL_GRUPPEN_BERECHTIGUNGEN (GruppenID, BerechtigungsID) VALUES ((SELECT ID FROM TBL_GRUPPEN WHERE Name = @p0), @p1)", n,
-                wert("INSERT INTO TBL_BERECHTIGUNGEN (RechteTypID, RechteID, ObjektID) VALUES ((SELECT ID FROM TBL_RECHTETYPEN WHERE CodeKey = 'ZenraVo.BLL.Warengruppe'), (SELECT ID FROM TBL_RECHTE WHERE CodeKey = 'open'), @p0); SELECT IDENT_CURRENT('TBL_BERECHTIGUNGEN')", andere.ToString()));
+            GlobalData.UserRights.setObjectRight("ZenraVo.BLL.Warengruppe", "open", andere.ToString(), wert("SELECT ID FROM TBL_GRUPPEN WHERE Name = @p0", n));
             GlobalData.SetUserRights();
             GlobalData.refreshWarengruppen(true);
             int inventar = GlobalData.inventarDB.addInventar(n, null, "Atemschutzgeraet", warengruppe, abteilung, null, status, "", 0, GlobalData.CurrentUser.ID).Value;
@@ -313,19 +312,14 @@ namespace ZenraVo.Tests
                 frm.Show();
                 finde<CheckBox>(frm, "cbWarengruppenBezug").Checked = true;
                 // "WG Auswahl" pressed and let go as the mouse does
-                Action<Control, int, int> druecken = (c, x, y) =>
-                {
-                    foreach (string ereignis in new[] { "OnMouseDown", "OnMouseUp" })
-                        typeof(Control).GetMethod(ereignis, flags).Invoke(c, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
-                };
                 ComboBox auswahl = finde<ComboBox>(frm, "dropDownTreeView1");
-                druecken(auswahl, auswahl.Width - 8, auswahl.Height / 2);
+                Maus.Druecken(auswahl, auswahl.Width - 8, auswahl.Height / 2);
                 TreeView baum = ((QuaneVel.Component.DropDownTreeView)auswahl).TreeView;
                 warten(() => baum.Visible);
                 Assert.True(baum.Visible, "the product-group tree did not open");
                 Rectangle eltern = baum.Nodes.Find(warengruppe.ToString(), true).Single().Bounds;
                 int mitte = eltern.Y + eltern.Height / 2;
-                druecken(baum, Enumerable.Range(0, eltern.X).First(x => baum.HitTest(x, mitte).Location == TreeViewHitTestLocations.PlusMinus), mitte);
+                Maus.Druecken(baum, Enumerable.Range(0, eltern.X).First(x => baum.HitTest(x, mitte).Location == TreeViewHitTestLocations.PlusMinus), mitte);
                 Maus.Klicken(baum, andere.ToString());
                 Assert.Equal(n + "B", auswahl.Text);
                 Assert.False(baum.Visible, "the product-group tree stayed open");
