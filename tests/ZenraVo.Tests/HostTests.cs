@@ -283,6 +283,35 @@ namespace ZenraVo.Tests
         }
 
         [Fact]
+        public void Modul_ChosenInTheDialog_IsABoxThatItsHeaderMoves()
+        {
+            Forms.Main.Main main = anmelden(new string[0, 2], "Plugin:HuDIvInventar");
+            try
+            {
+                main.Show();
+                using (wenn("PluginAuswaehlen", f =>
+                {
+                    ListView liste = (ListView)alle(f).Single(c => c.Name == "lvWidgets");
+                    liste.Items[0].Selected = true;
+                    typeof(Control).GetMethod("OnDoubleClick", Privat).Invoke(liste, new object[] { EventArgs.Empty });
+                }))
+                    klick(main, "tsmiModulAuswaehlen");
+
+                Forms.Main.PluginContainer box = Application.OpenForms.OfType<Forms.Main.PluginContainer>().Single();
+                bool verschoben = false;
+                box.HasChanged += delegate { verschoben = true; };
+                // the header pressed and let go: the move ends with the button
+                Maus.Druecken(alle(box).Single(c => c.Name == "lblBezeichnung"), 5, 5);
+                Assert.True(verschoben);
+                box.Close();
+            }
+            finally
+            {
+                schliessen(main);
+            }
+        }
+
+        [Fact]
         public void EinsaetzeTile_OpensThePluginWindow()
         {
             // The plugin's adaptation is named relative to the program's folder, which here is the test runner's.

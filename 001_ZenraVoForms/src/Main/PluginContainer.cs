@@ -104,16 +104,35 @@ namespace ZenraVo.Forms.Main
             }
 
             // Interne Move Funktionen
+            /// <summary>
+            /// Moves the window until the button is let go. On Windows the form still holds mouse capture
+            /// from the MouseDown, so capture is released first; otherwise the caption message starts no move.
+            /// Mono has no user32: there the window follows the cursor itself.
+            /// </summary>
+            private void verschieben()
+            {
+                if (Type.GetType("Mono.Runtime") == null)
+                {
+                    ReleaseCapture();
+                    SendMessage(this.Handle, WM_NCLBUTTONDOWN, HTCAPTION, 0);
+                    return;
+                }
+                Point maus = Cursor.Position, ort = this.Location;
+                while (Control.MouseButtons == MouseButtons.Left)
+                {
+                    Application.DoEvents();
+                    this.Location = new Point(ort.X + Cursor.Position.X - maus.X, ort.Y + Cursor.Position.Y - maus.Y);
+                    System.Threading.Thread.Sleep(10);
+                }
+            }
+
             private void lblBezeichnung_MouseDown(object sender, MouseEventArgs e)
             {
                 if (e.Button == MouseButtons.Left)
                 {
-                    // The form still holds mouse capture from the MouseDown, so capture is
-                    // released first; otherwise the caption message starts no move. SendMessage
-                    // returns only once the move has ended, so Refresh, DoEvents and HasChanged
-                    // all see the window in its new place.
-                    ReleaseCapture();
-                    SendMessage(this.Handle, WM_NCLBUTTONDOWN, HTCAPTION, 0);
+                    // verschieben returns only once the move has ended, so Refresh, DoEvents and
+                    // HasChanged all see the window in its new place.
+                    verschieben();
                     this.Refresh();
                     System.Windows.Forms.Application.DoEvents();
 
@@ -124,8 +143,7 @@ namespace ZenraVo.Forms.Main
             {
                 if (e.Button == MouseButtons.Left)
                 {
-                    ReleaseCapture();
-                    SendMessage(this.Handle, WM_NCLBUTTONDOWN, HTCAPTION, 0);
+                    verschieben();
                     this.Refresh();
                     System.Windows.Forms.Application.DoEvents();
 
@@ -136,8 +154,7 @@ namespace ZenraVo.Forms.Main
             {
                 if (e.Button == MouseButtons.Left)
                 {
-                    ReleaseCapture();
-                    SendMessage(this.Handle, WM_NCLBUTTONDOWN, HTCAPTION, 0);
+                    verschieben();
                     this.Refresh();
                     System.Windows.Forms.Application.DoEvents();
 
