@@ -21,9 +21,9 @@ timeout 1500 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/bin/Ze
 rc=${PIPESTATUS[0]}
 set -e
 # Mono may stop in the finalizers of the test domain after the last test, before the XML is written: the
-# progress messages (-json) then tell the result, if every collection that started also finished.
-RC=$rc python3 - <<'PY'
-import json, os, sys
+# progress messages (-json) then tell the result, if as many tests finished as the runner finds in the assembly.
+RC=$rc RUNNER=$runner python3 - <<'PY'
+import json, os, re, subprocess, sys
 import xml.etree.ElementTree as ET
 if os.path.exists('tests/bin/results.xml'):
     a = ET.parse('tests/bin/results.xml').getroot().find('assembly')
@@ -35,8 +35,11 @@ else:
         try: m.append(json.loads(l)['message'] if l.startswith('{"message"') else None)
         except ValueError: pass
     p, f, s = m.count('testPassed'), m.count('testFailed'), m.count('testSkipped')
-    ok = m.count('testStarting') == p + f + s > 0 and m.count('testCollectionStarting') == m.count('testCollectionFinished') and f == 0
-    print('runner stopped after the tests, in the test domain\'s finalizers; result from its progress messages')
+    d = subprocess.run(['mono', os.environ['RUNNER'], 'tests/bin/ZenraVo.Tests.dll', '-noshadow', '-diagnostics', '-nomethod', '*'],
+                       capture_output=True, text=True).stdout
+    n = int(re.search(r'of (\d+) test case', d)[1])
+    ok = p + f + s == n > 0 and f == 0
+    print(f'no results.xml, the runner stopped; result from its progress messages: {p + f + s} of {n} test cases ran')
 print(f"{p} passed, {f} failed, {s} skipped")
 sys.exit(0 if ok else 1)
 PY
