@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Resources;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
@@ -555,6 +556,44 @@ namespace ZenraVo.Tests
                 Assert.Equal(2, finde<ListView>(gefahrstoffe, "listView1").Items.Count);
                 ListView historie = finde<ListView>(finde<Forms.Objekt.Controls.ObjektHistorie>(details), "listView1");
                 Assert.Equal(2, historie.Items.Cast<ListViewItem>().Count(i => i.Group == historie.Groups["Gefahrstoffe"]));
+            });
+        }
+
+        /// <summary>
+        /// As the program runs (Program.Main turns visual styles on): an object's substance, its tile clicked on its symbol,
+        /// is deleted with the context menu's "Löschen" and a Yes.
+        /// </summary>
+        [Fact]
+        public void Objekt_GefahrstoffKachel_AngeklicktUndGeloescht()
+        {
+            int standort;
+            BLL.Objekt objekt = objektAnlegen(out standort);
+            GlobalData.DB.addGefahrstoffNFPAToObjekt(objekt.ID, standort, "Benzin " + n, "", 2, 3, 1, 0, 1, GlobalData.CurrentUser.ID);
+            // Application.EnableVisualStyles has no way back: the two flags it sets in Mono are set back for the other tests.
+            FieldInfo[] stile = { typeof(Application).GetField("visual_styles_enabled", BindingFlags.NonPublic | BindingFlags.Static),
+                typeof(Application).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("themes_enabled", BindingFlags.NonPublic | BindingFlags.Static) };
+            object[] vorher = stile.Select(f => f.GetValue(null)).ToArray();
+            mitMain(main =>
+            {
+                try
+                {
+                    Application.EnableVisualStyles();
+                    GlobalData.createContent_ObjektDetails(objekt.ID, true);
+                    Forms.Objekt.ObjektDetailsContent details = main.dockPanelMain.Contents.OfType<Forms.Objekt.ObjektDetailsContent>().Single();
+                    Forms.Objekt.Controls.Gefahrstoffe.Gefahrstoffe gefahrstoffe = finde<Forms.Objekt.Controls.Gefahrstoffe.Gefahrstoffe>(details);
+                    finde<TabControl>(details).SelectedTab = (TabPage)gefahrstoffe.Parent;
+                    ListView liste = finde<ListView>(gefahrstoffe, "listView1");
+                    warten();
+                    // the list's item area (Mono's ItemControl) takes the mouse; pressed on the symbol's lower half
+                    Rectangle symbol = liste.Items[0].GetBounds(ItemBoundsPortion.Icon);
+                    Maus.Druecken((Control)typeof(ListView).GetField("item_control", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(liste), symbol.X + symbol.Width / 2, symbol.Y + symbol.Height * 3 / 4);
+                    ImDialog.Beantworten<Form>(() => klicken(liste.ContextMenuStrip.Items["löschenToolStripMenuItem"]), frage => frage.DialogResult = DialogResult.Yes, "MessageBoxForm");
+                    Assert.Equal(0, wert("SELECT COUNT(*) FROM TBL_OBJEKTE_GEFAHRSTOFFE_NFPA WHERE ObjektID = @p0", objekt.ID));
+                }
+                finally
+                {
+                    for (int i = 0; i < stile.Length; i++) stile[i].SetValue(null, vorher[i]);
+                }
             });
         }
 

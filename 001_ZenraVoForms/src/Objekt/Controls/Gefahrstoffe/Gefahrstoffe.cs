@@ -301,6 +301,10 @@ namespace ZenraVo.Forms.Objekt.Controls.Gefahrstoffe
 
         private void setControl(DataTable pTblNFPA, DataTable pTblADR, DataTable pTblCustom)
         {
+            // With visual styles, Mono measures a tile once, when the list first shows tiles (here, with the designer's
+            // 16×16 images), and takes a click only inside that measure: the 50×50 tiles took it in their top 24 px.
+            // So on Mono the images have their size before the list first shows tiles.
+            if (Type.GetType("Mono.Runtime") != null) this.imageList1.ImageSize = new Size(50, 50);
             this.listView1.View = View.Tile;
             // SmallImageList and LargeImageList are both imageList1, so these two lines size one
             // shared list. The Details view shrinks it to 10×10 again.
