@@ -308,6 +308,29 @@ namespace ZenraVo.Tests
         }
 
         [Fact]
+        public void PluginTile_AfterThePluginsOwnSchliessen_OpensItAgain()
+        {
+            Forms.Main.Main main = anmelden(new[,] { { "NorveLix", "NorveLix" } }, "Plugin:NorveLix");
+            try
+            {
+                main.Show();
+                main.newIntro();
+                Forms.Main.Intro3 intro = main.dockPanelMain.Contents.OfType<Forms.Main.Intro3>().Single();
+                object[] kachel = { alle(intro).Single(c => c.Name == "pbModul1"), EventArgs.Empty };
+                typeof(Forms.Main.Intro3).GetMethod("pb_Click", Privat).Invoke(intro, kachel);
+                DockContent berichte = plugin("NorveLix").Form;
+                alle(berichte).OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).First(i => i.Text == "Schließen").PerformClick();
+                typeof(Forms.Main.Intro3).GetMethod("pb_Click", Privat).Invoke(intro, kachel);
+                Assert.Same(berichte, berichte.Pane.ActiveContent);
+                Assert.False(berichte.IsHidden);
+            }
+            finally
+            {
+                schliessen(main);
+            }
+        }
+
+        [Fact]
         public void Closing_DisposesEveryPlugin()
         {
             Forms.Main.Main main = anmelden(new[,] { { "ZenraZo", "ZenraZo" }, { "QuaviFen", "QuaviFen" }, { "LanvaFen", "LanvaFen" } });

@@ -199,7 +199,7 @@ namespace ZenraVo.Forms.Main
 
         /// <summary>
         /// Opens the window of the plugin with this PluginName. A plugin hands out one window for
-        /// its lifetime, so closing the tab only hides it.
+        /// its lifetime, so closing the tab, or the plugin's own "Schließen" (this.Close()), only hides it.
         /// </summary>
         public void newPlugin(string pPluginName)
         {
@@ -212,9 +212,24 @@ namespace ZenraVo.Forms.Main
                 DockContent form = p.Instance.Form;
                 if (form == null) return;
                 form.HideOnClose = true;
+                form.FormClosing -= pluginFormClosing;
+                form.FormClosing += pluginFormClosing;
                 newContent(form, true);
                 return;
             }
+        }
+
+        /// <summary>
+        /// DockPanelSuite's HideOnClose covers only the tab's close button; a Close() of the window
+        /// itself is cancelled and the window hidden as that button does. The logout (HideOnClose
+        /// false) closes it for good.
+        /// </summary>
+        private void pluginFormClosing(object sender, FormClosingEventArgs e)
+        {
+            DockContent form = (DockContent)sender;
+            if (e.Cancel || !form.HideOnClose) return;
+            e.Cancel = true;
+            form.Hide();
         }
 
         #endregion
