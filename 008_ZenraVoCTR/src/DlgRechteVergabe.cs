@@ -8,8 +8,9 @@ using ZenraVo.DAL;
 namespace ZenraVo.CTR
 {
     /// <summary>
-    /// Nach dem Anlegen eines Objektes: Auswahl der Benutzergruppen, die alle Rechte des Rechtetyps
-    /// auf das Objekt erhalten.
+    /// Die Rechte eines Objektes: angehakt sind die aktiven Benutzergruppen, die Rechte des Rechtetyps
+    /// auf das Objekt haben; OK gibt den angehakten Gruppen ohne sie alle Rechte des Rechtetyps und
+    /// nimmt sie den nicht angehakten Gruppen.
     /// </summary>
     public class DlgRechteVergabe : Form
     {
@@ -31,14 +32,36 @@ namespace ZenraVo.CTR
             AcceptButton = btnOK;
             CancelButton = btnAbbrechen;
 
+            // die Berechtigungen des Rechtetyps auf das Objekt
+            const string strBerechtigungen = "SELECT TBL_BERECHTIGUNGEN.ID FROM TBL_BERECHTIGUNGEN INNER JOIN TBL_RECHTETYPEN ON TBL_BERECHTIGUNGEN.RechteTypID = TBL_RECHTETYPEN.ID WHERE TBL_RECHTETYPEN.CodeKey = @RECHTETYP AND TBL_BERECHTIGUNGEN.ObjektID = @OBJEKTID";
+            Func<DataAccessParameterCollection> parameter = delegate
+            {
+                DataAccessParameterCollection param = new DataAccessParameterCollection();
+                param.Add("@RECHTETYP", pRechteTypCodeKey, SqlDbType.VarChar);
+                param.Add("@OBJEKTID", pObjektID, SqlDbType.VarChar);
+                return param;
+            };
+            DataTable inhaber = pDAL.getDataTable("SELECT DISTINCT GruppenID FROM TBL_GRUPPEN_BERECHTIGUNGEN WHERE BerechtigungsID IN (" + strBerechtigungen + ")", parameter());
+
             DataTable gruppen = pDAL.getDataTable("SELECT ID, Name FROM TBL_GRUPPEN WHERE Aktiv = 1 ORDER BY Name", new DataAccessParameterCollection());
             foreach (DataRowView gruppe in gruppen.DefaultView)
-                clbGruppen.Items.Add(gruppe);
+                clbGruppen.Items.Add(gruppe, inhaber.Select("GruppenID = " + gruppe["ID"]).Length > 0);
 
             btnOK.Click += delegate
             {
-                foreach (DataRowView gruppe in clbGruppen.CheckedItems)
-                    pUserRights.setObjectRight(pRechteTypCodeKey, "", pObjektID, Convert.ToInt32(gruppe["ID"]));
+                for (int i = 0; i < clbGruppen.Items.Count; i++)
+                {
+                    int iGruppenID = Convert.ToInt32(((DataRowView)clbGruppen.Items[i])["ID"]);
+                    bool bHatRechte = inhaber.Select("GruppenID = " + iGruppenID).Length > 0;
+                    if (clbGruppen.GetItemChecked(i) && !bHatRechte)
+                        pUserRights.setObjectRight(pRechteTypCodeKey, "", pObjektID, iGruppenID);
+                    else if (!clbGruppen.GetItemChecked(i) && bHatRechte)
+                    {
+                        DataAccessParameterCollection param = parameter();
+                        param.Add("@GRUPPENID", iGruppenID, SqlDbType.Int);
+                        pDAL.sendStatement("DELETE FROM TBL_GRUPPEN_BERECHTIGUNGEN WHERE GruppenID = @GRUPPENID AND BerechtigungsID IN (" + strBerechtigungen + ")", param);
+                    }
+                }
                 pUserRights.refreshRights();
             };
         }

@@ -79,3 +79,8 @@ insert into TBL_STATUS (Status, CodeFlag, Aktiv) values ('EINSATZBEREIT', 'EINSA
 insert into TBL_ANWENDUNG (Schluessel, Wert) values ('APP_WGIDS', '');
 -- the group the admin window grants each new plugin area to (Verwaltung.SavePluginControlAsFunctionRight)
 insert into TBL_GRUPPEN (Name) values ('Administratoren');
+-- its right to open the Verwaltung (Main shows the menu with it), where the admin window grants it the plugins' areas
+insert into TBL_BERECHTIGUNGEN (RechteTypID, RechteID, ObjektID) select t.ID, r.ID, 'showAdministration' from TBL_RECHTETYPEN t, TBL_RECHTE r
+  where t.CodeKey = 'Function' and r.CodeKey = 'open';
+insert into TBL_GRUPPEN_BERECHTIGUNGEN (GruppenID, BerechtigungsID) select g.ID, b.ID from TBL_GRUPPEN g, TBL_BERECHTIGUNGEN b
+  where g.Name = 'Administratoren' and b.ObjektID = 'showAdministration';

@@ -181,8 +181,9 @@ namespace ZenraVo.Tests
         }
 
         [Fact]
-        public void Warengruppe_NewInVerwaltung_IsOpenForTheGroupChosenInTheRightsDialog()
+        public void Warengruppe_NewInVerwaltung_IsOpenOnlyForTheGroupLeftTickedInTheRightsDialog()
         {
+            bool alleAngehakt = false;
             Forms.Main.Main main = anmelden(new string[0, 2]);
             try
             {
@@ -192,11 +193,14 @@ namespace ZenraVo.Tests
                 TreeView baum = (TreeView)alle(verwaltung).Single(c => c.Name == "tvVerwaltung");
                 baum.SelectedNode = baum.Nodes["tnAllgemein"].Nodes["tnWarengruppen"];
                 Control seite = alle(verwaltung).First(c => c.Name == "pnlPlatzhalter").Controls[0];
-                // a new main group named, saved, and in the rights dialog that follows the user's group ticked
+                // a new main group named, saved, and in the rights dialog that follows (every group ticked,
+                // as the new product group's rights were granted to all) only the user's group left ticked
                 using (wenn("DlgRechteVergabe", f =>
                 {
                     CheckedListBox gruppen = alle(f).OfType<CheckedListBox>().Single();
-                    gruppen.SetItemChecked(gruppen.Items.Cast<DataRowView>().ToList().FindIndex(g => g["Name"].ToString() == n), true);
+                    alleAngehakt = gruppen.CheckedItems.Count == gruppen.Items.Count;
+                    for (int i = 0; i < gruppen.Items.Count; i++)
+                        gruppen.SetItemChecked(i, ((DataRowView)gruppen.Items[i])["Name"].ToString() == n);
                     f.AcceptButton.PerformClick();
                 }))
                 using (wenn("WarengruppeVerwalten", f =>
@@ -207,7 +211,11 @@ namespace ZenraVo.Tests
                     ((ToolStripButton)seite.GetType().GetField("tsbtnNeueHauptWarengruppe", Privat).GetValue(seite)).PerformClick();
 
                 Warengruppe neu = GlobalData.Warengruppen.Values.Single(w => w.Bezeichnung == n);
+                Assert.True(alleAngehakt);
                 Assert.True(GlobalData.UserRights.hasObjectRight("ZenraVo.BLL.Warengruppe", "open", neu.ID.ToString()));
+                // no other active group holds it, the user's group once
+                Assert.Equal(1, wert("SELECT COUNT(*) FROM TBL_GRUPPEN_BERECHTIGUNGEN INNER JOIN TBL_GRUPPEN ON TBL_GRUPPEN.ID = GruppenID AND TBL_GRUPPEN.Aktiv = 1 "
+                    + "WHERE BerechtigungsID IN (SELECT ID FROM TBL_BERECHTIGUNGEN WHERE RechteTypID = (SELECT ID FROM TBL_RECHTETYPEN WHERE CodeKey = 'ZenraVo.BLL.Warengruppe') AND ObjektID = @p0)", neu.ID.ToString()));
             }
             finally
             {

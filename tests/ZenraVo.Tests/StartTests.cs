@@ -115,6 +115,8 @@ namespace ZenraVo.Tests
                 wert("INSERT INTO TBL_GRUPPEN_BERECHTIGUNGEN (GruppenID, BerechtigungsID) VALUES (@p0, @p1)", gruppe,
                     wert("INSERT INTO TBL_BERECHTIGUNGEN (RechteTypID, RechteID, ObjektID) VALUES ((SELECT ID FROM TBL_RECHTETYPEN WHERE CodeKey = @p0), (SELECT ID FROM TBL_RECHTE WHERE CodeKey = @p1), @p2); SELECT IDENT_CURRENT('TBL_BERECHTIGUNGEN')",
                         rechte[i, 0], rechte[i, 1], rechte[i, 2].ToString()));
+            // and a member of the start rows' group 'Administratoren'
+            wert("INSERT INTO TBL_BENUTZER_GRUPPEN (BenutzerID, GruppenID) VALUES (@p0, (SELECT ID FROM TBL_GRUPPEN WHERE Name = 'Administratoren'))", GlobalData.CurrentUser.ID);
             GlobalData.SetUserRights();
             // as on a new start, the cached master data (other tests may have read it) is read again
             GlobalData.refreshStandorte(true);
@@ -156,6 +158,8 @@ namespace ZenraVo.Tests
                 Assert.Equal(n, ((DataRow)tree.RootRow.ChildItems[0])["Inventarnummer"]);
                 // a plugin's inventory action, which the user may open, is in the overview's context menu
                 Assert.NotNull(tree.ContextMenuStrip.Items["ME_OpenInInventar"]);
+                // the menu Verwaltung, which the login shows with this right
+                Assert.True(GlobalData.UserRights.hasObjectRight("Function", "open", "showAdministration"));
             }
             finally
             {
