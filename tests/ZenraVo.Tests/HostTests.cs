@@ -224,6 +224,52 @@ namespace ZenraVo.Tests
         }
 
         [Fact]
+        public void Kostenstelle_ExistingInVerwaltung_ItsRightsDialogShowsItsGroups_AnUntickedOneLosesIt()
+        {
+            Forms.Main.Main main = anmelden(new string[0, 2]);
+            // a cost centre whose rights were granted to every group, as a new one's are
+            Kostenstelle kostenstelle = new KostenstellenDB(GlobalData.DB.DAL).insertKostenstelle(n, n, true, "KST");
+            GlobalData.UserRights.setObjectRight("ZenraVo.BLL.Kostenstelle", kostenstelle.ID.ToString());
+            GlobalData.refreshKostenstellen(true);
+            bool knopf = false, alleAngehakt = false;
+            try
+            {
+                main.Show();
+                klick(main, "tsmiVerwaltung");
+                Forms.Verwaltung2.Verwaltung verwaltung = main.dockPanelMain.Contents.OfType<Forms.Verwaltung2.Verwaltung>().Single();
+                TreeView baum = (TreeView)alle(verwaltung).Single(c => c.Name == "tvVerwaltung");
+                baum.SelectedNode = baum.Nodes["tnAllgemein"].Nodes["tnKostenstellen"];
+                Control seite = alle(verwaltung).First(c => c.Name == "pnlPlatzhalter").Controls[0];
+                alle(seite).OfType<ListView>().SelectMany(l => l.Items.Cast<ListViewItem>()).Single(i => i.Text == n).Selected = true;
+                // opened to change, nothing changed: its button opens the rights dialog, there the user's group unticked
+                using (wenn("DlgRechteVergabe", f =>
+                {
+                    CheckedListBox gruppen = alle(f).OfType<CheckedListBox>().Single();
+                    alleAngehakt = gruppen.CheckedItems.Count == gruppen.Items.Count;
+                    gruppen.SetItemChecked(gruppen.Items.Cast<DataRowView>().ToList().FindIndex(g => g["Name"].ToString() == n), false);
+                    f.AcceptButton.PerformClick();
+                }))
+                using (wenn("KostenstelleVerwalten", f =>
+                {
+                    Button aktion = (Button)alle(f).Single(c => c.Name == "btnAktion");
+                    knopf = aktion.Enabled;
+                    if (knopf) aktion.PerformClick(); else f.Close();
+                }))
+                    ((ToolStripButton)seite.GetType().GetField("tsbtnKostenstelleAendern", Privat).GetValue(seite)).PerformClick();
+
+                Assert.True(knopf);
+                Assert.True(alleAngehakt);
+                Assert.False(GlobalData.UserRights.hasObjectRight("ZenraVo.BLL.Kostenstelle", "open", kostenstelle.ID.ToString()));
+                Assert.Equal(1, wert("SELECT COUNT(*) FROM TBL_GRUPPEN_BERECHTIGUNGEN WHERE GruppenID = (SELECT ID FROM TBL_GRUPPEN WHERE Name = 'Administratoren') "
+                    + "AND BerechtigungsID IN (SELECT ID FROM TBL_BERECHTIGUNGEN WHERE RechteTypID = (SELECT ID FROM TBL_RECHTETYPEN WHERE CodeKey = 'ZenraVo.BLL.Kostenstelle') AND ObjektID = @p0)", kostenstelle.ID.ToString()));
+            }
+            finally
+            {
+                schliessen(main);
+            }
+        }
+
+        [Fact]
         public void Berechtigungen_ChosenGroup_ShowsItsRights_AClickGrantsAndTakesAway()
         {
             verbinden();

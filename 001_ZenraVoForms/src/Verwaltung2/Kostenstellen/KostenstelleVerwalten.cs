@@ -99,9 +99,10 @@ namespace ZenraVo.Forms.Verwaltung2.Kostenstellen
 
         private void KostenstelleVerwalten_Load(object sender, EventArgs e)
         {
-            // Load runs after the constructor and overrides its enabling, so the button stays
-            // disabled until a field raises HasChanged.
-            btnAktion.Enabled = false;
+            // Load runs after the constructor and overrides its enabling: a new cost centre's button
+            // stays disabled until a field raises HasChanged, an existing one's opens its rights
+            // dialog while nothing is changed.
+            btnAktion.Enabled = myStatus.Equals(Status.Aktualisieren);
         }
 
         private void btnAktion_Click(object sender, EventArgs e)
@@ -239,12 +240,13 @@ namespace ZenraVo.Forms.Verwaltung2.Kostenstellen
         }
 
         /// <summary>
-        /// Shared by all four fields: the button needs a valid name and at least one changed field.
+        /// Shared by all four fields: the button needs a valid name and, for a new cost centre, at
+        /// least one changed field.
         /// </summary>
         private void feldKstName_HasChanged(object sender, EventArgs e)
         {
-            btnAktion.Enabled = feldKstName.IstKorrekt &&
-                (feldKstName.WurdeGeaendert || feldKstStatus.WurdeGeaendert || feldKstCode.WurdeGeaendert ||
+            btnAktion.Enabled = feldKstName.IstKorrekt && (myStatus.Equals(Status.Aktualisieren) ||
+                feldKstName.WurdeGeaendert || feldKstStatus.WurdeGeaendert || feldKstCode.WurdeGeaendert ||
                 this.cbfeldKstPraefix.WurdeGeaendert);
         }
     }
