@@ -181,8 +181,9 @@ namespace ZenraVo.Tests
         }
 
         [Fact]
-        public void Warengruppe_NewInVerwaltung_IsOpenForTheGroupChosenInTheRightsDialog()
+        public void Warengruppe_NewInVerwaltung_IsOpenOnlyForTheGroupLeftTickedInTheRightsDialog()
         {
+            bool alleAngehakt = false;
             Forms.Main.Main main = anmelden(new string[0, 2]);
             try
             {
@@ -192,11 +193,14 @@ namespace ZenraVo.Tests
                 TreeView baum = (TreeView)alle(verwaltung).Single(c => c.Name == "tvVerwaltung");
                 baum.SelectedNode = baum.Nodes["tnAllgemein"].Nodes["tnWarengruppen"];
                 Control seite = alle(verwaltung).First(c => c.Name == "pnlPlatzhalter").Controls[0];
-                // a new main group named, saved, and in the rights dialog that follows the user's group ticked
+                // a new main group named, saved, and in the rights dialog that follows (every group ticked,
+                // as the new product group's rights were granted to all) only the user's group left ticked
                 using (wenn("DlgRechteVergabe", f =>
                 {
                     CheckedListBox gruppen = alle(f).OfType<CheckedListBox>().Single();
-                    gruppen.SetItemChecked(gruppen.Items.Cast<DataRowView>().ToList().FindIndex(g => g["Name"].ToString() == n), true);
+                    alleAngehakt = gruppen.CheckedItems.Count == gruppen.Items.Count;
+                    for (int i = 0; i < gruppen.Items.Count; i++)
+                        gruppen.SetItemChecked(i, ((DataRowView)gruppen.Items[i])["Name"].ToString() == n);
                     f.AcceptButton.PerformClick();
                 }))
                 using (wenn("WarengruppeVerwalten", f =>
@@ -207,7 +211,57 @@ namespace ZenraVo.Tests
                     ((ToolStripButton)seite.GetType().GetField("tsbtnNeueHauptWarengruppe", Privat).GetValue(seite)).PerformClick();
 
                 Warengruppe neu = GlobalData.Warengruppen.Values.Single(w => w.Bezeichnung == n);
+                Assert.True(alleAngehakt);
                 Assert.True(GlobalData.UserRights.hasObjectRight("ZenraVo.BLL.Warengruppe", "open", neu.ID.ToString()));
+                // no other active group holds it, the user's group once
+                Assert.Equal(1, wert("SELECT COUNT(*) FROM TBL_GRUPPEN_BERECHTIGUNGEN INNER JOIN TBL_GRUPPEN ON TBL_GRUPPEN.ID = GruppenID AND TBL_GRUPPEN.Aktiv = 1 "
+                    + "WHERE BerechtigungsID IN (SELECT ID FROM TBL_BERECHTIGUNGEN WHERE RechteTypID = (SELECT ID FROM TBL_RECHTETYPEN WHERE CodeKey = 'ZenraVo.BLL.Warengruppe') AND ObjektID = @p0)", neu.ID.ToString()));
+            }
+            finally
+            {
+                schliessen(main);
+            }
+        }
+
+        [Fact]
+        public void Kostenstelle_ExistingInVerwaltung_ItsRightsDialogShowsItsGroups_AnUntickedOneLosesIt()
+        {
+            Forms.Main.Main main = anmelden(new string[0, 2]);
+            // a cost centre whose rights were granted to every group, as a new one's are
+            Kostenstelle kostenstelle = new KostenstellenDB(GlobalData.DB.DAL).insertKostenstelle(n, n, true, "KST");
+            GlobalData.UserRights.setObjectRight("ZenraVo.BLL.Kostenstelle", kostenstelle.ID.ToString());
+            GlobalData.refreshKostenstellen(true);
+            bool knopf = false, alleAngehakt = false;
+            try
+            {
+                main.Show();
+                klick(main, "tsmiVerwaltung");
+                Forms.Verwaltung2.Verwaltung verwaltung = main.dockPanelMain.Contents.OfType<Forms.Verwaltung2.Verwaltung>().Single();
+                TreeView baum = (TreeView)alle(verwaltung).Single(c => c.Name == "tvVerwaltung");
+                baum.SelectedNode = baum.Nodes["tnAllgemein"].Nodes["tnKostenstellen"];
+                Control seite = alle(verwaltung).First(c => c.Name == "pnlPlatzhalter").Controls[0];
+                alle(seite).OfType<ListView>().SelectMany(l => l.Items.Cast<ListViewItem>()).Single(i => i.Text == n).Selected = true;
+                // opened to change, nothing changed: its button opens the rights dialog, there the user's group unticked
+                using (wenn("DlgRechteVergabe", f =>
+                {
+                    CheckedListBox gruppen = alle(f).OfType<CheckedListBox>().Single();
+                    alleAngehakt = gruppen.CheckedItems.Count == gruppen.Items.Count;
+                    gruppen.SetItemChecked(gruppen.Items.Cast<DataRowView>().ToList().FindIndex(g => g["Name"].ToString() == n), false);
+                    f.AcceptButton.PerformClick();
+                }))
+                using (wenn("KostenstelleVerwalten", f =>
+                {
+                    Button aktion = (Button)alle(f).Single(c => c.Name == "btnAktion");
+                    knopf = aktion.Enabled;
+                    if (knopf) aktion.PerformClick(); else f.Close();
+                }))
+                    ((ToolStripButton)seite.GetType().GetField("tsbtnKostenstelleAendern", Privat).GetValue(seite)).PerformClick();
+
+                Assert.True(knopf);
+                Assert.True(alleAngehakt);
+                Assert.False(GlobalData.UserRights.hasObjectRight("ZenraVo.BLL.Kostenstelle", "open", kostenstelle.ID.ToString()));
+                Assert.Equal(1, wert("SELECT COUNT(*) FROM TBL_GRUPPEN_BERECHTIGUNGEN WHERE GruppenID = (SELECT ID FROM TBL_GRUPPEN WHERE Name = 'Administratoren') "
+                    + "AND BerechtigungsID IN (SELECT ID FROM TBL_BERECHTIGUNGEN WHERE RechteTypID = (SELECT ID FROM TBL_RECHTETYPEN WHERE CodeKey = 'ZenraVo.BLL.Kostenstelle') AND ObjektID = @p0)", kostenstelle.ID.ToString()));
             }
             finally
             {
