@@ -130,6 +130,16 @@ namespace ZenraVo.Tests
             ((ToolStripMenuItem)typeof(Forms.Main.Main).GetField(menue, Privat).GetValue(main)).PerformClick();
         }
 
+        /// <summary>Verwaltung opened from the menu and its node under "Allgemein" chosen: the page it shows.</summary>
+        private static Control verwaltungsSeite(Forms.Main.Main main, string knoten)
+        {
+            klick(main, "tsmiVerwaltung");
+            Forms.Verwaltung2.Verwaltung verwaltung = main.dockPanelMain.Contents.OfType<Forms.Verwaltung2.Verwaltung>().Single();
+            TreeView baum = (TreeView)alle(verwaltung).Single(c => c.Name == "tvVerwaltung");
+            baum.SelectedNode = baum.Nodes["tnAllgemein"].Nodes[knoten];
+            return alle(verwaltung).First(c => c.Name == "pnlPlatzhalter").Controls[0];
+        }
+
         /// <summary>Handles the first open window of the type (or name) while the test waits in a modal one.</summary>
         private static Timer wenn(string typ, Action<Form> tun)
         {
@@ -188,11 +198,7 @@ namespace ZenraVo.Tests
             try
             {
                 main.Show();
-                klick(main, "tsmiVerwaltung");
-                Forms.Verwaltung2.Verwaltung verwaltung = main.dockPanelMain.Contents.OfType<Forms.Verwaltung2.Verwaltung>().Single();
-                TreeView baum = (TreeView)alle(verwaltung).Single(c => c.Name == "tvVerwaltung");
-                baum.SelectedNode = baum.Nodes["tnAllgemein"].Nodes["tnWarengruppen"];
-                Control seite = alle(verwaltung).First(c => c.Name == "pnlPlatzhalter").Controls[0];
+                Control seite = verwaltungsSeite(main, "tnWarengruppen");
                 // a new main group named, saved, and in the rights dialog that follows (every group ticked,
                 // as the new product group's rights were granted to all) only the user's group left ticked
                 using (wenn("DlgRechteVergabe", f =>
@@ -235,11 +241,7 @@ namespace ZenraVo.Tests
             try
             {
                 main.Show();
-                klick(main, "tsmiVerwaltung");
-                Forms.Verwaltung2.Verwaltung verwaltung = main.dockPanelMain.Contents.OfType<Forms.Verwaltung2.Verwaltung>().Single();
-                TreeView baum = (TreeView)alle(verwaltung).Single(c => c.Name == "tvVerwaltung");
-                baum.SelectedNode = baum.Nodes["tnAllgemein"].Nodes["tnKostenstellen"];
-                Control seite = alle(verwaltung).First(c => c.Name == "pnlPlatzhalter").Controls[0];
+                Control seite = verwaltungsSeite(main, "tnKostenstellen");
                 alle(seite).OfType<ListView>().SelectMany(l => l.Items.Cast<ListViewItem>()).Single(i => i.Text == n).Selected = true;
                 // opened to change, nothing changed: its button opens the rights dialog, there the user's group unticked
                 using (wenn("DlgRechteVergabe", f =>
@@ -279,11 +281,7 @@ namespace ZenraVo.Tests
             try
             {
                 main.Show();
-                klick(main, "tsmiVerwaltung");
-                Forms.Verwaltung2.Verwaltung verwaltung = main.dockPanelMain.Contents.OfType<Forms.Verwaltung2.Verwaltung>().Single();
-                TreeView baum = (TreeView)alle(verwaltung).Single(c => c.Name == "tvVerwaltung");
-                baum.SelectedNode = baum.Nodes["tnAllgemein"].Nodes["tnBerechtigungen"];
-                Control rechte = alle(verwaltung).Single(c => c.Name == "ctrlRightsManagement1");
+                Control rechte = alle(verwaltungsSeite(main, "tnBerechtigungen")).Single(c => c.Name == "ctrlRightsManagement1");
                 alle(rechte).OfType<ListView>().Single(l => l.Parent == rechte).Items.Cast<ListViewItem>().Single(i => i.Text == n).Selected = true;
                 TabControl seiten = alle(rechte).OfType<TabControl>().Single();
 
