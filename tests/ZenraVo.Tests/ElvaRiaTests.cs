@@ -228,6 +228,38 @@ namespace ZenraVo.Tests
         }
 
         [Fact]
+        public void AdminPositionList_ShowsAMandatoryPositionAsItsColumnsTick()
+        {
+            anmelden();
+            modul(true);
+            wache(plugin =>
+            {
+                Type typ = plugin.GetType().Assembly.GetType("ElvaRia.Verwaltung.vWacheModulpositionen");
+                using (Form verwaltung = new Form { Size = new Size(800, 600) })
+                {
+                    UserControl liste = (UserControl)Activator.CreateInstance(typ);
+                    typ.GetMethod("setDAL").Invoke(liste, new object[] { GlobalData.DB.DAL });
+                    liste.Dock = DockStyle.Fill;
+                    verwaltung.Controls.Add(liste);
+                    verwaltung.Show();
+                    ListView lv = (ListView)liste.Controls.Find("listView1", true)[0];
+                    ListViewItem item = lv.Items.Cast<ListViewItem>().Single(i => i.Text == "Maschinist" + t);
+                    lv.EnsureVisible(item.Index);
+                    Application.DoEvents();
+                    // the cell's middle as drawn on screen is the column's tick image
+                    Rectangle zelle = lv.RectangleToScreen(item.SubItems[1].Bounds);
+                    Bitmap haken = ((ElnoNoBoolColumnHeader)lv.Columns[1]).TrueImage as Bitmap;
+                    using (Bitmap bild = new Bitmap(haken.Width, haken.Height))
+                    {
+                        using (Graphics g = Graphics.FromImage(bild))
+                            g.CopyFromScreen(zelle.X + (zelle.Width - haken.Width) / 2, zelle.Y + (zelle.Height - haken.Height) / 2, 0, 0, bild.Size);
+                        Assert.Equal(0, Enumerable.Range(0, 14 * 14).Count(i => haken.GetPixel(1 + i % 14, 1 + i / 14).ToArgb() != bild.GetPixel(1 + i % 14, 1 + i / 14).ToArgb()));
+                    }
+                }
+            });
+        }
+
+        [Fact]
         public void SavedMandatoryQualification_ShowsTickedInThePositionEditor()
         {
             anmelden();

@@ -1,10 +1,12 @@
 using System.Drawing;
+using System.Windows.Forms;
 
 namespace ElvaRia.Properties
 {
     /// <summary>
     /// Stands in for the designer's resource class: the first commit has none of its pictures.
-    /// Each image the code reads is a blank placeholder.
+    /// Each image the code reads is a blank placeholder; the tick columns' two images are drawn as
+    /// an empty and a ticked check box.
     /// </summary>
     internal class Resources
     {
@@ -20,6 +22,15 @@ namespace ElvaRia.Properties
             return bild;
         }
 
+        private static Bitmap CheckBox(ButtonState zustand)
+        {
+            // the tick columns' two states, drawn as a check box
+            Bitmap bild = new Bitmap(16, 16);
+            using (Graphics g = Graphics.FromImage(bild))
+                ControlPaint.DrawCheckBox(g, 1, 1, 14, 14, zustand);
+            return bild;
+        }
+
         internal static Bitmap add { get { return Blank(); } }
         internal static Bitmap edit { get { return Blank(); } }
         internal static Bitmap delete { get { return Blank(); } }
@@ -27,8 +38,8 @@ namespace ElvaRia.Properties
         internal static Bitmap GlobalEdit { get { return Blank(); } }
         internal static Bitmap BuilderDialog_moveup { get { return Blank(); } }
         internal static Bitmap BuilderDialog_movedown { get { return Blank(); } }
-        internal static Bitmap Haken { get { return Blank(); } }
-        internal static Bitmap Kasten { get { return Blank(); } }
+        internal static Bitmap Haken { get { return CheckBox(ButtonState.Checked); } }
+        internal static Bitmap Kasten { get { return CheckBox(ButtonState.Normal); } }
         internal static Bitmap _lock { get { return Blank(); } }
         internal static Bitmap lock_open { get { return Blank(); } }
         internal static Bitmap arrow_left { get { return Blank(); } }

@@ -116,6 +116,7 @@ namespace ElvaRia.Verwaltung
             this.elnoNoListView1.Location = new System.Drawing.Point(0, 25);
             this.elnoNoListView1.MultiSelect = false;
             this.elnoNoListView1.Name = "listView1";
+            this.elnoNoListView1.OwnerDraw = true;
             this.elnoNoListView1.Size = new System.Drawing.Size(761, 353);
             this.elnoNoListView1.TabIndex = 12;
             this.elnoNoListView1.UseCompatibleStateImageBehavior = false;
