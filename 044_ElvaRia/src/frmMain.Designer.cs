@@ -255,7 +255,7 @@ namespace ElvaRia
             // 
             this.splitContainer2.Panel2.Controls.Add(this.flowLayoutPanel1);
             this.splitContainer2.Size = new System.Drawing.Size(1411, 473);
-            this.splitContainer2.SplitterDistance = 120;
+            this.splitContainer2.SplitterDistance = 60;
             this.splitContainer2.TabIndex = 1;
             // 
             // lblHeaderFeld6
@@ -307,7 +307,7 @@ namespace ElvaRia
             this.panel4.Controls.Add(this.txtStaerke3);
             this.panel4.Controls.Add(this.txtStaerke2);
             this.panel4.Controls.Add(this.txtStaerke1);
-            this.panel4.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.panel4.Dock = System.Windows.Forms.DockStyle.Right;
             this.panel4.Location = new System.Drawing.Point(1011, 0);
             this.panel4.Name = "panel4";
             this.panel4.Size = new System.Drawing.Size(400, 60);
