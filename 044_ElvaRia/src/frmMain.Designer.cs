@@ -551,7 +551,7 @@ namespace ElvaRia
             this.panel3.Controls.Add(this.dtpWache);
             this.panel3.Controls.Add(this.btnDateVor);
             this.panel3.Controls.Add(this.btnDateZurueck);
-            this.panel3.Location = new System.Drawing.Point(433, 0);
+            this.panel3.Location = new System.Drawing.Point(490, 0);
             this.panel3.Name = "panel3";
             this.panel3.Size = new System.Drawing.Size(169, 25);
             this.panel3.TabIndex = 0;
