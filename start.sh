@@ -15,4 +15,4 @@ if command -v cupsd >/dev/null; then
 fi
 cd bin
 export MONO_IOMAP=all
-exec xvfb-run -a -s "-screen 0 1920x1080x24" mono ZenraVo.exe "$@"
+exec xvfb-run -a -s "-screen 0 1280x1024x24" mono ZenraVo.exe "$@"
