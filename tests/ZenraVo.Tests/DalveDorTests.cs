@@ -146,5 +146,47 @@ namespace ZenraVo.Tests
             Assert.Equal("True", Sql("SELECT SendToSAP FROM MOD_BESTELLWESEN_BESTELLUNGEN WHERE ID = " + id));
             Assert.Equal("2", Sql("SELECT StatusID FROM MOD_BESTELLWESEN_BESTELLUNGEN WHERE ID = " + id));
         }
+
+        private class AngemeldetesMain : Forms.Main.Main
+        {
+            protected override void OnLoad(EventArgs e) { }
+        }
+
+        /// <summary>
+        /// An order with a position, opened from the overview as a tab of the main window: its grid
+        /// shows only the position columns, "Preis" being the line total (12 € per 10, 25 pieces).
+        /// </summary>
+        [Fact]
+        public void Editor_ShowsOnlyThePositionColumns_PriceAsLineTotal()
+        {
+            string n; int id;
+            IPlugin p = plugin(out n, out id);
+            int einheit = Id("INSERT INTO TBL_INVENTAR_MENGENEINHEITEN (Bezeichnung) VALUES ('Stk');");
+            Sql("INSERT INTO MOD_BESTELLWESEN_BESTELLPOSITIONEN (BestellungID, Bezeichnung, Anzahl, Preis, PreisProEinheit, MwStSatz, MengeneinheitID) VALUES ("
+                + id + ", 'Schrauben', 25, 12, 10, 19, " + einheit + ")");
+            p.GetType().Assembly.GetType("DalveDor.Global").GetField("WareneingansstandortID").SetValue(null, "1");
+            Forms.Main.Main main = new AngemeldetesMain();
+            main.Show();
+            try
+            {
+                main.newContent(p.Form, true);
+                ListView lv = (ListView)p.Form.Controls.Find("lvBestellungen", true)[0];
+                foreach (ListViewItem item in lv.Items)
+                    if (item.Text == id.ToString()) item.Selected = true;
+                Control uebersicht = lv;
+                while (uebersicht.GetType().Name != "Bestelluebersicht") uebersicht = uebersicht.Parent;
+                uebersicht.GetType().GetMethod("tsbtnBestellungBearbeiten_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(uebersicht, new object[] { null, EventArgs.Empty });
+                Application.DoEvents();
+                DataGridView gv = null;
+                foreach (WeifenLuo.WinFormsUI.Docking.IDockContent d in main.dockPanelMain.Documents)
+                    if (d.GetType().Name == "BestellungNeuBearbeiten") gv = (DataGridView)((Form)d).Controls.Find("gvPositionen", true)[0];
+                List<string> sichtbar = new List<string>();
+                foreach (DataGridViewColumn c in gv.Columns) if (c.Visible) sichtbar.Add(c.Name + ":" + c.HeaderText);
+                Assert.Equal(new[] { "imgRechnung:   ", "Position:Position", "Katalognummer:Katalognummer", "Bezeichnung:Bezeichnung",
+                    "Kontierungstyp:Kontierungstyp", "Einheit:Einheit", "Anzahl:Anzahl", "PreisBerechnet:Preis" }, sichtbar);
+                Assert.Equal(30m, Convert.ToDecimal(gv.Rows[0].Cells["PreisBerechnet"].Value));
+            }
+            finally { main.Close(); }
+        }
     }
 }

@@ -178,7 +178,10 @@ namespace DalveDor.Forms
                 this.MwStReduziert = (decimal)actBestellung._MwStReduziert;
 
 
-                this.LoadPositionen();
+                // Mono's grid builds its columns anew when the form gets docked (new binding
+                // context), losing what LoadPositionen hides and renames; there it loads on Load.
+                if (Type.GetType("Mono.Runtime") != null) this.Load += delegate { this.LoadPositionen(); };
+                else this.LoadPositionen();
                 // A DBNull text becomes "", and current and original start equal, so opening alone
                 // logs no history.
                 Kopftext = actBestellung._Kopftext.ToString();
