@@ -147,11 +147,6 @@ namespace ZenraVo.Tests
             Assert.Equal("2", Sql("SELECT StatusID FROM MOD_BESTELLWESEN_BESTELLUNGEN WHERE ID = " + id));
         }
 
-        private class AngemeldetesMain : Forms.Main.Main
-        {
-            protected override void OnLoad(EventArgs e) { }
-        }
-
         /// <summary>
         /// An order with a position, opened from the overview as a tab of the main window: its grid
         /// shows only the position columns, "Preis" being the line total (12 € per 10, 25 pieces).
@@ -165,7 +160,7 @@ namespace ZenraVo.Tests
             Sql("INSERT INTO MOD_BESTELLWESEN_BESTELLPOSITIONEN (BestellungID, Bezeichnung, Anzahl, Preis, PreisProEinheit, MwStSatz, MengeneinheitID) VALUES ("
                 + id + ", 'Schrauben', 25, 12, 10, 19, " + einheit + ")");
             p.GetType().Assembly.GetType("DalveDor.Global").GetField("WareneingansstandortID").SetValue(null, "1");
-            Forms.Main.Main main = new AngemeldetesMain();
+            Forms.Main.Main main = new StartTests.AngemeldetesMain();
             main.Show();
             try
             {

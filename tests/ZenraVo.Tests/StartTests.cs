@@ -80,7 +80,7 @@ namespace ZenraVo.Tests
         /// The main form once the login has passed: its Load shows the login, which the licence stops,
         /// so this one skips it and the test does what the login leaves behind.
         /// </summary>
-        private class AngemeldetesMain : Forms.Main.Main
+        internal class AngemeldetesMain : Forms.Main.Main
         {
             protected override void OnLoad(EventArgs e) { }
         }
