@@ -94,6 +94,53 @@ namespace ZenraVo.Tests
             return Convert.ToInt32(GlobalData.DB.DAL.getScalar(sql, p));
         }
 
+        /// <summary>
+        /// The login as the main window shows it on opening, typed and clicked as a user does: a wrong
+        /// password is refused with the dialog's message, the right one passes the password check and
+        /// goes on to the licence's user count, which refuses here (it clears the box without that message).
+        /// </summary>
+        [Fact]
+        public void Anmeldung_RefusesWrongPasswordAndPassesRightOne()
+        {
+            anmelden();
+            string md5 = BitConverter.ToString(System.Security.Cryptography.MD5.Create().ComputeHash(System.Text.Encoding.UTF8.GetBytes("geheim"))).Replace("-", "");
+            wert("UPDATE TBL_BENUTZER SET Password = @p0 WHERE ID = @p1", md5, GlobalData.CurrentUser.ID);
+            GlobalData.License = new LIC.LicenseKeyReader("");
+            List<string> meldungen = new List<string>();
+            using (Forms.Login.Anmeldung anmeldung = new Forms.Login.Anmeldung(Forms.Login.Anmeldung.LoginMode.Default))
+            using (System.Windows.Forms.Timer boxen = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                boxen.Tick += delegate
+                {
+                    foreach (System.Windows.Forms.Form f in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                    {
+                        meldungen.Add(string.Join(" | ", f.GetType().GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Where(x => x.FieldType == typeof(string)).Select(x => (string)x.GetValue(f))));
+                        f.Close();
+                    }
+                };
+                boxen.Start();
+                ImDialog.Beantworten<Forms.Login.Anmeldung>(() => anmeldung.ShowDialog(), dialog =>
+                {
+                    System.Windows.Forms.TextBox passwort = (System.Windows.Forms.TextBox)dialog.Controls.Find("txtPasswort", true).Single();
+                    System.Windows.Forms.Button knopf = (System.Windows.Forms.Button)dialog.Controls.Find("btnAnmelden", true).Single();
+                    Assert.True(knopf.Enabled);
+                    dialog.Controls.Find("txtBenutzername", true).Single().Text = GlobalData.CurrentUser.LoginAccount;
+                    passwort.Text = "falsch";
+                    knopf.PerformClick();
+                    Assert.Contains(meldungen, m => m.Contains("Fehlerhafte Anmeldeinformationen"));
+                    Assert.Equal("", passwort.Text);
+                    Assert.True(dialog.Visible);
+
+                    meldungen.Clear();
+                    passwort.Text = "geheim";
+                    knopf.PerformClick();
+                    Assert.DoesNotContain(meldungen, m => m.Contains("Fehlerhafte Anmeldeinformationen"));
+                    Assert.Equal("", passwort.Text);
+                    dialog.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+                });
+            }
+        }
+
         [Fact]
         public void Main_OpensStartPageAndInventoryOverview()
         {

@@ -191,6 +191,28 @@ namespace ZenraVo.Forms.Login
             }
         }
 
+        /// <summary>
+        /// Prüft die Anmeldedaten an der Domäne. In einer eigenen Methode, damit btnAnmelden_Click
+        /// auch ohne System.DirectoryServices.AccountManagement (Mono) übersetzt wird; deren Fehler
+        /// beim Laden fängt der Aufrufer.
+        /// </summary>
+        private bool ValidateDomainCredentials(int userID, string domain, string ad_user, string password)
+        {
+            bool result;
+            using (PrincipalContext context = new PrincipalContext(ContextType.Domain, domain))
+            {
+                result = context.ValidateCredentials(ad_user, password);
+
+                string newHash = SecurePasswordHasher.Hash(password);
+                bool res = SecurePasswordHasher.Verify(password, newHash);
+                if (res)
+                {
+                    GlobalData.DB.updateBenutzer_LDAPHash(userID, newHash);
+                }
+            }
+            return result;
+        }
+
         #endregion
 
         #region Steuerelement-Events
@@ -327,17 +349,7 @@ namespace ZenraVo.Forms.Login
                             string[] arrNTAccount = ntAccount.Split('\\');
                             string domain = arrNTAccount[0];
                             string ad_user = arrNTAccount[1];
-                            using (PrincipalContext context = new PrincipalContext(ContextType.Domain, domain))
-                            {
-                                result = context.ValidateCredentials(ad_user, password);
-
-                                string newHash = SecurePasswordHasher.Hash(password);
-                                bool res = SecurePasswordHasher.Verify(password, newHash);
-                                if (res)
-                                {
-                                    GlobalData.DB.updateBenutzer_LDAPHash(userID, newHash);
-                                }
-                            }                            
+                            result = ValidateDomainCredentials(userID, domain, ad_user, password);
                         }
                         catch (Exception ex)
                         {
