@@ -409,6 +409,17 @@ namespace ZenraVo.BLL
         }
 
         /// <summary>
+        /// Whether the right type code key was loaded at the last refresh; answers from the cache only.
+        /// </summary>
+        public bool isRightTypeCodeKeyExisting(string strRightTypeCodeKey)
+        {
+            lock (this)
+            {
+                return lRightTypeCodeKeys.Contains(strRightTypeCodeKey);
+            }
+        }
+
+        /// <summary>
         /// Returns the object ids that hold the given right for the type. The result is empty when
         /// there are none, and also when a key is unknown, after the handler has been called.
         /// </summary>

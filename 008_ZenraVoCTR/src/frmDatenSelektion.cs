@@ -76,7 +76,7 @@ namespace ZenraVo.CTR
                 {
                     IHuDatenfeldType typ = eintrag as IHuDatenfeldType;
                     string schluessel = eintrag.GetType().FullName;
-                    if (typ != null && pRights != null && pRights.isCodeKeyExisting(schluessel) && !pRights.hasObjectRight(schluessel, "open", typ.ID.ToString()))
+                    if (typ != null && pRights != null && pRights.isRightTypeCodeKeyExisting(schluessel) && !pRights.hasObjectRight(schluessel, "open", typ.ID.ToString()))
                         continue;
                     TreeNode node = tree.Nodes.Add(typ != null ? typ.ID.ToString() : "", typ != null ? typ.Bezeichnung : eintrag.ToString());
                     node.Tag = eintrag;

@@ -272,6 +272,36 @@ namespace ZenraVo.Tests
         }
 
         [Fact]
+        public void Kostenstelle_NewItemsSelectButton_OffersOnlyTheCostCentresTheUsersGroupMayOpen()
+        {
+            Forms.Main.Main main = anmelden(new string[0, 2]);
+            // a cost centre granted to every group, as a new one's are, and one that no group holds
+            KostenstellenDB kostenstellen = new KostenstellenDB(GlobalData.DB.DAL);
+            Kostenstelle offen = kostenstellen.insertKostenstelle(n, n, true, "KST");
+            kostenstellen.insertKostenstelle(n + "X", n + "X", true, "KST");
+            GlobalData.UserRights.setObjectRight("ZenraVo.BLL.Kostenstelle", offen.ID.ToString());
+            GlobalData.refreshKostenstellen(true);
+            List<string> angeboten = null;
+            try
+            {
+                main.Show();
+                GlobalData.createContent_InventarNeu(null, null, null, null);
+                Forms.Details.Controls.InventarStammdaten neu = alle(main.dockPanelMain.Contents.OfType<Forms.Details.Details>().Single())
+                    .OfType<Forms.Details.Controls.InventarStammdaten>().Single();
+                ImDialog.Beantworten<frmDatenSelektionKostenstelle>(((Button)alle(neu.HuDatenfeldKostenstelle).Single(c => c.Name == "btnSelect")).PerformClick, dialog =>
+                {
+                    angeboten = alle(dialog).OfType<TreeView>().Single().Nodes.Cast<TreeNode>().Select(k => k.Text).Where(t => t.StartsWith(n)).ToList();
+                    dialog.Close();
+                });
+                Assert.Equal(new[] { n }, angeboten);
+            }
+            finally
+            {
+                schliessen(main);
+            }
+        }
+
+        [Fact]
         public void Berechtigungen_ChosenGroup_ShowsItsRights_AClickGrantsAndTakesAway()
         {
             verbinden();
