@@ -71,7 +71,7 @@ namespace ZenraVo.CTR.Filter
                 {
                     IHuDatenfeldType typ = (IHuDatenfeldType)eintrag;
                     string schluessel = eintrag.GetType().FullName;
-                    if (pRights != null && pRights.isCodeKeyExisting(schluessel) && !pRights.hasObjectRight(schluessel, "open", typ.ID.ToString()))
+                    if (pRights != null && pRights.isRightTypeCodeKeyExisting(schluessel) && !pRights.hasObjectRight(schluessel, "open", typ.ID.ToString()))
                         continue;
                     if (!String.IsNullOrEmpty(pFilter) && typ.BezeichnungKomplett.IndexOf(pFilter, StringComparison.CurrentCultureIgnoreCase) < 0)
                         continue;
