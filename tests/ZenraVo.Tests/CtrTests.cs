@@ -16,7 +16,7 @@ namespace ZenraVo.Tests
     /// <summary>
     /// HuDatenfeldDyn, the data-entry field of the forms: value and change state, required field
     /// and rule, selection list from SQL (this one needs the SQL Server stand-in, stubs/SqlServer);
-    /// the check-box tree of the overviews' filters.
+    /// the check-box tree of the overviews' filters; a yes/no column of an admin list.
     /// </summary>
     public class CtrTests
     {
@@ -106,6 +106,44 @@ namespace ZenraVo.Tests
                     using (Graphics g = Graphics.FromImage(bild)) g.CopyFromScreen(text.Location, Point.Empty, text.Size);
                     Assert.Contains(Enumerable.Range(0, text.Width * text.Height), i => bild.GetPixel(i % text.Width, i / text.Width).GetBrightness() < 0.5f);
                 }
+            }
+        }
+
+        /// <summary>
+        /// Verwaltung > Kostenstellen from the main window: the yes/no column Aktiv shows an active
+        /// cost centre ticked (the tick's black in its cell as drawn on screen) and an inactive one
+        /// as an empty box.
+        /// </summary>
+        [Fact]
+        public void Kostenstellen_ShowAnActiveOneTicked_AnInactiveOneEmpty()
+        {
+            Forms.Main.Main main = new HostTests().anmelden(new string[0, 2]);
+            string n = "kst" + DateTime.Now.Ticks % 100000000;
+            new KostenstellenDB(GlobalData.DB.DAL).insertKostenstelle(n + "a", n + "a", true, "KST");
+            new KostenstellenDB(GlobalData.DB.DAL).insertKostenstelle(n + "i", n + "i", false, "KST");
+            GlobalData.refreshKostenstellen(true);
+            try
+            {
+                main.Show();
+                ListView liste = (ListView)HostTests.verwaltungsSeite(main, "tnKostenstellen").Controls.Find("elnoNoListView1", true).Single();
+                Func<string, int> schwarz = name =>
+                {
+                    ListViewItem item = liste.Items.Cast<ListViewItem>().Single(i => i.Text == name);
+                    liste.EnsureVisible(item.Index);
+                    Application.DoEvents();
+                    Rectangle zelle = liste.RectangleToScreen(item.SubItems[2].Bounds);
+                    using (Bitmap bild = new Bitmap(zelle.Width, zelle.Height))
+                    {
+                        using (Graphics g = Graphics.FromImage(bild)) g.CopyFromScreen(zelle.Location, Point.Empty, zelle.Size);
+                        return Enumerable.Range(0, zelle.Width * zelle.Height).Count(i => bild.GetPixel(i % zelle.Width, i / zelle.Width).GetBrightness() < 0.2f);
+                    }
+                };
+                Assert.NotEqual(0, schwarz(n + "a"));
+                Assert.Equal(0, schwarz(n + "i"));
+            }
+            finally
+            {
+                HostTests.schliessen(main);
             }
         }
     }

@@ -68,7 +68,7 @@ namespace ZenraVo.Tests
         /// plugins (file name part, CodeKey) loaded for a licence that lists them, as
         /// License.loadPlugins does.
         /// </summary>
-        private Forms.Main.Main anmelden(string[,] plugins, params string[] rechte)
+        internal Forms.Main.Main anmelden(string[,] plugins, params string[] rechte)
         {
             verbinden();
             wert("INSERT INTO TBL_BENUTZER (LoginAccount, Vorname, Nachname, Password) VALUES (@p0, 'Erika', 'Muster', ''); SELECT 0", n);
@@ -104,7 +104,7 @@ namespace ZenraVo.Tests
         }
 
         /// <summary>Closes the main form (which closes the plugins); the wait window belongs to this test's thread.</summary>
-        private static void schliessen(Forms.Main.Main main)
+        internal static void schliessen(Forms.Main.Main main)
         {
             if (!main.IsDisposed) main.Close();
             GlobalData.frmWait = new frmWait();
@@ -131,7 +131,7 @@ namespace ZenraVo.Tests
         }
 
         /// <summary>Verwaltung opened from the menu and its node under "Allgemein" chosen: the page it shows.</summary>
-        private static Control verwaltungsSeite(Forms.Main.Main main, string knoten)
+        internal static Control verwaltungsSeite(Forms.Main.Main main, string knoten)
         {
             klick(main, "tsmiVerwaltung");
             Forms.Verwaltung2.Verwaltung verwaltung = main.dockPanelMain.Contents.OfType<Forms.Verwaltung2.Verwaltung>().Single();

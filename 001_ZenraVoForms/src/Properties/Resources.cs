@@ -1,11 +1,13 @@
 using System.Drawing;
+using System.Windows.Forms;
 
 namespace ZenraVo.Properties
 {
     /// <summary>
     /// Stands in for the designer's resource class: the first commit has none of its images or
     /// texts. Every image the code reads is a blank placeholder (a new one on each read, as the
-    /// designer's class hands out), every text is null.
+    /// designer's class hands out), every text is null; the tick columns' two images are drawn as
+    /// an empty and a ticked check box.
     /// </summary>
     internal class Resources
     {
@@ -21,6 +23,15 @@ namespace ZenraVo.Properties
             return bild;
         }
         private static Icon BlankIcon() { return Icon.FromHandle(Blank().GetHicon()); }
+
+        private static Bitmap CheckBox(ButtonState zustand)
+        {
+            // the tick columns' two states, drawn as a check box
+            Bitmap bild = new Bitmap(16, 16);
+            using (Graphics g = Graphics.FromImage(bild))
+                ControlPaint.DrawCheckBox(g, 1, 1, 14, 14, zustand);
+            return bild;
+        }
 
         internal static Bitmap add { get { return Blank(); } }
         internal static Bitmap ansicht { get { return Blank(); } }
@@ -89,14 +100,14 @@ namespace ZenraVo.Properties
         internal static Bitmap GlobalSave { get { return Blank(); } }
         internal static Bitmap GlobalSearch { get { return Blank(); } }
         internal static Bitmap grund { get { return Blank(); } }
-        internal static Bitmap Haken { get { return Blank(); } }
+        internal static Bitmap Haken { get { return CheckBox(ButtonState.Checked); } }
         internal static Bitmap help { get { return Blank(); } }
         internal static string help_EinsatzrelevanteDokumente { get { return null; } }
         internal static string help_EinsatzrelevanteFelder { get { return null; } }
         internal static string help_EinsatzrelevanteGefahrstoffe { get { return null; } }
         internal static Bitmap HiveSchattenEinzeln { get { return new Bitmap(16, 16); } } // a background: stays transparent
         internal static Icon inventar { get { return BlankIcon(); } }
-        internal static Bitmap Kasten { get { return Blank(); } }
+        internal static Bitmap Kasten { get { return CheckBox(ButtonState.Normal); } }
         internal static Bitmap kontaktfeld { get { return Blank(); } }
         internal static Bitmap kopieren { get { return Blank(); } }
         internal static Icon lehrgang { get { return BlankIcon(); } }

@@ -1,10 +1,12 @@
 using System.Drawing;
+using System.Windows.Forms;
 
 namespace DalveDor.Properties
 {
     /// <summary>
     /// Stands in for the designer's resource class: the first commit has none of its pictures.
-    /// Each image the code reads is a blank placeholder.
+    /// Each image the code reads is a blank placeholder; the tick columns' two images are drawn as
+    /// an empty and a ticked check box.
     /// </summary>
     internal class Resources
     {
@@ -17,6 +19,15 @@ namespace DalveDor.Properties
                 g.Clear(Color.WhiteSmoke);
                 g.DrawRectangle(Pens.Gray, 0, 0, bild.Width - 1, bild.Height - 1);
             }
+            return bild;
+        }
+
+        private static Bitmap CheckBox(ButtonState zustand)
+        {
+            // the tick columns' two states, drawn as a check box
+            Bitmap bild = new Bitmap(16, 16);
+            using (Graphics g = Graphics.FromImage(bild))
+                ControlPaint.DrawCheckBox(g, 1, 1, 14, 14, zustand);
             return bild;
         }
 
@@ -38,8 +49,8 @@ namespace DalveDor.Properties
         internal static Bitmap fusstext { get { return Blank(); } }
         internal static Bitmap GlobalDelete { get { return Blank(); } }
         internal static Bitmap GlobalEdit { get { return Blank(); } }
-        internal static Bitmap Haken { get { return Blank(); } }
-        internal static Bitmap Kasten { get { return Blank(); } }
+        internal static Bitmap Haken { get { return CheckBox(ButtonState.Checked); } }
+        internal static Bitmap Kasten { get { return CheckBox(ButtonState.Normal); } }
         internal static Bitmap kopftext { get { return Blank(); } }
         internal static Bitmap location { get { return Blank(); } }
         internal static Icon Mann { get { return Icon.FromHandle(Blank().GetHicon()); } }

@@ -1,10 +1,12 @@
 using System.Drawing;
+using System.Windows.Forms;
 
 namespace LanvaFen.Properties
 {
     /// <summary>
     /// Stands in for the designer-made resource class of the plugin: the images and icons the code reads.
-    /// The pictures themselves are not shipped, so each name gives a blank 16x16 placeholder.
+    /// The pictures themselves are not shipped, so each name gives a blank 16x16 placeholder; the tick
+    /// columns' two images are drawn as an empty and a ticked check box.
     /// </summary>
     public class Resources
     {
@@ -21,6 +23,15 @@ namespace LanvaFen.Properties
         }
 
         static Icon BlankIcon() { return Icon.FromHandle(Blank().GetHicon()); }
+
+        static Bitmap CheckBox(ButtonState zustand)
+        {
+            // the tick columns' two states, drawn as a check box
+            Bitmap bild = new Bitmap(16, 16);
+            using (Graphics g = Graphics.FromImage(bild))
+                ControlPaint.DrawCheckBox(g, 1, 1, 14, 14, zustand);
+            return bild;
+        }
 
         public static Bitmap @add { get { return Blank(); } }
         public static Bitmap ansicht { get { return Blank(); } }
@@ -58,8 +69,8 @@ namespace LanvaFen.Properties
         public static Bitmap GlobalRedBullet { get { return Blank(); } }
         public static Bitmap GlobalSave { get { return Blank(); } }
         public static Bitmap GlobalSearch { get { return Blank(); } }
-        public static Bitmap Haken { get { return Blank(); } }
-        public static Bitmap Kasten { get { return Blank(); } }
+        public static Bitmap Haken { get { return CheckBox(ButtonState.Checked); } }
+        public static Bitmap Kasten { get { return CheckBox(ButtonState.Normal); } }
         public static Bitmap pruefdef_aktiv { get { return Blank(); } }
         public static Bitmap pruefdef_inaktiv { get { return Blank(); } }
         public static Bitmap Tools { get { return Blank(); } }
