@@ -6,8 +6,8 @@ namespace ZenraVo.CTR
 {
     /// <summary>
     /// ListView, die Ja/Nein-Zellen (ElnoNoBoolListViewSubItem unter einer ElnoNoBoolColumnHeader)
-    /// als Bild zeichnet. In einer editierbaren Ja/Nein-Spalte kehrt ein Klick den Wert der Zelle um,
-    /// bevor die Maus-Ereignisse der Form ihn lesen. Gewählte Zeilen werden mit MyHighlightBrush, die
+    /// als Bild zeichnet. In einer editierbaren Ja/Nein-Spalte kehrt ein Doppelklick den Wert der Zelle um,
+    /// bevor die MouseDoubleClick-Handler der Form ihn lesen. Gewählte Zeilen werden mit MyHighlightBrush, die
     /// Sortierspalte eines ListViewColumnSorter mit MySortBrush hinterlegt.
     /// </summary>
     public class ElnoNoListView : ListView
@@ -68,9 +68,9 @@ namespace ZenraVo.CTR
         }
 
         /// <summary>
-        /// Ein Klick in eine editierbare Ja/Nein-Spalte kehrt den Wert der Zelle um.
+        /// Ein Doppelklick in eine editierbare Ja/Nein-Spalte kehrt den Wert der Zelle einmal um.
         /// </summary>
-        protected override void OnMouseDown(MouseEventArgs e)
+        protected override void OnMouseDoubleClick(MouseEventArgs e)
         {
             ListViewHitTestInfo hit = this.HitTest(e.Location);
             if (hit.Item != null && hit.SubItem != null)
@@ -84,7 +84,7 @@ namespace ZenraVo.CTR
                     this.Invalidate(hit.SubItem.Bounds);
                 }
             }
-            base.OnMouseDown(e);
+            base.OnMouseDoubleClick(e);
         }
     }
 

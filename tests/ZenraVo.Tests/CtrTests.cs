@@ -112,10 +112,11 @@ namespace ZenraVo.Tests
         /// <summary>
         /// Verwaltung > Kostenstellen from the main window: the yes/no column Aktiv shows an active
         /// cost centre ticked (the tick's black in its cell as drawn on screen) and an inactive one
-        /// as an empty box.
+        /// as an empty box; a double click on the active one's cell (the mouse events a double click
+        /// raises) stores it inactive and shows it empty.
         /// </summary>
         [Fact]
-        public void Kostenstellen_ShowAnActiveOneTicked_AnInactiveOneEmpty()
+        public void Kostenstellen_ShowAnActiveOneTicked_AnInactiveOneEmpty_ADoubleClickStoresItsOpposite()
         {
             Forms.Main.Main main = new HostTests().anmelden(new string[0, 2]);
             string n = "kst" + DateTime.Now.Ticks % 100000000;
@@ -140,6 +141,20 @@ namespace ZenraVo.Tests
                 };
                 Assert.NotEqual(0, schwarz(n + "a"));
                 Assert.Equal(0, schwarz(n + "i"));
+
+                ListViewItem aktiv = liste.Items.Cast<ListViewItem>().Single(i => i.Text == n + "a");
+                aktiv.Selected = true;
+                Rectangle zelle = aktiv.SubItems[2].Bounds;
+                foreach (int klicks in new[] { 1, 2 })
+                    foreach (string ereignis in new[] { "OnMouseDown", "OnMouseUp" })
+                        typeof(Control).GetMethod(ereignis, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(liste,
+                            new object[] { new MouseEventArgs(MouseButtons.Left, klicks, zelle.X + zelle.Width / 2, zelle.Y + zelle.Height / 2, 0) });
+                liste.GetType().GetMethod("OnMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(liste,
+                    new object[] { new MouseEventArgs(MouseButtons.Left, 2, zelle.X + zelle.Width / 2, zelle.Y + zelle.Height / 2, 0) });
+                DataAccessParameterCollection p = new DataAccessParameterCollection();
+                p.Add("@Name", n + "a", System.Data.SqlDbType.VarChar);
+                Assert.False(Convert.ToBoolean(GlobalData.DB.DAL.getScalar("SELECT Aktiv FROM TBL_KOSTENSTELLEN WHERE Name = @Name", p)));
+                Assert.Equal(0, schwarz(n + "a"));
             }
             finally
             {
