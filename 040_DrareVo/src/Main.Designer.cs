@@ -374,7 +374,7 @@ namespace DrareVo {
             this.Controls.Add(this.toolBarFunktionen);
             this.Name = "Main";
             this.TabPageContextMenuStrip = this.cmStripCloseTab;
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Main_FormClosing);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Main_FormClosed);
             this.Load += new System.EventHandler(this.Main_Load);
             this.scVertical.Panel1.ResumeLayout(false);
             this.scVertical.Panel2.ResumeLayout(false);

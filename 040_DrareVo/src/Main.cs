@@ -61,7 +61,7 @@ namespace DrareVo {
             }
         }
        
-        private void Main_FormClosing(object sender, FormClosingEventArgs e) {
+        private void Main_FormClosed(object sender, FormClosedEventArgs e) {
             try {
                 bll.Choice -= new BLL.ChoiceEventHandler(BLL_onChoice);
                 bll.KostenstelleChanged -= new BLL.KostenstelleChangedEventHandler(BLL_onKostenstelleChanged);

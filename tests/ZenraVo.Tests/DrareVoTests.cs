@@ -92,6 +92,12 @@ namespace ZenraVo.Tests
         /// </summary>
         private void standortwechsel(Action<Form> job)
         {
+            standortwechsel(new PluginServices(), p => { Form form = p.Form; form.Show(); job(form); });
+        }
+
+        /// <summary>The same with the plugin loaded into the given host, which opens its form.</summary>
+        private void standortwechsel(PluginServices services, Action<IPlugin> job)
+        {
             string cwd = Environment.CurrentDirectory;
             string ordner = Path.Combine(Path.GetTempPath(), "drarevo" + t);
             Directory.CreateDirectory(ordner);
@@ -103,15 +109,12 @@ namespace ZenraVo.Tests
             IPlugin plugin = null;
             try
             {
-                PluginServices services = new PluginServices();
                 string plugins = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "bin", "Plugins");
                 services.AddPlugin(Path.GetFullPath(Path.Combine(plugins, "ElnoNoIvCTRDrareVo.dll")), new List<object> { new LIC.Plugin("DrareVo", "1.0") });
                 foreach (Types.AvailablePlugin p in services.AvailablePlugins)
                     if (p.Instance.CodeKey == "DrareVo") plugin = p.Instance;
                 Environment.CurrentDirectory = ordner;
-                Form form = plugin.Form;
-                form.Show();
-                job(form);
+                job(plugin);
             }
             finally
             {
@@ -182,6 +185,41 @@ namespace ZenraVo.Tests
                 stornieren(form, historie);
                 Assert.Equal(alt, id(kostenstelle, inv));
             });
+        }
+
+        /// <summary>
+        /// Opened from the main window, closed with its own "Schließen" and opened again (the host
+        /// only hides it): a scanned cost centre still goes to the next item.
+        /// </summary>
+        [Fact]
+        public void ClosedWithItsOwnSchliessen_OpenedAgain_StoresTheNextMove()
+        {
+            sql("INSERT INTO TBL_KOSTENSTELLEN (Name, Nummer) VALUES ('Neu', @p0)", "KW" + t);
+            int neu = id("SELECT ID FROM TBL_KOSTENSTELLEN WHERE Nummer = @p0", "KW" + t);
+            int abteilung, warengruppe;
+            int inv = inventar("W" + t, out abteilung, out warengruppe, 0);
+            anmelden("Abteilung", abteilung, "Warengruppe", warengruppe, "Kostenstelle", neu);
+
+            Forms.Main.Main main = new StartTests.AngemeldetesMain();
+            // an error box a scan shows is closed as a user would
+            Timer fehler = new Timer { Interval = 200 };
+            fehler.Tick += delegate { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) f.Close(); };
+            fehler.Start();
+            try
+            {
+                main.Show();
+                standortwechsel(GlobalData.Plugins, plugin =>
+                {
+                    GlobalData.createContent_Plugin(plugin.PluginName);
+                    Form form = plugin.Form;
+                    ((ToolStrip)form.Controls.Find("toolBarFunktionen", true)[0]).Items["tsbtnSchliessen"].PerformClick();
+                    GlobalData.createContent_Plugin(plugin.PluginName);
+                    scannen(form, "KW" + t);
+                    scannen(form, "W" + t);
+                    Assert.Equal(neu.ToString(), wert("SELECT KostenstellenID FROM TBL_INVENTAR WHERE ID = @p0", inv));
+                });
+            }
+            finally { fehler.Dispose(); main.Close(); }
         }
 
         [Fact]

@@ -105,7 +105,7 @@ namespace VellaRen.UserControls
             this.TabPageContextMenuStrip = this.contextMenuStripOverview;
             this.Text = "Verbrauchsbuchung";
             this.Load += new System.EventHandler(this.Overview_Load);
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Overview_FormClosing);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Overview_FormClosed);
             this.contextMenuStripOverview.ResumeLayout(false);
             this.tableLayoutPanelMain.ResumeLayout(false);
             this.tableLayoutPanelMain.PerformLayout();

@@ -125,7 +125,7 @@ namespace VellaRen.UserControls
                 SetVerbrauchsarten(verbrauchsarten);
 
                 // The DAL is shared globally, so this handler is removed again in
-                // Overview_FormClosing.
+                // Overview_FormClosed.
                 GlobalData.DAL.OnCustomSqlErrorThrown += DAL_OnCustomSqlErrorThrown;
             }
         }
@@ -156,7 +156,7 @@ namespace VellaRen.UserControls
             this.Close();
         }
 
-        private void Overview_FormClosing(object sender, FormClosingEventArgs e)
+        private void Overview_FormClosed(object sender, FormClosedEventArgs e)
         {
             GlobalData.DAL.OnCustomSqlErrorThrown -= DAL_OnCustomSqlErrorThrown;
         }
