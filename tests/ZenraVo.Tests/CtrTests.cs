@@ -197,6 +197,26 @@ namespace ZenraVo.Tests
             if (fehler != null) throw new InvalidOperationException((klasse ?? typeof(T).Name) + ": " + fehler.Message, fehler);
             Assert.True(dialog != null, (klasse ?? typeof(T).Name) + " did not open");
         }
+
+        /// <summary>
+        /// Until the returned timer is disposed, each message box that shows is noted in
+        /// <paramref name="notiert"/> (its texts joined by " | "), if given, and closed, or answered
+        /// with <paramref name="antwort"/>.
+        /// </summary>
+        public static Timer Meldungen(List<string> notiert, DialogResult antwort = DialogResult.None)
+        {
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    notiert?.Add(string.Join(" | ", f.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(x => x.FieldType == typeof(string)).Select(x => (string)x.GetValue(f))));
+                    if (antwort == DialogResult.None) f.Close(); else f.DialogResult = antwort;
+                }
+            };
+            timer.Start();
+            return timer;
+        }
     }
 
     /// <summary>What the user's mouse does on a control.</summary>

@@ -412,17 +412,8 @@ namespace ZenraVo.Tests
                 Forms.Details.Details details = main.dockPanelMain.Contents.OfType<Forms.Details.Details>().Single();
                 tippen(alle<HuDatenfeldDyn>(details).Single(bezeichnung), "Saugpumpe");
                 tippen(alle<HuDatenfeldDyn>(details).Single(f => f.Bezeichnung == "Inventarnummer"), n + "X");
-                using (Timer timer = new Timer { Interval = 100 })
+                using (ImDialog.Meldungen(meldungen))
                 {
-                    timer.Tick += delegate
-                    {
-                        foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                        {
-                            meldungen.AddRange(f.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Where(x => x.FieldType == typeof(string)).Select(x => (string)x.GetValue(f)));
-                            f.Close();
-                        }
-                    };
-                    timer.Start();
                     bild(main, "Inventar_Bearbeitet");
                     klicken(eintrag(details, "tsbtnSave"));
                 }

@@ -202,9 +202,7 @@ namespace ZenraVo.Tests
 
             Forms.Main.Main main = new StartTests.AngemeldetesMain();
             // an error box a scan shows is closed as a user would
-            Timer fehler = new Timer { Interval = 200 };
-            fehler.Tick += delegate { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) f.Close(); };
-            fehler.Start();
+            Timer fehler = ImDialog.Meldungen(null);
             try
             {
                 main.Show();

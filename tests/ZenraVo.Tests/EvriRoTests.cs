@@ -247,19 +247,10 @@ namespace ZenraVo.Tests
             string datei = Path.Combine(ordner, "zeugnis" + t + ".txt");
             File.WriteAllText(datei, "Zeugnis");
             List<string> meldungen = new List<string>();
-            using (Timer boxen = new Timer { Interval = 100 })
+            // message boxes are noted and answered Yes
+            using (ImDialog.Meldungen(meldungen, DialogResult.Yes))
             using (Form host = new Form())
             {
-                // message boxes are noted and answered Yes
-                boxen.Tick += delegate
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                    {
-                        meldungen.Add(string.Join(" | ", f.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(x => x.FieldType == typeof(string)).Select(x => (string)x.GetValue(f))));
-                        f.DialogResult = DialogResult.Yes;
-                    }
-                };
-                boxen.Start();
                 System.Xml.XmlElement knoten = plugin.verwaltungXML.DocumentElement.ChildNodes.OfType<System.Xml.XmlElement>().Single(k => k.GetAttribute("name") == "Dokumentgruppen");
                 Control v = (Control)Assembly(plugin).CreateInstance(knoten.GetAttribute("control"));
                 Aufruf(v, "setDAL", dal);

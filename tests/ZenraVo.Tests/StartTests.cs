@@ -108,17 +108,8 @@ namespace ZenraVo.Tests
             GlobalData.License = new LIC.LicenseKeyReader("");
             List<string> meldungen = new List<string>();
             using (Forms.Login.Anmeldung anmeldung = new Forms.Login.Anmeldung(Forms.Login.Anmeldung.LoginMode.Default))
-            using (System.Windows.Forms.Timer boxen = new System.Windows.Forms.Timer { Interval = 100 })
+            using (ImDialog.Meldungen(meldungen))
             {
-                boxen.Tick += delegate
-                {
-                    foreach (System.Windows.Forms.Form f in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                    {
-                        meldungen.Add(string.Join(" | ", f.GetType().GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Where(x => x.FieldType == typeof(string)).Select(x => (string)x.GetValue(f))));
-                        f.Close();
-                    }
-                };
-                boxen.Start();
                 ImDialog.Beantworten<Forms.Login.Anmeldung>(() => anmeldung.ShowDialog(), dialog =>
                 {
                     System.Windows.Forms.TextBox passwort = (System.Windows.Forms.TextBox)dialog.Controls.Find("txtPasswort", true).Single();
