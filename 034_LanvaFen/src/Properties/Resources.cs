@@ -57,8 +57,8 @@ namespace LanvaFen.Properties
         public static Bitmap f_shape_square { get { return Blank(); } }
         public static Bitmap Filter2HS { get { return Blank(); } }
         public static Bitmap FilterEntfernen { get { return Blank(); } }
-        public static Bitmap FlagGreen { get { return Blank(); } }
-        public static Bitmap FlagRed { get { return Blank(); } }
+        public static Bitmap FlagGreen { get { return CheckBox(ButtonState.Checked); } }
+        public static Bitmap FlagRed { get { return CheckBox(ButtonState.Normal); } }
         public static Bitmap GlobalAdd { get { return Blank(); } }
         public static Bitmap GlobalCopy { get { return Blank(); } }
         public static Bitmap GlobalDelete { get { return Blank(); } }
