@@ -6,7 +6,7 @@ namespace LanvaFen.Properties
     /// <summary>
     /// Stands in for the designer-made resource class of the plugin: the images and icons the code reads.
     /// The pictures themselves are not shipped, so each name gives a blank 16x16 placeholder; the tick
-    /// columns' two images are drawn as an empty and a ticked check box.
+    /// columns' images (Haken and Kasten, FlagGreen and FlagRed) are drawn as a ticked and an empty check box.
     /// </summary>
     public class Resources
     {
