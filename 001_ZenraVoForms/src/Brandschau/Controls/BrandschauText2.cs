@@ -18,8 +18,8 @@ namespace ZenraVo.Forms.Brandschau.Controls
         string header = null;
         bool readOnly = false;
         /// <summary>
-        /// Set by any radio button change, including those Bind makes. Cleared only by the reset
-        /// button.
+        /// Set by any radio button change the user makes, and by Bind when the step has a result.
+        /// Cleared only by the reset button.
         /// </summary>
         bool bearbeitet = false;
 
@@ -339,13 +339,15 @@ namespace ZenraVo.Forms.Brandschau.Controls
                 cb_organisatorisch.Checked = pSchritt.Organisatorisch;
                 cbEinsatzrelevant.Checked = pSchritt.Einsatzrelevant;
 
-                // Checking a radio button here runs rbOK_CheckedChanged. That handler sets
-                // bearbeitet and raises Changed while binding. Any result other than true selects
-                // rbNichtOK.
-                if (wert.Equals(true))
-                    rbOK.Checked = true;
-                else
-                    rbNichtOK.Checked = true;
+                // The shared handler is detached while the radio buttons are set, so binding
+                // raises no Changed. An unset result leaves both radio buttons unchecked.
+                rbOK.CheckedChanged -= rbOK_CheckedChanged;
+                rbNichtOK.CheckedChanged -= rbOK_CheckedChanged;
+                rbOK.Checked = wert == true;
+                rbNichtOK.Checked = wert == false;
+                bearbeitet = wert.HasValue;
+                rbOK.CheckedChanged += rbOK_CheckedChanged;
+                rbNichtOK.CheckedChanged += rbOK_CheckedChanged;
 
                 Invalidate();
             }
