@@ -71,14 +71,15 @@ namespace ZenraVo.Forms.Brandschau.Controls
             this.btnOK.Enabled = true;
             this.btn_druck.Enabled = true;
 
-            // The initial Termin is always built from the second date and time pair, whichever
-            // panel is shown.
-            this.Termin = Convert.ToDateTime(this.feld_Datum2.Wert.ToString());
+            // The initial Termin is built from the date and time pair of the panel that is shown.
+            String terminDatum = auflagen > 0 ? this.feld_Datum1.Wert.ToString() : this.feld_Datum2.Wert.ToString();
+            String terminZeit = auflagen > 0 ? this.feld_zeit1.Wert.ToString() : this.feld_zeit2.Wert.ToString();
+            this.Termin = Convert.ToDateTime(terminDatum);
             // The hour comes from the first two characters and the minute from everything after
             // the colon. With "09:05" this gives 9 and 5, and with "13:5" it gives 13 and 5. This
             // depends on the regex forcing a two-digit hour.
-            Int32 terminStunde = Convert.ToInt32(this.feld_zeit2.Wert.ToString().Substring(0, 2));
-            Int32 terminMinute = Convert.ToInt32(this.feld_zeit2.Wert.ToString().Substring(3));
+            Int32 terminStunde = Convert.ToInt32(terminZeit.Substring(0, 2));
+            Int32 terminMinute = Convert.ToInt32(terminZeit.Substring(3));
             DateTime zeit = new DateTime(this.Termin.Year, this.Termin.Month, this.Termin.Day, terminStunde, terminMinute, 0);
             this.Termin = zeit;
             
@@ -130,7 +131,7 @@ namespace ZenraVo.Forms.Brandschau.Controls
                 this.feld_zeit1.Refresh();
                 // A null date value would fail in Convert.ToDateTime, so it is checked before
                 // parsing.
-                if (this.feld_Datum1.IstKorrekt && this.feld_Datum1.Wert != null)
+                if (this.feld_zeit1.IstKorrekt && this.feld_zeit1.Wert != null && this.feld_Datum1.Wert != null)
                 {
                     this.Termin = Convert.ToDateTime(this.feld_Datum1.Wert.ToString());
                     Int32 terminStunde = Convert.ToInt32(this.feld_zeit1.Wert.ToString().Substring(0, 2));
@@ -181,7 +182,7 @@ namespace ZenraVo.Forms.Brandschau.Controls
             if (this.feld_Datum2.IstKorrekt)
             {
                 this.feld_zeit2.Refresh();
-                if (this.feld_Datum2.IstKorrekt && this.feld_Datum2.Wert != null)
+                if (this.feld_zeit2.IstKorrekt && this.feld_zeit2.Wert != null && this.feld_Datum2.Wert != null)
                 {
                     this.Termin = Convert.ToDateTime(this.feld_Datum2.Wert.ToString());
                     Int32 terminStunde = Convert.ToInt32(this.feld_zeit2.Wert.ToString().Substring(0, 2));
