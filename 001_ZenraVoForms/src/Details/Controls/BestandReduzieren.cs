@@ -161,8 +161,8 @@ namespace ZenraVo.Forms.Details.Controls {
 			if (this.isDecimal) {
 				if (this.wert != 1) {
 					// Wenn wert 1 ist, geht der vorgang nicht, da er auf 0 gehen muss
-					this.numericUpDown1.Maximum = this.wert - new decimal(1, 0, 0, false, 2); // Maximum -0,01
-					this.numericUpDown1.Value = this.wert - 1;
+					this.numericUpDown1.Maximum = Math.Max(0m, this.wert - new decimal(1, 0, 0, false, 2)); // Maximum -0,01
+					this.numericUpDown1.Value = Math.Max(0m, this.wert - 1);
 				} else {
 					this.numericUpDown1.Value = 0; // Standardwert 0
 					// Bestandsgrenzen von 0-1
@@ -184,10 +184,10 @@ namespace ZenraVo.Forms.Details.Controls {
 						this.numericUpDown1.Maximum = resultInt; // Maximum sind der größte Teil der Zahl
 					} else {
 						// With wert 7 at most 6 may remain, and 6 is preselected.
-						this.numericUpDown1.Maximum = this.wert - 1; // Maximum -1 // Wenn wert 1 ist, geht der vorgang nicht, da er auf 0 gehen muss
+						this.numericUpDown1.Maximum = Math.Max(0m, this.wert - 1); // Maximum -1 // Wenn wert 1 ist, geht der vorgang nicht, da er auf 0 gehen muss
 					}
 
-					this.numericUpDown1.Value = this.wert - 1;
+					this.numericUpDown1.Value = Math.Max(0m, this.wert - 1);
 				} else {
 					this.numericUpDown1.Value = 0; // Standardwert 0
 					// Bestandsgrenzen von 0-1
@@ -326,7 +326,7 @@ namespace ZenraVo.Forms.Details.Controls {
 				// Mengeneinheit hat Nachkommastelle (zB Kilo)
 				if (decimal.TryParse(this.numericUpDown1.Text, out outDec)) {
 					if (outDec <= this.numericUpDown1.Maximum && outDec >= this.numericUpDown1.Minimum) {
-						this.btnReduzieren.Enabled = true;
+						this.btnReduzieren.Enabled = this.txtGrund.Text.Trim().Length > 0;
 						return;
 					}
 				}
@@ -335,7 +335,7 @@ namespace ZenraVo.Forms.Details.Controls {
 				// Mengeneinheit hat keine Nachkommastelle (zB Stück)
 				if (int.TryParse(this.numericUpDown1.Text, out outInt)) {
 					if (outInt <= this.numericUpDown1.Maximum && outInt >= this.numericUpDown1.Minimum) {
-						this.btnReduzieren.Enabled = true;
+						this.btnReduzieren.Enabled = this.txtGrund.Text.Trim().Length > 0;
 						return;
 					}
 				}
