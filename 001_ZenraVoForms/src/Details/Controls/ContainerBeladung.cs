@@ -442,8 +442,8 @@ namespace ZenraVo.Forms.Details.Controls
 
                             decimal decbestand;
 
-                            if (row.Table.Columns.Contains("Menge")) decbestand = Convert.ToInt32(row["Menge"]);
-                            else decbestand = Convert.ToInt32(containerRows[0]["Menge"]);
+                            if (row.Table.Columns.Contains("Menge")) decbestand = Convert.ToDecimal(row["Menge"]);
+                            else decbestand = Convert.ToDecimal(containerRows[0]["Menge"]);
                             decimal StandortBestand = 0;
                             TreeNode containerQuellNode = null;
 
@@ -1171,8 +1171,8 @@ namespace ZenraVo.Forms.Details.Controls
 
                         bool isFound = false;
 
-                        // The running group sum goes into nummerir. The row itself gets only the
-                        // current stock row's value, so the last matching row wins.
+                        // The running group sum goes into nummerir. The row itself gets that
+                        // running sum, so it ends with the total of all matching rows.
                         if (nummerir.ContainsKey(warengruppe))
                         {
                             decimal menge = Convert.ToDecimal (nummerir[warengruppe]);
@@ -1185,7 +1185,7 @@ namespace ZenraVo.Forms.Details.Controls
                             if (drLines.Length > 0)
                             {
                                 DataRow destRow = drLines[0];
-                                destRow["BestandIst"] = dr1["Bestand"].ToString();
+                                destRow["BestandIst"] = gesMenge;
                                 isFound = true;
                             }
                         }
