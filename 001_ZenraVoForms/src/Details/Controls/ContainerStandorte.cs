@@ -85,9 +85,9 @@ namespace ZenraVo.Forms.Details.Controls
       soTree1.UserRights = GlobalData.UserRights;
       soTree1.Standorte = this.standorte;
       soTree1.ExpandAll();
-      // Set only on the first bind that yields nodes, and then kept. The context menu uses it to
+      // Set on every bind, since the tree is rebuilt. The context menu uses it to
       // recognise the top node of the tree.
-      if (pParentNode == null && soTree1.Nodes.Count > 0) pParentNode = soTree1.Nodes[0];
+      pParentNode = soTree1.Nodes.Count > 0 ? soTree1.Nodes[0] : null;
     }
 
     private void tsbtnNeuerStandort_Click(object sender, EventArgs e)
@@ -193,6 +193,7 @@ namespace ZenraVo.Forms.Details.Controls
           soTree1.SelectedNode = null;
           soTree1.SelectedStandort = null;
           soTree1.Standorte = standorte;
+          pParentNode = soTree1.Nodes.Count > 0 ? soTree1.Nodes[0] : null;
         }
         else
         {
