@@ -1499,6 +1499,7 @@ namespace ZenraVo.Forms.Details.Controls
                 {
                     // Prüfen, ob der Container leer ist, d.h. ob an ihm eine Inventarverknüpfung hängt.
                     StandortBuilder standortbuilder = new StandortBuilder(GlobalData.DB.DAL);
+                    List<Standort> leereStandorte = new List<Standort>();
 
                     foreach (ZenraVo.BLL.Container con in inventar.Container)
                     {
@@ -1510,8 +1511,8 @@ namespace ZenraVo.Forms.Details.Controls
                         }
                         else // Prüfen, ob der Standort Childstandort hat, an denen Gegenstände verfügbar sind.
                         {
-                            // Empty locations are removed from the builder and the global cache as
-                            // they are checked, before the item itself is deleted.
+                            // Empty locations are collected as they are checked and removed from the
+                            // builder and the global cache only when none is loaded, before the item itself is deleted.
                             Standort st = GlobalData.Standorte[con.Standort];
                             if (checkStandortChildren_OnIventar(st, false))
                             {
@@ -1519,14 +1520,18 @@ namespace ZenraVo.Forms.Details.Controls
                                 beladen = true;
                                 break;
                             }
-                            standortbuilder.removeStandort(st);
-                            GlobalData.Standorte.Remove(st);
+                            leereStandorte.Add(st);
                         }
                     }
                     // The item is deleted only when no container location was found loaded.
                     // Listeners are then told, so they can close the item.
                     if (!found)
                     {
+                        foreach (Standort st in leereStandorte)
+                        {
+                            standortbuilder.removeStandort(st);
+                            GlobalData.Standorte.Remove(st);
+                        }
                         DB.deleteInventar(inventar.ID, GlobalData.CurrentUser);
 
                         if (OnInventarDeleted != null) OnInventarDeleted(inventar);
