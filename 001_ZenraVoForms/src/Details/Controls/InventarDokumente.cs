@@ -260,6 +260,7 @@ namespace ZenraVo.Forms.Details.Controls
                 StringBuilder sb = new StringBuilder(); 
                 // Walks from the direct parent up to the root, appending each ID in that order.
                 for (Warengruppe oParent=oInventar.Warengruppe.Parent;oParent!=null;oParent=oParent.Parent) {
+                    if (sb.Length > 0) sb.Append(",");
                     sb.Append(oParent.ID.ToString());
                 }
                 warengruppenDokumenteVererbt = GlobalData.DB.getWarengruppenDokumente_vererbt(sb.ToString());
@@ -491,10 +492,17 @@ namespace ZenraVo.Forms.Details.Controls
                                 b = (byte[])r["Daten"];
                                 int ubound = 0;
                                 ubound = b.Length;
-                                System.IO.FileStream fstr = new System.IO.FileStream(SaveFileName, System.IO.FileMode.Create, System.IO.FileAccess.Write);
-                                fstr.Write(b, 0, ubound);
-                                fstr.Close();
-                                GlobalData.frmWait.Hide();
+                                System.IO.FileStream fstr = null;
+                                try
+                                {
+                                    fstr = new System.IO.FileStream(SaveFileName, System.IO.FileMode.Create, System.IO.FileAccess.Write);
+                                    fstr.Write(b, 0, ubound);
+                                }
+                                finally
+                                {
+                                    if (fstr != null) fstr.Close();
+                                    GlobalData.frmWait.Hide();
+                                }
                             }
                             else if (r["Referenz"] != DBNull.Value && r["Referenz"].ToString().Length > 0)
                             {
