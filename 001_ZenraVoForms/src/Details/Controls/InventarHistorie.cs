@@ -1120,10 +1120,12 @@ namespace ZenraVo.Forms.Details.Controls
 					ex);
 				exc.Data.Add("pInventarId",pInventarId);
 				new GarbeRa.GarbeRaHandler().Handle(exc);
+				if (tblData == null)
+					tblData = new DataTable();
 			}
 
             // This runs after the catch as well. If the query fails, the list is rebuilt from
-            // whatever tblData held before.
+            // whatever tblData held before, or from an empty table if nothing was loaded yet.
             bindData();
 		}
 
