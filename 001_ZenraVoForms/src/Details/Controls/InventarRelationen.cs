@@ -411,8 +411,7 @@ namespace ZenraVo.Forms.Details.Controls
                         if (DroppedInventar.ID != 33)
                         {
                             // Copy is allowed only when the link would not close a cycle. For the
-                            // excluded ID, Effect keeps the value from DragEnter or the previous
-                            // DragOver.
+                            // excluded ID, the drop is refused.
                             if (istBeziehungErlaubt(DraggedInventar, DroppedInventar))
                             {
                                 e.Effect = System.Windows.Forms.DragDropEffects.Copy;
@@ -421,6 +420,10 @@ namespace ZenraVo.Forms.Details.Controls
                             {
                                 e.Effect = System.Windows.Forms.DragDropEffects.None;
                             }
+                        }
+                        else
+                        {
+                            e.Effect = System.Windows.Forms.DragDropEffects.None;
                         }
 
                     }
