@@ -116,7 +116,7 @@ namespace ZenraVo.Forms.Details.Controls
 
 			huDatenfeldInventarnummer.SetControl(GlobalData.DB.DAL, "HUD2_INVENTARNUMMER");
 			huDatenfeldInventarnummer.ColorControl = SystemColors.Control;
-			huDatenfeldInventarnummer.Regel = new System.Text.RegularExpressions.Regex("[^']");
+			huDatenfeldInventarnummer.Regel = new System.Text.RegularExpressions.Regex("^[^']+$");
 			huDatenfeldInventarnummer.RegelToolTip = "Bitte verwenden Sie keine Sonderzeichen";
 
 
@@ -732,8 +732,9 @@ namespace ZenraVo.Forms.Details.Controls
 		}
 
 		/// <summary>
-		/// The unit decides the quantity format. Units flagged IsDecimal accept fractions and drop
-		/// the rule. All other units need a positive whole number.
+		/// With container locations hidden the quantity must be exactly 1. Otherwise the unit decides
+		/// the quantity format: units flagged IsDecimal accept fractions and drop the rule, all other
+		/// units need a positive whole number.
 		/// </summary>
 		private void huDatenfeldMenge_HasChanged(object sender, System.EventArgs e)
         {
@@ -749,7 +750,11 @@ namespace ZenraVo.Forms.Details.Controls
                 decimaltype = Convert.ToBoolean(dt[0]["IsDecimal"].ToString());
             }
 
-            if (decimaltype)
+            if (!this.showContainerStandorte)
+            {
+                this.huDatenfeldMenge.Regel = new Regex("^1$");
+            }
+            else if (decimaltype)
             {
                 this.huDatenfeldMenge.Regel = null;
             }
