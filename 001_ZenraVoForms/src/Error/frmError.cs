@@ -128,6 +128,7 @@ namespace ZenraVo.Forms.Error
 
             System.Net.Mail.SmtpClient smtpClient = new System.Net.Mail.SmtpClient("smtp.1und1.de");
             smtpClient.Credentials = new System.Net.NetworkCredential("report-account@vendor.example", "<SMTP_PASSWORD>");
+            smtpClient.EnableSsl = true;
 
             // If the SMTP send throws for any reason, the report goes to the local mail client
             // instead, and the dialog stays open.
