@@ -38,7 +38,7 @@ namespace ZenraVo.Forms.InventarMassenerfassung.Wizard
             // Inventarnummer
             feldInventarnummer.SetControl(GlobalData.DB.DAL, "HUD2_INVENTARNUMMER");
             // The rule and its tooltip apply to the typed number.
-            feldInventarnummer.Regel = new System.Text.RegularExpressions.Regex(@"[^']");
+            feldInventarnummer.Regel = new System.Text.RegularExpressions.Regex(@"^[^']+$");
             feldInventarnummer.RegelToolTip = "Bitte verwenden Sie keine Sonderzeichen";
             feldInventarnummer.ColorControl = System.Drawing.Color.White;
 
@@ -76,8 +76,15 @@ namespace ZenraVo.Forms.InventarMassenerfassung.Wizard
 
         private void Startseite_SetActive(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            // Hole den Wizard und schalte den Weiter-Button ein.
-            SetWizardButtons(WizardButtons.eNext);
+            // Hole den Wizard und schalte den Weiter-Button nur bei gültiger Inventarnummer ein.
+            if (feldInventarnummer.IstKorrekt)
+            {
+                SetWizardButtons(WizardButtons.eNext);
+            }
+            else
+            {
+                SetWizardButtons(WizardButtons.eCancel);
+            }
         }
 
         /// <summary>
