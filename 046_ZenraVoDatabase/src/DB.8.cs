@@ -467,7 +467,7 @@ namespace ZenraVo.Database
         /// Shortcut that always creates the item with the status flag "EINSATZBEREIT".
         /// </summary>
         public int? addInventar(string pInventarnummer, int? pParentID, string pBezeichnung, int pWarengruppenID,
-            int pAbteilungsID, int? pKostenstellenID, string pAnlagennummer, int pMengeneinheitID, int pBenutzerID)
+            int? pAbteilungsID, int? pKostenstellenID, string pAnlagennummer, int pMengeneinheitID, int pBenutzerID)
         {
             return addInventarMitStatus(pInventarnummer, pParentID, pBezeichnung, pWarengruppenID, pAbteilungsID, pKostenstellenID, pAnlagennummer, pMengeneinheitID, pBenutzerID, "EINSATZBEREIT");
         }
@@ -486,7 +486,7 @@ namespace ZenraVo.Database
         /// <param name="pBenutzerID">Der Erstellende Benutzer.</param>
         /// <param name="StatusCodeFlag">Codeflag des Inventarstatus.</param>
 		public int? addInventarMitStatus(string pInventarnummer, int? pParentID, string pBezeichnung, int pWarengruppenID,
-            int pAbteilungsID, int? pKostenstellenID, string pAnlagennummer, int pMengeneinheitID, int pBenutzerID, string StatusCodeFlag)
+            int? pAbteilungsID, int? pKostenstellenID, string pAnlagennummer, int pMengeneinheitID, int pBenutzerID, string StatusCodeFlag)
 		{
 			DataAccessParameterCollection parameter = new DataAccessParameterCollection();
 
@@ -502,14 +502,17 @@ namespace ZenraVo.Database
                 // null number throws here, before the stored procedure runs.
                 parameter.Add("@Inventarnummer", pInventarnummer.TrimStart().TrimEnd(), SqlDbType.VarChar);
                 // A null int? is sent as DBNull so the column gets SQL NULL for items with no
-                // parent. The same rule applies to the cost centre below.
+                // parent. The same rule applies to the department and the cost centre below.
                 if (!pParentID.HasValue)
                     parameter.Add("@ParentID", DBNull.Value, SqlDbType.Int);
                 else
                     parameter.Add("@ParentID", pParentID, SqlDbType.Int);
                 parameter.Add("@Bezeichnung", pBezeichnung, SqlDbType.VarChar);
                 parameter.Add("@WarengruppenID", pWarengruppenID, SqlDbType.Int);
-                parameter.Add("@AbteilungsID", pAbteilungsID, SqlDbType.Int);
+                if (!pAbteilungsID.HasValue)
+                    parameter.Add("@AbteilungsID", DBNull.Value, SqlDbType.Int);
+                else
+                    parameter.Add("@AbteilungsID", pAbteilungsID, SqlDbType.Int);
                 if (!pKostenstellenID.HasValue)
                     parameter.Add("@KostenstellenID", DBNull.Value, SqlDbType.Int);
                 else

@@ -205,7 +205,7 @@ namespace ZenraVo.Forms.InventarMassenerfassung.Wizard
           try
           { iKostenstelleID = Convert.ToInt32(Kostenstelle.ID.ToString()); }
           catch { }
-          int? inventarID = GlobalData.DB.addInventar(inventarnummer, null, Bezeichnung, Warengruppe.ID, Abteilung.ID, iKostenstelleID, null, mengenID, GlobalData.CurrentUser.ID);
+          int? inventarID = GlobalData.DB.addInventar(inventarnummer, null, Bezeichnung, Warengruppe.ID, (Abteilung != null ? (int?)Abteilung.ID : null), iKostenstelleID, null, mengenID, GlobalData.CurrentUser.ID);
           // When addInventar returns no ID, location, status and extra fields are skipped for that
           // item, and its number is not reported to the end page.
           if (inventarID.HasValue)
@@ -273,7 +273,7 @@ namespace ZenraVo.Forms.InventarMassenerfassung.Wizard
           try
           { iKostenstelleID = Convert.ToInt32(Kostenstelle.ID.ToString()); }
           catch { }
-          int? inventarID = GlobalData.DB.addInventar(inventarnummer, null, Bezeichnung, Warengruppe.ID, Abteilung.ID, iKostenstelleID, null, mengenID, GlobalData.CurrentUser.ID);
+          int? inventarID = GlobalData.DB.addInventar(inventarnummer, null, Bezeichnung, Warengruppe.ID, (Abteilung != null ? (int?)Abteilung.ID : null), iKostenstelleID, null, mengenID, GlobalData.CurrentUser.ID);
           if (inventarID.HasValue)
           {
             lstInventarnummernCreated.Add(inventarnummer);
