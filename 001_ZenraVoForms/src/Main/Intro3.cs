@@ -625,14 +625,19 @@ namespace ZenraVo.Forms.Main
 
         private void alleAußerDiesemSchließenToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // The index only advances when the content is kept. Closing removes it from Contents,
-            // so the same index then holds the next entry. The pane and the kept tab are the
+            // The index only advances when the content is kept or is still at that index after
+            // closing. Closing removes it from Contents, so the same index then holds the next
+            // entry. The pane and the kept tab are the
             // active ones, not necessarily this form.
             for (int i = 0; i < Form.DockPanel.ActiveDocumentPane.Contents.Count; )
             {
                 IDockContent content = Form.DockPanel.ActiveDocumentPane.Contents[i];
                 if (content != Form.DockPanel.ActiveDocumentPane.ActiveContent)
+                {
                     content.DockHandler.Close();
+                    if (i < Form.DockPanel.ActiveDocumentPane.Contents.Count && Form.DockPanel.ActiveDocumentPane.Contents[i] == content)
+                        i++;
+                }
                 else
                     i++;
             }
