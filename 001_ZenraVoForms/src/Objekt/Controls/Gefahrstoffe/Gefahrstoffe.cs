@@ -315,6 +315,9 @@ namespace ZenraVo.Forms.Objekt.Controls.Gefahrstoffe
             // custom substances point to. NFPA and ADR images are appended after it.
             this.imageList1.Images.Clear();
             this.imageList1.Images.Add(Images.DiamantLeer);
+            setControl_for_Einsatzrelevant(GlobalData.DB.getGefahrstoffeNFPAByObjekt_Einsatzrelevant(objekt.ID, true),
+                GlobalData.DB.getGefahrstoffeADRByObjekt_Einsatzrelevant(objekt.ID, true),
+                GlobalData.DB.getGefahrstoffeCustomByObjekt_Einsatzrelevant(objekt.ID, true));
 
             if (pTblNFPA != null)
             {
@@ -582,8 +585,9 @@ namespace ZenraVo.Forms.Objekt.Controls.Gefahrstoffe
                         dlg.StoffBezeichnung = gefahrstoff["Bezeichnung"].ToString();
                         dlg.Hinweise = gefahrstoff["Hinweise"].ToString();
 
-                        int id_standort = Convert.ToInt32(gefahrstoff["STANDORTID"].ToString());
-                        BLL.Standort standort = GlobalData.Standorte.Get(id_standort);
+                        BLL.Standort standort = this.objekt.Standort;
+                        if (gefahrstoff["STANDORTID"] != System.DBNull.Value)
+                            standort = GlobalData.Standorte.Get(Convert.ToInt32(gefahrstoff["STANDORTID"].ToString()));
                         dlg.Standort = standort;
 
                         dlg.Gesundheitsgefahr = Convert.ToInt32(gefahrstoff["Gesundheitsgefahr"].ToString());
@@ -628,8 +632,9 @@ namespace ZenraVo.Forms.Objekt.Controls.Gefahrstoffe
                         dlg.StoffBezeichnung = gefahrstoff["Bezeichnung"].ToString();
                         dlg.Hinweise = gefahrstoff["Hinweise"].ToString();
 
-                        int id_standort = Convert.ToInt32(gefahrstoff["STANDORTID"].ToString());
-                            BLL.Standort standort = GlobalData.Standorte.Get(id_standort);
+                        BLL.Standort standort = this.objekt.Standort;
+                        if (gefahrstoff["STANDORTID"] != System.DBNull.Value)
+                            standort = GlobalData.Standorte.Get(Convert.ToInt32(gefahrstoff["STANDORTID"].ToString()));
                         dlg.Standort = standort;
 
                         // The stored class number is cast to the enum unchanged, the same way the
@@ -670,8 +675,9 @@ namespace ZenraVo.Forms.Objekt.Controls.Gefahrstoffe
                         AddCustomInfos dlg = new AddCustomInfos(this.objekt, AddCustomInfos.Status.aktualisieren);
                         dlg.KurzBezeichnung = gefahrstoff["Bezeichnung"].ToString();
 
-                        int id_standort = Convert.ToInt32(gefahrstoff["STANDORTID"].ToString());
-                            BLL.Standort standort = GlobalData.Standorte.Get(id_standort);
+                        BLL.Standort standort = this.objekt.Standort;
+                        if (gefahrstoff["STANDORTID"] != System.DBNull.Value)
+                            standort = GlobalData.Standorte.Get(Convert.ToInt32(gefahrstoff["STANDORTID"].ToString()));
                             dlg.Standort = standort;
 
                         dlg.Hinweise = gefahrstoff["Hinweise"].ToString();
@@ -770,7 +776,7 @@ namespace ZenraVo.Forms.Objekt.Controls.Gefahrstoffe
 
 			try
 			{
-                if (node != null)
+                if (node != null && this.draggedItem != null && e.Data.GetData(typeof(ListViewItem)) == this.draggedItem)
                 {
                     #region Standort aus dem Knoten ziehen
                     BLL.Standort standort = (BLL.Standort)node.Tag;
