@@ -366,6 +366,7 @@ namespace ZenraVo.Forms.Objekt.Controls
         private void virtualTree1_GetContextMenuStrip(object sender, GetContextMenuStripEventArgs e)
         {
             System.Data.DataRow actRow = (System.Data.DataRow)this.virtualTree1.SelectedItem;
+            if (actRow == null) return;
             // The menu is chosen from the selected row. A "B" row with Anlass "Termin" gets only
             // the appointment menu. An open one (Ergebnis "0") gets the full edit menu. Every
             // other "B" row gets the history menu, including one whose Ergebnis is DBNull, since
@@ -589,7 +590,7 @@ namespace ZenraVo.Forms.Objekt.Controls
                     oDefinition = definitionsdb.AlterIntervall_OnBrandschaudefinition(oDefinition.ID, oFrmBrandschau.Intervall);
 
                     // neue Brandschau wird in der Datenbank angelegt.
-                    int id = GlobalData.DB.insertBrandschau(objekt.ID, null, oFrmBrandschau.Datum, oFrmBrandschau.Anlass, pBrandschauBsnr);
+                    int id = GlobalData.DB.insertBrandschau(objekt.ID, oDefinition.ID, oFrmBrandschau.Datum, oFrmBrandschau.Anlass, pBrandschauBsnr);
 
                         // der Objektverlauf wird erstellt, dass die Brandschau vom Benutzer x angelegt wurde.
                         string notiz = "Brandschau wurde angelegt.";
