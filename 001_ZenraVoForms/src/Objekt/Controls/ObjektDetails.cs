@@ -719,7 +719,7 @@ namespace ZenraVo.Forms.Objekt.Controls
                                 {
                                     detailfeld.bindControl(detailfeld.Wert);
                                     // Only columns that exist in rowData's table are updated.
-                                    if (this.rowData.Table.Columns.Contains(detailfeld.Spaltenname))
+                                    if (this.rowData != null && this.rowData.Table.Columns.Contains(detailfeld.Spaltenname))
                                     {
                                         this.rowData[detailfeld.Spaltenname] = detailfeld.Wert.ToString();
                                     }
@@ -738,7 +738,7 @@ namespace ZenraVo.Forms.Objekt.Controls
                                 else
                                 {
                                     detailfeld.bindControl(detailfeld.Wert);
-                                    if (this.rowData.Table.Columns.Contains(detailfeld.Spaltenname))
+                                    if (this.rowData != null && this.rowData.Table.Columns.Contains(detailfeld.Spaltenname))
                                     {
                                         this.rowData[detailfeld.Spaltenname] = DBNull.Value;
                                     }
@@ -771,7 +771,7 @@ namespace ZenraVo.Forms.Objekt.Controls
                             else
                             {
                                 detailfeld.bindControl(detailfeld.Wert);
-                                if (this.rowData.Table.Columns.Contains(detailfeld.Spaltenname))
+                                if (this.rowData != null && this.rowData.Table.Columns.Contains(detailfeld.Spaltenname))
                                 {
                                     // A null value is not written to rowData; a warning is shown
                                     // instead.
