@@ -297,10 +297,16 @@ namespace ZenraVo.Forms.Objekt.Controls {
 							imageBytes = (byte[])rwdoc["Daten"];
 							int length = 0;
 							length = imageBytes.Length;
-							FileStream fs = new FileStream(path, FileMode.Create, FileAccess.Write);
-							fs.Write(imageBytes, 0, length);
-							fs.Close();
-							GlobalData.frmWait.Hide();
+							try {
+								using (FileStream fs = new FileStream(path, FileMode.Create, FileAccess.Write)) {
+									fs.Write(imageBytes, 0, length);
+									fs.Close();
+								}
+							} catch (Exception ex) {
+								MessageBox.Show(ex.Message);
+							} finally {
+								GlobalData.frmWait.Hide();
+							}
 						}
 					} else {
 						string name = rwdoc["Name"].ToString();
@@ -310,8 +316,13 @@ namespace ZenraVo.Forms.Objekt.Controls {
 							if (savefile.ShowDialog() == DialogResult.OK) {
 								GlobalData.frmWait.Show();
 								string path = savefile.FileName;
-								System.IO.File.Copy(doc, path, true);
-								GlobalData.frmWait.Hide();
+								try {
+									System.IO.File.Copy(doc, path, true);
+								} catch (Exception ex) {
+									MessageBox.Show(ex.Message);
+								} finally {
+									GlobalData.frmWait.Hide();
+								}
 							}
 						} else {
 							MessageBox.Show(GlobalData.ResourceManager.GetString("Autogen265", GlobalData.CultureInfo));
@@ -419,6 +430,7 @@ namespace ZenraVo.Forms.Objekt.Controls {
     private void lvDokumente_ItemDrag(object sender, ItemDragEventArgs e) {
       ListViewItem clicked = (ListViewItem)e.Item;
       draggedRow = (DataRow)clicked.Tag;
+      draggedRow_einsatzrelevant = null;
 
       DragDropEffects dde1 = lvDokumente.DoDragDrop(e.Item, DragDropEffects.Move);
     }
@@ -451,7 +463,7 @@ namespace ZenraVo.Forms.Objekt.Controls {
       try {
         Point pt = ((TreeView)sender).PointToClient(new Point(e.X, e.Y));
         TreeNode nd = ((TreeView)sender).GetNodeAt(pt);
-        if (nd != null) {
+        if (nd != null && draggedRow != null) {
           Standort zielStandort = (Standort)nd.Tag;
           int intDokumentID = Convert.ToInt32(draggedRow["ID"].ToString());
           int intObjektID = Convert.ToInt32(draggedRow["ObjektID"].ToString());
@@ -496,6 +508,7 @@ namespace ZenraVo.Forms.Objekt.Controls {
     }
 
     private void lvEinsatzrelevanteDoks_DragDrop(object sender, DragEventArgs e) {
+      if (draggedRow == null) return;
       int intDokumentID = Convert.ToInt32(draggedRow["ID"].ToString());
       GlobalData.DB.update_Einsatzrelevant_OnObjekt_Dokumente(oObjekt.ID, intDokumentID, true);
         DataTable tbl_Dokumente = GlobalData.DB.getObjektDokumente_Einsatzrelevant(oObjekt.ID, true);
@@ -596,6 +609,7 @@ namespace ZenraVo.Forms.Objekt.Controls {
     private void lvEinsatzrelevanteDoks_ItemDrag(object sender, ItemDragEventArgs e) {
       ListViewItem clicked = (ListViewItem)e.Item;
       draggedRow_einsatzrelevant = (DataRow)clicked.Tag;
+      draggedRow = null;
 
       DragDropEffects dde1 = lvEinsatzrelevanteDoks.DoDragDrop(e.Item, DragDropEffects.Move);
     }
