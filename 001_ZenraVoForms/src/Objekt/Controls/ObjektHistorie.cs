@@ -543,9 +543,9 @@ namespace ZenraVo.Forms.Objekt.Controls
                     if (pRow["AlterWert"] != DBNull.Value)
                     {
                         if (Convert.ToBoolean(Convert.ToInt32(pRow["AlterWert"])))
-                            alterWert = "[ist nicht branschaupflichtig]";
+                            alterWert = "[ist branschaupflichtig]";
                         else if (!Convert.ToBoolean(Convert.ToInt32(pRow["AlterWert"])))
-                            alterWert = "[ist brandschaupflichtig]";
+                            alterWert = "[ist nicht brandschaupflichtig]";
 
                     }
                     else
