@@ -435,7 +435,7 @@ namespace ZenraVo.Forms.Objekt.Controls
                             // the node of their current location looked up.
                             if (oldInventar.IstContainer)
                             {
-                                TreeNode[] foundNode = soTree1.Nodes.Find(row["StandortID"].ToString(), true);
+                                TreeNode[] foundNode = row["StandortID"].ToString().Length > 0 ? soTree1.Nodes.Find(row["StandortID"].ToString(), true) : new TreeNode[0];
                                 if (foundNode.Length > 0)
                                 {
                                     oldNode = foundNode[0];
@@ -496,13 +496,13 @@ namespace ZenraVo.Forms.Objekt.Controls
 
                                 if (pStand != null)
                                 {
-                                    emNeu.setControl(pStand, stlTarget, Convert.ToInt32(row["Menge"]));
+                                    emNeu.setControl(pStand, stlTarget, Convert.ToDecimal(row["Menge"]));
 
                                 }
                                 else if (pPers != null)
                                 {
 
-                                    emNeu.setControl(pPers, stlTarget, Convert.ToInt32(row["Menge"]));
+                                    emNeu.setControl(pPers, stlTarget, Convert.ToDecimal(row["Menge"]));
                                 }
                                 else
                                 {
@@ -584,7 +584,7 @@ namespace ZenraVo.Forms.Objekt.Controls
                                 if (foundNode.Length > 0)
                                 {
                                     TreeNode newNode = foundNode[0];
-                                    oldNode.Nodes.Remove(newNode);
+                                    newNode.Remove();
                                     node.Nodes.Add(newNode);
                                     newNode.EnsureVisible();
                                 }
