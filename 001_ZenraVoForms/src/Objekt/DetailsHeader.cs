@@ -43,7 +43,8 @@ namespace ZenraVo.Forms.Objekt
             objektDB = new BLL.ObjektDB(pDAL);
             readOnly = pReadOnly;
 
-            objekt.Standort.OnChanged += new BLL.Standort.OnChangedDelegate(Standort_OnChanged);
+            if (objekt.Standort != null)
+                objekt.Standort.OnChanged += new BLL.Standort.OnChangedDelegate(Standort_OnChanged);
             
             drawControl();
 
