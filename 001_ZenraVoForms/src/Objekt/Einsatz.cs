@@ -93,7 +93,7 @@ namespace ZenraVo.Forms.Objekt
             TBL_OBJEKTE.Columns.Add("BEZEICHNUNG");
             TBL_OBJEKTE.Columns.Add("BRANDSCHAUPFLICHTIG");
             TBL_OBJEKTE.Columns.Add("NUTZUNGSART");
-            TBL_OBJEKTE.Rows.Add(new object[] { objekt.ID, objekt.Bezeichnung, objekt.BrandschauPflichtig, objekt.NutzungsArt.BezeichnungKomplett });
+            TBL_OBJEKTE.Rows.Add(new object[] { objekt.ID, objekt.Bezeichnung, objekt.BrandschauPflichtig, objekt.NutzungsArt != null ? objekt.NutzungsArt.BezeichnungKomplett : null });
             
             //Sprache ändern
             CTR.Sprache.clsSprache.changeLanguage(this);
@@ -273,7 +273,7 @@ namespace ZenraVo.Forms.Objekt
                     imageList1.Images.Add(imgNFPA);
 
                     ListViewItem itm = new ListViewItem();
-                    itm.Text = GlobalData.ResourceManager.GetString("Autogen303", GlobalData.CultureInfo) + standort.BezeichnungKomplett;
+                    itm.Text = GlobalData.ResourceManager.GetString("Autogen303", GlobalData.CultureInfo) + (standort != null ? standort.BezeichnungKomplett : "");
                     itm.SubItems.Add("Stoff: " + nfpaDR["Bezeichnung"].ToString());
                     // The generated symbol was just appended, so the last index points at this
                     // item's own image.
@@ -312,7 +312,7 @@ namespace ZenraVo.Forms.Objekt
                     }
 
 
-                    dr[1] = standort.BezeichnungKomplett;
+                    dr[1] = standort != null ? standort.BezeichnungKomplett : "";
                     dr[2] = nfpaDR["Bezeichnung"].ToString();
 
                     Gefahrstoffe_Report.Rows.Add(dr);
@@ -333,7 +333,7 @@ namespace ZenraVo.Forms.Objekt
                     imageList1.Images.Add(imgADR);
 
                     ListViewItem itm = new ListViewItem();
-                    itm.Text = GlobalData.ResourceManager.GetString("Autogen303", GlobalData.CultureInfo) + standort.BezeichnungKomplett;
+                    itm.Text = GlobalData.ResourceManager.GetString("Autogen303", GlobalData.CultureInfo) + (standort != null ? standort.BezeichnungKomplett : "");
                     itm.SubItems.Add("Stoff: " + adrDR["Bezeichnung"].ToString());
                     itm.ImageIndex = imageList1.Images.Count - 1;
                     itm.ToolTipText = adrDR["Hinweise"].ToString();
@@ -365,7 +365,7 @@ namespace ZenraVo.Forms.Objekt
                             (new GarbeRaHandler()).Handle(excp);
                         }
                     }
-                    dr[1] = standort.BezeichnungKomplett;
+                    dr[1] = standort != null ? standort.BezeichnungKomplett : "";
                     dr[2] = adrDR["Bezeichnung"].ToString();
 
                     Gefahrstoffe_Report.Rows.Add(dr);
@@ -383,7 +383,7 @@ namespace ZenraVo.Forms.Objekt
                         standort = GlobalData.Standorte.Get(Convert.ToInt32(customDR["StandortID"]));
 
                     ListViewItem itm = new ListViewItem();
-                    itm.Text = GlobalData.ResourceManager.GetString("Autogen303", GlobalData.CultureInfo) + standort.BezeichnungKomplett;
+                    itm.Text = GlobalData.ResourceManager.GetString("Autogen303", GlobalData.CultureInfo) + (standort != null ? standort.BezeichnungKomplett : "");
                     itm.SubItems.Add(customDR["Bezeichnung"].ToString());
                     // Custom entries have no generated symbol and use the first image of the
                     // designer list.
@@ -422,7 +422,7 @@ namespace ZenraVo.Forms.Objekt
                         }
                     }
 
-                    dr[1] = standort.BezeichnungKomplett;
+                    dr[1] = standort != null ? standort.BezeichnungKomplett : "";
                     dr[2] = customDR["Bezeichnung"].ToString();
                     
                     Gefahrstoffe_Report.Rows.Add(dr);
@@ -714,8 +714,9 @@ namespace ZenraVo.Forms.Objekt
                         dlg.StoffBezeichnung = dr["Bezeichnung"].ToString();
                         dlg.Hinweise = dr["Hinweise"].ToString();
 
-                        int standortID = Convert.ToInt32(dr["STANDORTID"].ToString());
-                        Standort standort = GlobalData.Standorte.Get(standortID);
+                        Standort standort = objekt.Standort;
+                        if (dr["STANDORTID"] != DBNull.Value)
+                            standort = GlobalData.Standorte.Get(Convert.ToInt32(dr["STANDORTID"]));
                         dlg.Standort = standort;
 
                         dlg.Gesundheitsgefahr = Convert.ToInt32(dr["Gesundheitsgefahr"].ToString());
@@ -749,8 +750,9 @@ namespace ZenraVo.Forms.Objekt
                         dlg.StoffBezeichnung = dr["Bezeichnung"].ToString();
                         dlg.Hinweise = dr["Hinweise"].ToString();
 
-                        int standortID = Convert.ToInt32(dr["STANDORTID"].ToString());
-                        Standort standort = GlobalData.Standorte.Get(standortID);
+                        Standort standort = objekt.Standort;
+                        if (dr["STANDORTID"] != DBNull.Value)
+                            standort = GlobalData.Standorte.Get(Convert.ToInt32(dr["STANDORTID"]));
                         dlg.Standort = standort;
 
                         dlg.Gefahrgutklasse = (ADRImageCreator.GefahrgutklassenEnum)Enum.ToObject(typeof(ADRImageCreator.GefahrgutklassenEnum), Convert.ToInt32(dr["Gefahrgutklasse"].ToString()));
@@ -781,8 +783,9 @@ namespace ZenraVo.Forms.Objekt
                         AddCustomInfos dlg = new AddCustomInfos(objekt, AddCustomInfos.Status.justread);
                         dlg.KurzBezeichnung = dr["Bezeichnung"].ToString();
 
-                        int standortID = Convert.ToInt32(dr["STANDORTID"].ToString());
-                        Standort standort = GlobalData.Standorte.Get(standortID);
+                        Standort standort = objekt.Standort;
+                        if (dr["STANDORTID"] != DBNull.Value)
+                            standort = GlobalData.Standorte.Get(Convert.ToInt32(dr["STANDORTID"]));
                         dlg.Standort = standort;
 
                         dlg.Hinweise = dr["Hinweise"].ToString();
@@ -833,11 +836,13 @@ namespace ZenraVo.Forms.Objekt
                     dmax = !maximieren;
                     if (dmax)
                     {
-                        splitContainer1.Panel2Collapsed = true;
+                        splitContainer1.Panel1Collapsed = true;
+                        splitContainer3.Panel1Collapsed = true;
                     }
                     else
                     {
-                        splitContainer1.Panel2Collapsed = false;
+                        splitContainer1.Panel1Collapsed = false;
+                        splitContainer3.Panel1Collapsed = false;
                     }
                     break;
                 // Collapsing splitContainer1.Panel1 and splitContainer3.Panel2 leaves only
