@@ -550,13 +550,14 @@ namespace ZenraVo.Forms.Objekt {
     }
     /// <summary>
     /// Two header context menu entries are removed from index 7 onward, so entries 7 and 8 go. This
-    /// runs only when more than 7 entries exist, but with exactly 8 the second Remove would index
-    /// out of range.
+    /// runs only when more than 7 entries exist; the second Remove runs only when an entry is still
+    /// left at index 7.
     /// </summary>
     private void removeHeaderContextMenuItem() {
       if (this.virtualTree1.HeaderContextMenu.Items.Count > 7) {
         this.virtualTree1.HeaderContextMenu.Items.Remove(this.virtualTree1.HeaderContextMenu.Items[7]);
-        this.virtualTree1.HeaderContextMenu.Items.Remove(this.virtualTree1.HeaderContextMenu.Items[7]);
+        if (this.virtualTree1.HeaderContextMenu.Items.Count > 7)
+          this.virtualTree1.HeaderContextMenu.Items.Remove(this.virtualTree1.HeaderContextMenu.Items[7]);
       }
     }
     #endregion Spalten
@@ -2355,6 +2356,7 @@ namespace ZenraVo.Forms.Objekt {
       // 
       this.freigabeSchließzylinderToolStripMenuItem.Name = "freigabeSchließzylinderToolStripMenuItem";
       resources.ApplyResources(this.freigabeSchließzylinderToolStripMenuItem, "freigabeSchließzylinderToolStripMenuItem");
+      this.freigabeSchließzylinderToolStripMenuItem.Click += new System.EventHandler(this.freigabeSchließzylinderToolStripMenuItem_Click);
       // 
       // tddListen
       // 
@@ -2376,7 +2378,9 @@ namespace ZenraVo.Forms.Objekt {
       // 
       this.tsbtn_Ansicht.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
       this.tsbtn_Ansicht.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.objekteToolStripMenuItem});
+            this.objekteToolStripMenuItem,
+            this.brandschauToolStripMenuItem,
+            this.brandschauübersichtToolStripMenuItem});
       this.tsbtn_Ansicht.Image = global::ZenraVo.Properties.Resources.ansicht;
       resources.ApplyResources(this.tsbtn_Ansicht, "tsbtn_Ansicht");
       this.tsbtn_Ansicht.Name = "tsbtn_Ansicht";
