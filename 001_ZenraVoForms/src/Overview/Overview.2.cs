@@ -53,9 +53,9 @@ namespace ZenraVo.Forms.Overview
             dcAbteilungen.TabText = GlobalData.ResourceManager.GetString("Abteilungen", GlobalData.CultureInfo);
             dcAbteilungen.Icon = Icon.FromHandle(Resources.f_folder.GetHicon());
             dcAbteilungen.Show(dockPanel1, DockState.DockLeft);
-            // float.Parse uses the current culture. "8,25" reads as 8.25 only under a culture
-            // whose decimal separator is a comma.
-            dcAbteilungen.Font = new Font("Microsoft Sans Serif", float.Parse("8,25"));
+            // The font size is given as a float literal, so it does not depend on the current
+            // culture.
+            dcAbteilungen.Font = new Font("Microsoft Sans Serif", 8.25F);
             dcAbteilungen.VisibleChanged += new EventHandler(dcAbteilungen_VisibleChanged);
             dcAbteilungen.CloseButton = false;
 
@@ -66,7 +66,7 @@ namespace ZenraVo.Forms.Overview
             dcWarengruppen.TabText = GlobalData.ResourceManager.GetString("Warengruppen", GlobalData.CultureInfo);
             dcWarengruppen.Icon = Icon.FromHandle(Resources.f_chart_organisation.GetHicon());
             dcWarengruppen.Show(dockPanel1, DockState.DockLeft);
-            dcWarengruppen.Font = new Font("Microsoft Sans Serif", float.Parse("8,25"));
+            dcWarengruppen.Font = new Font("Microsoft Sans Serif", 8.25F);
             dcWarengruppen.VisibleChanged += new EventHandler(dcWarengruppen_VisibleChanged);
             dcWarengruppen.CloseButton = false;
 
@@ -77,7 +77,7 @@ namespace ZenraVo.Forms.Overview
             dcKostenstellen.TabText = GlobalData.ResourceManager.GetString("Kostenstellen", GlobalData.CultureInfo);
             dcKostenstellen.Icon = Icon.FromHandle(Resources.f_money.GetHicon());
             dcKostenstellen.Show(dockPanel1, DockState.DockLeft);
-            dcKostenstellen.Font = new Font("Microsoft Sans Serif", float.Parse("8,25"));
+            dcKostenstellen.Font = new Font("Microsoft Sans Serif", 8.25F);
             dcKostenstellen.VisibleChanged += new EventHandler(dcKostenstellen_VisibleChanged);
             dcKostenstellen.CloseButton = false;
 
@@ -88,7 +88,7 @@ namespace ZenraVo.Forms.Overview
             dcStandorte.TabText = GlobalData.ResourceManager.GetString("Standorte", GlobalData.CultureInfo);
             dcStandorte.Icon = Icon.FromHandle(Resources.f_house.GetHicon());
             dcStandorte.Show(dockPanel1, DockState.DockLeft);
-            dcStandorte.Font = new Font("Microsoft Sans Serif", float.Parse("8,25"));
+            dcStandorte.Font = new Font("Microsoft Sans Serif", 8.25F);
             dcStandorte.VisibleChanged += new EventHandler(dcStandorte_VisibleChanged);
             dcStandorte.CloseButton = false;
 
@@ -103,7 +103,7 @@ namespace ZenraVo.Forms.Overview
                 dcPersonal.TabText = GlobalData.ResourceManager.GetString("Personal", GlobalData.CultureInfo);
                 dcPersonal.Icon = Resources.Mann;
                 dcPersonal.Show(dockPanel1, DockState.DockLeft);
-                dcPersonal.Font = new Font("Microsoft Sans Serif", float.Parse("8,25"));
+                dcPersonal.Font = new Font("Microsoft Sans Serif", 8.25F);
                 dcPersonal.VisibleChanged += new EventHandler(dcPersonal_VisibleChanged);
                 dcPersonal.CloseButton = false;
             }
@@ -115,7 +115,7 @@ namespace ZenraVo.Forms.Overview
             dcStatus.TabText = GlobalData.ResourceManager.GetString("Status", GlobalData.CultureInfo);
             dcStatus.Icon = Icon.FromHandle(Resources.flag_green_16.GetHicon());
             dcStatus.Show(dockPanel1, DockState.DockLeft);
-            dcStatus.Font = new Font("Microsoft Sans Serif", float.Parse("8,25"));
+            dcStatus.Font = new Font("Microsoft Sans Serif", 8.25F);
             this.dcStatus.VisibleChanged += new EventHandler(dcStatus_VisibleChanged);
             dcStatus.CloseButton = false;
 
@@ -654,7 +654,7 @@ namespace ZenraVo.Forms.Overview
         {
             System.Console.WriteLine("bgwGetInventar_RunWorkerCompleted - 1 - " + DateTime.Now.ToString("HH:mm:ss:fff"));
 
-            if (!e.Cancelled)
+            if (!e.Cancelled && e.Error == null)
             {
                 // Results are applied only while bgwGetInventar is idle. That is a separate field
                 // from the per-search workers created in fillListViewInventar.
