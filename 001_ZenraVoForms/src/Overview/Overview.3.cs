@@ -80,7 +80,7 @@ namespace ZenraVo.Forms.Overview
         /// <param name="e"></param>
         public void InventarChanged_Bestandserhoehung(int pInventarID, Details.Controls.BestandErhoehen.BestanderhoehtEventArgs e)
         {
-            if (dsInventar.Tables.Contains("TBL_INVENTAR"))
+            if (dsInventar != null && dsInventar.Tables.Contains("TBL_INVENTAR"))
             {
                 // Select with a filter string returns an empty array, never null, when no row has
                 // this ID, so the Length check below is what decides whether anything is updated.
@@ -148,7 +148,7 @@ namespace ZenraVo.Forms.Overview
         /// <param name="e"></param>
         public void InventarChanged_Bestandsreduzierung(int pInventarID, Details.Controls.BestandReduzieren.BestandVerringertEventArgs e)
         {
-            if (dsInventar.Tables.Contains("TBL_INVENTAR"))
+            if (dsInventar != null && dsInventar.Tables.Contains("TBL_INVENTAR"))
             {
                 // Rows.Find needs a primary key on TBL_INVENTAR. It returns null when the ID is
                 // not loaded, for example on another page or when filtered out, and then nothing
@@ -193,7 +193,7 @@ namespace ZenraVo.Forms.Overview
         {
             // Before the first load, or after a load without the asset table, there is nothing to
             // update and the event is ignored.
-            if (this.dsInventar.Tables.Contains("TBL_INVENTAR"))
+            if (this.dsInventar != null && this.dsInventar.Tables.Contains("TBL_INVENTAR"))
             {
                 //Inventar über den Primary Key holen
                 DataRow rowInventar = this.dsInventar.Tables["TBL_INVENTAR"].Rows.Find(e.ID);
