@@ -708,11 +708,10 @@ namespace ZenraVo.Forms.Overview
                                     row["Standort"] = s.BezeichnungKomplett;
                                 break;
                             case "P":
-                                // Staff names come from a Dictionary<int, string>. Reading a
-                                // missing key through the indexer throws KeyNotFoundException
-                                // rather than returning null.
-                                string ps = dicPersonalNamen[Convert.ToInt32(standortid)];
-                                if (ps != null)
+                                // Staff names come from a Dictionary<int, string>. A missing
+                                // key leaves the Standort column empty.
+                                string ps;
+                                if (dicPersonalNamen.TryGetValue(Convert.ToInt32(standortid), out ps) && ps != null)
                                     row["Standort"] = ps;
                                 break;
                         }
