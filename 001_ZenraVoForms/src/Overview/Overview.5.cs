@@ -345,17 +345,20 @@ namespace ZenraVo.Forms.Overview
                                 if (dr.Table.Columns.Contains("Inventarnummer"))
                                 {
                                     GlobalData.frmWait.setMessage(GlobalData.ResourceManager.GetString("Autogen332", GlobalData.CultureInfo) + dr["Inventarnummer"].ToString());
-                                    ZenraVo.BLL.Inventar i = idb.getInventar(Convert.ToInt32(dr["ID"]));
+                                    string columnName_ID = "ID";
+                                    if (dr.Table.TableName == "TBL_INVENTAR_STANDORTE") columnName_ID = "InventarID";
+                                    ZenraVo.BLL.Inventar i = idb.getInventar(Convert.ToInt32(dr[columnName_ID]));
                                     bool containerWarningBackup = false;
                                     bool skip = false;
                                     if (i.IstContainer)
                                     {
                                         ZenraVo.BLL.StandortBuilder b = new ZenraVo.BLL.StandortBuilder(GlobalData.DB.DAL);
+                                        List<ZenraVo.BLL.Standort> leereStandorte = new List<ZenraVo.BLL.Standort>();
                                         foreach (BLL.Container cont in i.Container)
                                         {
                                             // A container owns one or more mobile locations. If
                                             // any of them still holds inventory, the whole
-                                            // container is skipped and its earlier locations stay
+                                            // container is skipped and none of its locations are
                                             // removed; the loop stops at the first loaded one.
                                             if (GlobalData.DB.getInventarCount(cont.Standort) > 0)
                                             {
@@ -367,8 +370,8 @@ namespace ZenraVo.Forms.Overview
                                             {
                                                 // The direct location is empty here, so its child
                                                 // locations are checked too. Only when the whole
-                                                // subtree holds nothing is the location removed,
-                                                // both in the database and from the cached
+                                                // subtree holds nothing is the location kept for
+                                                // removal, both in the database and from the cached
                                                 // GlobalData.Standorte.
                                                 ZenraVo.BLL.Standort s = GlobalData.Standorte[cont.Standort];
                                                 if (checkStandortChildren_OnIventar(s, false))
@@ -379,11 +382,7 @@ namespace ZenraVo.Forms.Overview
                                                 }
                                                 else
                                                 {
-                                                    // The location is removed before deleteInventar
-                                                    // runs. If the delete then fails, the container
-                                                    // remains without these locations.
-                                                    b.removeStandort(s);
-                                                    GlobalData.Standorte.Remove(s);
+                                                    leereStandorte.Add(s);
                                                 }
                                             }
                                         }
@@ -393,6 +392,14 @@ namespace ZenraVo.Forms.Overview
                                         // manager one item at a time.
                                         if (!skip)
                                         {
+                                            foreach (ZenraVo.BLL.Standort ls in leereStandorte)
+                                            {
+                                                // The location is removed before deleteInventar
+                                                // runs. If the delete then fails, the container
+                                                // remains without these locations.
+                                                b.removeStandort(ls);
+                                                GlobalData.Standorte.Remove(ls);
+                                            }
                                             if (idb.deleteInventar(i.ID, GlobalData.CurrentUser))
                                             {
                                                 if (GlobalData.CheckForContent("I#" + i.ID.ToString()))
@@ -420,11 +427,11 @@ namespace ZenraVo.Forms.Overview
                                         // after the loop, unlike containers, which are reported
                                         // one by one inside it.
                                         if (i != null) inventarContents.Add(i);
-                                        if (idb.deleteInventar(Convert.ToInt32(dr["ID"]), GlobalData.CurrentUser))
+                                        if (idb.deleteInventar(Convert.ToInt32(dr[columnName_ID]), GlobalData.CurrentUser))
                                         {
-                                            if (GlobalData.CheckForContent("I#" + dr["ID"].ToString()))
+                                            if (GlobalData.CheckForContent("I#" + dr[columnName_ID].ToString()))
                                             {
-                                                GlobalData.CloseContent("I#" + dr["ID"].ToString());
+                                                GlobalData.CloseContent("I#" + dr[columnName_ID].ToString());
                                             }
                                             dr.Delete();
                                         }
@@ -463,13 +470,14 @@ namespace ZenraVo.Forms.Overview
 
                                 BLL.InventarDB idb = new BLL.InventarDB(GlobalData.DB.DAL, GlobalData.UserRights);
                                 // On a single delete the item is loaded through the chosen ID
-                                // column. The multi-delete path always reads "ID".
+                                // column, as on the multi-delete path.
                                 ZenraVo.BLL.Inventar i = idb.getInventar(Convert.ToInt32(dr[columnName_ID]));
                                 bool containerWarningBackup = false;
                                 bool skip = false;
                                 if (i.IstContainer)
                                 {
                                     ZenraVo.BLL.StandortBuilder b = new ZenraVo.BLL.StandortBuilder(GlobalData.DB.DAL);
+                                    List<ZenraVo.BLL.Standort> leereStandorte = new List<ZenraVo.BLL.Standort>();
                                     foreach (BLL.Container cont in i.Container)
                                     {
                                         if (GlobalData.DB.getInventarCount(cont.Standort) > 0)
@@ -489,13 +497,17 @@ namespace ZenraVo.Forms.Overview
                                             }
                                             else
                                             {
-                                                b.removeStandort(s);
-                                                GlobalData.Standorte.Remove(s);
+                                                leereStandorte.Add(s);
                                             }
                                         }
                                     }
                                     if (!skip)
                                     {
+                                        foreach (ZenraVo.BLL.Standort ls in leereStandorte)
+                                        {
+                                            b.removeStandort(ls);
+                                            GlobalData.Standorte.Remove(ls);
+                                        }
                                         if (idb.deleteInventar(i.ID, GlobalData.CurrentUser))
                                         {
                                             if (GlobalData.CheckForContent("I#" + i.ID.ToString()))
