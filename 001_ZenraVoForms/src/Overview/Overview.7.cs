@@ -138,8 +138,11 @@ namespace ZenraVo.Forms.Overview
                             if (lDataRow["ID"] != DBNull.Value)
                             {
                                 int invtarID = Convert.ToInt32(lDataRow["ID"].ToString());
-                                int standortID = Convert.ToInt32(lDataRow["StandortID"].ToString());
-                                GlobalData.DB.deleteLagerstandort(invtarID, standortID);
+                                if (lDataRow["StandortID"] != DBNull.Value && lDataRow["StandortID"].ToString().Length > 0)
+                                {
+                                    int standortID = Convert.ToInt32(lDataRow["StandortID"].ToString());
+                                    GlobalData.DB.deleteLagerstandort(invtarID, standortID);
+                                }
                             }
                             else if (lDataRow["WarengruppenID"] != DBNull.Value)
                             {
@@ -569,7 +572,8 @@ namespace ZenraVo.Forms.Overview
                 if (xDataTable.Columns.Contains("StandortID"))
                 {
                     // The ID columns are renamed so that the Excel headers read Standort and
-                    // Warengruppe.
+                    // Warengruppe. ImportRow below then fills them from TBL_LINEAR's name columns
+                    // of the same names.
                     xDataTable.Columns["StandortID"].ColumnName = "Standort";
                 }
 
