@@ -311,6 +311,8 @@ namespace ZenraVo.Forms.Overview
                     {
                         DataRow[] itemRows = new DataRow[this.virtualTree1.SelectedItems.Count];
                         this.virtualTree1.SelectedItems.CopyTo(itemRows, 0);
+                        if (itemRows[0]["ID"].Equals(DBNull.Value))
+                            return;
                         int inventarID = Convert.ToInt32(itemRows[0]["ID"]);
                         BLL.InventarDB idb = new BLL.InventarDB(GlobalData.DB.DAL,GlobalData.UserRights);
                         BLL.Inventar oneInv = idb.getInventar(inventarID);
