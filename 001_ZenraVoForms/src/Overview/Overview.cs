@@ -308,13 +308,13 @@ namespace ZenraVo.Forms.Overview
         private void removeHeaderContextMenuItem()
         {
             // Items from index 7 onward are the ones that get removed. Index 7 is removed twice,
-            // because the first removal shifts the next item down into that slot. This needs at
-            // least 8 items to pass the guard, yet it removes two, so with exactly 8 the second
-            // call gets an invalid index.
+            // because the first removal shifts the next item down into that slot. The second
+            // removal runs only when an item is still left at that index.
             if (virtualTree1.HeaderContextMenu.Items.Count > 7)
             {
                 virtualTree1.HeaderContextMenu.Items.Remove(virtualTree1.HeaderContextMenu.Items[7]);
-                virtualTree1.HeaderContextMenu.Items.Remove(virtualTree1.HeaderContextMenu.Items[7]);
+                if (virtualTree1.HeaderContextMenu.Items.Count > 7)
+                    virtualTree1.HeaderContextMenu.Items.Remove(virtualTree1.HeaderContextMenu.Items[7]);
             }
         }
 
