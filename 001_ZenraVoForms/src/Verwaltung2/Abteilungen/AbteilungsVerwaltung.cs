@@ -246,7 +246,7 @@ namespace ZenraVo.Forms.Verwaltung2.Abteilungen
         {
             // Single and multiple selection follow different paths. With one department the
             // consumables check and a named confirmation are used. With several there is one
-            // general confirmation, each department is checked for inventory only, and those that
+            // general confirmation, each department is checked for inventory and consumables, and those that
             // fail are skipped while the rest are deleted.
             if (selectedAbteilungen.Count > 0)
             {
@@ -282,7 +282,7 @@ namespace ZenraVo.Forms.Verwaltung2.Abteilungen
                         bool deletetodo = true;
                         foreach (BLL.Abteilung ab in selectedAbteilungen)
                         {
-                            if (Deletable(ab))
+                            if (Deletable(ab) && !IsAbteilungsVerbrauch(ab))
                             {
                                 AbteilungDB.deleteAbteilung(ab);
                             }
