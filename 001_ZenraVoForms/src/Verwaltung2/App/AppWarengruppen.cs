@@ -116,7 +116,7 @@ namespace ZenraVo.Forms.Verwaltung2.App
 
             // The stored value is a comma-separated ID list, e.g. "3,7", matched against the node
             // names.
-            string[] wids = wgids.Split(new char[] { ',' });
+            string[] wids = wgids.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
 
             wgtree.ClearSelection(true);
 
