@@ -323,6 +323,7 @@ namespace ZenraVo.Forms.Verwaltung2.Benutzer
             validlogin = false;
             validnt = false;
             validob = true;
+            validBarcode = true;
 
             if (feldNachname.IstKorrekt && feldVorname.IstKorrekt && feldLoginAccount.IstKorrekt && feldPasswort.IstKorrekt)
             {
@@ -522,7 +523,7 @@ namespace ZenraVo.Forms.Verwaltung2.Benutzer
             }
             
 
-            if (felderok && validemail && validlogin && validnt)
+            if (felderok && validemail && validlogin && validnt && validBarcode)
             {
                 return true;
             }
