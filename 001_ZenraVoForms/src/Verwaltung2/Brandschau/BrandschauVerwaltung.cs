@@ -277,10 +277,10 @@ namespace ZenraVo.Forms.Verwaltung2.Brandschau
             {
                 DataRow drTexte = (DataRow)lvTexte.SelectedItems[0].Tag;
                 BrandschauVerwalten frmBrandschauverwalten;
-                // With several headers selected, the first selected header is passed.
+                // The header stored with the selected text is passed.
                 if (lvHeader.SelectedItems.Count > 0)
                 {
-                    frmBrandschauverwalten = new BrandschauVerwalten(BrandschauVerwalten.Status.aktualisieren, drTexte["ID"].ToString(), lvHeader.SelectedItems[0].Text, lvTexte.SelectedItems[0].Text);
+                    frmBrandschauverwalten = new BrandschauVerwalten(BrandschauVerwalten.Status.aktualisieren, drTexte["ID"].ToString(), drTexte["HEADER"].ToString(), lvTexte.SelectedItems[0].Text);
                 }
                 else
                 {
