@@ -73,7 +73,7 @@ namespace ZenraVo.Forms.Verwaltung2.Buchungsarten
 	          			elnoNoListView1.Items.Add(lvi);
 					}
 				} else {
-					if (row["Name"].ToString().ToUpper().Contains(psuchtext.ToUpper())) {
+					if (row["Name"].ToString().ToUpper().Contains(psuchtext.Substring(1).ToUpper())) {
 						ElnoNoListViewItem lvi = new ElnoNoListViewItem(row["Name"].ToString());
 	          			lvi.ImageIndex = 0;
 	          			lvi.Tag = row;
@@ -104,8 +104,8 @@ namespace ZenraVo.Forms.Verwaltung2.Buchungsarten
 				break;
 				case Status.perBuchungsart:
 					DataRow Buchungsart = getSelectedBuchungsart();
-					if (Buchungsart == null) {
-						// Requires at least one listed item when nothing is selected.
+					if (Buchungsart == null && elnoNoListView1.Items.Count > 0) {
+						// Selects the first listed item when nothing is selected.
 						elnoNoListView1.Items[0].Selected = true;
 						Buchungsart = getSelectedBuchungsart();
 					}
@@ -122,7 +122,7 @@ namespace ZenraVo.Forms.Verwaltung2.Buchungsarten
 						// could show the in-use message.
 						ctrlWarengruppen.wgTree1.AfterCheck -= afterSelect_EventHandler;
 						ctrlWarengruppen.wgTree1.BeforeCheck -= beforeSelect_EventHandler;
-						ctrlWarengruppen.checkNodes(Buchungsart);
+						if (Buchungsart != null) ctrlWarengruppen.checkNodes(Buchungsart);
 						ctrlWarengruppen.wgTree1.AfterCheck += afterSelect_EventHandler;
 						ctrlWarengruppen.wgTree1.BeforeCheck += beforeSelect_EventHandler;
 					}
