@@ -87,6 +87,7 @@ namespace ZenraVo.Forms.Verwaltung2.Gruppen
                 else
                 {
                     feldBeschreibung.Wert = "";
+                    beschreibung = "";
                 }
 
                 // Convert.ToBoolean returns false for null, so an unset flag saves as inactive.
