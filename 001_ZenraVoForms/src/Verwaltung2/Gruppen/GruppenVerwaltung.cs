@@ -76,7 +76,7 @@ namespace ZenraVo.Forms.Verwaltung2.Gruppen
             // Keeps rows whose Name starts with suchGruppe, and null counts as empty, which
             // matches every row. Quotes are doubled so the Select expression stays one string
             // literal: "O'Neil" gives Name like 'O''Neil%'.
-            DataRow[] rows = dtblGruppen.Select("Name like '" + (suchGruppe ?? string.Empty).Replace("'", "''") + "%'");
+            DataRow[] rows = dtblGruppen.Select("Name like '" + escapeLike(suchGruppe ?? string.Empty) + "%'");
 
             foreach (DataRow r in rows)
             {
@@ -140,6 +140,19 @@ namespace ZenraVo.Forms.Verwaltung2.Gruppen
             // SelectedIndexChanged re-enables them.
             tsbtnGruppeAendern.Enabled = false;
             tsbtnGruppeLoeschen.Enabled = false;
+        }
+
+        private static string escapeLike(string s)
+        {
+            StringBuilder sb = new StringBuilder();
+            foreach (char c in s)
+            {
+                // A leading * or % stays a wildcard, so "%abc" still finds names containing abc.
+                if (c == '[' || c == ']' || ((c == '*' || c == '%') && sb.Length > 0)) sb.Append('[').Append(c).Append(']');
+                else if (c == '\'') sb.Append("''");
+                else sb.Append(c);
+            }
+            return sb.ToString();
         }
         #endregion
 
@@ -367,6 +380,10 @@ namespace ZenraVo.Forms.Verwaltung2.Gruppen
                             if (GlobalData.DB.getCountOnBenutzerInGruppe(Convert.ToInt32(row["ID"])) > 0)
                             {
                                 isExistingGroup = true;
+                            }
+                            else
+                            {
+                                GlobalData.DB.DeleteGruppe(Convert.ToInt32(row["ID"]));
                             }
                         }
                         aktualisiere();
