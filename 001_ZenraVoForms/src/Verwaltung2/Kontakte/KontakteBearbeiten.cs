@@ -249,7 +249,8 @@ namespace ZenraVo.Forms.Verwaltung2.Kontakte
 
             reloadList();
             lvKontakteBearbeiten.SelectedItems.Clear();
-            lvKontakteBearbeiten.Items[lastSelectedIndex].Selected = true;
+            if (lastSelectedIndex < lvKontakteBearbeiten.Items.Count)
+                lvKontakteBearbeiten.Items[lastSelectedIndex].Selected = true;
         }
 
         private void KontakteBearbeiten_Leave(object sender, EventArgs e)
