@@ -148,7 +148,7 @@ namespace ZenraVo.Forms.Verwaltung2.Kosten {
 
         private void btnSpeichern_Click(object sender, EventArgs e) {
 
-            if (this.feldWarengruppe.IstKorrekt && this.feldWarengruppe.IstKorrekt && this.feldFirma.IstKorrekt) {
+            if (this.feldBuchungsart.IstKorrekt && this.feldWarengruppe.IstKorrekt && this.feldFirma.IstKorrekt && this.feldKosten.IstKorrekt) {
 
                 this.Kosten = this.feldKosten.Wert.ToString();
 
@@ -164,9 +164,14 @@ namespace ZenraVo.Forms.Verwaltung2.Kosten {
                     this.Close();
 
                 } else if (myStatus.Equals(Status.Aktualisieren)) {
-                    // Both records are rewritten with the current selection, even when only the
-                    // cost changed.
-                    GlobalData.DB.updateBuchungsart_Warengruppe(this.Buchungsart_Wg_ID, selectedBuchungsartID, selectedWarenGruppe.ID);
+                    // The cost record is rewritten with the current selection, even when only the
+                    // cost changed; the link for that selection is reused or created.
+                    DataTable currBA_Wg = GlobalData.DB.getBuchungsart_WGByBuchungsartID_AND_WarengruppenID(selectedBuchungsartID, selectedWarenGruppe.ID);
+                    if (currBA_Wg.Rows.Count > 0) {
+                        this.Buchungsart_Wg_ID = Convert.ToInt32(currBA_Wg.Rows[0]["ID"]);
+                    } else {
+                        this.Buchungsart_Wg_ID = GlobalData.DB.addBuchungsart_Warengruppe(selectedBuchungsartID, selectedWarenGruppe.ID);
+                    }
                     GlobalData.DB.updateBuchungsart_WG_Firma_Kosten(this.BchArt_WG_Firma_Kosten_ID, Buchungsart_Wg_ID, selectedFirmenID, Kosten);
 
                     this.DialogResult = DialogResult.OK;
