@@ -67,7 +67,7 @@ namespace ZenraVo.Forms.Verwaltung2.Kostenarten
                     Grund lKostenart = oKostenstellenDB.GetGrund(feldKennung.Wert.ToString());
                     if (lKostenart == null)
                     {
-                        oKostenstellenDB.AddKostenart(feldKennung.Wert.ToString(), feldBezeichnung.Wert.ToString());
+                        oKostenstellenDB.AddKostenart(feldKennung.Wert.ToString(), Convert.ToString(feldBezeichnung.Wert));
                         // OK tells the caller a record was saved. The cancel button sets Cancel
                         // instead.
                         this.DialogResult = DialogResult.OK;
@@ -85,7 +85,7 @@ namespace ZenraVo.Forms.Verwaltung2.Kostenarten
                 {
                     // Keeps the existing ID so the update replaces code and description of the
                     // same record.
-                    Grund lKostenart = new Grund(oKostenart.ID, feldKennung.Wert.ToString(), feldBezeichnung.Wert.ToString());
+                    Grund lKostenart = new Grund(oKostenart.ID, feldKennung.Wert.ToString(), Convert.ToString(feldBezeichnung.Wert));
                     oKostenstellenDB.UpdateKostenart(lKostenart);
 
                     this.DialogResult = DialogResult.OK;
