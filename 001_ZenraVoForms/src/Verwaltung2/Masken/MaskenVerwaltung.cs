@@ -302,15 +302,15 @@ namespace ZenraVo.Forms.Verwaltung2.Masken
                 }
 
 
-                if (dr["Name"].ToString() != "Splitter")
+                if (dr["Name"].ToString() == "Splitter")
                 {
                     editierbar = false;
                     maskenuebergreifend = false;
                     pflichtfeld = false;
-                    row.Cells.Add(this.buildCellCheckBox(editierbar));
-                    row.Cells.Add(this.buildCellCheckBox(maskenuebergreifend));
-                    row.Cells.Add(this.buildCellCheckBox(pflichtfeld));
                 }
+                row.Cells.Add(this.buildCellCheckBox(editierbar));
+                row.Cells.Add(this.buildCellCheckBox(maskenuebergreifend));
+                row.Cells.Add(this.buildCellCheckBox(pflichtfeld));
 
 
                 // The row keeps its source DataRow so that later code can reach the full field
