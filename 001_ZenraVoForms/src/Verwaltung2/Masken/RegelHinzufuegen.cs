@@ -108,7 +108,10 @@ namespace ZenraVo.Forms.Verwaltung2.Masken
                     DialogResult result = MessageBox.Show(GlobalData.ResourceManager.GetString("Autogen424", GlobalData.CultureInfo), Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (result == DialogResult.Yes)
                     {
-                        GlobalData.DB.addRegel(beschreibung, hint, regex);
+                        if (myStatus.Equals(Status.neu))
+                            GlobalData.DB.addRegel(beschreibung, hint, regex);
+                        else if (myStatus.Equals(Status.aktualisieren))
+                            GlobalData.DB.updateRegel(ID, regex , hint , beschreibung);
                         Close();
                     }
 
