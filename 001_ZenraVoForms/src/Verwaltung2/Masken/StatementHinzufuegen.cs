@@ -153,7 +153,7 @@ namespace ZenraVo.Forms.Verwaltung2.Masken
                     if (myStatus.Equals(Status.neu))
                     {
                         GlobalData.DB.addSelektion(feldName.Wert.ToString(),
-                            txtSQLStatement.Text, feldColumnNameValue.Wert.ToString(),
+                            txtSQLStatement.Text, feldColumnNameID.Wert.ToString(),
                             feldColumnNameValue.Wert.ToString(),
                             feldVisibleColumnNames.Wert.ToString());
                         this.Close();
@@ -230,6 +230,9 @@ namespace ZenraVo.Forms.Verwaltung2.Masken
             feldVisibleColumnNames.bindControl(null);
             feldColumnNameID.bindControl(null);
             feldColumnNameValue.bindControl(null);
+            feldVisibleColumnNames.Enabled = true;
+            feldColumnNameID.Enabled = true;
+            feldColumnNameValue.Enabled = true;
             txtSQLStatement.Text = "";
 
         }
