@@ -324,7 +324,7 @@ namespace ZenraVo.Forms.Verwaltung2.Nutzungsarten
                             // Each selected type is checked on its own. Those that fail are
                             // counted and skipped, and the rest are deleted, so the operation can
                             // succeed in part.
-                            if (!NutzungsartDB.deletable(na.ID))
+                            if (!NutzungsartDB.deletable(na.ID) || NutzungsartDB.ContainsMasken(na.ID))
                             {
                                 val = false;
                                 count++;
