@@ -74,7 +74,7 @@ namespace ZenraVo.Forms.Verwaltung2.Standorte
 
         public String getEbenenBezeichnung()
         {
-            if (feldIndexLaenge.IstKorrekt)
+            if (feldEbeneBezeichnung.IstKorrekt)
             {
                 return feldEbeneBezeichnung.Wert.ToString();
             }
@@ -135,6 +135,13 @@ namespace ZenraVo.Forms.Verwaltung2.Standorte
             return this.istSelektiert;
         }
 
+        private bool bezeichnungWurdeGeaendert()
+        {
+            if (feldEbeneBezeichnung.Wert == null)
+                return !(urspruenglicheBezeichnung == null || urspruenglicheBezeichnung.Length == 0);
+            return !(feldEbeneBezeichnung.Wert.ToString().Equals(urspruenglicheBezeichnung));
+        }
+
         #region events
 
         /// <summary>
@@ -161,10 +168,10 @@ namespace ZenraVo.Forms.Verwaltung2.Standorte
             {
                 if (urspruenglicheBezeichnung == null || urspruenglicheBezeichnung.Length == 0)
                 {
-                    wurdegeaendert = true;
+                    wurdegeaendert = indexLaengewurdegeaendert;
                 }
                 else
-                    wurdegeaendert = false;
+                    wurdegeaendert = true;
             }
             else
             {
@@ -174,7 +181,7 @@ namespace ZenraVo.Forms.Verwaltung2.Standorte
                 }
                 else
                 {
-                    wurdegeaendert = false;
+                    wurdegeaendert = indexLaengewurdegeaendert;
                 }
             }
         }
@@ -183,12 +190,16 @@ namespace ZenraVo.Forms.Verwaltung2.Standorte
         {
             if (feldIndexLaenge.Wert == null)
             {
-                if (urspruenglicheBezeichnung == null || urspruenglicheBezeichnung.Length == 0)
+                if (urspruenglicheIndexLaenge == null || urspruenglicheIndexLaenge.Length == 0)
                 {
-                    wurdegeaendert = true;
+                    wurdegeaendert = bezeichnungWurdeGeaendert();
+                    indexLaengewurdegeaendert = false;
                 }
                 else
-                    wurdegeaendert = false;
+                {
+                    wurdegeaendert = true;
+                    indexLaengewurdegeaendert = true;
+                }
             }
             else
             {
@@ -201,7 +212,7 @@ namespace ZenraVo.Forms.Verwaltung2.Standorte
                 }
                 else
                 {
-                    wurdegeaendert = false;
+                    wurdegeaendert = bezeichnungWurdeGeaendert();
                     indexLaengewurdegeaendert = false;
                 }
             }
