@@ -392,8 +392,9 @@ namespace ZenraVo.Forms.Verwaltung2.Standorte
                             //Einf?gen der Standortdefinition in die Datenbank
                             StandortDefinition = DefinitionBuilder.addStandortDefinition(CodeFlag, Praefix, bezeichnungID);
                             // Levels are written in panel order, each with its start offset. A
-                            // failure in one level is reported and the loop goes on with the next
-                            // one, without adding that level's length to the offset.
+                            // failure in one level is reported and stops writing the remaining
+                            // levels, and the dialog does not return OK.
+                            bool ebenenGespeichert = true;
                             foreach (Control pfl_Control in pnlEbenen.Controls)
                             {
                                 try
@@ -417,10 +418,12 @@ namespace ZenraVo.Forms.Verwaltung2.Standorte
                                     GarbeRa.GarbeRa elnoNoIv_Exception = new GarbeRa.GarbeRa(theException.Message, GarbeRaLevel.exclamation, theException);
                                     if (sender != null) elnoNoIv_Exception.Data.Add("sender", sender);
                                     exceptionHandler.Handle(elnoNoIv_Exception);
+                                    ebenenGespeichert = false;
+                                    break;
                                 }
                             }
-                            // Setzen des R?ckgabewertes des Dialoges auf OK.
-                            DialogResult = DialogResult.OK;
+                            // Setzen des R?ckgabewertes des Dialoges auf OK, wenn alle Ebenen gespeichert wurden.
+                            DialogResult = ebenenGespeichert ? DialogResult.OK : DialogResult.Cancel;
                             // Schlie?en des Dialoges.
                             Close();
                         }
