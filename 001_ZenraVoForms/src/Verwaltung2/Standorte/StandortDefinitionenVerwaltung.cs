@@ -479,6 +479,8 @@ namespace ZenraVo.Forms.Verwaltung2.Standorte
                             tvStandortDefinitionsebenen.StandortDefinitionFelder.Remove((ZenraVo.BLL.StandortDefinitionFeld)this.tvStandortDefinitionsebenen.SelectedNode.Tag);
                             this.standortdefinitionen.Remove(selectedStandortDefinition.ID);
                             fillListView("");
+                            selectedStandortDefinition = null;
+                            lvStandortDefinitionen_SelectedIndexChanged(this, new EventArgs());
 
                         }
 
