@@ -545,9 +545,9 @@ namespace ZenraVo.Forms.Verwaltung2.Standorte
                 if (MessageBox.Show(ZenraVo.GlobalData.ResourceManager.GetString("Autogen502", ZenraVo.GlobalData.CultureInfo), ZenraVo.GlobalData.ResourceManager.GetString("Autogen503", ZenraVo.GlobalData.CultureInfo), MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
 
-                    // Selected locations whose parent is also selected are dropped here, because
-                    // the parent's subtree already contains them. Only direct children are
-                    // checked, so a selected grandchild of a selected location stays in the list.
+                    // Selected locations whose ancestor is also selected are dropped here, because
+                    // the ancestor's subtree already contains them. All descendants are checked,
+                    // not only direct children.
                     foreach (Standort Stand in this.soTree1.SelectedStandorte.Values)
                     {
                         SelektierteStandorte.Add(Stand);
@@ -556,7 +556,7 @@ namespace ZenraVo.Forms.Verwaltung2.Standorte
                     {
                         if (Stand.Childs.Count > 0)
                         {
-                            foreach (Standort childStand in Stand.Childs.Values)
+                            foreach (Standort childStand in Stand.ChildsRekursiv.Values)
                             {
                                 if (this.soTree1.SelectedStandorte.Contains(childStand.ID))
                                 {
@@ -1065,6 +1065,7 @@ namespace ZenraVo.Forms.Verwaltung2.Standorte
                         }
                         catch
                         {
+                            valid = false;
                             GlobalData.frmWait.Hide();
                         }
                         finally
@@ -1072,7 +1073,7 @@ namespace ZenraVo.Forms.Verwaltung2.Standorte
                             GlobalData.frmWait.Hide();
                         }
 
-                        // The source location is removed only when the merge raised no SQL error.
+                        // The source location is removed only when the merge completed and raised no SQL error.
                         // If an error was collected, the source and its sub-locations stay in
                         // place and the user sees the collected errors instead.
                         if (_customSqlErrorEvents.Count > 0)
@@ -1081,7 +1082,7 @@ namespace ZenraVo.Forms.Verwaltung2.Standorte
                             RaisedError.ShowDialog();
                             _customSqlErrorEvents.Clear();
                         }
-                        else
+                        else if (valid)
                         {
                             // The merged source goes through the normal delete path. Its children
                             // are not added to the list here.
@@ -1203,8 +1204,8 @@ namespace ZenraVo.Forms.Verwaltung2.Standorte
         private void tsbtnBarcodesDrucken_Click(object sender, EventArgs e)
         {
             // With a selection, the barcode list holds the selected location followed by all its
-            // descendants. Without a selection, it holds every location of the tree in sorted
-            // order, each followed by its subtree.
+            // descendants. Without a selection, it holds every top-level location of the tree in
+            // sorted order, each followed by its subtree.
             if (this.soTree1.SelectedStandort != null)
             {
                 List<Standort> locTreeNode = new List<Standort>();
@@ -1233,6 +1234,7 @@ namespace ZenraVo.Forms.Verwaltung2.Standorte
 
                 foreach (Standort aStandort in this.soTree1.Standorte.ValuesSorted)
                 {
+                    if (aStandort.Parent != null && this.soTree1.Standorte.Contains(aStandort.Parent.ID)) continue;
                     locTreeNode.Add(aStandort);
                     locTreeNode = addChildrenToList(aStandort, locTreeNode);
                 }
