@@ -1088,7 +1088,7 @@ namespace ZenraVo.Forms.Verwaltung2
 				checkAdminRightOnNode("tnBerechtigungen", "denyVerwaltungBerechtigungen", GlobalData.UserRights.isCodeKeyExisting("denyVerwaltungBerechtigungen"));
 				checkAdminRightOnNode("tnAbteilungen", "denyVerwaltungAbteilungen", GlobalData.UserRights.isCodeKeyExisting("denyVerwaltungAbteilungen"));
 				checkAdminRightOnNode("tnKostenstellen", "denyVerwaltungKostenstellen", GlobalData.UserRights.isCodeKeyExisting("denyVerwaltungKostenstellen"));
-				checkAdminRightOnNode("tnKostenarten", "denyVerwaltungKostellenGruende", GlobalData.UserRights.isCodeKeyExisting("denyVerwaltungKostellenGruende"));
+				checkAdminRightOnNode("tnKostellenGruende", "denyVerwaltungKostellenGruende", GlobalData.UserRights.isCodeKeyExisting("denyVerwaltungKostellenGruende"));
 				checkAdminRightOnNode("tnWarengruppen", "denyVerwaltungWarengruppen", GlobalData.UserRights.isCodeKeyExisting("denyVerwaltungWarengruppen"));
 				checkAdminRightOnNode("tnWarengruppenFelder", "denyVerwaltungWarengruppenFelder", GlobalData.UserRights.isCodeKeyExisting("denyVerwaltungWarengruppenFelder"));
 				checkAdminRightOnNode("tnWarengruppenAttribute", "denyVerwaltungWarengruppenAttribute", GlobalData.UserRights.isCodeKeyExisting("denyVerwaltungWarengruppenAttribute"));
