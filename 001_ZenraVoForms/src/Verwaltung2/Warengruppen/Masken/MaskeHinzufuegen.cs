@@ -84,9 +84,9 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen.Masken
             if ((passed))
             {
                 
-                // More than one group: a form is added to a group only where
+                // Groups from the list constructor: a form is added to a group only where
                 // CheckMaskenByWarengruppen passes.
-                if (this.mSelectedWarengruppen != null && this.mSelectedWarengruppen.Count > 1)
+                if (this.mSelectedWarengruppen != null && this.mSelectedWarengruppen.Count > 0)
                 {
                     int[] arrayMaskenId = new int[this.lvMasken.SelectedItems.Count];
                     for (int i = 0; i < this.lvMasken.SelectedItems.Count; i++)
