@@ -260,9 +260,11 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen
                     }
                     if (success)
                     {
-                        // This is null unless the field holds a boxed int. A string value, even
-                        // "12", gives null.
-                        int? neudayNutz = this.feldNutzungsdauer.Wert as int?;
+                        // This is null when the field is empty. Otherwise the value, a string
+                        // such as "12" or a boxed int, is converted.
+                        int? neudayNutz = null;
+                        if (this.feldNutzungsdauer.Wert != null && this.feldNutzungsdauer.Wert.ToString().Length > 0)
+                            neudayNutz = Convert.ToInt32(this.feldNutzungsdauer.Wert);
                         string code = null;
                         if (this.feldWGkurz.Wert != null)
                             code = this.feldWGkurz.Wert.ToString();
@@ -370,8 +372,8 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen
                         {
                         }
                         // For each edited extra field, an existing value is deleted when the field
-                        // is now empty and updated otherwise. When no value exists yet, a new one
-                        // is added.
+                        // is now empty and updated otherwise. When no value exists yet and the
+                        // field is not empty, a new one is added.
                         foreach (Control cc in this.felder)
                         {
                             if (cc is HuDatenfeldDyn)
@@ -389,7 +391,7 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen
                                             GlobalData.DB.UpdateWertToWarengruppe(this.warengruppe.ID, hdfd.FeldDefinitionID, hdfd.Wert.ToString());
 
                                     }
-                                    else
+                                    else if (hdfd.Wert != null && hdfd.Wert.ToString().Length > 0)
                                     {
                                         GlobalData.DB.AddWertToWarengruppe(this.warengruppe.ID, hdfd.FeldDefinitionID, hdfd.Wert.ToString());
                                     }
@@ -530,20 +532,35 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen
                     // Dropping an item onto itself changes nothing.
                     if (!this.zugewiesen_draggedItems.Contains(this.destinationitem))
                     {
-                        System.Data.DataRow row1 = (System.Data.DataRow)destinationitem.Tag;
-                        System.Data.DataRow row2 = (System.Data.DataRow)zugewiesen_draggedItems[0].Tag;
-                        int destReihen = Convert.ToInt32(row1["Reihenfolge"].ToString());
-                        int destReihen2 = Convert.ToInt32(row2["Reihenfolge"].ToString());
-                        int id1 = Convert.ToInt32(row2["ID"]);
-                        int id2 = Convert.ToInt32(row1["ID"]);
-                        // The two rows swap their order numbers directly in the database. If the
-                        // dragged row has 2 and the target has 5, the dragged row gets 5 and the
-                        // target gets 2.
-                        GlobalData.DB.alterReihenfolgeOnWarengruppen_Masken(this.warengruppe.ID, id1, destReihen);
-                        GlobalData.DB.alterReihenfolgeOnWarengruppen_Masken(this.warengruppe.ID, id2, destReihen2);
-                        // The lists are reloaded with the current search text, so the labels show
-                        // the new order numbers.
-                        this.fillMasken(this.txtSearch.Text);
+                        if (this.myStatus == WarengruppeVerwalten.Status.Neu)
+                        {
+                            // The group is not stored yet, so the two entries swap places in the
+                            // list; saving takes the list order.
+                            ListViewItem dragged = zugewiesen_draggedItems[0];
+                            string text = dragged.Text;
+                            object tag = dragged.Tag;
+                            dragged.Text = this.destinationitem.Text;
+                            dragged.Tag = this.destinationitem.Tag;
+                            this.destinationitem.Text = text;
+                            this.destinationitem.Tag = tag;
+                        }
+                        else
+                        {
+                            System.Data.DataRow row1 = (System.Data.DataRow)destinationitem.Tag;
+                            System.Data.DataRow row2 = (System.Data.DataRow)zugewiesen_draggedItems[0].Tag;
+                            int destReihen = Convert.ToInt32(row1["Reihenfolge"].ToString());
+                            int destReihen2 = Convert.ToInt32(row2["Reihenfolge"].ToString());
+                            int id1 = Convert.ToInt32(row2["ID"]);
+                            int id2 = Convert.ToInt32(row1["ID"]);
+                            // The two rows swap their order numbers directly in the database. If the
+                            // dragged row has 2 and the target has 5, the dragged row gets 5 and the
+                            // target gets 2.
+                            GlobalData.DB.alterReihenfolgeOnWarengruppen_Masken(this.warengruppe.ID, id1, destReihen);
+                            GlobalData.DB.alterReihenfolgeOnWarengruppen_Masken(this.warengruppe.ID, id2, destReihen2);
+                            // The lists are reloaded with the current search text, so the labels show
+                            // the new order numbers.
+                            this.fillMasken(this.txtSearch.Text);
+                        }
                     }
                     // The moved item is dropped from tracking so that the next drag starts from a
                     // fresh selection.
