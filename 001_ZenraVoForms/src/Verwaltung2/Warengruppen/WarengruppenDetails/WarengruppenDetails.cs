@@ -140,7 +140,7 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen.WarengruppenDetails
 
         public void setZusatzdatenVisible(bool pValue)
         {
-            flowLayoutPanelStammdaten.Visible = pValue;
+            flowLayoutPanelZusatzfelder.Visible = pValue;
             lblHeaderZusatzfelder.Visible = pValue;
         }
 
