@@ -148,7 +148,7 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen.WarengruppenDetails
                 HuDatenfeldScript dfSk = (HuDatenfeldScript)c;
                 dfSk.HasChanged -= new HuDatenfeldScript.HasChangedEventHandler(fd_HasChanged);
 
-                if (row["FeldefinitionID"].ToString().Equals(dfSk.FeldDefinitionID.ToString()))
+                if (row["FeldDefinitionenID"].ToString().Equals(dfSk.FeldDefinitionID.ToString()))
                 {
                     try
                     {
@@ -251,7 +251,7 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen.WarengruppenDetails
                         fd.Editierbar = Convert.ToBoolean(row["Editierbar"]);
                         fd.DatenTyp = row["DatenTypCode"].ToString();
                         fd.Sichtbar = true;
-                        fd.Berechtigt = true;
+                        fd.Berechtigt = GlobalData.UserRights.hasObjectRight("Feld", "write", row["RelationID"].ToString());
                         // Editor fields take their ID from FeldDefinitionenID, while script fields
                         // use the ID column.
                         fd.FeldDefinitionID = Convert.ToInt32(row["FeldDefinitionenID"].ToString());
