@@ -750,6 +750,7 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen {
                     if (this.warengruppenDB.Deletable(this.selectedWarengruppen[0])){
                         if(MessageBox.Show(GlobalData.ResourceManager.GetString("Autogen524", GlobalData.CultureInfo) + this.selectedWarengruppen[0].Bezeichnung +GlobalData.ResourceManager.GetString("Autogen525", GlobalData.CultureInfo), GlobalData.ResourceManager.GetString("Autogen516", GlobalData.CultureInfo), System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question)==System.Windows.Forms.DialogResult.Yes){
                             deleteChilds=this.warengruppenDB.deleteWarengruppe(GlobalData.Warengruppen, this.selectedWarengruppen[0]);
+                            GlobalData.RechteDB.DeleteBerechtigung_Complete (this.selectedWarengruppen[0].ID, "ZenraVo.BLL.Warengruppe");
                             // When a search filter is active, the tree shows a filtered dictionary
                             // and not GlobalData.Warengruppen. The deleted group has to be removed
                             // from that filtered view too, or it stays visible.
@@ -799,7 +800,7 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen {
 
                         foreach (Warengruppe wg in this.selectedWarengruppen) {
                             if (this.warengruppenDB.Deletable(wg)) {
-                                this.warengruppenDB.deleteWarengruppe(GlobalData.Warengruppen, wg);
+                                this.deleteWarengruppe(wg);
                             }else{
                                 deleteChilds=false;
                             }
