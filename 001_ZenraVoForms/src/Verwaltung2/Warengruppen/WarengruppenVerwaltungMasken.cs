@@ -517,6 +517,7 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen
                             }
 
                         }
+                        if (this.lvMasken.SelectedItems.Count == 0) return;
                         DataRow dr1 = (DataRow)this.lvMasken.SelectedItems[0].Tag;
                         
                         // Reloads every field row and the preview from the database, so the list
