@@ -21,6 +21,8 @@ namespace ZenraVo.Forms.Verwaltung2.Wizards.Masken
         #endregion
 
         private Zuweisungsart myZuweisungsart;
+        private bool wgGeladen = false;
+        private bool naGeladen = false;
         private NutzungsartDB NutzungsartDB;
         private List<Nutzungsart> Nutzungsarten;
         private System.Windows.Forms.ContextMenuStrip ctxAuswahlKnoten;
@@ -80,6 +82,8 @@ namespace ZenraVo.Forms.Verwaltung2.Wizards.Masken
             // Setting this on each activation fires CheckedChanged only when the value changes, so
             // refreshListViews is also called directly below to reload after returning to the
             // page.
+            wgGeladen = false;
+            naGeladen = false;
             rbWarengrupppen.Checked = true;
             this.SetWizardButtons(WizardButtons.Finish | WizardButtons.Back);
             lblName.Text = oMaskenObject.Maske["Name"].ToString();
@@ -94,6 +98,9 @@ namespace ZenraVo.Forms.Verwaltung2.Wizards.Masken
             {
                 NutzungartenTree.Visible = false;
                 WGtree.Visible = true;
+                if (wgGeladen)
+                    return;
+                wgGeladen = true;
                 WGtree.Warengruppen = GlobalData.Warengruppen;
                 DataTable tbl_WG_zugewiesen = GlobalData.DB.getWarenGruppenByMaskenID(this.oMaskenObject.MaskenID);
                 
@@ -116,10 +123,13 @@ namespace ZenraVo.Forms.Verwaltung2.Wizards.Masken
             }
             if (this.myZuweisungsart.Equals(Zuweisungsart.Nutzungsarten))
             {
-                DataTable tbl_NA_zugewiesen = GlobalData.DB.getNutzungsartenByMaskenID(this.oMaskenObject.MaskenID);
-                
                 NutzungartenTree.Visible = true;
                 WGtree.Visible = false;
+                if (naGeladen)
+                    return;
+                naGeladen = true;
+                DataTable tbl_NA_zugewiesen = GlobalData.DB.getNutzungsartenByMaskenID(this.oMaskenObject.MaskenID);
+                
                 // Clearing first keeps repeated radio toggles from stacking duplicate nodes.
                 NutzungartenTree.Nodes.Clear();
 
