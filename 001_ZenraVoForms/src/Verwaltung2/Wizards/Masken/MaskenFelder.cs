@@ -427,11 +427,12 @@ namespace ZenraVo.Forms.Verwaltung2.Wizards.Masken
                     {
                         curPos -= lvMaskenfelder.Columns[i].Width;
                         currentListViewSubItem
-                          = item.SubItems[
-                              i];
+                          = i < item.SubItems.Count ? item.SubItems[
+                              i] : null;
                         break;
                     }
                 }
+                if (i >= lvMaskenfelder.Columns.Count) return;
                 var col = lvMaskenfelder.Columns[i];
                 DataRow SelectedRow = (DataRow)lvMaskenfelder.SelectedItems[0].Tag;
                 if (SelectedRow != null)
@@ -442,7 +443,7 @@ namespace ZenraVo.Forms.Verwaltung2.Wizards.Masken
 
                     if (col.GetType() == typeof(CTR.ElnoNoBoolColumnHeader))
                     {
-                        CTR.ElnoNoBoolListViewSubItem boolListViewSubItem = (CTR.ElnoNoBoolListViewSubItem)currentListViewSubItem;
+                        CTR.ElnoNoBoolListViewSubItem boolListViewSubItem = currentListViewSubItem as CTR.ElnoNoBoolListViewSubItem;
                         if (boolListViewSubItem != null)
                         {
                             Boolean val = boolListViewSubItem.BoolValue;
