@@ -766,8 +766,11 @@ namespace ZenraVo.Forms.Verwaltung2.Wizards.Masken
                 Regel = new Regex(this.RegelAusdruck);
 
                 // Selecting index 0 replaces that expression with the first stored rule through
-                // the SelectedIndexChanged handler. This requires alleRegeln to be non-empty.
-                this.cbRegelBeschreibungen.SelectedIndex = 0;
+                // the SelectedIndexChanged handler, if alleRegeln holds at least one rule.
+                if (this.cbRegelBeschreibungen.Items.Count > 0)
+                {
+                    this.cbRegelBeschreibungen.SelectedIndex = 0;
+                }
             }
             else
             {
@@ -972,6 +975,7 @@ namespace ZenraVo.Forms.Verwaltung2.Wizards.Masken
                         this.cbEditierbar.Checked = false;
                         this.cbPflichtfeld.Checked = false;
                         this.cbUebergreifend.Checked = false;
+                        this.maskenuebergreifend = false;
                         this.feldPreview.Visible = false;
                     }
                 }
