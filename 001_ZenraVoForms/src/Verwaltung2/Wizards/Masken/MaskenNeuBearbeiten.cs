@@ -182,10 +182,15 @@ namespace ZenraVo.Forms.Verwaltung2.Wizards.Masken
                      newName == oldName) //neuer Maskenname ist gleich dem Alten
                 {
 
-                    // If either field fails its own check, nothing is saved, yet the page still
-                    // moves on to page 1 without a message.
+                    // If either field fails its own check, nothing is saved and the page stays
+                    // open so the entry can be corrected.
                     if (this.feldMaskenBezeichnung.IstKorrekt && this.feldMaskenName.IstKorrekt)
                         GlobalData.DB.updateMaske(oMaskenObject.MaskenID, newName, "", feldMaskenBezeichnung.Wert.ToString());
+                    else
+                    {
+                        e.Cancel = true;
+                        return;
+                    }
                 }
                 else
                 {
