@@ -152,6 +152,7 @@ namespace ZenraVo.Forms.Verwaltung2.Wizards.Objekte
                     System.Windows.Forms.MessageBox.Show(GlobalData.ResourceManager.GetString("Autogen560", GlobalData.CultureInfo),
                         GlobalData.ResourceManager.GetString("Autogen561", GlobalData.CultureInfo),
                         System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                    e.Cancel = true;
                 }
             }
         }
