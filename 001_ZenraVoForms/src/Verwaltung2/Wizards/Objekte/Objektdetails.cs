@@ -126,9 +126,11 @@ namespace ZenraVo.Forms.Verwaltung2.Wizards.Objekte
             // ToString on Wert assumes the mandatory name field is non-null at this point.
             wizard.Brandschaupflichtig = Convert.ToBoolean(feldBrandschaupflichtig.Wert);
             wizard.Objektbezeichnung = feldObjektbezeichnung.Wert.ToString();
-            // The object number is optional; if it is null, the wizard keeps its previous value.
+            // The object number is optional; if it is null, the wizard's value is cleared.
             if (feldObjektnummer.Wert != null)
                 wizard.Objektnummer = feldObjektnummer.Wert.ToString();
+            else
+                wizard.Objektnummer = null;
             wizard.Nutzungsart = feldNutzungsart.Wert;
 
             // Jumps to page index 6, the final page. e.Cancel is not set here, so the default Next
