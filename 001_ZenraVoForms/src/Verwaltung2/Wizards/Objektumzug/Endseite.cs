@@ -223,6 +223,7 @@ namespace ZenraVo.Forms.Verwaltung2.Wizards.Objektumzug
                     MessageBox.Show(GlobalData.ResourceManager.GetString("Autogen560", GlobalData.CultureInfo),
                             GlobalData.ResourceManager.GetString("Autogen561", GlobalData.CultureInfo),
                             MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                    e.Cancel = true;
                 }
 
                 
