@@ -336,10 +336,10 @@ namespace ZenraVo.Forms.Verwaltung2.Wizards.Objektumzug
 				foreach (DataRow rowO in gruppenO.Rows)
 				{
 					int id = Convert.ToInt32(rowO["ID"].ToString());
-					// Adds every group without checking for existing entries, so IDs already
-					// present appear twice; Contains still finds them, but a single Remove then
-					// leaves one copy behind.
-					wiz.BerechtigteGruppenIDs.Add(id);
+					// Adds every group not yet present, so each ID appears only once and a
+					// single Remove revokes it.
+					if (!wiz.BerechtigteGruppenIDs.Contains(id))
+						wiz.BerechtigteGruppenIDs.Add(id);
 				}
 			}
 			else
