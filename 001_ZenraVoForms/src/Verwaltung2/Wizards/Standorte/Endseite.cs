@@ -40,6 +40,7 @@ namespace ZenraVo.Forms.Verwaltung2.Wizards.Standorte {
 
         public void SetStandortDefinition(StandortDefinition pDefinition, String pBezeichnung, String pCode)
         {
+            standortParent = null;
             standortDefinition = pDefinition;
             standortBezeichnung = pBezeichnung;
             standortCode = pCode;
