@@ -66,10 +66,10 @@ namespace ZenraVo.Component
             log4net.MDC.Set("user", user);
 
             //Sender
-            if (pSender != null) log4net.MDC.Set("sender", pSender.GetType().ToString());
+            if (pSender != null) log4net.MDC.Set("sender", pSender.GetType().ToString()); else log4net.MDC.Remove("sender");
 
             //Exception eintragen
-            if (pException != null) log4net.MDC.Set("exception", pException.ToString());
+            if (pException != null) log4net.MDC.Set("exception", pException.ToString()); else log4net.MDC.Remove("exception");
 
             // Levels not listed here are dropped without a log entry.
             switch (pLogLevel)
@@ -93,8 +93,8 @@ namespace ZenraVo.Component
         }
 
         /// <summary>
-        /// MDC values persist per thread, so a field left null here keeps the value set by an
-        /// earlier call on the same thread.
+        /// MDC values persist per thread, so a field left null here is removed before the entry
+        /// is written.
         /// </summary>
         internal void Write(LogLevel pLevel, string pMessage, Exception pException, object pSender, string pSource, string pTargetSite, string pData)
         {
@@ -106,19 +106,19 @@ namespace ZenraVo.Component
             if (user != null) log4net.MDC.Set("user", user);
 
             //Sender
-            if (pSender != null) log4net.MDC.Set("sender", pSender.GetType().ToString());
+            if (pSender != null) log4net.MDC.Set("sender", pSender.GetType().ToString()); else log4net.MDC.Remove("sender");
 
             //Source 
-            if (pSource != null) log4net.MDC.Set("source", pSource);
+            if (pSource != null) log4net.MDC.Set("source", pSource); else log4net.MDC.Remove("source");
 
             //Exception
-            if (pException != null) log4net.MDC.Set("exception", pException.ToString());
+            if (pException != null) log4net.MDC.Set("exception", pException.ToString()); else log4net.MDC.Remove("exception");
 
             //TargetSite
-            if (pTargetSite != null) log4net.MDC.Set("targetSite", pTargetSite);
+            if (pTargetSite != null) log4net.MDC.Set("targetSite", pTargetSite); else log4net.MDC.Remove("targetSite");
 
             //Daten
-            if (pData != null) log4net.MDC.Set("data", pData);
+            if (pData != null) log4net.MDC.Set("data", pData); else log4net.MDC.Remove("data");
 
             // Same level mapping as the shorter overload.
             switch (pLevel)
