@@ -369,7 +369,9 @@ namespace ZenraVo.Controls
         /// </summary>
         private void backgroundWorkerImportInventar_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
-            if (Completed != null) Completed(this, new EventArgs());
+            if (e.Error != null)
+                MessageBox.Show("Das Dokument konnte nicht gespeichert werden: " + e.Error.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            else if (Completed != null) Completed(this, new EventArgs());
             this.notifyIcon.Visible = false;
             this.Close();
         }
@@ -427,11 +429,13 @@ namespace ZenraVo.Controls
         }
 
         /// <summary>
-        /// Completed is raised before the tray icon is hidden and the form closes.
+        /// Completed is raised, or the error is shown, before the tray icon is hidden and the form closes.
         /// </summary>
         private void backgroundWorkerImportObjekt_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
-            if (Completed != null) Completed(this, new EventArgs());
+            if (e.Error != null)
+                MessageBox.Show("Das Dokument konnte nicht gespeichert werden: " + e.Error.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            else if (Completed != null) Completed(this, new EventArgs());
             this.notifyIcon.Visible = false;
             this.Close();
         }
