@@ -386,7 +386,7 @@ namespace ZenraVo
                 berech = false;
             if (inventar.Abteilung == null)
                 berech = false;
-            if (inventar.IstContainer || (inventar.ID != -1 && inventar.Warengruppe.Attribute.Contains("EINZEL")))
+            if (inventar.IstContainer || (inventar.ID != -1 && inventar.Warengruppe != null && inventar.Warengruppe.Attribute.Contains("EINZEL")))
             {
                 // A new InventarDB is built here with the current UserRights, rather than using
                 // the shared inventarDB.
@@ -795,7 +795,7 @@ namespace ZenraVo
             }
             set
             {
-                lock (_UserRights)
+                lock (typeof(GlobalData))
                 {
                     _UserRights = value;
                 }
