@@ -155,9 +155,9 @@ namespace ZenraVo{
                     TempStr = TempStr + " geglückt";
                     MessageBox.Show(GlobalData.ResourceManager.GetString("Autogen584", GlobalData.CultureInfo) + TempStr + " " 
                                     + GlobalData.Language);
-                    // Application.Exit does not stop Main, so start-up goes on below with whatever
-                    // settings were read before the failure.
+                    // Application.Exit does not stop Main, so Main returns here to end start-up.
                     Application.Exit();
+                    return;
                 }
 
                 //Aufpassen das standardmäßig DBserver geführt wird
