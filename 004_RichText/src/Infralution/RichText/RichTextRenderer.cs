@@ -40,13 +40,12 @@ namespace Infralution.RichText
 		/// Construct a RichText renderer with the specified container (used in the 
 		/// Visual Studio designer).
 		/// </summary>
-		public RichTextRenderer(System.ComponentModel.IContainer container)
+		public RichTextRenderer(System.ComponentModel.IContainer container) : this()
 		{
 			///
 			/// Required for Windows.Forms Designer support
 			///
 			container.Add(this);
-			InitializeComponent();
 		}
 
 		/// <summary>
@@ -238,7 +237,7 @@ namespace Infralution.RichText
 		/// <returns>The natural width in pixels of the text.</returns>
 		public unsafe int GetNaturalWidth(Graphics graphics)
 		{
-			Point[] points = new Point[1];
+			Point[] points = new Point[2];
 
 			int width = 0;
 			// GetHdc locks the Graphics until ReleaseHdc is called, so the native measurement must
@@ -253,11 +252,12 @@ namespace Infralution.RichText
 				graphics.ReleaseHdc(hdc);
 			}
 			points[0] = new Point(width, 0);
+			points[1] = Point.Empty;
 			// The text host reports the width in world units. Only X is converted here, so a
 			// rotation or shear in the transform would leave the Y component unused.
 			graphics.TransformPoints(
 			    CoordinateSpace.World, CoordinateSpace.Device , points);
-			return points[0].X;
+			return points[0].X - points[1].X;
 		}
 
 		/// <summary>
@@ -270,14 +270,15 @@ namespace Infralution.RichText
 		/// <returns>The natural height in pixels of the text.</returns>
 		public unsafe int GetNaturalHeight(Graphics graphics, int width)
 		{
-			Point[] points = new Point[1];
+			Point[] points = new Point[2];
 			points[0] = new Point(width, 0);
+			points[1] = Point.Empty;
 			// Converts the device-unit width into world units, because the text host measures in
 			// the coordinates the caller draws in. If the page is scaled by 2, a width of 200
 			// pixels becomes 100 world units.
 			graphics.TransformPoints(
 				CoordinateSpace.Device,	CoordinateSpace.World, points);
-			int modelWidth = points[0].X;
+			int modelWidth = points[0].X - points[1].X;
 
 			int height = 0;
 			// Same lock rule as in GetNaturalWidth: no other Graphics call may run while the
@@ -293,11 +294,12 @@ namespace Infralution.RichText
 			}
 
 			points[0] = new Point(0, height);
+			points[1] = Point.Empty;
 			// Maps the measured height back from world to device units, so the result matches the
 			// pixel units of the width argument.
 			graphics.TransformPoints(
 			    CoordinateSpace.World, CoordinateSpace.Device , points);
-			return points[0].Y;
+			return points[0].Y - points[1].Y;
 		}
 		#endregion
 
