@@ -171,10 +171,12 @@ namespace IxnoRix.BarcodeBuilder
 			string sTemplatePath = Path.Combine(".\\Resources\\", sImagePath);
 			if (File.Exists(sTemplatePath))
 			{
-				var logo = Image.FromFile(sTemplatePath);
-				var g = Graphics.FromImage(image);
-				// Drawn at the logo's own pixel size, not scaled to the label DPI.
-				g.DrawImage(logo, OffsetX, OffsetY, logo.Width, logo.Height);
+				using (var logo = Image.FromFile(sTemplatePath))
+				{
+					var g = Graphics.FromImage(image);
+					// Drawn at the logo's own pixel size, not scaled to the label DPI.
+					g.DrawImage(logo, OffsetX, OffsetY, logo.Width, logo.Height);
+				}
 			}
 		}
 
