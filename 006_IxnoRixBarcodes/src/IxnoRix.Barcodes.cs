@@ -116,13 +116,12 @@ namespace IxnoRix.Barcodes
                     return _inventar.Bezeichnung;
                 case "[Inventar.Nummer]":
                     return _inventar.Nummer;
-                // Abteilung and Warengruppe are dereferenced without a null check here, unlike in
-                // InventarBarcode, so an asset lacking either throws when this placeholder is
-                // resolved.
+                // As in InventarBarcode, an asset lacking Abteilung or Warengruppe prints an empty
+                // string for that placeholder.
                 case "[Inventar.Abteilung.Bezeichnung]":
-                    return _inventar.Abteilung.Bezeichnung;
+                    return _inventar.Abteilung == null ? "" : _inventar.Abteilung.Bezeichnung;
                 case "[Inventar.Warengruppe.Bezeichnung]":
-                    return _inventar.Warengruppe.Bezeichnung;
+                    return _inventar.Warengruppe == null ? "" : _inventar.Warengruppe.Bezeichnung;
                 // Location wins when both are set; with neither set (parameterless constructor,
                 // e.g. when deserialized) the field prints empty instead of throwing.
                 case "[AusgabeStandort]":
