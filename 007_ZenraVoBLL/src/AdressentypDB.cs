@@ -137,13 +137,13 @@ namespace ZenraVo.BLL
         public AdressentypDictionary GetAdressentypByID(int pID) {
             DataAccessParameterCollection pc = new DataAccessParameterCollection();
 
-            String stmt = "SELECT * FROM aTBL_ADRESSENTYP WHERE ID = @ID";
+            String stmt = "SELECT * FROM aTBL_ADRESSENTYP";
             pc.Add("@ID", pID, SqlDbType.Int);
             DataTable tblAllAdressentyp = Dal.getDataTable(stmt, pc);
             AdressentypDictionary lResult = new AdressentypDictionary();
 
-            //Adressentypen, die keine Parent haben, sind Top-Adressentypen
-            DataRow[] topAdressentypen = tblAllAdressentyp.Select("ParentID IS NULL");
+            //Der angeforderte Adressentyp ist der Einstiegspunkt
+            DataRow[] topAdressentypen = tblAllAdressentyp.Select("ID = " + pID);
             foreach (DataRow row in topAdressentypen)
             {
                 AdressentypDictionary childs = new AdressentypDictionary();
@@ -247,7 +247,13 @@ namespace ZenraVo.BLL
         public void DeleteAdresse(String pAdresseID)
         {
             DataAccessParameterCollection pc = new DataAccessParameterCollection();
-            String stmt = "DELETE FROM aTBL_ADRESSEN WHERE ID IN( @AdresseID);";
+            List<String> lIDs = new List<String>();
+            foreach (String lPart in pAdresseID.Split(','))
+            {
+                int lID;
+                if (int.TryParse(lPart.Trim().Trim('\''), out lID)) lIDs.Add(lID.ToString());
+            }
+            String stmt = "DELETE FROM aTBL_ADRESSEN WHERE ID IN(" + String.Join(",", lIDs) + ");";
             pc.Add("@ADRESSEID", pAdresseID, SqlDbType.VarChar);
             mDal.sendStatement(stmt, pc);
          
@@ -303,6 +309,7 @@ namespace ZenraVo.BLL
 
             if (pOrderBy != null && pOrderBy.Equals("aBezeichnung")) pOrderBy = " dbo.aTBL_ADRESSEN.Bezeichnung ";
             if (pOrderBy != null && pOrderBy.Equals("atBezeichnung")) pOrderBy = " dbo.aTBL_ADRESSENTYP.Bezeichnung ";
+            else pOrderBy = " dbo.aTBL_ADRESSEN.Bezeichnung ";
             if (pOrderByDirection != null && !pOrderByDirection.Trim().Equals("ASC", StringComparison.OrdinalIgnoreCase)
                 && !pOrderByDirection.Trim().Equals("DESC", StringComparison.OrdinalIgnoreCase)) pOrderByDirection = "";
 
@@ -1116,7 +1123,7 @@ namespace ZenraVo.BLL
         public bool deleteAdresse_Daten(int AdresseID, int felddefinitionenID)
         {
             DataAccessParameterCollection pc = new DataAccessParameterCollection();
-            String stmt = "DELETE FROM aTBL_ADRESSEN_DATEN WHERE AdresseID = @ADRESSEID AND FELDDEFINITIONENID = @FELDID";
+            String stmt = "DELETE FROM aTBL_ADRESSEN_DATEN WHERE AdresseID = @ADRESSEID AND FELDDEFINITIONENID = @FELDID; SELECT @@ROWCOUNT";
             pc.Add("@ADRESSEID", AdresseID, SqlDbType.Int);
             pc.Add("@FELDID", felddefinitionenID, SqlDbType.Int);
             String lResult = mDal.getScalar(stmt, pc);
@@ -1144,7 +1151,7 @@ namespace ZenraVo.BLL
         public bool addAdresse_Daten(int AdresseID, int felddefinitionenID, String wert)
         {
             DataAccessParameterCollection pc = new DataAccessParameterCollection();
-            String stmt = " INSERT INTO aTBL_ADRESSEN_DATEN (AdresseID, FelddefinitionenID, Wert) VALUES (@ADRESSEID, @FELDID,  @WERT)";
+            String stmt = " INSERT INTO aTBL_ADRESSEN_DATEN (AdresseID, FelddefinitionenID, Wert) VALUES (@ADRESSEID, @FELDID,  @WERT); SELECT @@ROWCOUNT";
 
             pc.Add("@ADRESSEID", AdresseID, SqlDbType.Int);
             pc.Add("@WERT", wert, SqlDbType.VarChar);
