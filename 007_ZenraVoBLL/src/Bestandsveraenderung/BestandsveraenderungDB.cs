@@ -104,10 +104,11 @@ namespace ZenraVo.BLL.Bestandsveraenderung
             }
             catch (Exception ex)
             {
-                // The exception is built and given the SQL but never handled here, unlike the
-                // other methods; null is the only signal of failure.
+                // The exception is given the SQL and handled; to the caller, null is the only
+                // signal of failure.
                 GarbeRa.GarbeRa hudiv = new GarbeRa.GarbeRa(ex.Message, GarbeRaLevel.Medium, ex);
                 hudiv.Data.Add("SQL", query);
+                new GarbeRa.GarbeRaHandler().Handle(hudiv);
                 return null;
             }
         }
@@ -173,6 +174,7 @@ namespace ZenraVo.BLL.Bestandsveraenderung
             {
                 GarbeRa.GarbeRa hudiv = new GarbeRa.GarbeRa(ex.Message, GarbeRaLevel.Medium, ex);
                 hudiv.Data.Add("SQL", query);
+                new GarbeRa.GarbeRaHandler().Handle(hudiv);
                 return null;
             }
             return verbrauchsarten;
