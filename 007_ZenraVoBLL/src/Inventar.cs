@@ -155,8 +155,8 @@ namespace ZenraVo.BLL
             }
             set
             {
-                // The stored value must not be null, since Equals is called on it.
-                if (!anlagennummer.Equals(value))
+                // The static string.Equals also accepts a null stored value.
+                if (!string.Equals(anlagennummer, value))
                 {
                     anlagennummer = value;
                 }
@@ -195,8 +195,8 @@ namespace ZenraVo.BLL
             }
             set
             {
-                // The stored value must not be null, since Equals is called on it.
-                if (!mengeneinheit.Equals(value))
+                // The static string.Equals also accepts a null stored value.
+                if (!string.Equals(mengeneinheit, value))
                 {
                     mengeneinheit = value;
                 }
@@ -390,8 +390,8 @@ namespace ZenraVo.BLL
         /// </summary>
         public Inventar(int pID, string pNummer, string pBezeichnung, Abteilung pAbteilung, Warengruppe pWarengruppe, Kostenstelle pKostenstelle, InventarStatus pStatus, string pAnlagennummer, string pMengeneinheit, int pMengeneinheitID)
         {
-            // Arguments are stored as given, nulls included. A null string here makes the matching
-            // setter throw later.
+            // Arguments are stored as given, nulls included. A null Nummer or Bezeichnung here makes
+            // the matching setter throw later.
             id = pID;
             nummer = pNummer;
             status = pStatus;
