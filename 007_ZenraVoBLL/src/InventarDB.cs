@@ -1833,7 +1833,7 @@ namespace ZenraVo.BLL
                             }
                             else
                             {
-                                this.assignFeld(inventarID, Convert.ToInt32(feldDefID), wert, benutzerID);
+                                retVal = this.assignFeld(inventarID, Convert.ToInt32(feldDefID), wert, benutzerID);
                             }
                         }
                     }
@@ -2261,7 +2261,7 @@ namespace ZenraVo.BLL
                 {
                     foreach (DataRow drRow in dt.Rows)
                     {
-                            retValue[(int)drRow[0]] = (int)drRow[1];
+                            retValue[(int)drRow[0]] = Convert.ToInt32(drRow[1]);
                     }
                 }
                 return retValue;
@@ -2528,8 +2528,8 @@ namespace ZenraVo.BLL
                                 sbWert += " ) ";
                                 break;
                             case "Menge":
-                                sbWert = " AND v_inventar.ID in  (Select InventarID from TBL_INVENTAR_Standorte where Menge like  '" + ssp.Wert + "' ) ";
-                                sbWert = " OR v_inventar.ID in (Select InventarID from TBL_INVENTAR_Personal where Menge like  '" + ssp.Wert + "' ) ";
+                                sbWert = " AND (v_inventar.ID in  (Select InventarID from TBL_INVENTAR_Standorte where Menge like  '" + ssp.Wert + "' ) ";
+                                sbWert += " OR v_inventar.ID in (Select InventarID from TBL_INVENTAR_Personal where Menge like  '" + ssp.Wert + "' )) ";
                                 break;
                         }
                     }
@@ -2545,7 +2545,7 @@ namespace ZenraVo.BLL
                                 sbWert = "AND ( TBL_INVENTAR_STANDORTE.Menge like  '" + ssp.Wert + "' ) ";
                                 break;
                             default:
-                                sbWert = this.buildOrderByStatement(ssp.Spalte, ssp.Tabelle) + " like '" + ssp.Wert + "' ) ";
+                                sbWert = "AND (" + this.buildOrderByStatement(ssp.Spalte, ssp.Tabelle) + " like '" + ssp.Wert + "' ) ";
                                 break;
                         }
                     }
@@ -2561,7 +2561,7 @@ namespace ZenraVo.BLL
                                 sbWert = "AND ( TBL_INVENTAR_PERSONAL.Menge like  '" + ssp.Wert + "' ) ";
                                 break;
                             default:
-                                sbWert = this.buildOrderByStatement(ssp.Spalte, ssp.Tabelle) + " like '" + ssp.Wert + "' ) ";
+                                sbWert = "AND (" + this.buildOrderByStatement(ssp.Spalte, ssp.Tabelle) + " like '" + ssp.Wert + "' ) ";
                                 break;
                         }
                     }
@@ -2585,11 +2585,9 @@ namespace ZenraVo.BLL
                         if (dp.SearchText == null || dp.SearchText.Length == 0)
                         {
                             // Inventarobjekte mit noch nicht belegt werden verwendet die dem Eigenschaftsfeld nicht zugewiesen sind.
-                            s = string.Format(@" {0} (v_inventar.ID in (Select ID from TBL_INVENTAR where ID in (SELECT DISTINCT dbo.TBL_INVENTAR.ID
-                                            FROM dbo.TBL_INVENTAR LEFT OUTER JOIN
-                                            dbo.TBL_INVENTAR_DATEN ON dbo.TBL_INVENTAR.ID = dbo.TBL_INVENTAR_DATEN.InventarID
-                                            WHERE (dbo.TBL_INVENTAR_DATEN.FeldDefinitionenID <> {1}) OR
-                                            (dbo.TBL_INVENTAR_DATEN.FeldDefinitionenID IS NULL)) ) ) "
+                            s = string.Format(@" {0} (v_inventar.ID not in (SELECT dbo.TBL_INVENTAR_DATEN.InventarID
+                                            FROM dbo.TBL_INVENTAR_DATEN
+                                            WHERE (dbo.TBL_INVENTAR_DATEN.FeldDefinitionenID = {1}) ) ) "
                                             , dp.LogicalOperator, dp.FeldDefIdentifier);
                         }
                         else
@@ -2640,7 +2638,8 @@ namespace ZenraVo.BLL
                 pOrderDirection = checkOrderDirection(pOrderDirection);
                 StringBuilder sb = new StringBuilder();
                 sb.Append(this.getSelectStatement(selectCount));
-                sb.Append(this.buildDynamicSELECTStatements(pDynamicFeldDefSelect, "tbl"));
+                if (!selectCount)
+                    sb.Append(this.buildDynamicSELECTStatements(pDynamicFeldDefSelect, "tbl"));
 
                 if (!gruppierteDaten && !selectCount)
                     sb.Append(", tbl.StandortID, tbl.StandortTyp, tbl.Menge, tbl.StandortBezeichnung, tbl.StandortIsObjekt as Objekt");
@@ -3210,7 +3209,7 @@ namespace ZenraVo.BLL
                                     FROM TBL_INVENTAR_STANDORTE INNER JOIN
                                         TBL_STANDORTE on TBL_INVENTAR_STANDORTE.StandortID = TBL_STANDORTE.ID  INNER JOIN
                                         TBL_STANDORTTYPEN ON dbo.TBL_STANDORTE.TypID = dbo.TBL_STANDORTTYPEN.ID
-                                    WHERE InventarId in (" + strIDs + ") AND StandortID in (" + toIdList(pInvSearchParams.StandorteCSValues) + ") ";
+                                    WHERE InventarId in (" + strIDs + ") AND StandortID in (" + (string.IsNullOrEmpty(pInvSearchParams.StandorteCSValues) ? "-1" : toIdList(pInvSearchParams.StandorteCSValues)) + ") ";
                     sql += this.buildSelectedSearchParameterStatements(pInvSearchParams.SelectedSearchParams, SelectedSearchParamter_Table.Standorte);
 
                     dtSO = dal.getDataTable(sql, new DataAccessParameterCollection());
@@ -3272,9 +3271,12 @@ namespace ZenraVo.BLL
                                  dbo.fnIsObjekt(StandortId) as Objekt, InventarId,
                                  (SELECT InventarId FROM TBL_CONTAINER WHERE TBL_CONTAINER.StandortId = dbo.fnGetSOParent(TBL_INVENTAR_STANDORTE.StandortId)) as ContainerInventarId,
                                  Menge, 
-                                 Aktiv as StandortAktiv
+                                 Aktiv as StandortAktiv,
+                                 TBL_STANDORTTYPEN.CodeFlag as Standorttyp
                                  FROM TBL_INVENTAR_STANDORTE 
-                                 INNER JOIN TBL_STANDORTE on TBL_INVENTAR_STANDORTE.StandortID = TBL_STANDORTE.ID";
+                                 INNER JOIN TBL_STANDORTE on TBL_INVENTAR_STANDORTE.StandortID = TBL_STANDORTE.ID
+                                 INNER JOIN TBL_STANDORTTYPEN ON dbo.TBL_STANDORTE.TypID = dbo.TBL_STANDORTTYPEN.ID
+                                 WHERE 1 = 1 ";
                     sql += this.buildSelectedSearchParameterStatements(pInvSearchParams.SelectedSearchParams, SelectedSearchParamter_Table.Standorte);
 
                     dtSO = dal.getDataTable(sql, new DataAccessParameterCollection());
@@ -3289,7 +3291,7 @@ namespace ZenraVo.BLL
                         dtSO.ImportRow(drPersRow);
                     }
 
-                    dtSO.PrimaryKey = new DataColumn[1] { dtSO.Columns["StandortTyp"] };
+                    dtSO.PrimaryKey = new DataColumn[3] { dtSO.Columns["InventarID"], dtSO.Columns["StandortID"], dtSO.Columns["StandortTyp"] };
                     DataTable dtSO_copy = dtSO.Copy();
                     ds.Tables.Add(dtSO_copy);
                     DataRelation dtRelationInvPers = new DataRelation("TBL_INVENTARTBL_INVENTAR_STANDORT", dtInventar.Columns["Id"], dtSO_copy.Columns["InventarId"], false);
