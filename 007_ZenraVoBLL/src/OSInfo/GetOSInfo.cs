@@ -149,9 +149,9 @@ namespace ZenraVo.BLL.OSInfo
         /// <returns>Stellenanzahl bspw. 32, oder 64 - Bitsystem</returns>
         private static int getOSArchitecture()
         {
-            // Pointer size reflects the running process, not the OS, so a 32-bit process on 64-bit
-            // Windows reports 32.
-            if (IntPtr.Size == 8)
+            // Pointer size reflects the running process, not the OS; a 32-bit process on 64-bit
+            // Windows is recognised through the WOW64 environment variable.
+            if (IntPtr.Size == 8 || !String.IsNullOrEmpty(Environment.GetEnvironmentVariable("PROCESSOR_ARCHITEW6432")))
                 return 64;
             else
                 return 32;
