@@ -644,7 +644,10 @@ namespace ZenraVo.BLL{
                         dal.sendStatement(Sqlstatement2, parameter2);
                     }
                 }
-                catch (Exception) {
+                catch (Exception Ex) {
+                    GarbeRa.GarbeRa error = new GarbeRa.GarbeRa(Ex.Message, GarbeRaLevel.ContactSupport, Ex);
+                    error.Data.Add("Schluessel", schluessel);
+                    new GarbeRaHandler().Handle(error);
                 }
             }
 
