@@ -120,7 +120,7 @@ dbo.pTBL_PERSONAL_FUNKTIONEN.PersonalID,dbo.pTBL_PERSONAL_FUNKTIONEN.Planstellen
 FROM pTBL_FUNKTIONEN INNER JOIN pTBL_PLANSTELLEN_FUNKTIONEN ON dbo.pTBL_FUNKTIONEN.ID = dbo.pTBL_PLANSTELLEN_FUNKTIONEN.FunktionsID 
 INNER JOIN pTBL_PERSONAL_FUNKTIONEN ON pTBL_PLANSTELLEN_FUNKTIONEN.ID = pTBL_PERSONAL_FUNKTIONEN.PlanstellenFunktionsID 
 WHERE ((pTBL_PERSONAL_FUNKTIONEN.PersonalID = @PersonalID) AND (pTBL_PERSONAL_FUNKTIONEN.ZugewiesenVon <= @HEUTE AND 
-(pTBL_PERSONAL_FUNKTIONEN.ZugewiesenBis >= @HEUTE) OR pTBL_PERSONAL_FUNKTIONEN.ZugewiesenBis is null))";
+((pTBL_PERSONAL_FUNKTIONEN.ZugewiesenBis >= @HEUTE) OR pTBL_PERSONAL_FUNKTIONEN.ZugewiesenBis is null)))";
 
             lstParams.Add("@PersonalID", PersonalID, SqlDbType.Int);
             lstParams.Add("@HEUTE", DateTime.Today, SqlDbType.DateTime);
@@ -358,7 +358,8 @@ WHERE (pTBL_QUALIFIKATIONEN.ID = @ID) AND (pTBL_PERSONAL_QUALIFIKATIONEN.Persona
                     switch (spLehrgang.Spalte)
                     {
                         case "Bezeichnung":
-                            strWHERE = " AND (pTBL_LEHRGAENGE.Bezeichnung LIKE '" + spLehrgang.Wert + "%')";
+                            if (spLehrgang.Tabelle.Equals("pTBL_LEHRGAENGE"))
+                                strWHERE = " AND (pTBL_LEHRGAENGE.Bezeichnung LIKE '" + spLehrgang.Wert + "%')";
                             break;
                     }
                     #endregion
@@ -409,7 +410,8 @@ WHERE (pTBL_QUALIFIKATIONEN.ID = @ID) AND (pTBL_PERSONAL_QUALIFIKATIONEN.Persona
                     switch (spQualifikation.Spalte)
                     {
                         case "Bezeichnung":
-                            strWHERE = " AND (dbo.pTBL_QUALIFIKATIONEN.Bezeichnung LIKE '" + spQualifikation.Wert + "%') ";
+                            if (spQualifikation.Tabelle.Equals("pTBL_QUALIFIKATIONEN"))
+                                strWHERE = " AND (dbo.pTBL_QUALIFIKATIONEN.Bezeichnung LIKE '" + spQualifikation.Wert + "%') ";
                             break;
                     }
                     #endregion
@@ -539,14 +541,14 @@ WHERE (pTBL_QUALIFIKATIONEN.ID = @ID) AND (pTBL_PERSONAL_QUALIFIKATIONEN.Persona
                 sRowNumber = ",ROW_NUMBER() OVER (ORDER BY  (SELECT " + pOrderBy + " FROM TBL_PERSONAL " +
                              "INNER JOIN pTBL_PERSONAL_QUALIFIKATIONEN ON TBL_PERSONAL.ID = pTBL_PERSONAL_QUALIFIKATIONEN.PersonalID " +
                              "INNER JOIN pTBL_QUALIFIKATIONEN ON pTBL_PERSONAL_QUALIFIKATIONEN.QualifikationsID = pTBL_QUALIFIKATIONEN.ID " +
-                             "WHERE pTBL_QUALIFIKATIONEN.ID = Q.ID AND TBL_Personal.ID = P.ID) ASC) AS 'RowNumber' ";
+                             "WHERE pTBL_QUALIFIKATIONEN.ID = Q.ID AND TBL_Personal.ID = P.ID) " + orderDir + ") AS 'RowNumber' ";
             }
             else if (pLehrgaengeFlach && (pOrderBy.Contains("Datum") || pOrderBy.Contains("Gesamt") || pOrderBy.Contains("Bezeichnung")))
             {// Lehrgänge
                 sRowNumber = ",ROW_NUMBER() OVER (ORDER BY  (SELECT " + pOrderBy + " FROM TBL_PERSONAL " +
                              "INNER JOIN pTBL_PERSONAL_LEHRGAENGE ON TBL_PERSONAL.ID = pTBL_PERSONAL_LEHRGAENGE.PersonalID " +
                              "INNER JOIN pTBL_LEHRGAENGE ON pTBL_PERSONAL_LEHRGAENGE.LehrgangsID = pTBL_LEHRGAENGE.ID " +
-                             "WHERE pTBL_LEHRGAENGE.ID = L.ID AND TBL_Personal.ID = P.ID) ASC) AS 'RowNumber' ";
+                             "WHERE pTBL_LEHRGAENGE.ID = L.ID AND TBL_Personal.ID = P.ID) " + orderDir + ") AS 'RowNumber' ";
             }
             else
             {
