@@ -121,7 +121,7 @@ namespace ZenraVo.BLL
             else if (pOrderBy.Equals("StatusBezeichnung"))
             {
                 teiln = ",ROW_NUMBER() OVER (ORDER BY  (SELECT Status FROM pTBL_STATUS " +
-                    "WHERE pTBL_STATUS.ID = P.ID) " + order + ") AS 'RowNumber' ";
+                    "WHERE pTBL_STATUS.ID = P.Status) " + order + ") AS 'RowNumber' ";
             }
             else if (pOrderBy.Contains(";"))
             {
@@ -141,7 +141,7 @@ namespace ZenraVo.BLL
                     + " FROM TBL_PERSONAL " +
                         "INNER JOIN pTBL_PERSONAL_QUALIFIKATIONEN ON TBL_PERSONAL.ID = pTBL_PERSONAL_QUALIFIKATIONEN.PersonalID " +
                         "INNER JOIN pTBL_QUALIFIKATIONEN ON pTBL_PERSONAL_QUALIFIKATIONEN.QualifikationsID = pTBL_QUALIFIKATIONEN.ID " +
-                        "WHERE pTBL_QUALIFIKATIONEN.ID = Q.ID AND TBL_Personal.ID = P.ID) ASC) AS 'RowNumber' ";
+                        "WHERE pTBL_QUALIFIKATIONEN.ID = Q.ID AND TBL_Personal.ID = P.ID) " + order + ") AS 'RowNumber' ";
             }
             else if (pLehrgaengeFlach &&
                 (pOrderBy.Contains("Datum") || pOrderBy.Contains("Gesamt")||pOrderBy.Contains("Bezeichnung")))
@@ -150,7 +150,7 @@ namespace ZenraVo.BLL
                     + " FROM TBL_PERSONAL " +
                         "INNER JOIN pTBL_PERSONAL_LEHRGAENGE ON TBL_PERSONAL.ID = pTBL_PERSONAL_LEHRGAENGE.PersonalID " +
                         "INNER JOIN pTBL_LEHRGAENGE ON pTBL_PERSONAL_LEHRGAENGE.LehrgangsID = pTBL_LEHRGAENGE.ID " +
-                        "WHERE pTBL_LEHRGAENGE.ID = L.ID AND TBL_Personal.ID = P.ID) ASC) AS 'RowNumber' ";
+                        "WHERE pTBL_LEHRGAENGE.ID = L.ID AND TBL_Personal.ID = P.ID) " + order + ") AS 'RowNumber' ";
             }
             else
             {
