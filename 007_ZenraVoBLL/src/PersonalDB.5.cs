@@ -587,10 +587,9 @@ namespace ZenraVo.BLL
                 }
                 else
                 {
-                    // A course with no time limit is shown as valid until 31.12.2999. The literal
-                    // is written day-first and parsed with the current culture, so it relies on a
-                    // culture that accepts this format.
-                    DateTime uvDate = System.DateTime.Parse("31.12.2999");
+                    // A course with no time limit is shown as valid until 31.12.2999. The date
+                    // is built from its parts, so it does not depend on the current culture.
+                    DateTime uvDate = new System.DateTime(2999, 12, 31);
                     aValue[3] = uvDate.ToShortDateString();
                 }
                 aValue[5] = Row["Schriftlich"].ToString();
