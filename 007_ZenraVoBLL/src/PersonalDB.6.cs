@@ -559,16 +559,18 @@ namespace ZenraVo.BLL
                                     if (Convert.ToDateTime(neu["zugewiesenBis"].ToString()) > DateTime.Today)
                                     {
                                         // The filter string is built from the integer ID, so no
-                                        // quoting is needed. Each held rank is expected to appear
-                                        // exactly once in the group's list.
-                                        DataRow deleteRow = dies.Select("ID =" + neu["ID"].ToString())[0];
-                                        dies.Rows.Remove(deleteRow);
+                                        // quoting is needed. A rank held in two rows is removed
+                                        // once; the second row finds nothing.
+                                        DataRow deleteRow = dies.Select("ID =" + neu["ID"].ToString()).FirstOrDefault();
+                                        if (deleteRow != null)
+                                            dies.Rows.Remove(deleteRow);
                                     }
                                 }
                                 else
                                 {
-                                        DataRow deleteRow = dies.Select("ID =" + neu["ID"].ToString())[0];
-                                        dies.Rows.Remove(deleteRow);
+                                        DataRow deleteRow = dies.Select("ID =" + neu["ID"].ToString()).FirstOrDefault();
+                                        if (deleteRow != null)
+                                            dies.Rows.Remove(deleteRow);
                                 }                                
                             }                        
                         }
