@@ -47,12 +47,14 @@ namespace ZenraVo.BLL
             String strSQLAnweisung = "Insert into pTBL_PERSONAL_DIENSTGRADE (PERSONALID," +
                                                                           "DIENSTGRADID," +
                                                                           "DienstgradgruppenID, " +
-                                                                          "ZUGEWIESENVON) " +
+                                                                          "ZUGEWIESENVON, " +
+                                                                          "ZUGEWIESENBIS) " +
                                                                           "VALUES (" +
                                                                           "@PersonalID," +
                                                                           "@DienstgradID," +
                                                                           "@DienstgradgruppenID," +
-                                                                          "@ZUGEWIESENVON)";
+                                                                          "@ZUGEWIESENVON, " +
+                                                                          "@ZUGEWIESENBIS)";
 
             lstParams.Add("@ZUGEWIESENVON", ZugewiesenAb, System.Data.SqlDbType.DateTime);
             lstParams.Add("@PersonalID", Personal.ID, System.Data.SqlDbType.Int);
@@ -717,9 +719,9 @@ namespace ZenraVo.BLL
             int PlanstellenFunktionsID = Convert.ToInt32(dal.getScalar(strSQLAnweisung, lstParams));
             if (!zugewiesenBis.HasValue)
             {
-                // With no end date, any assignment starting on or after zugewiesenVon counts,
+                // With no end date, any assignment not ended before zugewiesenVon counts,
                 // except those of PersonalID_ToSupress.
-                string strSQLAnweisung2 = "Select PersonalID from pTBL_Personal_FUNKTIONEN where PlanstellenFunktionsID =  @PlanstellenFunktionsID AND ZugewiesenVon >=@ZugewiesenVon AND PersonalID <> @PersonalID";
+                string strSQLAnweisung2 = "Select PersonalID from pTBL_Personal_FUNKTIONEN where PlanstellenFunktionsID =  @PlanstellenFunktionsID AND (ZugewiesenBis IS NULL OR ZugewiesenBis >=@ZugewiesenVon) AND PersonalID <> @PersonalID";
                 lstParams.Add("@PlanstellenFunktionsID", PlanstellenFunktionsID, System.Data.SqlDbType.Int);
                 lstParams.Add("@ZugewiesenVon", zugewiesenVon, System.Data.SqlDbType.DateTime);
                 lstParams.Add("@PersonalID", PersonalID_ToSupress, System.Data.SqlDbType.Int);
@@ -737,12 +739,13 @@ namespace ZenraVo.BLL
             }
             else
             {
-                // With an end date, only assignments lying fully inside the range count. This
-                // branch does not exclude PersonalID_ToSupress.
-                string strSQLAnweisung2 = "Select PersonalID from pTBL_Personal_FUNKTIONEN where PlanstellenFunktionsID =  @PlanstellenFunktionsID AND ZugewiesenVon >=@ZugewiesenVon AND ZugewiesenBis <=@ZugewiesenBis";
+                // With an end date, any assignment overlapping the range counts, except those of
+                // PersonalID_ToSupress.
+                string strSQLAnweisung2 = "Select PersonalID from pTBL_Personal_FUNKTIONEN where PlanstellenFunktionsID =  @PlanstellenFunktionsID AND ZugewiesenVon <=@ZugewiesenBis AND (ZugewiesenBis IS NULL OR ZugewiesenBis >=@ZugewiesenVon) AND PersonalID <> @PersonalID";
                 lstParams.Add("@PlanstellenFunktionsID", PlanstellenFunktionsID, System.Data.SqlDbType.Int);
                 lstParams.Add("@ZugewiesenVon", zugewiesenVon, System.Data.SqlDbType.DateTime);
                 lstParams.Add("@ZugewiesenBis", zugewiesenBis, System.Data.SqlDbType.DateTime);
+                lstParams.Add("@PersonalID", PersonalID_ToSupress, System.Data.SqlDbType.Int);
 
 
                 DataTable dTbl = dal.getDataTable(strSQLAnweisung2, lstParams);
