@@ -209,9 +209,10 @@ namespace ZenraVo.BLL
             Personal pOtherPersonal = this.getPersonal_forFunktion_Zeitraum_previous(FunktionsID, PlanstellenID, ZugewiesenVon);
             if (pOtherPersonal != null)
             {
-                // Sets the end on every row of the predecessor for this link, not just the latest
-                // one, so earlier periods of the same person also get this end date.
-                string sqlString2 = "Update pTBL_PERSONAL_FUNKTIONEN set ZugewiesenBis = @ZugewiesenVon where PersonalID = @PersonalID AND PlanstellenFunktionsID = @PlanstellenFunktionsID";
+                // Sets the end only on the predecessor's latest row for this link that starts before
+                // the new start, so earlier periods of the same person keep their end dates.
+                string sqlString2 = "Update pTBL_PERSONAL_FUNKTIONEN set ZugewiesenBis = @ZugewiesenVon where PersonalID = @PersonalID AND PlanstellenFunktionsID = @PlanstellenFunktionsID" +
+                    " AND ZugewiesenVon = (Select MAX(ZugewiesenVon) from pTBL_PERSONAL_FUNKTIONEN where PersonalID = @PersonalID AND PlanstellenFunktionsID = @PlanstellenFunktionsID AND ZugewiesenVon < @ZugewiesenVon)";
                 paramCollection.Add("@ZugewiesenVon", ZugewiesenVon, SqlDbType.DateTime);
                 paramCollection.Add("@PersonalID", pOtherPersonal.ID, SqlDbType.Int);
                 paramCollection.Add("@PlanstellenFunktionsID", PlanstellenFunktionsID, SqlDbType.Int);
