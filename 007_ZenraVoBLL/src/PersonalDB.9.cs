@@ -733,7 +733,7 @@ namespace ZenraVo.BLL
             }
 
             //noch die Masken dazu holen, die es für jede Person gibt 
-            strSQL = "SELECT TBL_MASKEN.ID, dbo.TBL_MASKEN.Bezeichnung as Maskenname FROM pTBL_PERSONALGRUPPEN_MASKEN INNER JOIN TBL_MASKEN ON dbo.pTBL_PERSONALGRUPPEN_MASKEN.MaskenID = dbo.TBL_MASKEN.ID WHERE     (dbo.pTBL_PERSONALGRUPPEN_MASKEN.PersonalgruppenID IS NULL)";
+            strSQL = "SELECT TBL_MASKEN.ID, dbo.TBL_MASKEN.Bezeichnung FROM pTBL_PERSONALGRUPPEN_MASKEN INNER JOIN TBL_MASKEN ON dbo.pTBL_PERSONALGRUPPEN_MASKEN.MaskenID = dbo.TBL_MASKEN.ID WHERE     (dbo.pTBL_PERSONALGRUPPEN_MASKEN.PersonalgruppenID IS NULL)";
             DataTable MaskenTable2 = dal.getDataTable(strSQL, dapc);
             foreach (DataRow dr in MaskenTable2.Rows)
             {
