@@ -66,9 +66,19 @@ namespace ZenraVo.BLL
                 // it holds the same functions.
                 if (funktionen != value)
                 {
-                    // The handlers from the constructor stay on the old dictionary and are not
-                    // attached to the new one, so edits to this one raise no Changed.
+                    // The handlers move from the old dictionary to the new one, so edits to this
+                    // one raise Changed.
+                    if (funktionen != null)
+                    {
+                        funktionen.Added -= new FunktionDictionary.AddedDelegate(funktionen_Added);
+                        funktionen.Removed -= new FunktionDictionary.RemovedDelegate(funktionen_Removed);
+                    }
                     funktionen = value;
+                    if (funktionen != null)
+                    {
+                        funktionen.Added += new FunktionDictionary.AddedDelegate(funktionen_Added);
+                        funktionen.Removed += new FunktionDictionary.RemovedDelegate(funktionen_Removed);
+                    }
                     if (Changed != null)
                         Changed(this, EventArgs.Empty);
                 }
