@@ -19,6 +19,7 @@ namespace ZenraVo.BLL
         private List<string> lRightTypeCodeKeys = new List<string>();
         private List<string> lRightCodeKeys = new List<string>();
         private RightTypeDictionary rtDict = new RightTypeDictionary();
+        private static readonly object oBerechtigungenLock = new object();
 
         /// <summary>
         /// Rights are loaded right away, so the object can answer checks as soon as it is built.
@@ -36,6 +37,7 @@ namespace ZenraVo.BLL
         public void refreshRights()
         {
             lock (this)
+            lock (oBerechtigungenLock)
             {
                 // The permission table is cached in Global and shared by all right types. Setting
                 // it to null makes the next build query it again for this user; without this step
@@ -243,6 +245,7 @@ namespace ZenraVo.BLL
                         // against the type's allowed rights here.
                         strSQL = "SELECT ID FROM TBL_RECHTE WHERE CodeKey = @RIGHTCODEKEY";
                         string strRightCodeID = oHuDDAL.getScalar(strSQL, createParameters(strRightTypeCodeKey, strRightCodeKey, strObjectID));
+                        if (strRightCodeID == null) return false;
 
                         strSQL = "SELECT ID FROM TBL_BERECHTIGUNGEN WHERE RechteTypID=" + strRightTypeCodeID + " AND ObjektID=@OBJECTID AND RechteID=" + strRightCodeID;
                         string strBerechtigungsID = oHuDDAL.getScalar(strSQL, createParameters(strRightTypeCodeKey, strRightCodeKey, strObjectID));
