@@ -51,15 +51,14 @@ namespace ZenraVo.BLL
             DataTable dtContainerstandorte = dal.getDataTable(getContainerstandorte, new DataAccessParameterCollection());
             StandortDictionary containerstandorte = new StandortDictionary();
             // Each container location is loaded separately through getStandort, which issues
-            // several queries per row; getStandort returns null for an unknown ID, and standort.ID
-            // then throws.
+            // several queries per row; getStandort returns null for an unknown ID, which is skipped.
             foreach (DataRow row in dtContainerstandorte.Rows)
             {
                 int standortID = Convert.ToInt32(row["StandortID"].ToString());
                 Standort standort = this.getStandort(standortID);
-                // Add is given the location's ID, so two containers at the same location would try
-                // to add the same key twice.
-                containerstandorte.Add(standort.ID, standort);
+                // Add is given the location's ID, so a location shared by several containers is
+                // added only once.
+                if (standort != null) containerstandorte.Add(standort.ID, standort);
 
             }
             return containerstandorte;
@@ -178,10 +177,9 @@ namespace ZenraVo.BLL
                 /***************   Alle Container des Standortes hinzufügen *********/
                 List<Container> lAlleContainerDesStandortes = lAlleContainerDerStandorte.FindAll(delegate(Container c) {
 
-                    // At the top level the container filter checks only the ID, so a container
-                    // assigned to personnel whose PersonalID equals this location ID is attached
-                    // here as well.
-                    return c.Standort == Convert.ToInt32(row["ID"]);
+                    // At the top level the container filter checks the ID and that the parent kind
+                    // is istStandort, so containers assigned to personnel are not attached here.
+                    return (c.Standort == Convert.ToInt32(row["ID"]) && c.ArtDesParentStandortes == Container.StandortArt.istStandort);
                     
                 });
 
