@@ -153,7 +153,11 @@ namespace ZenraVo.BLL
                 // equal but distinct collection still counts as a change.
                 if (!object.ReferenceEquals(this.felddefinitionen, value))
                 {
+                    if (this.felddefinitionen != null)
+                        this.felddefinitionen.Changed -= new StandortDefinitionFeldCollection.ChangedDelegate(felddefinitionen_Changed);
                     this.felddefinitionen = value;
+                    if (this.felddefinitionen != null)
+                        this.felddefinitionen.Changed += new StandortDefinitionFeldCollection.ChangedDelegate(felddefinitionen_Changed);
                     if (Changed != null)
                         Changed(this, System.EventArgs.Empty);
                 }
