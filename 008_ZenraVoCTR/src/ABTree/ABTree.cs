@@ -877,7 +877,7 @@ namespace ZenraVo.CTR.ABTree
                                 {
                                     if (this.Nodes.Count > 0)
                                     {
-                                        TreeNode node = this.Nodes[0].LastNode;
+                                        TreeNode node = this.Nodes[this.Nodes.Count - 1];
                                         while (node.IsExpanded && node.LastNode != null)
                                         {
                                             node = node.LastNode;
