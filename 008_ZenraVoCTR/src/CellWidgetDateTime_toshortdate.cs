@@ -28,11 +28,10 @@ namespace ZenraVo.CTR
         protected override void PaintText(Graphics graphics, Rectangle bounds, Style style, string text)
         {
             base.CellData.AlwaysDisplayToolTip = true;
-            if (Text != null && Text.Length > 0)
+            DateTime myDate;
+            if (Text != null && Text.Length > 0 && DateTime.TryParse(Text, out myDate))
             {
-                // Throws if Text is not a parseable date; CellWidgetDatum catches this case
-                // instead.
-                DateTime myDate = Convert.ToDateTime(Text);
+                // Text that is not a parseable date is drawn as is by the else branch.
                 style.DrawString(graphics, myDate.ToShortDateString(), new System.Drawing.Rectangle(bounds.X, bounds.Y, bounds.Width, bounds.Height));
             }
             else
