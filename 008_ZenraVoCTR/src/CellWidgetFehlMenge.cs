@@ -51,8 +51,9 @@ namespace ZenraVo.CTR
                                 decimal fehlmenge = 0;
                                 foreach (DataRow rowTmp in rows)
                                 {
-                                    // A DBNull shortfall converts via an empty string and throws.
-                                    fehlmenge += Convert.ToDecimal(rowTmp["FehlMenge"].ToString());
+                                    // A DBNull shortfall counts as zero.
+                                    if (!rowTmp.IsNull("FehlMenge"))
+                                        fehlmenge += Convert.ToDecimal(rowTmp["FehlMenge"].ToString());
                                 }
                                 return fehlmenge.ToString();
                             }
