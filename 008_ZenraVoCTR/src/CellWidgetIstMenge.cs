@@ -125,9 +125,10 @@ namespace ZenraVo.CTR
                                 System.Decimal istMenge = 0;
                                 foreach (DataRow r in rows)
                                 {
-                                    // A DBNull IstMenge in any child row makes the conversion
-                                    // throw.
-                                    istMenge += System.Convert.ToDecimal(r["IstMenge"].ToString());
+                                    // A child row with a DBNull IstMenge adds nothing to the
+                                    // sum.
+                                    if (r["IstMenge"] != System.DBNull.Value)
+                                        istMenge += System.Convert.ToDecimal(r["IstMenge"].ToString());
                                 }
                                 return istMenge.ToString();
                             }
