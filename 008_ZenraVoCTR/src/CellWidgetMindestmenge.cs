@@ -57,10 +57,10 @@ namespace ZenraVo.CTR
                     if (r.Table.Columns.Contains("Menge") &&
                     r.Table.Columns.Contains("Mindestmenge"))
                     {
-                        if (r["Mindestmenge"] != System.DBNull.Value)
+                        if (r["Mindestmenge"] != System.DBNull.Value && r["Menge"] != System.DBNull.Value)
                         {
                             // Values are parsed from strings with the current culture. A DBNull
-                            // "Menge" throws.
+                            // "Menge" is drawn black like a missing minimum.
                             System.Decimal mindestMenge = System.Convert.ToDecimal(r["Mindestmenge"].ToString());
                             System.Decimal istMenge = System.Convert.ToDecimal(r["Menge"].ToString());
                             // Example: Menge 2 and Mindestmenge 4 gives red; 4 against 4 stays
@@ -111,15 +111,18 @@ namespace ZenraVo.CTR
                             // gives "7". Otherwise the row's own value is shown.
                             if (rows.Length > 1)
                             { //gib denn höchsten Wert zurück
-                                // Starts from the first row, so the loop only replaces it with a
-                                // larger value. Any DBNull minimum throws.
-                                System.Decimal mindestmenge = System.Convert.ToDecimal(rows[0]["Mindestmenge"].ToString());
+                                // Starts from the first set minimum, so the loop only replaces it with a
+                                // larger value. DBNull minimums are skipped.
+                                System.Decimal? mindestmenge = null;
                                 foreach (DataRow r in rows)
                                 {
-                                    if (System.Convert.ToDecimal(r["Mindestmenge"].ToString()) > mindestmenge)
-                                        mindestmenge = System.Convert.ToDecimal(r["Mindestmenge"].ToString());
+                                    if (r["Mindestmenge"] == System.DBNull.Value)
+                                        continue;
+                                    System.Decimal wert = System.Convert.ToDecimal(r["Mindestmenge"].ToString());
+                                    if (!mindestmenge.HasValue || wert > mindestmenge.Value)
+                                        mindestmenge = wert;
                                 }
-                                return mindestmenge.ToString();
+                                return mindestmenge.HasValue ? mindestmenge.Value.ToString() : base.Text;
                             }
                             else
                                 return base.Text;
