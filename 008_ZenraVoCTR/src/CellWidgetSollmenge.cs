@@ -60,14 +60,15 @@ namespace ZenraVo.CTR
                             // "8".
                             if (rows.Length > 1)
                             { //gib den höchsten Wert zurück
-                                // Any DBNull Sollmenge in the child rows throws during conversion.
-                                System.Decimal sollmenge = System.Convert.ToDecimal(rows[0]["Sollmenge"].ToString());
+                                // DBNull Sollmenge values in the child rows are skipped.
+                                System.Decimal? sollmenge = null;
                                 foreach (DataRow r in rows)
                                 {
-                                    if (System.Convert.ToDecimal(r["Sollmenge"].ToString()) > sollmenge)
+                                    if (r["Sollmenge"] != System.DBNull.Value &&
+                                        (sollmenge == null || System.Convert.ToDecimal(r["Sollmenge"].ToString()) > sollmenge))
                                         sollmenge = System.Convert.ToDecimal(r["Sollmenge"].ToString());
                                 }
-                                return sollmenge.ToString();
+                                return sollmenge == null ? base.Text : sollmenge.ToString();
                             }
                             else
                                 return base.Text;
@@ -104,7 +105,7 @@ namespace ZenraVo.CTR
                     if (r.Table.Columns.Contains("Menge") &&
                     r.Table.Columns.Contains("Sollmenge"))
                     {
-                        if (r["Sollmenge"] != System.DBNull.Value)
+                        if (r["Sollmenge"] != System.DBNull.Value && r["Menge"] != System.DBNull.Value)
                         {
                             System.Decimal sollMenge = System.Convert.ToDecimal(r["Sollmenge"].ToString());
                             System.Decimal istMenge = System.Convert.ToDecimal(r["Menge"].ToString());
