@@ -49,13 +49,16 @@ namespace ZenraVo.CTR
                             // the bound value.
                             if (rows.Length > 1)
                             {
-                                // Goes through the string form, so a DBNull threshold (empty
-                                // string) makes Convert.ToDecimal throw.
-                                decimal warnmengemax = Convert.ToDecimal(rows[0]["Warnmenge"].ToString());
+                                // Goes through the string form; locations without a threshold
+                                // (DBNull) are skipped, and none set shows an empty cell.
+                                decimal? warnmengemax = null;
                                 foreach (DataRow rowTmp in rows)
                                 {
-                                    if (Convert.ToDecimal(rowTmp["Warnmenge"].ToString()) > warnmengemax)
-                                        warnmengemax = Convert.ToDecimal(rowTmp["Warnmenge"].ToString());
+                                    if (rowTmp["Warnmenge"] == DBNull.Value)
+                                        continue;
+                                    decimal warnmenge = Convert.ToDecimal(rowTmp["Warnmenge"].ToString());
+                                    if (warnmengemax == null || warnmenge > warnmengemax)
+                                        warnmengemax = warnmenge;
                                 }
                                 return warnmengemax.ToString();
                             }
