@@ -191,25 +191,26 @@ namespace ZenraVo.CTR.DynamischeListen
             rowRowBinding.Table = Table_ToShow.TableName;
             ZenraVo.DAL.DataAccessParameterCollection cPara = new ZenraVo.DAL.DataAccessParameterCollection();
             string sSql_Felddefinitionen = "Select FeldDefinitionsID, Spalte, Pflichtfeld from TBL_DYNLISTEN_FELDDEFINITIONEN where DynListenID = @DYNLISTENID";
-            // PKey is used here as the list ID, while updateDatatable uses the same value as the
-            // owner key.
-            cPara.Add("@DYNLISTENID", PKey, System.Data.SqlDbType.Int);
+            // The list ID is looked up by table name, since PKey is the owner key.
+            ZenraVo.DAL.DataAccessParameterCollection cParaListe = new ZenraVo.DAL.DataAccessParameterCollection();
+            cParaListe.Add("@TABELLE", Table_ToShow.TableName, System.Data.SqlDbType.NVarChar);
+            string sDynListenID = Dal.getScalar("Select ID from TBL_DYNLISTEN where Tabelle = @TABELLE", cParaListe);
+            cPara.Add("@DYNLISTENID", Convert.ToInt32(sDynListenID), System.Data.SqlDbType.Int);
             System.Data.DataTable Dt_Feldefinitionen = Dal.getDataTable(sSql_Felddefinitionen, cPara);
             foreach (DataColumn pColumn in Table_ToShow.Columns)
             {
                 DataRow[] founds;
                 founds = Dt_Feldefinitionen.Select("Spalte = '" + pColumn.ColumnName.Replace("'", "''") + "'");
-                // The test is on the total count of field definitions, not on founds. A caption
-                // from TBL_FELDDEFINITIONEN is used only when exactly one definition exists;
-                // otherwise the raw column name is shown.
-                if (Dt_Feldefinitionen.Rows.Count == 1)
+                // A caption from TBL_FELDDEFINITIONEN is used when a field definition matches
+                // this column; otherwise the raw column name is shown.
+                if (founds.Length > 0)
                 {
-                    DataRow row = Dt_Feldefinitionen.Rows[0];
+                    DataRow row = founds[0];
                     string sSql_Feddefinition = "Select * from TBL_FELDDEFINITIONEN WHERE ID = @FELDID";
-                    // cPara is reused, so @FELDID is added again on every column that reaches this
-                    // branch.
-                    cPara.Add("@FELDID", Convert.ToInt32(row[0].ToString()), System.Data.SqlDbType.Int);
-                    System.Data.DataTable Dt_Feldefinition = Dal.getDataTable(sSql_Feddefinition, cPara);
+                    // A fresh parameter collection is used for each column that reaches this branch.
+                    ZenraVo.DAL.DataAccessParameterCollection cParaFeld = new ZenraVo.DAL.DataAccessParameterCollection();
+                    cParaFeld.Add("@FELDID", Convert.ToInt32(row[0].ToString()), System.Data.SqlDbType.Int);
+                    System.Data.DataTable Dt_Feldefinition = Dal.getDataTable(sSql_Feddefinition, cParaFeld);
                     if (Dt_Feldefinition.Rows.Count > 0)
                     {
                         System.Data.DataRow Dr_Feldefinition = Dt_Feldefinition.Rows[0];
