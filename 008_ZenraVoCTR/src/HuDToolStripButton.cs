@@ -28,7 +28,8 @@ namespace ZenraVo.CTR
             // Draw background
             this.Parent.Renderer.DrawButtonBackground(eea);
 
-            pe.Graphics.DrawImage(this.Image ,5,5, 30, 30);
+            if (this.Image != null)
+                pe.Graphics.DrawImage(this.Image ,5,5, 30, 30);
         }
     }
 }
