@@ -179,7 +179,7 @@ namespace ZenraVo.CTR
             }
             set
             {
-                _colorControl = Color.WhiteSmoke;
+                _colorControl = value;
                 this.Invalidate();
             }
         }
@@ -196,6 +196,7 @@ namespace ZenraVo.CTR
             set
             {
                 _sichtbar = value;
+                this.Visible = value;
                 this.Invalidate();
             }
         }
@@ -1005,10 +1006,11 @@ namespace ZenraVo.CTR
         }
 
         /// <summary>
-        /// Appends a separator and the caption each time the menu opens.
+        /// Rebuilds the menu with a separator and the caption each time it opens.
         /// </summary>
         private void cmsHUDatenfeld_Opening(object sender, CancelEventArgs e)
         {
+            cmsHUDatenfeld.Items.Clear();
             cmsHUDatenfeld.Items.Add("-");
             cmsHUDatenfeld.Items.Add(this.Bezeichnung);
         }
