@@ -342,6 +342,7 @@ namespace ZenraVo.CTR
             set 
             { 
                 _sichtbar = value;
+                this.Visible = value;
                 if (!DesignMode)
                     this.Invalidate();
             }
@@ -849,6 +850,7 @@ namespace ZenraVo.CTR
             resize_HideDateByOs();
 
             db = new CTRDB(pdal);
+            resetControlToDefaults(true);
         }
 
         public HuDatenfeldAdressentyp()
@@ -1414,6 +1416,7 @@ namespace ZenraVo.CTR
                     {
                         this.lblHideDate.BackColor = System.Drawing.Color.White;
                         this.lblHideDate.Visible = false;
+                        this.setErrorSign(false, null);
                     }
                 }
                 else
