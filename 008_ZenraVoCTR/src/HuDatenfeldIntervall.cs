@@ -112,9 +112,10 @@ namespace ZenraVo.CTR
                 // _selectedIntervallKey.
                 if (Int32.TryParse(this.txtData.Text, out _intervallValue))
                 {
-                    // Needs an item selected. The text box becomes enabled only after a selection
+                    // Without a selected item the last known key is used. The text box becomes enabled only after a selection
                     // in the combo or through bindControl/setWertNeu.
-                    this._selectedIntervallKey = ((ComboBoxItemIntervall)comboBoxCodeFlags.SelectedItem).IntervallKey;
+                    if (comboBoxCodeFlags.SelectedItem != null)
+                        this._selectedIntervallKey = ((ComboBoxItemIntervall)comboBoxCodeFlags.SelectedItem).IntervallKey;
                     return BuildDateTime_ISO8601(this._intervallValue, this._selectedIntervallKey);
                 }
                 else
@@ -244,7 +245,7 @@ namespace ZenraVo.CTR
             get { return this._colorControl; }
             set
             {
-                this._colorControl = Color.WhiteSmoke;
+                this._colorControl = value;
                 this.Invalidate();
             }
         } //******************************
