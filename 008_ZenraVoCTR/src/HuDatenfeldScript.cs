@@ -236,6 +236,7 @@ namespace ZenraVo.CTR
 			set
 			{
 				_sichtbar = value;
+				this.Visible = value;
 				this.Invalidate();
 			}
 		}
@@ -385,9 +386,8 @@ namespace ZenraVo.CTR
 			}
 		}
 		/// <summary>
-		/// Pushes the field state into the child controls. Setting txtData.Text here raises
-		/// TextChanged, which overwrites _wertNeu with the text form of the value and fires
-		/// HasChanged.
+		/// Pushes the field state into the child controls. txtData.Text is set here without
+		/// raising TextChanged, so _wertNeu keeps its type and HasChanged is not fired.
 		/// </summary>
 		private void drawControl()
 		{
@@ -396,10 +396,12 @@ namespace ZenraVo.CTR
 			//Labeltext setzen
 			lblBezeichnung.Text = _bezeichnung;
 			//**************Anzeigetext						
+			txtData.TextChanged -= new System.EventHandler(this.txtData_TextChanged);
 			if (_wertNeu != null)
 				txtData.Text = _wertNeu.ToString();
 			else
 				txtData.Text = "";
+			txtData.TextChanged += new System.EventHandler(this.txtData_TextChanged);
 
 			this.Height = 24;
 			
@@ -412,13 +414,17 @@ namespace ZenraVo.CTR
 				txtData.Top = 2;
 
 				txtData.Visible = true;
-				// Only the permitted case is handled here; without rights, the previous enabled
-				// state and icon remain as they were.
+				// Without rights, the text box is disabled and the no-rights icon is shown.
 				if (_berechtigt)
 				{
 					pbNoRights.Visible = false;
 					txtData.Cursor = Cursors.Default;
 					txtData.Enabled = true;
+				}
+				else
+				{
+					pbNoRights.Visible = true;
+					txtData.Enabled = false;
 				}
 
 				if (!_editierbar)
