@@ -34,6 +34,7 @@ namespace ZenraVo.CTR.InventarTree
 
         public InventarTree()
         {
+            InitializeComponent();
             // Children and row styles come from these handlers instead of the default binding
             // behaviour.
             base.GetChildren += new GetChildrenHandler(InventarTree_GetChildren);
