@@ -295,6 +295,9 @@ namespace ZenraVo.CTR {
                 Fund[ 0 ].Remove();
                 this.Sort();
             }
+            if( this.selectedPersonalgruppen.Contains( e.PersonalGruppe.ID ) ) {
+                this.selectedPersonalgruppen.Remove( e.PersonalGruppe.ID );
+            }
         }
 
         private void personalgruppen_Added( object sender , ZenraVo.BLL.PersonalgruppeDictionary.PersonalGruppeEventArgs e ) {
@@ -677,10 +680,9 @@ namespace ZenraVo.CTR {
                             }
                         } else {
                             if( this.Nodes.Count > 0 ) {
-                                // Starts at the last child of the first root and descends through
-                                // expanded last children to the lowest visible entry of that
-                                // branch.
-                                TreeNode node = Nodes[ 0 ].LastNode;
+                                // Starts at the last root and descends through expanded last
+                                // children to the lowest visible entry of that branch.
+                                TreeNode node = Nodes[ Nodes.Count - 1 ];
                                 while( node.IsExpanded && node.LastNode != null ) {
                                     node = node.LastNode;
                                 }
