@@ -30,7 +30,7 @@ namespace ZenraVo.CTR
         #region Members
 
         StandortDictionary standorte;
-        StandortDictionary selectedStandorte;
+        StandortDictionary selectedStandorte = new StandortDictionary();
         Standort selectedStandort;
         bool multiselect;
         Color colorSelection = Color.FromArgb(255,255,128);
@@ -493,7 +493,7 @@ namespace ZenraVo.CTR
 					else
 					{
 						TreeNode tnParent = tn[0].Parent;
-                        TreeNode[] tnClone = FindeNode(e.Standort);
+                        TreeNode[] tnClone = FindeNode(e.Standort.Parent);
                         if (tnClone.Length > 0)
 						{
 							TreeNode tnNew = (TreeNode)tn[0].Clone();
