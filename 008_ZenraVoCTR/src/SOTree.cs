@@ -153,6 +153,7 @@ namespace ZenraVo.CTR
         private StandortDictionary.AddedDelegate addedDelegate = null;
         private StandortDictionary.RemovedDelegate removedDelegate = null;
         private StandortDictionary.ChangedDelegate changedDelegate = null;
+        private StandortDictionary hookedStandorte = null;
         private List<System.ComponentModel.BackgroundWorker> bgwList
             = new List<System.ComponentModel.BackgroundWorker>();
         private List<TreeNode> m_SelectedNodes = null;
@@ -263,6 +264,7 @@ namespace ZenraVo.CTR
             dtPersonalContainer = PersonalDB.GetPersonalContainer();
             ContainerDB = new ContainerDB(dal);
 
+            m_SelectedNodes = new List<TreeNode>();
             // Kein Node ausgewählt
             base.SelectedNode = null;
             // Kein Standort ausgewählt
@@ -302,11 +304,11 @@ namespace ZenraVo.CTR
         /// </summary>
         private void DisposeEventHandler()
         {
-            if (standorte != null)
+            if (hookedStandorte != null)
             {
-                standorte.Added -= addedDelegate;
-                standorte.Removed -= removedDelegate;
-                standorte.Changed -= changedDelegate;
+                hookedStandorte.Added -= addedDelegate;
+                hookedStandorte.Removed -= removedDelegate;
+                hookedStandorte.Changed -= changedDelegate;
             }
         }
 
@@ -327,14 +329,15 @@ namespace ZenraVo.CTR
                     // changes to the old dictionary no longer touch the tree. Assigning the same
                     // instance again does nothing, not even a rebuild. Assigning null keeps the
                     // current nodes.
-                    if (standorte != null)
+                    if (hookedStandorte != null)
                     {
-                        standorte.Added -= addedDelegate;
-                        standorte.Removed -= removedDelegate;
-                        standorte.Changed -= changedDelegate;
+                        hookedStandorte.Added -= addedDelegate;
+                        hookedStandorte.Removed -= removedDelegate;
+                        hookedStandorte.Changed -= changedDelegate;
                     }
 
                     standorte = value;
+                    hookedStandorte = standorte;
                     if (standorte != null)
                     {
                         // Auf die Ereignisse hören. Wenn ein Standort gelöscht wird, muß der Standort im Baum gelöscht werden, bei Bearbeitung muß der Text angepaßt werden usw.
@@ -521,7 +524,7 @@ namespace ZenraVo.CTR
             }
 
             BeginUpdate();
-            List<int> lstStandorteIDs = userRights.getObjectIDsAsInt("ZenraVo.BLL.Standort", "open");
+            List<int> lstStandorteIDs = userRights != null ? userRights.getObjectIDsAsInt("ZenraVo.BLL.Standort", "open") : null;
 
             // A parentless non-container location becomes a root only with ignorerights or the
             // "open" right. A container becomes a root only when its parent location type is
@@ -1158,8 +1161,8 @@ namespace ZenraVo.CTR
             // A location is shown only if the user may open it. A child is hung under its parent's
             // node, which is created with its missing ancestors if needed. If the parent cannot be
             // reached, the location is not shown.
-            if (userRights.hasObjectRight("ZenraVo.BLL.Standort", "open", e.Standort.ID.ToString())
-                || ignorerights)
+            if (ignorerights
+                || userRights.hasObjectRight("ZenraVo.BLL.Standort", "open", e.Standort.ID.ToString()))
             {
                 // Der Standort darf nur hinzugefügt werden, wenn der User ihn öffnen darf
                 if (e.Standort.Parent == null)
@@ -1188,6 +1191,8 @@ namespace ZenraVo.CTR
             // The node is found, or created with its ancestors, so text, tooltip and icon are
             // refreshed. Sort then moves it if its text changed.
             TreeNode iTn = FilterWithinStandorteAndAddMissingNodes(e.Standort);
+            if (iTn == null)
+                return;
             setNode(iTn, e.Standort);
             Sort();
         }
@@ -1885,6 +1890,12 @@ namespace ZenraVo.CTR
             else
             {
                 // Single mode: selectedStandort is set directly and no AfterSelect is raised.
+                foreach (TreeNode tn in m_SelectedNodes)
+                {
+                    tn.BackColor = BackColor;
+                    tn.ForeColor = ForeColor;
+                }
+                m_SelectedNodes.Clear();
                 SelectSingleNode(node);
 
                 //need to update to selected Node
