@@ -130,14 +130,15 @@ namespace ZenraVo.CTR
 		public bool AddCode(string strCode)
 		{
 			//Add source code for the dynamic script to run
-			Engine.RevokeCache();
 			// Reset only when running, so new code can be added after an earlier Run.
 			if (Engine.IsRunning)
 				Engine.Reset();
+			Engine.RevokeCache();
 			
-			// Each call creates an item under the same name "ScriptItem" and keeps only the latest
-			// one in iCodeItem.
-			iCodeItem = CreateCodeItem("ScriptItem");
+			// The item named "ScriptItem" is created on the first call and reused by later calls
+			// through iCodeItem.
+			if (iCodeItem == null)
+				iCodeItem = CreateCodeItem("ScriptItem");
 
 			iCodeItem.SourceText = strCode;
 
