@@ -72,7 +72,7 @@ namespace ZenraVo.CTR.Sprache
             {
                 try
                 {
-                    using (StreamWriter sw = new StreamWriter(FileName))
+                    using (StreamWriter sw = new StreamWriter(FileName, false, System.Text.Encoding.Default))
                         foreach (string l in lines)
                             sw.WriteLine(l);
                 }
