@@ -417,7 +417,8 @@ namespace ZenraVo.CTR
             {
                 // All visible captions are added before any row is filled, so the branch that adds
                 // a missing caption only applies to captions not added here.
-                export.Columns.Add(c.Caption);
+                if (!export.Columns.Contains(c.Caption))
+                    export.Columns.Add(c.Caption);
             }
 
             foreach (Row row in SelectedRows.GetRows())
@@ -813,7 +814,7 @@ namespace ZenraVo.CTR
                                     {
                                         // With no child rows, a parameter is only produced when
                                         // FilternNach gives an explicit value.
-                                        if (row[fieldName] == System.DBNull.Value)
+                                        if (!row.Table.Columns.Contains(fieldName) || row[fieldName] == System.DBNull.Value)
                                         {
                                             if (!string.IsNullOrEmpty(FilternNach))
                                             {
