@@ -85,7 +85,7 @@ namespace ZenraVo.CTR
 
 		/// <summary>
 		/// Builds one column and binds it to up to two row bindings, sharing a single cell binding;
-		/// either binding may be null. The column is not added to the tree here.
+		/// either binding may be null. The column is added to the given tree.
 		/// </summary>
 		protected void addColumn(VirtualTree oVirtualTree, string sCaption, string sDataField, int nWidth, bool fMovable, bool fSortable, System.Nullable<Color> oBackColor, ColumnAutoSizePolicy oPolicy, DataRowRowBinding oRowBind1, DataRowRowBinding oRowBind2)
 		{     
@@ -103,6 +103,7 @@ namespace ZenraVo.CTR
             oColumn.Sortable = fSortable;
             oColumn.Resizable = true;
             oColumn.HeaderStyle.HorzAlignment = StringAlignment.Near;            
+            oVirtualTree.Columns.Add(oColumn);
             DataRowCellBinding oCellBind = new DataRowCellBinding();
             oCellBind.Column = oColumn;
             oCellBind.Field = oColumn.DataField;
