@@ -522,7 +522,7 @@ namespace ZenraVo.CTR
                     oVirtualTree.Columns.Add(createColumn_Flat_Inventarnummer(null, vDataRowRowBinding));
 
                 if (oUserRights == null || oUserRights.hasObjectRight("Feld", "read", "fldAnlagennummer"))
-                    oVirtualTree.Columns.Add(createColumn_Flat_Inventarnummer(null, vDataRowRowBinding));
+                    oVirtualTree.Columns.Add(createColumn_Grouped_Anlagennummer(null, vDataRowRowBinding));
 
                 if (oUserRights == null || oUserRights.hasObjectRight("Feld", "read", "fldBezeichnung"))
                     oVirtualTree.Columns.Add(createColumn_Flat_Bezeichnung(null, vDataRowRowBinding));
@@ -563,7 +563,7 @@ namespace ZenraVo.CTR
                     else if (vColumnDefinition.ColumnName == "Anlagennummer")
                     {
                         if (oUserRights == null || oUserRights.hasObjectRight("Feld", "read", "fldAnlagennummer"))
-                            oVirtualTree.Columns.Add(createColumn_Flat_Bezeichnung(vColumnDefinition, vDataRowRowBinding));
+                            oVirtualTree.Columns.Add(createColumn_Grouped_Anlagennummer(vColumnDefinition, vDataRowRowBinding));
                     }
                     else if (vColumnDefinition.ColumnName == "Bezeichnung")
                     {
