@@ -121,7 +121,7 @@ namespace ZenraVo.CTR
                     }
                     else if (cd.ColumnName == "AbteilungsID")
                     {
-                        oVirtualTree.Columns.Add(createColumn_Grouped_AbteilungsID(cd, rrbTBL_INVENTAR));
+                        if (oUserRights == null || oUserRights.hasObjectRight("Feld", "read", "fldAbteilung")) oVirtualTree.Columns.Add(createColumn_Grouped_AbteilungsID(cd, rrbTBL_INVENTAR));
                     }
                     else if (cd.ColumnName.Contains(";"))
                     {
