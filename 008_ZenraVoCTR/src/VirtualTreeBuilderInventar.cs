@@ -586,7 +586,10 @@ namespace ZenraVo.CTR
 			//Setze Mainspalte
 			if (pVirtTree.Columns.Count > 0)
 			{
-				pVirtTree.MainColumn = columnInventar;
+				if ((userRights == null) || (userRights.hasObjectRight("Feld", "read", "fldInventarnummer")))
+					pVirtTree.MainColumn = columnInventar;
+				else
+					pVirtTree.MainColumn = pVirtTree.Columns[0];
 			}
 			else
 			{
