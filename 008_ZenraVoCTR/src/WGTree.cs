@@ -138,6 +138,8 @@ namespace ZenraVo.CTR
             imgList.Images.Add(Resources.f_chart_organisation);
             imgList.Images.Add(Resources.f_chart_organisation_delete); ;
             this.ImageList = imgList;
+
+            m_SelectedNodes = new List<TreeNode>();
         }
 
         private void DisposeEventHandler()
