@@ -136,6 +136,7 @@ namespace ZenraVo.CTR
             // and 3 gives "LXXXXX" before encoding.
             jj = Code128.codeIt(jj);
             labcode.Text = jj;
+            labcode.AutoSize = true;
             this.panel2.Controls.Add(labcode);
         }
     }
