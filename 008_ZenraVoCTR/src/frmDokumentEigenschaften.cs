@@ -238,6 +238,8 @@ namespace ZenraVo.CTR
                 if (oInventar != null && iDateiID == 0)
                 {
                     NeuZuordnungDokument();
+                    frmWait.Hide();
+                    return;
                 }
 
                 // A positive iDateiID means an existing attachment is being edited. Only fields
@@ -418,8 +420,17 @@ namespace ZenraVo.CTR
         /// </summary>
         private void backgroundWorkerImportInventar_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (Completed != null) Completed(this, new EventArgs());
-            notifyIcon.Visible = false;
+            if (notifyIcon != null) notifyIcon.Visible = false;
+
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message, "Fehler beim Import", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            else
+            {
+                DialogResult = DialogResult.OK;
+                if (Completed != null) Completed(this, new EventArgs());
+            }
             this.Close();
         }
         #endregion
