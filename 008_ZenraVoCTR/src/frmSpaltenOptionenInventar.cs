@@ -172,6 +172,7 @@ namespace ZenraVo.CTR
         private void fillComboBoxMasken()
         {
             ComboBox mComboBoxMaske = setComboBoxMaske();
+            int selectedWarengruppeID = mSelectedWarengruppeID;
 
             // clean control
             foreach (Control ctrl in gbSpalten.Controls)
@@ -214,6 +215,7 @@ namespace ZenraVo.CTR
             }
 
             gbSpalten.Controls.Add(mComboBoxMaske);           
+            mSelectedWarengruppeID = selectedWarengruppeID;
             fillListviewVerfuegbarenSpalten();
         }
         private ComboBox setComboBoxMaske()
