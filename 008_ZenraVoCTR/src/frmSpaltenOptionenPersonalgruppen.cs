@@ -204,7 +204,7 @@ namespace ZenraVo.CTR
         {
             if (cbMaske.SelectedValue != null)
             {
-                // Index 0 is the "Alle" entry with value 0. Choosing it changes nothing.
+                // Index 0 is the "Alle" entry with value 0. Choosing it shows all forms again.
                 if (cbMaske.SelectedIndex > 0)
                 {
                     // The value -2 is the "Stammdaten" entry. It filters the list in place to
@@ -225,6 +225,11 @@ namespace ZenraVo.CTR
                         cbMaske.Text = cbMaske.SelectedText;
                         fillListviewVerfuegbarenSpalten();
                     }
+                }
+                else
+                {
+                    mSelectedMaskeID = 0;
+                    fillListviewVerfuegbarenSpalten();
                 }
             }
         }
