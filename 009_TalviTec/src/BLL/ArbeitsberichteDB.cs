@@ -289,7 +289,7 @@ namespace TalviTec.BLL
             UserRightObjectsWG_IDs = GlobalData.UserRights.getObjectIDsAsInt("ZenraVo.BLL.Warengruppe","open");
             // With no product group chosen, all product groups the user may open are used; with a
             // choice, only the chosen ones the user may open are kept. If none of the chosen ones
-            // is permitted, the product group filter is skipped entirely.
+            // is permitted, no report remains.
             if (warengruppen.Count == 0)
             {
                 foreach (int id in UserRightObjectsWG_IDs)
@@ -309,6 +309,8 @@ namespace TalviTec.BLL
                         NewWarengruppen.Add(item.ID, item);
                     }
                 }
+                if (NewWarengruppen.Count == 0)
+                    iDIds.Clear();
             }
 
             List<int> UserRightObjectsAB_IDs = null;
@@ -748,11 +750,11 @@ namespace TalviTec.BLL
             // The query fetched TOP (pPagesize * pPageIndex) rows, so the first (pPageIndex - 1)
             // pages are dropped here; pPageIndex is 1-based. Example: page size 50, index 3 gives
             // TOP 150, diff 100, and rows 100..149 remain. If fewer rows came back than diff,
-            // Rows[i] throws.
+            // all of them are dropped and the page is empty.
             int diff = tableSize - pPagesize;
             // Each Delete only marks the row, so indexes stay stable until AcceptChanges removes
             // the deleted rows.
-            for (int i = 0; i < diff; i++)
+            for (int i = 0; i < diff && i < tableBuchungen.Rows.Count; i++)
             {
                 DataRow row = tableBuchungen.Rows[i];
                 row.Delete();
