@@ -49,7 +49,7 @@ namespace TalviTec.Controls
             // The handler is detached while binding, because setting DataSource and SelectedIndex
             // raise SelectedIndexChanged and would insert a template.
             tscbTextvorlagen.SelectedIndexChanged -= new EventHandler(tscbTextvorlagen_SelectedIndexChanged);
-            dtVorlagen = this.dal.getDataTable("SELECT * FROM MOD_AB_TEXTVORLAGEN", dapc);
+            dtVorlagen = this.dal == null ? null : this.dal.getDataTable("SELECT * FROM MOD_AB_TEXTVORLAGEN", dapc);
 
             if (dtVorlagen == null)
             {
