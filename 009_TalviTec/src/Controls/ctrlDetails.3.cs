@@ -242,7 +242,7 @@ namespace TalviTec.Controls
 
             PersonalDB personalDB = new PersonalDB(GlobalData.DAL);
             Personal personal = null;
-            if (!String.IsNullOrEmpty((HFldZeitAusgefuehrtVon.WertID).ToString()))
+            if (HFldZeitAusgefuehrtVon.WertID != null && !String.IsNullOrEmpty((HFldZeitAusgefuehrtVon.WertID).ToString()))
             {
                 personal = personalDB.GetPersonal(Convert.ToInt32(HFldZeitAusgefuehrtVon.WertID));
             }
@@ -301,6 +301,7 @@ namespace TalviTec.Controls
         private void loadData()
         {
             DataAccessParameterCollection dalPara = new DataAccessParameterCollection();
+            bool fotoErlaubt = true;
             // The handler is detached so that filling the text box during loading does not mark
             // the report as changed. It is attached again at the end of this method.
             txtMaengelBericht.TextChanged -= new System.EventHandler(this.HasChanged);
@@ -492,6 +493,7 @@ namespace TalviTec.Controls
                                     {
                                         tsbtnAnnehmen.Enabled = false;
                                         tsbtnAddFoto.Enabled = false;
+                                        fotoErlaubt = false;
                                     }
                                 }
                                 else
@@ -500,6 +502,7 @@ namespace TalviTec.Controls
                                     this.gbStoerungsfelder.Enabled = false;
                                     tsbtnAnnehmen.Enabled = false;
                                     tsbtnAddFoto.Enabled = false;
+                                    fotoErlaubt = false;
                                 }
                             }
                         }
@@ -688,7 +691,7 @@ namespace TalviTec.Controls
             tsbtnKommentarHinzufuegen.Enabled = true;
             tsbtnNotizHinzufuegen.Enabled = true;
 
-            tsbtnAddFoto.Enabled = true;
+            tsbtnAddFoto.Enabled = fotoErlaubt;
 
             this.loadKommentare();
             this.loadNotizen();
