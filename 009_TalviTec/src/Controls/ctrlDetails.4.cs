@@ -393,18 +393,26 @@ namespace TalviTec.Controls
             // Blank or whitespace-only descriptions are bound as null instead of as an empty text.
             if (lvi.SubItems["Beschreibung"].Text != null) { if (lvi.SubItems["Beschreibung"].Text.Trim().Length == 0) HFldZeitBeschreibung.bindControl(null); else HFldZeitBeschreibung.bindControl(lvi.SubItems["Beschreibung"].Text); } else HFldZeitBeschreibung.bindControl(null);
             // The start and end pickers are set only when the row holds a value. When it does not,
-            // the checkboxes and pickers keep the state of the row loaded before.
+            // the matching checkbox is cleared.
             if (!string.IsNullOrEmpty(lvi.SubItems["Start"].Text))
             {
                 cbStart.Checked = true;
                 dtStartDate.Value = DateTime.Parse(lvi.SubItems["Start"].Text).Date;
                 dtStartTime.Value = DateTime.Parse(lvi.SubItems["Start"].Text);
             }
+            else
+            {
+                cbStart.Checked = false;
+            }
             if (!string.IsNullOrEmpty(lvi.SubItems["Ende"].Text))
             {
                 cbEnde.Checked = true;
                 dtEndeDate.Value = DateTime.Parse(lvi.SubItems["Ende"].Text).Date;
                 dtEndeTime.Value = DateTime.Parse(lvi.SubItems["Ende"].Text);
+            }
+            else
+            {
+                cbEnde.Checked = false;
             }
             // Putting "0" in front makes an empty duration cell read as 0 instead of throwing.
             // "45" becomes "045", which is 45.
@@ -503,10 +511,10 @@ namespace TalviTec.Controls
             // Menge im Berich zum Inventar (InventarID, StandortID)
             ZenraVo.DAL.DataAccessParameterCollection BerichtDapc = new ZenraVo.DAL.DataAccessParameterCollection();
             BerichtDapc.Add("@InventarID", InventarID, SqlDbType.Int);
+            BerichtDapc.Add("@StandortID", StandortID, SqlDbType.Int);
             BerichtDapc.Add("@BuchungsID", ArbeitsberichtID, SqlDbType.Int);
-            // This query filters by InventarID only, not by location, and as a scalar query it
-            // returns just the first row found.
-            String selStringBericht = "SELECT Menge FROM ab_verbrauchsmaterial WHERE InventarID = @InventarID AND BuchungsID = @BuchungsID";
+            // This query filters by InventarID and location and sums all matching rows.
+            String selStringBericht = "SELECT SUM(Menge) FROM ab_verbrauchsmaterial WHERE InventarID = @InventarID AND StandortID = @StandortID AND BuchungsID = @BuchungsID";
             Object BerichtObject = dal.getScalarObject(selStringBericht, BerichtDapc);
             Decimal BerichtMenge = 0;
             if ((BerichtObject != null) && (!BerichtObject.Equals(DBNull.Value)))
