@@ -286,6 +286,9 @@ namespace TalviTec.Controls
                     catch (Exception e) 
                     {
                         string ex = e.Message;
+                        this.Name += ArbeitsberichtID;
+                        MessageBox.Show("Arbeitsbericht konnte nicht gespeichert werden.", "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return false;
                     }
                     // The item name now ends with the database ID, which lets this report be found
                     // again by name.
@@ -403,6 +406,7 @@ namespace TalviTec.Controls
                         {
                             int InventarID = Convert.ToInt32(csv[1]);
                             int StandortID = Convert.ToInt32(csv[2]);
+                            dapc = new DataAccessParameterCollection();
                             
                             //Storno Bestand
                             if (InventarID > 0 && StandortID > 0)
@@ -418,6 +422,7 @@ namespace TalviTec.Controls
                                 object rkk = dal.excecuteStoredProcedure("hudiv_InventarErhoehung", dapc);
                             }
 
+                            dapc = new DataAccessParameterCollection();
                             dapc.Add("@ID", csv[0], SqlDbType.Int);
                             dapc.Add("@BenutzerID", host.BenutzerID, SqlDbType.Int);
 
@@ -539,6 +544,7 @@ namespace TalviTec.Controls
                 {
                     string[] csvold = nSplit(oldlist[n], ';');
                     string[] csvnew = nSplit(newlist[o], ';');
+                    dapc = new DataAccessParameterCollection();
                     if (csvold[0] == csvnew[0])
                     {// updaten
                         for (int i = 0; i < csvold.GetLength(0); i++)
