@@ -368,7 +368,7 @@ namespace TalviTec.Controls
                                 
                                 // Image data that cannot be decoded throws here and is skipped
                                 // quietly, so one bad photo does not stop the rest from loading.
-                                Bitmap bitmap = new Bitmap(ms);
+                                Bitmap bitmap = new Bitmap(new MemoryStream(Bilddaten));
                                 
                                 // Tag holds the photo record ID, which openSelectedDokument and
                                 // delete use later. Name holds the file name shown in the delete
@@ -498,6 +498,8 @@ namespace TalviTec.Controls
 
         private void tsbtnAddFoto_Click(object sender, EventArgs e)
         {
+            if (this.backgroundWorker1 != null && this.backgroundWorker1.IsBusy)
+                return;
             OpenFileDialog dialog1 = new OpenFileDialog();
             dialog1.Filter = "Bilddateien (*.jpg, *.jpeg, *.bmp, *.png) | *.jpg; *.jpeg; *.bmp; *.png";
             if (dialog1.ShowDialog() == DialogResult.OK)
@@ -541,6 +543,8 @@ namespace TalviTec.Controls
 
         private void tsbtnDeleteFoto_Click(object sender, EventArgs e)
         {
+            if (this.backgroundWorker1 != null && this.backgroundWorker1.IsBusy)
+                return;
 
             // When called from the context menu, the photo to delete is the right-clicked box
             // (SourceControl), not the last clicked one.
