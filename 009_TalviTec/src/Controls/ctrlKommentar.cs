@@ -29,7 +29,9 @@ namespace TalviTec.Controls
             set
             {
                 _Kommentar_RTF = value;
-                this.rtbKommentar.Text = _Kommentar_RTF;
+                // Comments written by KommentarEingeben are plain text; only RTF markup is parsed.
+                if (_Kommentar_RTF.StartsWith(@"{\rtf")) this.rtbKommentar.Rtf = _Kommentar_RTF;
+                else this.rtbKommentar.Text = _Kommentar_RTF;
                 this.lblKommentar.Hide();
                 this.Rescale(_Kommentar_RTF);
             }
