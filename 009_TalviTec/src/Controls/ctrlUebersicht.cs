@@ -521,7 +521,7 @@ namespace TalviTec.Controls
                         "DurchgefuehrtDatum AS [Durchgeführt am], " +
                         "(SELECT Nachname + ', ' + Vorname FROM TBL_PERSONAL WHERE ID = AbgenommenVon) AS [Abgenommen von], " +
                         "AbgenommenDatum AS [Abgenommen am], " +
-                        "(SELECT Nachname + ', ' + Vorname FROM TBL_PERSONAL WHERE ID = AbgeschlossenVon) AS [Abgeschlossen von], " +
+                        "(SELECT Nachname + ', ' + Vorname FROM TBL_BENUTZER WHERE ID = AbgeschlossenVon) AS [Abgeschlossen von], " +
                         "AbgeschlossenDatum AS [Abgeschlossen am], " +
                         "Art, Buchungsnummer, " +
                         "(SELECT Firma FROM TBL_KONTAKTE WHERE ID = FirmaID) AS Firma, " +
@@ -532,6 +532,24 @@ namespace TalviTec.Controls
             {
                 strSQLSelect += "WHERE InventarID = @InventarID ";
                 dap.Add("@InventarID", InventarIDFilter, SqlDbType.Int);
+            }
+            //Berechtigungen
+            if (ZenraVo.BLL.Global.IsStoerungAktiv)
+            {
+                var gruppenTable = GlobalData.personalGruppenDB.GetPersonalgruppenByBenutzer(GlobalData.Host.BenutzerID);
+                string gruppenIDs = "";
+                if (gruppenTable != null && gruppenTable.Rows.Count > 0)
+                {
+                    int gruppenNr = 0;
+                    foreach (DataRow dr in gruppenTable.Rows)
+                    {
+                        string parameterName = "@GruppenID" + gruppenNr++;
+                        dap.Add(parameterName, dr["GruppenID"], SqlDbType.Int);
+                        gruppenIDs += parameterName + ",";
+                    }
+                    gruppenIDs = gruppenIDs.Remove(gruppenIDs.Length - 1);
+                    strSQLSelect += (InventarIDFilter > 0 ? " AND" : "WHERE") + " DurchzufuehrenVonGruppe in (" + gruppenIDs + ") ";
+                }
             }
             strSQLSelect += "ORDER BY Nummer";
             DataTable dtOut = dal.getDataTable(strSQLSelect, dap);
@@ -627,6 +645,7 @@ namespace TalviTec.Controls
                     // Tags that do not parse are skipped and not reported in ids.
                     if (Int32.TryParse(Convert.ToString(lvi.Tag), out ID))
                     {
+                        dap = new DataAccessParameterCollection();
                         dap.Add("@ID", ID, SqlDbType.Int);
                         dap.Add("@BenutzerID", host.BenutzerID, SqlDbType.Int);
                         dal.excecuteStoredProcedure("lorlalin_AB_updateHauptbuchungen2", dap);
