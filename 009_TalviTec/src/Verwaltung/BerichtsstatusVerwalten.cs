@@ -144,7 +144,7 @@ namespace TalviTec.Verwaltung
             // Once set, this blocks both the insert and the update, and the dialog stays open.
             bool systemstatusVergeben = false;
 
-            string Systemstatus = "";
+            string Systemstatus = previousSystemstatus;
             try
             {
                 Systemstatus = dDFSystemstatus.SelectedItem.ToString();
@@ -184,7 +184,7 @@ namespace TalviTec.Verwaltung
             else if (myStatus.Equals(Status.aktualisieren) && !systemstatusVergeben)
             {
                 // Name uniqueness is checked only when creating, not here.
-                this.arbeitsberichteDB.updateBerichtsstatus(this.alterID, Bezeichnung, dDFSystemstatus.SelectedItem.ToString(), Standardstatus);
+                this.arbeitsberichteDB.updateBerichtsstatus(this.alterID, Bezeichnung, Systemstatus, Standardstatus);
                 DialogResult = System.Windows.Forms.DialogResult.OK;
                 this.Close();
             }
