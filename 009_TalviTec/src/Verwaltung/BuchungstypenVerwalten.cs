@@ -108,6 +108,10 @@ namespace TalviTec.Verwaltung
                     {
                         isFremdinstandsetzung = false;
                     }
+                    if (isStandardbuchungsart == null)
+                    {
+                        isStandardbuchungsart = false;
+                    }
                     arbeitsberichteDB.addBuchungstyp(name, isFremdinstandsetzung, isStandardbuchungsart);
                     DialogResult = DialogResult.OK;
                     this.Close();
