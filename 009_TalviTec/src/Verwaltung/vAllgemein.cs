@@ -67,6 +67,10 @@ namespace TalviTec.Verwaltung
                                             hdfHDF.bindControl(null, null);
                                         }
                                     }
+                                    else
+                                    {
+                                        hdfHDF.bindControl(strWert);
+                                    }
                                 }
                             }
                         }
@@ -138,11 +142,11 @@ namespace TalviTec.Verwaltung
                             {
                                 if (hdfHDF.Name == "hdfGobalDispatcher")
                                 {
-                                    SaveWertToDB(hdfHDF.Tag.ToString(), hdfHDF.WertID.ToString());
+                                    SaveWertToDB(hdfHDF.Tag.ToString(), hdfHDF.WertID != null ? hdfHDF.WertID.ToString() : "");
                                 }
                                 else
                                 {
-                                    SaveWertToDB(hdfHDF.Tag.ToString(), hdfHDF.Wert.ToString());
+                                    SaveWertToDB(hdfHDF.Tag.ToString(), hdfHDF.Wert != null ? hdfHDF.Wert.ToString() : "");
                                 }
 
                             }
