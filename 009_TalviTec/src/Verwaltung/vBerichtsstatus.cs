@@ -70,7 +70,7 @@ namespace TalviTec.Verwaltung
                 }
                 else
                 {
-                    if (dr["Name"].ToString().ToUpper().Contains(filter.ToUpper()))
+                    if (dr["Name"].ToString().ToUpper().Contains(filter.Substring(1).ToUpper()))
                     {
                         item.ImageIndex = 0;
                         item.StateImageIndex = 0;
