@@ -56,6 +56,7 @@ namespace ZenraVo.CTR
             set
             {
                 this._sichtbar = value;
+                this.Visible = value;
                 this.Invalidate();
             }
         }
