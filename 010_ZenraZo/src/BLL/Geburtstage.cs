@@ -55,7 +55,8 @@ namespace ZenraZo.BLL
 
             if (iTage == 7)
             {
-                // NaechsterGeburtstag is the birthday placed in the current year. A 29 February
+                // NaechsterGeburtstag is the birthday placed in the current year, or in the next year
+                // once it has passed (except 29 February). A 29 February
                 // birthday maps to 28 February outside leap years. Alter is the year difference.
                 // Example: born 05.03.1990 with a next birthday of 05.03.2025 gives 35. The
                 // BETWEEN range includes both ends, so today and the last day both count.
@@ -78,7 +79,7 @@ namespace ZenraZo.BLL
 		                            END
 	                            END
                             ELSE
-	                            CONVERT(datetime, str(DATEPART(DAY, Geburtsdatum)) + '.' + str(DATEPART(MONTH, Geburtsdatum)) +'.' + str(DATEPART(YEAR, getdate())))  
+	                            DATEADD(YEAR, CASE WHEN CONVERT(datetime, str(DATEPART(DAY, Geburtsdatum)) + '.' + str(DATEPART(MONTH, Geburtsdatum)) +'.' + str(DATEPART(YEAR, getdate()))) < CONVERT (DATE, GETDATE()) THEN 1 ELSE 0 END, CONVERT(datetime, str(DATEPART(DAY, Geburtsdatum)) + '.' + str(DATEPART(MONTH, Geburtsdatum)) +'.' + str(DATEPART(YEAR, getdate()))))  
                             END as NaechsterGeburtstag 
                             from TBL_PERSONAL 
                             left join pTBL_STATUS on ptbl_status.ID = tbl_personal.status
@@ -112,7 +113,7 @@ namespace ZenraZo.BLL
 		                            END
 	                            END
                             ELSE
-	                            CONVERT(datetime, str(DATEPART(DAY, Geburtsdatum)) + '.' + str(DATEPART(MONTH, Geburtsdatum)) +'.' + str(DATEPART(YEAR, getdate())))  
+	                            DATEADD(YEAR, CASE WHEN CONVERT(datetime, str(DATEPART(DAY, Geburtsdatum)) + '.' + str(DATEPART(MONTH, Geburtsdatum)) +'.' + str(DATEPART(YEAR, getdate()))) < CONVERT (DATE, GETDATE()) THEN 1 ELSE 0 END, CONVERT(datetime, str(DATEPART(DAY, Geburtsdatum)) + '.' + str(DATEPART(MONTH, Geburtsdatum)) +'.' + str(DATEPART(YEAR, getdate()))))  
                             END as NaechsterGeburtstag 
                             from TBL_PERSONAL 
                             left join pTBL_STATUS on ptbl_status.ID = tbl_personal.status
@@ -146,7 +147,7 @@ namespace ZenraZo.BLL
 		                            END
 	                            END
                             ELSE
-	                            CONVERT(datetime, str(DATEPART(DAY, Geburtsdatum)) + '.' + str(DATEPART(MONTH, Geburtsdatum)) +'.' + str(DATEPART(YEAR, getdate())))  
+	                            DATEADD(YEAR, CASE WHEN CONVERT(datetime, str(DATEPART(DAY, Geburtsdatum)) + '.' + str(DATEPART(MONTH, Geburtsdatum)) +'.' + str(DATEPART(YEAR, getdate()))) < CONVERT (DATE, GETDATE()) THEN 1 ELSE 0 END, CONVERT(datetime, str(DATEPART(DAY, Geburtsdatum)) + '.' + str(DATEPART(MONTH, Geburtsdatum)) +'.' + str(DATEPART(YEAR, getdate()))))  
                             END as NaechsterGeburtstag 
                             from TBL_PERSONAL 
                             left join pTBL_STATUS on ptbl_status.ID = tbl_personal.status
