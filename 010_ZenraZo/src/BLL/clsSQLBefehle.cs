@@ -7,7 +7,7 @@ namespace ZenraZo.BLL
         /// contains.
         /// </summary>
         public static string AutomationGetTaskByName =
-            @"SELECT * FROM MOD_BERICHTE_STATEMENTS WITH (NOLOCK) WHERE NAME = @NAME";
+            @"SELECT * FROM MOD_AUTOMATION_TASKS WITH (NOLOCK) WHERE NAME = @NAME";
         /// <summary>
         /// WITH (NOLOCK) lets these reads run without waiting on writers, but they may return
         /// uncommitted rows.
