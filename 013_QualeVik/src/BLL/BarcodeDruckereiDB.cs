@@ -6,8 +6,8 @@ using System.Data;
 namespace QualeVik.BLL
 {
     /// <summary>
-    /// Data access for the barcode print list; every database error is swallowed, so callers cannot
-    /// tell a failure from an empty result.
+    /// Data access for the barcode print list; database errors from reads and print stamping are
+    /// swallowed, so callers cannot tell a failure from an empty result.
     /// </summary>
     public class BarcodeDruckereiDB
     {
@@ -68,6 +68,7 @@ namespace QualeVik.BLL
             }
             catch (Exception)
             {
+                throw;
             }
         }
     }
