@@ -461,10 +461,10 @@ namespace ZenraVo.Forms.Verwaltung2.Nutzungsarten
 
                      }
 
-                     if (boolheader.Text.Equals(boolcol4.Text))
+                     if (boolheader.Text.Equals(boolcol4.Text) && lvMasken.SelectedItems.Count > 0)
                      {
                         // Pflichtfeld is written per form and field, keyed by the selected form.
-                        // The field list is only filled from a selected form.
+                        // The fields stay shown when the form is deselected; nothing is written then.
                         DataRow maskenItem = (DataRow)lvMasken.SelectedItems[0].Tag;
                         GlobalData.DB.alterPflichtfeldOnMasken_FelderByID(Convert.ToInt32(maskenItem["ID"]), int.Parse(FeldID), neuerSubitemWert);
                      }
@@ -487,6 +487,7 @@ namespace ZenraVo.Forms.Verwaltung2.Nutzungsarten
 
                   // Reload from the database so the list shows the stored flags rather than the
                   // clicked state.
+                  if (lvMasken.SelectedItems.Count == 0) return;
                   DataRow item = (DataRow)lvMasken.SelectedItems[0].Tag;
                   placeDefinitions(Convert.ToInt32(item["ID"]));
                }
