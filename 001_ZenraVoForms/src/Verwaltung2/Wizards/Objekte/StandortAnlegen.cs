@@ -364,8 +364,9 @@ namespace ZenraVo.Forms.Verwaltung2.Wizards.Objekte
 				{
 					int gruppeID = Convert.ToInt32(group["ID"].ToString());
 					// Checking the box adds the ID of every group currently returned by
-					// getGruppen.
-					wiz.BerechtigteGruppenIDs.Add(gruppeID);
+					// getGruppen that is not yet present, so a single Remove revokes it.
+					if (!wiz.BerechtigteGruppenIDs.Contains(gruppeID))
+						wiz.BerechtigteGruppenIDs.Add(gruppeID);
 				}
 			}
 			else
