@@ -320,7 +320,7 @@ namespace ZenraVo.CTR
         public bool Sichtbar
         {
             get { return _sichtbar; }
-            set { _sichtbar = value; if (!DesignMode) this.Invalidate(); }
+            set { _sichtbar = value; this.Visible = value; if (!DesignMode) this.Invalidate(); }
         }
 
         /// <summary>
