@@ -91,6 +91,7 @@ namespace ZenraVo.CTR
             set 
             {
                 _sichtbar = value;
+                this.Visible = value;
                 this.Invalidate();
             }
         }
