@@ -128,8 +128,8 @@ namespace RaldaTor.Barcodes
                     return _inventar.Nummer;
 
                 case "[Inventar.Warengruppe.Bezeichnung]":
-                    // Throws NullReferenceException when the item has no Warengruppe.
-                    return _inventar.Warengruppe.Bezeichnung;
+                    // An item with no Warengruppe prints an empty string.
+                    return _inventar.Warengruppe == null ? string.Empty : _inventar.Warengruppe.Bezeichnung;
 
                 case "[Zugehoerigkeit]":
                     return _zugehoerigkeit;
