@@ -116,11 +116,11 @@ namespace RaldaTor.Barcodes
                     return _inventar.Nummer;
 
                 case "[Inventar.Abteilung.Bezeichnung]":
-                    // Throws NullReferenceException when the item has no Abteilung.
-                    return _inventar.Abteilung.Bezeichnung;
+                    // An item with no Abteilung or Warengruppe prints an empty string.
+                    return _inventar.Abteilung == null ? string.Empty : _inventar.Abteilung.Bezeichnung;
 
                 case "[Inventar.Warengruppe.Bezeichnung]":
-                    return _inventar.Warengruppe.Bezeichnung;
+                    return _inventar.Warengruppe == null ? string.Empty : _inventar.Warengruppe.Bezeichnung;
 
                 case "[AusgabeStandort]":
                     // The location wins when both are set through the properties; with neither
