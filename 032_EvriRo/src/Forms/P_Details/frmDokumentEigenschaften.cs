@@ -146,6 +146,8 @@ namespace EvriRo.Forms.P_Details
                 oGruppenStruktur.iParentID = this.oPersonal.ID;
                 oGruppenStruktur.frmImportForm = this;
                 doInventarImport(oGruppenStruktur);
+                GlobalData.frmWait.Hide();
+                return;
             }
 
             if (this.oPersonal != null && this.iDateiID > 0)
@@ -239,8 +241,10 @@ namespace EvriRo.Forms.P_Details
         private void backgroundWorkerImportPersonal_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // Completed fires only after the insert has finished, so listeners can reload and will
-            // see the new document.
-            if (Completed != null) Completed(this, new EventArgs());
+            // see the new document. A failed insert is shown instead.
+            if (e.Error != null)
+                MessageBox.Show("Das Dokument konnte nicht gespeichert werden: " + e.Error.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            else if (Completed != null) Completed(this, new EventArgs());
 
             this.notifyIcon.Visible = false;
             this.Close();
