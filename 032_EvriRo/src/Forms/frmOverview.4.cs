@@ -422,11 +422,12 @@ namespace EvriRo.Forms
         private void removeHeaderContextMenuItem()
         {
             // Each Remove shifts the next item into index 7, so the two calls remove the eighth
-            // and ninth items.
+            // and ninth items. The second runs only when an item is still left at that index.
             if (this.virtualTree1.HeaderContextMenu.Items.Count > 7)
             {
                 virtualTree1.HeaderContextMenu.Items.Remove(virtualTree1.HeaderContextMenu.Items[7]);
-                virtualTree1.HeaderContextMenu.Items.Remove(virtualTree1.HeaderContextMenu.Items[7]);
+                if (virtualTree1.HeaderContextMenu.Items.Count > 7)
+                    virtualTree1.HeaderContextMenu.Items.Remove(virtualTree1.HeaderContextMenu.Items[7]);
             }
         }
 
