@@ -501,9 +501,9 @@ namespace NordeTro.Controls
             dcNutzungsarten.TabText = "Nutzungsarten";
             dcNutzungsarten.Icon = Icon.FromHandle(Properties.Resources.f_folder.GetHicon());
             dcNutzungsarten.Show(dockPanel1, DockState.DockLeft);
-            // float.Parse uses the current culture. "8,25" gives 8.25 where the comma is the
-            // decimal separator, and 825 where the comma is a group separator.
-            dcNutzungsarten.Font = new Font("Microsoft Sans Serif", float.Parse("8,25"));
+            // The font size is given as a float literal, so it does not depend on the current
+            // culture.
+            dcNutzungsarten.Font = new Font("Microsoft Sans Serif", 8.25F);
             // VisibleChanged is hooked only after Show, so docking the content here does not run
             // the filter button handler and its RefreshStandorte call during setup.
             dcNutzungsarten.VisibleChanged += new EventHandler(dcNutzungsarten_VisibleChanged);
@@ -517,7 +517,7 @@ namespace NordeTro.Controls
             dcStandorte.TabText = "Standorte";
             dcStandorte.Icon = Icon.FromHandle(Properties.Resources.f_house.GetHicon());
             dcStandorte.Show(dockPanel1, DockState.DockLeft);
-            dcStandorte.Font = new Font("Microsoft Sans Serif", float.Parse("8,25"));
+            dcStandorte.Font = new Font("Microsoft Sans Serif", 8.25F);
             dcStandorte.VisibleChanged += new EventHandler(dcStandorte_VisibleChanged);
             dcStandorte.CloseButton = false;
 
