@@ -110,6 +110,63 @@ namespace ZenraVo.Tests
         }
 
         /// <summary>
+        /// The location tree set to ignore rights, without a rights object: it shows the locations,
+        /// one added later too, and a node picked in single mode is the only one selected.
+        /// </summary>
+        [Fact]
+        public void LocationTreeIgnoringRightsShowsEveryLocationAndSelectsOneNode()
+        {
+            string con = Environment.GetEnvironmentVariable("ZENRAVO_CONNECTION")
+                ?? "Data Source=127.0.0.1,1433;Initial Catalog=ZenraVo;User ID=zenravo;Password=zenravo";
+            StandortDefinition definition = new StandortDefinition(7, "W", "Wache", new StandortDefinitionFeldCollection(), "S");
+            StandortDictionary standorte = new StandortDictionary();
+            standorte.Add(1, new Standort(1, "01", "Wache Nord", null, new StandortDictionary(), definition, null, true, false, new List<string>()));
+            SOTree baum = new SOTree { IgnoreRights = true, DAL = new DataAccessSQLClient(con) };
+            baum.Standorte = standorte;
+            Assert.Equal(1, baum.Nodes.Count);
+
+            standorte.Add(2, new Standort(2, "02", "Wache Süd", null, new StandortDictionary(), definition, null, true, false, new List<string>()));
+            Assert.Equal(2, baum.Nodes.Count);
+
+            baum.SelectNode(baum.Nodes[0]);
+            baum.SelectNode(baum.Nodes[1]);
+            Assert.Equal(new[] { baum.Nodes[1] }, baum.SelectedNodes);
+            Assert.Equal(baum.BackColor, baum.Nodes[0].BackColor);
+        }
+
+        /// <summary>A product-group tree made with the user's rights takes a selected node.</summary>
+        [Fact]
+        public void ProductGroupTreeWithRightsTakesASelectedNode()
+        {
+            WarengruppeDictionary gruppen = new WarengruppeDictionary();
+            gruppen.Add(1, new Warengruppe(1, "Schläuche", "", true, null, new WarengruppeDictionary(), new List<string>(), false, 0));
+            WGTree baum = new WGTree((Rights)null) { IgnoreRights = true };
+            baum.Warengruppen = gruppen;
+            baum.SelectedNode = baum.Nodes[0];
+            Assert.Same(baum.Nodes[0], baum.SelectedNode);
+        }
+
+        /// <summary>
+        /// The flat inventory view without a stored layout shows the Anlagennummer column beside the
+        /// Inventarnummer; a stored layout's Anlagennummer keeps its width.
+        /// </summary>
+        [Fact]
+        public void FlatInventoryViewShowsTheAnlagennummer()
+        {
+            string con = Environment.GetEnvironmentVariable("ZENRAVO_CONNECTION")
+                ?? "Data Source=127.0.0.1,1433;Initial Catalog=ZenraVo;User ID=zenravo;Password=zenravo";
+            VirtualTreeBuilderInventar builder = new VirtualTreeBuilderInventar(new DataAccessSQLClient(con), "Inventarnummer");
+            ZenraVo.CTR.VirtualTree baum = new ZenraVo.CTR.VirtualTree();
+            builder.SetColumns(baum, null, VirtualTreeBuilderInventar.Sicht.InventarFlacheAnsicht, null);
+            Assert.Equal("Anlagennummer", baum.Columns[1].DataField);
+            Assert.Single(baum.Columns.Cast<Infralution.Controls.VirtualTree.Column>(), c => c.DataField == "Inventarnummer");
+
+            builder.SetColumns(baum, new List<ColumnDefinition> { new ColumnDefinition("Anlagennummer", 150, "Anlagennummer") }, VirtualTreeBuilderInventar.Sicht.InventarFlacheAnsicht, null);
+            Assert.Equal("Anlagennummer", baum.Columns[0].DataField);
+            Assert.Equal(150, baum.Columns[0].Width);
+        }
+
+        /// <summary>
         /// Verwaltung > Kostenstellen from the main window: the yes/no column Aktiv shows an active
         /// cost centre ticked (the tick's black in its cell as drawn on screen) and an inactive one
         /// as an empty box; a double click on the active one's cell (the mouse events a double click

@@ -334,6 +334,65 @@ namespace ZenraVo.Tests
             });
         }
 
+        /// <summary>
+        /// A new item document saved from its dialog: the dialog reports it done once, when the document is stored,
+        /// and closes then.
+        /// </summary>
+        [Fact]
+        public void Inventardokument_Neu_FertigEinmalNachDemSpeichern()
+        {
+            int abteilung, warengruppe;
+            stammdaten(out abteilung, out warengruppe);
+            int inventar = GlobalData.inventarDB.addInventar(n, null, "Atemschutzgeraet", warengruppe, abteilung, null, status, "", 0, GlobalData.CurrentUser.ID).Value;
+            string datei = Path.Combine(Path.GetTempPath(), n + ".txt");
+            File.WriteAllText(datei, "Bedienungsanleitung");
+            wert("INSERT INTO TBL_DOKUMENTE_ARTEN (Dokumentenart, Inventarart) VALUES (@p0, 1); SELECT IDENT_CURRENT('TBL_DOKUMENTE_ARTEN')", n);
+            mitMain(main =>
+            {
+                main.newInventarDetails(Forms.Details.Details.Status.Standard, inventar, null, null, null, "tpDokumente", null);
+                var dokumente = finde<Forms.Details.Controls.InventarDokumente>(main.dockPanelMain.Contents.OfType<Forms.Details.Details>().Single());
+                var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                var frm = new frmDokumentEigenschaften(GlobalData.DB, (Inventar)dokumente.GetType().GetField("oInventar", flags).GetValue(dokumente),
+                    GlobalData.Warengruppen, datei, GlobalData.UserRights, GlobalData.CurrentUser);
+                var import = (System.ComponentModel.BackgroundWorker)typeof(frmDokumentEigenschaften).GetField("backgroundWorkerImportInventar", flags).GetValue(frm);
+                List<int> gespeichert = new List<int>();
+                frm.Completed += delegate { gespeichert.Add(GlobalData.DB.getInventarDokumente(inventar).Rows.Count); };
+                frm.Show();
+                finde<Button>(frm, "butSpeichern").PerformClick();
+                warten(() => frm.IsDisposed && !import.IsBusy);
+                Assert.Equal(new[] { 1 }, gespeichert);
+            });
+        }
+
+        /// <summary>
+        /// An item whose product group has two groups above it lists on its documents page what both pass on to
+        /// their subgroups: the direct parent's document and the top group's.
+        /// </summary>
+        [Fact]
+        public void Inventardokument_VonZweiUebergeordnetenWarengruppenGeerbt()
+        {
+            int abteilung, warengruppe;
+            stammdaten(out abteilung, out warengruppe);
+            int mitte = wert("INSERT INTO TBL_WARENGRUPPEN (Name, ParentID) VALUES (@p0, @p1); SELECT IDENT_CURRENT('TBL_WARENGRUPPEN')", n + "B", warengruppe);
+            int unten = wert("INSERT INTO TBL_WARENGRUPPEN (Name, ParentID) VALUES (@p0, @p1); SELECT IDENT_CURRENT('TBL_WARENGRUPPEN')", n + "C", mitte);
+            int gruppe = wert("SELECT ID FROM TBL_GRUPPEN WHERE Name = @p0", n);
+            GlobalData.UserRights.setObjectRight("ZenraVo.BLL.Warengruppe", "open", mitte.ToString(), gruppe);
+            GlobalData.UserRights.setObjectRight("ZenraVo.BLL.Warengruppe", "open", unten.ToString(), gruppe);
+            GlobalData.SetUserRights();
+            GlobalData.refreshWarengruppen(true);
+            int art = wert("INSERT INTO TBL_DOKUMENTE_ARTEN (Dokumentenart, Inventarart) VALUES (@p0, 1); SELECT IDENT_CURRENT('TBL_DOKUMENTE_ARTEN')", n);
+            foreach (int wg in new[] { warengruppe, mitte })
+                wert("INSERT INTO TBL_WARENGRUPPEN_DOKUMENTE (WarengruppenID, DokumentID, DokumentenartID, UnterWGVererbung) VALUES (@p0, @p1, @p2, 1); SELECT 0", wg,
+                    wert("INSERT INTO TBL_DOKUMENTE (Name, Beschreibung) VALUES (@p0, ''); SELECT IDENT_CURRENT('TBL_DOKUMENTE')", n + "_" + wg + ".txt"), art);
+            int inventar = GlobalData.inventarDB.addInventar(n, null, "Atemschutzgeraet", unten, abteilung, null, status, "", 0, GlobalData.CurrentUser.ID).Value;
+            mitMain(main =>
+            {
+                main.newInventarDetails(Forms.Details.Details.Status.Standard, inventar, null, null, null, "tpDokumente", null);
+                ListView liste = finde<ListView>(main.dockPanelMain.Contents.OfType<Forms.Details.Details>().Single(), "lvDokumenteWarengruppen");
+                Assert.Equal(new[] { n + "_" + warengruppe + ".txt", n + "_" + mitte + ".txt" }.OrderBy(d => d), liste.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(d => d));
+            });
+        }
+
         /// <summary>A tool strip button by its caption.</summary>
         private static ToolStripItem knopf(Control c, string text)
         {
@@ -393,6 +452,30 @@ namespace ZenraVo.Tests
         }
 
         /// <summary>
+        /// The bulk entry wizard finished without a department, which its master data page leaves optional: the
+        /// summary page saves the item without one, at the chosen location.
+        /// </summary>
+        [Fact]
+        public void Massenerfassung_OhneAbteilungGespeichert()
+        {
+            int abteilung, warengruppe;
+            int standort = stammdaten(out abteilung, out warengruppe);
+            var seite = new Forms.InventarMassenerfassung.Wizard.Zusammenfassung
+            {
+                Bezeichnung = "Schlauch",
+                Warengruppe = GlobalData.Warengruppen[warengruppe],
+                Standort = GlobalData.Standorte[standort],
+                Status = GlobalData.InventarStatus.Values.Single(s => s.ID == status),
+            };
+            seite.Inventarnummern.Add(n);
+            // what the summary page's Next does before it shows the end page
+            typeof(Forms.InventarMassenerfassung.Wizard.Zusammenfassung).GetMethod("save", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(seite, null);
+            int inventar = wert("SELECT ID FROM TBL_INVENTAR WHERE Inventarnummer = @p0", n);
+            Assert.Equal(1, wert("SELECT COUNT(*) FROM TBL_INVENTAR WHERE ID = @p0 AND AbteilungsID IS NULL", inventar));
+            Assert.Equal(1, wert("SELECT COUNT(*) FROM TBL_INVENTAR_STANDORTE WHERE InventarID = @p0 AND StandortID = @p1", inventar, standort));
+        }
+
+        /// <summary>
         /// An item opened, its name changed and saved, read back in a window opened again; its number changed to
         /// another item's is refused with the code's message (the name is still saved).
         /// </summary>
@@ -448,6 +531,42 @@ namespace ZenraVo.Tests
         }
 
         /// <summary>
+        /// A container whose first container location is empty and whose second holds an item is not deleted: the
+        /// code's message says it is loaded, and both locations are kept.
+        /// </summary>
+        [Fact]
+        public void Container_BeladenNichtGeloescht_BehaeltSeineStandorte()
+        {
+            int abteilung, warengruppe;
+            int standort = stammdaten(out abteilung, out warengruppe);
+            int leer = DatabaseTests.StandortMitTyp(GlobalData.DB.DAL, n + "A");
+            int beladen = DatabaseTests.StandortMitTyp(GlobalData.DB.DAL, n + "B");
+            int gruppe = wert("SELECT ID FROM TBL_GRUPPEN WHERE Name = @p0", n);
+            GlobalData.UserRights.setObjectRight("ZenraVo.BLL.Standort", "open", leer.ToString(), gruppe);
+            GlobalData.UserRights.setObjectRight("ZenraVo.BLL.Standort", "open", beladen.ToString(), gruppe);
+            GlobalData.UserRights.setObjectRight("Function", "open", "DeleteInventar", gruppe);
+            GlobalData.SetUserRights();
+            GlobalData.refreshStandorte(true);
+            int inventar = GlobalData.inventarDB.addInventar(n, null, "Rollcontainer", warengruppe, abteilung, null, status, "", 0, GlobalData.CurrentUser.ID).Value;
+            GlobalData.DB.addInventar_Standort(inventar, standort, 1, GlobalData.CurrentUser.ID);
+            GlobalData.inventarDB.convertToContainer(GlobalData.inventarDB.getInventar(inventar), GlobalData.Standorte[leer]);
+            GlobalData.inventarDB.convertToContainer(GlobalData.inventarDB.getInventar(inventar), GlobalData.Standorte[beladen]);
+            int ladung = GlobalData.inventarDB.addInventar(n + "X", null, "Schlauch", warengruppe, abteilung, null, status, "", 0, GlobalData.CurrentUser.ID).Value;
+            GlobalData.DB.addInventar_Standort(ladung, beladen, 1, GlobalData.CurrentUser.ID);
+            List<string> meldungen = new List<string>();
+            mitMain(main =>
+            {
+                main.newInventarDetails(Forms.Details.Details.Status.Standard, inventar, null, null, null, null, null);
+                Forms.Details.Details details = main.dockPanelMain.Contents.OfType<Forms.Details.Details>().Single();
+                using (ImDialog.Meldungen(meldungen, DialogResult.Yes))
+                    klicken(eintrag(details, "tsbtnDelete"));
+            });
+            Assert.Contains(meldungen, m => m.Contains("beladener Container"));
+            Assert.Equal(1, wert("SELECT COUNT(*) FROM TBL_INVENTAR WHERE ID = @p0", inventar));
+            Assert.Equal(2, wert("SELECT COUNT(*) FROM TBL_STANDORTE WHERE ID IN (@p0, @p1)", leer, beladen));
+        }
+
+        /// <summary>
         /// The inventory overview's page sizes are the texts of its paging menu (Overview.resx): a size picked
         /// there is the page size the overview reads its rows with.
         /// </summary>
@@ -471,6 +590,55 @@ namespace ZenraVo.Tests
                     Assert.True(hundert.Checked);
                 }
                 finally { GlobalData.PagingSizeInventar = 50; }
+            });
+        }
+
+        /// <summary>
+        /// A container deleted from the inventory overview together with another item, while one of its locations
+        /// still holds an item, is kept, and so are all its locations, the empty one too.
+        /// </summary>
+        [Fact]
+        public void Inventaruebersicht_BeladenerContainerBehaeltAlleStandorte()
+        {
+            int standort = DatabaseTests.StandortMitTyp(GlobalData.DB.DAL, n);
+            int leer = DatabaseTests.StandortMitTyp(GlobalData.DB.DAL, n + "L");
+            int beladen = DatabaseTests.StandortMitTyp(GlobalData.DB.DAL, n + "B");
+            status = wert("INSERT INTO TBL_STATUS (Status, CodeFlag) VALUES (@p0, @p0); SELECT IDENT_CURRENT('TBL_STATUS')", n);
+            int abteilung = wert("INSERT INTO TBL_ABTEILUNGEN (Name) VALUES (@p0); SELECT IDENT_CURRENT('TBL_ABTEILUNGEN')", n);
+            int warengruppe = wert("INSERT INTO TBL_WARENGRUPPEN (Name) VALUES (@p0); SELECT IDENT_CURRENT('TBL_WARENGRUPPEN')", n);
+            anmelden("ZenraVo.BLL.Standort", "open", standort, "ZenraVo.BLL.Standort", "open", leer, "ZenraVo.BLL.Standort", "open", beladen,
+                "ZenraVo.BLL.Abteilung", "open", abteilung, "ZenraVo.BLL.Warengruppe", "open", warengruppe, "Function", "open", "DeleteInventar");
+            int container = GlobalData.inventarDB.addInventar(n, null, "Rollcontainer", warengruppe, abteilung, null, status, "", 0, GlobalData.CurrentUser.ID).Value;
+            GlobalData.DB.addInventar_Standort(container, standort, 1, GlobalData.CurrentUser.ID);
+            GlobalData.inventarDB.convertToContainer(GlobalData.inventarDB.getInventar(container), GlobalData.Standorte[leer]);
+            GlobalData.inventarDB.convertToContainer(GlobalData.inventarDB.getInventar(container), GlobalData.Standorte[beladen]);
+            // the location the delete checks last holds an item
+            List<BLL.Container> orte = GlobalData.inventarDB.getInventar(container).Container;
+            if (orte[orte.Count - 1].Standort != beladen) { int t = leer; leer = beladen; beladen = t; }
+            int pumpe = GlobalData.inventarDB.addInventar(n + "P", null, "Pumpe", warengruppe, abteilung, null, status, "", 0, GlobalData.CurrentUser.ID).Value;
+            GlobalData.DB.addInventar_Standort(pumpe, beladen, 1, GlobalData.CurrentUser.ID);
+            mitMain(main =>
+            {
+                main.newInventarOverview();
+                Forms.Overview.Overview overview = main.dockPanelMain.Contents.OfType<Forms.Overview.Overview>().Single();
+                Infralution.Controls.VirtualTree.VirtualTree tree = finde<Infralution.Controls.VirtualTree.VirtualTree>(overview, "virtualTree1");
+                warten(() => tree.RootRow != null && tree.RootRow.ChildItems.Cast<DataRow>().Any(r => r["Inventarnummer"].ToString() == n));
+                // the container and the item, the container first
+                tree.SelectAllRows();
+                Assert.Equal(new[] { n, n + "P" }, tree.SelectedItems.Cast<DataRow>().Select(r => r["Inventarnummer"].ToString()));
+                // the question Yes, the notice of the loaded container OK
+                using (Timer timer = new Timer { Interval = 100 })
+                {
+                    timer.Tick += delegate
+                    {
+                        Form frage = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
+                        if (frage != null) frage.DialogResult = DialogResult.Yes;
+                    };
+                    timer.Start();
+                    klicken(tree.ContextMenuStrip.Items["löschenToolStripMenuItem"]);
+                }
+                Assert.Equal(1, wert("SELECT COUNT(*) FROM TBL_INVENTAR WHERE ID = @p0", container));
+                Assert.Equal(1, wert("SELECT COUNT(*) FROM TBL_STANDORTE WHERE ID = @p0", leer));
             });
         }
 
@@ -514,6 +682,66 @@ namespace ZenraVo.Tests
         }
 
         /// <summary>
+        /// A new Brandschau after the object's closed statement (the dialog's statement option) takes the object's
+        /// existing definition: it is stored with that definition.
+        /// </summary>
+        [Fact]
+        public void Objekt_NeueBrandschauMitBestehenderDefinition()
+        {
+            int standort;
+            BLL.Objekt objekt = objektAnlegen(out standort);
+            BrandschauDefinition definition = new BrandschauDefinitionDB(GlobalData.DB.DAL).InsertDefinition(objekt.ID, "", GlobalData.CurrentUser, false, 43200);
+            wert("INSERT INTO TBL_STELLUNGNAME (Anlass, Datum, ObjektID, BrandschaudefinitionID, Abgeschlossen) VALUES (@p0, GETDATE(), @p1, @p2, true); SELECT 0", "Anlass " + n, objekt.ID, definition.ID);
+            mitMain(main =>
+            {
+                GlobalData.createContent_ObjektDetails(objekt.ID, true);
+                Forms.Objekt.ObjektDetailsContent details = main.dockPanelMain.Contents.OfType<Forms.Objekt.ObjektDetailsContent>().Single();
+                TabControl seiten = finde<TabControl>(details);
+                seiten.SelectedTab = seiten.TabPages.Cast<TabPage>().Single(p => p.Text == "Brandschau");
+                Forms.Objekt.Controls.ObjektBrandschau brandschau = finde<Forms.Objekt.Controls.ObjektBrandschau>(seiten.SelectedTab);
+                ImDialog.Beantworten<Forms.Objekt.Controls.frmNeueBrandschau>(() => klicken(eintrag(brandschau, "tsbtnNeueBrandschau")), dialog =>
+                {
+                    finde<DateTimePicker>(finde<HuDatenfeldDyn>(dialog, "huDatenfeldDatum"), "dtpData").Value = DateTime.Today.AddDays(7);
+                    finde<Button>(dialog, "btnAdd").PerformClick();
+                });
+                Assert.Equal(definition.ID, wert("SELECT ISNULL(BrandschauDefinitionID, 0) FROM TBL_BRANDSCHAU WHERE ObjektID = @p0", objekt.ID));
+            });
+        }
+
+        /// <summary>
+        /// An object without a use type (a case its header allows for) opens in its Einsatz view with its name.
+        /// </summary>
+        [Fact]
+        public void Einsatz_ObjektOhneNutzungsartOeffnet()
+        {
+            int standort;
+            BLL.Objekt objekt = objektAnlegen(out standort);
+            wert("UPDATE TBL_OBJEKTE SET NutzungsartID = NULL WHERE ID = @p0", objekt.ID);
+            mitMain(main =>
+            {
+                main.newEinsatzDetails(objekt.ID, true);
+                Forms.Objekt.Einsatz einsatz = main.dockPanelMain.Contents.OfType<Forms.Objekt.Einsatz>().Single();
+                bild(main, "Einsatz_OhneNutzungsart");
+                Assert.Equal("Halle " + n, finde<LinkLabel>(einsatz, "llblBezeichnung").Text);
+            });
+        }
+
+        /// <summary>
+        /// A Brandschau closed with unmet requirements, OK pressed at once: the next date is the date and time the
+        /// dialog shows (today, 13:00), not the hidden one a year on that the definition's interval proposes.
+        /// </summary>
+        [Fact]
+        public void Brandschau_AbschliessenMitAuflagen_TerminWieGezeigt()
+        {
+            int standort;
+            BLL.Objekt objekt = objektAnlegen(out standort);
+            // the interval is in minutes
+            wert("INSERT INTO TBL_BRANDSCHAUDEFINITION (ObjektID, Hinweise, Intervall) VALUES (@p0, '', 525600); SELECT 0", objekt.ID);
+            using (Forms.Brandschau.Controls.frmBrandschauAbschliessen dialog = new Forms.Brandschau.Controls.frmBrandschauAbschliessen(objekt, 1))
+                Assert.Equal(DateTime.Today.AddHours(13), dialog.Termin);
+        }
+
+        /// <summary>
         /// An object with a hazardous substance opens (its history puts it in a list group); a substance
         /// added on its page is listed at once and the history shows both under "Gefahrstoffe".
         /// </summary>
@@ -547,6 +775,25 @@ namespace ZenraVo.Tests
                 Assert.Equal(2, finde<ListView>(gefahrstoffe, "listView1").Items.Count);
                 ListView historie = finde<ListView>(finde<Forms.Objekt.Controls.ObjektHistorie>(details), "listView1");
                 Assert.Equal(2, historie.Items.Cast<ListViewItem>().Count(i => i.Group == historie.Groups["Gefahrstoffe"]));
+            });
+        }
+
+        /// <summary>
+        /// A stored change of the object's Brandschaupflichtig flag from set to unset reads so in its history.
+        /// </summary>
+        [Fact]
+        public void Objekt_HistorieZeigtAltenWertBrandschaupflichtig()
+        {
+            int standort;
+            BLL.Objekt objekt = objektAnlegen(out standort);
+            wert("INSERT INTO TBL_HISTORIE (Tabelle, PK, Aktion, Spalte, AlterWert, NeuerWert, Benutzer) VALUES ('TBL_OBJEKTE', @p0, 'U', 'Brandschaupflichtig', '1', '0', 'Erika Muster'); SELECT 0", objekt.ID);
+            mitMain(main =>
+            {
+                GlobalData.createContent_ObjektDetails(objekt.ID, true);
+                Forms.Objekt.ObjektDetailsContent details = main.dockPanelMain.Contents.OfType<Forms.Objekt.ObjektDetailsContent>().Single();
+                ListView historie = finde<ListView>(finde<Forms.Objekt.Controls.ObjektHistorie>(details), "listView1");
+                Assert.Equal("Feld 'Brandschaupflichtig' wurde von '[ist branschaupflichtig]' auf '[ist nicht brandschaupflichtig]' geändert.",
+                    historie.Items.Cast<ListViewItem>().Single(i => i.Group == historie.Groups["Objektdetails"]).SubItems[2].Text);
             });
         }
 

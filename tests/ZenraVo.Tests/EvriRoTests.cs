@@ -332,6 +332,22 @@ namespace ZenraVo.Tests
         }
 
         [Fact]
+        public void Lehrgaenge_Reiter_laedt_auch_unter_englischer_Kultur()
+        {
+            IPlugin plugin = Plugin();
+            int p;
+            Control c = Reiter(plugin, "PersonalLehrgaenge", out p, "LE" + t);
+            sql("INSERT INTO pTBL_LEHRGAENGE (Bezeichnung) VALUES ('Maschinist" + t + "')");
+            sql("INSERT INTO pTBL_PERSONAL_LEHRGAENGE (PersonalID, LehrgangsID, Datum, Ergebnis) VALUES (" + p + ", " + id("SELECT ID FROM pTBL_LEHRGAENGE WHERE Bezeichnung = 'Maschinist" + t + "'") + ", '2020-01-01', 1)");
+            CultureInfo vorher = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            try { Aufruf(c, "setColumns"); }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = vorher; }
+            DataView v = (DataView)Privat(c, "viewLehrgaenge");
+            Assert.Equal(new[] { "Maschinist" + t }, v.Cast<DataRowView>().Select(r => r["Bezeichnung"].ToString()));
+        }
+
+        [Fact]
         public void Inventar_Reiter_zeigt_das_Inventar_der_Person()
         {
             IPlugin plugin = Plugin();
@@ -384,6 +400,34 @@ namespace ZenraVo.Tests
             Assert.Equal("Kassierer" + t, i.Text);
             Assert.Equal("", i.SubItems[2].Text);
             Assert.Equal("Wehr" + t, i.Group.Header);
+        }
+        [Fact]
+        public void Dienstgrad_mit_Ende_zuweisen_speichert_das_Ende()
+        {
+            anmelden();
+            sql("INSERT INTO TBL_PERSONAL (Personalnummer, Nachname) VALUES ('D" + t + "', 'Rang')");
+            int p = id("SELECT ID FROM TBL_PERSONAL WHERE Personalnummer = 'D" + t + "'");
+            int gruppe = id("INSERT INTO pTBL_DIENSTGRADGRUPPEN (Gruppenname) OUTPUT INSERTED.ID VALUES ('Gruppe" + t + "')");
+            int rang = id("INSERT INTO pTBL_DIENSTGRADE (DienstgradGruppenID, Bezeichnung_M, Bezeichnung_F, Ranghoehe) OUTPUT INSERTED.ID VALUES (" + gruppe + ", 'Brandmeister', 'Brandmeisterin', 1)");
+            // the first rank of a group, as Dienstgrad_zuweisen stores it with its end date
+            new PersonalDB(dal).AddDienstGrad_ToPersonal(new PersonalDB(dal).GetPersonal(p), new Dienstgradgruppe(gruppe, "Gruppe" + t, new DienstgradDictionary()), rang, new DateTime(2020, 1, 1), new DateTime(2021, 6, 30));
+            DataTable zuweisung = dal.getDataTable("SELECT ZugewiesenVon, ZugewiesenBis FROM pTBL_PERSONAL_DIENSTGRADE WHERE PersonalID = " + p, new DataAccessParameterCollection());
+            Assert.Equal(new DateTime(2021, 6, 30), Convert.ToDateTime(zuweisung.Rows.Cast<DataRow>().Single()["ZugewiesenBis"]));
+        }
+        [Fact]
+        public void Doppelt_gehaltener_Dienstgrad_fehlt_unter_den_freien_Dienstgraden()
+        {
+            anmelden();
+            sql("INSERT INTO TBL_PERSONAL (Personalnummer, Nachname) VALUES ('DD" + t + "', 'Rang')");
+            int p = id("SELECT ID FROM TBL_PERSONAL WHERE Personalnummer = 'DD" + t + "'");
+            int gruppe = id("INSERT INTO pTBL_DIENSTGRADGRUPPEN (Gruppenname) OUTPUT INSERTED.ID VALUES ('Gruppe" + t + "')");
+            int gehalten = id("INSERT INTO pTBL_DIENSTGRADE (DienstgradGruppenID, Bezeichnung_M, Bezeichnung_F, Ranghoehe) OUTPUT INSERTED.ID VALUES (" + gruppe + ", 'Brandmeister', 'Brandmeisterin', 1)");
+            sql("INSERT INTO pTBL_DIENSTGRADE (DienstgradGruppenID, Bezeichnung_M, Bezeichnung_F, Ranghoehe) VALUES (" + gruppe + ", 'Oberbrandmeister', 'Oberbrandmeisterin', 2)");
+            // the same rank held in two current rows
+            for (int i = 0; i < 2; i++)
+                sql("INSERT INTO pTBL_PERSONAL_DIENSTGRADE (PersonalID, DienstgradID, DienstgradGruppenID, ZugewiesenVon) VALUES (" + p + ", " + gehalten + ", " + gruppe + ", '2020-0" + (i + 1) + "-01')");
+            DataTable frei = new PersonalDB(dal).getExtra_Dienstgrade(new PersonalDB(dal).GetPersonal(p), gruppe);
+            Assert.Equal(new[] { "Oberbrandmeisterin" }, frei.Rows.Cast<DataRow>().Select(r => r["Bezeichnung"].ToString()));
         }
         [Fact]
         public void Neue_Unterehrung_steht_im_Baum_der_Ehrungen_Verwaltung()

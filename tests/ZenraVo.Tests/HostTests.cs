@@ -191,6 +191,46 @@ namespace ZenraVo.Tests
         }
 
         [Fact]
+        public void Statement_NewOneSaved_KeepsItsIdColumn()
+        {
+            verbinden();
+            // the check's message boxes (the query passes) are closed
+            using (ImDialog.Meldungen(null))
+            using (Forms.Verwaltung2.Masken.StatementHinzufuegen dialog = new Forms.Verwaltung2.Masken.StatementHinzufuegen())
+            {
+                dialog.Show();
+                // a new query whose ID and value columns differ
+                foreach (string[] feld in new[] { new[] { "feldName", n }, new[] { "feldVisibleColumnNames", "Name" }, new[] { "feldColumnNameID", "ID" }, new[] { "feldColumnNameValue", "Name" } })
+                    alle(alle(dialog).Single(c => c.Name == feld[0])).Single(c => c.Name == "txtData").Text = feld[1];
+                alle(dialog).Single(c => c.Name == "txtSQLStatement").Text = "SELECT ID, Name FROM TBL_GRUPPEN";
+                ((Button)alle(dialog).Single(c => c.Name == "btnSpeichern")).PerformClick();
+            }
+            Assert.Equal(1, wert("SELECT COUNT(*) FROM TBL_SELEKTIONEN WHERE Name = @p0 AND ColumnNameID = 'ID' AND ColumnNameValue = 'Name'", n));
+        }
+
+        [Fact]
+        public void Verwaltung_WithoutTheRightOfTheCostCentreReasons_HidesThatNodeOnly()
+        {
+            // the right of the reasons area exists, the user may open the admin window but not that area
+            Forms.Main.Main main = anmelden(new string[0, 2], "Function:showAdministration");
+            wert("INSERT INTO TBL_FUNKTIONALITAETEN (CodeKey, Name) VALUES ('denyVerwaltungKostellenGruende', @p0); SELECT 0", n);
+            try
+            {
+                main.Show();
+                klick(main, "tsmiVerwaltung");
+                Forms.Verwaltung2.Verwaltung verwaltung = main.dockPanelMain.Contents.OfType<Forms.Verwaltung2.Verwaltung>().Single();
+                TreeNode kostenstellen = ((TreeView)alle(verwaltung).Single(c => c.Name == "tvVerwaltung")).Nodes["tnAllgemein"].Nodes["tnKostenstellen"];
+                Assert.Null(kostenstellen.Nodes["tnKostellenGruende"]);
+                Assert.NotNull(kostenstellen.Nodes["tnKostenarten"]);
+            }
+            finally
+            {
+                wert("DELETE FROM TBL_FUNKTIONALITAETEN WHERE CodeKey = 'denyVerwaltungKostellenGruende'; SELECT 0");
+                schliessen(main);
+            }
+        }
+
+        [Fact]
         public void Warengruppe_NewInVerwaltung_IsOpenOnlyForTheGroupLeftTickedInTheRightsDialog()
         {
             bool alleAngehakt = false;
@@ -222,6 +262,103 @@ namespace ZenraVo.Tests
                 // no other active group holds it, the user's group once
                 Assert.Equal(1, wert("SELECT COUNT(*) FROM TBL_GRUPPEN_BERECHTIGUNGEN INNER JOIN TBL_GRUPPEN ON TBL_GRUPPEN.ID = GruppenID AND TBL_GRUPPEN.Aktiv = 1 "
                     + "WHERE BerechtigungsID IN (SELECT ID FROM TBL_BERECHTIGUNGEN WHERE RechteTypID = (SELECT ID FROM TBL_RECHTETYPEN WHERE CodeKey = 'ZenraVo.BLL.Warengruppe') AND ObjektID = @p0)", neu.ID.ToString()));
+            }
+            finally
+            {
+                schliessen(main);
+            }
+        }
+
+        [Fact]
+        public void Warengruppe_NewInVerwaltung_StoresTheUsefulLifeTyped()
+        {
+            Forms.Main.Main main = anmelden(new string[0, 2]);
+            try
+            {
+                main.Show();
+                Control seite = verwaltungsSeite(main, "tnWarengruppen");
+                // a new main group named, 12 typed as its useful life, saved, the rights dialog confirmed
+                using (wenn("DlgRechteVergabe", f => f.AcceptButton.PerformClick()))
+                using (wenn("WarengruppeVerwalten", f =>
+                {
+                    alle(alle(f).Single(c => c.Name == "feldWGlang")).Single(c => c.Name == "txtData").Text = n;
+                    alle(alle(f).Single(c => c.Name == "feldNutzungsdauer")).Single(c => c.Name == "txtData").Text = "12";
+                    ((Button)alle(f).Single(c => c.Name == "btnAktion")).PerformClick();
+                }))
+                    ((ToolStripButton)seite.GetType().GetField("tsbtnNeueHauptWarengruppe", Privat).GetValue(seite)).PerformClick();
+
+                Assert.Equal(12, wert("SELECT Nutzungsdauer FROM TBL_WARENGRUPPEN WHERE Name = @p0", n));
+            }
+            finally
+            {
+                schliessen(main);
+            }
+        }
+
+        [Fact]
+        public void Warengruppe_EditDialog_ShowsItsScriptAndTextField_TheTextFieldWritableOnlyWithItsRight()
+        {
+            Forms.Main.Main main = anmelden(new string[0, 2]);
+            try
+            {
+                // a main group whose form holds a script field and a text field
+                int gruppe = wert("INSERT INTO TBL_WARENGRUPPEN (Name) VALUES (@p0); SELECT IDENT_CURRENT('TBL_WARENGRUPPEN')", n);
+                int maske = wert("INSERT INTO TBL_MASKEN (Name, Bezeichnung) VALUES (@p0, @p0); SELECT IDENT_CURRENT('TBL_MASKEN')", n);
+                wert("INSERT INTO TBL_WARENGRUPPENMASKEN (WarengruppenID, MaskenID, Reihenfolge) VALUES (@p0, @p1, 1); SELECT 0", gruppe, maske);
+                int relation = 0;
+                foreach (string typ in new[] { "Script", "VARCHAR" })
+                    relation = wert("INSERT INTO TBL_MASKEN_FELDER (MaskenID, FeldDefinitionenID, Reihenfolge) VALUES (@p0, @p1, 1); SELECT IDENT_CURRENT('TBL_MASKEN_FELDER')", maske,
+                        wert("INSERT INTO TBL_FELDDEFINITIONEN (DatenTypCode, Name, AnzahlZeilen) VALUES (@p0, @p1, 1); SELECT IDENT_CURRENT('TBL_FELDDEFINITIONEN')", typ, n + typ));
+                GlobalData.refreshWarengruppen(true);
+                Warengruppe wg = GlobalData.Warengruppen.Values.Single(w => w.Bezeichnung == n);
+                Func<List<Control>> felder = () =>
+                {
+                    using (Forms.Verwaltung2.Warengruppen.WarengruppeVerwalten dlg = new Forms.Verwaltung2.Warengruppen.WarengruppeVerwalten(Forms.Verwaltung2.Warengruppen.WarengruppeVerwalten.Status.Aktualisieren, wg))
+                        return (List<Control>)dlg.GetType().GetField("felder", Privat).GetValue(dlg);
+                };
+                Assert.Equal(new[] { "HuDatenfeldScript", "HuDatenfeldDyn" }, felder().Select(c => c.GetType().Name));
+                Assert.False(felder().OfType<HuDatenfeldDyn>().Single().Berechtigt);
+
+                // the user's group given the write right on the text field of that form
+                wert("INSERT INTO TBL_GRUPPEN_BERECHTIGUNGEN (GruppenID, BerechtigungsID) VALUES ((SELECT ID FROM TBL_GRUPPEN WHERE Name = @p0), @p1); SELECT 0", n,
+                    wert("INSERT INTO TBL_BERECHTIGUNGEN (RechteTypID, RechteID, ObjektID) VALUES ((SELECT MAX(ID) FROM TBL_RECHTETYPEN WHERE CodeKey = 'Feld'), (SELECT MAX(ID) FROM TBL_RECHTE WHERE CodeKey = 'write'), @p0); SELECT IDENT_CURRENT('TBL_BERECHTIGUNGEN')", relation.ToString()));
+                GlobalData.UserRights.refreshRights();
+                Assert.True(felder().OfType<HuDatenfeldDyn>().Single().Berechtigt);
+            }
+            finally
+            {
+                schliessen(main);
+            }
+        }
+
+        [Fact]
+        public void MaskenWizard_UsageTypeTickedOnTheLastPage_StaysTickedAfterSwitchingToGroupsAndBack_AndIsStored()
+        {
+            Forms.Main.Main main = anmelden(new string[0, 2]);
+            try
+            {
+                int nutzungsart = wert("INSERT INTO TBL_NUTZUNGSARTEN (Name, Intervall) VALUES (@p0, 1); SELECT IDENT_CURRENT('TBL_NUTZUNGSARTEN')", n);
+                int maske = wert("INSERT INTO TBL_MASKEN (Name, Bezeichnung) VALUES (@p0, @p0); SELECT IDENT_CURRENT('TBL_MASKEN')", n);
+                Forms.Verwaltung2.Wizards.Masken.Endseite seite = new Forms.Verwaltung2.Wizards.Masken.Endseite(new Forms.Verwaltung2.Wizards.Masken.MaskenObjekt { MaskenID = maske });
+                using (Form f = new Form())
+                {
+                    f.Controls.Add(seite);
+                    f.Show();
+                    RadioButton warengruppen = (RadioButton)alle(seite).Single(c => c.Name == "rbWarengrupppen");
+                    RadioButton nutzungsarten = (RadioButton)alle(seite).Single(c => c.Name == "rbNutzungsarten");
+                    TreeView baum = alle(seite).OfType<TreeView>().Single(t => !(t is WGTree));
+                    // the usage type ticked in its tree, then the groups shown and the usage types again
+                    warengruppen.Checked = true;
+                    nutzungsarten.Checked = true;
+                    baum.Nodes.Cast<TreeNode>().Single(k => k.Text == n).Checked = true;
+                    warengruppen.Checked = true;
+                    nutzungsarten.Checked = true;
+                    Assert.True(baum.Nodes.Cast<TreeNode>().Single(k => k.Text == n).Checked);
+
+                    // and finished: the form is assigned to the usage type
+                    seite.GetType().GetMethod("Endseite_WizardFinish", Privat).Invoke(seite, new object[] { seite, new System.ComponentModel.CancelEventArgs() });
+                    Assert.Equal(1, wert("SELECT COUNT(*) FROM TBL_NUTZUNGSARTEN_MASKEN WHERE NutzungsartID = @p0 AND MaskenID = @p1", nutzungsart, maske));
+                }
             }
             finally
             {
@@ -269,6 +406,53 @@ namespace ZenraVo.Tests
             {
                 schliessen(main);
             }
+        }
+
+        [Fact]
+        public void Kostenart_NewWithoutDescription_IsSaved()
+        {
+            verbinden();
+            using (Forms.Verwaltung2.Kostenarten.KostenartenHinfuegen dialog = new Forms.Verwaltung2.Kostenarten.KostenartenHinfuegen(Forms.Verwaltung2.Kostenarten.KostenartenHinfuegen.Status.Neu, null))
+            {
+                dialog.Show();
+                // a code given, the optional description left empty
+                alle(alle(dialog).Single(c => c.Name == "feldKennung")).Single(c => c.Name == "txtData").Text = n;
+                ((Button)alle(dialog).Single(c => c.Name == "btnAktion")).PerformClick();
+            }
+            Assert.NotNull(new KostenstellenDB(GlobalData.DB.DAL).GetGrund(n));
+        }
+
+        [Fact]
+        public void Kosten_ChangedToAnotherGoodsGroup_LeavesTheOtherSuppliersCostsWhereTheyWere()
+        {
+            verbinden();
+            int a = wert("INSERT INTO TBL_WARENGRUPPEN (Name) VALUES (@p0); SELECT IDENT_CURRENT('TBL_WARENGRUPPEN')", n + "A");
+            int b = wert("INSERT INTO TBL_WARENGRUPPEN (Name) VALUES (@p0); SELECT IDENT_CURRENT('TBL_WARENGRUPPEN')", n + "B");
+            int art = wert("INSERT INTO MOD_BUCHUNGSARTEN (Name) VALUES (@p0); SELECT IDENT_CURRENT('MOD_BUCHUNGSARTEN')", n);
+            int firma = wert("INSERT INTO MOD_FIRMEN (Name) VALUES (@p0); SELECT IDENT_CURRENT('MOD_FIRMEN')", n + "1");
+            int andere = wert("INSERT INTO MOD_FIRMEN (Name) VALUES (@p0); SELECT IDENT_CURRENT('MOD_FIRMEN')", n + "2");
+            // both suppliers' costs for the booking type with goods group A share its link
+            int link = GlobalData.DB.addBuchungsart_Warengruppe(art, a);
+            GlobalData.DB.addBuchungsart_WG_Firma_Kosten(link, firma, "1,00");
+            int andereKosten = GlobalData.DB.addBuchungsart_WG_Firma_Kosten(link, andere, "2,00");
+            GlobalData.refreshWarengruppen(true);
+            DataTable wg = new DataTable();
+            wg.Columns.Add("ID", typeof(int));
+            wg.Rows.Add(a);
+            using (ImDialog.Meldungen(null))
+            using (Forms.Verwaltung2.Kosten.KostenVerwalten dialog = new Forms.Verwaltung2.Kosten.KostenVerwalten(Forms.Verwaltung2.Kosten.KostenVerwalten.Status.Aktualisieren,
+                GlobalData.DB.getBuchungsarten().Select("ID = " + art)[0], GlobalData.DB.getFirmen().Select("ID = " + firma)[0], wg.Rows[0]))
+            {
+                dialog.Show();
+                // the first supplier's cost moved to goods group B, with its cost given again
+                TreeView baum = alle(dialog).OfType<WGTree>().Single();
+                baum.SelectedNode = baum.Nodes.Find(b.ToString(), true).Single();
+                alle(alle(dialog).Single(c => c.Name == "feldKosten")).Single(c => c.Name == "txtData").Text = "3,50";
+                ((Button)alle(dialog).Single(c => c.Name == "btnSpeichern")).PerformClick();
+            }
+            Assert.Equal(1, wert("SELECT COUNT(*) FROM MOD_BUCHUNGSARTEN_WG_FIRMEN_KOSTEN k INNER JOIN MOD_BUCHUNGSARTEN_WARENGRUPPEN l ON l.ID = k.Buchungsart_WG_ID "
+                + "WHERE k.FirmenID = @p0 AND l.WarengruppeID = @p1 AND k.Kosten = '3,50'", firma, b));
+            Assert.Equal(a, wert("SELECT l.WarengruppeID FROM MOD_BUCHUNGSARTEN_WG_FIRMEN_KOSTEN k INNER JOIN MOD_BUCHUNGSARTEN_WARENGRUPPEN l ON l.ID = k.Buchungsart_WG_ID WHERE k.ID = @p0", andereKosten));
         }
 
         [Fact]
@@ -328,6 +512,55 @@ namespace ZenraVo.Tests
                 Assert.True(GlobalData.UserRights.hasObjectRight("Dokumentgruppe", "open", art));
                 typeof(DataGridView).GetMethod("OnCellClick", Privat).Invoke(tabelle, new object[] { klickAufOpen });
                 Assert.False(GlobalData.UserRights.hasObjectRight("Dokumentgruppe", "open", art));
+            }
+            finally
+            {
+                schliessen(main);
+            }
+        }
+
+        [Fact]
+        public void Gruppen_SeveralWithoutMembers_ConfirmedDelete_AreDeleted()
+        {
+            Forms.Main.Main main = anmelden(new string[0, 2]);
+            int a = wert("INSERT INTO TBL_GRUPPEN (Name) VALUES (@p0); SELECT IDENT_CURRENT('TBL_GRUPPEN')", n + "A");
+            int b = wert("INSERT INTO TBL_GRUPPEN (Name) VALUES (@p0); SELECT IDENT_CURRENT('TBL_GRUPPEN')", n + "B");
+            try
+            {
+                main.Show();
+                Control seite = verwaltungsSeite(main, "tnGruppen");
+                // both groups chosen, the button's question answered Yes
+                foreach (ListViewItem i in ((ListView)seite.GetType().GetField("ListView1", Privat).GetValue(seite)).Items)
+                    i.Selected = i.Text == n + "A" || i.Text == n + "B";
+                using (ImDialog.Meldungen(null, DialogResult.Yes))
+                    ((ToolStripButton)seite.GetType().GetField("tsbtnGruppeLoeschen", Privat).GetValue(seite)).PerformClick();
+
+                Assert.Equal(0, wert("SELECT COUNT(*) FROM TBL_GRUPPEN WHERE ID IN (@p0, @p1)", a, b));
+            }
+            finally
+            {
+                schliessen(main);
+            }
+        }
+
+        [Fact]
+        public void Gruppe_DescriptionClearedInTheDialog_IsSavedEmpty()
+        {
+            Forms.Main.Main main = anmelden(new string[0, 2]);
+            int gruppe = wert("INSERT INTO TBL_GRUPPEN (Name, Beschreibung) VALUES (@p0, 'Lager'); SELECT IDENT_CURRENT('TBL_GRUPPEN')", n + "A");
+            try
+            {
+                main.Show();
+                Control seite = verwaltungsSeite(main, "tnGruppen");
+                alle(seite).OfType<ListView>().SelectMany(l => l.Items.Cast<ListViewItem>()).Single(i => i.Text == n + "A").Selected = true;
+                using (wenn("GruppeVerwalten", f =>
+                {
+                    alle(alle(f).Single(c => c.Name == "feldBeschreibung")).Single(c => c.Name == "txtData").Text = "";
+                    ((Button)alle(f).Single(c => c.Name == "btnAktion")).PerformClick();
+                }))
+                    ((ToolStripButton)seite.GetType().GetField("tsbtnGruppeAendern", Privat).GetValue(seite)).PerformClick();
+
+                Assert.Equal(1, wert("SELECT COUNT(*) FROM TBL_GRUPPEN WHERE ID = @p0 AND ISNULL(Beschreibung, '') = ''", gruppe));
             }
             finally
             {

@@ -140,6 +140,37 @@ namespace ZenraVo.Tests
             finally { widget.Dispose(); }
         }
 
+        /// <summary>
+        /// The report list's query (ArbeitsberichteDB.getArbeitsberichteDS): filtered on the user's
+        /// product group it has his report, on a group he may not open none; a page past the last
+        /// report is empty.
+        /// </summary>
+        [Fact]
+        public void ReportList_ForeignProductGroupShowsNone_PageBeyondTheEndIsEmpty()
+        {
+            int abteilung, warengruppe, abteilung2, warengruppe2;
+            int inv = inventar("F" + t, out abteilung, out warengruppe);
+            inventar("G" + t, out abteilung2, out warengruppe2);
+            anmelden("Abteilung", abteilung, "Warengruppe", warengruppe);
+            int meiner = bericht(buchungsart(), inv);
+
+            IPlugin plugin = laden();
+            Type typ = plugin.GetType().Assembly.GetType("TalviTec.BLL.ArbeitsberichteDB");
+            object db = Activator.CreateInstance(typ, GlobalData.DB.DAL);
+            System.Reflection.MethodInfo liste = typ.GetMethods().Single(m => m.Name == "getArbeitsberichteDS" && m.GetParameters().Length == 14);
+            Func<int, int, List<int>> berichte = (gruppe, seite) =>
+            {
+                WarengruppeDictionary gruppen = new WarengruppeDictionary();
+                gruppen.Add(gruppe, new Warengruppe(gruppe, "W", "", true, null, new WarengruppeDictionary(), new List<string>(), false, 0));
+                DataSet ds = (DataSet)liste.Invoke(db, new object[] { "", null, null, new AbteilungCollection(), new KostenstelleDictionary(), null, null, gruppen,
+                    Activator.CreateInstance(liste.GetParameters()[8].ParameterType), new StandortDictionary(), false, false, 1000, seite });
+                return ds.Tables["T_ARBEITSBERICHTE"].Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["BuchungsID"])).ToList();
+            };
+            Assert.Contains(meiner, berichte(warengruppe, 1));
+            Assert.Empty(berichte(warengruppe, 2));
+            Assert.Empty(berichte(warengruppe2, 1));
+        }
+
         /// <summary>A new booking type from the admin list's dialog, its "Standard" box left untouched.</summary>
         [Fact]
         public void NewBookingTypeIsSavedWithTheStandardBoxUntouched()
@@ -173,6 +204,26 @@ namespace ZenraVo.Tests
             try { typ.GetMethod("tsbtnBuchungstypNeu_Click", intern).Invoke(liste, new object[] { null, EventArgs.Empty }); }
             finally { antwort.Dispose(); liste.Dispose(); }
             Assert.Equal(1, id("SELECT COUNT(*) FROM MOD_BUCHUNGSARTEN WHERE Name = @p0 AND NOT IsFremdinstandsetzung", name));
+        }
+
+        /// <summary>A report status stored without a system status of the list, renamed in its admin dialog.</summary>
+        [Fact]
+        public void ReportStatusWithoutListedSystemStatusIsRenamed()
+        {
+            anmelden();
+            IPlugin plugin = laden();
+            System.Reflection.Assembly a = plugin.GetType().Assembly;
+            sql("INSERT INTO MOD_AB_BERICHTSSTATUS (Name) VALUES (@p0)", "BS" + t);
+            DataRow status = GlobalData.DB.DAL.getDataTable("SELECT * FROM MOD_AB_BERICHTSSTATUS WHERE Name = @p0", werte(new object[] { "BS" + t })).Rows[0];
+            object db = Activator.CreateInstance(a.GetType("TalviTec.BLL.ArbeitsberichteDB"), GlobalData.DB.DAL);
+            Form dialog = (Form)Activator.CreateInstance(a.GetType("TalviTec.Verwaltung.BerichtsstatusVerwalten"), status, a.GetType("TalviTec.GlobalData").GetField("Host").GetValue(null), db, GlobalData.DB.DAL);
+            try
+            {
+                ((HuDatenfeldDyn)dialog.Controls.Find("feldBezeichnung", true)[0]).Wert = "BT" + t;
+                dialog.GetType().GetMethod("btn_Speichern_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(dialog, new object[] { null, EventArgs.Empty });
+            }
+            finally { dialog.Dispose(); }
+            Assert.Equal(1, id("SELECT COUNT(*) FROM MOD_AB_BERICHTSSTATUS WHERE ID = @p0 AND Name = @p1", Convert.ToInt32(status["ID"]), "BT" + t));
         }
 
         /// <summary>widget.xml names the widget control, and it is in the plugin.</summary>
@@ -252,6 +303,61 @@ namespace ZenraVo.Tests
                 Assert.Equal("D" + t, ReportTests.Daten(viewer, "NewDataSet_dt_InventarDetails").Rows[0]["Inventarnummer"]);
             }
             finally { main.Close(); }
+        }
+
+        /// <summary>The report editor opened on a stored report in the shown main window, as the widget opens it.</summary>
+        private static Control editor(IPlugin plugin, int id, int inv)
+        {
+            IPluginHost host = new PluginServices();
+            Control details = (Control)Activator.CreateInstance(plugin.GetType().Assembly.GetType("TalviTec.Controls.ctrlDetails"));
+            foreach (object[] wert in new[] { new object[] { "DAL", GlobalData.DB.DAL }, new object[] { "ArbeitsberichtID", id }, new object[] { "InventarID", inv }, new object[] { "Host", host } })
+                details.GetType().GetProperty((string)wert[0]).SetValue(details, wert[1]);
+            host.newTab((WeifenLuo.WinFormsUI.Docking.DockContent)details, true);
+            Application.DoEvents();
+            return details;
+        }
+
+        private static void klick(Control c, string handler)
+        {
+            c.GetType().GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(c, new object[] { null, EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// A new work time without start added in the editor after a row with a start was opened, and
+        /// saved: it is stored without start (the earlier row's start is not written to it).
+        /// </summary>
+        [Fact]
+        public void ReportEditor_NewWorkTimeWithoutStart_AfterARowWithStart_IsSavedWithoutStart()
+        {
+            int abteilung, warengruppe;
+            int inv = inventar("S" + t, out abteilung, out warengruppe);
+            anmelden("Abteilung", abteilung, "Warengruppe", warengruppe);
+            int bid = bericht(buchungsart(), inv);
+            sql("INSERT INTO AB_ARBEITSZEITEN (BuchungsID, Beschreibung, Start, Zeit, Preis) VALUES (@p0, 'Montage', '2026-03-02 08:00', 30, 10)", bid);
+            foreach (Type s in new[] { typeof(ElnoNoIvContent.Contract.IContentManager), typeof(ElnoNoIvLOG.Contract.ILogService) })
+                GlobalData.ServiceContainer.RemoveService(s);
+            // the program's thread culture (Program.Main): the editor reads its prices with it
+            CultureInfo kultur = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            Forms.Main.Main main = new AngemeldetesMain();
+            main.Show();
+            try
+            {
+                Control details = editor(laden(), bid, inv);
+                ListView zeiten = (ListView)details.Controls.Find("HuDlvArbeitszeiten", true)[0];
+                // the user opens the times' tab and clicks the row with a start, then adds a time without start
+                for (Control c = zeiten; c.Parent != null; c = c.Parent)
+                    if (c is TabPage) ((TabControl)c.Parent).SelectedTab = (TabPage)c;
+                Application.DoEvents();
+                zeiten.Items[0].Selected = true;
+                Application.DoEvents();
+                klick(details, "tsbtnArbeitszeitHinzufuegen_Click");
+                ((HuDatenfeldDyn)details.Controls.Find("HFldZeitBeschreibung", true)[0]).Wert = "Fahrt";
+                klick(details, "btnZeitSave_Click");
+                klick(details, "tsbtnSave_Click");
+                Assert.Equal(1, id("SELECT COUNT(*) FROM AB_ARBEITSZEITEN WHERE BuchungsID = @p0 AND Beschreibung = 'Fahrt' AND Start IS NULL", bid));
+            }
+            finally { main.Close(); System.Threading.Thread.CurrentThread.CurrentCulture = kultur; }
         }
     }
 }

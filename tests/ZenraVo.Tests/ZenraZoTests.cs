@@ -202,6 +202,31 @@ namespace ZenraVo.Tests
                 pruefungen.Columns.Cast<DataColumn>().Select(c => c.ColumnName).OrderBy(c => c));
         }
 
+        /// <summary>
+        /// The predefined 30-day birthday mail lists a staff member of the user's department whose
+        /// birthday is 20 days ahead (also when that is in the next year), with the age he turns then.
+        /// </summary>
+        [Fact]
+        public void PredefinedMails_BirthdaysListTheBirthdayTwentyDaysAhead()
+        {
+            IPlugin plugin;
+            int benutzer = anmelden(out plugin);
+            string n = Kennung + "G" + benutzer;
+            Func<string, object[], int> neu = (sql, werte) => int.Parse(dal.getScalar(sql, parameter(werte)));
+            int abteilung = neu("INSERT INTO TBL_ABTEILUNGEN (Name) OUTPUT INSERTED.ID VALUES (@p0)", new object[] { n });
+            int gruppe = neu("INSERT INTO TBL_GRUPPEN (Name, Aktiv) OUTPUT INSERTED.ID VALUES (@p0, 1)", new object[] { n });
+            dal.sendStatement("INSERT INTO TBL_BENUTZER_GRUPPEN (BenutzerID, GruppenID) VALUES (@p0, @p1)", parameter(benutzer, gruppe));
+            GlobalData.UserRights.setObjectRight("ZenraVo.BLL.Abteilung", "open", abteilung.ToString(), gruppe);
+            GlobalData.UserRights.refreshRights();
+            int status = neu("INSERT INTO pTBL_STATUS (Status, CodeFlag) OUTPUT INSERTED.ID VALUES (@p0, 'PERSONAL_AKTIV')", new object[] { n });
+            DateTime geburtsdatum = DateTime.Today.AddDays(20).AddYears(-30);
+            dal.sendStatement("INSERT INTO TBL_PERSONAL (Personalnummer, Vorname, Nachname, Geburtsdatum, Status, AbteilungsID) VALUES (@p0, 'Hans', @p0, '" + geburtsdatum.ToString("yyyy-MM-dd") + "', @p1, @p2)", parameter(n, status, abteilung));
+
+            DataTable geburtstage = (DataTable)plugin.GetType().Assembly.GetType("ZenraZo.BLL.Geburtstage").GetMethod("loadData").Invoke(null, new object[] { 30, benutzer });
+            DataRow hans = geburtstage.Select("Personalnummer = '" + n + "'").Single();
+            Assert.Equal(30, Convert.ToInt32(hans["Alter"]));
+        }
+
         [Fact]
         public void Analyse_ReportsAnErrorForBrokenSqlAndForAnEmptyQuery()
         {
