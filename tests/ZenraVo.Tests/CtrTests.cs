@@ -218,6 +218,33 @@ namespace ZenraVo.Tests
                 HostTests.schliessen(main);
             }
         }
+
+        /// <summary>
+        /// The inventory tree's threshold column for an item in two locations, one of them without a
+        /// threshold: the cell shows the other location's threshold.
+        /// </summary>
+        [Fact]
+        public void ThresholdOfAnItemInTwoLocationsSkipsTheLocationWithoutOne()
+        {
+            System.Data.DataSet ds = new System.Data.DataSet();
+            System.Data.DataTable inventar = ds.Tables.Add("TBL_INVENTAR"), standorte = ds.Tables.Add("TBL_STANDORTE");
+            inventar.Columns.Add("ID", typeof(int));
+            inventar.Columns.Add("Warnmenge", typeof(decimal));
+            standorte.Columns.Add("InventarID", typeof(int));
+            standorte.Columns.Add("Warnmenge", typeof(decimal));
+            ds.Relations.Add("TBL_INVENTARTBL_STANDORTE", inventar.Columns["ID"], standorte.Columns["InventarID"]);
+            inventar.Rows.Add(1, DBNull.Value);
+            standorte.Rows.Add(1, 5m);
+            standorte.Rows.Add(1, DBNull.Value);
+            using (ZenraVo.CTR.MiroVex baum = new ZenraVo.CTR.MiroVex { Size = new Size(400, 200), ShowRootRow = false })
+            {
+                baum.GetChildren += (s, e) => { if (e.Row.Level == 0) e.Children = inventar.Select(); };
+                baum.DataSource = inventar;
+                baum.Columns.Add(new Infralution.Controls.VirtualTree.Column { Name = "Warnmenge", DataField = "Warnmenge" });
+                Infralution.Controls.VirtualTree.CellWidget zelle = baum.GetCellWidget(baum.GetVisibleRow(0), baum.Columns["Warnmenge"]);
+                Assert.Equal("5", typeof(Infralution.Controls.VirtualTree.CellWidget).GetProperty("Text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(zelle));
+            }
+        }
     }
     /// <summary>What the user does in the modal dialogs the program opens.</summary>
     internal static class ImDialog
