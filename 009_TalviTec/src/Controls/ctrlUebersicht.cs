@@ -209,30 +209,7 @@ namespace TalviTec.Controls
             }
 
             //Berechtigungen
-            if (ZenraVo.BLL.Global.IsStoerungAktiv)
-            {
-                var gruppenTable = GlobalData.personalGruppenDB.GetPersonalgruppenByBenutzer(GlobalData.Host.BenutzerID);
-                string gruppenIDs = "";
-                if (gruppenTable != null && gruppenTable.Rows.Count > 0)
-                {
-                    int gruppenNr = 0;
-                    foreach (DataRow dr in gruppenTable.Rows)
-                    {
-                        string parameterName = "@GruppenID" + gruppenNr++;
-                        dap.Add(parameterName, dr["GruppenID"], SqlDbType.Int);
-                        gruppenIDs += parameterName + ",";
-                    }
-                    // Drops the trailing comma: "@GruppenID0,@GruppenID1," becomes
-                    // "@GruppenID0,@GruppenID1".
-                    gruppenIDs = gruppenIDs.Remove(gruppenIDs.Length - 1);
-                    // WHERE or AND depends on whether the inventory filter above already opened
-                    // the clause, so that filter must stay appended first. Two groups give
-                    // "DurchzufuehrenVonGruppe in (@GruppenID0,@GruppenID1)". A user with no
-                    // groups gets no group condition at all.
-                    strSQLSelect += (InventarIDFilter > 0 ? " AND" : "WHERE") + " DurchzufuehrenVonGruppe in (" + gruppenIDs + ") ";
-                }
-
-            }
+            strSQLSelect += gruppenBedingung(dap);
 
             // ORDER BY must come after every WHERE/AND fragment appended above.
             strSQLSelect += "ORDER BY ID";
@@ -362,6 +339,38 @@ namespace TalviTec.Controls
 
         }
 
+
+        /// <summary>
+        /// The rights condition of both report queries: with faults active, only the reports to be
+        /// carried out by one of the user's groups.
+        /// </summary>
+        private string gruppenBedingung(DataAccessParameterCollection dap)
+        {
+            if (ZenraVo.BLL.Global.IsStoerungAktiv)
+            {
+                var gruppenTable = GlobalData.personalGruppenDB.GetPersonalgruppenByBenutzer(GlobalData.Host.BenutzerID);
+                string gruppenIDs = "";
+                if (gruppenTable != null && gruppenTable.Rows.Count > 0)
+                {
+                    int gruppenNr = 0;
+                    foreach (DataRow dr in gruppenTable.Rows)
+                    {
+                        string parameterName = "@GruppenID" + gruppenNr++;
+                        dap.Add(parameterName, dr["GruppenID"], SqlDbType.Int);
+                        gruppenIDs += parameterName + ",";
+                    }
+                    // Drops the trailing comma: "@GruppenID0,@GruppenID1," becomes
+                    // "@GruppenID0,@GruppenID1".
+                    gruppenIDs = gruppenIDs.Remove(gruppenIDs.Length - 1);
+                    // WHERE or AND depends on whether the inventory filter already opened
+                    // the clause, so that filter must stay appended first. Two groups give
+                    // "DurchzufuehrenVonGruppe in (@GruppenID0,@GruppenID1)". A user with no
+                    // groups gets no group condition at all.
+                    return (InventarIDFilter > 0 ? " AND" : "WHERE") + " DurchzufuehrenVonGruppe in (" + gruppenIDs + ") ";
+                }
+            }
+            return "";
+        }
 
         /// <summary>
         /// Returns the first non-NULL Wert for the key. A null table, a missing key, or a value
@@ -534,23 +543,7 @@ namespace TalviTec.Controls
                 dap.Add("@InventarID", InventarIDFilter, SqlDbType.Int);
             }
             //Berechtigungen
-            if (ZenraVo.BLL.Global.IsStoerungAktiv)
-            {
-                var gruppenTable = GlobalData.personalGruppenDB.GetPersonalgruppenByBenutzer(GlobalData.Host.BenutzerID);
-                string gruppenIDs = "";
-                if (gruppenTable != null && gruppenTable.Rows.Count > 0)
-                {
-                    int gruppenNr = 0;
-                    foreach (DataRow dr in gruppenTable.Rows)
-                    {
-                        string parameterName = "@GruppenID" + gruppenNr++;
-                        dap.Add(parameterName, dr["GruppenID"], SqlDbType.Int);
-                        gruppenIDs += parameterName + ",";
-                    }
-                    gruppenIDs = gruppenIDs.Remove(gruppenIDs.Length - 1);
-                    strSQLSelect += (InventarIDFilter > 0 ? " AND" : "WHERE") + " DurchzufuehrenVonGruppe in (" + gruppenIDs + ") ";
-                }
-            }
+            strSQLSelect += gruppenBedingung(dap);
             strSQLSelect += "ORDER BY Nummer";
             DataTable dtOut = dal.getDataTable(strSQLSelect, dap);
             //---
