@@ -173,9 +173,10 @@ namespace NorveLix.BLL.Zugriff
                                     dtMasterTable = new DataTable();
                                 }
                             }
-                            catch (Exception)
+                            catch (Exception ex)
                             {
-
+                                MessageBox.Show(ex.Message);
+                                return;
                             }
                             // Tabellenname im Dataset
 
@@ -230,13 +231,14 @@ namespace NorveLix.BLL.Zugriff
                             else
                             {
                                 list.AutoDestination = LlPrintMode.Preview ;
-                                MemoryStream ms = null;
+                                MemoryStream ms = new MemoryStream();
 
 
                                 ExportConfiguration exportVideo = new ExportConfiguration(LlExportTarget.Picture_Tiff, ms, sTempfilePath);
                                 list.Export(exportVideo);
                                 // Datei holen
-                                imgPreview = Image.FromFile(exportVideo.Path);
+                                ms.Position = 0;
+                                imgPreview = Image.FromStream(ms);
                                 
                                 
                               
@@ -253,9 +255,10 @@ namespace NorveLix.BLL.Zugriff
 
 
                     }
-                    catch (Exception e)
+                    catch (Exception)
                     {
-                        Console.WriteLine(e.Message);
+                        // Every caller catches and reports the error itself.
+                        throw;
                     }
                 }
             }
