@@ -763,7 +763,7 @@ namespace NorveLix.Controls
 
         /// <summary>
         /// Saves the dataset and keeps its Bericht entry in step with the name. Editing renames the
-        /// entry from _sNameOld when the new name exists and inserts one otherwise. A new dataset
+        /// entry from _sNameOld when that entry exists and inserts one otherwise. A new dataset
         /// must have a name not yet used.
         /// </summary>
         private void tsbtnSpeichern_Click(object sender, EventArgs e)
@@ -777,7 +777,7 @@ namespace NorveLix.Controls
             if (_iID > -1)
             {
                 NorveLix.BLL.Zugriff.Berichte.UpdateDataset(_iID, txtName.Text, cbTyp.Text.ToString(), txtBeschreibung.Text);
-                bool bExist = NorveLix.BLL.Zugriff.Berichte.CheckBerichtExists(txtName.Text);
+                bool bExist = NorveLix.BLL.Zugriff.Berichte.CheckBerichtExists(_sNameOld);
                 if (bExist)
                 {
                     NorveLix.BLL.Zugriff.Berichte.UpdateBericht(txtName.Text, _sNameOld);
@@ -811,6 +811,7 @@ namespace NorveLix.Controls
                 }
             }
 
+            _sNameOld = txtName.Text;
             if (_iID > 0)
             {
                 tsbtnImportLayout.Enabled = true;
