@@ -187,8 +187,8 @@ namespace NorveLix.Datasets
             row = tbl.NewRow();
             row["Name"] = "PrüfungWerte";
             row["Beschreibung"] = "Werte der Prüfung";
-            // Steps are ordered by their position in the definition's step list; a step shared by
-            // several definitions joins once per definition and would appear more than once.
+            // Steps are ordered by their position in the definition's step list; only the step
+            // list of this inspection's own definition is joined.
             row["Wert"] = @"select 
                             e.Pruefverfahren,
                             c.Name as Pruefschritt,
@@ -201,7 +201,7 @@ namespace NorveLix.Datasets
                             inner join tbl_Pruefungen b on a.pruefungsid = b.id
                             inner join tbl_pruefschritte c on a.SchrittID = c.ID
                             inner join TBL_BENUTZER d on a.BenutzerID = d.ID
-                            inner join TBL_PRUEFDEFINITIONEN_SCHRITTE e on c.ID = e.SchrittID
+                            inner join TBL_PRUEFDEFINITIONEN_SCHRITTE e on c.ID = e.SchrittID and e.PruefDefinitionenID = b.PruefdefinitionenID
                             Where b.ID = @int:PRUEFUNGID
                             order by e.Reihenfolge;";
             tbl.Rows.Add(row);
