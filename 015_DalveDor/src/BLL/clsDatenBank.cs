@@ -729,6 +729,7 @@ namespace DalveDor.BLL
             catch
             {
                 tx.Rollback();
+                throw;
             }
         }
         #endregion
@@ -1210,9 +1211,9 @@ namespace DalveDor.BLL
         }
         /// <summary>
         /// Returns the active lines of one supplier, with only the newest row (highest ID) kept for
-        /// each description, as a list of items ordered before. The MAX(ID) subquery does not
-        /// filter by supplier. If the newest row with that description belongs to another supplier
-        /// or is inactive, this supplier's item is dropped.
+        /// each description, as a list of items ordered before. The MAX(ID) subquery is limited to
+        /// active rows of the same supplier, so rows of another supplier or inactive rows with that
+        /// description do not drop this supplier's item.
         /// </summary>
         public DataTable GetBestellpositionenByFirmenIDAktiv(object FirmaID)
         {
@@ -1239,7 +1240,7 @@ namespace DalveDor.BLL
                                     a.ID =
                                     (SELECT MAX(ID)
                                     FROM MOD_BESTELLWESEN_BESTELLPOSITIONEN
-                                    WHERE Bezeichnung = a.Bezeichnung)
+                                    WHERE Bezeichnung = a.Bezeichnung AND FirmaID = a.FirmaID AND Aktiv = 1)
                                 ORDER BY a.Bezeichnung";
 
 
