@@ -297,8 +297,8 @@ namespace DalveDor.BLL
 
         /// <summary>
         /// In this variant the discount is applied to the gross total after VAT, and it is applied
-        /// even when it is zero or negative. VAT here is computed from price × quantity without
-        /// dividing by the pricing unit.
+        /// even when it is zero or negative. VAT here is computed from price × quantity divided by
+        /// the pricing unit.
         /// </summary>
         public void LoadSummenOrig(DataTable dtPositionen, object RabattProzent, object Rabatt, decimal MwStNormal, decimal MwStReduziert)
         {
@@ -338,11 +338,11 @@ namespace DalveDor.BLL
                 int iMwStSatz = (int)dr["MwStSatz"];
                 if (iMwStSatz == 1)
                 {
-                    dcMwStRedu += dcPreis *  iAnzahl / 100 * MwStReduziert;
+                    dcMwStRedu += dcPreis *  iAnzahl / iPreisProEinheit / 100 * MwStReduziert;
                 }
                 if (iMwStSatz == 2)
                 {
-                    dcMwStNormal += dcPreis * iAnzahl / 100 * MwStNormal;                    
+                    dcMwStNormal += dcPreis * iAnzahl / iPreisProEinheit / 100 * MwStNormal;                    
                 }
             }
 
