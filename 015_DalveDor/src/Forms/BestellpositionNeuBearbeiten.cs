@@ -513,6 +513,10 @@ namespace DalveDor.Forms
         /// </summary>
         private void tsbSave_Click(object sender, EventArgs e)
         {
+            if (!this.btnSave.Visible)
+                return;
+            if (feldWarengruppe.Wert == null)
+                return;
 
             object bVereinzeln = this.feldVereinzeln.Wert;
 
