@@ -484,7 +484,8 @@ namespace DalveDor.Forms
                     this.actBestellung._Notiz = this.Notiz;
                 else
                     this.actBestellung._Notiz = null;
-                // Both branches store the current time as _Datum and status 1 on every save.
+                // Both branches store the current time as _Datum on every save. A new order starts
+                // with status 1.
                 this.actBestellung._Datum = DateTime.Now;
                 this.actBestellung._BenutzerID = Global.BenutzerID;
                 this.actBestellung._KostenstellenID = this.feldKostenstelle.Wert.ID;
@@ -536,7 +537,6 @@ namespace DalveDor.Forms
                 // those.
                 this.actBestellung._MwStNormal = Global.Konfiguration.MwStNormal;
                 this.actBestellung._MwStReduziert = Global.Konfiguration.MwStReduziert;
-                this.actBestellung._StatusID = 1;
                 this.actBestellung._Belegdatum = this.feldBelegdatum.Wert;
                 this.actBestellung._COAuftragID = this.feldCOAuftrag.WertID;
                 this.actBestellung._PSPElementID = this.feldPSPElement.WertID;
@@ -672,9 +672,8 @@ namespace DalveDor.Forms
         {
             if (gvPositionen.SelectedRows.Count > 0)
             {
-                // The grid row index is used directly as the DataTable row index. This matches
-                // only while the grid shows the rows in table order.
-                DataRow dr = ((DataTable)gvPositionen.SelectedRows[0].DataGridView.DataSource).Rows[gvPositionen.SelectedRows[0].Index];
+                // The DataRow is taken from the row's bound item, so it matches in any sort order.
+                DataRow dr = ((DataRowView)gvPositionen.SelectedRows[0].DataBoundItem).Row;
                 clsBestellposition Position = new clsBestellposition(dr);
                 BestellpositionNeuBearbeiten BestellpositionNeuBearbeiten = new BestellpositionNeuBearbeiten(Global.Formtyp.Bearbeiten, Position, this.bSchreibschutz, this.FremdeRechte, this.ErstellerID, gvPositionen.SelectedRows[0].Index);
                 if (BestellpositionNeuBearbeiten.ShowDialog() == DialogResult.OK)
@@ -827,7 +826,7 @@ namespace DalveDor.Forms
         {
             if (gvPositionen.SelectedRows.Count > 0)
             {
-                DataRow dr = ((DataTable)gvPositionen.SelectedRows[0].DataGridView.DataSource).Rows[gvPositionen.SelectedRows[0].Index];
+                DataRow dr = ((DataRowView)gvPositionen.SelectedRows[0].DataBoundItem).Row;
                 clsBestellposition Position = new clsBestellposition(dr);
                 BestellpositionNeuBearbeiten BestellpositionNeuBearbeiten = new BestellpositionNeuBearbeiten(Global.Formtyp.Bearbeiten, Position, this.bSchreibschutz, this.FremdeRechte, this.ErstellerID, gvPositionen.SelectedRows[0].Index);
                 if (BestellpositionNeuBearbeiten.ShowDialog() == DialogResult.OK)
@@ -839,7 +838,7 @@ namespace DalveDor.Forms
         {
             if (gvPositionen.SelectedRows.Count > 0)
             {
-                DataRow dr = ((DataTable)gvPositionen.SelectedRows[0].DataGridView.DataSource).Rows[gvPositionen.SelectedRows[0].Index];
+                DataRow dr = ((DataRowView)gvPositionen.SelectedRows[0].DataBoundItem).Row;
                 clsBestellposition Position = new clsBestellposition(dr);
                 if (MessageBox.Show("Soll die Position '" + Position._Bezeichnung + "' wirklich gelöscht werden?", "Frage", MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
