@@ -83,7 +83,8 @@ namespace DalveDor.Verwaltung
                 {
                     if (tstxtSuchen.Text.Trim().Length > 0)
                     {
-                        string Filter = "Bezeichnung LIKE '%" + tstxtSuchen.Text + "%' OR Katalognummer LIKE '%" + tstxtSuchen.Text + "%' OR BestellungsID LIKE '%" + tstxtSuchen.Text + "%'";
+                        string cSuche = EscapeLikeValue(tstxtSuchen.Text);
+                        string Filter = "Bezeichnung LIKE '%" + cSuche + "%' OR Katalognummer LIKE '%" + cSuche + "%' OR BestellungsID LIKE '%" + cSuche + "%'";
                         DataRow[] Ergebnis = dtPositionen.Select(Filter);
                         if (Ergebnis.Length > 0)
                         {
@@ -193,6 +194,19 @@ namespace DalveDor.Verwaltung
             tsbtnPositionBearbeiten.Enabled = false;
         }
 
+        private static string EscapeLikeValue(string value)
+        {
+            System.Text.StringBuilder sb = new System.Text.StringBuilder(value.Length);
+            foreach (char c in value)
+            {
+                if (c == '[' || c == ']' || c == '*' || c == '%')
+                    sb.Append('[').Append(c).Append(']');
+                else
+                    sb.Append(c);
+            }
+            return sb.ToString();
+        }
+
         private void ExtendImageColumns()
         {
             if (!gvPositionen.Columns.Contains("imgAktiv"))
@@ -215,7 +229,9 @@ namespace DalveDor.Verwaltung
                 string cBenutzerID = Global.BenutzerID.ToString();
 
                 // For an item owned by another user, the rights object is built for that owner and
-                // the owner's ID goes to the dialog.
+                // the owner's ID goes to the dialog. For an own item no rights object goes, so the
+                // dialog uses the user's own rights.
+                ActRechte = null;
                 if (dr["BenutzerID"].ToString() != Global.BenutzerID.ToString())
                 {
                     ZenraVo.BLL.Benutzer bEigentuemer = new ZenraVo.BLL.Benutzer(Convert.ToInt32(dr["BenutzerID"].ToString()), "", "", "", "", false, "", 0);
