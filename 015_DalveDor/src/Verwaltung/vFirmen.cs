@@ -360,9 +360,12 @@ namespace DalveDor.Verwaltung
                     }
                     sr.Close();
                 }
-                catch
-                { }
-                // This runs after success, after an aborted import and after a swallowed
+                catch (Exception ex)
+                {
+                    Global.frmWait.Hide();
+                    MessageBox.Show("Der Import wurde abgebrochen. Bereits importierte Zeilen wurden gespeichert.\n" + ex.Message, "Hinweis");
+                }
+                // This runs after success, after an aborted import and after a reported
                 // exception, so the list always shows the current database state.
                 Global.frmWait.Hide();
                 fillListview();
