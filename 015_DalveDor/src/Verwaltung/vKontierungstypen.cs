@@ -42,7 +42,8 @@ namespace DalveDor.Verwaltung
                 // psuchtext is placed inside quoted RowFilter literals, so callers strip single
                 // quotes first. For "abc" the filter is Kontierung like '%abc%' OR Beschreibung
                 // like '%abc%', which is a substring match on either column.
-                dv.RowFilter = "Kontierung like '%" + psuchtext + "%' OR Beschreibung like '%" + psuchtext + "%'";
+                string muster = escapeLikeWert(psuchtext);
+                dv.RowFilter = "Kontierung like '%" + muster + "%' OR Beschreibung like '%" + muster + "%'";
                 // ToTable copies the matching rows into a new table. The Tags below then refer to
                 // rows of that copy, which still carry the ID column.
                 dataTable = dv.ToTable();
@@ -60,6 +61,22 @@ namespace DalveDor.Verwaltung
             }
             Global.frmWait.setMessage("");
             Global.frmWait.Hide();
+        }
+
+        /// <summary>
+        /// Setzt Platzhalter- und Klammerzeichen für einen LIKE-Ausdruck in eckige Klammern.
+        /// </summary>
+        private static string escapeLikeWert(string pwert)
+        {
+            string ergebnis = "";
+            foreach (char c in pwert)
+            {
+                if (c == '[' || c == ']' || c == '*' || c == '%')
+                    ergebnis += "[" + c + "]";
+                else
+                    ergebnis += c;
+            }
+            return ergebnis;
         }
 
         private void vKontierungstypen_Load(object sender, EventArgs e)
