@@ -249,7 +249,8 @@ namespace WeltaZo.Controls
 
         /// <summary>
         /// Runs the booking for whichever direction the first scanned item fixed. After either
-        /// branch, the screen goes back to the company step and OnBuchungenChanged is raised. If an
+        /// branch, unless its confirmation dialog is cancelled, the screen goes back to the company
+        /// step and OnBuchungenChanged is raised. If an
         /// exception occurs, the reset is skipped, so state, company and queue stay as they were.
         /// </summary>
         public void ctrlAusgabeAnFirma_Info1_AusgabeBestaetigt(object sender, EventArgs e)
@@ -274,6 +275,7 @@ namespace WeltaZo.Controls
                         else
                         {
                             addListViewEntry(0, "Buchung an " + firma.Name.ToString() + " abgebrochen");
+                            return;
                         }
                         addListViewEntry(1, "Buchung an " + firma.Name.ToString() + " erfolgreich abgeschlossen.");
                     }
@@ -352,7 +354,8 @@ namespace WeltaZo.Controls
                     }
                     else
                     {
-                        createRueckgabeArtikel(_InventarToRem);
+                        addListViewEntry(0, "Rücknahme von " + firma.Name.ToString() + " abgebrochen");
+                        return;
                     }
                 }
 
@@ -1296,8 +1299,9 @@ namespace WeltaZo.Controls
                                     if (pe.ShowDialog() == DialogResult.OK)
                                     {
                                         System.Collections.Hashtable htParameter = pe.Parameter;
-                                        mClsElnoNoReport.loadReport(ref rv, pReportName, null, pData, pPrintPreview, 1);
+                                        mClsElnoNoReport.loadReport(ref rv, pReportName, htParameter, pData, pPrintPreview, 1);
                                     }
+                                    return;
                                 }
                             }
 
