@@ -415,7 +415,7 @@ namespace WeltaZo.Controls
         {
           // Detached so that assigning SortColumn below does not fire
           // VirtualTree1_SortColumnChanged, which would call aktualisiere and reload again from
-          // inside this reload. It is attached again only at the end of this block, and it is
+          // inside this reload. It is attached again only in the finally block, and it is
           // first attached here, since neither the constructor nor the designer wires it.
           this.virtualTree1.SortColumnChanged -= VirtualTree1_SortColumnChanged;
           this.virtualTree1.SuspendLayout();
@@ -443,9 +443,6 @@ namespace WeltaZo.Controls
           if (this.virtualTree1.SortColumn == null)
             this.virtualTree1.SortColumn = this.virtualTree1.Columns[0];
           
-          this.virtualTree1.ResumeDataUpdate();
-          this.virtualTree1.ResumeLayout();
-          this.virtualTree1.SortColumnChanged += VirtualTree1_SortColumnChanged;
         }
         catch (Exception eX)
         {
@@ -460,7 +457,11 @@ namespace WeltaZo.Controls
           new GarbeRaHandler().Handle(ex);
         }
         finally
-        { }
+        {
+          this.virtualTree1.ResumeDataUpdate();
+          this.virtualTree1.ResumeLayout();
+          this.virtualTree1.SortColumnChanged += VirtualTree1_SortColumnChanged;
+        }
       }
     }
 
