@@ -172,15 +172,15 @@ namespace WeltaZo.Controls
         }
 
         /// <summary>
-        /// In Add mode this writes the field's current price into every selected row before
-        /// closing. Remove-mode rows fail the type check and keep their data.
+        /// In Add mode this writes the field's current price into the selected row before
+        /// closing, only when exactly one row is selected. Remove-mode rows fail the type check and keep their data.
         /// </summary>
         private void btn_Weiter_Click(object sender, EventArgs e)
         {
             //preisdaten in invtoadd übernehmen
             foreach (ListViewItem selectedItem in lv_Buchungspositionen.SelectedItems)
             {
-                if (selectedItem.Tag is ctrlAusgabeAn_Firma.InventarToAdd)
+                if (lv_Buchungspositionen.SelectedItems.Count == 1 && selectedItem.Tag is ctrlAusgabeAn_Firma.InventarToAdd)
                 {
                     ctrlAusgabeAn_Firma.InventarToAdd invToadd = (ctrlAusgabeAn_Firma.InventarToAdd)selectedItem.Tag;
                     invToadd.Preis = this.feld_Preis.Wert.ToString();
@@ -370,7 +370,7 @@ namespace WeltaZo.Controls
                         this.btn_Preisuebernehmen.Enabled = false;
 
                         fillList();
-                        this.btn_Weiter.Enabled = true;
+                        this.btn_Weiter.Enabled = feld_Preis.IstKorrekt;
                     }
                     else
                     {
