@@ -131,7 +131,7 @@ namespace WeltaZo.Verwaltung
             this.feld_Buchungstyp.ColorPflichtfeld2 = System.Drawing.Color.White;
             this.feld_Buchungstyp.DatenTyp = "VARCHAR";
             this.feld_Buchungstyp.Default = null;
-            this.feld_Buchungstyp.Editierbar = false;
+            this.feld_Buchungstyp.Editierbar = true;
             this.feld_Buchungstyp.FeldDefinitionID = 0;
             this.feld_Buchungstyp.Maskiert = false;
             this.feld_Buchungstyp.MaximaleBreite = false;
