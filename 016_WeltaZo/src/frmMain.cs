@@ -109,7 +109,7 @@ namespace WeltaZo
             GlobalData.Host = pHost;
             GlobalData.DAL = pHost.DAL;
             GlobalData.buchungsDB = new BuchungsDB(pHost.DAL);
-            GlobalData.inventarDB = new InventarDB(pHost.DAL, GlobalData.UserRights);
+            GlobalData.inventarDB = new InventarDB(pHost.DAL, pHost.UserRights);
             GlobalData.CurrentUserID = pHost.BenutzerID;
             ZenraVo.BLL.BenutzerDB bDB = new ZenraVo.BLL.BenutzerDB(GlobalData.DAL);
             GlobalData.CurrentUser = pHost.Benutzer;
