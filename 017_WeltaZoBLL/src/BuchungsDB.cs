@@ -598,7 +598,7 @@ namespace WeltaZo.BLL
             DataTable dtbuchungspositionen = new DataTable();
 
             //buchungen anlegen
-            string BuchungenSql = "SELECT dbo.bTBL_Buchungen.ID, dbo.bTBL_Firmen.Firmennummer AS Firmennummer, dbo.bTBL_Firmen.Name AS Firmenname, " +
+            string BuchungenSql = "SELECT DISTINCT dbo.bTBL_Buchungen.ID, dbo.bTBL_Firmen.Firmennummer AS Firmennummer, dbo.bTBL_Firmen.Name AS Firmenname, " +
                                     "dbo.bTBL_BUCHUNGSTYPEN.Buchungstyp AS Buchungstyp, dbo.bTBL_Buchungen.AusgabeDatum AS AusgabeDatum, " +
                                     "dbo.bTBL_Buchungen.AusgabeVon AS AusgabeVon, dbo.bTBL_Buchungen.RuecknahmeDatum AS RuecknahmeDatum, " +
                                     "dbo.bTBL_Buchungen.RuecknahmeVon AS RuecknahmeVon FROM dbo.bTBL_Buchungen INNER JOIN " +
