@@ -58,8 +58,9 @@ namespace WeltaZo.BLL
             {
                 BuchungsID = pBuchungsID;
                 //R3594: erst prüfen, ob das Inventar noch nicht IN der vorhandenen Buchung enthalten ist:
-                string Sql = "Select BuchungsID,InventarID,Preis,Menge from bTBL_BUCHUNGEN_POSITIONEN where INVENTARID = @INVENTARID AND RUECKNAHMEDATUM IS NULL";
+                string Sql = "Select BuchungsID,InventarID,Preis,Menge from bTBL_BUCHUNGEN_POSITIONEN where INVENTARID = @INVENTARID AND BUCHUNGSID = @BUCHUNGSID AND RUECKNAHMEDATUM IS NULL";
                 ParaCol.Add("@INVENTARID", InventarID, System.Data.SqlDbType.Int);
+                ParaCol.Add("@BUCHUNGSID", BuchungsID, System.Data.SqlDbType.Int);
                 DataTable Temp = Dal.getDataTable(Sql, ParaCol);
                 // With more than one open position for the item, every one of them gets the new
                 // quantity added to its own.
