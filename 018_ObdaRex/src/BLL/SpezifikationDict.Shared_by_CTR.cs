@@ -220,7 +220,8 @@ namespace ObdaRex.BLL
             foreach (SpaltenSpezifikation spez in this.Values)
             {
                 // The required set is fixed by these six code flags, not by the Pflichtfeld
-                // property. A null CodeFlag throws here, unlike in GetByCodeFlag.
+                // property. Entries with no code flag are skipped, as in GetByCodeFlag.
+                if (spez.CodeFlag == null) continue;
                 if (spez.CodeFlag.Equals("INVENTARNUMMER") || spez.CodeFlag.Equals("BEZEICHNUNG") || spez.CodeFlag.Equals("WARENGRUPPE") || spez.CodeFlag.Equals("ABTEILUNG") || spez.CodeFlag.Equals("STANDORT")
                     || spez.CodeFlag.Equals("MENGE")) //special für CIP alles Pflichtfelder
                 {
