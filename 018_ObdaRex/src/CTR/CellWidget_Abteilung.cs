@@ -26,8 +26,7 @@ namespace ObdaRex.CTR
 
 
             int indent = 0;
-            // A null or DBNull cell keeps whatever colour and tooltip it last had, because the
-            // style is only reset inside this branch.
+            // A null or DBNull cell is treated as a missing department and marked red.
             if (CellData.Value != DBNull.Value && CellData.Value != null)
             {
                 DataRow row = Row.Item as DataRow;
@@ -63,6 +62,12 @@ namespace ObdaRex.CTR
                         CellData.OddStyle.ForeColor = Color.Red;
                     }
                 }
+            }
+            else
+            {
+                CellData.ToolTip = "Das Feld Abteilung muss angegeben werden.";
+                CellData.EvenStyle.ForeColor = Color.Red;
+                CellData.OddStyle.ForeColor = Color.Red;
             }
             // indent is always zero here, so bounds never change.
             bounds.X += indent * imageWidth;
