@@ -27,8 +27,8 @@ namespace ObdaRex.CTR
 
 
             int indent = 0;
-            // Null or DBNull cells skip the check and keep their previous colour and tooltip.
-            if (CellData.Value != DBNull.Value && CellData.Value != null)
+            // Null or DBNull cells are checked too, so a missing number is flagged.
+            if (CellData != null)
             {
                 DataRow row = Row.Item as DataRow;
                 if (row != null)
