@@ -12,7 +12,7 @@ namespace TelleNo.BLL
         }
 
         /// <summary>
-        /// The handle is declared as int, matching the hIcon field of SHFILEINFO below.
+        /// The handle is declared as int.
         /// </summary>
         [DllImport("user32.dll")]
         public static extern int DestroyIcon(int hIcon);
@@ -36,10 +36,10 @@ namespace TelleNo.BLL
         public struct SHFILEINFO
         {
             /// <summary>
-            /// Declared as int rather than IntPtr, so this layout only matches the native struct
-            /// for 32-bit processes.
+            /// Declared as IntPtr, so this layout matches the native struct
+            /// for both 32-bit and 64-bit processes.
             /// </summary>
-            public int hIcon;
+            public IntPtr hIcon;
             public int iIcon;
             public int dwAttributes;
             [MarshalAs(UnmanagedType.ByValTStr, SizeConst = MAX_PATH)]
@@ -121,7 +121,7 @@ namespace TelleNo.BLL
 
             // The return value is not checked; if the call fails hIcon stays zero and that empty
             // handle is still wrapped and cached.
-            Icon icon = Icon.FromHandle(new IntPtr(shfi.hIcon));
+            Icon icon = Icon.FromHandle(shfi.hIcon);
             // The Icon wraps the native handle without owning it, and the handle is never
             // destroyed, so each cached key keeps one icon handle alive for the process lifetime.
             _icons[key] = icon;
