@@ -289,8 +289,8 @@ namespace TelleNo
                             string sAblageort = "";
                             string sAblageobjekt = "";
 
-                            string prefix = sObjektID.Substring(0, 2);
-                            string value = sObjektID.Substring(2);
+                            string prefix = sObjektID.Length >= 2 ? sObjektID.Substring(0, 2) : "";
+                            string value = sObjektID.Length >= 2 ? sObjektID.Substring(2) : "";
                             int intValue = -1;
                             Int32.TryParse(value, out intValue);
 
@@ -380,6 +380,9 @@ namespace TelleNo
                                 sAblageort = "unbekannt";
                             }
 
+                            if ((prefix.Equals("P#") || prefix.Equals("I#") || prefix.Equals("O#")) && String.IsNullOrEmpty(sAblageobjekt))
+                                continue;
+
                             SearchDocument doc = new SearchDocument();
                             doc.ID = sDocID;
                             doc.CompleteID = sObjektID;
@@ -389,7 +392,7 @@ namespace TelleNo
                             doc.Beschreibung = sDocDescription;
                             doc.Groesse = sDocSize;
                             doc.DateiTyp = sDocType;
-                            sDocCollection.Add(sObjektID, doc);
+                            sDocCollection.Add(sObjektID + "|" + sDocID, doc);
                         }
                         RefreshSummary();
                     }
@@ -433,16 +436,16 @@ namespace TelleNo
                     TelleNo.BLL.clsDateiNode tnNode = createNode(sID, sCID, sName, sAblageort, sAblageobjekt, sBeschr, sGroesse, sDatTyp, flexTView.Root);
                     count++;
                     System.Windows.Forms.Application.DoEvents();
-                    if (count > 0)
-                    {
-                        lblAnzahlTreffer.ForeColor = System.Drawing.Color.Black;
-                        lblAnzahlTreffer.Text = count + " gefundene Dateien";
-                    }
-                    else
-                    {
-                        lblAnzahlTreffer.ForeColor = System.Drawing.Color.Black;
-                        lblAnzahlTreffer.Text = "0 gefundene Dateien";
-                    }
+                }
+                if (count > 0)
+                {
+                    lblAnzahlTreffer.ForeColor = System.Drawing.Color.Black;
+                    lblAnzahlTreffer.Text = count + " gefundene Dateien";
+                }
+                else
+                {
+                    lblAnzahlTreffer.ForeColor = System.Drawing.Color.Black;
+                    lblAnzahlTreffer.Text = "0 gefundene Dateien";
                 }
 
                 flexTView.Options.Column.AutoFitColumns = true;
