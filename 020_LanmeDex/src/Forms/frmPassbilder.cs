@@ -191,7 +191,10 @@ namespace LanmeDex.Forms
             else
                 lblNation.Text = "";
 
-            lblEintrittsdatum.Text = personal.Eintrittsdatum.Value.ToShortDateString();
+            if (personal.Eintrittsdatum != null)
+                lblEintrittsdatum.Text = personal.Eintrittsdatum.Value.ToShortDateString();
+            else
+                lblEintrittsdatum.Text = "";
 
             if (personal.Abteilung != null)
                 lblAbteilung.Text = personal.Abteilung.Bezeichnung;
