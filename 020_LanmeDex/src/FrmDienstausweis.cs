@@ -625,6 +625,7 @@ namespace LanmeDex
             // then empties the issuer list, which means an issuer must be picked again.
             this.ctrVermerke.SetDefault(this.cbVollzugsbeamter.Checked);
             this.fillAussteller();
+            this.checkInput();
             this.refreshPreview();
         }
 
