@@ -42,7 +42,7 @@ namespace WelsaLia.BLL.Zugriff
         }
 
         /// <summary>
-        /// Any failure is swallowed, so callers cannot tell whether the time was stored.
+        /// Any failure is passed on to the caller, so the caller can tell whether the time was stored.
         /// </summary>
         public static void SaveAtemschutzZeit(int DienstbuchID, int PersonalID, int ZeitMinuten)
         {
@@ -57,6 +57,7 @@ namespace WelsaLia.BLL.Zugriff
             }
             catch (Exception)
             {
+                throw;
             }
         }
     }
