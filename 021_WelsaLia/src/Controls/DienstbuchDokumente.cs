@@ -177,8 +177,8 @@ namespace WelsaLia.Controls {
                 }
                 if (bild == null || extension == "") {
                     Bitmap fileBild = _ElnoNoGraphic.getFileIconByFileExtension(extension);
-                    // The image lists are never cleared, so keys from earlier refreshes are still
-                    // present. These checks keep a key from being added twice.
+                    // The image lists are cleared at the start of each fill, so these checks keep
+                    // one image per key within a fill.
                     if (!imglstLarge.Images.ContainsKey((String)extension)) {
                         imglstLarge.Images.Add(extension, fileBild);
                     }
@@ -230,6 +230,8 @@ namespace WelsaLia.Controls {
             //Vorher löschen. 
             //Ansonsten wird bei einer Aktualisierung immer eins dazuaddiert
             lvDokumenteInventar.Items.Clear();
+            imglstLarge.Images.Clear();
+            imglstSmall.Images.Clear();
             // Groups are cleared as well, so createGroups starts from an empty set.
             lvDokumenteInventar.Groups.Clear();
             //Listview aktualisieren
@@ -518,7 +520,7 @@ namespace WelsaLia.Controls {
                         name = row["Name"].ToString();
                         Int32 idx = name.LastIndexOf('.');
                         Int32 lng = name.Length - idx;
-                        String extension = name.Substring(idx, lng);
+                        String extension = idx >= 0 ? name.Substring(idx, lng) : "";
 
                         if (_bEditable) {
                             tsmibearbeiten.Enabled = true;
