@@ -128,6 +128,10 @@ namespace WelsaLia.Widgets
             DataRow row = dataRows[0];
             this.Bezeichnung = "Dienstbücher - (" + row["Bezeichnung"].ToString() + ")";
           }
+        else
+          {
+          sDienstartID = "";
+          }
         }
       else
         {
