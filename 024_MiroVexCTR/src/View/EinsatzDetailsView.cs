@@ -52,6 +52,10 @@ namespace MiroVex.CTR.View
             {
                 contextMenuStripRowActions.Enabled = true;
             }
+            else
+            {
+                contextMenuStripRowActions.Enabled = false;
+            }
 
             FillTree();
             FillData();
