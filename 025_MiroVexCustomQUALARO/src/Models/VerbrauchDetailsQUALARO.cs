@@ -57,7 +57,7 @@ namespace MiroVex.Custom.QUALARO.Models
                 DataTable addVerbrauch = verbrauch.Clone();
                 addVerbrauch.TableName = "Additionals";
 
-                List<int> fahrzeuge = new List<int>();
+                List<string> fahrzeuge = new List<string>();
 
                 //nach nicht importierten Verbräuchen suchen
                 foreach (DataRow row in verbrauch.Rows)
@@ -87,16 +87,16 @@ namespace MiroVex.Custom.QUALARO.Models
                             // which are assumed positive.
                             row["InventarId"] = fzgId * -1;
 
-                            // One synthetic parent per vehicle: a second unimported row of vehicle
-                            // 17 reuses the row already added.
-                            if (!fahrzeuge.Contains(fzgId))
+                            // One synthetic parent per vehicle and trip: a second unimported row of
+                            // vehicle 17 on the same trip reuses the row already added.
+                            string fzgKey = row["FahrtId"].ToString() + "|" + fzgId;
+                            if (!fahrzeuge.Contains(fzgKey))
                             {
-                                fahrzeuge.Add(fzgId);
+                                fahrzeuge.Add(fzgKey);
 
                                 DataRow newRow = import.NewRow();
-                                // The synthetic row takes its FahrtId from the first unimported
-                                // row of that vehicle; later rows of the same vehicle on a
-                                // different trip find no parent through the relation.
+                                // The synthetic row takes its FahrtId from the unimported row of
+                                // that vehicle on this trip.
                                 newRow["Id"] = fzgId * -1; ;
                                 newRow["FahrtId"] = row["FahrtId"];
                                 newRow["InventarId"] = fzgId * -1; ;
