@@ -76,7 +76,8 @@ namespace WelreTo
                 }
             }
 
-            DataTable dt = getInventarData_von_ZenraVo(dtFlags, "", true);
+            DataTable dt = getInventarData_von_ZenraVo(dtFlags, "", true).Copy();
+            dt.PrimaryKey = null;
 
             // Renames database column names back to spreadsheet column names, so the result can be
             // compared column by column with imported rows.
@@ -113,10 +114,10 @@ namespace WelreTo
         /// </summary>
         private DataTable getInventarData_von_ZenraVo(DataTable pCodeFlags, string pInventarnummer, bool pAlles)
         {
-            // Once a full load has filled dtBuffer, later calls skip the database and filter the
-            // buffered rows by Inventarnummer. Single quotes are doubled because DataTable.Select
-            // uses its own expression syntax, not SQL parameters.
-            if (dtBuffer != null)
+            // Once a full load has filled dtBuffer, later single-item calls skip the database and
+            // filter the buffered rows by Inventarnummer. Single quotes are doubled because
+            // DataTable.Select uses its own expression syntax, not SQL parameters.
+            if (dtBuffer != null && !pAlles)
             {
                 DataTable dtFiltered = dtBuffer.Clone();
                 if (!pAlles)
@@ -247,9 +248,9 @@ namespace WelreTo
                 }
             }
 
-            // The buffer is filled on every database load, including single-item loads, and later
-            // calls are served from it.
-            dtBuffer = dtZenraVo;
+            // The buffer is filled by full loads only, and later single-item calls are served
+            // from it.
+            if (pAlles) dtBuffer = dtZenraVo;
             return dtZenraVo;
         }
 
@@ -330,9 +331,24 @@ namespace WelreTo
         /// </summary>
         private bool Inventarvergleich_Zwischentab(DataRow dr, List<string> ExclutionList)
         {
-            DataTable dt = getInventarData_von_Zwischentabelle(Convert.ToString(dr["Inventarnummer"]));
-            Ergebnis_des_Vergleichs result = Inventarvergleich(dr, dt, ExclutionList);
+            string sInventarnummer = getZwischentabInventarnummer(dr);
+            List<string> lstAusschluss = new List<string>(ExclutionList);
+            if (sInventarnummer != Convert.ToString(dr["Inventarnummer"])) lstAusschluss.Add("Inventarnummer");
+            DataTable dt = getInventarData_von_Zwischentabelle(sInventarnummer);
+            Ergebnis_des_Vergleichs result = Inventarvergleich(dr, dt, lstAusschluss);
             return result.Ergebnis;
+        }
+
+        private string getZwischentabInventarnummer(DataRow dr)
+        {
+            string sInventarnummer = Convert.ToString(getValue(dr, "Inventarnummer"));
+            string sSpaltenname = configReader.InventarnummerPräfixSpalte;
+            if (string.IsNullOrEmpty(sSpaltenname)) return sInventarnummer;
+            string sPräfix = Convert.ToString(getValue(dr, sSpaltenname));
+            if (configReader.InventarnummerPräfixSpalteAusnahmen.Contains(sPräfix)
+                || !dr.Table.Columns.Contains(sSpaltenname)
+                || string.IsNullOrEmpty(sPräfix)) return sInventarnummer;
+            return sPräfix + configReader.InventarnummerPräfixSpalteTrennzeichen + sInventarnummer;
         }
 
         /// <summary>
