@@ -139,7 +139,7 @@ namespace WelreTo
                     zeile = "";
                     // Line breaks are dropped and trailing whitespace trimmed so each row stays on
                     // one line; values containing ';' are written unquoted.
-                    for (jj = 0; jj < dt.Columns.Count; jj++) zeile += ";" + (Convert.ToString(dt.Rows[ii][jj])).Replace("\n", "").TrimEnd();
+                    for (jj = 0; jj < dt.Columns.Count; jj++) zeile += ";" + (Convert.ToString(dt.Rows[ii][jj])).Replace("\r", "").Replace("\n", "").TrimEnd();
                     sr.WriteLine(zeile.Substring(1));
                 }
             }
