@@ -251,8 +251,8 @@ namespace WelreTo
         }
 
         /// <summary>
-        /// Reflects the most recent setUnique call, which may have come from the export mapping
-        /// load rather than the import mapping.
+        /// Reflects the most recent setUnique call, which comes from the import mapping load or
+        /// from MappingEditor.
         /// </summary>
         public static bool isMappingUnique
         {
@@ -287,8 +287,8 @@ namespace WelreTo
             // Import and export mapping files are loaded before the dictionaries are built; a
             // missing export file name falls back to the empty string, and loadXML then returns
             // null.
-            dtMapping = loadXML(getConfig("Database.MappingFile", "Mapping.xml"));
             dtMappingExport = loadXML(getConfig("Database.MappingFileExport", ""));
+            dtMapping = loadXML(getConfig("Database.MappingFile", "Mapping.xml"));
             
 
             cMapping = Table2Dict(dtMapping);
@@ -323,8 +323,8 @@ namespace WelreTo
                 DataSet ds = new DataSet();
                 ds.ReadXml(filename);
                 if (ds.Tables.Count > 0) dt = ds.Tables[0];
-                // Also runs for the export mapping, so its result overwrites the uniqueness flag
-                // of the import mapping.
+                // Also runs for the export mapping, so setData loads the import mapping last to
+                // keep its uniqueness flag.
                 setUnique(dt);
             }
             catch (Exception ex)
@@ -384,6 +384,7 @@ namespace WelreTo
         private static tExportMapping Table2DictExport(DataTable dt)
         {
             tExportMapping mapping = new tExportMapping();
+            if (dt == null) return mapping;
 
             foreach (DataRow row in dt.Rows)
             {
