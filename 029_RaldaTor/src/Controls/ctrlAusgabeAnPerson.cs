@@ -577,7 +577,8 @@ namespace RaldaTor.Controls
 
 
 
-            Console.WriteLine("STANDORT::::::" + Global.Standorte.Get(Global.StandortIDKleiderkammer).BezeichnungKomplett);
+            Standort standortKleiderkammer = Global.Standorte.Get(Global.StandortIDKleiderkammer);
+            if (standortKleiderkammer != null) Console.WriteLine("STANDORT::::::" + standortKleiderkammer.BezeichnungKomplett);
 
         }
 		
