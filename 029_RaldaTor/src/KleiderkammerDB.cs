@@ -393,9 +393,9 @@ namespace RaldaTor
                 summe = 0;
                 if (pStandorte != null)
                 {
-                    // This filters with all of Global.Standorte, not with the pStandorte passed
-                    // in. pStandorte only decides whether the filter is applied at all.
-                    strStandortIDs = getConcatenatedIDs(Global.Standorte);
+                    // This filters with the pStandorte passed in; an empty set matches no location.
+                    strStandortIDs = getConcatenatedIDs(pStandorte);
+                    if (strStandortIDs.Length == 0) strStandortIDs = "NULL";
                     // The same dapc receives @INVENTARID again on every query in this loop; the
                     // outcome depends on how the collection treats duplicate names.
                     dapc.Add("@INVENTARID", DR["ID"], SqlDbType.Int);

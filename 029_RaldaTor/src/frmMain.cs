@@ -160,6 +160,9 @@ namespace RaldaTor
             //Datenbankobjekte initalisieren
             Global.Warengruppen = m_Host.Warengruppen;
             Global.Standorte = m_Host.Standorte;
+            // The store's location set is rebuilt from these locations once a store is chosen;
+            // KleiderkammerDB.getInventar filters by it.
+            Global.Kleiderkammerstandorte = null;
             Global.DBPersonal = new PersonalDB(host.DAL);
             Global.Abteilungen = m_Host.Abteilungen;
             Global.Kostenstellen = m_Host.Kostenstellen;
