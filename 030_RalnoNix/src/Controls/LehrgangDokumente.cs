@@ -299,8 +299,6 @@ namespace RalnoNix.Controls
             imglstSmall.ImageSize = new Size(32, 32);
             imglstSmall.ColorDepth = ColorDepth.Depth32Bit;
 
-            // The image lists are never cleared, so keys added by earlier loads are reused on
-            // every refresh.
             DataTable dt = clsLehrgangsDokumente.getLehrgangDokumente(_LehrgangID);
             DataTable dt1 = clsLehrgangsDokumente.getLehrgangTypDokumente(_LehrgangTypID);            
 
@@ -308,6 +306,8 @@ namespace RalnoNix.Controls
             lvDokumenteInventar.Items.Clear();
             // Items are cleared before the groups they belong to.
             lvDokumenteWarengruppen.Items.Clear();
+            imglstLarge.Images.Clear();
+            imglstSmall.Images.Clear();
 
             //Gruppen Löschen
             lvDokumenteInventar.Groups.Clear();
@@ -700,7 +700,7 @@ namespace RalnoNix.Controls
 
                         int npoint = fName.LastIndexOf('.');
                         int nanz = fName.Length - npoint;
-                        string fext = fName.Substring(npoint, nanz);
+                        string fext = npoint >= 0 ? fName.Substring(npoint, nanz) : "";
 
                         // This only ever enables edit and delete. Both stay in whatever state
                         // setEditableFalse or setEditableTrue left them, and they are enabled only
