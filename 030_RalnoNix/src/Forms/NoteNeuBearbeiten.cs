@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Windows.Forms;
 using ZenraVo.CTR;
 
@@ -115,8 +116,8 @@ namespace RalnoNix.Forms
             try
             {
 
-                decimal.TryParse(feldTheorie.Wert.ToString(), out theorie);
-                decimal.TryParse(feldPraxis.Wert.ToString(), out praxis);
+                decimal.TryParse(feldTheorie.Wert.ToString().Replace(',', '.'), NumberStyles.Number, CultureInfo.InvariantCulture, out theorie);
+                decimal.TryParse(feldPraxis.Wert.ToString().Replace(',', '.'), NumberStyles.Number, CultureInfo.InvariantCulture, out praxis);
 
                 Decimal gesamt = 0;
 
@@ -176,7 +177,7 @@ namespace RalnoNix.Forms
         {
             bool kannSpeichern = true;
 
-            if (feldErfolgreich.IstKorrekt)
+            if (feldErfolgreich.IstKorrekt && feldTheorie.IstKorrekt && feldPraxis.IstKorrekt)
             {
                 if (feldErfolgreich.Wert != null) kannSpeichern = true;
                 else kannSpeichern = false;
@@ -210,9 +211,9 @@ namespace RalnoNix.Forms
                     Decimal gesamt = 0;
                     bool erfolgreich = false;
 
-                    decimal.TryParse(feldTheorie.Wert.ToString(), out theorie);
-                    decimal.TryParse(feldPraxis.Wert.ToString(), out praxis);
-                    decimal.TryParse(feldGesamt.Wert.ToString(), out gesamt);
+                    decimal.TryParse(feldTheorie.Wert.ToString().Replace(',', '.'), NumberStyles.Number, CultureInfo.InvariantCulture, out theorie);
+                    decimal.TryParse(feldPraxis.Wert.ToString().Replace(',', '.'), NumberStyles.Number, CultureInfo.InvariantCulture, out praxis);
+                    decimal.TryParse(feldGesamt.Wert.ToString().Replace(',', '.'), NumberStyles.Number, CultureInfo.InvariantCulture, out gesamt);
                     // Anything other than "True" or "False" counts as not successful.
                     bool.TryParse(feldErfolgreich.Wert.ToString(), out erfolgreich);
 
@@ -233,8 +234,10 @@ namespace RalnoNix.Forms
                     
 
                 }
-                catch (Exception)
-                { }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
         }
 
