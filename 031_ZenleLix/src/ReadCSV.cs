@@ -39,8 +39,8 @@ namespace ZenleLix
             // empty field. Every match keeps its trailing delimiter, which is trimmed later. With
             // ';' the line "A";B;; yields "A", "B" and "". The delimiter is inserted unescaped, so
             // it must have no special meaning in a regex or a character class.
-            _pattern = "(('|\")([^('|\")]*|('|\"){2})*('|\")(" + _delimer.ToString() + "|$))|"
-                                + "('|\")[^('|\")]*('|\")(" + _delimer.ToString() + "|$)|"
+            _pattern = "(('|\")([^'\"]|('|\"){2})*('|\")(" + _delimer.ToString() + "|$))|"
+                                + "('|\")[^'\"]*('|\")(" + _delimer.ToString() + "|$)|"
                                     + "[^" + _delimer.ToString() + "]+(" + _delimer.ToString() + "|$)|"
                                         + "(" + _delimer.ToString() + ")";
         }
@@ -123,11 +123,11 @@ namespace ZenleLix
                             else if (jumpOverMatch.Count == 1)
                             {
                                 // A line with exactly one match counts as unformatted and is
-                                // stored untrimmed in the first column. A line with no match, such
-                                // as an empty one, adds no row.
+                                // stored, trimmed as above, in the first column. A line with no
+                                // match, such as an empty one, adds no row.
                                 unformattedDataCounter++;
                                 if (jumpOverMatch.Count > 0)
-                                    theDatatable.Rows.Add(new object[] { jumpOverMatch[0].Value.ToString() });
+                                    theDatatable.Rows.Add(new object[] { jumpOverMatch[0].Value.Trim(new char[] { '"', '\'', _delimer }) });
                                 else
                                     theDatatable.Rows.Add(new object[] { pFileData[i] });
                             }
