@@ -35,7 +35,8 @@ namespace EvriRo.CellWidgets
             Style style, string text)
         {
             Int32 drawn = 0;
-            this.CellData.AlwaysDisplayToolTip = true;
+            if (this.CellData != null)
+                this.CellData.AlwaysDisplayToolTip = true;
             if (this.CellData != null && this.CellData.Value != null && this.CellData.Value != DBNull.Value)
             {
                 DataRow row = (DataRow)this.Row.Item;
