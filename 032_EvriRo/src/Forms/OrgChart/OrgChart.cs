@@ -58,9 +58,9 @@ namespace EvriRo.Forms.OrgChart {
             Node nd;
             String s="<font Arial;12>"+pAbteilung.Bezeichnung+"</font>";
 
-            if (pAbteilung.Parent==null) {
-                // The root department hangs under the current explore-from node and then becomes
-                // it, so the chart starts at the chosen department.
+            if (pAbteilung.Parent==null || pAbteilung==abteilung) {
+                // The root or starting department hangs under the current explore-from node and
+                // then becomes it, so the chart starts at the chosen department.
                 nd=chartview1.Nodes.Add(s,chartview1.ExploreFromNode,"A"+pAbteilung.ID);
                 chartview1.ExploreFromNode=nd;
                 // Index 1 is Resources.Mann, the second image added to imgList in the constructor.
