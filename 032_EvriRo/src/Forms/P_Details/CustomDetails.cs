@@ -57,6 +57,7 @@ namespace EvriRo.Forms.P_Details
             {
                 if (HasChanged() == true)
                 {
+                    allesKorrekt = true;
                     tsbtnSave.Enabled = true;
                 }
                 else
@@ -336,7 +337,7 @@ namespace EvriRo.Forms.P_Details
                         }
                         else
                         {
-                            bool add_ok = GlobalData.personalDB.addPersonal_Daten(Personal.ID, tempHuField.FeldDefinitionID, tempHuField.Kontakt.ID.ToString(), GlobalData.CurrentUserID);
+                            bool add_ok = GlobalData.personalDB.addPersonal_Daten(Personal.ID, tempHuField.FeldDefinitionID, tempHuField.Kontakt != null ? tempHuField.Kontakt.ID.ToString() : null, GlobalData.CurrentUserID);
                             if (add_ok == false)
                             {
                                 MessageBox.Show("Personal konnte nicht gespeichert werden.");
@@ -391,7 +392,7 @@ namespace EvriRo.Forms.P_Details
                         }
                         else
                         {
-                            bool add_ok = GlobalData.personalDB.addPersonal_Daten(Personal.ID, tempHuField.FeldDefinitionID, tempHuField.Wert.ToString(), GlobalData.CurrentUserID);
+                            bool add_ok = GlobalData.personalDB.addPersonal_Daten(Personal.ID, tempHuField.FeldDefinitionID, tempHuField.Wert != null ? tempHuField.Wert.ToString() : null, GlobalData.CurrentUserID);
                             if (add_ok == false)
                             {
                                 MessageBox.Show("Personal konnte nicht gespeichert werden.");
