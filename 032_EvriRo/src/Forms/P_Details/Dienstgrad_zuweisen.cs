@@ -378,7 +378,7 @@ namespace EvriRo.Forms.P_Details
                         if (Dienstgrad_belegt == true) // UPDATE
                         {
 
-                            if (feld_aktuellerDienstgrad.Tag != null)
+                            if (feld_aktuellerDienstgrad.Tag != null && lvVerfuegbare_Dienstgrade.SelectedItems.Count > 0)
                             {
                                 ZenraVo.BLL.Dienstgrad dienstgrad;
                                 System.Data.DataRow aktuellerDienstgrad = (DataRow)feld_aktuellerDienstgrad.Tag;
