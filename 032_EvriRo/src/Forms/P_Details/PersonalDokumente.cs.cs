@@ -69,6 +69,8 @@ namespace EvriRo.Forms.P_Details
         {
             ZenraVo.ICO.clsHuDGraphic icogaphic = new ZenraVo.ICO.clsHuDGraphic();
             lvDokumente.Items.Clear();
+            imglstLarge.Images.Clear();
+            imglstSmall.Images.Clear();
             imglstLarge.ImageSize = new System.Drawing.Size(96, 96);
             imglstLarge.ColorDepth = ColorDepth.Depth32Bit;
             imglstSmall.ImageSize = new System.Drawing.Size(32, 32);
@@ -144,8 +146,8 @@ namespace EvriRo.Forms.P_Details
                     {
                         Bitmap imageIcon = (Bitmap)icogaphic.getFileIconByFileExtension(ext);
                         // Icons are cached per extension, so documents of one type share an image.
-                        // The image lists are never cleared between refills, so the ContainsKey
-                        // checks also keep keys from earlier fills from being added twice.
+                        // The image lists are cleared at the start of each fill, so the
+                        // ContainsKey checks keep one image per extension within a fill.
                         if (!imglstLarge.Images.ContainsKey(ext))
                         {
                             imglstLarge.Images.Add(ext, imageIcon);
