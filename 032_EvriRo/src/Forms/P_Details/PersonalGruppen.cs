@@ -86,7 +86,7 @@ namespace EvriRo.Forms.P_Details
                         Personalgruppe pg = GlobalData.Personalgruppen[GruppenID];
                         Alle_Gruppen_Of_Personal.Add(pg.ID, pg);
                         if (pg.Parent != null) pg = getHauptGruppe(pg);
-                        if (pg != null) Alle_Hauptgruppen_Of_Personal.Add(pg.ID, pg);
+                        if (pg != null && !Alle_Hauptgruppen_Of_Personal.Contains(pg.ID)) Alle_Hauptgruppen_Of_Personal.Add(pg.ID, pg);
                     }
                 }
 
@@ -109,7 +109,7 @@ namespace EvriRo.Forms.P_Details
                         // A root goes to the non-member tree only if none of the person's groups
                         // lies beneath it. A hierarchy containing even one member group therefore
                         // appears only on the member side.
-                        if (pg != null && !Alle_Hauptgruppen_Of_Personal.Contains(pg.ID)) pgdAlleNichtGruppenOfPersonal.Add(pg.ID, pg);
+                        if (pg != null && !Alle_Hauptgruppen_Of_Personal.Contains(pg.ID) && !pgdAlleNichtGruppenOfPersonal.Contains(pg.ID)) pgdAlleNichtGruppenOfPersonal.Add(pg.ID, pg);
                     }
                 }
 
