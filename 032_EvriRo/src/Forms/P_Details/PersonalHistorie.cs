@@ -341,7 +341,7 @@ namespace EvriRo.Forms.P_Details {
 
                 case "U":
                     //UPDATE
-                    if (pRow["AlterWert"] != null && pRow["NeuerWert"] != null) {
+                    if (pRow["AlterWert"] != DBNull.Value && pRow["NeuerWert"] != DBNull.Value) {
                         // For an update, AlterWert holds the name of the changed field and
                         // NeuerWert its new value. Spalte holds the course name.
                         feldname = pRow["AlterWert"].ToString();
@@ -414,7 +414,7 @@ namespace EvriRo.Forms.P_Details {
 
                 case "U":
                     // Qualifikation wurde verändert
-                    if (pRow["AlterWert"] != null && pRow["NeuerWert"] != null) {
+                    if (pRow["AlterWert"] != DBNull.Value && pRow["NeuerWert"] != DBNull.Value) {
                         // As for courses, AlterWert holds the field name, NeuerWert the new value
                         // and Spalte the qualification.
                         str_Feldname = pRow["AlterWert"].ToString();
