@@ -450,6 +450,11 @@ namespace EvriRo.Forms.P_Details
 
                         foreach (DataRow drLehrgang in selektierteLehrgaenge)
                         {
+                            int istLehrgang = 0;
+                            int.TryParse(drLehrgang["LehrgangverwaltungID"].ToString(), out istLehrgang);
+                            // Only entries that do not come from the course management are removed.
+                            if (istLehrgang != 0)
+                                continue;
                             int id = Convert.ToInt32(drLehrgang["ID"]);
                             GlobalData.personalDB.removeLehrgang_FromPersonal(id);
                         }
