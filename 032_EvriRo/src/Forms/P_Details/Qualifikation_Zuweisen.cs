@@ -238,7 +238,7 @@ namespace EvriRo.Forms.P_Details
             Qualifikation = feldQualifikationen.Wert;
             // Picking a qualification already held switches to Veraendern, so saving updates that
             // row instead of adding a second one.
-            if (Qualifikationen_desPersonals.Contains(Qualifikation.ID))
+            if (Qualifikation != null && Qualifikationen_desPersonals.Contains(Qualifikation.ID))
             {
                 myStatus = Status.Veraendern;
                 // Grow only when the label was hidden, so the panel's height is never added twice.
