@@ -385,6 +385,7 @@ void setColumns(bool pInitial)
  virtualTree1.SortColumnChanged -= virtualTree1_SortColumnChanged;
  virtualTree1.SortColumn = virtualTree1.Columns["Personalnummer"];
                     fillListViewPersonal(txtSearch.Text, currentPersonalPageIndex, getOrderBy(), getOrderByDirection());
+  virtualTree1.SortColumnChanged -= virtualTree1_SortColumnChanged;
   virtualTree1.DataSource = viewPersonal;
    virtualTree1.SortColumnChanged += virtualTree1_SortColumnChanged;
  }
