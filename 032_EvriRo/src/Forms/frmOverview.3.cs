@@ -119,10 +119,12 @@ namespace EvriRo.Forms
 
                             // Change notifications are switched off while deleting, so the list is
                             // not reloaded once per deleted record. It is reloaded once after the
-                            // loop. If a delete throws, the loop stops and this handler stays
-                            // detached.
+                            // loop. If a delete throws, the loop stops and this handler is
+                            // attached again.
                             GlobalData.Personalobserver.OnPersonalChanged -= new Personalobserver.personalChanged(Personal_OnChanged);
 
+                            try
+                            {
                             foreach (DataRow drow in dRows)
                             {
                                 int m_iPersonalId = 0;
@@ -159,7 +161,11 @@ namespace EvriRo.Forms
                                 }
                             }
 
-                            GlobalData.Personalobserver.OnPersonalChanged += new Personalobserver.personalChanged(Personal_OnChanged);
+                            }
+                            finally
+                            {
+                                GlobalData.Personalobserver.OnPersonalChanged += new Personalobserver.personalChanged(Personal_OnChanged);
+                            }
 
                             fillListViewPersonal(txtSearch.Text, currentPersonalPageIndex, getOrderBy(), getOrderByDirection());
                         }
@@ -491,7 +497,7 @@ namespace EvriRo.Forms
             dcDienstgrade.TabText = "Dienstgrade";
             dcDienstgrade.Icon = Icon.FromHandle(Properties.Resources.award_star_gold_3.GetHicon());
             dcDienstgrade.Show(this.dockPanel1, DockState.DockLeft);
-            dcDienstgrade.Font = new Font("Microsoft Sans Serif", Single.Parse("8,25"));
+            dcDienstgrade.Font = new Font("Microsoft Sans Serif", 8.25F);
             // The VisibleChanged handler is attached after Show, so the first Show does not
             // trigger the matching toolbar click. Later, showing a panel marks its toolbar button
             // as the active filter.
@@ -505,7 +511,7 @@ namespace EvriRo.Forms
             dcPersonalGruppen.TabText = "Personalgruppen";
             dcPersonalGruppen.Icon = Icon.FromHandle(Properties.Resources.personalgruppe.GetHicon());
             dcPersonalGruppen.Show(this.dockPanel1, DockState.DockLeft);
-            dcPersonalGruppen.Font = new Font("Microsoft Sans Serif", Single.Parse("8,25"));
+            dcPersonalGruppen.Font = new Font("Microsoft Sans Serif", 8.25F);
             dcPersonalGruppen.VisibleChanged += dcPersonalGruppen_VisibleChanged;
             dcPersonalGruppen.CloseButton = false;
 
@@ -516,7 +522,7 @@ namespace EvriRo.Forms
             dcAbteilungen.TabText = "Abteilungen";
             dcAbteilungen.Icon = Icon.FromHandle(Properties.Resources.f_folder.GetHicon());
             dcAbteilungen.Show(this.dockPanel1, DockState.DockLeft);
-            dcAbteilungen.Font = new Font("Microsoft Sans Serif", Single.Parse("8,25"));
+            dcAbteilungen.Font = new Font("Microsoft Sans Serif", 8.25F);
             dcAbteilungen.VisibleChanged += dcAbteilungen_VisibleChanged;
             dcAbteilungen.CloseButton = false;
 
@@ -527,7 +533,7 @@ namespace EvriRo.Forms
             dcQualifikationen.TabText = "Qualifikationen";
             dcQualifikationen.Icon = Icon.FromHandle(Properties.Resources.doktorhut_Icon.GetHicon());
             dcQualifikationen.Show(this.dockPanel1, DockState.DockLeft);
-            dcQualifikationen.Font = new Font("Microsoft Sans Serif", Single.Parse("8,25"));
+            dcQualifikationen.Font = new Font("Microsoft Sans Serif", 8.25F);
             dcQualifikationen.VisibleChanged += dcQualifikationen_VisibleChanged;
             dcQualifikationen.CloseButton = false;
 
@@ -538,7 +544,7 @@ namespace EvriRo.Forms
             dcLehrgaenge.TabText = "Lehrgänge";
             dcLehrgaenge.Icon = Icon.FromHandle(Properties.Resources.Lehrgang.GetHicon());
             dcLehrgaenge.Show(this.dockPanel1, DockState.DockLeft);
-            dcLehrgaenge.Font = new Font("Microsoft Sans Serif", Single.Parse("8,25"));
+            dcLehrgaenge.Font = new Font("Microsoft Sans Serif", 8.25F);
             dcLehrgaenge.VisibleChanged += dcLehrgaenge_VisibleChanged;
             dcLehrgaenge.CloseButton = false;
 
@@ -549,7 +555,7 @@ namespace EvriRo.Forms
             dcFunktionen.TabText = "Funktionen";
             dcFunktionen.Icon = Icon.FromHandle(Properties.Resources.f_shape_square.GetHicon());
             dcFunktionen.Show(this.dockPanel1, DockState.DockLeft);
-            dcFunktionen.Font = new Font("Microsoft Sans Serif", Single.Parse("8,25"));
+            dcFunktionen.Font = new Font("Microsoft Sans Serif", 8.25F);
             dcFunktionen.VisibleChanged += dcFunktionen_VisibleChanged;
             dcFunktionen.CloseButton = false;
 
@@ -560,7 +566,7 @@ namespace EvriRo.Forms
             dcStatus.TabText = "Status";
             dcStatus.Icon = Icon.FromHandle(Properties.Resources.flag_green.GetHicon());
             dcStatus.Show(this.dockPanel1, DockState.DockLeft);
-            dcStatus.Font = new Font("Microsoft Sans Serif", Single.Parse("8,25"));
+            dcStatus.Font = new Font("Microsoft Sans Serif", 8.25F);
             dcStatus.VisibleChanged += dcStatus_VisibleChanged;
             dcStatus.CloseButton = false;
 
@@ -637,10 +643,13 @@ namespace EvriRo.Forms
                 }
 
                 Personal personal = GlobalData.personalDB.GetPersonal(m_iPersonalId);
+                if (personal != null)
+                {
                 Details Detail = new Details(personal, Details.Status.Standard);
-                // This path opens the record without the null check used on double-click.
+                // This path opens the record with the same null check used on double-click.
                 Detail.Name = "Personal#" + personal.ID.ToString();
                 GlobalData.createContent(Detail, true);
+                }
             }
         }
 
