@@ -187,7 +187,7 @@ namespace EvriRo.Forms
             dt.Columns.Add("Mitarbeiter Dienstzugehörigkeit", typeof(int));
             string sqlAGE = "SELECT ID, Geburtsdatum FROM TBL_PERSONAL where Geburtsdatum is not null";
             DataTable dtAge = GlobalData.DAL.getDataTable(sqlAGE, dap);
-            string sqlDZ = "SELECT ID, Eintrittsdatum, Austrittsdatum, Geburtsdatum FROM TBL_PERSONAL where Eintrittsdatum is not Null AND ( Austrittsdatum is NULL OR Austrittsdatum < @Heute )";
+            string sqlDZ = "SELECT ID, Eintrittsdatum, Austrittsdatum, Geburtsdatum FROM TBL_PERSONAL where Eintrittsdatum is not Null AND ( Austrittsdatum is NULL OR Austrittsdatum >= @Heute )";
             // The parameter is added only after the age query has run, so the shared collection
             // holds @Heute for the service query alone.
             dap.Add("@Heute", DateTime.Today, System.Data.SqlDbType.DateTime);
