@@ -60,8 +60,9 @@ namespace EvriRo.Verwaltung.Personalgruppen
             // PersonalgruppenAdressdaten einholen
             DataTable dt = GetPersonalGruppenAdressdaten(myPersonalGruppe.ID);
 
-            // If the lookup threw or found no row, the fields keep their designer value (Wert =
-            // null) and no error is shown. Only the first row is used.
+            // If the lookup threw, an error is shown and the fields are locked. If it found no
+            // row, the fields keep their designer value (Wert = null) and no error is shown. Only
+            // the first row is used.
             if (dt != null && dt.Rows.Count > 0)
             {
                 // Binden der Variablen
@@ -273,10 +274,13 @@ namespace EvriRo.Verwaltung.Personalgruppen
             {
                 return this.Dal.getDataTable(sql, myParameterCollection);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // Failures are swallowed here. The caller treats null like a missing row and shows
-                // empty fields.
+                // Failures are reported here and the address and contact fields are locked, so
+                // the empty fields cannot be saved over the stored data.
+                MessageBox.Show(this, "Die Adressdaten konnten nicht geladen werden.\n" + ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                this.groupBox1.Enabled = false;
+                this.groupBox2.Enabled = false;
                 return null;
             }
         }
