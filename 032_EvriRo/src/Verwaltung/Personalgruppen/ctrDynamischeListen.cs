@@ -535,7 +535,7 @@ namespace EvriRo.Verwaltung.Personalgruppen
         /// </summary>
         private void NeuordnungReihenfolge()
         {
-            DataTable dt = GlobalData.personalDB.getMasken_forPersonalgruppen(pgID);
+            DataTable dt = GlobalData.personalDB.getDynListen_Personalgruppen_ByPersonalgruppenID(pgID);
             int i = 1;
             foreach (DataRow dr in dt.Rows)
             {
