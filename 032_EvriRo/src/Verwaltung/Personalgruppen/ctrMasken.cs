@@ -205,6 +205,7 @@ namespace EvriRo.Verwaltung.Personalgruppen
     {
       ctrInventarDetails1.Visible = true;
       lvFelder.Items.Clear();
+      MaskenID = pMaskenID;
 
       DataTable felderFromMaske = GlobalData.personalDB.getFelderByMaskenID(pMaskenID);
       System.Windows.Forms.CheckBox cb = new System.Windows.Forms.CheckBox();
@@ -490,6 +491,7 @@ namespace EvriRo.Verwaltung.Personalgruppen
           }
         }
 
+        if (I >= lvFelder.Columns.Count) return;
         ColumnHeader column = lvFelder.Columns[I];
         DataRow row = (DataRow)lvFelder.SelectedItems[0].Tag;
 
@@ -547,12 +549,11 @@ namespace EvriRo.Verwaltung.Personalgruppen
                 }
               }
 
-              // Pflichtfeld is stored per pair of mask and field. It takes its mask from the
-              // selection in lvMasken, so that list needs a selected item here.
+              // Pflichtfeld is stored per pair of mask and field. It takes its mask from
+              // MaskenID, the mask whose fields are shown.
               if (c2.Text.Equals(boolcol4.Text))
               {
-                DataRow rowMaske = (DataRow)lvMasken.SelectedItems[0].Tag;
-                GlobalData.personalDB.alterPflichtfeldOnMasken_FelderByID(Convert.ToInt32(rowMaske["ID"]), int.Parse(feldid), newVal);
+                GlobalData.personalDB.alterPflichtfeldOnMasken_FelderByID(MaskenID, int.Parse(feldid), newVal);
                 
               }
 
@@ -570,8 +571,7 @@ namespace EvriRo.Verwaltung.Personalgruppen
 
             // The field list is always reloaded from the database afterwards, so every cell ends
             // up showing the stored value.
-            DataRow rowMaske2 = (DataRow)lvMasken.SelectedItems[0].Tag;
-            placeDefinitions(Convert.ToInt32(rowMaske2["ID"]));
+            placeDefinitions(MaskenID);
           }
         }
       }
