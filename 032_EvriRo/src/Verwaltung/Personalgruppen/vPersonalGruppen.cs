@@ -641,8 +641,11 @@ namespace EvriRo.Verwaltung.Personalgruppen
                 // the tree is reloaded with the current search text.
                 if (MessageBox.Show("Sind Sie sicher, dass Sie die Personalgruppe '" + gruppe.Bezeichnung + "' löschen wollen?", "Personalgruppe löschen?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
-                    if (Deletable(gruppe).Deletable == false)
+                    deleteAbleForReason tmpDeletable = Deletable(gruppe);
+                    if (tmpDeletable.Deletable == false)
                     {
+                        if (MessageBox.Show(tmpDeletable.Reason, "Personalgruppe löschen?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                        {
                         if (gruppe.Childs.Count > 0)
 	                    {
 		                    foreach (Personalgruppe pg in gruppe.Childs.Values)
@@ -653,6 +656,7 @@ namespace EvriRo.Verwaltung.Personalgruppen
                         db.deletePersonalgruppe(gruppe.ID);
 
                         reloadPersonalgruppen(this.tstxtSuchen.Text);
+                        }
                     }
                     else
                     {
@@ -756,9 +760,8 @@ namespace EvriRo.Verwaltung.Personalgruppen
 
         /// <summary>
         /// A drop is rejected when the target is the dragged node, its current parent, or one of
-        /// its direct children. It is also rejected when the target lies deeper than the dragged
-        /// node's child level anywhere in the tree. A dragged node without children skips that last
-        /// check.
+        /// its direct children. It is also rejected when the target lies below one of those
+        /// children. A dragged node without children skips that last check.
         /// </summary>
         private void pgTree1_DragDrop(object sender, DragEventArgs e)
         {
@@ -778,7 +781,7 @@ namespace EvriRo.Verwaltung.Personalgruppen
                 //Knoten, die nicht auf einen Child-Knoten verschoben werden können.
                 foreach (TreeNode tmpNode in newNode.Nodes)
                 {
-                    if (tmpNode.Equals(destinationNode) || destinationNode.Level > tmpNode.Level)
+                    if (tmpNode.Equals(destinationNode) || IsDescendantOf(destinationNode, tmpNode))
                     {
                         bDropAble = false;
                         break;
@@ -807,6 +810,16 @@ namespace EvriRo.Verwaltung.Personalgruppen
                 // The highlight is cleared whether or not the drop was accepted.
                 destinationNode.BackColor = System.Drawing.Color.White;
             }
+        }
+
+        private static bool IsDescendantOf(TreeNode node, TreeNode ancestor)
+        {
+            for (TreeNode p = node.Parent; p != null; p = p.Parent)
+            {
+                if (p == ancestor)
+                    return true;
+            }
+            return false;
         }
 
         private void pgTree1_DragEnter(object sender, DragEventArgs e)
