@@ -62,7 +62,8 @@ namespace EvriRo.Verwaltung
                 {
                     // Main entries are the rows without a ParentID; every other row is attached
                     // under its parent by AddSubNodes.
-                    DataTable dtEhrungenMain = dtEhrungenAll.Select("ParentID IS NULL").CopyToDataTable();
+                    DataRow[] drEhrungenMain = dtEhrungenAll.Select("ParentID IS NULL");
+                    DataTable dtEhrungenMain = drEhrungenMain.Length > 0 ? drEhrungenMain.CopyToDataTable() : null;
                     if (dtEhrungenMain != null)
                     {
                         if (dtEhrungenMain.Rows != null)
