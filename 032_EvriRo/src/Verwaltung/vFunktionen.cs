@@ -79,7 +79,8 @@ namespace EvriRo.Verwaltung
             DataTable dtFunktionenAll = db.getFunktionen(tscbAktiv.Checked);
             if ((dtFunktionenAll != null) && (dtFunktionenAll.Rows.Count > 0))
             {
-                DataTable dtFunktionen = dtFunktionenAll.Select("ParentID IS NULL").CopyToDataTable();
+                DataRow[] drFunktionen = dtFunktionenAll.Select("ParentID IS NULL");
+                DataTable dtFunktionen = (drFunktionen.Length > 0) ? drFunktionen.CopyToDataTable() : null;
                 if ((dtFunktionen != null) && (dtFunktionen.Rows != null))
                 {
                     for (int i = 0; i < dtFunktionen.Rows.Count; i++)
