@@ -1,6 +1,7 @@
 namespace EvriRo.Forms.Planstellen
 {
     using System;
+    using System.Collections.Generic;
     using System.ComponentModel;
     using System.Data;
     using System.Drawing;
@@ -469,13 +470,18 @@ namespace EvriRo.Forms.Planstellen
             }
 
             // Entfernt Funktionen
+            List<Funktion> zu_entfernen = new List<Funktion>();
             foreach (Funktion funktion in this.Planstelle.ausgefuehrte_Funktionen.Values)
             {
                 // Removes functions from the position that are no longer in the assigned list.
                 if (!this.Planstelle_Funktionen.Funktionen_zugewiesen.Contains(funktion.ID))
                 {
-                    this.Planstelle.ausgefuehrte_Funktionen.Remove(funktion);
+                    zu_entfernen.Add(funktion);
                 }
+            }
+            foreach (Funktion funktion in zu_entfernen)
+            {
+                this.Planstelle.ausgefuehrte_Funktionen.Remove(funktion.ID);
             }
 
             // The view gets the reloaded row before rebinding, otherwise it would show the values
