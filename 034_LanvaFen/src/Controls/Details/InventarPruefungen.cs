@@ -1057,7 +1057,7 @@ namespace LanvaFen.Controls.Details
                         int iDelta = 0;
                         iDelta = iOriginalCount - myFilterDialog.AnzahlDatum;
                         for (int i = iDelta; i > 0; i--)
-                            myDatum.Remove(myDatum[i]);
+                            myDatum.RemoveAt(i - 1);
                         myPruefungDatumWerte = myPruefungDatumWerte.Filter(myDatum);
                     }
                 #endregion
