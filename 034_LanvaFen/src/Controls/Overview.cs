@@ -1954,8 +1954,8 @@ namespace LanvaFen.Controls
 
         private void datetimePicker_from_OnDatumChanged(object sender, EventArgs e)
         {
-            Aktualisiere();
             currentInventarPageIndex = 1;
+            Aktualisiere();
         }
 
         private void Form1_FormClosing(object sender, FormClosingEventArgs e)
@@ -2347,8 +2347,9 @@ namespace LanvaFen.Controls
             string sFiltername = tsmi.Tag.ToString();
 
             int userid = GlobalDataPruefungen.CurrentUser.ID;
-            // oUS is replaced by the chosen filter's settings object.
-            oUS = new UserSettings(userid, sFiltername);
+            // The chosen filter's settings are read into a local object, so the overview's own
+            // settings object stays in place.
+            UserSettings oUS = new UserSettings(userid, sFiltername);
             oUS.ReadUserSettings(GlobalDataPruefungen.Host.DAL);
             if (oUS != null)
             {
@@ -2455,10 +2456,11 @@ namespace LanvaFen.Controls
                 {
                     this.tsbtnFilterPersonal.ToolTipText = "";
                     this.tsbtnFilterPersonal.Image = Overlay.getOverlayedImage(Properties.Resources.Mann2.ToBitmap(), this.imgOverlay);
-                    // The handler is detached and attached again without applying the saved
-                    // person, so only the button overlay reflects the saved value.
+                    // The saved person is applied while the selection event is detached, so no
+                    // load starts here.
                     this.filterPersonal1.PersonalSelected -= new FilterPersonal.PersonalSelectedEventHandler(this.filterPersonal1_PersonalSelected);
-
+                    persDict = GlobalDataPruefungen.DBPersonal.GetPersonal(Convert.ToInt32(sFilterPersonal));
+                    if (persDict != null) this.filterPersonal1.SelectedPersonal = persDict;
                     this.filterPersonal1.PersonalSelected += new FilterPersonal.PersonalSelectedEventHandler(this.filterPersonal1_PersonalSelected);
                 }
                 if (!string.IsNullOrEmpty(sFilterPruefdefinitionen))
