@@ -48,7 +48,7 @@ namespace LanvaFen.Controls.Pruefung
 
             fillListView(PruefDefinitionsID);
             
-            if(!zeigeAllePruefdefinitionen)
+            if(!zeigeAllePruefdefinitionen && lv_InventarPruefdefinitionen.Items.Count > 0)
                 lv_InventarPruefdefinitionen.Items[0].Selected = true;
 
             // Called directly so the date field is filled from the initial selection once the rows
@@ -67,6 +67,8 @@ namespace LanvaFen.Controls.Pruefung
             {
                 int PruefDefinitionenID = Convert.ToInt32(dr["PruefDefinitionenID"].ToString());
                 PruefDefinition definition = defiDB.GetDefinition(PruefDefinitionenID);
+                if (definition == null)
+                    continue;
                 if (definition != null)
                 {
                     if (!ServicesPruefungen.IsPruefDefGueltig(definition))
@@ -128,7 +130,7 @@ namespace LanvaFen.Controls.Pruefung
         /// </summary>
         private void PruefterminAendernButton_Click(object sender, EventArgs e)
         {
-            if (feldNaechsterPrueftermin.Wert != null)
+            if (feldNaechsterPrueftermin.Wert != null && lv_InventarPruefdefinitionen.Items.Count > 0)
             {
                 ListViewItem lvItem;
 
