@@ -132,8 +132,8 @@ namespace LanvaFen.Controls.Pruefung
             //Vorrückung vorliegt, werden die vorhandenen Prüfobjekte ausgeblendet.
             PruefDefinitionDictionary pDefinitionen = pruefDefinitionDB.GetDefinitionen(inventar.Warengruppe.ID);
 
-            // Sets PDefIDTemp only if the definition belongs to the item's Warengruppe; otherwise
-            // it keeps its previous value.
+            // Sets PDefIDTemp only if the definition belongs to the item's Warengruppe. The block
+            // below sets it again right before FindAll, so no previous value is used.
             foreach (PruefDefinition pruefDefintin in pDefinitionen.Values) {
                 if (pruefDefintin.ID != pPruefung.PruefDefinition.ID) { continue; }
                 if (!PruefdefinitionenAnzeigen)
@@ -146,6 +146,7 @@ namespace LanvaFen.Controls.Pruefung
             if (!PruefdefinitionenAnzeigen)
             {
                 //Die Panels nach der ID der Prüfdefinition filtern
+                PDefIDTemp = pPruefung.PruefDefinition.ID;
                 List<Control> pruefDefinitionsSchrittGruppen = controls.FindAll(GruppenByID);
 
                 //Sichtbare Panels Löschen
@@ -242,6 +243,7 @@ namespace LanvaFen.Controls.Pruefung
             }
             catch (Exception ex)
             {
+                GlobalDataPruefungen.frmWait.Hide();
                 GarbeRaHandler _excHandlr = new GarbeRaHandler();
                 GarbeRa.GarbeRa _exp = new GarbeRa.GarbeRa(ex.Message, GarbeRaLevel.Error, ex);
                 _excHandlr.Handle(_exp);
@@ -333,13 +335,14 @@ namespace LanvaFen.Controls.Pruefung
             {
                 foreach (string pruefVerfahren in pruefDefinition.PruefSchritte.PruefVerfahren)
                 {
-                    // Creates one group per definition and PruefVerfahren. Groups only go into
-                    // controls; the constructors decide which of them reach flowLayoutPanel1.
+                    // Creates one group per definition and PruefVerfahren. Groups go into
+                    // controls and flowLayoutPanel1; the constructors decide which of them stay.
                     PruefungsSchrittGruppe gr = new PruefungsSchrittGruppe(pruefDefinition, pruefVerfahren);
                     // Every group change recomputes the save, closing and progress state.
                     gr.GruppeChanged += new PruefungsSchrittGruppe.GruppeChangedEventHandler(gr_GruppeChanged);
                     gr.Name = pruefDefinition.ID.ToString();
                     controls.Add(gr);
+                    flowLayoutPanel1.Controls.Add(gr);
                 }
             }
 
@@ -387,7 +390,7 @@ namespace LanvaFen.Controls.Pruefung
             PruefDefinitionDictionary pDefinitionen = pruefDefinitionDB.GetDefinitionen(pInventar.Warengruppe.ID);
             
             // Same Warengruppe check as in the other constructor. PDefIDTemp is set only on a
-            // match and must be set before the FindAll below.
+            // match; the block below sets it again right before the FindAll.
             foreach (PruefDefinition pruefDefintin in pDefinitionen.Values)
             {
                 if (pruefDefintin.ID != pPruefDefinition.ID) { continue; }
@@ -401,6 +404,7 @@ namespace LanvaFen.Controls.Pruefung
             if (PruefdefinitionenAnzeigen == false)
             {
                 //Die Panels nach der ID der Prüfdefinition filtern
+                PDefIDTemp = pPruefDefinition.ID;
                 List<Control> pruefDefinitionsSchrittGruppen = controls.FindAll(GruppenByID);
 
                 //Sichtbare Panels Löschen
@@ -796,8 +800,8 @@ namespace LanvaFen.Controls.Pruefung
 
         #region GruppenByID
         /// <summary>
-        /// PDefIDTemp is static, so every open Pruefung window shares one value. The constructor's
-        /// loop sets it right before controls.FindAll(GruppenByID), because a method-group
+        /// PDefIDTemp is static, so every open Pruefung window shares one value. The constructors
+        /// set it right before controls.FindAll(GruppenByID), because a method-group
         /// Predicate cannot take the ID as an argument. Keep the assignment and the FindAll call
         /// next to each other.
         /// </summary>
