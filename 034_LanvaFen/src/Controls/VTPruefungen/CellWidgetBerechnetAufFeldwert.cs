@@ -46,6 +46,7 @@ namespace LanvaFen.Controls.VTPruefungen
 			if (this.Row.Item != null)//Null cell content?
 			{
 				DataRow drRow = (DataRow)this.Row.Item;
+				bool blnFeldwertWarnung = false;
 
 				//prüfung per Feldwert
 				if (drRow["PruefTerminBerechnetAufFeldwertWarn"] != System.DBNull.Value)
@@ -58,6 +59,7 @@ namespace LanvaFen.Controls.VTPruefungen
 						// warning range, while zero or more clears it.
 						if (intValue < 0)
 						{
+							blnFeldwertWarnung = true;
 							this._WarnIntervallGreift = true;
 						}
 						else
@@ -79,7 +81,7 @@ namespace LanvaFen.Controls.VTPruefungen
 						}
 						else
 						{
-							this._WarnIntervallGreift = false;
+							this._WarnIntervallGreift = blnFeldwertWarnung;
 						}
 					}
 				}
@@ -101,6 +103,7 @@ namespace LanvaFen.Controls.VTPruefungen
 				{
 					//row holen
 					DataRow rowData = (DataRow)this.Row.Item;
+					this._IntervallUeberschritten = false;
 
 
 					#region Prüfung per Feldwert
