@@ -52,9 +52,9 @@ namespace LanvaFen.Controls.VTPruefungen
         {
             CellData.AlwaysDisplayToolTip = true;
 
-            // Row.Item is dereferenced here before its null check, so this line needs a non-null
-            // item.
-            if (Row.Item.GetType() == typeof(DataRow))
+            // Row.Item is checked for null here before it is dereferenced, so a null item draws
+            // nothing.
+            if (Row.Item != null && Row.Item.GetType() == typeof(DataRow))
             {
                 if (Row.Item != null)
                 {
