@@ -236,6 +236,8 @@ namespace LanvaFen.Controls.Verwaltung
                         // Warnung bei Zeitintervall Überschreibung
                         if ((huDatenfeldDynFeldwertWarnIntervall.Wert != null) && (huDatenfeldDynFeldwertWarnIntervall.Wert.ToString().Length > 0))
                             _triggerFeldwert.WarnIntervall = huDatenfeldDynFeldwertWarnIntervall.Wert.ToString();
+                        else
+                            _triggerFeldwert.WarnIntervall = null;
                         // Vorgabe im Zeitintervall oder Referenzwert
                         if (radioButtonBasisIntervall.Checked)
                         {
