@@ -5,6 +5,7 @@ namespace LanvaFen.Controls.Verwaltung {
     using System.Collections.Generic;
     using System.Data;
     using System.Windows.Forms;
+    using System.Xml;
 
     using ZenraVo.BLL;
     using ZenraVo.CTR;
@@ -177,10 +178,10 @@ namespace LanvaFen.Controls.Verwaltung {
 
 
             if (TriggerDatumEnabled) {
-                // The date intervals are compared as their ISO 8601 strings with String.Compare,
-                // not as parsed numbers. Only a notification string that sorts before the warning
-                // string is rejected, so equal strings pass.
-                if (String.Compare(Datetime_BenachrichtigungIntervall, Datetime_WarnungIntervall) < 0) {
+                // The date intervals are compared as the durations their ISO 8601 strings
+                // describe. Only a notification duration shorter than the warning duration is
+                // rejected, so equal durations pass.
+                if (TimeSpan.Compare(XmlConvert.ToTimeSpan(Datetime_BenachrichtigungIntervall), XmlConvert.ToTimeSpan(Datetime_WarnungIntervall)) < 0) {
                     MessageBox.Show(GlobalDataPruefungen.ResourceManagerService.Get(GlobalDataPruefungen.CodeKey).GetString("Autogen125", GlobalDataPruefungen.Host.CultureInfo), GlobalDataPruefungen.ResourceManagerService.Get(GlobalDataPruefungen.CodeKey).GetString("Autogen3", GlobalDataPruefungen.Host.CultureInfo), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return false;
                 }
