@@ -15,6 +15,7 @@ namespace LanvaFen.Controls.Verwaltung
     private DataAccessSQLClient m_DAL = null;
     private PruefDefinition aktPruefDef;
     private PruefDefinitionDictionary PruefDefinitionen = null;
+    private string m_Filter = null;
 
     private ElnoNoBoolColumnHeader boolcol = null;
     
@@ -61,11 +62,12 @@ namespace LanvaFen.Controls.Verwaltung
     /// </summary>
     private void ReloadDefinitionen() {
       PruefDefinitionen.Refresh(false);
-      // The refreshed list is replaced by the shared global one, which is what gets listed.
+      // The refreshed list is replaced by the shared global one, which, narrowed by the last filter, is what gets listed.
       PruefDefinitionen = GlobalDataPruefungen.PruefDefinitionen;
+      PruefDefinitionDictionary anzeige = m_Filter != null ? PruefDefinitionen.Filter(m_Filter) : PruefDefinitionen;
 
       lvPruefDef.Items.Clear();
-      foreach (PruefDefinition pDef in PruefDefinitionen.ValuesSorted)
+      foreach (PruefDefinition pDef in anzeige.ValuesSorted)
       {
         ElnoNoListViewItem lvitem = new ElnoNoListViewItem(pDef.Beschreibung);
         lvitem.Tag = pDef;
@@ -172,6 +174,7 @@ namespace LanvaFen.Controls.Verwaltung
     public void filterPruefDefinitionen(string filter) {
       PruefDefinitionen.Refresh(false);
       PruefDefinitionen = PruefDefinitionen.Filter(filter);
+      m_Filter = filter;
       
       ReloadDefinitionen();
     }
