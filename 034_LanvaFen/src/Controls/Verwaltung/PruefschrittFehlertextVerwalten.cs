@@ -50,9 +50,9 @@ namespace LanvaFen.Controls.Verwaltung
             myStatus = Status.neu;
             SchrittID = pSchrittID;
 
-            // Derives a negative ID from the list size, e.g. 3 entries give -3; an empty list
-            // would give 0, so it is forced to -1 to keep the new ID below zero.
-            fehlertextID = pFehlertexte.Count * -1;
+            // Derives a negative ID from the list size, e.g. 3 entries give -4; an empty list
+            // gives -1, so the new ID is always below zero.
+            fehlertextID = (pFehlertexte.Count + 1) * -1;
             if (fehlertextID == 0) fehlertextID = -1;
 
             tbFehlertext.Text = "";
