@@ -123,8 +123,8 @@ namespace LanvaFen.Controls.Verwaltung
             this.WGLevelUpToolStripMenuItem.Visible = false;
 
             this.tvWarengruppen.IgnoreRights = true;
-            // m_Warengruppen is still null in this constructor, so the tree stays empty until it
-            // is assigned again.
+            // The passed groups are stored and shown in the tree right away.
+            this.m_Warengruppen = pWarengruppen;
             this.tvWarengruppen.Warengruppen = this.m_Warengruppen;
         }
 
@@ -344,13 +344,13 @@ namespace LanvaFen.Controls.Verwaltung
                 moveNode = (TreeNode)e.Data.GetData("System.Windows.Forms.TreeNode");
 
                 // A drop is refused if the target is a direct child of the dragged node, or lies
-                // deeper in the tree than any direct child. This check looks at the direct
-                // children only, and a leaf node with no children passes it.
+                // below one of them. This check looks at the subtrees of the direct children,
+                // and a leaf node with no children passes it.
                 foreach (TreeNode child in moveNode.Nodes)
                 {
                     // targetNode is used without a null check, so the drop relies on DragOver
                     // having set the effect to None whenever the cursor is not over a node.
-                    if (child.Equals(targetNode) || targetNode.Level > child.Level)
+                    if (child.Equals(targetNode) || IsDescendantOf(targetNode, child))
                     {
                         moveIt = false;
                         break;
@@ -387,6 +387,16 @@ namespace LanvaFen.Controls.Verwaltung
         }
 
 
+
+        private static bool IsDescendantOf(TreeNode node, TreeNode ancestor)
+        {
+            for (TreeNode p = node.Parent; p != null; p = p.Parent)
+            {
+                if (p == ancestor)
+                    return true;
+            }
+            return false;
+        }
 
         /// <summary>
         /// gibt rekursiv die Anzahl der Warengruppen mit Childs
