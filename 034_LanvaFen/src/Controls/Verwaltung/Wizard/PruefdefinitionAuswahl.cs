@@ -71,6 +71,7 @@ namespace LanvaFen.Controls.Verwaltung.Wizard
                 // The definition object travels in Tag, and the Change, Delete, Copy and Next
                 // handlers read it back from there.
                 oPruefItem.Tag = oPruefDefinition;
+                oPruefItem.Name = oPruefDefinition.ID.ToString();
                 lvPruefdefinitionen.Items.Add(oPruefItem);
                 // Reselects the definition the wizard is currently working on, so it stays
                 // highlighted after every reload.
@@ -221,6 +222,7 @@ namespace LanvaFen.Controls.Verwaltung.Wizard
                     {
                         if (lvItem.Name.Equals(pruefdefid.ToString()))
                         {
+                            lvPruefdefinitionen.SelectedItems.Clear();
                             lvItem.Selected = true;
                             oPruefObject.PruefDef = (PruefDefinition)lvItem.Tag;
                             oPruefObject.PruefDef.ID = Convert.ToInt32(lvItem.Name);
