@@ -106,10 +106,10 @@ namespace LanvaFen.Controls.Verwaltung.Wizard
             {
 
                 // Passes when Von is before Bis, or when Bis is empty. Equal dates fail. An empty
-                // Bis converts to DateTime.MinValue, so the first test is false and only the
-                // second one lets the entry through.
-                if (Convert.ToDateTime(feldGueltigVon.Wert) < Convert.ToDateTime(feldGueltigBis.Wert)
-                    || (feldGueltigBis.Wert == null && feldGueltigVon.Wert != null) )
+                // Bis makes the first test false, so only the second one lets the entry through.
+                bool bisLeer = feldGueltigBis.Wert == null || feldGueltigBis.Wert.ToString().Length == 0;
+                if ((!bisLeer && Convert.ToDateTime(feldGueltigVon.Wert) < Convert.ToDateTime(feldGueltigBis.Wert))
+                    || (bisLeer && feldGueltigVon.Wert != null) )
                 {
                     string beschreibung = null;
                     string norm = null;
@@ -143,7 +143,7 @@ namespace LanvaFen.Controls.Verwaltung.Wizard
 
                     DateTime gueltigvon = Convert.ToDateTime(feldGueltigVon.Wert.ToString());
                     DateTime? gueltigbis = null;
-                    if (feldGueltigBis.Wert != null)
+                    if (!bisLeer)
                         gueltigbis = Convert.ToDateTime(feldGueltigBis.Wert.ToString());
                     // The Aktiv field is a mandatory bit field, so its value is expected to be set
                     // here.
