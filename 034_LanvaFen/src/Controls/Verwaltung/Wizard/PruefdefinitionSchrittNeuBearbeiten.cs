@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
+using System.Globalization;
 using System.Resources;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -289,7 +290,7 @@ namespace LanvaFen.Controls.Verwaltung.Wizard
                     //Überprüfen, ob Min kleiner Max
                     if (strMin != null && strMax != null)
                     {
-                        if (Convert.ToDouble(strMin) < Convert.ToDouble(strMax))
+                        if (parseGrenzwert(strMin) < parseGrenzwert(strMax))
                         {
                             mi_ma_ok = true;
                         }
@@ -320,10 +321,9 @@ namespace LanvaFen.Controls.Verwaltung.Wizard
                         }
                         else
                         {
-                            // The step row is rewritten only if the name, the instruction or the
-                            // result type changed. On their own, min/max edits within the same
-                            // type do not trigger an update.
-                            if (!(this.feldName.WurdeGeaendert == false && this.feldAnweisung.WurdeGeaendert == false && this.pFeldDef == feldDefID))
+                            // The step row is rewritten only if the name, the instruction, the
+                            // min/max values or the result type changed.
+                            if (!(this.feldName.WurdeGeaendert == false && this.feldAnweisung.WurdeGeaendert == false && this.feldMin.WurdeGeaendert == false && this.feldMax.WurdeGeaendert == false && this.pFeldDef == feldDefID))
                             {
                                 GlobalDataPruefungen._pruefdefinitionDB.UpdatePruefSchritt(oPruefObject.PruefDefSchritt.ID, bezeichnung, anweisung, feldDefID, strMin, strMax);
                             }
@@ -431,6 +431,11 @@ namespace LanvaFen.Controls.Verwaltung.Wizard
                 }
             }
             return maxReihenfolge;
+        }
+
+        private static double parseGrenzwert(string wert)
+        {
+            return Convert.ToDouble(wert.TrimStart('$').Replace(',', '.'), CultureInfo.InvariantCulture);
         }
         #endregion
 
