@@ -824,7 +824,7 @@ namespace LanvaFen.BLL
 
             string sBeschreibung = null;
             string sNorm = null;
-            if (dtPDefinition.Rows.Count > 0)
+            if (dtPDefinition != null && dtPDefinition.Rows.Count > 0)
             {
                 // Column lookup by name ignores case when there is no exact match, so
                 // "Beschreibung" finds BESCHREIBUNG. Both sources must supply ID, Beschreibung,
@@ -896,11 +896,11 @@ namespace LanvaFen.BLL
                         double? maxV = null;
                         if (dr["MINWERT"] != DBNull.Value)
                         {
-                            minV = Convert.ToDouble(dr["MINWERT"]);
+                            minV = Convert.ToDouble(dr["MINWERT"].ToString().TrimStart('$').Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture);
                         }
                         if (dr["MAXWERT"] != DBNull.Value)
                         {
-                            maxV = Convert.ToDouble(dr["MAXWERT"]);
+                            maxV = Convert.ToDouble(dr["MAXWERT"].ToString().TrimStart('$').Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture);
                         }
 
                         PruefDefinitionSchritt pds = new PruefDefinitionSchritt(Convert.ToInt32(dr["SCHRITTID"]), dr["NAME"].ToString(), dr["ANWEISUNG"].ToString(), Convert.ToInt32(dr["FELDDEFINITIONENID"]), Convert.ToInt32(dr["REIHENFOLGE"]), dr["PRUEFVERFAHREN"].ToString(), Convert.ToBoolean(dr["OPTIONAL"]), minV, maxV);
@@ -911,7 +911,7 @@ namespace LanvaFen.BLL
                 }
                 if (PD != null) PD.PruefSchritte = pdschritte;
             }
-            // This is null when the database query found no definition row.
+            // This is null when the cache or the database query holds no definition row.
             return PD;
         }
 
@@ -1079,7 +1079,6 @@ namespace LanvaFen.BLL
             // There is no try block, so a failure reaches the caller.
             var sql = @"UPDATE TBL_TRIGGER_PRUEFDEFINITIONEN SET Einmalig = @Einmalig WHERE ID = @Id";
 
-            p.Add("", pId, SqlDbType.Int);
             p.Add("@Id", pId, SqlDbType.Int);
             p.Add("@Einmalig", pEinmaligDurchfuehren, SqlDbType.Bit);
 
