@@ -332,7 +332,9 @@ namespace LanvaFen.CTR
             // The pattern is tested against the key's enum name, not a character, so D0–D9 and
             // NumPad0–NumPad9 pass because their names contain a digit. The cast lets keys whose
             // codes are control characters pass too, such as Back (8) and Return (13).
-            if (reg.IsMatch(e.KeyCode.ToString()) || (char.IsControl((char)e.KeyCode)))
+            if (reg.IsMatch(e.KeyCode.ToString()) || (char.IsControl((char)e.KeyCode))
+                || e.KeyCode == Keys.Delete || e.KeyCode == Keys.Home || e.KeyCode == Keys.End
+                || e.KeyCode == Keys.Left || e.KeyCode == Keys.Right || e.KeyCode == Keys.Up || e.KeyCode == Keys.Down)
             {
                 e.SuppressKeyPress = false;
             }
