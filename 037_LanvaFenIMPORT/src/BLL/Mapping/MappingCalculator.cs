@@ -147,11 +147,11 @@ namespace LanvaFen.IMPORT.BLL.Mapping
                 List<Zelle> zellenQuadrant = null;
                 gefundenPruefschritteZellenAktuellePruefung.Clear();
                 GefundenZellenAktuellePruefung.Clear();
-                // The block index comes from Groesse.Y alone, so zeile 12 with height 5 is block
-                // 2, base row 10.
-                int aktuellenQuad = zeile / _definition.Groesse.Y;
+                // The block index uses Groesse.Y plus StartKoordinate.Y, so zeile 12 with height 5
+                // and start 1 is block 2, base row 12.
+                int aktuellenQuad = zeile / (_definition.Groesse.Y + _definition.StartKoordinate.Y);
 
-                int bestimmen = (aktuellenQuad == 0 ? 0 : (_definition.Groesse.Y) * aktuellenQuad);
+                int bestimmen = (aktuellenQuad == 0 ? 0 : (_definition.Groesse.Y + _definition.StartKoordinate.Y) * aktuellenQuad);
 
                 //bestimme der Wert fuer die Zellen ohne Pruefschritte
                 foreach (var item in _definition.GetZellenOhnePruefschritte)
@@ -323,9 +323,8 @@ namespace LanvaFen.IMPORT.BLL.Mapping
         {
             Zelle tmp = _definition.GetZelleBeschreibung("PRUEFDEFINITION");
             int quadrant = (currentPoint.Y / _definition.Groesse.Y) + 1;
-            // The row is (Position.Y + 1) times the block number, minus one; this equals
-            // Position.Y plus the block offset only when Position.Y + 1 equals Groesse.Y.
-            var v = table.Rows[((tmp.Position.Y + 1) * quadrant) - 1][tmp.Position.X];
+            // The row is Position.Y plus the offset of the block that holds currentPoint.
+            var v = table.Rows[tmp.Position.Y + (quadrant - 1) * _definition.Groesse.Y][tmp.Position.X];
             return v as string;
         }
 
