@@ -93,11 +93,11 @@ namespace LanvaFen.IMPORT.BLL
                             double? maxwert = null;
                             if (!(rPruefSchritt["MINWERT"] == DBNull.Value))
                             {
-                                minwert = Convert.ToDouble(rPruefSchritt["MINWERT"]);
+                                minwert = Convert.ToDouble(rPruefSchritt["MINWERT"].ToString().TrimStart('$').Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture);
                             }
                             if (!(rPruefSchritt["MAXWERT"] == DBNull.Value))
                             {
-                                maxwert = Convert.ToDouble(rPruefSchritt["MAXWERT"]);
+                                maxwert = Convert.ToDouble(rPruefSchritt["MAXWERT"].ToString().TrimStart('$').Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture);
                             }
                             PruefDefinitionSchritt pSchritt = new PruefDefinitionSchritt(Convert.ToInt32 (rPruefSchritt["SCHRITTID"]), rPruefSchritt["NAME"].ToString(), rPruefSchritt["ANWEISUNG"].ToString(), Convert.ToInt32(rPruefSchritt["FELDDEFINITIONENID"]), Convert.ToInt32(rPruefSchritt["REIHENFOLGE"]), rPruefSchritt["PRUEFVERFAHREN"].ToString(), Convert.ToBoolean (rPruefSchritt["OPTIONAL"]), minwert, maxwert );
                 
@@ -184,8 +184,8 @@ namespace LanvaFen.IMPORT.BLL
                     int reihenfolge = Convert.ToInt32(dr["Reihenfolge"]);
                     string pruefver = Convert.ToString(dr["Pruefverfahren"]);
                     bool optional = Convert.ToBoolean(dr["Optional"]);
-                    double? min = (dr["MinWert"] is System.DBNull) ? (double?)null : (double?)Convert.ToDouble(dr["MinWert"]);
-                    double? max = (dr["MaxWert"] is System.DBNull) ? (double?)null : (double?)Convert.ToDouble(dr["MaxWert"]);
+                    double? min = (dr["MinWert"] is System.DBNull) ? (double?)null : (double?)Convert.ToDouble(dr["MinWert"].ToString().TrimStart('$').Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture);
+                    double? max = (dr["MaxWert"] is System.DBNull) ? (double?)null : (double?)Convert.ToDouble(dr["MaxWert"].ToString().TrimStart('$').Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture);
                     PruefDefinitionSchritt pruefschritt = new PruefDefinitionSchritt(pruefschrittID.Value, Schrittname, anweisung, feldefId, reihenfolge, pruefver, optional, min, max);
                     LanvaFen.IMPORT.Mapping.Zelle zelle = new LanvaFen.IMPORT.Mapping.Zelle(pruefschritt, codeFlag);
                     zelle.Parameter = parameter;
@@ -400,9 +400,9 @@ namespace LanvaFen.IMPORT.BLL
             return transaction;
         }
         /// <summary>
-        /// Returns the new test ID, or -1 on failure. The test row is inserted without the
-        /// transaction, but the link to the import uses it. A rollback therefore removes the link
-        /// but not the test.
+        /// Returns the new test ID, or -1 on failure. The test row and its link to the import are
+        /// both inserted in the transaction. A rollback therefore removes the link
+        /// and the test.
         /// </summary>
         public int InsertImportPruefung(DataAccessParameterCollection p,int importID)
         {
@@ -412,7 +412,7 @@ namespace LanvaFen.IMPORT.BLL
             {
 
 
-                id = Convert.ToInt32(_dal.excecuteStoredProcedure("hudiv_addImport_Pruefung", p));
+                id = Convert.ToInt32(_dal.excecuteStoredProcedure("hudiv_addImport_Pruefung", p, transaction));
                 sp.Clear();
                 sp.Add("@ImportID", importID, SqlDbType.Int);
                 sp.Add("@PruefungID", id, SqlDbType.Int);
