@@ -40,9 +40,9 @@ namespace LanvaFen.IMPORT.BLL.logic
             // The pattern tries, in order: a quoted field allowing doubled quotes, a simpler
             // quoted field, an unquoted run up to the delimiter, and a lone delimiter for an empty
             // field. Each match keeps its trailing delimiter, which callers trim off.
-            pattern = @"(('|"")([^('|"")]*|('|""){2})*('|"")(" +
+            pattern = @"(('|"")([^'""]|('|""){2})*('|"")(" +
                 delimiter + @"|$))" +
-                @"|('|"")[^('|"")]*('|"")(" + delimiter + @"|$)" +
+                @"|('|"")[^'""]*('|"")(" + delimiter + @"|$)" +
                 @"|[^" + delimiter + @"]+(" + delimiter + @"|$)" +
                 @"|(" + delimiter + @")";
 
@@ -116,7 +116,7 @@ namespace LanvaFen.IMPORT.BLL.logic
                                 // Inside this branch mc.Count is always 1, so only the first path
                                 // runs.
                                 if (mc.Count > 0)
-                                    csvTable.Rows.Add(mc[0].Value.ToString());
+                                    csvTable.Rows.Add(mc[0].Value.Trim(new char[] { '\'', '"', _delimer }));
                                 else
                                     csvTable.Rows.Add(CSvData[row]);
 
