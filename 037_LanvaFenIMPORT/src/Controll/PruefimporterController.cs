@@ -20,6 +20,7 @@ using ZenraVo.BLL;
 using LanvaFen.IMPORT.BLL;
 using System.Configuration;
 using System.Reflection;
+using System.Globalization;
 
 namespace LanvaFen.IMPORT.Controll
 {
@@ -245,10 +246,10 @@ namespace LanvaFen.IMPORT.Controll
                         prueffungParms.Add("@BenutzerID", muser, SqlDbType.Int);
                     }
 
-                    // When no date cell gave a value, a fixed text is passed to Convert.ToDateTime
-                    // in its place. Convert.ToDateTime parses with the current culture, and a text
+                    // When no date cell gave a value, no date is set. Convert.ToDateTime parses
+                    // with the current culture, and a text
                     // it cannot read throws into the catch below.
-                    pruefDatum = Convert.ToDateTime(datettimeString.Equals("") ? "00.00.00 00:00" : datettimeString);
+                    pruefDatum = datettimeString.Equals("") ? (DateTime?)null : Convert.ToDateTime(datettimeString);
                     if (pruefDatum != null)
                     {
                         //Parameter add
@@ -290,9 +291,8 @@ namespace LanvaFen.IMPORT.Controll
                         if (!succes)
                             passed = false;
 
-                        // Every step value is stored as the text of a Boolean, "True" or "False".
-                        // Only the listed yes words give "True", and anything else, numbers
-                        // included, gives "False".
+                        // A Boolean step value is stored as the text of a Boolean, "True" or "False".
+                        // Only the listed yes words give "True", and any other word gives "False".
                         String kleinWert = value.ToLower();
                         Boolean wert = false;
                         if (kleinWert.Equals("false") || kleinWert.Equals("nein") || kleinWert.Equals("fehlgeschlagen") || kleinWert.Equals("nicht bestanden") || kleinWert.Equals("no"))
@@ -302,7 +302,8 @@ namespace LanvaFen.IMPORT.Controll
                         else
                             wert = false;
 
-                        value = wert.ToString();
+                        if (currentPruefschrittZelle.Pruefschritt.FeldDefinitionenID == 0)
+                            value = wert.ToString();
 
                         currentPruefschrittZelle.Value = value;
 
@@ -321,6 +322,12 @@ namespace LanvaFen.IMPORT.Controll
                             pruefWertParams.Add("@BEMERKUNGEN", bemerkung, SqlDbType.VarChar);
 
                             valid = GlobalData.PruefimporterDB.InsertImportPruefWert(pruefWertParams);
+                            if (!valid)
+                            {
+                                GlobalData.PruefimporterDB.EndImport(false);
+                                MessageBox.Show("Importvorgang wird abgebrochen!");
+                                return false;
+                            }
                         }
                         else
                         {
@@ -492,7 +499,7 @@ namespace LanvaFen.IMPORT.Controll
                     {
                         if (!schritt.Optional)
                         {
-                            if (schritt.minWert <= Convert.ToDouble(value) && schritt.maxWert >= Convert.ToDouble(value))
+                            if (!String.IsNullOrEmpty(value) && schritt.minWert <= Convert.ToDouble(value.Replace(',', '.'), CultureInfo.InvariantCulture) && schritt.maxWert >= Convert.ToDouble(value.Replace(',', '.'), CultureInfo.InvariantCulture))
                                 valid = true;
                             else
                                 valid = false;
