@@ -445,10 +445,15 @@ namespace LanvaFen.IMPORT.UserControll.Wizard
                         DataGridViewCell _oldCell = grdDateiInhaltTable.Rows[_conItem.Position.Y + _model.MappingDefinition.StartKoordinate.Y].Cells[_conItem.Position.X + _model.MappingDefinition.StartKoordinate.X];
                         ConTextMenuItem _oldMenuItem = _selectedCell.Tag as ConTextMenuItem;
 
-                        if (_oldMenuItem != null) _oldMenuItem.Checked = false;
-
-                        setCell(_position, true, _conItem, Farben.PruefungMarkiertSchriftFarbe, Farben.PruefungMarkierHintergundFarbe, _oldCell, "", null);
                         setCell(_position, true, _conItem, Farben.ZelleMarkiertSchriftFarbe, Farben.ZelleMarkiertHintergrundFarbe, _selectedCell, _conItem.Text, _conItem);
+                        if (_selectedCell.Tag == _conItem)
+                        {
+                            if (_oldMenuItem != null) _oldMenuItem.Checked = false;
+                            _oldCell.Style.ForeColor = Farben.PruefungMarkiertSchriftFarbe;
+                            _oldCell.Style.BackColor = Farben.PruefungMarkierHintergundFarbe;
+                            _oldCell.Tag = null;
+                            _oldCell.ToolTipText = "";
+                        }
                     }
                     else if (_conItem.Checked && _conItem.Zelle.Position.Equals(_position))
                     {
