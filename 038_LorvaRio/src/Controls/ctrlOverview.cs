@@ -95,7 +95,9 @@ namespace LorvaRio.Controls
         /// </summary>
         public void KKStandortChanged()
         {
+            currentInventarPageIndex = 1;
             getInventar(Global.PagingSize, 1);
+            GetPageCountValue();
         }
         #endregion
 
