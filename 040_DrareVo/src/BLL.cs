@@ -861,6 +861,7 @@ namespace DrareVo
             string lNeueWert = Convert.ToString(hDR["NeuerWert"]);
 
             Inventar = idb.getInventar(Convert.ToInt32(hDR["PK"]));
+            m_InventarStandort = false;
             // Leaves without the final reset, so the denied item stays in Inventar until the next
             // processing clears it.
             if (!hasRight(Inventar, true)) return;
