@@ -282,7 +282,7 @@ namespace DrareVo {
                         bKostenstelle = true;
                         bll.ZielKostenstelle = new Kostenstelle_mitGrund(parameterChoice1.Kostenstelle, null);
                         BLL_onInfoTextChanged("Es wurde ein Kostenstellen-Barcode gewählt.\r\nDas Ziel wurde angepasst.", false, false);
-                        if (!GlobalDataStandortwechsel.GrundErzwingen())
+                        if (GlobalDataStandortwechsel.GrundErzwingen())
                             BLL_onInfoTextChanged("\r\nBitte geben Sie einen Grund zu dieser Kostenstelle an.", true, false);
                         else
                             BLL_onInfoTextChanged("\r\nScannen Sie weiter.", false, false);
