@@ -141,6 +141,7 @@ namespace DrareVo
                 {
                     btnGrund.Image = null;
                     btnGrund.ColorStart = SystemColors.Control;
+                    btnGrund.Text = "Grund wählen";
                 }
             }
         }
