@@ -36,8 +36,7 @@ namespace VellaRen.UserControls
             // Falls Mappings definiert sind, diese Felder ausblenden
             if (!GlobalData.ShowMappings)
             {
-                // With a null verbrauchsart the list stays empty here, but the ShowMappings branch
-                // dereferences it without a check.
+                // With a null verbrauchsart the list stays empty here, as in the ShowMappings branch.
                 if (verbrauchsart != null)
                 {
                     foreach (MaskenFeld mf in verbrauchsart.MaskenFelder)
@@ -53,7 +52,7 @@ namespace VellaRen.UserControls
                 }
             }
             else 
-                maskenfelder = verbrauchsart.MaskenFelder;
+                maskenfelder = verbrauchsart != null ? verbrauchsart.MaskenFelder : maskenfelder;
 
             // Alle ParamButton-Controls löschen
             control.Controls.Clear();
