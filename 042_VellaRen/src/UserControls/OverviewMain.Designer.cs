@@ -17,6 +17,7 @@ namespace VellaRen.UserControls
         private Controllers.IVerbrauchsbuchungController _controller;
         private Models.IVerbrauchsbuchungModel           _model;
         private DataTable _verbrauchsdatenTable;
+        private bool _refreshPending;
 
         #endregion
 
@@ -131,6 +132,8 @@ namespace VellaRen.UserControls
                 this.verbrauchsdatenArea.ShowBackgroundImageTree(true);
                 this.backgroundWorkerVerbrauchsdaten.RunWorkerAsync();
             }
+            else
+                this._refreshPending = true;
         }
 
 
@@ -211,7 +214,21 @@ namespace VellaRen.UserControls
 
         private void backgroundWorkerVerbrauchData_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            this.verbrauchsdatenArea.SetDataSource(this._verbrauchsdatenTable, this._model.Verbrauchsarten[0].MaskenFelder);
+            if (this._refreshPending)
+            {
+                this._refreshPending = false;
+                this.RefreshData();
+                return;
+            }
+            if (e.Error != null)
+            {
+                this.verbrauchsdatenArea.ShowBackgroundImageTree(false);
+                this.SendMessage(e.Error.Message, GlobalData.ColorError);
+                this.SetBarcodeFocus();
+                return;
+            }
+            var maskenFelder = (this._model.Verbrauchsarten != null && this._model.Verbrauchsarten.Count > 0) ? this._model.Verbrauchsarten[0].MaskenFelder : null;
+            this.verbrauchsdatenArea.SetDataSource(this._verbrauchsdatenTable, maskenFelder);
             this.toolStripStatusLabelAnzahlDS.Text = this._model.DataCount.ToString();
             this.verbrauchsdatenArea.ShowBackgroundImageTree(false);
             this.SetBarcodeFocus();
