@@ -115,9 +115,8 @@ namespace NordeTro.BLL.Zugriff
                 string sSuchtextSql = sSuchtext.Replace("'", "''");
                 // The Standort pattern has a space after the leading % so it only matches where
                 // the text follows a space; the Bezeichnung pattern has none. The two conditions
-                // are joined by OR without brackets, so a following AND binds only to the
-                // Bezeichnung test.
-                sb = " Standort like '% " + sSuchtextSql + "%' OR Bezeichnung Like '%" + sSuchtextSql + "%' ";
+                // are joined by OR inside brackets, so a following AND applies to both tests.
+                sb = " (Standort like '% " + sSuchtextSql + "%' OR Bezeichnung Like '%" + sSuchtextSql + "%') ";
             }
 
             // gibt es Standorte
