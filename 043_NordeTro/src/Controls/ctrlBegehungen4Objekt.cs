@@ -90,6 +90,10 @@ namespace NordeTro.Controls
                     DGV_Begehungen.Columns["Bezeichnung"].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
                     DGV_Begehungen.Columns["Standort"].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
                 }
+                else
+                {
+                    DGV_Begehungen.DataSource = null;
+                }
             }
         }
 
