@@ -538,7 +538,7 @@ namespace NordeTro.Forms
 
                 // The button for an automatic number appears only while the number is empty and
                 // automatic numbering is on.
-                if (string.IsNullOrEmpty(feldNummer.Wert.ToString()) &&
+                if ((feldNummer.Wert == null || string.IsNullOrEmpty(feldNummer.Wert.ToString())) &&
                     Begehungen.isAutoBVSNummer())
                 {
                     btnGetAutoBVSNr.Visible = true;
