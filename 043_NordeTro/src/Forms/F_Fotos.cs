@@ -46,7 +46,8 @@ namespace NordeTro.Forms
 					{
 						using (MemoryStream ms = new MemoryStream(b))
 						{
-							System.Drawing.Bitmap currentImage = new Bitmap(ms);
+							System.Drawing.Bitmap currentImage;
+							using (Bitmap src = new Bitmap(ms)) currentImage = new Bitmap(src);
 							m_pb.SizeMode = PictureBoxSizeMode.Zoom;
 							m_pb.Image = currentImage;
 							m_pb.DoubleClick += new EventHandler(m_pb_DoubleClick);
@@ -109,14 +110,15 @@ namespace NordeTro.Forms
 
 		private void backgroundWorker2_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
 		{
-			pBar.Value = 0;
-			pBar.Minimum = 0;
-			pBar.Maximum = 100;
+			// The bar keeps its designer range 0 to 100. This worker starts in the constructor,
+			// before the form has a handle, so it only counts in m_percent and RefreshProgressBar
+			// sets the bar.
+			m_percent = 0;
 
 			// Steps once per second from 0 to 100, then wraps, for example 99, 100, 0, 1.
 			while (!backgroundWorker2.CancellationPending)
 			{
-				int i = pBar.Value;
+				int i = m_percent;
 				if ((i + 1) > 100)
 				{
 					i = 0;
@@ -175,8 +177,9 @@ namespace NordeTro.Forms
 					byte[] b = GetDocument(fullPath);
 					NordeTro.BLL.Zugriff.Maengel.AddMangelFoto(m_MangelID, b, fileName);						
 				}
-				catch (Exception)
+				catch (Exception ex)
 				{
+					MessageBox.Show(ex.Message);
 				}
 			}
 		}
