@@ -129,6 +129,8 @@ namespace NordeTro.Verwaltung
         /// <param name="MangelartID">ID der Mangelart</param>
         public void LoadMangeltexte(string MangelartID)
         {
+            CB_Mangeltexte.DataSource = null;
+            TB_Mangeltext.Text = string.Empty;
             btnSpeichernMangeltext.Enabled = false;
             btnLoeschenMangeltext.Enabled = false;
 
@@ -211,6 +213,8 @@ namespace NordeTro.Verwaltung
         /// <param name="MangelartID"></param>
         public void LoadVorschlagtexte(string MangelartID)
         {
+            CB_Vorschlagtexte.DataSource = null;
+            TB_Vorschlagtext.Text = string.Empty;
             btnSpeichernVorschlagtext.Enabled = false;
             btnLoeschenVorschlagtext.Enabled = false;
 
@@ -498,6 +502,7 @@ namespace NordeTro.Verwaltung
             if (thisNode == null)
             {
                 TV_Mangelarten.SelectedNode = null;
+                TV_Mangelarten_AfterSelect(TV_Mangelarten, new TreeViewEventArgs(null));
                 Console.WriteLine("nix");
             }
             else
