@@ -237,7 +237,7 @@ namespace NordeTro.BLL.Zugriff
                                                             (select count(*) from MOD_VB_BegehungenMaengel where BegehungID = a.ID) AS AnzahlMaengel,
                                                             (select count(*) from MOD_VB_BegehungenTeilnehmer where BegehungID = a.ID) AS AnzahlTeilnehmer,
                                                             (select count(*) from MOD_VB_BegehungenCustomTeilnehmer where BegehungID = a.ID) AS AnzahlCustomTeilnehmer,
-                                                            (select count(*) from MOD_VB_BegehungenTeilnehmer where BegehungID = a.ID) +(select count(*) from MOD_VB_BegehungenCustomTeilnehmer where BegehungID = a.ID) AS AnzahlTeilnehmerGesamt,
+                                                            (select count(*) from MOD_VB_BegehungenTeilnehmer where BegehungID = a.ID) +(select count(*) from MOD_VB_BegehungenCustomTeilnehmer where BegehungID = a.ID) +(select count(*) from MOD_VB_BegehungenTeilnehmerPersonal where BegehungID = a.ID) AS AnzahlTeilnehmerGesamt,
                                                             (select count(*) from MOD_VB_BegehungenMaengel where BegehungID = a.ID AND MangelstatusID = (SELECT ID FROM MOD_VB_Mangelstatus WHERE Bezeichnung = 'Behoben')) AS AnzahlMaengelBehoben,
                                                             a.ObjektiD, b.StandortID, b.Nutzungsartid
                                                             From MOD_VB_Begehungen a 
@@ -283,7 +283,7 @@ namespace NordeTro.BLL.Zugriff
         /// <summary>
         /// Only buildings flagged Brandschaupflichtig = 1 are listed.
         /// </summary>
-        public static string SelectAllObjekt = "Select *, dbo.fnGetStandortName('', ID) AS StandortName From tbl_Objekte where Brandschaupflichtig = 1";
+        public static string SelectAllObjekt = "Select *, dbo.fnGetStandortName('', StandortID) AS StandortName From tbl_Objekte where Brandschaupflichtig = 1";
 
         /// <summary>
         /// ObjektName follows the same prefix rule as SelectBegehungbyID.
