@@ -218,14 +218,14 @@ namespace ElvaRia.BLL.Zugriff
                         cells2.Weight = BorderWeight.Thick;
                     }
 
-                    n = 0;
+                    n = 1;
                     bool isKennung = Convert.ToBoolean(dr["IsKennung"]);
                     if (isKennung)
                     {
+                        // The call-sign row goes directly under the row with the module names.
+                        startCellRow++;
                         if (mitPositionen)
                         {
-                            // The call-sign row goes directly under the row with the module names.
-                            startCellRow++;
                             // Column A holds the row labels, so module columns start at 2, which
                             // is B.
                             n = 2;
@@ -363,9 +363,9 @@ namespace ElvaRia.BLL.Zugriff
 
                             DataRow[] drZuordnung = dtWachzuordnung.Select("ModulID = " + modulID);
 
-                            // People are listed downward from the row under the module name, one
-                            // row per assignment, in table order.
-                            startRow = endRow + 1;
+                            // People are listed downward from the row under the module name (under
+                            // the call-sign row, if any), one row per assignment, in table order.
+                            startRow = startCellRow + 1;
 
                             foreach (DataRow drZu in drZuordnung)
                             {
