@@ -41,9 +41,9 @@ namespace ElvaRia.Verwaltung
                 this.feldWacheModulName.bindControl(null);
                 this.Text = "Modul anlegen";
                 this.btnAktion.Text = "Anlegen";
-                // Neu starts enabled. From the first field change on, huDatenfeldDyn_HasChanged
+                // Neu starts disabled. From the first field change on, huDatenfeldDyn_HasChanged
                 // decides.
-                this.btnAktion.Enabled = true;
+                this.btnAktion.Enabled = false;
             }
             else if (this.myStatus.Equals(Status.Aktualisieren) && (drModul != null))
             {
