@@ -165,13 +165,13 @@ namespace ElvaRia.Verwaltung
                 int iReihenfolge = Convert.ToInt32(dr["Reihenfolge"]);
                 int iReihenfolgeMax = db.GetMaxReihenfolge("MOD_WACHE_MODULTYPEN", 0);
 
-                // The last position disables Down and the first disables Up. The minimum is only
-                // queried when the row is not the maximum. Both limits come from the database, not
+                // The last position disables Down and the first disables Up. A row that is both
+                // the maximum and the minimum disables both. Both limits come from the database, not
                 // from the list.
                 if (iReihenfolgeMax == iReihenfolge)
                 {
                     tsbtnDown.Enabled = false;
-                    tsbtnUp.Enabled = true;
+                    tsbtnUp.Enabled = db.GetMinReihenfolge("MOD_WACHE_MODULTYPEN", 0) != iReihenfolge;
                 }
                 else
                 {
