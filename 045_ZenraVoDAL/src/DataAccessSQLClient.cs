@@ -219,6 +219,7 @@ namespace ZenraVo.DAL {
             }
             catch (SqlException ex)
             {
+                con.Close();
                 if (pParams != null) pParams.Clear();
                 if (!tryHandleRaisedErrorException(ex)) throw;
             }
