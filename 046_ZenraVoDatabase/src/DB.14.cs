@@ -135,11 +135,11 @@ namespace ZenraVo.Database
                     string start = Convert.ToInt32(pPageSize * (pPageIndex - 1)).ToString();
                     // Paging skips earlier rows with NOT IN over the first start IDs in the same
                     // order. Example: page size 50 and page 3 give start = 100, so the first 100
-                    // IDs are excluded and the next 50 are returned. The inner query carries the
-                    // WHERE clause but the outer one does not, so the outer ORDER BY and TOP
-                    // decide which rows follow.
+                    // IDs are excluded and the next 50 are returned. The inner and the outer
+                    // query both carry the WHERE clause, so both see the same filtered rows.
                     sql = "SELECT TOP " + pPageSize + " " + selectFields + selectFields_GroupBy + " FROM " + viewBasisquery + " WHERE TBL_STANDORTE_LAGER.ID NOT IN " +
                         "(" + "SELECT TOP " + start + " TBL_STANDORTE_LAGER.ID FROM " + viewBasisquery + " " + WhereClause + " GROUP BY " + groupByFields + " ORDER BY " + OrderByClause + " " + ")" +
+                        " AND (" + WhereClause.Substring("WHERE ".Length) + ")" +
                       "  GROUP BY " + groupByFields + " ORDER BY " + OrderByClause;
                 }
                 else
@@ -571,6 +571,7 @@ namespace ZenraVo.Database
                 string start = Convert.ToInt32(pPageSize * (pPageIndex - 1)).ToString();
                 sql = "SELECT TOP " + pPageSize + " " + selectFields + selectFields_GroupBy + " FROM " + viewBasisquery + " WHERE TBL_STANDORTE_LAGER.ID NOT IN " +
                     "(" + "SELECT TOP " + start + " TBL_STANDORTE_LAGER.ID FROM " + viewBasisquery + " " + WhereClause + " GROUP BY " + groupByFields + " ORDER BY " + OrderByClause + " " + ")" +
+                    " AND (" + WhereClause.Substring("WHERE ".Length) + ")" +
                   "  GROUP BY " + groupByFields + " ORDER BY " + OrderByClause;
             }
             else
