@@ -97,9 +97,9 @@ namespace ZenraVo.Database
                 string last = System.Convert.ToInt32(pPageSize * (pPageIndex - 1)).ToString();
                 // Keyset paging: the inner TOP selects the IDs of all earlier pages and the outer
                 // query skips them. Example: page size 20, page index 3 gives last = 40, so rows
-                // 41 to 60 are returned. The outer query has no WHERE filter of its own, so only
-                // the NOT IN subquery applies the filter conditions.
-                SQL = "SELECT TOP " + pPageSize + " " + SELECT + NEWSELECT + " FROM " + TABELLE + " WHERE TBL_STANDORTE_LAGER.ID NOT IN (SELECT TOP " + last + " TBL_STANDORTE_LAGER.ID FROM " + TABELLE + " " + WHERE + " GROUP BY " + GROUPBY + " ORDER BY " + ORDERBY + " )   GROUP BY " + GROUPBY + " ORDER BY " + ORDERBY;
+                // 41 to 60 are returned. The outer query applies the same filter conditions as
+                // the NOT IN subquery.
+                SQL = "SELECT TOP " + pPageSize + " " + SELECT + NEWSELECT + " FROM " + TABELLE + " WHERE TBL_STANDORTE_LAGER.ID NOT IN (SELECT TOP " + last + " TBL_STANDORTE_LAGER.ID FROM " + TABELLE + " " + WHERE + " GROUP BY " + GROUPBY + " ORDER BY " + ORDERBY + " ) AND (" + WHERE.Substring("WHERE ".Length) + ")   GROUP BY " + GROUPBY + " ORDER BY " + ORDERBY;
             }
             else if (pPageIndex == 1)
             {
@@ -466,10 +466,10 @@ namespace ZenraVo.Database
 
             // ORDER BY vorbereiten
             string ORDER = pOrderBy + " " + pOrderDirection;
-            // The requested sort is accepted only if the text "column direction" appears literally
-            // inside the select list. Since the list holds no directions, any sort with a
-            // direction falls back to ID.
-            if (!SELECT.Contains(ORDER))
+            // The requested sort is accepted only if the column is part of the select list and
+            // the direction is empty, ASC or DESC. Otherwise the sort falls back to ID.
+            if (!Array.Exists(SELECT.Split(','), c => c.Trim().Equals(pOrderBy, StringComparison.OrdinalIgnoreCase)) ||
+                !Regex.IsMatch(pOrderDirection ?? "", @"^(ASC|DESC)?$", RegexOptions.IgnoreCase))
                 ORDER = "ID";
 
             string ORDERBY = ORDER;
