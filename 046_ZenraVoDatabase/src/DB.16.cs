@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Text;
+using System.Text.RegularExpressions;
 
 using GarbeRa;
 
@@ -40,10 +41,13 @@ namespace ZenraVo.Database
 
             _conditionClause = _conditionClause + _whereClauseNutzungsarten + " AND ";
             _conditionClause += _whereClauseStandorte;
-            _conditionClause = getObjekte_WhereClause_Bezeichnung(pSelectedSuchparameter, pSearchstring);
+            string _whereClauseBezeichnung = getObjekte_WhereClause_Bezeichnung(pSelectedSuchparameter, pSearchstring);
+            if (!string.IsNullOrEmpty(_whereClauseBezeichnung))
+                _conditionClause += " AND " + _whereClauseBezeichnung;
              
 
             _DataAccessParameterCollection.Add("@SEARCHSTRING", pSearchstring, SqlDbType.Text);
+            pOrderDirection = sqlSortDirection(pOrderDirection);
 
             // Summary Parameter
            string _strColumns = " ID, StandortID, Bezeichnung, Brandschaupflichtig, NutzungsartID ";
@@ -73,12 +77,12 @@ namespace ZenraVo.Database
             else if (pOrderBy.Contains(";")) 
             {
                 //fette Joins sind für die Katz'
-                string fid = pOrderBy.Trim('\'').Split(';')[0];
+                string fid = int.Parse(pOrderBy.Trim('\'').Split(';')[0]).ToString();
                 _sOrderByRN = "ROW_NUMBER() OVER ( ORDER BY (SELECT OD.Wert FROM TBL_OBJEKTE_DATEN AS OD WHERE OD.FeldDefinitionenID = " + fid + " AND OD.ObjektID = O.ID) " + pOrderDirection + ") AS 'RowNumber' ";
             }
             else
             {
-              _sOrderByRN = "ROW_NUMBER() OVER ( ORDER BY (SELECT " + pOrderBy + " FROM TBL_OBJEKTE WHERE TBL_OBJEKTE.ID = O.ID) " + pOrderDirection + ") AS 'RowNumber' ";
+              _sOrderByRN = "ROW_NUMBER() OVER ( ORDER BY (SELECT " + sqlSortColumn(pOrderBy) + " FROM TBL_OBJEKTE WHERE TBL_OBJEKTE.ID = O.ID) " + pOrderDirection + ") AS 'RowNumber' ";
             }
              
 
@@ -149,6 +153,18 @@ namespace ZenraVo.Database
             return _dsResult;
         }
 
+        private static string sqlSortDirection(string pDirection)
+        {
+            return (pDirection != null && pDirection.Trim().Equals("DESC", StringComparison.OrdinalIgnoreCase)) ? "DESC" : "ASC";
+        }
+
+        private static string sqlSortColumn(string pColumn)
+        {
+            if (pColumn == null || !Regex.IsMatch(pColumn, @"^[A-Za-z0-9_\.]+$"))
+                throw new ArgumentException("pOrderBy");
+            return pColumn;
+        }
+
 		public DataSet getObjekte (NutzungsartDictionary pNutzungsarten, StandortDictionary pStandorte, string pSearchstring, int pPageSize, int pPageIndex, string pOrderBy, string pOrderDirection, List<ColumnDefinition> pColumns, List<SelectedSearchParameter> pSelectedSuchparameter)
 		{
             ZenraVo.DAL.DataAccessParameterCollection _DataAccessParameterCollection = new ZenraVo.DAL.DataAccessParameterCollection();
@@ -173,6 +189,8 @@ namespace ZenraVo.Database
                 _DataAccessParameterCollection.Add("@SEARCHSTRING", pSearchstring, SqlDbType.NVarChar);
             }
 
+
+            pOrderDirection = sqlSortDirection(pOrderDirection);
 
             //Intervall und Objektnummer in die Tabelle reinnehmen
             // Summary Parameter
@@ -204,12 +222,12 @@ namespace ZenraVo.Database
             else if (pOrderBy.Contains(";"))
             {
                 //fette Joins sind für die Katz'
-                string fid = pOrderBy.Trim('\'').Split(';')[0];
+                string fid = int.Parse(pOrderBy.Trim('\'').Split(';')[0]).ToString();
                 _sOrderByRN = "ROW_NUMBER() OVER ( ORDER BY (SELECT OD.Wert FROM TBL_OBJEKTE_DATEN AS OD WHERE OD.FeldDefinitionenID = " + fid + " AND OD.ObjektID = O.ID) " + pOrderDirection + ") AS 'RowNumber' ";
             }
             else
             {
-                _sOrderByRN = "ROW_NUMBER() OVER ( ORDER BY (SELECT " + pOrderBy + " FROM TBL_OBJEKTE WHERE TBL_OBJEKTE.ID = O.ID) " + pOrderDirection + ") AS 'RowNumber' ";
+                _sOrderByRN = "ROW_NUMBER() OVER ( ORDER BY (SELECT " + sqlSortColumn(pOrderBy) + " FROM TBL_OBJEKTE WHERE TBL_OBJEKTE.ID = O.ID) " + pOrderDirection + ") AS 'RowNumber' ";
             }
 
             string _sOrderBy = pOrderBy;
