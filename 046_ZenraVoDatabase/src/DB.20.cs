@@ -419,7 +419,7 @@ namespace ZenraVo.Database
         {
             DataAccessParameterCollection DAParams = new DataAccessParameterCollection();
 
-            string sql = "SELECT * FROM TBL_BRANDSCHAU_NOTIZEN, TBL_BRANDSCHAU WHERE TBL_BRANDSCHAU_NOTIZEN.ID = @ID";
+            string sql = "SELECT * FROM TBL_BRANDSCHAU_NOTIZEN, TBL_BRANDSCHAU WHERE TBL_BRANDSCHAU_NOTIZEN.BRANDSCHAUID = TBL_BRANDSCHAU.ID AND TBL_BRANDSCHAU_NOTIZEN.ID = @ID";
             DAParams.Add("@ID", NotizID, SqlDbType.Int);
 
             DataTable dt = da.getDataTable(sql, DAParams);
