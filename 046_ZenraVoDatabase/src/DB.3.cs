@@ -5,6 +5,7 @@ using GarbeRa;
 using System.Collections.Generic;
 using ZenraVo.BLL;
 using System.Text;
+using System.Text.RegularExpressions;
 
 namespace ZenraVo.Database
 {
@@ -634,13 +635,16 @@ namespace ZenraVo.Database
         public bool createDynamischeListe(string tabelle, DataTable dtFelder)
         {
             DataAccessParameterCollection sqlParameterCollection = new DataAccessParameterCollection();
-            String strSql = "CREATE TABLE [dbo]." + tabelle + "( " +
+            String strSql = "CREATE TABLE [dbo]." + QuoteBezeichner(tabelle) + "( " +
                 "[ID] [int] IDENTITY(1,1) NOT NULL, ";
             foreach (DataRow dr in dtFelder.Rows)
             {
-                strSql = strSql + dr[0] + " " + dr[1] + " " + dr[2] + ", ";
+                if (!Regex.IsMatch(Convert.ToString(dr[1]), @"^\[?[A-Za-z0-9_ ]+\]?(\(\s*(\d+|max)\s*(,\s*\d+)?\s*\))?\s*$", RegexOptions.IgnoreCase)
+                    || !Regex.IsMatch(Convert.ToString(dr[2]), @"^[A-Za-z0-9 ]*$"))
+                    return false;
+                strSql = strSql + QuoteBezeichner(Convert.ToString(dr[0])) + " " + dr[1] + " " + dr[2] + ", ";
             }
-            strSql = strSql + "CONSTRAINT [PK_" + tabelle + "] PRIMARY KEY CLUSTERED ( " +
+            strSql = strSql + "CONSTRAINT " + QuoteBezeichner("PK_" + tabelle) + " PRIMARY KEY CLUSTERED ( " +
                 "[ID] ASC " +
                 ") WITH (PAD_INDEX  = OFF, STATISTICS_NORECOMPUTE  = OFF, IGNORE_DUP_KEY = OFF, ALLOW_ROW_LOCKS  = ON, ALLOW_PAGE_LOCKS  = ON) ON [PRIMARY] " +
                 ") ON [PRIMARY]";
@@ -655,5 +659,13 @@ namespace ZenraVo.Database
             }
         }
         #endregion
+
+        private static string QuoteBezeichner(string name)
+        {
+            // Ein schon geklammerter Name ([lfd. Nummer]) wird nicht doppelt geklammert.
+            if (name.Length > 1 && name.StartsWith("[") && name.EndsWith("]"))
+                name = name.Substring(1, name.Length - 2);
+            return "[" + name.Replace("]", "]]") + "]";
+        }
     }
 }
