@@ -680,7 +680,7 @@ namespace ZenraVo.Database
                 hexc.Data.Add("Parameter", parameters);
 
                 (new GarbeRa.GarbeRaHandler()).Handle(hexc);
-                return "";
+                return exc.Message;
             }
         }
 
