@@ -431,6 +431,8 @@ namespace ZenraVo.Database
                     }
                 }
 
+                if (standortID == null || pStandortID != standortID.Value)
+                    historischeMenge = 0;
             }
             return historischeMenge;
         }
