@@ -130,9 +130,9 @@ namespace ZenraVo.Database
             string cmdText = "";
             DataTable retValue = new DataTable("TBL_ABTEILUNGEN");
 
-            // The flag is inverted in meaning: true returns every department, active or not, and
-            // only false filters, and then only to the inactive ones (aktiv = 0).
-            if (aktiv == true)
+            // false returns every department, active or not; true filters to the active ones
+            // (aktiv = 1).
+            if (aktiv == false)
             {
                 cmdText = @"SELECT ID, Name, aktiv FROM TBL_ABTEILUNGEN ORDER BY NAME";
             }
