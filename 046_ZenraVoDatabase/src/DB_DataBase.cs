@@ -45,10 +45,10 @@ namespace ZenraVo.Database
 				{
 					// Intervall and WarnIntervall are minutes after the last inspection date.
 					// Example: inspected at 08:00, interval 600, warning 480: at 14:00 the result
-					// is 1, at 17:00 null, after 18:00 it is 2.
+					// is null, at 17:00 1, after 18:00 it is 2.
 					if (dtDate.AddMinutes(pIntervall) > DateTime.Now)
 					{
-						if (dtDate.AddMinutes(pWarnIntervall) > DateTime.Now)
+						if (dtDate.AddMinutes(pWarnIntervall) <= DateTime.Now)
 							result = 1;
 					}
 					else
@@ -483,7 +483,7 @@ namespace ZenraVo.Database
 				// pPageSize * pPageIndex IDs in OrderBy order, then the top pPageSize of those in
 				// reverse order, which are the rows of the requested page. Replace swaps every ASC
 				// or DESC in the string, not just the trailing one.
-				string OrderByFoo = ((OrderBy.EndsWith("ASC")) ? OrderBy.Replace("ASC", "DESC") : OrderBy.Replace("DESC", "ASC"));
+				string OrderByFoo = ((OrderBy.EndsWith("ASC")) ? OrderBy.Replace("ASC", "DESC") : (OrderBy.EndsWith("DESC") ? OrderBy.Replace("DESC", "ASC") : OrderBy + " DESC"));
 
 				// The where clause is reused against the derived table foo, so table prefixes are
 				// stripped; the clause must then only refer to columns that foo or an unqualified
@@ -499,9 +499,9 @@ namespace ZenraVo.Database
 																							"as wayne where wayne.ID IN (select top 100 percent foo.id from " +
 																							" (select InventarID as ID, PersonalID as Standortid, PersonalID from tbl_inventar_personal union select inventarid as ID, standortid, null as PersonalID from tbl_inventar_standorte) as foo "+
 																							"LEFT JOIN TBL_INVENTAR on foo.ID = TBL_INVENTAR.ID " +
-																							" where {0} AND foo.id in (Select top {1} id FROM (select top {2} id,inventarnummer from tbl_inventar order by {3})as magic order by {4}) " +
+																							" where {0} AND foo.id in (Select top {1} id FROM (select top {2} {5} from {6} where {7} group by {8} order by {3})as magic order by {4}) " +
 																							" group by foo.ID having count(foo.id) > 1 order by foo.id) " +
-																							" order by wayne.id", fooPaging, pPageSize, pPageSize * pPageIndex, OrderBy, OrderByFoo);
+																							" order by wayne.id", fooPaging, pPageSize, pPageSize * pPageIndex, OrderBy, OrderByFoo.Replace("TBL_INVENTAR.", "magic."), sSelect, sFrom, sWhereClause, sGroupBy);
 
 
 
