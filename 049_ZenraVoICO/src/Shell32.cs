@@ -26,9 +26,9 @@ namespace ZenraVo.ICO
         public struct SHFILEINFO
         {
             /// <summary>
-            /// Int handles fit only a 32-bit process.
+            /// Declared as IntPtr, so the layout fits 32-bit and 64-bit processes.
             /// </summary>
-            public int hIcon;
+            public System.IntPtr hIcon;
             public int iIcon;
             public int dwAttributes;
             [MarshalAs(UnmanagedType.ByValTStr, SizeConst = MAX_PATH)]

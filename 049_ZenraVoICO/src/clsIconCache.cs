@@ -41,7 +41,7 @@ namespace ZenraVo.ICO
             Shell32.SHFILEINFO shinfo = new Shell32.SHFILEINFO();
 
             // The shell returns a fresh icon handle each call, owned by the caller; DestroyIcon in
-            // clsUser32 matches the int handle type.
+            // clsUser32 matches the IntPtr handle type.
             try
             {
                 int result = Shell32.SHGetFileInfo(key, (int)attributes, ref shinfo, Marshal.SizeOf(shinfo), (int)flags);
@@ -52,8 +52,10 @@ namespace ZenraVo.ICO
             }
 
             // A blank icon where the system has none for the extension.
-            if (shinfo.hIcon == 0) return Icon.FromHandle(new Bitmap(32, 32).GetHicon());
-            return Icon.FromHandle(new IntPtr(shinfo.hIcon));
+            if (shinfo.hIcon == IntPtr.Zero) return Icon.FromHandle(new Bitmap(32, 32).GetHicon());
+            Icon icon = (Icon)Icon.FromHandle(shinfo.hIcon).Clone();
+            clsUser32.DestroyIcon(shinfo.hIcon);
+            return icon;
         }
 
         private class Nested

@@ -5,9 +5,9 @@ namespace ZenraVo.ICO
     class clsUser32
     {
         /// <summary>
-        /// Takes the handle as int to match SHFILEINFO.hIcon.
+        /// Takes the handle as IntPtr to match SHFILEINFO.hIcon.
         /// </summary>
         [DllImport("user32.dll")]
-        public static extern int DestroyIcon(int hIcon);
+        public static extern int DestroyIcon(System.IntPtr hIcon);
     }
 }
