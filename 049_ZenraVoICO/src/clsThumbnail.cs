@@ -35,15 +35,15 @@ namespace ZenraVo.ICO
           if (bPortrait == true)
           {
               // Example: a 400x300 image at 100 pixels gives 25 percent, so the result is 100x75.
-              // Percent is truncated to an int, so heights round down.
+              // The scale is kept as a fraction, so only the final size rounds down.
               nPercentage = (int)(nPixelSize * 100.0 / Width);
-              Hight = (int)(Hight * (nPercentage / 100.0));
+              Hight = (int)(Hight * (nPixelSize / (double)Width));
               Width = nPixelSize;
           }
           else
           {
               nPercentage = (int)(nPixelSize * 100.0 / Hight);
-              Width = (int)(Width * (nPercentage / 100.0));
+              Width = (int)(Width * (nPixelSize / (double)Hight));
               Hight = nPixelSize;
           }
 
