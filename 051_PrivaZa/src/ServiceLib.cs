@@ -61,7 +61,7 @@ namespace PrivaZa
         public static void LoadServices(string folder, string path, IServiceProvider parentServiceProvider)
         {
             // get all the dynamic service files
-            string[] files = Directory.GetFiles(folder, path);
+            string[] files = Directory.GetFiles(Path.Combine(folder, path));
 
             // load the services in the service files
             foreach (string file in files)
