@@ -1125,8 +1125,8 @@ namespace ZenraVo.Settings
             {
                 bool fCurrRes = this.LoadOptionControl(sKey + oControl.Name, oControl);
                 oToolStripPanel.Controls.Add(oControl);
-                // The result stays true only when none of the controls had a stored entry.
-                if (fCurrRes == true)
+                // The result stays true only when every control had a stored entry.
+                if (fCurrRes == false)
                     fRes = false;
             }
 
