@@ -289,8 +289,8 @@ namespace WeltaZo.Controls
             try
             {
                 // The handler is detached while SortDirection is written back, so a sort change
-                // raised by that write does not start a second refresh. It is attached again at
-                // the end of the try block.
+                // raised by that write does not start a second refresh. It is attached again in
+                // the finally block.
                 VirtualTree1.SortColumnChanged -= new EventHandler(VirtualTree1_SortColumnChanged);
                 // Layout and data updates stay suspended until the new table is in place, so the
                 // tree redraws once.
@@ -326,14 +326,13 @@ namespace WeltaZo.Controls
                 // The tree stays bound to the same DataView set in Load. Swapping its Table is
                 // what shows the new data, so the tree is never rebound.
                 viewBuchungen.Table = ds_Buchungen.Tables[0];
-
-                VirtualTree1.ResumeDataUpdate();
-                VirtualTree1.ResumeLayout();
-                VirtualTree1.SortColumnChanged += new EventHandler(VirtualTree1_SortColumnChanged);
             }
 
             finally
             {
+                VirtualTree1.ResumeDataUpdate();
+                VirtualTree1.ResumeLayout();
+                VirtualTree1.SortColumnChanged += new EventHandler(VirtualTree1_SortColumnChanged);
             }
             
 
