@@ -26,7 +26,7 @@ namespace ObdaRex.CTR
 
 
             int indent = 0;
-            if (CellData.Value != DBNull.Value && CellData.Value != null)
+            if (CellData != null)
             {
                 DataRow row = Row.Item as DataRow;
                 if (row != null)
