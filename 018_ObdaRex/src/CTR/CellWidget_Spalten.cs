@@ -25,7 +25,7 @@ namespace ObdaRex.CTR
         protected override void PaintText(Graphics graphics, Rectangle bounds, Style style, String text)
         {
             int indent = 0;
-            if (CellData.Value != DBNull.Value && CellData.Value != null)
+            if (CellData != null)
             {
                 DataRow row = Row.Item as DataRow;
                 if (row != null)
