@@ -35,9 +35,8 @@ namespace EvriRo.CellWidgets
             Style style, string text)
         {
             Int32 drawn = 0;
-            // This runs before the null check on CellData, so a null CellData throws here rather
-            // than skipping the icon.
-            this.CellData.AlwaysDisplayToolTip = true;
+            if (this.CellData != null)
+                this.CellData.AlwaysDisplayToolTip = true;
             if (this.CellData != null && this.CellData.Value != null && this.CellData.Value != DBNull.Value)
             {
                 DataRow row = (DataRow)this.Row.Item;
