@@ -838,7 +838,7 @@ namespace ZenraVo.Forms.Objekt.Controls
                         else
                         {
                             // insert
-                            bool addObjekt_Daten = GlobalData.DB.addObjekt_Daten(this.objekt.ID, detailfeld.FeldDefinitionID, detailfeld.Kontakt.ID.ToString(), GlobalData.CurrentUser.ID);
+                            bool addObjekt_Daten = GlobalData.DB.addObjekt_Daten(this.objekt.ID, detailfeld.FeldDefinitionID, detailfeld.Kontakt != null ? detailfeld.Kontakt.ID.ToString() : null, GlobalData.CurrentUser.ID);
 
                             if (!addObjekt_Daten)
                             {
@@ -907,7 +907,7 @@ namespace ZenraVo.Forms.Objekt.Controls
                         else
                         {
                             // insert
-                            bool addObjekt_Daten = GlobalData.DB.addObjekt_Daten(this.objekt.ID, detailfeld.FeldDefinitionID, detailfeld.Wert.ToString(), GlobalData.CurrentUser.ID);
+                            bool addObjekt_Daten = GlobalData.DB.addObjekt_Daten(this.objekt.ID, detailfeld.FeldDefinitionID, detailfeld.Wert != null ? detailfeld.Wert.ToString() : null, GlobalData.CurrentUser.ID);
 
                             if (!addObjekt_Daten)
                             {
