@@ -786,7 +786,7 @@ namespace ZenraVo.Forms.Details.Controls
                         else
                         {
                             //füge neuen Datensatz für neues Zusatzfeld bei dem Inventargegenstand hinzu.
-                            bool resultBool = GlobalData.DB.addInventar_Daten(inventar.ID, f.FeldDefinitionID, f.Kontakt.ID.ToString(), GlobalData.CurrentUser.ID);
+                            bool resultBool = GlobalData.DB.addInventar_Daten(inventar.ID, f.FeldDefinitionID, f.Kontakt != null ? f.Kontakt.ID.ToString() : null, GlobalData.CurrentUser.ID);
                             if (!resultBool)
                             {
                                 MessageBox.Show("Inventar konnte nicht gespeichert werden.");
@@ -833,7 +833,7 @@ namespace ZenraVo.Forms.Details.Controls
                         else
                         {
                             //füge neuen Datensatz für neues Zusatzfeld bei dem Inventargegenstand hinzu.
-                            bool resultBool = GlobalData.DB.addInventar_Daten(inventar.ID, f.FeldDefinitionID, f.Wert.ToString(), GlobalData.CurrentUser.ID);
+                            bool resultBool = GlobalData.DB.addInventar_Daten(inventar.ID, f.FeldDefinitionID, f.Wert != null ? f.Wert.ToString() : null, GlobalData.CurrentUser.ID);
                             if (!resultBool)
                             {
                                 MessageBox.Show("Inventar konnte nicht gespeichert werden.");
