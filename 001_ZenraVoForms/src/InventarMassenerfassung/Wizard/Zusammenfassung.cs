@@ -331,7 +331,7 @@ namespace ZenraVo.Forms.InventarMassenerfassung.Wizard
           if (hd.WurdeGeaendert)
           {
             //füge Historie für das Zusatzfeld der Warengruppe hinzu
-            bool bHInv = GlobalData.DB.addInventar_Daten(InventarID, hd.FeldDefinitionID, hd.Kontakt.ID.ToString(), GlobalData.CurrentUser.ID);
+            bool bHInv = GlobalData.DB.addInventar_Daten(InventarID, hd.FeldDefinitionID, hd.Kontakt != null ? hd.Kontakt.ID.ToString() : null, GlobalData.CurrentUser.ID);
             if (!bHInv)
             {
               System.Windows.Forms.MessageBox.Show("Inventar konnte nicht gespeichert werden.");
@@ -346,7 +346,7 @@ namespace ZenraVo.Forms.InventarMassenerfassung.Wizard
           if (hd.WurdeGeaendert)
           {
             //füge Historie für das SKript-Feld der Warengruppe hinzu
-            bool bsk = GlobalData.DB.addInventar_Daten(InventarID, hd.FeldDefinitionID, hd.Wert.ToString(), GlobalData.CurrentUser.ID);
+            bool bsk = GlobalData.DB.addInventar_Daten(InventarID, hd.FeldDefinitionID, hd.Wert != null ? hd.Wert.ToString() : null, GlobalData.CurrentUser.ID);
             if (!bsk)
             {
               System.Windows.Forms.MessageBox.Show("Inventar konnte nicht gespeichert werden.");
