@@ -169,10 +169,9 @@ namespace ZenraVo.Forms.Details.Controls
                 {
                     //Icon verwenden
                     Bitmap bmp = HGR.getFileIconByFileExtension(extension);
-                    // fillListView clears items and groups but not the image lists. Keys therefore
-                    // persist across refreshes, and an existing key is never replaced. Icons are
-                    // keyed by extension, with "" for files without one, and thumbnails by file
-                    // name.
+                    // fillListView clears the image lists with the items, so an existing key is
+                    // kept only within one fill. Icons are keyed by extension, with "" for files
+                    // without one, and thumbnails by file name.
                     if (!imglstLarge.Images.ContainsKey(extension))
                     {
                         imglstLarge.Images.Add(extension, bmp);
@@ -268,6 +267,8 @@ namespace ZenraVo.Forms.Details.Controls
 
             lvDokumenteInventar.Items.Clear();
             lvDokumenteWarengruppen.Items.Clear();
+            imglstLarge.Images.Clear();
+            imglstSmall.Images.Clear();
             lvDokumenteInventar.Groups.Clear();
             lvDokumenteWarengruppen.Groups.Clear();
 
