@@ -77,7 +77,7 @@ namespace ZenraVo.Forms.Overview
             string name = cl.Tag.ToString();
             int UserID = GlobalData.CurrentUser.ID;
 
-            oUS = new Settings.UserSettings(UserID, name);
+            Settings.UserSettings oUS = new Settings.UserSettings(UserID, name);
             oUS.ReadUserSettings(GlobalData.DB.DAL);
             if (oUS != null)
             {
