@@ -203,14 +203,15 @@ namespace EvriRo.Forms
             int act_uid = GlobalData.CurrentUser.ID;
 
 
-            // The loaded settings are kept in oUS. tsbSaveFilter_Click uses the same field.
-            this.oUS = new UserSettings(act_uid, sSettingsKey);
+            // The filter's settings are read into a local object, so the overview's own settings
+            // object stays in place.
+            UserSettings oUS = new UserSettings(act_uid, sSettingsKey);
 
-            this.oUS.ReadUserSettings(GlobalData.Host.DAL);
+            oUS.ReadUserSettings(GlobalData.Host.DAL);
             //
             // Settings auswerten
             //
-            if (this.oUS != null) {
+            if (oUS != null) {
                 tbtn_alleFilterentfernen.Image = EvriRo.Properties.Resources.FilterEntfernen;
                 string sSavedFiltername = oUS.LoadOption("Name");
                 this.sActSavedFiltername = sSavedFiltername;
@@ -346,8 +347,8 @@ namespace EvriRo.Forms
                 // Columns come from the "Grid" scope written by tsbSaveFilter_Click. If that scope
                 // has no columns, the scope for the current view is used instead.
                 List<ColumnDefinition> columns = null;
-                if (this.oUS != null) {
-                    columns = this.oUS.GetVirtualTreeColumns("Grid");
+                if (oUS != null) {
+                    columns = oUS.GetVirtualTreeColumns("Grid");
                 }
                 if (columns.Count > 0) {
                     // ok
