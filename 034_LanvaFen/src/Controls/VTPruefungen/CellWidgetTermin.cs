@@ -73,7 +73,7 @@ namespace LanvaFen.Controls.VTPruefungen
 			CellData.AlwaysDisplayToolTip = true;
 
 			//prüfen, ist im item eine gültige Zeile
-			if ((this.Row.Item).GetType() != typeof(DataRow))
+			if (this.Row.Item == null || (this.Row.Item).GetType() != typeof(DataRow))
 			{ }
 			else
 			{
