@@ -90,12 +90,11 @@ namespace EvriRo.Verwaltung
                 draggedNode = (TreeNode)e.Data.GetData("System.Windows.Forms.TreeNode");
 
                 // The move is refused when the target is a direct child of the dragged node, or
-                // lies deeper than those children. Example: a dragged node at level 0 has children
-                // at level 1, so a target at level 2 in any branch is refused. A dragged node
-                // without children always passes this check.
+                // lies below one of them. A dragged node without children always passes this
+                // check.
                 foreach (TreeNode n in draggedNode.Nodes)
                 {
-                    if (n.Equals(targetNode) || targetNode.Level > n.Level)
+                    if (n.Equals(targetNode) || IsDescendantOf(targetNode, n))
                     {
                         DateiAlreadyExists = false;
                         break;
@@ -123,6 +122,16 @@ namespace EvriRo.Verwaltung
                 targetNode.BackColor = Color.White;
                 treeView.SelectedNode = null;
             }
+        }
+
+        private static bool IsDescendantOf(TreeNode node, TreeNode ancestor)
+        {
+            for (TreeNode p = node.Parent; p != null; p = p.Parent)
+            {
+                if (p == ancestor)
+                    return true;
+            }
+            return false;
         }
 
         /// <summary>
