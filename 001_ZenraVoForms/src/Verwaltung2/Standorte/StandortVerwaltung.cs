@@ -1034,11 +1034,11 @@ namespace ZenraVo.Forms.Verwaltung2.Standorte
                 }
 
                 // The target must not be a direct child of the source node, and it must not lie
-                // deeper than those children. Without this check the source could be merged into
+                // below one of those children. Without this check the source could be merged into
                 // its own subtree.
                 foreach (TreeNode parentNode in NewNode.Nodes)
                 {
-                    if ((parentNode.Equals(TargetNode)) || (TargetNode.Level > parentNode.Level))
+                    if ((parentNode.Equals(TargetNode)) || (IsDescendantOf(TargetNode, parentNode)))
                     {
                         valid = false;
                         break; //Ziel kann nicht ein Kindknoten sein.
@@ -1099,6 +1099,16 @@ namespace ZenraVo.Forms.Verwaltung2.Standorte
             }
             GlobalData.DB.DAL.OnCustomSqlErrorThrown -= new CustomSqlErrorEventArgs.CustomSqlErrorThrownDelegate(DAL_OnCustomSqlErrorThrown);
 
+        }
+
+        private static bool IsDescendantOf(TreeNode node, TreeNode ancestor)
+        {
+            for (TreeNode p = node.Parent; p != null; p = p.Parent)
+            {
+                if (p == ancestor)
+                    return true;
+            }
+            return false;
         }
 
         /// <summary>
