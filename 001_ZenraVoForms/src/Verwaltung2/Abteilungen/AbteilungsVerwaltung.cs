@@ -468,12 +468,11 @@ namespace ZenraVo.Forms.Verwaltung2.Abteilungen
                 if (parentNode == null)
                     return;
 
-                // Only the direct children of the dragged node are checked. A drop onto one of
-                // them, or onto a node deeper than a child, is refused so a department is not
-                // moved below its own subtree.
+                // A drop onto a direct child of the dragged node, or onto a node below one of
+                // them, is refused so a department is not moved below its own subtree.
                 foreach (TreeNode childNodesChilds in childNode.Nodes)
                 {
-                    if (childNodesChilds.Equals(parentNode) || parentNode.Level > childNodesChilds.Level)
+                    if (childNodesChilds.Equals(parentNode) || IsDescendantOf(parentNode, childNodesChilds))
                     {
                         todoMove = false;
                         break;
@@ -507,6 +506,16 @@ namespace ZenraVo.Forms.Verwaltung2.Abteilungen
                 // DragLeave and DragOver.
                 parentNode.BackColor = Color.White;
             }
+        }
+
+        private static bool IsDescendantOf(TreeNode node, TreeNode ancestor)
+        {
+            for (TreeNode p = node.Parent; p != null; p = p.Parent)
+            {
+                if (p == ancestor)
+                    return true;
+            }
+            return false;
         }
 
         private void abTree1_ItemDrag(object sender, ItemDragEventArgs e)
