@@ -649,14 +649,11 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen {
                 NewNode = ((TreeView)sender).GetNodeAt (p1);
                 node1 = (TreeNode)e.Data.GetData ("System.Windows.Forms.TreeNode");
                 // The loop stops at the first direct child of the dragged node that is the target
-                // itself, or that sits on a lower level than the target. Example: dragging a
-                // level-1 node whose children are level 2 onto a level-3 node is refused; dragging
-                // it onto a level-1 or level-2 node that is not one of its own children is
-                // allowed.
+                // itself, or that has the target below it.
                 foreach (TreeNode _tn in node1.Nodes){
                     // With no child nodes this loop does not run, so a childless node may be
                     // dropped on any level.
-                    if (_tn.Equals (NewNode) || NewNode.Level > _tn.Level){
+                    if (_tn.Equals (NewNode) || IsDescendantOf (NewNode, _tn)){
                         Abfrage = false;
                         break;
                     }
@@ -678,6 +675,14 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen {
                 // own BackColor as in DragOver and DragLeave.
                 NewNode.BackColor = Color.White;
             }
+        }
+
+        private static bool IsDescendantOf(TreeNode node, TreeNode ancestor){
+            for (TreeNode p = node.Parent; p != null; p = p.Parent){
+                if (p == ancestor)
+                    return true;
+            }
+            return false;
         }
 
         /// <summary>
