@@ -450,6 +450,9 @@ WHERE (pTBL_QUALIFIKATIONEN.ID = @ID) AND (pTBL_PERSONAL_QUALIFIKATIONEN.Persona
            FunktionDictionary pFunktionen, Dictionary<int, string> pStati, String pSearchstring, int pPageSize, int pPageIndex, String pOrderBy, String pOrderDirection,
            List<ColumnDefinition> pColumns, Rights pUserRights, Boolean pLehrgaengeFlach, Boolean pQualifikationenFlach, String sRightCodeKey, List<SelectedSearchParameter> pSelectedSuchparameter)
         {
+            if (!pOrderBy.Contains(";") && !IsColumnIdentifier(pOrderBy))
+                throw new ArgumentException("Invalid sort column.", "pOrderBy");
+
             if (pOrderBy.Equals("Abteilung"))
             {
                 pOrderBy = "dbo.fnGetAbteilungsName(TBL_PERSONAL.AbteilungsID)";
@@ -532,7 +535,7 @@ WHERE (pTBL_QUALIFIKATIONEN.ID = @ID) AND (pTBL_PERSONAL_QUALIFIKATIONEN.Persona
             else if (pOrderBy.Contains(";"))
             {
                 string[] definitionIDs = pOrderBy.Trim('\'').Split(';');
-                string strFieldDefinitionsID = definitionIDs[0];
+                string strFieldDefinitionsID = int.Parse(definitionIDs[0]).ToString();
                 sRowNumber = ",ROW_NUMBER() OVER (ORDER BY  (SELECT PD.Wert FROM pTBL_PERSONAL_DATEN AS PD WHERE PD.FeldDefinitionenID = " +
                              strFieldDefinitionsID + " AND PD.PersonalID = P.ID) " + orderDir + ") AS 'RowNumber'";
             }
