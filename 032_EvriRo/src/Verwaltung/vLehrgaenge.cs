@@ -106,10 +106,8 @@ namespace EvriRo.Verwaltung
                 foreach (TreeNode dragNode in droppedNode.Nodes)
                 {
                     // The drop is refused when the target is a direct child of the dragged node,
-                    // or is deeper than those children. For example, a level-0 node with level-1
-                    // children cannot be dropped on any level-2 node. A node without children
-                    // skips this check.
-                    if ((dragNode.Equals(targetNode) || targetNode.Level > dragNode.Level))
+                    // or lies below one of them. A node without children skips this check.
+                    if ((dragNode.Equals(targetNode) || IsDescendantOf(targetNode, dragNode)))
                     {
                         isAllowed = false;
                         break;
@@ -136,6 +134,16 @@ namespace EvriRo.Verwaltung
                 targetNode.BackColor = Color.White;
                 treeView.SelectedNode = null;
             }
+        }
+
+        private static bool IsDescendantOf(TreeNode node, TreeNode ancestor)
+        {
+            for (TreeNode p = node.Parent; p != null; p = p.Parent)
+            {
+                if (p == ancestor)
+                    return true;
+            }
+            return false;
         }
 
         /// <summary>
