@@ -207,6 +207,31 @@ namespace ZenraVo.Tests
             Assert.Equal("12", ergebnis["PrüfungWerte"].Rows[0]["Wert"]);
         }
 
+        /// <summary>
+        /// The standard table "PrüfungWerte" for an inspection whose step is also in another
+        /// definition: the step's value once, with the procedure of the inspection's definition.
+        /// </summary>
+        [Fact]
+        public void StandardTablePruefungWerte_AStepSharedWithAnotherDefinitionShowsOnce()
+        {
+            IPlugin plugin = anmelden();
+            int inventar = neu("INSERT INTO TBL_INVENTAR (Inventarnummer, Bezeichnung) VALUES (@p0, 'Leiter')", "SELECT ID FROM TBL_INVENTAR WHERE Inventarnummer = @p0", Kennung + "W");
+            int definition = neu("INSERT INTO TBL_PRUEFDEFINITIONEN (Beschreibung) VALUES (@p0)", "SELECT ID FROM TBL_PRUEFDEFINITIONEN WHERE Beschreibung = @p0", Kennung + "W");
+            int andere = neu("INSERT INTO TBL_PRUEFDEFINITIONEN (Beschreibung) VALUES (@p0)", "SELECT ID FROM TBL_PRUEFDEFINITIONEN WHERE Beschreibung = @p0", Kennung + "W2");
+            int pruefung = neu("INSERT INTO TBL_PRUEFUNGEN (InventarID, PruefdefinitionenID, BenutzerID, Status) VALUES (@p0, @p1, @p2, 1)",
+                "SELECT ID FROM TBL_PRUEFUNGEN WHERE InventarID = @p0", inventar, definition, GlobalData.CurrentUser.ID);
+            int schritt = neu("INSERT INTO TBL_PRUEFSCHRITTE (Name, FelddefinitionenID) VALUES (@p0, 2)", "SELECT ID FROM TBL_PRUEFSCHRITTE WHERE Name = @p0", Kennung + "W");
+            neu("INSERT INTO TBL_PRUEFDEFINITIONEN_SCHRITTE (PruefDefinitionenID, SchrittID, Reihenfolge, Pruefverfahren, Optional) VALUES (@p0, @p1, 1, 'Sicht', 0)", "SELECT @p0", definition, schritt);
+            neu("INSERT INTO TBL_PRUEFDEFINITIONEN_SCHRITTE (PruefDefinitionenID, SchrittID, Reihenfolge, Pruefverfahren, Optional) VALUES (@p0, @p1, 1, 'Last', 0)", "SELECT @p0", andere, schritt);
+            neu("INSERT INTO TBL_PRUEFWERTE (PruefungsID, SchrittID, Wert, BenutzerID) VALUES (@p0, @p1, 'ok', @p2)", "SELECT @p0", pruefung, schritt, GlobalData.CurrentUser.ID);
+            DataTable standard = (DataTable)plugin.GetType().Assembly.GetType("NorveLix.Datasets.Datasets").GetMethod("GetPruefungData").Invoke(null, null);
+            string sql = standard.Select("Name = 'PrüfungWerte'")[0]["Wert"].ToString().ToUpper().Replace("@INT:PRUEFUNGID", pruefung.ToString());
+
+            DataTable werte = dal.getDataTable(sql, parameter(new object[0]));
+            Assert.Equal(1, werte.Rows.Count);
+            Assert.Equal("Sicht", werte.Rows[0]["Pruefverfahren"]);
+        }
+
         [Fact]
         public void Admin_ListsTheStatementsAndTheReportsOfAType()
         {
