@@ -232,6 +232,32 @@ namespace ZenraVo.Tests
             Assert.Equal("Sicht", werte.Rows[0]["Pruefverfahren"]);
         }
 
+        /// <summary>
+        /// A report created in its dialog, then renamed and saved again: its List &amp; Label entry
+        /// in TBL_BERICHTE carries the new name, once, and none is left under the first one.
+        /// </summary>
+        [Fact]
+        public void DatasetDialog_RenamingAReportRenamesItsEntry()
+        {
+            IPlugin plugin = anmelden();
+            string alt = Kennung + " Alt", neuName = Kennung + " Neu";
+            System.Reflection.Assembly a = plugin.GetType().Assembly;
+            object typ = Enum.Parse(a.GetType("NorveLix.Global+Formtyp"), "Neu");
+            using (Form dialog = (Form)Activator.CreateInstance(a.GetType("NorveLix.Controls.DatasetNeuBearbeiten"), null, typ))
+            {
+                dialog.Show();
+                TextBox name = alle(dialog).OfType<TextBox>().First(t => t.Name == "txtName");
+                ToolStripItem speichern = alle(dialog).OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).First(i => i.Name == "tsbtnSpeichern");
+                name.Text = alt;
+                speichern.PerformClick();
+                name.Text = neuName;
+                speichern.PerformClick();
+            }
+            string anzahl = "SELECT COUNT(*) FROM TBL_BERICHTE WHERE Name = @p0";
+            Assert.Equal("1", dal.getScalar(anzahl, parameter(new object[] { "LLBericht." + neuName })));
+            Assert.Equal("0", dal.getScalar(anzahl, parameter(new object[] { "LLBericht." + alt })));
+        }
+
         [Fact]
         public void Admin_ListsTheStatementsAndTheReportsOfAType()
         {
