@@ -47,6 +47,7 @@ namespace ZenraVo.Tests
                 + benutzer + ", GETDATE(), " + firma + ", " + kst + ", 1, 19, 7, 119);");
             GlobalData.CurrentUser = new Benutzer(benutzer, "Erika", "Muster", n, null, false, null, 0);
             GlobalData.SetUserRights();
+            GlobalData.refreshKostenstellen(true);
 
             PluginServices services = new PluginServices();
             string plugins = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "bin", "Plugins");
@@ -126,6 +127,26 @@ namespace ZenraVo.Tests
                 Assert.True(feld<bool>(editor, "bSchreibschutz"));
                 Assert.False(((Control)editor.Controls.Find("feldFirma", true)[0]).Enabled);
             }
+        }
+
+        /// <summary>
+        /// The editor's status dialog sets the order to "ordered", then the pending edits are saved:
+        /// the order keeps the new status.
+        /// </summary>
+        [Fact]
+        public void Editor_SavingAfterAStatusChangeKeepsTheStatus()
+        {
+            string n; int id;
+            IPlugin p = plugin(out n, out id);
+            System.Data.DataTable dt = dal.getDataTable("SELECT *, 'Muster, Erika' AS Benutzer FROM MOD_BESTELLWESEN_BESTELLUNGEN WHERE ID = " + id, new DataAccessParameterCollection());
+            Type formtyp = p.GetType().Assembly.GetType("DalveDor.Global+Formtyp");
+            using (Form editor = (Form)neu(p, "DalveDor.Forms.BestellungNeuBearbeiten", Enum.Parse(formtyp, "Bearbeiten"), dt.Rows[0]))
+            {
+                object status = neu(p, "DalveDor.Forms.StatusAendern", feld<object>(editor, "actBestellung"));
+                status.GetType().GetMethod("SetStatus").Invoke(status, new object[] { 2 });
+                editor.GetType().GetMethod("SaveDaten", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, null);
+            }
+            Assert.Equal("2", Sql("SELECT StatusID FROM MOD_BESTELLWESEN_BESTELLUNGEN WHERE ID = " + id));
         }
 
         [Fact]
