@@ -149,6 +149,21 @@ namespace ZenraVo.Tests
             Assert.Equal("2", Sql("SELECT StatusID FROM MOD_BESTELLWESEN_BESTELLUNGEN WHERE ID = " + id));
         }
 
+        /// <summary>The account types' search box finds an account type with an asterisk in it.</summary>
+        [Fact]
+        public void AccountTypes_SearchFindsATextWithAnAsterisk()
+        {
+            string n; int id;
+            IPlugin p = plugin(out n, out id);
+            Sql("INSERT INTO MOD_BESTELLWESEN_KONTIERUNGSTYPEN (Kontierung, Beschreibung) VALUES ('" + n + "*K', 'Test')");
+            using (Control c = (Control)neu(p, "DalveDor.Verwaltung.vKontierungstypen"))
+            {
+                feld<ToolStripTextBox>(c, "tstxtSuchen").Text = n + "*K";
+                c.GetType().GetMethod("tstxtSuchen_KeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { null, new KeyPressEventArgs('\r') });
+                Assert.Equal(1, feld<ListView>(c, "lvKontierungstypen").Items.Count);
+            }
+        }
+
         [Fact]
         public void SAP_AFailedHandOverIsSentAgain()
         {
