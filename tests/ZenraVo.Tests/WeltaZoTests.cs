@@ -106,8 +106,8 @@ namespace ZenraVo.Tests
             return null;
         }
 
-        /// <summary>Closes message boxes and confirms the booking dialog while the test waits in them.</summary>
-        static Timer dialoge()
+        /// <summary>Closes message boxes and confirms (or closes) the booking dialog while the test waits in them.</summary>
+        static Timer dialoge(bool bestaetigen = true)
         {
             Timer t = new Timer();
             t.Interval = 200;
@@ -115,7 +115,7 @@ namespace ZenraVo.Tests
             {
                 foreach (Form f in Application.OpenForms)
                 {
-                    if (f.GetType().Name == "frmBestaetigung") { ((Button)f.Controls.Find("btn_Weiter", true)[0]).PerformClick(); break; }
+                    if (f.GetType().Name == "frmBestaetigung") { if (bestaetigen) ((Button)f.Controls.Find("btn_Weiter", true)[0]).PerformClick(); else f.Close(); break; }
                     if (f.GetType().Name == "MessageBoxForm") { f.Close(); break; }
                 }
             };
@@ -156,6 +156,23 @@ namespace ZenraVo.Tests
                 scan(form, n);
                 call(ausgabe, "ctrlAusgabeAnFirma_Info1_AusgabeBestaetigt", null, EventArgs.Empty);
                 Assert.Equal("0", Sql(offen));
+            }
+        }
+
+        [Fact]
+        public void CancelledReturnLeavesTheItemIssued()
+        {
+            string n, firma; int inventarID; IPluginHost host;
+            IPlugin p = plugin(out n, out firma, out inventarID, out host);
+            using (Form form = p.Form)
+            {
+                form.Show();
+                Application.DoEvents();
+                Control ausgabe = find(form, "Ausgabe_AnFirma");
+                using (Timer t = dialoge()) { scan(form, firma); scan(form, n); call(ausgabe, "ctrlAusgabeAnFirma_Info1_AusgabeBestaetigt", null, EventArgs.Empty); }
+                // scanned again for a return, whose confirmation dialog is closed without saving
+                using (Timer t = dialoge(false)) { scan(form, firma); scan(form, n); call(ausgabe, "ctrlAusgabeAnFirma_Info1_AusgabeBestaetigt", null, EventArgs.Empty); }
+                Assert.Equal("1", Sql("SELECT count(*) FROM bTBL_BUCHUNGEN_POSITIONEN WHERE Ruecknahmedatum IS NULL AND InventarID = " + inventarID));
             }
         }
 
