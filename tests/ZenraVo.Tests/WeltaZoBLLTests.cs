@@ -82,6 +82,17 @@ namespace ZenraVo.Tests
         }
 
         [Fact]
+        public void IssuingIntoABookingLeavesTheItemsOtherOpenBookingAlone()
+        {
+            Buchungsbuilder bb = new Buchungsbuilder(dal, "Test Benutzer");
+            int erste = bb.BucheInventar_zuFirma(-1, firma.ID, typID, inventarID, 3, null, null);
+            int zweite = bb.BucheInventar_zuFirma(-1, firma.ID, typID, inventarID, 1, null, null);
+            bb.BucheInventar_zuFirma(zweite, firma.ID, typID, inventarID, 2, null, null);
+            Assert.Equal("3", Scalar("SELECT Menge FROM bTBL_BUCHUNGEN_POSITIONEN WHERE BuchungsID = " + erste));
+            Assert.Equal("3", Scalar("SELECT Menge FROM bTBL_BUCHUNGEN_POSITIONEN WHERE BuchungsID = " + zweite));
+        }
+
+        [Fact]
         public void CompaniesAreNumberedAndFoundByNumber()
         {
             Assert.Equal(firma.Nummer, db.GetFirma(firma.Nummer).Nummer);
