@@ -75,14 +75,15 @@ namespace ZenraVo.Tests
             typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(suche, new object[] { new KeyPressEventArgs('\r') });
         }
 
-        /// <summary>An item of a new department and product group with one document.</summary>
-        static void Inventar(string name, string inhalt)
+        /// <summary>An item of a new department and product group with one document; returns the item's ID.</summary>
+        static int Inventar(string name, string inhalt)
         {
             int abt = Id("INSERT INTO TBL_ABTEILUNGEN (Name) OUTPUT INSERTED.ID VALUES (@NAME)", name);
             int wg = Id("INSERT INTO TBL_WARENGRUPPEN (Name) OUTPUT INSERTED.ID VALUES (@NAME)", name);
             int inv = Id("INSERT INTO TBL_INVENTAR (Inventarnummer, Bezeichnung, AbteilungsID, WarengruppenID) OUTPUT INSERTED.ID VALUES (@NAME, 'Steckleiter', " + abt + ", " + wg + ")", name);
             int dok = Id("INSERT INTO TBL_DOKUMENTE (Name, Beschreibung, Daten, Groesse) OUTPUT INSERTED.ID VALUES (@NAME, 'Prüfprotokoll', @DATEN, '1 KB')", name + ".txt", Encoding.UTF8.GetBytes(inhalt));
             Exec("INSERT INTO TBL_INVENTAR_DOKUMENTE (InventarID, DokumentID) VALUES (" + inv + ", " + dok + ")", name);
+            return inv;
         }
 
         [Fact]
@@ -126,6 +127,24 @@ namespace ZenraVo.Tests
                 Assert.Equal("2 gefundene Dateien", find<Label>(form, "lblAnzahlTreffer").Text);
                 suchen(form, wort + "a + " + wort + "b");
                 Assert.Equal("p019.beide" + wort + ".txt", Assert.Single(find<ListView>(form, "flexTView").Items.Cast<ListViewItem>()).Text);
+            }
+        }
+
+        [Fact]
+        public void Search_ListsEveryDocumentOfTheSameItem()
+        {
+            string wort = "zwei" + DateTime.Now.Ticks;
+            int inv = Inventar("p019.zwei" + wort, "Befund: " + wort + "x");
+            int dok = Id("INSERT INTO TBL_DOKUMENTE (Name, Beschreibung, Daten, Groesse) OUTPUT INSERTED.ID VALUES (@NAME, 'Prüfprotokoll', @DATEN, '1 KB')", "p019.zweites" + wort + ".txt", Encoding.UTF8.GetBytes("Befund: " + wort + "x"));
+            Exec("INSERT INTO TBL_INVENTAR_DOKUMENTE (InventarID, DokumentID) VALUES (" + inv + ", " + dok + ")", wort);
+            using (Form form = Dateisuche(out int gruppe))
+            {
+                DataRow r = dal.getDataTable("SELECT AbteilungsID, WarengruppenID FROM TBL_INVENTAR WHERE ID = " + inv, new DataAccessParameterCollection()).Rows[0];
+                GlobalData.UserRights.setObjectRight("ZenraVo.BLL.Abteilung", "open", r["AbteilungsID"].ToString(), gruppe);
+                GlobalData.UserRights.setObjectRight("ZenraVo.BLL.Warengruppe", "open", r["WarengruppenID"].ToString(), gruppe);
+
+                suchen(form, wort + "x");
+                Assert.Equal("2 gefundene Dateien", find<Label>(form, "lblAnzahlTreffer").Text);
             }
         }
 
