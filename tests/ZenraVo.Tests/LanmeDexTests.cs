@@ -214,6 +214,18 @@ namespace ZenraVo.Tests
         }
 
         [Fact]
+        public void PassbilderOpenForAPersonWithoutEntryDate()
+        {
+            IPlugin p = plugin();
+            int id = person("männlich");
+            Sql("UPDATE TBL_PERSONAL SET Eintrittsdatum = NULL WHERE ID = " + id);
+            Environment.CurrentDirectory = Bin;
+            Form f = aktion(p, "PassbilderErstellen", id, "Passbilder");
+            Assert.Equal("", feld<Label>(f, "lblEintrittsdatum").Text);
+            f.Close();
+        }
+
+        [Fact]
         public void PassbilderAndMitgliedsausweisOfferTheReportsTheUserMayOpen()
         {
             IPlugin p = plugin();
