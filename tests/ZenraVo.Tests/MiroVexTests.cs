@@ -248,5 +248,25 @@ namespace ZenraVo.Tests
             gebucht.VerbrauchHinzufuegen(fahrt, inv2, fahrzeug, 1, "Patient");
             Assert.Equal(7, bestand(inv2));
         }
+
+        /// <summary>Additional usage of one vehicle on two trips of the mission: each trip shows its own booking.</summary>
+        [Fact]
+        public void ReviewShowsAdditionalUsageUnderEachTripOfTheVehicle()
+        {
+            einsatzAnlegen();
+            sql("INSERT INTO eTBL_FAHRTEN (EinsatzId, FahrzeugId, KFZKennzeichen) VALUES (@p0, @p1, @p2)", einsatz, fahrzeug, "FL" + t);
+            int fahrt2 = id("SELECT MAX(Id) FROM eTBL_FAHRTEN WHERE EinsatzId = @p0", einsatz);
+            sql("INSERT INTO eTBL_MATERIALVERBRAUCH (FahrtId, InventarId, StandortId, Menge, Verbrauchsart) VALUES (@p0, @p1, @p2, 1, 'Patient')", fahrt2, inv2, fahrzeug);
+            PluginServices host = new PluginServices();
+            IVerbrauchDetailsModel pruefung = new MiroVex.Custom.QUALARO.CustomAdaption().VerbrauchModelDetails;
+            pruefung.Host = host;
+            pruefung.DAL = host.DAL;
+            pruefung.EinsatzDetails = dieserEinsatz();
+            foreach (DataRow kfz in pruefung.MaterialVerbrauchParentTable.Rows)
+            {
+                DataRow zusaetzlich = kfz.GetChildRows("relKFZ").Single(r => r["InventarBezeichnung"].ToString() == "[ZUSÄTZLICH]");
+                Assert.Equal(Convert.ToInt32(kfz["Id"]) == fahrt ? 2 : 1, Convert.ToInt32(zusaetzlich.GetChildRows("relVerbrauch").Single()["Verbrauchsmenge"]));
+            }
+        }
     }
 }
