@@ -219,6 +219,29 @@ namespace ZenraVo.Tests
             Assert.True(Convert.ToBoolean(akte.Rows[0]["Ergebnis"]));
         }
 
+        /// <summary>The participant's scores as the editor's grade dialog saves them, typed with a decimal point.</summary>
+        [Fact]
+        public void GradeWithADecimalPointIsSavedAsTyped()
+        {
+            IPlugin p = plugin();
+            string id = neuerLehrgang(p, 0);
+            int teil = person("Teil");
+            using (Form f = editor(p, id))
+            {
+                f.Show();
+                teilnehmer(f, teil);
+                ListViewItem item = ((ListView)feld(f, "lvTeilnehmer")).Items[0];
+                using (Form note = (Form)Activator.CreateInstance(p.GetType().Assembly.GetType("RalnoNix.Forms.NoteNeuBearbeiten"), id, item))
+                {
+                    note.Show();
+                    ((TextBox)feld(feld(note, "feldTheorie"), "txtData")).Text = "4.5";
+                    ((TextBox)feld(feld(note, "feldPraxis"), "txtData")).Text = "7";
+                    klick(note, "tsbtnSave_Click");
+                }
+            }
+            Assert.Equal("1", Sql("SELECT COUNT(*) FROM MOD_LV_Teilnehmer WHERE NoteTheorie = 4.5 AND NotePraxis = 7 AND NoteGesamt = 5.75 AND LehrgangID = " + id));
+        }
+
         [Fact]
         public void ParticipantIsRefusedWhenTheDepartmentsSeatsAreTaken()
         {
