@@ -162,6 +162,30 @@ namespace ZenraVo.Tests
             });
         }
 
+        /// <summary>With a prefix column (Database.InventarnummerPräfixSpalte) the same sheet staged twice stays one row.</summary>
+        [Fact]
+        public void PrefixedItemStagedTwice_IsStagedOnce()
+        {
+            MitMeldungen(() =>
+            {
+                DockContent tab = Tab();
+                string nr = NeueStammdaten(), datei = Csv(nr, "Leiter", 3);
+                File.WriteAllLines(datei, File.ReadAllLines(datei, System.Text.Encoding.Default).Select(z => z + (z.StartsWith("Inventarnummer") ? ";Praefix" : ";P")), System.Text.Encoding.Default);
+                Type config = tab.GetType().Assembly.GetType("WelreTo.configReader");
+                config.GetProperty("InventarnummerPräfixSpalte").GetValue(null, null);
+                FieldInfo spalte = config.GetField("inventarnummerPräfixSpalte", BindingFlags.Static | BindingFlags.NonPublic);
+                FieldInfo trenner = config.GetField("inventarnummerPräfixSpalteTrennzeichen", BindingFlags.Static | BindingFlags.NonPublic);
+                spalte.SetValue(null, "Praefix");
+                trenner.SetValue(null, "-");
+                try
+                {
+                    for (int i = 0; i < 2; i++) { Call(tab, "Einlesen", datei); Call(tab, "InZwischentabelle"); }
+                    Assert.Equal("1", Sql("SELECT COUNT(*) FROM MOD_IMPORT_INVENTAR WHERE Inventarnummer = @N", "P-" + nr));
+                }
+                finally { spalte.SetValue(null, ""); trenner.SetValue(null, ""); }
+            });
+        }
+
         [Fact]
         public void Vereinzeln_StagesAndWritesEachPiece()
         {
