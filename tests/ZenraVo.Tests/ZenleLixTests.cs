@@ -138,6 +138,24 @@ namespace ZenraVo.Tests
         }
 
         [Fact]
+        public void Import_QuotedFieldWithBracketAndDelimiter_StaysOneField()
+        {
+            string liste = Liste("InventarID", "TBL_WARENGRUPPEN_DYNLISTEN", "WarengruppenID");
+            Sql("INSERT INTO TBL_INVENTAR (Inventarnummer, Bezeichnung) VALUES (@p0, 'Leiter')", "Q" + t);
+            int inv = Zahl("SELECT ID FROM TBL_INVENTAR WHERE Inventarnummer = @p0", "Q" + t);
+            string csv = Path.Combine(Path.GetTempPath(), liste + ".csv");
+            File.WriteAllText(csv, "Nummer;Menge;Bemerkung\r\nQ" + t + ";3;\"Leiter (4;5 m)\"\r\n");
+
+            Massenerfassung(typeof(ElnoNoIvCTRInventar.Contract.IInventarAction), w =>
+            {
+                Waehlen(w, liste, csv, true);
+                Weiter(w);
+                Weiter(w);
+                Assert.Equal(new object[] { inv, 3, "Leiter (4;5 m)", "offen" }, Eintraege(w).Rows[0].ItemArray);
+            });
+        }
+
+        [Fact]
         public void Import_WithoutHeader_MatchesRowsByFieldValue()
         {
             string liste = Liste("ObjektID", "TBL_NUTZUNGSARTEN_DYNLISTEN", "NutzungsartID");
