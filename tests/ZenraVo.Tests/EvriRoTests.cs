@@ -347,6 +347,24 @@ namespace ZenraVo.Tests
             Assert.Equal(new[] { "Maschinist" + t }, v.Cast<DataRowView>().Select(r => r["Bezeichnung"].ToString()));
         }
 
+        /// <summary>"Entfernen" on a manual course together with one from the course management removes only the manual one.</summary>
+        [Fact]
+        public void Lehrgaenge_entfernen_laesst_die_der_Lehrgangsverwaltung_stehen()
+        {
+            IPlugin plugin = Plugin();
+            int p;
+            Control c = Reiter(plugin, "PersonalLehrgaenge", out p, "LV" + t);
+            int lehrgang = id("INSERT INTO pTBL_LEHRGAENGE (Bezeichnung) OUTPUT INSERTED.ID VALUES ('Funk" + t + "')");
+            sql("INSERT INTO pTBL_PERSONAL_LEHRGAENGE (PersonalID, LehrgangsID, Datum, Ergebnis) VALUES (" + p + ", " + lehrgang + ", '2020-01-01', 1)");
+            sql("INSERT INTO pTBL_PERSONAL_LEHRGAENGE (PersonalID, LehrgangsID, Datum, Ergebnis, LehrgangverwaltungID) VALUES (" + p + ", " + lehrgang + ", '2021-01-01', 1, 7)");
+            System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            Aufruf(c, "setColumns");
+            ((Infralution.Controls.VirtualTree.VirtualTree)Privat(c, "virtualTree1")).SelectAllRows();
+            using (ImDialog.Meldungen(null, DialogResult.Yes)) Aufruf(c, "tsbtn_entfernen_Click", null, EventArgs.Empty);
+            DataTable rest = dal.getDataTable("SELECT LehrgangverwaltungID FROM pTBL_PERSONAL_LEHRGAENGE WHERE PersonalID = " + p, new DataAccessParameterCollection());
+            Assert.Equal(new[] { "7" }, rest.Rows.Cast<DataRow>().Select(r => r[0].ToString()));
+        }
+
         [Fact]
         public void Inventar_Reiter_zeigt_das_Inventar_der_Person()
         {
