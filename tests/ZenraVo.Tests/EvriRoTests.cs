@@ -171,6 +171,19 @@ namespace ZenraVo.Tests
             Assert.False(db.existsPersonalFeld(p, f));
         }
 
+        /// <summary>The "Historie" tab lists a course whose date was changed to none.</summary>
+        [Fact]
+        public void Historie_zeigt_einen_Lehrgang_ohne_neues_Datum()
+        {
+            IPlugin plugin = Plugin();
+            int p = id("INSERT INTO TBL_PERSONAL (Personalnummer, Nachname) OUTPUT INSERTED.ID VALUES ('HL" + t + "', 'Hist')");
+            new PersonalDB(dal).updateLehrgang_OnPersonal_Historie("Funk" + t, p, "Erika", "Datum", null);
+            Control c = (Control)Activator.CreateInstance(Assembly(plugin).GetType("EvriRo.Forms.P_Details.PersonalHistorie", true));
+            c.GetType().GetMethod("refresh_View").Invoke(c, new object[] { new PersonalDB(dal).GetPersonal(p) });
+            ListViewItem i = ((ListView)Privat(c, "listView1")).Items.Cast<ListViewItem>().Single();
+            Assert.Equal("Der Lehrgang 'Funk" + t + "' wurde verändert.", i.SubItems[2].Text);
+        }
+
         [Fact]
         public void Neue_Feuerwehr_steht_in_der_Dienstzeiten_Verwaltung()
         {
