@@ -391,6 +391,21 @@ namespace ZenraVo.Tests
             Assert.Equal(new[] { "I" + t + ":2" }, v.Cast<DataRowView>().Select(r => r["Inventarnummer"] + ":" + Convert.ToInt32(r["Menge"])));
         }
 
+        /// <summary>The "Gruppen" tab's tree view of a person in two groups under one main group shows that main group once.</summary>
+        [Fact]
+        public void Gruppen_Strukturansicht_zeigt_die_gemeinsame_Hauptgruppe_einmal()
+        {
+            IPlugin plugin = Plugin();
+            int haupt = id("INSERT INTO pTBL_PERSONALGRUPPEN (Bezeichnung) OUTPUT INSERTED.ID VALUES ('Zug" + t + "')");
+            int p = id("INSERT INTO TBL_PERSONAL (Personalnummer, Nachname) OUTPUT INSERTED.ID VALUES ('GS" + t + "', 'Gruppe')");
+            foreach (string trupp in new[] { "Angriff", "Wasser" })
+                sql("INSERT INTO pTBL_PERSONAL_GRUPPEN (PersonalID, GruppenID) VALUES (" + p + ", " + id("INSERT INTO pTBL_PERSONALGRUPPEN (ParentID, Bezeichnung) OUTPUT INSERTED.ID VALUES (" + haupt + ", '" + trupp + t + "')") + ")");
+            Control c = (Control)Activator.CreateInstance(Assembly(plugin).GetType("EvriRo.Forms.P_Details.PersonalGruppen", true), new PersonalDB(dal).GetPersonal(p));
+            Aufruf(c, "strukturansichtToolStripMenuItem_Click", null, EventArgs.Empty);
+            TreeNode n = ((TreeView)Privat(c, "pgTree_Mitglied_InGruppen")).Nodes.Cast<TreeNode>().Single();
+            Assert.Equal("Zug" + t + ": Angriff" + t + ", Wasser" + t, n.Text + ": " + string.Join(", ", n.Nodes.Cast<TreeNode>().Select(x => x.Text)));
+        }
+
         [Fact]
         public void Ehrung_zuweisen_steht_in_den_Ehrungen_der_Person()
         {
