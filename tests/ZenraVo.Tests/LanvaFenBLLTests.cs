@@ -58,6 +58,18 @@ namespace ZenraVo.Tests
             Assert.Equal(new List<string> { "Sicht" }, definition.PruefSchritte.PruefVerfahren);
         }
 
+        /// <summary>A step's limits as the wizard's field rule takes them: with the currency sign and a decimal comma.</summary>
+        [Fact]
+        public void DefinitionReadsStepLimitsWithCurrencySignAndDecimalComma()
+        {
+            var db = new PruefDefinitionDB(dal);
+            int pd = db.AddPruefDefinition("p035.grenzen", null, DateTime.Today, null, true);
+            Assert.True(db.AddPruefSchrittToPruefDefinition_Schritte(pd, db.AddPruefSchritt("Druck", "a", 2, "2,5", "$10"), 1, "Sicht", false));
+            PruefDefinitionSchritt schritt = Assert.Single(db.GetDefinition(pd).PruefSchritte.ValuesSorted);
+            Assert.Equal(2.5, schritt.minWert);
+            Assert.Equal(10.0, schritt.maxWert);
+        }
+
         [Fact]
         public void TriggerOfGroupIsReplacedAndRemovedWithTheAssignment()
         {

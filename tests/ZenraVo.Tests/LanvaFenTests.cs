@@ -242,5 +242,45 @@ namespace ZenraVo.Tests
                 Assert.True(gelistet());
             }
         }
+
+        /// <summary>A saved filter naming a person: opening it selects the person, and closing the overview afterwards keeps its own settings.</summary>
+        [Fact]
+        public void Overview_SavedFilterSelectsItsPersonAndClosingStoresTheOverviewsSettings()
+        {
+            IPlugin p = plugin(out string n, out _, out _);
+            int person = Id("INSERT INTO TBL_PERSONAL (Personalnummer, Vorname, Nachname) VALUES ('" + n + "', 'Max', 'Muster');");
+            Settings.UserSettings filter = new Settings.UserSettings(GlobalData.CurrentUser.ID, "ZENRAVO-Pruefungenfilter." + n);
+            filter.StoreOption("Name", n);
+            filter.StoreOption("Personal", person.ToString());
+            filter.WriteUserSettings(dal);
+            using (Form overview = p.Form)
+            {
+                overview.Show();
+                ((ToolStripDropDownButton)get(overview, "tddOpenFilter")).DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == n).PerformClick();
+                Assert.Equal(person, ((Personal)get(get(overview, "filterPersonal1"), "SelectedPersonal")).ID);
+                overview.Close();
+            }
+            Settings.UserSettings eigene = new Settings.UserSettings(GlobalData.CurrentUser.ID, "ZENRAVO-Pruefungen");
+            eigene.ReadUserSettings(dal);
+            Assert.NotNull(eigene.LoadOption("Overview.FilterDock"));
+        }
+
+        /// <summary>The definitions wizard: changing only the maximum of the measured step stores the new maximum.</summary>
+        [Fact]
+        public void Wizard_SavesTheChangedMaximumOfAStep()
+        {
+            IPlugin p = plugin(out _, out _, out PruefDefinition definition);
+            using (HuDIvWizard.WizardSheet wizard = (HuDIvWizard.WizardSheet)Activator.CreateInstance(p.GetType().Assembly.GetType("LanvaFen.Controls.Verwaltung.Wizard.PruefungenWiz"), definition))
+            {
+                wizard.Show();
+                wizard.SetActivePage(3);
+                ListView schritte = (ListView)wizard.Pages[3].Controls.Find("lvPruefschritte", true)[0];
+                schritte.Items.Cast<ListViewItem>().Single(i => i.SubItems[1].Text == "Messwert").Selected = true;
+                ((Button)wizard.Pages[3].Controls.Find("btnChange", true)[0]).PerformClick();
+                ((HuDatenfeldDyn)get(wizard.Pages[4], "feldMax")).txtData.Text = "6";
+                alle(wizard).OfType<Button>().Single(b => b.Text == "Weiter >").PerformClick();
+            }
+            Assert.Equal("6", Sql("SELECT maxWert FROM TBL_PRUEFSCHRITTE WHERE ID = " + definition.PruefSchritte.ValuesSorted[0].ID));
+        }
     }
 }
