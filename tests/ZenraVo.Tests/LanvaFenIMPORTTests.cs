@@ -1,10 +1,14 @@
 using System;
 using System.Data;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
+using System.Threading;
+using System.Windows.Forms;
 using LanvaFen.BLL;
 using LanvaFen.IMPORT;
 using LanvaFen.IMPORT.Controllers;
@@ -117,6 +121,76 @@ namespace ZenraVo.Tests
             DataTable werte = dal.getDataTable("SELECT w.Wert FROM TBL_PRUEFWERTE w WHERE w.PruefungsID = " + pruefungen.Rows[0]["ID"] + " AND w.SchrittID = " + sicht, new DataAccessParameterCollection());
             Assert.Equal("True", werte.Rows[0]["Wert"]);
             Assert.Equal(2, Convert.ToInt32(dal.getScalar("SELECT COUNT(*) FROM TBL_PRUEFUNG_REL_IMPORT_PRUEFUNGEN r WHERE r.PruefungID IN (" + pruefungen.Rows[0]["ID"] + ", " + pruefungen.Rows[1]["ID"] + ")", new DataAccessParameterCollection())));
+        }
+
+        /// <summary>
+        /// A new template with blocks of two lines behind a one-line start row (StartKoordinate.Y 1), without a
+        /// date cell, imports a file of two blocks whose measured values are "3" and wert2. A message box the
+        /// import shows is closed.
+        /// </summary>
+        bool ImportiereMesswerte(string n, string wert2, out int pd)
+        {
+            int benutzerID = Insert("INSERT INTO TBL_BENUTZER (LoginAccount, Vorname, Nachname) OUTPUT INSERTED.ID VALUES (@NAME, 'Ina', 'Import')", n);
+            int abt = Insert("INSERT INTO TBL_ABTEILUNGEN (Name) OUTPUT INSERTED.ID VALUES (@NAME)", n);
+            int wg = Insert("INSERT INTO TBL_WARENGRUPPEN (Name) OUTPUT INSERTED.ID VALUES (@NAME)", n);
+            string inventar = "INSERT INTO TBL_INVENTAR (Inventarnummer, Bezeichnung, AbteilungsID, WarengruppenID) OUTPUT INSERTED.ID VALUES (@NAME, 'Leiter', " + abt + ", " + wg + ")";
+            Insert(inventar, n + "-1"); Insert(inventar, n + "-2");
+            var pdb = new PruefDefinitionDB(dal);
+            pd = pdb.AddPruefDefinition(n, "DIN", DateTime.Today.AddYears(-1), null, true);
+            pdb.AddPruefSchrittToPruefDefinition_Schritte(pd, pdb.AddPruefSchritt("Maß", "b", 2, "1", "5"), 1, "Sicht", false);
+            string csv = Path.GetTempFileName();
+            File.WriteAllLines(csv, new[] { "Messung", n + ";" + n + "-1;" + n, "3", "Messung", n + ";" + n + "-2;" + n, wert2 });
+
+            var plugin = new PluginPruefimporter();
+            plugin.Initialize((IPluginHost)new Host(dal, new BenutzerDB(dal).GetBenutzer(benutzerID)).GetTransparentProxy());
+            var model = Feld<IPruefimporterModel>(plugin.Form, "_model");
+            var controller = Feld<IPruefimporterController>(plugin.Form, "_controller");
+            model.Path = csv;
+            MappingDefinition neu = model.MappingDefinition;
+            controller.UpdateFileAttribut(';', false);
+            neu.Trenner = ';';
+            neu.StartKoordinate = new Point(0, 1);
+            neu.Groesse = new Point(3, 2);
+            neu.AddZellen(new[] { Eigenschaft("PRUEFDEFINITION", "@PruefdefinitionenID", 0), Eigenschaft("INVENTARNUMMER", "@InventarID", 1), Eigenschaft("PRUEFER", "@BenutzerID", 2) });
+            controller.ReadPruefDefinitionFile();
+            foreach (PruefDefinitionSchritt s in model.PfuefDefinitionCollectionDB[pd].PruefSchritte.ValuesSorted)
+                neu.addZelle(new Zelle(s, "PRUEFSCHRITT") { PruefdefBeschreibung = n, Position = new Point(0, 1) });
+            neu.Name = n; neu.Pruefgereat = "Gerät"; neu.Beschreibung = "";
+            controller.InsertNewMappingDefDB(neu);
+            controller.GetMappingdefinitionenDB();
+            MappingDefinition def = model.AlleVorhandeneMappingDefinition[n];
+            controller.GetZellenMappingDefinitionDB(def);
+            model.MappingDefinition = def;
+            controller.MappingCalculator.Definition = def;
+            using (var meldung = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                meldung.Tick += delegate { foreach (Form f in Application.OpenForms.Cast<Form>().Where(o => o.GetType().Name == "MessageBoxForm").ToList()) f.Close(); };
+                meldung.Start();
+                return controller.ImportFile();
+            }
+        }
+
+        [Fact]
+        public void BlocksBehindAStartRowKeepTheirMeasuredValues()
+        {
+            string n = "p037." + Guid.NewGuid().ToString("N").Substring(0, 8);
+            int pd;
+            CultureInfo kultur = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE"); // as Program.Main
+            try { Assert.True(ImportiereMesswerte(n, "4.5", out pd)); }
+            finally { Thread.CurrentThread.CurrentCulture = kultur; }
+
+            DataTable werte = dal.getDataTable("SELECT w.Wert, p.Status FROM TBL_PRUEFWERTE w JOIN TBL_PRUEFUNGEN p ON p.ID = w.PruefungsID JOIN TBL_INVENTAR i ON i.ID = p.InventarID WHERE p.PruefdefinitionenID = " + pd + " ORDER BY i.Inventarnummer", new DataAccessParameterCollection());
+            Assert.Equal(new object[] { "3", 1, "4.5", 1 }, new[] { werte.Rows[0]["Wert"], werte.Rows[0]["Status"], werte.Rows[1]["Wert"], werte.Rows[1]["Status"] });
+        }
+
+        [Fact]
+        public void ImportEndedInALaterBlockLeavesNoInspection()
+        {
+            string n = "p037." + Guid.NewGuid().ToString("N").Substring(0, 8);
+            int pd;
+            Assert.False(ImportiereMesswerte(n, "x", out pd));
+            Assert.Equal(0, Convert.ToInt32(dal.getScalar("SELECT COUNT(*) FROM TBL_PRUEFUNGEN WHERE PruefdefinitionenID = " + pd, new DataAccessParameterCollection())));
         }
 
         [Fact]
