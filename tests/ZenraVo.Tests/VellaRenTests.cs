@@ -140,7 +140,7 @@ namespace ZenraVo.Tests
 
         /// <summary>
         /// Lets the overview's BackgroundWorker read the history and show it in the tree (a refresh
-        /// asked for while it runs is dropped, as between a user's scans it has long finished).
+        /// asked for while it runs follows when it ends).
         /// </summary>
         private static void warten(Form form)
         {
@@ -219,6 +219,27 @@ namespace ZenraVo.Tests
                 typeof(CheckBox).GetMethod("OnClick", Privat).Invoke(nurEigene, new object[] { EventArgs.Empty });
                 warten(form);
                 Assert.Equal(2, ((DataTable)baum.DataSource).Select("InventarBezeichnung = 'Handschuhe'").Length);
+                form.Close();
+            });
+        }
+
+        /// <summary>A day picked while the history still loads: the history is loaded again for that day.</summary>
+        [Fact]
+        public void DayPickedWhileTheHistoryLoadsIsShown()
+        {
+            anmelden();
+            verbrauchsbuchung(plugin =>
+            {
+                Form form = oeffnen(plugin);
+                scannen(form, "PO" + "P" + t);
+                scannen(form, "I" + t);
+                Control main = form.Controls.Find("overviewMain", true)[0];
+                main.GetType().GetMethod("RefreshData", Privat).Invoke(main, null);
+                System.Threading.Thread.Sleep(1000); // the load has read today's bookings; its end waits for the message loop
+                ((HudToolsStrip_Datetime)main.GetType().GetField("datetimePicker_BuchungenVom", Privat).GetValue(main)).ToolsStrip_DatetimeControl.Value = DateTime.Today.AddDays(-1);
+                warten(form);
+                Infralution.Controls.VirtualTree.VirtualTree baum = (Infralution.Controls.VirtualTree.VirtualTree)form.Controls.Find("verbrauchHistorieTree", true)[0];
+                Assert.Empty(((DataTable)baum.DataSource).Select("InventarBezeichnung = 'Handschuhe'"));
                 form.Close();
             });
         }
