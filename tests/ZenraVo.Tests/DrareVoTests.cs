@@ -164,6 +164,35 @@ namespace ZenraVo.Tests
             });
         }
 
+        /// <summary>
+        /// An item with two holders waits for its source when the Storno of an item without the right on
+        /// it is refused: the holder scanned next is the new target, the refused item is not moved.
+        /// </summary>
+        [Fact]
+        public void RefusedStornoEndsTheWaitForASource()
+        {
+            int abteilung, warengruppe, a, w;
+            int inv = inventar("I" + t, out abteilung, out warengruppe, 0), fremd = inventar("F" + t, out a, out w, 0);
+            anmelden("Abteilung", abteilung, "Warengruppe", warengruppe);
+            foreach (string p in new[] { "Z", "X", "Y" })
+                sql("INSERT INTO TBL_PERSONAL (Personalnummer, Vorname, Nachname) VALUES (@p0, 'Anna', @p0)", p + t);
+            Func<string, int> person = p => id("SELECT ID FROM TBL_PERSONAL WHERE Personalnummer = @p0", p + t);
+            sql("INSERT INTO TBL_INVENTAR_PERSONAL (InventarID, PersonalID, Menge) VALUES (@p0, @p1, 1), (@p0, @p2, 1), (@p3, @p1, 1)", inv, person("X"), person("Y"), fremd);
+            sql("INSERT INTO TBL_HISTORIE (Tabelle, PK, Aktion, AlterWert, NeuerWert) VALUES ('TBL_INVENTAR_PERSONAL', @p0, 'SWPP', @p1, @p2)", fremd, person("Y") + ";Y", person("X") + ";X");
+            int historie = id("SELECT MAX(ID) FROM TBL_HISTORIE WHERE PK = @p0", fremd);
+
+            standortwechsel(form =>
+            {
+                scannen(form, "PO" + "Z" + t);
+                scannen(form, "I" + t);
+                // as the history's Storno menu does (Main.cs), for the item without the right
+                object bll = form.GetType().GetField("bll", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                bll.GetType().GetMethod("storno").Invoke(bll, new object[] { historie });
+                scannen(form, "PO" + "X" + t);
+                Assert.Equal(person("X"), id("SELECT MAX(PersonalID) FROM TBL_INVENTAR_PERSONAL WHERE InventarID = @p0 AND Menge > 0", fremd));
+            });
+        }
+
         [Fact]
         public void ScannedCostCentreGoesToTheNextItem_StornoRestoresTheOldOne()
         {
