@@ -303,5 +303,23 @@ namespace ZenraVo.Tests
             Assert.Equal(new DateTime(2020, 6, 15), (DateTime)dt.Select("ID = " + b2)[0]["Nächste Brandschau"]);
             p.Dispose(); main.Dispose();
         }
+
+        [Fact]
+        public void SearchTextKeepsToTheChosenUsageType()
+        {
+            IPlugin p = plugin();
+            int eigene = Id("INSERT INTO MOD_VB_BEGEHUNGEN (ObjektID, Datum) VALUES (" + objekt("Schule", "NULL") + ", '2020-03-15');");
+            // another usage type's object, at a location whose name holds the search text after a space
+            int s = Id("INSERT INTO TBL_STANDORTE (Name, Code, TypID, FeldID) SELECT 'Alt " + n + "', 'Alt" + n + "', TypID, FeldID FROM TBL_STANDORTE WHERE ID = " + standort + ";");
+            int o = Id("INSERT INTO TBL_OBJEKTE (StandortID, NutzungsartID, Bezeichnung, Brandschaupflichtig) VALUES (" + s + ", 0, 'Kita', 1);");
+            Id("INSERT INTO MOD_VB_BEGEHUNGEN (ObjektID, Datum) VALUES (" + o + ", '2020-03-15');");
+
+            NutzungsartDictionary nutzungsarten = new NutzungsartDictionary();
+            nutzungsarten.Add(nutzungsart, new Nutzungsart(nutzungsart, n, true, 518400));
+            DataTable dt = (DataTable)p.GetType().Assembly.GetType("NordeTro.BLL.Zugriff.Begehungen").GetMethod("GetAllBegehungen")
+                .Invoke(null, new object[] { new StandortDictionary(), nutzungsarten, n });
+            Assert.Equal(new[] { eigene }, dt.Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["ID"])));
+            p.Dispose(); main.Dispose();
+        }
     }
 }
