@@ -237,6 +237,25 @@ namespace ZenraVo.Tests
         }
 
         [Fact]
+        public void ObjectTabEmptiesWhenItsLastInspectionIsGone()
+        {
+            IPlugin p = plugin();
+            int o = objekt("Halle", "NULL");
+            int b = Id("INSERT INTO MOD_VB_BEGEHUNGEN (ObjektID, Datum) VALUES (" + o + ", GETDATE());");
+            ObjektExtension tab = p.objektExt;
+            tab.SetObjekt(new ObjektDB(dal).GetObjekt(o, GlobalData.Standorte));
+            using (Form f = new Form())
+            {
+                f.Controls.Add(tab);
+                f.Show();
+                Sql("DELETE FROM MOD_VB_BEGEHUNGEN WHERE ID = " + b);
+                tab.GetType().GetMethod("LoadBegehungen").Invoke(tab, null);
+                Assert.Equal(0, ((DataGridView)feld(tab, "DGV_Begehungen")).Rows.Count);
+            }
+            p.Dispose(); main.Dispose();
+        }
+
+        [Fact]
         public void AdminAreasNameTheDefectControls()
         {
             IPlugin p = plugin();
