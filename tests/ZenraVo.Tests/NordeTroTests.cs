@@ -256,6 +256,19 @@ namespace ZenraVo.Tests
         }
 
         [Fact]
+        public void EditorOpensForAnInspectionDeletedMeanwhile()
+        {
+            IPlugin p = plugin();
+            int begehung = Id("INSERT INTO MOD_VB_BEGEHUNGEN (ObjektID, Datum) VALUES (" + objekt("Halle", "NULL") + ", GETDATE());");
+            Sql("DELETE FROM MOD_VB_BEGEHUNGEN WHERE ID = " + begehung);
+            Type editor = p.GetType().Assembly.GetType("NordeTro.Forms.BegehungNeuBearbeiten");
+            object edit = Enum.Parse(p.GetType().Assembly.GetType("NordeTro.Global+Status"), "EDIT");
+            using (Form f = (Form)Activator.CreateInstance(editor, begehung.ToString(), edit))
+                Assert.Null(((HuDatenfeldDyn)feld(f, "feldNummer")).Wert);
+            p.Dispose(); main.Dispose();
+        }
+
+        [Fact]
         public void AdminAreasNameTheDefectControls()
         {
             IPlugin p = plugin();
