@@ -289,6 +289,29 @@ namespace ZenraVo.Tests
         }
 
         [Fact]
+        public void RosterExport_ShowsACallSignUnderItsModuleOfATypeWithoutPositions()
+        {
+            anmelden();
+            DateTime tag = new DateTime(1950, 1, 1).AddDays(long.Parse(t) % 40000);
+            sql("INSERT INTO MOD_WACHE_MODULTYPEN (Name, MitPositionen, Felder, Reihenfolge, IsKennung, Kennungen) VALUES (@p0, 0, 2, 0, 1, @p1)", "Typ" + t, "Florian" + t);
+            int typ = id("SELECT ID FROM MOD_WACHE_MODULTYPEN WHERE Name = @p0", "Typ" + t);
+            sql("INSERT INTO MOD_WACHE_MODULE (Name, ModulTypID, Reihenfolge) VALUES (@p0, @p1, 1)", "RTW" + t, typ);
+            // a call sign as the roster stores it: position 0, person 0
+            sql("INSERT INTO MOD_WACHE_WACHZUORDNUNG (ModulID, ModulpositionID, PersonalID, Datum, Kennung) SELECT ID, 0, 0, @p1, @p2 FROM MOD_WACHE_MODULE WHERE Name = @p0", "RTW" + t, tag, "Florian" + t);
+            wache(plugin =>
+            {
+                string[] vorher = Directory.GetFiles(Path.GetTempPath(), "*.xlsx");
+                try { plugin.GetType().Assembly.GetType("ElvaRia.BLL.Zugriff.Export").GetMethod("ExportWacheZuordnung").Invoke(null, new object[] { tag, wacheDB(plugin) }); }
+                catch (TargetInvocationException e) when (e.InnerException is System.ComponentModel.Win32Exception) { } // saved; no program here opens it
+                string datei = Directory.GetFiles(Path.GetTempPath(), "*.xlsx").Single(f => !vorher.Contains(f));
+                var blatt = SpreadsheetGear.Factory.GetWorkbook(datei).Worksheets[0];
+                var name = Enumerable.Range(0, 2000 * 26).Select(i => new { r = i / 26, c = i % 26 }).Single(z => ("RTW" + t).Equals(blatt.Cells[z.r, z.c].Value));
+                Assert.Equal("Florian" + t, blatt.Cells[name.r + 1, name.c].Value);
+                File.Delete(datei);
+            });
+        }
+
+        [Fact]
         public void ModuleMadeInTheAdminArea_IsAColumnOfTheRoster()
         {
             anmelden();
