@@ -1,6 +1,9 @@
 // Stands in for combit List & Label 21 (ListLabel, ExportConfiguration, core settings). There is no
-// renderer here: Design, Print and Export return at once and leave no file behind.
+// renderer here: Design and Print return at once; Export leaves no file behind and writes a blank
+// page as the picture of an export to a stream.
 using System;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using System.IO;
 
@@ -26,7 +29,11 @@ namespace combit.ListLabel21
 
         public void Design() { }
         public void Print() { }
-        public void Export(ExportConfiguration exportConfiguration) { }
+        public void Export(ExportConfiguration exportConfiguration)
+        {
+            if (exportConfiguration.ExportStream == null) return;
+            using (Bitmap seite = new Bitmap(1, 1)) seite.Save(exportConfiguration.ExportStream, ImageFormat.Tiff);
+        }
         public void Dispose() { }
     }
 
