@@ -407,5 +407,21 @@ namespace DalveDor
             if (BestellungenRefreshed != null)
                 BestellungenRefreshed(null, EventArgs.Empty);
         }
+
+        /// <summary>
+        /// Setzt Platzhalter- und Klammerzeichen für einen LIKE-Ausdruck in eckige Klammern.
+        /// </summary>
+        public static string EscapeLikeValue(string value)
+        {
+            System.Text.StringBuilder sb = new System.Text.StringBuilder(value.Length);
+            foreach (char c in value)
+            {
+                if (c == '[' || c == ']' || c == '*' || c == '%')
+                    sb.Append('[').Append(c).Append(']');
+                else
+                    sb.Append(c);
+            }
+            return sb.ToString();
+        }
     }
 }

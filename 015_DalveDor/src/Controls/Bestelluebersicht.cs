@@ -129,19 +129,6 @@ namespace DalveDor.Controls
             fillListview(filter);
         }
 
-        private static string EscapeLikeValue(string value)
-        {
-            System.Text.StringBuilder sb = new System.Text.StringBuilder(value.Length);
-            foreach (char c in value)
-            {
-                if (c == '[' || c == ']' || c == '*' || c == '%')
-                    sb.Append('[').Append(c).Append(']');
-                else
-                    sb.Append(c);
-            }
-            return sb.ToString();
-        }
-
         /// <summary>
         /// Rebuilds the list from the database. The view picks the query, then the search term and
         /// the status narrow the rows in memory.
@@ -181,7 +168,7 @@ namespace DalveDor.Controls
                 System.Data.DataView dv = new DataView(dataTable);
                 // A term matches if it is a substring of any of the six columns. Apostrophes are
                 // stripped on input, so the term cannot end the quoted literal early.
-                psuchtext = EscapeLikeValue(psuchtext);
+                psuchtext = Global.EscapeLikeValue(psuchtext);
                 dv.RowFilter = "Benutzer like '%" + psuchtext + "%' OR Kostenstelle like '%" + psuchtext + "%' OR Status like '%" + psuchtext + "%' OR Kreditorennummer like '%" + psuchtext + "%' OR Firma like '%" + psuchtext + "%' OR AngebotsNummer like '%" + psuchtext + "%'";
                 dataTable = dv.ToTable();
             }

@@ -83,7 +83,7 @@ namespace DalveDor.Verwaltung
                 {
                     if (tstxtSuchen.Text.Trim().Length > 0)
                     {
-                        string cSuche = EscapeLikeValue(tstxtSuchen.Text);
+                        string cSuche = Global.EscapeLikeValue(tstxtSuchen.Text);
                         string Filter = "Bezeichnung LIKE '%" + cSuche + "%' OR Katalognummer LIKE '%" + cSuche + "%' OR BestellungsID LIKE '%" + cSuche + "%'";
                         DataRow[] Ergebnis = dtPositionen.Select(Filter);
                         if (Ergebnis.Length > 0)
@@ -192,19 +192,6 @@ namespace DalveDor.Verwaltung
             }
             // Reset after every reload. SelectionChanged enables it again once a row is selected.
             tsbtnPositionBearbeiten.Enabled = false;
-        }
-
-        private static string EscapeLikeValue(string value)
-        {
-            System.Text.StringBuilder sb = new System.Text.StringBuilder(value.Length);
-            foreach (char c in value)
-            {
-                if (c == '[' || c == ']' || c == '*' || c == '%')
-                    sb.Append('[').Append(c).Append(']');
-                else
-                    sb.Append(c);
-            }
-            return sb.ToString();
         }
 
         private void ExtendImageColumns()

@@ -42,7 +42,7 @@ namespace DalveDor.Verwaltung
                 // psuchtext is placed inside quoted RowFilter literals, so callers strip single
                 // quotes first. For "abc" the filter is Kontierung like '%abc%' OR Beschreibung
                 // like '%abc%', which is a substring match on either column.
-                string muster = escapeLikeWert(psuchtext);
+                string muster = Global.EscapeLikeValue(psuchtext);
                 dv.RowFilter = "Kontierung like '%" + muster + "%' OR Beschreibung like '%" + muster + "%'";
                 // ToTable copies the matching rows into a new table. The Tags below then refer to
                 // rows of that copy, which still carry the ID column.
@@ -61,22 +61,6 @@ namespace DalveDor.Verwaltung
             }
             Global.frmWait.setMessage("");
             Global.frmWait.Hide();
-        }
-
-        /// <summary>
-        /// Setzt Platzhalter- und Klammerzeichen für einen LIKE-Ausdruck in eckige Klammern.
-        /// </summary>
-        private static string escapeLikeWert(string pwert)
-        {
-            string ergebnis = "";
-            foreach (char c in pwert)
-            {
-                if (c == '[' || c == ']' || c == '*' || c == '%')
-                    ergebnis += "[" + c + "]";
-                else
-                    ergebnis += c;
-            }
-            return ergebnis;
         }
 
         private void vKontierungstypen_Load(object sender, EventArgs e)

@@ -56,7 +56,7 @@ namespace DalveDor.Verwaltung
                 // Only Bezeichnung is searched. For "stahl" the filter is Bezeichnung like
                 // '%stahl%'. The text sits inside a quoted literal, so callers strip single quotes
                 // first.
-                dv.RowFilter = "Bezeichnung like '%" + EscapeLikeValue(psuchtext) + "%'";
+                dv.RowFilter = "Bezeichnung like '%" + Global.EscapeLikeValue(psuchtext) + "%'";
                 // ToTable copies the matching rows into a new table, and the Tags below refer to
                 // rows of that copy.
                 dataTable = dv.ToTable();
@@ -92,22 +92,6 @@ namespace DalveDor.Verwaltung
             }
             Global.frmWait.setMessage("");
             Global.frmWait.Hide();
-        }
-
-        /// <summary>
-        /// Setzt Platzhalter- und Klammerzeichen für LIKE in eckige Klammern.
-        /// </summary>
-        private static string EscapeLikeValue(string value)
-        {
-            System.Text.StringBuilder sb = new System.Text.StringBuilder(value.Length);
-            foreach (char c in value)
-            {
-                if (c == '*' || c == '%' || c == '[' || c == ']')
-                    sb.Append('[').Append(c).Append(']');
-                else
-                    sb.Append(c);
-            }
-            return sb.ToString();
         }
 
         private void vMaterialtypen_Load(object sender, EventArgs e)
