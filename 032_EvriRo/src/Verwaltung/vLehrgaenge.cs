@@ -107,7 +107,7 @@ namespace EvriRo.Verwaltung
                 {
                     // The drop is refused when the target is a direct child of the dragged node,
                     // or lies below one of them. A node without children skips this check.
-                    if ((dragNode.Equals(targetNode) || IsDescendantOf(targetNode, dragNode)))
+                    if ((dragNode.Equals(targetNode) || TreeNodes.IsDescendantOf(targetNode, dragNode)))
                     {
                         isAllowed = false;
                         break;
@@ -134,16 +134,6 @@ namespace EvriRo.Verwaltung
                 targetNode.BackColor = Color.White;
                 treeView.SelectedNode = null;
             }
-        }
-
-        private static bool IsDescendantOf(TreeNode node, TreeNode ancestor)
-        {
-            for (TreeNode p = node.Parent; p != null; p = p.Parent)
-            {
-                if (p == ancestor)
-                    return true;
-            }
-            return false;
         }
 
         /// <summary>

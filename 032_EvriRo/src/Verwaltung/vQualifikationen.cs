@@ -94,7 +94,7 @@ namespace EvriRo.Verwaltung
                 // check.
                 foreach (TreeNode n in draggedNode.Nodes)
                 {
-                    if (n.Equals(targetNode) || IsDescendantOf(targetNode, n))
+                    if (n.Equals(targetNode) || ZenraVo.CTR.TreeNodes.IsDescendantOf(targetNode, n))
                     {
                         DateiAlreadyExists = false;
                         break;
@@ -122,16 +122,6 @@ namespace EvriRo.Verwaltung
                 targetNode.BackColor = Color.White;
                 treeView.SelectedNode = null;
             }
-        }
-
-        private static bool IsDescendantOf(TreeNode node, TreeNode ancestor)
-        {
-            for (TreeNode p = node.Parent; p != null; p = p.Parent)
-            {
-                if (p == ancestor)
-                    return true;
-            }
-            return false;
         }
 
         /// <summary>

@@ -472,7 +472,7 @@ namespace ZenraVo.Forms.Verwaltung2.Abteilungen
                 // them, is refused so a department is not moved below its own subtree.
                 foreach (TreeNode childNodesChilds in childNode.Nodes)
                 {
-                    if (childNodesChilds.Equals(parentNode) || IsDescendantOf(parentNode, childNodesChilds))
+                    if (childNodesChilds.Equals(parentNode) || ZenraVo.CTR.TreeNodes.IsDescendantOf(parentNode, childNodesChilds))
                     {
                         todoMove = false;
                         break;
@@ -506,16 +506,6 @@ namespace ZenraVo.Forms.Verwaltung2.Abteilungen
                 // DragLeave and DragOver.
                 parentNode.BackColor = Color.White;
             }
-        }
-
-        private static bool IsDescendantOf(TreeNode node, TreeNode ancestor)
-        {
-            for (TreeNode p = node.Parent; p != null; p = p.Parent)
-            {
-                if (p == ancestor)
-                    return true;
-            }
-            return false;
         }
 
         private void abTree1_ItemDrag(object sender, ItemDragEventArgs e)

@@ -1038,7 +1038,7 @@ namespace ZenraVo.Forms.Verwaltung2.Standorte
                 // its own subtree.
                 foreach (TreeNode parentNode in NewNode.Nodes)
                 {
-                    if ((parentNode.Equals(TargetNode)) || (IsDescendantOf(TargetNode, parentNode)))
+                    if ((parentNode.Equals(TargetNode)) || (TreeNodes.IsDescendantOf(TargetNode, parentNode)))
                     {
                         valid = false;
                         break; //Ziel kann nicht ein Kindknoten sein.
@@ -1099,16 +1099,6 @@ namespace ZenraVo.Forms.Verwaltung2.Standorte
             }
             GlobalData.DB.DAL.OnCustomSqlErrorThrown -= new CustomSqlErrorEventArgs.CustomSqlErrorThrownDelegate(DAL_OnCustomSqlErrorThrown);
 
-        }
-
-        private static bool IsDescendantOf(TreeNode node, TreeNode ancestor)
-        {
-            for (TreeNode p = node.Parent; p != null; p = p.Parent)
-            {
-                if (p == ancestor)
-                    return true;
-            }
-            return false;
         }
 
         /// <summary>

@@ -653,7 +653,7 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen {
                 foreach (TreeNode _tn in node1.Nodes){
                     // With no child nodes this loop does not run, so a childless node may be
                     // dropped on any level.
-                    if (_tn.Equals (NewNode) || IsDescendantOf (NewNode, _tn)){
+                    if (_tn.Equals (NewNode) || ZenraVo.CTR.TreeNodes.IsDescendantOf (NewNode, _tn)){
                         Abfrage = false;
                         break;
                     }
@@ -675,14 +675,6 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen {
                 // own BackColor as in DragOver and DragLeave.
                 NewNode.BackColor = Color.White;
             }
-        }
-
-        private static bool IsDescendantOf(TreeNode node, TreeNode ancestor){
-            for (TreeNode p = node.Parent; p != null; p = p.Parent){
-                if (p == ancestor)
-                    return true;
-            }
-            return false;
         }
 
         /// <summary>

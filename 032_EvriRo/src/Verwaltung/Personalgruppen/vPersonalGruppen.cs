@@ -781,7 +781,7 @@ namespace EvriRo.Verwaltung.Personalgruppen
                 //Knoten, die nicht auf einen Child-Knoten verschoben werden können.
                 foreach (TreeNode tmpNode in newNode.Nodes)
                 {
-                    if (tmpNode.Equals(destinationNode) || IsDescendantOf(destinationNode, tmpNode))
+                    if (tmpNode.Equals(destinationNode) || TreeNodes.IsDescendantOf(destinationNode, tmpNode))
                     {
                         bDropAble = false;
                         break;
@@ -810,16 +810,6 @@ namespace EvriRo.Verwaltung.Personalgruppen
                 // The highlight is cleared whether or not the drop was accepted.
                 destinationNode.BackColor = System.Drawing.Color.White;
             }
-        }
-
-        private static bool IsDescendantOf(TreeNode node, TreeNode ancestor)
-        {
-            for (TreeNode p = node.Parent; p != null; p = p.Parent)
-            {
-                if (p == ancestor)
-                    return true;
-            }
-            return false;
         }
 
         private void pgTree1_DragEnter(object sender, DragEventArgs e)

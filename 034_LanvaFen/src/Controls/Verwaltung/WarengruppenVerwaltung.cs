@@ -350,7 +350,7 @@ namespace LanvaFen.Controls.Verwaltung
                 {
                     // targetNode is used without a null check, so the drop relies on DragOver
                     // having set the effect to None whenever the cursor is not over a node.
-                    if (child.Equals(targetNode) || IsDescendantOf(targetNode, child))
+                    if (child.Equals(targetNode) || TreeNodes.IsDescendantOf(targetNode, child))
                     {
                         moveIt = false;
                         break;
@@ -387,16 +387,6 @@ namespace LanvaFen.Controls.Verwaltung
         }
 
 
-
-        private static bool IsDescendantOf(TreeNode node, TreeNode ancestor)
-        {
-            for (TreeNode p = node.Parent; p != null; p = p.Parent)
-            {
-                if (p == ancestor)
-                    return true;
-            }
-            return false;
-        }
 
         /// <summary>
         /// gibt rekursiv die Anzahl der Warengruppen mit Childs
