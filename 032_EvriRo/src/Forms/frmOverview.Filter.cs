@@ -28,8 +28,8 @@ void virtualTree1_SpaltenOptionenClicked(object sender, EventArgs e)
  // subscribed only once, and default columns reflect the filter state at first opening.
  if(zFrmSpaltenOptionenPersonalgruppen == null){
   List<ColumnDefinition> columnDefinition = mVirtualTreeBuilder.GetDefaultColulmns(tsbtnFilterLehrgaenge.Checked, tsbtnFilterQualifikationen.Checked, cbLehrgaengeFlach.Checked, cbQualifikationenFlach.Checked, GlobalData.UserRights);
-  zFrmSpaltenOptionenPersonalgruppen = new frmSpaltenOptionenPersonalgruppen(GlobalData.Personalgruppen, GlobalData.UserRights, GlobalData.DAL, GlobalData.CurrentUserID.ToString(), (ZenraVo.CTR.VirtualTree)virtualTree1, columnDefinition);
-  zFrmSpaltenOptionenPersonalgruppen.Text = ((ZenraVo.CTR.VirtualTree)virtualTree1).SpalteOptionenName;
+  zFrmSpaltenOptionenPersonalgruppen = new frmSpaltenOptionenPersonalgruppen(GlobalData.Personalgruppen, GlobalData.UserRights, GlobalData.DAL, GlobalData.CurrentUserID.ToString(), virtualTree1, columnDefinition);
+  zFrmSpaltenOptionenPersonalgruppen.Text = virtualTree1.SpalteOptionenName;
   zFrmSpaltenOptionenPersonalgruppen.PersonalgruppenFrmSpaltenOptionenClosed += new frmSpaltenOptionenPersonalgruppen.PersonalgruppenFrmSpaltenOptionenClosedEventHandler(zFrmSpaltenOptionenPersonalgruppen_PersonalgruppenFrmSpaltenOptionenClosed);
  }
  if (zFrmSpaltenOptionenPersonalgruppen.ShowDialog() == DialogResult.OK)
@@ -43,8 +43,8 @@ void virtualTree1_SpaltenOptionenClicked(object sender, EventArgs e)
 /// </summary>
 void zFrmSpaltenOptionenPersonalgruppen_PersonalgruppenFrmSpaltenOptionenClosed(object sender, EventArgs e)
 {
- List<ColumnDefinition> ddd = zFrmSpaltenOptionenPersonalgruppen.ListColumnDefinition;
- mVirtualTreeBuilder.SetColumns(virtualTree1, ddd, viewBinding, rowBinding, tsbtnAnsichtLehrgaenge.Checked, tsbtnAnsichtQualifikationen.Checked, cbLehrgaengeFlach.Checked, cbQualifikationenFlach.Checked, GlobalData.UserRights);
+ List<ColumnDefinition> columnDefinitions = zFrmSpaltenOptionenPersonalgruppen.ListColumnDefinition;
+ mVirtualTreeBuilder.SetColumns(virtualTree1, columnDefinitions, viewBinding, rowBinding, tsbtnAnsichtLehrgaenge.Checked, tsbtnAnsichtQualifikationen.Checked, cbLehrgaengeFlach.Checked, cbQualifikationenFlach.Checked, GlobalData.UserRights);
  fillListViewPersonal(txtSearch.Text, currentPersonalPageIndex, getOrderBy(), getOrderByDirection());
 }
 /// <summary>
@@ -60,35 +60,35 @@ public void OnDispose()
 
 void filterStatus_StatusSelected(object sender, EventArgs e)
 {
- int[] selectedModules = filterStatus.SelectedStatiSorted;
+ int[] selectedStatusIds = filterStatus.SelectedStatiSorted;
  // A non-empty selection switches the clear-all button to its active image and overlays this
  // filter's icon. An empty selection restores the plain icon and tooltip, but the clear-all image
  // is not reset here.
- if (selectedModules.Length > 0)
+ if (selectedStatusIds.Length > 0)
  {
   tbtn_alleFilterentfernen.Image = EvriRo.Properties.Resources.FilterEntfernen;
-  if (selectedModules.Length == 1)
+  if (selectedStatusIds.Length == 1)
   {
    // The status name is looked up by its numeric id for the tooltip.
-   String lstrStatus = GlobalData.personalDB.getPersonalStatus(Convert.ToInt32(selectedModules[0].ToString()));
+   String lstrStatus = GlobalData.personalDB.getPersonalStatus(Convert.ToInt32(selectedStatusIds[0].ToString()));
    tsbtn_FilterStatus.ToolTipText = "Status - Ausgewählt: " + lstrStatus;
    tsbtn_FilterStatus.Image = Overlay.getOverlayedImage(EvriRo.Properties.Resources.flag_green_16,imgOverlay);
   }
   else
   {
    StringBuilder sbStringBuilder = new StringBuilder();
-   for (int i = 0; i < selectedModules.Length; i++)
+   for (int i = 0; i < selectedStatusIds.Length; i++)
    {
-    string lstrPersonalStatus = GlobalData.personalDB.getPersonalStatus(Convert.ToInt32(selectedModules[i].ToString()));
+    string lstrPersonalStatus = GlobalData.personalDB.getPersonalStatus(Convert.ToInt32(selectedStatusIds[i].ToString()));
     if (lstrPersonalStatus.Length > 0)
     {
      sbStringBuilder.Append(lstrPersonalStatus);
      sbStringBuilder.Append(",");
     }
    }
-   string lstrDienstgruppen = sbStringBuilder.ToString();
+   string lstrStati = sbStringBuilder.ToString();
    // The trailing comma appended in the loop is cut off before the names are shown.
-   tsbtn_FilterStatus.ToolTipText = "Status - Ausgewählt: " + lstrDienstgruppen.Substring(0, lstrDienstgruppen.Length - 1);
+   tsbtn_FilterStatus.ToolTipText = "Status - Ausgewählt: " + lstrStati.Substring(0, lstrStati.Length - 1);
    tsbtn_FilterStatus.Image = Overlay.getOverlayedImage(EvriRo.Properties.Resources.flag_green_16,imgOverlay);
   }
  }
@@ -204,24 +204,24 @@ void filterAbteilungen_AbteilungSelected(object sender, EventArgs e)
 
 void filterPersonalgruppen_PersonalGruppeSelected(object sender, EventArgs e)
 {
- Personalgruppe[] PersonalGruppeOrder = filterPersonalgruppen.SelectedPersonalgruppenSorted;
- if (PersonalGruppeOrder.Length > 0)
+ Personalgruppe[] lPersonalgruppe = filterPersonalgruppen.SelectedPersonalgruppenSorted;
+ if (lPersonalgruppe.Length > 0)
  {
      // Choosing at least one personnel group rebuilds the columns first, so the group-specific
      // field table is loaded before the list is filled.
      setColumns(false);     
      tbtn_alleFilterentfernen.Image = EvriRo.Properties.Resources.FilterEntfernen;
-  if (PersonalGruppeOrder.Length == 1)
+  if (lPersonalgruppe.Length == 1)
   {
-   tsbtnFilterGruppe.ToolTipText = "Personalgruppen - Ausgewählt: " + PersonalGruppeOrder[0].Bezeichnung;
+   tsbtnFilterGruppe.ToolTipText = "Personalgruppen - Ausgewählt: " + lPersonalgruppe[0].Bezeichnung;
    tsbtnFilterGruppe.Image = Overlay.getOverlayedImage(EvriRo.Properties.Resources.personalgruppe,imgOverlay);
   }
   else
   {
    StringBuilder sbStringBuilder = new StringBuilder();
-   for (int i = 0; i < PersonalGruppeOrder.Length; i++)
+   for (int i = 0; i < lPersonalgruppe.Length; i++)
    {
-    sbStringBuilder.Append(PersonalGruppeOrder[i].Bezeichnung);
+    sbStringBuilder.Append(lPersonalgruppe[i].Bezeichnung);
     sbStringBuilder.Append(",");
    }
    string lstrPersonalgruppe = sbStringBuilder.ToString();
@@ -257,8 +257,8 @@ void filterDienstgrade_DienstgradSelected(object sender, EventArgs e)
     sbStringBuilder.Append(dienstgrade[i].Bezeichnung_M);
     sbStringBuilder.Append(",");
    }
-   string lstrDienstgruppen = sbStringBuilder.ToString();
-   tsbtnFilterDienstgrad.ToolTipText = "Dienstgrade - Ausgewählt: " + lstrDienstgruppen.Substring(0, lstrDienstgruppen.Length - 1);
+   string lstrDienstgrade = sbStringBuilder.ToString();
+   tsbtnFilterDienstgrad.ToolTipText = "Dienstgrade - Ausgewählt: " + lstrDienstgrade.Substring(0, lstrDienstgrade.Length - 1);
    tsbtnFilterDienstgrad.Image = Overlay.getOverlayedImage(EvriRo.Properties.Resources.award_star_gold_3,imgOverlay);
   }
  }
@@ -290,8 +290,8 @@ void filterFunktionen_FunktionSelected(object sender, EventArgs e)
     sbStringBuilder.Append(funktionen[i].Funktionsbeschreibung_m);
     sbStringBuilder.Append(",");
    }
-   string lstrDienstgruppen = sbStringBuilder.ToString();
-   tsbtnFilterFunktionen.ToolTipText = "Funktionen - Ausgewählt: " + lstrDienstgruppen.Substring(0, lstrDienstgruppen.Length - 1);
+   string lstrFunktionen = sbStringBuilder.ToString();
+   tsbtnFilterFunktionen.ToolTipText = "Funktionen - Ausgewählt: " + lstrFunktionen.Substring(0, lstrFunktionen.Length - 1);
    tsbtnFilterFunktionen.Image = Overlay.getOverlayedImage(EvriRo.Properties.Resources.f_shape_square,imgOverlay);
   }
  }
@@ -449,7 +449,7 @@ private void fillListViewPersonal(String pBezeichnung, int pPageIndex, String pO
   // Integer division rounds up to whole pages. With a page size of 50, a count of 100 gives
   // 99/50+1 = 2 pages and 101 gives 3. A count of 0 gives -1/50+1 = 0+1 = 1, because C# division
   // truncates toward zero.
-  personalPages = (((Int32)personalcount - 1) / GlobalData.PagingSize) + 1;
+  personalPages = ((personalcount - 1) / GlobalData.PagingSize) + 1;
 
   if (personalPages == 0)
     personalPages = 1;

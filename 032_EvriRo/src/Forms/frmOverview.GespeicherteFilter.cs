@@ -254,8 +254,8 @@ namespace EvriRo.Forms
 
                     foreach (string ab in sAbteilungen) {
                         if (GlobalData.Abteilungen.Contains(Convert.ToInt32(ab))) {
-                            Abteilung PlaceHolder = GlobalData.Abteilungen[Convert.ToInt32(ab)];
-                            abtC.Add(Convert.ToInt32(ab), PlaceHolder);
+                            Abteilung abteilung = GlobalData.Abteilungen[Convert.ToInt32(ab)];
+                            abtC.Add(Convert.ToInt32(ab), abteilung);
                         }
                     }
                     // The selection is assigned even if no stored ID still exists. In that case
@@ -270,8 +270,8 @@ namespace EvriRo.Forms
                     string[] Dienstgrade = sDienstgrade.Split(',');
                     foreach (string dienst in Dienstgrade) {
                         if (GlobalData.Dienstgrade.Contains(Convert.ToInt32(dienst))) {
-                            Dienstgrad PlaceHolder = GlobalData.Dienstgrade[Convert.ToInt32(dienst)];
-                            dicDienstgrade.Add(Convert.ToInt32(dienst), PlaceHolder);
+                            Dienstgrad dienstgrad = GlobalData.Dienstgrade[Convert.ToInt32(dienst)];
+                            dicDienstgrade.Add(Convert.ToInt32(dienst), dienstgrad);
                         }
                     }
                     filterDienstgrade.SelectedDienstgrade = dicDienstgrade;
@@ -283,8 +283,8 @@ namespace EvriRo.Forms
 
                     foreach (string fkt in Funktionen) {
                         if (GlobalData.Funktionen.Contains(Convert.ToInt32(fkt))) {
-                            Funktion PlaceHolder = GlobalData.Funktionen[Convert.ToInt32(fkt)];
-                            dicFunktionen.Add(Convert.ToInt32(fkt), PlaceHolder);
+                            Funktion funktion = GlobalData.Funktionen[Convert.ToInt32(fkt)];
+                            dicFunktionen.Add(Convert.ToInt32(fkt), funktion);
                         }
                     }
                     filterFunktionen.SelectedFunktionen = dicFunktionen;
@@ -295,8 +295,8 @@ namespace EvriRo.Forms
                     string[] Lehrgaenge = sLehrgaenge.Split(',');
                     foreach (string lehrg in Lehrgaenge) {
                         if (GlobalData.Lehrgaenge.Contains(Convert.ToInt32(lehrg))) {
-                            Lehrgang PlaceHolder = GlobalData.Lehrgaenge[Convert.ToInt32(lehrg)];
-                            dicLehrgaenge.Add(Convert.ToInt32(lehrg), PlaceHolder);
+                            Lehrgang lehrgang = GlobalData.Lehrgaenge[Convert.ToInt32(lehrg)];
+                            dicLehrgaenge.Add(Convert.ToInt32(lehrg), lehrgang);
                         }
                     }
                     filterLehrgaenge.SelectedLehrgaenge = dicLehrgaenge;
@@ -307,8 +307,8 @@ namespace EvriRo.Forms
                     string[] Qualifikationen = sQualifikationen.Split(',');
                     foreach (string qual in Qualifikationen) {
                         if (GlobalData.Qualifikationen.Contains(Convert.ToInt32(qual))) {
-                            Qualifikation PlaceHolder = GlobalData.Qualifikationen[Convert.ToInt32(qual)];
-                            dicQualifikationen.Add(Convert.ToInt32(qual), PlaceHolder);
+                            Qualifikation qualifikation = GlobalData.Qualifikationen[Convert.ToInt32(qual)];
+                            dicQualifikationen.Add(Convert.ToInt32(qual), qualifikation);
                         }
                     }
                     this.filterQualifikationen.SelectedQualifikationen = dicQualifikationen;
@@ -319,8 +319,8 @@ namespace EvriRo.Forms
                     string[] Personalgruppen = sPersonalgruppen.Split(',');
                     foreach (string p in Personalgruppen) {
                         if (GlobalData.Personalgruppen.Contains(Convert.ToInt32(p))) {
-                            Personalgruppe PlaceHolder = GlobalData.Personalgruppen[Convert.ToInt32(p)];
-                            dicPersonalgruppen.Add(Convert.ToInt32(p), PlaceHolder);
+                            Personalgruppe personalgruppe = GlobalData.Personalgruppen[Convert.ToInt32(p)];
+                            dicPersonalgruppen.Add(Convert.ToInt32(p), personalgruppe);
                         }
                     }
                     filterPersonalgruppen.SelectedPersonalgruppen = dicPersonalgruppen;

@@ -198,7 +198,7 @@ namespace EvriRo.Forms
             {
                 object[] objects = new object[3];
                 objects[0] = "< = " + i;
-                int pAGE = 0;
+                int anzahlAlter = 0;
                 foreach (DataRow dr in dtAge.Rows)
                 {
                     DateTime Birthday = Convert.ToDateTime(dr["Geburtsdatum"].ToString());
@@ -206,9 +206,9 @@ namespace EvriRo.Forms
                     // The first band also takes every value at or below 15, including negative
                     // values. Values above 65 fall into no band.
                     if ((Age <= i && Age > (i - 5)) || (i == 15 && !(Age > i)))
-                        pAGE += 1;
+                        anzahlAlter += 1;
                 }
-                int pDZ = 0;
+                int anzahlDienstzeit = 0;
                 foreach (DataRow dr in dtDZ.Rows)
                 {
                     DateTime Eintrittsdatum = Convert.ToDateTime(dr["Eintrittsdatum"].ToString());
@@ -223,10 +223,10 @@ namespace EvriRo.Forms
                     // = 10".
                     int DienstZugZeit = (int)ts.TotalDays / 360;
                     if ((DienstZugZeit <= i && DienstZugZeit > (i - 5)) || (i == 15 && !(DienstZugZeit > i)))
-                        pDZ += 1;
+                        anzahlDienstzeit += 1;
                 }
-                objects[1] = pAGE;
-                objects[2] = pDZ;
+                objects[1] = anzahlAlter;
+                objects[2] = anzahlDienstzeit;
                 dt.Rows.Add(objects);
             }
             dt.TableName = "Alterstruktur und Dienstzugehörigkeit";
@@ -366,7 +366,7 @@ namespace EvriRo.Forms
             if (oUS != null)
             {
                 string sUSPath = "Overview." + mSicht.ToString();
-                oUS.StoreOptionVirtualTree(sUSPath, (Infralution.Controls.VirtualTree.VirtualTree)virtualTree1);
+                oUS.StoreOptionVirtualTree(sUSPath, virtualTree1);
                 oUS.StoreOptionToolStripPanelControls("Overview.ToolStrip.", toolStripContainer1.TopToolStripPanel);
 
                 string FilterName = "";
@@ -466,8 +466,8 @@ namespace EvriRo.Forms
                             // swallowed.
                             try
                             {
-                                bool xxx = Convert.ToBoolean(e.CellData.Value);
-                                if (xxx)
+                                bool boolWert = Convert.ToBoolean(e.CellData.Value);
+                                if (boolWert)
                                     e.CellData.Value = "Ja";
                                 else
                                     e.CellData.Value = "Nein";
@@ -495,7 +495,7 @@ namespace EvriRo.Forms
             if (mSicht != Sicht.PersonalPur)
             {
                 string sUSPath = "Overview." + mSicht.ToString();
-                oUS.StoreOptionVirtualTree(sUSPath, (Infralution.Controls.VirtualTree.VirtualTree)virtualTree1);
+                oUS.StoreOptionVirtualTree(sUSPath, virtualTree1);
                 sUSPath = "Overview." + Sicht.PersonalPur.ToString();
                 List<ZenraVo.BLL.ColumnDefinition> col = oUS.GetVirtualTreeColumns(sUSPath);
                 // The four flags select the column set: course, qualification, flat course, and
@@ -521,7 +521,7 @@ namespace EvriRo.Forms
             if (mSicht != Sicht.PersonalQualifikation)
             {
                 string sUSPath = "Overview." + mSicht.ToString();
-                oUS.StoreOptionVirtualTree(sUSPath, (Infralution.Controls.VirtualTree.VirtualTree)virtualTree1);
+                oUS.StoreOptionVirtualTree(sUSPath, virtualTree1);
                 sUSPath = "Overview." + Sicht.PersonalQualifikation.ToString();
                 List<ZenraVo.BLL.ColumnDefinition> col = oUS.GetVirtualTreeColumns(sUSPath);
                 mVirtualTreeBuilder.SetColumns(virtualTree1, col, viewBinding, rowBinding, false, true, false, false, GlobalData.UserRights);
@@ -544,7 +544,7 @@ namespace EvriRo.Forms
             if (mSicht != Sicht.PersonalLehrgang)
             {
                 string sUSPath = "Overview." + mSicht.ToString();
-                oUS.StoreOptionVirtualTree(sUSPath, (Infralution.Controls.VirtualTree.VirtualTree)virtualTree1);
+                oUS.StoreOptionVirtualTree(sUSPath, virtualTree1);
                 sUSPath = "Overview." + Sicht.PersonalLehrgang.ToString();
                 List<ZenraVo.BLL.ColumnDefinition> col = oUS.GetVirtualTreeColumns(sUSPath);
                 mVirtualTreeBuilder.SetColumns(virtualTree1, col, viewBinding, rowBinding, true, false, false, false, GlobalData.UserRights);
@@ -566,7 +566,7 @@ namespace EvriRo.Forms
                 if (mSicht != Sicht.PersonalQualifikationFlach)
                 {
                     string sUSPath = "Overview." + mSicht.ToString();
-                    oUS.StoreOptionVirtualTree(sUSPath, (Infralution.Controls.VirtualTree.VirtualTree)virtualTree1);
+                    oUS.StoreOptionVirtualTree(sUSPath, virtualTree1);
                     sUSPath = "Overview." + Sicht.PersonalQualifikationFlach.ToString();
                     List<ZenraVo.BLL.ColumnDefinition> col = oUS.GetVirtualTreeColumns(sUSPath);
                     // The flat views pass null columns, so the stored layout is saved and read but
@@ -596,7 +596,7 @@ namespace EvriRo.Forms
                 if (mSicht != Sicht.PersonalLehrgangFlach)
                 {
                     string sUSPath = "Overview." + mSicht.ToString();
-                    oUS.StoreOptionVirtualTree(sUSPath, (Infralution.Controls.VirtualTree.VirtualTree)virtualTree1);
+                    oUS.StoreOptionVirtualTree(sUSPath, virtualTree1);
                     sUSPath = "Overview." + Sicht.PersonalLehrgangFlach.ToString();
                     List<ZenraVo.BLL.ColumnDefinition> col = oUS.GetVirtualTreeColumns(sUSPath);
                     mVirtualTreeBuilder.SetColumns(virtualTree1, null, viewBinding, rowBinding, false, false, true, false, GlobalData.UserRights);
@@ -664,7 +664,7 @@ namespace EvriRo.Forms
 
         private void cmsPersonalLV_Opening(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            selektivenFilterSetzenToolStripMenuItem1.Enabled = ((ZenraVo.CTR.VirtualTree)(virtualTree1)).CheckSelektionsSucheWorking();
+            selektivenFilterSetzenToolStripMenuItem1.Enabled = virtualTree1.CheckSelektionsSucheWorking();
 
             if (virtualTree1.SelectedItems.Count == 1)
             {
@@ -711,19 +711,19 @@ namespace EvriRo.Forms
 
         private void selektionsSucheToolStripMenuItem(object sender, EventArgs e)
         {
-            ((ZenraVo.CTR.VirtualTree)(virtualTree1)).SelektionsSuche_Start();
+            virtualTree1.SelektionsSuche_Start();
         }
 
         private void tsbtnSelectedParamZurueck_Click(object sender, EventArgs e)
         {
-            ((ZenraVo.CTR.VirtualTree)(virtualTree1)).SelectedSuchparameter.Clear();
+            virtualTree1.SelectedSuchparameter.Clear();
             fillListViewPersonal(txtSearch.Text, currentPersonalPageIndex, getOrderBy(), getOrderByDirection());
         }
 
         private void inZwischenablageKopierenToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ((ZenraVo.CTR.VirtualTree)(virtualTree1)).ClipboardInsertActive = true;
-            ((ZenraVo.CTR.VirtualTree)this.virtualTree1).kopiereWerteInZwischenablage();
+            virtualTree1.ClipboardInsertActive = true;
+            this.virtualTree1.kopiereWerteInZwischenablage();
         }
         
         private void tsBTnBerichte_DropDownOpening(object sender, EventArgs e)

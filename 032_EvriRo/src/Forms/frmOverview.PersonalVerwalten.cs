@@ -46,18 +46,18 @@ namespace EvriRo.Forms
 
                 DataRow drow = (DataRow)virtualTree1.SelectedItem;
 
-                int m_iPersonalId = 0;
+                int iPersonalId = 0;
                 if (drow.Table.TableName.Equals("TBL_PERSONAL"))
                 {
-                    m_iPersonalId = Convert.ToInt32(drow["ID"]);
+                    iPersonalId = Convert.ToInt32(drow["ID"]);
                 }
                 else
                 {
-                    m_iPersonalId = Convert.ToInt32(drow["PersonalID"]);
+                    iPersonalId = Convert.ToInt32(drow["PersonalID"]);
                 }
 
                 // When no record exists for the id, no tab opens and only the wait form is closed.
-                Personal personal = GlobalData.personalDB.GetPersonal(m_iPersonalId);
+                Personal personal = GlobalData.personalDB.GetPersonal(iPersonalId);
                 if (personal != null)
                 {
                     Details Detail = new Details(personal, Details.Status.Standard);
@@ -127,32 +127,32 @@ namespace EvriRo.Forms
                             {
                             foreach (DataRow drow in dRows)
                             {
-                                int m_iPersonalId = 0;
+                                int iPersonalId = 0;
                                 // Rows from TBL_PERSONAL carry the staff key in ID, while rows
                                 // from any other table carry it in PersonalID. The same rule is
                                 // repeated wherever a selected row is turned into a staff record.
                                 if (drow.Table.TableName.Equals("TBL_PERSONAL"))
                                 {
-                                    m_iPersonalId = Convert.ToInt32(drow["ID"]);
+                                    iPersonalId = Convert.ToInt32(drow["ID"]);
                                 }
                                 else
                                 {
-                                    m_iPersonalId = Convert.ToInt32(drow["PersonalID"]);
+                                    iPersonalId = Convert.ToInt32(drow["PersonalID"]);
                                 }
 
                                 // The record is loaded before it is deleted, so the delete
                                 // notification and the content manager still receive the full
                                 // object.
-                                Personal personal = GlobalData.personalDB.GetPersonal(m_iPersonalId);
-                                if (GlobalData.personalDB.deletePersonal(m_iPersonalId, GlobalData.CurrentUserID))
+                                Personal personal = GlobalData.personalDB.GetPersonal(iPersonalId);
+                                if (GlobalData.personalDB.deletePersonal(iPersonalId, GlobalData.CurrentUserID))
                                 {
                                     GlobalData.Personalobserver.FireDelete(personal);
                                     // An open detail tab for this person is named "Personal#" plus
                                     // the id, for example "Personal#42", and it is closed so that
                                     // no tab shows a record that was deleted.
-                                    if (checkForContent("Personal#" + m_iPersonalId.ToString()) == true)
+                                    if (checkForContent("Personal#" + iPersonalId.ToString()) == true)
                                     {
-                                        closeContent("Personal#" + m_iPersonalId.ToString());
+                                        closeContent("Personal#" + iPersonalId.ToString());
                                     }
                                     IContentManager contentservice = (IContentManager)GlobalData.Host.ServiceContainer.GetService(typeof(IContentManager));
                                     // "D" marks the change as a deletion for other content that
@@ -174,19 +174,19 @@ namespace EvriRo.Forms
                     {
                         DataRow drow = (DataRow)virtualTree1.SelectedItem;
 
-                        int m_iPersonalId = 0;
+                        int iPersonalId = 0;
                         if (drow.Table.TableName.Equals("TBL_PERSONAL"))
                         {
-                            m_iPersonalId = Convert.ToInt32(drow["ID"]);
+                            iPersonalId = Convert.ToInt32(drow["ID"]);
                         }
                         else
                         {
-                            m_iPersonalId = Convert.ToInt32(drow["PersonalID"]);
+                            iPersonalId = Convert.ToInt32(drow["PersonalID"]);
                         }
 
                         // In the single-row case the record is loaded before the user is asked, so
                         // it is fetched even if the user answers No.
-                        Personal personal = GlobalData.personalDB.GetPersonal(m_iPersonalId);
+                        Personal personal = GlobalData.personalDB.GetPersonal(iPersonalId);
 
                         if (MessageBox.Show(_Message, "Personal löschen", MessageBoxButtons.YesNo) == DialogResult.Yes)
                         {
@@ -194,12 +194,12 @@ namespace EvriRo.Forms
                             // id is attached to the exception data for the handler.
                             try
                             {
-                                if (GlobalData.personalDB.deletePersonal(m_iPersonalId, GlobalData.CurrentUserID))
+                                if (GlobalData.personalDB.deletePersonal(iPersonalId, GlobalData.CurrentUserID))
                                 {
                                     GlobalData.Personalobserver.FireDelete(personal);
-                                    if (checkForContent("Personal#" + m_iPersonalId.ToString()) == true)
+                                    if (checkForContent("Personal#" + iPersonalId.ToString()) == true)
                                     {
-                                        closeContent("Personal#" + m_iPersonalId.ToString());
+                                        closeContent("Personal#" + iPersonalId.ToString());
                                     }
                                     IContentManager contentservice = (IContentManager)GlobalData.Host.ServiceContainer.GetService(typeof(IContentManager));
                                     if (contentservice != null) contentservice.BuinessObjectChanged(this, personal, "D");
@@ -211,7 +211,7 @@ namespace EvriRo.Forms
                                                                                                             " als Abhängigkeit verwendet wird! " + ex.Message,
                                                                                 GarbeRa.GarbeRaLevel.NORMAL,
                                               ex);
-                                hudiv_ex.Data.Add("PersonalID", m_iPersonalId);
+                                hudiv_ex.Data.Add("PersonalID", iPersonalId);
 
                                 GarbeRa.GarbeRaHandler handler = new GarbeRa.GarbeRaHandler();
                                 handler.Handle(hudiv_ex);
@@ -277,11 +277,11 @@ namespace EvriRo.Forms
 
         private void renameTableColumnsToCaptionUnique(DataTable pDataTable, Infralution.Controls.VirtualTree.VirtualTree pVirtualTree)
         {
-            Dictionary<string, string> d = new Dictionary<string, string>();
+            Dictionary<string, string> captions = new Dictionary<string, string>();
             foreach (Column col in pVirtualTree.Columns)
             {
                 // If two grid columns share a name, the later caption overwrites the earlier one.
-                d[col.Name] = col.Caption;
+                captions[col.Name] = col.Caption;
             }
 
             //Schritt 1: herausfinden, welche uniquen Column-Names bereits in den Data Columns vorhanden sind
@@ -307,8 +307,8 @@ namespace EvriRo.Forms
                     // "Name", they become "Name 2" and "Name 3".
                     string uniqueColName = dc.ColumnName;
                     string captionName = uniqueColName;
-                    if (d.ContainsKey(uniqueColName))
-                        captionName = d[uniqueColName];
+                    if (captions.ContainsKey(uniqueColName))
+                        captionName = captions[uniqueColName];
 
                     //wenn der zukünftige Caption-Name schon einmal verwendet wurde
                     if (uniqueColnames.ContainsKey(captionName))
@@ -441,7 +441,7 @@ namespace EvriRo.Forms
         private void countSelectedParentRows()
         {
             int anzahl = -1;
-            List<Infralution.Controls.VirtualTree.Row> liste = new List<Infralution.Controls.VirtualTree.Row>();
+            List<Infralution.Controls.VirtualTree.Row> parentRows = new List<Infralution.Controls.VirtualTree.Row>();
             if (virtualTree1.SelectedRows.Count> 0)
             {
                 for (int i = 0; i < virtualTree1.SelectedRows.Count; i++)
@@ -449,14 +449,14 @@ namespace EvriRo.Forms
                     // Level here is the tree depth of the selected row. The parent row is counted,
                     // not the row itself.
                     if (virtualTree1.SelectedRows[i].Level == 1)
-                        liste.Add(virtualTree1.SelectedRows[i].ParentRow);
+                        parentRows.Add(virtualTree1.SelectedRows[i].ParentRow);
                     else
-                        if( !(liste.Contains(virtualTree1.SelectedRows[i].ParentRow)))
-                            liste.Add(virtualTree1.SelectedRows[i].ParentRow);
+                        if( !(parentRows.Contains(virtualTree1.SelectedRows[i].ParentRow)))
+                            parentRows.Add(virtualTree1.SelectedRows[i].ParentRow);
                 }
             }
 
-            anzahl = liste.Count;
+            anzahl = parentRows.Count;
 
             statusStrip1.Items[0].Text ="Anzahl Datensätze in der ausgewählten Gruppe: " + anzahl +" / "+personalcount;
         }
@@ -632,17 +632,17 @@ namespace EvriRo.Forms
             {
                 DataRow drow = (DataRow)virtualTree1.SelectedItem;
 
-                int m_iPersonalId = 0;
+                int iPersonalId = 0;
                 if (drow.Table.TableName.Equals("TBL_PERSONAL"))
                 {
-                    m_iPersonalId = Convert.ToInt32(drow["ID"]);
+                    iPersonalId = Convert.ToInt32(drow["ID"]);
                 }
                 else
                 {
-                    m_iPersonalId = Convert.ToInt32(drow["PersonalID"]);
+                    iPersonalId = Convert.ToInt32(drow["PersonalID"]);
                 }
 
-                Personal personal = GlobalData.personalDB.GetPersonal(m_iPersonalId);
+                Personal personal = GlobalData.personalDB.GetPersonal(iPersonalId);
                 if (personal != null)
                 {
                 Details Detail = new Details(personal, Details.Status.Standard);
@@ -704,17 +704,17 @@ namespace EvriRo.Forms
                 {
                     DataRow drow = (DataRow)virtualTree1.SelectedItem;
 
-                    int m_iPersonalId = 0;
+                    int iPersonalId = 0;
                     if (drow.Table.TableName.Equals("TBL_PERSONAL"))
                     {
-                        m_iPersonalId = Convert.ToInt32(drow["ID"]);
+                        iPersonalId = Convert.ToInt32(drow["ID"]);
                     }
                     else
                     {
-                        m_iPersonalId = Convert.ToInt32(drow["PersonalID"]);
+                        iPersonalId = Convert.ToInt32(drow["PersonalID"]);
                     }
 
-                    Personal personal = GlobalData.personalDB.GetPersonal(m_iPersonalId);
+                    Personal personal = GlobalData.personalDB.GetPersonal(iPersonalId);
                     
                     frmBarcodePreview frm = new frmBarcodePreview(GlobalData.PrinterName, personal);
                     frm.ShowDialog();    
@@ -727,17 +727,17 @@ namespace EvriRo.Forms
 
                     foreach (DataRow drow in dRows)
                     {
-                        int m_iPersonalId = 0;
+                        int iPersonalId = 0;
                         if (drow.Table.TableName.Equals("TBL_PERSONAL"))
                         {
-                            m_iPersonalId = Convert.ToInt32(drow["ID"]);
+                            iPersonalId = Convert.ToInt32(drow["ID"]);
                         }
                         else
                         {
-                            m_iPersonalId = Convert.ToInt32(drow["PersonalID"]);
+                            iPersonalId = Convert.ToInt32(drow["PersonalID"]);
                         }
 
-                        Personal personal = GlobalData.personalDB.GetPersonal(m_iPersonalId);
+                        Personal personal = GlobalData.personalDB.GetPersonal(iPersonalId);
                         liste.Add(personal);
                     }
 

@@ -235,9 +235,9 @@ namespace EvriRo.Forms
                     // is handled at Notify level and the getter returns null.
                     Stream fs = Assembly.GetExecutingAssembly().GetManifestResourceStream("EvriRo.widget.xml");
                     StreamReader sr = new StreamReader(fs);
-                    string oString = sr.ReadToEnd();
+                    string strWidgetXML = sr.ReadToEnd();
                     XmlDocument builtinWidgets = new XmlDocument();
-                    builtinWidgets.LoadXml(oString);
+                    builtinWidgets.LoadXml(strWidgetXML);
                     return builtinWidgets;
                 }
                 catch (Exception ex)
