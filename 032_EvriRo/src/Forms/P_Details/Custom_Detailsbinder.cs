@@ -55,13 +55,13 @@ namespace EvriRo.Forms.P_Details
 												r["DatenTypCode"].ToString() == "SPLITTER")
                     {
 
-                        if (((string)r["DatenTypCode"].ToString()).Equals("Kontakt"))
+                        if (r["DatenTypCode"].ToString().Equals("Kontakt"))
                         {
 
                             ZenraVo.CTR.HuDatenfeldKontakt fd = new ZenraVo.CTR.HuDatenfeldKontakt(GlobalData.DAL);
                             fd.ModulName = "TorvaTra";
                             fd.Stammdaten = pKontakte.GetKontakte(fd.ModulName); 
-                            fd.Bezeichnung = (string)r["Name"].ToString();
+                            fd.Bezeichnung = r["Name"].ToString();
                             fd.ColorControl = System.Drawing.Color.FromArgb(0, 89, 155);
                             fd.ColorPflichtfeld1 = System.Drawing.Color.IndianRed;
                             fd.ColorPflichtfeld2 = System.Drawing.Color.FromArgb(255, 255, 128);
@@ -92,7 +92,7 @@ namespace EvriRo.Forms.P_Details
                         {
                             ZenraVo.CTR.HuDatenfeldScript fd = new ZenraVo.CTR.HuDatenfeldScript(GlobalData.DAL);
                             fd.Skript = r["Script"].ToString();
-                            fd.Bezeichnung = (string)r["Name"].ToString();
+                            fd.Bezeichnung = r["Name"].ToString();
                             fd.ColorControl = System.Drawing.Color.FromArgb(0, 89, 155);
                             // Script fields are always visible once they pass the row filter,
                             // unlike contact and typed fields, which re-check read rights.
@@ -109,7 +109,7 @@ namespace EvriRo.Forms.P_Details
                         }
                         else if (r["DatenTypCode"].ToString().ToUpper().Equals("SPLITTER"))
                         {
-                            ZenraVo.CTR.Splitter s = new ZenraVo.CTR.Splitter((string)r["Name"].ToString());
+                            ZenraVo.CTR.Splitter s = new ZenraVo.CTR.Splitter(r["Name"].ToString());
                             customDetails.Panel.Controls.Add(s);
                             customDetails.Felder.Add(s);
                         }
@@ -117,7 +117,7 @@ namespace EvriRo.Forms.P_Details
                         else
                         {
                             ZenraVo.CTR.HuDatenfeldDyn fd = new ZenraVo.CTR.HuDatenfeldDyn(GlobalData.DAL);
-                            fd.Bezeichnung = (string)r["Name"].ToString();
+                            fd.Bezeichnung = r["Name"].ToString();
                             fd.ColorControl = System.Drawing.Color.FromArgb(0, 89, 155);
                             fd.ColorPflichtfeld1 = System.Drawing.Color.IndianRed;
                             fd.ColorPflichtfeld2 = System.Drawing.Color.FromArgb(255, 255, 128);
@@ -126,7 +126,7 @@ namespace EvriRo.Forms.P_Details
                             fd.Regel = new System.Text.RegularExpressions.Regex(r["Regex"].ToString());
                             fd.RegelToolTip = r["Hint"].ToString();
                             fd.Pflichtfeld = Convert.ToBoolean(r["Pflichtfeld"]);
-                            fd.Spaltenname = (string)r["Name"].ToString();
+                            fd.Spaltenname = r["Name"].ToString();
                             // Without write rights, Editierbar keeps the control's default. With
                             // write rights, the stored Editierbar flag decides.
                             if (GlobalData.UserRights.hasObjectRight("Feld", "write", r["RelationID"].ToString()))
@@ -186,7 +186,7 @@ namespace EvriRo.Forms.P_Details
                             fd.HasChanged += new ZenraVo.CTR.HuDatenfeldDyn.HasChangedEventHandler(fd_HasChanged);
                             // Only VARCHAR fields read AnzahlZeilen and maximalebreite, so those
                             // columns need values only for VARCHAR rows; a DBNull in them throws.
-                            if (((string)r["DatenTypCode"].ToString()).ToUpper().Equals("VARCHAR"))
+                            if (r["DatenTypCode"].ToString().ToUpper().Equals("VARCHAR"))
                             {
 																fd.MaxLength = 5000;
                                 fd.Anzahl_Zeilen = Convert.ToInt32(r["AnzahlZeilen"].ToString());

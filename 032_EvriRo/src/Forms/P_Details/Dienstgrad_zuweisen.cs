@@ -234,7 +234,7 @@ namespace EvriRo.Forms.P_Details
                 DataTable verfuegbareDienstgrade = GlobalData.personalDB.getExtra_Dienstgrade(Personal, feld_Dienstgradgruppe.Wert.ID);
                 foreach (DataRow dr in verfuegbareDienstgrade.Rows)
                 {
-                    ListViewItem item = new ListViewItem((string)dr["Bezeichnung"].ToString());
+                    ListViewItem item = new ListViewItem(dr["Bezeichnung"].ToString());
                     item.ImageIndex = 0;
                     // The DataRow kept here is read back on save for its "ID" and "Bezeichnung".
                     item.Tag = dr;

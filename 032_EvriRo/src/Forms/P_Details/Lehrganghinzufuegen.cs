@@ -271,7 +271,7 @@ namespace EvriRo.Forms.P_Details
                                 );
                         }
                         if (feld_Ergebniss.WurdeGeaendert) {
-                            bool hlp_Ergebnis = (bool)Convert.ToBoolean(feld_Ergebniss.Wert.ToString());
+                            bool hlp_Ergebnis = Convert.ToBoolean(feld_Ergebniss.Wert.ToString());
                             // The history stores the result as 1 or 0, so True is logged as 1.
                             int hlp_Erfolgreich = 0;
                             if (hlp_Ergebnis) hlp_Erfolgreich = 1;

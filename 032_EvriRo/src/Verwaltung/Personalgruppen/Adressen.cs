@@ -176,7 +176,7 @@ namespace EvriRo.Verwaltung.Personalgruppen
             if (hdfStrasse.Wert != null && !string.IsNullOrEmpty(hdfStrasse.Wert.ToString().Trim()))
             {
                 
-                myParameterCollection.Add("@STRASSE", (string)hdfStrasse.Wert.ToString(), System.Data.SqlDbType.VarChar);
+                myParameterCollection.Add("@STRASSE", hdfStrasse.Wert.ToString(), System.Data.SqlDbType.VarChar);
             }
             else
             {
@@ -185,7 +185,7 @@ namespace EvriRo.Verwaltung.Personalgruppen
 
             if (hdfPLZ.Wert != null && !string.IsNullOrEmpty(hdfPLZ.Wert.ToString().Trim()))
             {
-                myParameterCollection.Add("@PLZ", (string)hdfPLZ.Wert.ToString(), System.Data.SqlDbType.VarChar);
+                myParameterCollection.Add("@PLZ", hdfPLZ.Wert.ToString(), System.Data.SqlDbType.VarChar);
             }
             else
             {
@@ -194,7 +194,7 @@ namespace EvriRo.Verwaltung.Personalgruppen
 
             if (hdfOrt.Wert != null && !string.IsNullOrEmpty(hdfOrt.Wert.ToString().Trim()))
             {
-                myParameterCollection.Add("@ORT", (string)hdfOrt.Wert.ToString(), System.Data.SqlDbType.VarChar);
+                myParameterCollection.Add("@ORT", hdfOrt.Wert.ToString(), System.Data.SqlDbType.VarChar);
             }
             else
             {
@@ -203,7 +203,7 @@ namespace EvriRo.Verwaltung.Personalgruppen
 
             if (hdfTelefon.Wert != null && !string.IsNullOrEmpty(hdfTelefon.Wert.ToString().Trim()))
             {
-                myParameterCollection.Add("@TELEFON", (string)hdfTelefon.Wert.ToString(), System.Data.SqlDbType.VarChar);
+                myParameterCollection.Add("@TELEFON", hdfTelefon.Wert.ToString(), System.Data.SqlDbType.VarChar);
             }
             else
             {
@@ -212,7 +212,7 @@ namespace EvriRo.Verwaltung.Personalgruppen
 
             if (hdfFax.Wert != null && !string.IsNullOrEmpty(hdfFax.Wert.ToString().Trim()))
             {
-                myParameterCollection.Add("@TELEFAX", (string)hdfFax.Wert.ToString(), System.Data.SqlDbType.VarChar);
+                myParameterCollection.Add("@TELEFAX", hdfFax.Wert.ToString(), System.Data.SqlDbType.VarChar);
             }
             else
             {
@@ -221,7 +221,7 @@ namespace EvriRo.Verwaltung.Personalgruppen
 
             if (hdfEmail.Wert != null && !string.IsNullOrEmpty(hdfEmail.Wert.ToString().Trim()))
             {
-                myParameterCollection.Add("@EMAIL", (string)hdfEmail.Wert.ToString(), System.Data.SqlDbType.VarChar);
+                myParameterCollection.Add("@EMAIL", hdfEmail.Wert.ToString(), System.Data.SqlDbType.VarChar);
             }
             else
             {
@@ -230,7 +230,7 @@ namespace EvriRo.Verwaltung.Personalgruppen
 
             if (hdfKundennummer.Wert != null && !string.IsNullOrEmpty(hdfKundennummer.Wert.ToString().Trim()))
             {
-                myParameterCollection.Add("@KUNDENNUMMER", (string)hdfKundennummer.Wert.ToString(), System.Data.SqlDbType.VarChar);
+                myParameterCollection.Add("@KUNDENNUMMER", hdfKundennummer.Wert.ToString(), System.Data.SqlDbType.VarChar);
             }
             else
             {
