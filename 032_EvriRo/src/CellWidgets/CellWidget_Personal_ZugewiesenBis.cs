@@ -98,7 +98,7 @@ namespace EvriRo.CellWidgets
             {
                 if (dataRow["ZugewiesenBis"].ToString().Length > 0)
                 {
-                    DateTime with = Convert.ToDateTime(dataRow["ZugewiesenBis"]);
+                    DateTime zugewiesenBis = Convert.ToDateTime(dataRow["ZugewiesenBis"]);
                     Boolean ueberschneidung = false;
                     foreach (DataRow dr in dtResult.Rows)
                     {
@@ -113,7 +113,7 @@ namespace EvriRo.CellWidgets
                             {
                                 DateTime bis = Convert.ToDateTime(dr["ZugewiesenBis"]);
 
-                                if (with >= von && with <= bis)
+                                if (zugewiesenBis >= von && zugewiesenBis <= bis)
                                 {
                                     ueberschneidung = true;
                                     break;
@@ -121,7 +121,7 @@ namespace EvriRo.CellWidgets
                             }
                             else
                             {
-                                if (with >= von)
+                                if (zugewiesenBis >= von)
                                 {
                                     ueberschneidung = true;
                                     break;

@@ -79,9 +79,9 @@ namespace EvriRo.Verwaltung
                 if (dr["Bezeichnung"].ToString().ToUpper().StartsWith(psuchtext.ToUpper()))
                 {
                     ListViewItem li = new ListViewItem();
-                    ZenraVo.BLL.Feuerwehr da = new ZenraVo.BLL.Feuerwehr(Convert.ToInt32(dr["ID"].ToString()), dr["Bezeichnung"].ToString());
-                    li.Text = da.Bezeichnung;
-                    li.Tag = da;
+                    ZenraVo.BLL.Feuerwehr feuerwehr = new ZenraVo.BLL.Feuerwehr(Convert.ToInt32(dr["ID"].ToString()), dr["Bezeichnung"].ToString());
+                    li.Text = feuerwehr.Bezeichnung;
+                    li.Tag = feuerwehr;
                     lvFeuerwehren.Items.Add(li);
                 }
             }
@@ -195,8 +195,8 @@ namespace EvriRo.Verwaltung
         {
             if (lvFeuerwehren.SelectedItems != null)
             {
-                ZenraVo.BLL.Feuerwehr da = (ZenraVo.BLL.Feuerwehr)lvFeuerwehren.SelectedItems[0].Tag;
-                Feuerwehr fw = new Feuerwehr(Feuerwehr.Status.Aktualisieren, da, this.dal);
+                ZenraVo.BLL.Feuerwehr feuerwehr = (ZenraVo.BLL.Feuerwehr)lvFeuerwehren.SelectedItems[0].Tag;
+                Feuerwehr fw = new Feuerwehr(Feuerwehr.Status.Aktualisieren, feuerwehr, this.dal);
                 if (fw.ShowDialog() == DialogResult.OK)
                 {
                     fillListViewFeuerwehren("");

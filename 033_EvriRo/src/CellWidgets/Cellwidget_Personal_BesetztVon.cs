@@ -33,14 +33,14 @@ namespace EvriRo.CellWidgets
                     {
                         // ID must hold a number; a DBNull or non-numeric ID makes Convert throw
                         // while the cell is painting.
-                        int _euerpersoid = Convert.ToInt32(drPersonalDetailCurrent["ID"].ToString());
+                        int planstellenID = Convert.ToInt32(drPersonalDetailCurrent["ID"].ToString());
 
                         if (drPersonalDetailCurrent.Table.DataSet.Tables.Contains("TBL_FUNKTIONEN"))
                         {
                             // It checks that TBL_FUNKTIONEN exists but queries Tables[1] by
                             // position, so the function table has to be the second table in the
                             // data set.
-                            System.Data.DataRow[] drRows = drPersonalDetailCurrent.Table.DataSet.Tables[1].Select("ID =" + _euerpersoid);
+                            System.Data.DataRow[] drRows = drPersonalDetailCurrent.Table.DataSet.Tables[1].Select("ID =" + planstellenID);
                             if (drRows.Length > 0)
                             {
                                 System.Text.StringBuilder sbOutput = new System.Text.StringBuilder();

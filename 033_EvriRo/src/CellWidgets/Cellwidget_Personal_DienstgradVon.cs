@@ -75,12 +75,12 @@ namespace EvriRo.CellWidgets
                     // Rows are compared by ID, so a row never matches itself.
                     if (!drRow["ID"].Equals(drRow2["ID"]))
                     {
-                        DateTime di = Convert.ToDateTime(drRow["ZugewiesenVon"]);
-                        DateTime d2 = Convert.ToDateTime(drRow2["ZugewiesenVon"]);
+                        DateTime zugewiesenVon = Convert.ToDateTime(drRow["ZugewiesenVon"]);
+                        DateTime andererVon = Convert.ToDateTime(drRow2["ZugewiesenVon"]);
                         if (drRow2["ZugewiesenBis"].ToString().Length > 0)
                         {
-                            DateTime d3 = Convert.ToDateTime(drRow2["ZugewiesenBis"]);
-                            if (di >= d2 && di <= d3)
+                            DateTime andererBis = Convert.ToDateTime(drRow2["ZugewiesenBis"]);
+                            if (zugewiesenVon >= andererVon && zugewiesenVon <= andererBis)
                             {
                                 bResult = true;
                                 break;
@@ -88,7 +88,7 @@ namespace EvriRo.CellWidgets
                         }
                         else
                         {
-                            if (di >= d2)
+                            if (zugewiesenVon >= andererVon)
                             {
                                 bResult = true;
                                 break;

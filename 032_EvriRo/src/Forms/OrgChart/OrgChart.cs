@@ -96,8 +96,8 @@ namespace EvriRo.Forms.OrgChart {
                     nd.ToolTipTitle="Planstellenbeschreibung:";
                     nd.ToolTip=GlobalData.personalDB.GetPlanstellenBeschreibung(plan.ID);
 
-                    FunktionDictionary F=GlobalData.personalDB.getFunktionen_for_Planstelle(plan.ID);
-                    foreach(Funktion f in F.Values) {
+                    FunktionDictionary funktionen=GlobalData.personalDB.getFunktionen_for_Planstelle(plan.ID);
+                    foreach(Funktion f in funktionen.Values) {
                         // A null row means nobody is currently assigned to this function of the
                         // post.
                         DataRow dr=GlobalData.personalDB.getPersonal_forFunktion_Aktuellzugewiesen(f.ID,plan.ID);

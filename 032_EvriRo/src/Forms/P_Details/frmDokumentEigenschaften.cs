@@ -57,8 +57,8 @@ namespace EvriRo.Forms.P_Details
 
             foreach (DataRow dr in dtDokumentengruppen.Rows)
             {
-                var obj = dr["ID"].ToString();
-                if (GlobalData.UserRights.hasObjectRight("Dokumentgruppe", "open", obj))
+                var dokumentgruppeID = dr["ID"].ToString();
+                if (GlobalData.UserRights.hasObjectRight("Dokumentgruppe", "open", dokumentgruppeID))
                 {
                     filteredDocs.ImportRow(dr);
                 }
@@ -89,8 +89,8 @@ namespace EvriRo.Forms.P_Details
 
             foreach (DataRow dr in dtDokumentengruppen.Rows)
             {
-                var obj = dr["ID"].ToString();
-                if (GlobalData.UserRights.hasObjectRight("Dokumentgruppe", "open", obj))
+                var dokumentgruppeID = dr["ID"].ToString();
+                if (GlobalData.UserRights.hasObjectRight("Dokumentgruppe", "open", dokumentgruppeID))
                 {
                     filteredDocs.ImportRow(dr);
                 }
@@ -192,14 +192,14 @@ namespace EvriRo.Forms.P_Details
 
         private void backgroundWorkerImportPersonal_DoWork(object sender, DoWorkEventArgs e)
         {
-            object obj = e.Argument;
-            if (obj != null)
+            object argument = e.Argument;
+            if (argument != null)
             {
                 IntPtr ipIcon = EvriRo.Properties.Resources.Upload.GetHicon();
                 Icon icoUpload = Icon.FromHandle(ipIcon);
                 // The struct is unboxed into a copy, so the worker reads values captured on the UI
                 // thread before the form was hidden.
-                DokumentEigenschaften DocProp = (DokumentEigenschaften)obj;
+                DokumentEigenschaften DocProp = (DokumentEigenschaften)argument;
                 
                 notifyIcon.Icon = icoUpload;
                 notifyIcon.Text = "Datei wird importiert";

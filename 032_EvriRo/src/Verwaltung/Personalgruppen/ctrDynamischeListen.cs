@@ -212,13 +212,13 @@ namespace EvriRo.Verwaltung.Personalgruppen
                     DataTable dt = GlobalData.personalDB.getDynListen_Personalgruppen_ByPersonalgruppenID(pgID);
                     // After removal, the remaining rows are renumbered from 1 in query order.
                     // Example: 1, 2, 4 become 1, 2, 3.
-                    int x = 1;
+                    int reihenfolge = 1;
                     if (dt.Rows.Count > 0)
                     {
                         foreach (DataRow drMasken in dt.Rows)
                         {
-                            GlobalData.personalDB.alterReihenfolgeOnPersonalgruppe_DynListen(pgID, Convert.ToInt32(drMasken["ID"]), x);
-                            x++;
+                            GlobalData.personalDB.alterReihenfolgeOnPersonalgruppe_DynListen(pgID, Convert.ToInt32(drMasken["ID"]), reihenfolge);
+                            reihenfolge++;
                         }
                     }
 

@@ -328,8 +328,8 @@ namespace EvriRo.Verwaltung.Personalgruppen
     {
       if (lvMasken.SelectedIndices.Count > 0)
       {
-        ListViewItem o = lvMasken.SelectedItems[0];
-        DataRow row = (DataRow)o.Tag;
+        ListViewItem selectedItem = lvMasken.SelectedItems[0];
+        DataRow row = (DataRow)selectedItem.Tag;
         int id = Convert.ToInt32(row["ID"]);
         return id;
       }
@@ -344,8 +344,8 @@ namespace EvriRo.Verwaltung.Personalgruppen
     {
       if (lvMasken.SelectedIndices.Count > 0)
       {
-        ListViewItem o = lvMasken.SelectedItems[0];
-        DataRow row = (DataRow)o.Tag;
+        ListViewItem selectedItem = lvMasken.SelectedItems[0];
+        DataRow row = (DataRow)selectedItem.Tag;
         string maskenName = row["Name"].ToString();
 
         return maskenName;
@@ -673,9 +673,9 @@ namespace EvriRo.Verwaltung.Personalgruppen
 
           foreach (DataRow rowDest in maskenFromPG.Rows)
           {
-            int testRei = Convert.ToInt32(rowDest["Reihenfolge"].ToString());
-            int newRei = testRei - 1;
-            GlobalData.personalDB.alterReihenfolgeOnPersonalgruppe_Masken(this.personalgruppe.ID, Convert.ToInt32(rowDest["MaskenID"].ToString()), newRei);
+            int reihenfolge = Convert.ToInt32(rowDest["Reihenfolge"].ToString());
+            int newReihenfolge = reihenfolge - 1;
+            GlobalData.personalDB.alterReihenfolgeOnPersonalgruppe_Masken(this.personalgruppe.ID, Convert.ToInt32(rowDest["MaskenID"].ToString()), newReihenfolge);
           }
         }
         else if (reiDragged > reiDestination)
@@ -690,9 +690,9 @@ namespace EvriRo.Verwaltung.Personalgruppen
 
           foreach (DataRow rowDest in maskenFromPG.Rows)
           {
-            int testRei = Convert.ToInt32(rowDest["Reihenfolge"].ToString());
-            int newRei = testRei + 1;
-            GlobalData.personalDB.alterReihenfolgeOnPersonalgruppe_Masken(this.personalgruppe.ID, Convert.ToInt32(rowDest["MaskenID"].ToString()), newRei);
+            int reihenfolge = Convert.ToInt32(rowDest["Reihenfolge"].ToString());
+            int newReihenfolge = reihenfolge + 1;
+            GlobalData.personalDB.alterReihenfolgeOnPersonalgruppe_Masken(this.personalgruppe.ID, Convert.ToInt32(rowDest["MaskenID"].ToString()), newReihenfolge);
           }
         }
         else if (reiDragged == reiDestination)
@@ -744,10 +744,10 @@ namespace EvriRo.Verwaltung.Personalgruppen
               // Wieder Selektieren
               foreach (ListViewItem i in lvMasken.Items)
               {
-                DataRow temp = i.Tag as DataRow;
-                if (temp != null)
+                DataRow itemRow = i.Tag as DataRow;
+                if (itemRow != null)
                 {
-                  if (Convert.ToInt32(temp["ID"]).Equals(Convert.ToInt32(aktuelleMaske["ID"])))
+                  if (Convert.ToInt32(itemRow["ID"]).Equals(Convert.ToInt32(aktuelleMaske["ID"])))
                   {
                     i.Selected = true;
                     i.Focused = true;
@@ -801,10 +801,10 @@ namespace EvriRo.Verwaltung.Personalgruppen
               // Wieder Selektieren
               foreach (ListViewItem i in lvMasken.Items)
               {
-                DataRow temp = i.Tag as DataRow;
-                if (temp != null)
+                DataRow itemRow = i.Tag as DataRow;
+                if (itemRow != null)
                 {
-                  if (Convert.ToInt32(temp["ID"]).Equals(Convert.ToInt32(aktuelleMaske["ID"])))
+                  if (Convert.ToInt32(itemRow["ID"]).Equals(Convert.ToInt32(aktuelleMaske["ID"])))
                   {
                     i.Selected = true;
                     i.Focused = true;
