@@ -162,15 +162,15 @@ namespace MiroVex
             try
             {
                 ExeConfigurationFileMap configmap = new ExeConfigurationFileMap();
-                Assembly a = Assembly.GetExecutingAssembly();
+                Assembly assembly = Assembly.GetExecutingAssembly();
                 // The configuration is read from the plugin's own file next to its assembly (for
                 // example "MiroVex.dll.config"), not from the host's configuration.
-                configmap.ExeConfigFilename = a.Location + ".config";
+                configmap.ExeConfigFilename = assembly.Location + ".config";
                 Configuration config = ConfigurationManager.OpenMappedExeConfiguration(configmap, ConfigurationUserLevel.None);
                 // A missing "CustomModelAssembly" key throws a NullReferenceException here, which
                 // is reported through the handler below as a fatal error.
-                string fn = config.AppSettings.Settings["CustomModelAssembly"].Value;
-                ReadCustomModel(fn);
+                string customModelAssembly = config.AppSettings.Settings["CustomModelAssembly"].Value;
+                ReadCustomModel(customModelAssembly);
             }
             catch (Exception e)
             {

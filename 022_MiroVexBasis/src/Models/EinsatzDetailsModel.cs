@@ -114,16 +114,16 @@ using MiroVex.Basis.Views;
 
                 // The tables are copied because a DataTable belongs to at most one DataSet. Adding
                 // the cached vehicle table itself would make the next read throw.
-                DataTable dt1 = materialVerbrauch.Copy();
-                DataTable dt2 = Kfzverbrauch.Copy();
+                DataTable materialVerbrauchCopy = materialVerbrauch.Copy();
+                DataTable kfzverbrauchCopy = Kfzverbrauch.Copy();
 
                 DataSet ds = new DataSet("KFZ_EinsatzVerbrauch");
-                ds.Tables.Add(dt2);
-                ds.Tables.Add(dt1);
+                ds.Tables.Add(kfzverbrauchCopy);
+                ds.Tables.Add(materialVerbrauchCopy);
             
                 // With createConstraints false, duplicate plates and consumption rows without a
                 // matching vehicle are accepted.
-                DataRelation rel = new DataRelation("relKFZ", dt2.Columns["KFZKennzeichen"], dt1.Columns["KFZKennzeichen"], false);
+                DataRelation rel = new DataRelation("relKFZ", kfzverbrauchCopy.Columns["KFZKennzeichen"], materialVerbrauchCopy.Columns["KFZKennzeichen"], false);
                 ds.Relations.Add(rel);
             
                 return ds;

@@ -27,12 +27,12 @@ namespace MiroVex.CTR.VirtualTree
                 // Tables without a "VerbrauchStorniert" column keep the normal remark.
                 if (oDR.Table.Columns.Contains("VerbrauchStorniert"))
                 {
-                    bool vstorn = false;
-                    // A null or unparsable value leaves vstorn false, so the entry counts as not
+                    bool storniert = false;
+                    // A null or unparsable value leaves storniert false, so the entry counts as not
                     // cancelled.
-                    bool.TryParse(oDR["VerbrauchStorniert"].ToString(), out vstorn);
+                    bool.TryParse(oDR["VerbrauchStorniert"].ToString(), out storniert);
                     
-                    if (vstorn)
+                    if (storniert)
                         return "Dieser Verbrauch wurde nachträglich storniert.";
                     else
                         return base.Text;

@@ -487,28 +487,28 @@ namespace MiroVex.Custom.QUALARO.Controllers
             pTree.RowBindings.Add(kfzRowBinding);
 
             // ImportDaten-Ebene
-            DataRowRowBinding matVerBnd1 = new DataRowRowBinding(_model.DataTableNameImportdaten, null, null);
-            matVerBnd1.CellBindings.Add(new DataRowCellBinding(colBez, "InventarBezeichnung"));
-            matVerBnd1.CellBindings.Add(new DataRowCellBinding(colInv, "InventarNummer"));
-            matVerBnd1.CellBindings.Add(new DataRowCellBinding(colMng, "VerbrauchsMenge"));
-            matVerBnd1.CellBindings.Add(new DataRowCellBinding(colVerbrauchsart, "Verbrauchsart"));
-            matVerBnd1.CellBindings.Add(new DataRowCellBinding(colHinweis, "ImportHinweis"));
-            pTree.RowBindings.Add(matVerBnd1);
+            DataRowRowBinding importRowBinding = new DataRowRowBinding(_model.DataTableNameImportdaten, null, null);
+            importRowBinding.CellBindings.Add(new DataRowCellBinding(colBez, "InventarBezeichnung"));
+            importRowBinding.CellBindings.Add(new DataRowCellBinding(colInv, "InventarNummer"));
+            importRowBinding.CellBindings.Add(new DataRowCellBinding(colMng, "VerbrauchsMenge"));
+            importRowBinding.CellBindings.Add(new DataRowCellBinding(colVerbrauchsart, "Verbrauchsart"));
+            importRowBinding.CellBindings.Add(new DataRowCellBinding(colHinweis, "ImportHinweis"));
+            pTree.RowBindings.Add(importRowBinding);
 
             // MaterialVerbrauch-Ebene
-            DataRowRowBinding matVerBnd = new DataRowRowBinding(_model.DataTableNameMaterialVerbrauch, null, null);
+            DataRowRowBinding materialVerbrauchRowBinding = new DataRowRowBinding(_model.DataTableNameMaterialVerbrauch, null, null);
             // The light blue background sets assigned usage apart from import rows, and the light
             // grey one marks vehicle rows.
-            matVerBnd.Style.BackColor = Color.LightBlue;
-            matVerBnd.CellBindings.Add(new DataRowCellBinding(colBez, "InventarBezeichnung"));
-            matVerBnd.CellBindings.Add(new DataRowCellBinding(colInv, "InventarNummer"));
-            matVerBnd.CellBindings.Add(new DataRowCellBinding(colMng, "Verbrauchsmenge"));
-            matVerBnd.CellBindings.Add(new DataRowCellBinding(colVerbrauchsart, "Verbrauchsart"));
-            matVerBnd.CellBindings.Add(new DataRowCellBinding(colPreis, "PreisEinheit"));
-            matVerBnd.CellBindings.Add(new DataRowCellBinding(colStandort, "StandortName"));
-            matVerBnd.CellBindings.Add(new DataRowCellBinding(colZugewiesenAm, "ZugewiesenAm"));
-            matVerBnd.CellBindings.Add(new DataRowCellBinding(colZugewiesenVon, "ZugewiesenVon"));
-            pTree.RowBindings.Add(matVerBnd);
+            materialVerbrauchRowBinding.Style.BackColor = Color.LightBlue;
+            materialVerbrauchRowBinding.CellBindings.Add(new DataRowCellBinding(colBez, "InventarBezeichnung"));
+            materialVerbrauchRowBinding.CellBindings.Add(new DataRowCellBinding(colInv, "InventarNummer"));
+            materialVerbrauchRowBinding.CellBindings.Add(new DataRowCellBinding(colMng, "Verbrauchsmenge"));
+            materialVerbrauchRowBinding.CellBindings.Add(new DataRowCellBinding(colVerbrauchsart, "Verbrauchsart"));
+            materialVerbrauchRowBinding.CellBindings.Add(new DataRowCellBinding(colPreis, "PreisEinheit"));
+            materialVerbrauchRowBinding.CellBindings.Add(new DataRowCellBinding(colStandort, "StandortName"));
+            materialVerbrauchRowBinding.CellBindings.Add(new DataRowCellBinding(colZugewiesenAm, "ZugewiesenAm"));
+            materialVerbrauchRowBinding.CellBindings.Add(new DataRowCellBinding(colZugewiesenVon, "ZugewiesenVon"));
+            pTree.RowBindings.Add(materialVerbrauchRowBinding);
 
 
             // These relation names must match relations in the model's DataSet. They build the
@@ -517,7 +517,7 @@ namespace MiroVex.Custom.QUALARO.Controllers
             kfzRowBinding.ChildRelation = "relKFZ";
             dataBinding.ParentRelation = "relKFZ";
             dataBinding.ChildRelation = "relVerbrauch";
-            matVerBnd.ParentRelation = "relVerbrauch";
+            materialVerbrauchRowBinding.ParentRelation = "relVerbrauch";
         }
     }
 }
