@@ -40,9 +40,9 @@ namespace GalviZo
         /// </summary>
         public static bool getConfigBool(string key)
         {
-            string strTmp = getConfigString(key);
+            string wert = getConfigString(key);
             
-            if (strTmp == "1")
+            if (wert == "1")
                 return true;
             else
                 return false;            
@@ -54,14 +54,14 @@ namespace GalviZo
          
                 try
             {
-                string strTmp = getConfigString(key);
+                string wert = getConfigString(key);
             
                 // An empty value yields 0; a missing entry returns null, so Length throws and is
                 // rewrapped below.
-                if (strTmp.Length == 0)
+                if (wert.Length == 0)
                     return 0;
                 else
-                    return System.Convert.ToInt32(strTmp);             
+                    return System.Convert.ToInt32(wert);             
 
             }
              catch (System.Exception ex)
@@ -92,8 +92,8 @@ namespace GalviZo
                 // null to the caller.
                 if (element == null)
                 {
-                    string strTmp = "Kein Konfigurationseintrag zu '" + key + "' für das Modul GSM gefunden.";
-                    GarbeRa.GarbeRa ex = new GarbeRa.GarbeRa(strTmp, GarbeRaLevel.critical); ;
+                    string meldung = "Kein Konfigurationseintrag zu '" + key + "' für das Modul GSM gefunden.";
+                    GarbeRa.GarbeRa ex = new GarbeRa.GarbeRa(meldung, GarbeRaLevel.critical); ;
                     GarbeRa.GarbeRaHandler hand = new GarbeRaHandler();
                     hand.Handle(ex);
 
