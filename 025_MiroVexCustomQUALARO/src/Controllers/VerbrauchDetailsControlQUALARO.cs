@@ -74,14 +74,14 @@ namespace MiroVex.Custom.QUALARO.Controllers
             string kennzeichen = pSelectedRow["KFZKennzeichen"].ToString();
             string bezeichnung = pSelectedRow["InventarBezeichnung"].ToString();
             decimal menge;
-            int competentId; // KFZ-Standort
-            int vehicleId;
+            int fahrzeugId; // KFZ-Standort
+            int fahrtId;
 
-            int pos;
+            int inventarId;
 
             // The vehicle id from FahrzeugId is used as the Standort id. This is the vehicle
             // location, and the inventory offered in the dialog is filtered by it.
-            if (!int.TryParse(pSelectedRow["FahrzeugId"].ToString(), out competentId))
+            if (!int.TryParse(pSelectedRow["FahrzeugId"].ToString(), out fahrzeugId))
             {
                 MessageBox.Show("Der Standort konnte nicht festgestellt werden! Bitte kontrollieren Sie Ihre Importdaten.",
                                 "Hinweis", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -90,7 +90,7 @@ namespace MiroVex.Custom.QUALARO.Controllers
 
             // The value from FahrtId is the id that later goes to _model.Zuweisen, so an import
             // row without it cannot be assigned.
-            if (!int.TryParse(pSelectedRow["FahrtId"].ToString(), out vehicleId))
+            if (!int.TryParse(pSelectedRow["FahrtId"].ToString(), out fahrtId))
             {
                 MessageBox.Show("Das Fahrzeug konnte nicht festgestellt werden! Bitte kontrollieren Sie Ihre Importdaten.",
                                 "Hinweis", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -98,27 +98,27 @@ namespace MiroVex.Custom.QUALARO.Controllers
             }
 
             InventarDB inventarDB = new InventarDB(_model.DAL, _model.Host.UserRights);
-            // The result of TryParse is ignored here, so pos stays 0 when InventarId is empty or
+            // The result of TryParse is ignored here, so inventarId stays 0 when InventarId is empty or
             // not a number. In that case getInventar is asked for id 0.
-            int.TryParse(pSelectedRow["InventarId"].ToString(), out pos);
+            int.TryParse(pSelectedRow["InventarId"].ToString(), out inventarId);
 
-            // wg stays null when no inventory item is found for pos. The list below is then
+            // wg stays null when no inventory item is found for inventarId. The list below is then
             // requested without a Warengruppe.
             int? wg = null;
                 
             // Dirty: Inventarbestand on Standorte beruhen auf der Basis der Warengruppe, welche aber nicht bekannt ist
             if (inventarDB != null)
             {
-                Inventar inv = inventarDB.getInventar(pos);
+                Inventar inv = inventarDB.getInventar(inventarId);
                 if (inv != null)
                     wg = inv.Warengruppe.ID;
             }
 
             // This lookup only covers locations the user is authorised for (Values_Berechtigt).
             // The result is shown in the dialog and its ids feed the inventory query.
-            Standort sel = _model.Host.GetInvent().Standorte.Values_Berechtigt(_model.Host.UserRights).Get(competentId);
+            Standort standort = _model.Host.GetInvent().Standorte.Values_Berechtigt(_model.Host.UserRights).Get(fahrzeugId);
             
-            string StandortIds = MiroVex.BLL.Helper.GetStandortIds(sel);
+            string StandortIds = MiroVex.BLL.Helper.GetStandortIds(standort);
 
             List<InventarStandortEx> liste = null;
             if (inventarDB != null)
@@ -134,14 +134,14 @@ namespace MiroVex.Custom.QUALARO.Controllers
                 if (decimal.TryParse(pSelectedRow["Verbrauchsmenge"].ToString(), out menge))
                     verbrauchZuweisen.Menge = (int)menge;
 
-                verbrauchZuweisen.SetInventarStandortList(liste, sel);
+                verbrauchZuweisen.SetInventarStandortList(liste, standort);
 
                 // The model is only changed when the dialog ends with OK. Cancel leaves everything
                 // unchanged.
                 if (verbrauchZuweisen.ShowDialog() == DialogResult.OK)
                 {
                     if (_model != null)
-                        _model.Zuweisen(vehicleId, verbrauchZuweisen.InventarId, verbrauchZuweisen.StandortId, verbrauchZuweisen.Menge, verbrauchZuweisen.Verbrauchsart);
+                        _model.Zuweisen(fahrtId, verbrauchZuweisen.InventarId, verbrauchZuweisen.StandortId, verbrauchZuweisen.Menge, verbrauchZuweisen.Verbrauchsart);
                 }
             }
         }
@@ -157,10 +157,10 @@ namespace MiroVex.Custom.QUALARO.Controllers
             if (pSelectedRow == null || pSelectedRow.Table.TableName == "KFZ" || pSelectedRow.Table.TableName == "ImportVerbrauchDetailQUALARO")
                 return;
 
-            int sel = -1;
+            int materialVerbrauchId = -1;
 
             // The id of the assignment comes from MaterialVerbrauchId, not from ID.
-            if (!int.TryParse(pSelectedRow["MaterialVerbrauchId"].ToString(), out sel))
+            if (!int.TryParse(pSelectedRow["MaterialVerbrauchId"].ToString(), out materialVerbrauchId))
             {
                 MessageBox.Show("Die DatensatzId konnte nicht festgestellt werden.",
                                 "Hinweis! Fehlerhafter Datensatz.", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -171,7 +171,7 @@ namespace MiroVex.Custom.QUALARO.Controllers
                                 MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 if (_model != null)
-                    _model.ZuweisungLoeschen(sel);
+                    _model.ZuweisungLoeschen(materialVerbrauchId);
             }
         }
 
@@ -208,8 +208,8 @@ namespace MiroVex.Custom.QUALARO.Controllers
 
             string kennzeichen = pSelectedRow["KFZKennzeichen"].ToString();
 
-            Standort sel = _model.Host.GetInvent().Standorte.Values_Berechtigt(_model.Host.UserRights).Get(fvId);
-            string StandortIds = MiroVex.BLL.Helper.GetStandortIds(sel);
+            Standort standort = _model.Host.GetInvent().Standorte.Values_Berechtigt(_model.Host.UserRights).Get(fvId);
+            string StandortIds = MiroVex.BLL.Helper.GetStandortIds(standort);
 
             // Unlike VerbrauchZuweisen, this passes the host's DAL and requests the list with no
             // Warengruppe.
@@ -222,7 +222,7 @@ namespace MiroVex.Custom.QUALARO.Controllers
             using (VerbrauchZuweisen verbrauchZuweisen = new VerbrauchZuweisen())
             {
                 verbrauchZuweisen.Caption = kennzeichen;
-                verbrauchZuweisen.SetInventarStandortList(liste, sel);
+                verbrauchZuweisen.SetInventarStandortList(liste, standort);
 
 
 
