@@ -216,8 +216,7 @@ using MiroVex.Basis.Views;
         {
             if (_DAL == null) return null;
 
-            DataTable dt = new EinsatzDB(_DAL).GetEinsatzDetails(einsatzId, TableNameEinsatzDetails);
-            return dt;
+            return new EinsatzDB(_DAL).GetEinsatzDetails(einsatzId, TableNameEinsatzDetails);
         }
         
         #endregion
@@ -247,8 +246,7 @@ using MiroVex.Basis.Views;
         {
             if (_Host == null || _Host.UserRights == null) return false;
 
-            bool result = _Host.UserRights.hasObjectRight(pRightType, pRight, pCodeKey);
-            return result;
+            return _Host.UserRights.hasObjectRight(pRightType, pRight, pCodeKey);
         }
 
         /// <summary>

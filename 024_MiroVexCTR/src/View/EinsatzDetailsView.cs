@@ -101,8 +101,7 @@ namespace MiroVex.CTR.View
             if (virtualTreeEinsatzDetails.SelectedItems.Count > 0)
             {
                 // Tree items must be DataRows, because any other type makes this cast throw.
-                DataRow datRow = (DataRow)virtualTreeEinsatzDetails.SelectedItem;
-                return datRow;
+                return (DataRow)virtualTreeEinsatzDetails.SelectedItem;
             }
             return null;
         }

@@ -91,8 +91,7 @@ namespace MiroVex.CTR.View
             {
                 // Only SelectedItem is used even when several items are selected; the cast throws
                 // if that item is not a DataRow.
-                DataRow selRow = (DataRow)this.virtualTreeVerbrauchDetails.SelectedItem;
-                return selRow;
+                return (DataRow)this.virtualTreeVerbrauchDetails.SelectedItem;
             }
             else
                 return null;

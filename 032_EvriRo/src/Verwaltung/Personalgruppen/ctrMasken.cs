@@ -330,8 +330,7 @@ namespace EvriRo.Verwaltung.Personalgruppen
       {
         ListViewItem selectedItem = lvMasken.SelectedItems[0];
         DataRow row = (DataRow)selectedItem.Tag;
-        int id = Convert.ToInt32(row["ID"]);
-        return id;
+        return Convert.ToInt32(row["ID"]);
       }
       else
         return -1;
