@@ -65,7 +65,7 @@ namespace EvriRo.Forms.P_Details
             feld_Dienstgradgruppe.Stammdaten = GlobalData.Dienstgradgruppen;
 
             feld_Dienstgradgruppe.HasChanged += new ZenraVo.CTR.HuDatenfeld<ZenraVo.BLL.Dienstgradgruppe>.HasChangedEventHandler(feld_Dienstgradgruppe_HasChanged);
-            ((Panel)panel2).Controls.Add(feld_Dienstgradgruppe);
+            panel2.Controls.Add(feld_Dienstgradgruppe);
 
             // The first group in sorted order is bound, and the handler is called here so that the
             // current rank and the rank list are filled for it.
@@ -106,7 +106,7 @@ namespace EvriRo.Forms.P_Details
             feld_Dienstgradgruppe.Stammdaten = GlobalData.Dienstgradgruppen;
 
             feld_Dienstgradgruppe.HasChanged += new ZenraVo.CTR.HuDatenfeld<ZenraVo.BLL.Dienstgradgruppe>.HasChangedEventHandler(feld_Dienstgradgruppe_HasChanged);
-            ((Panel)panel2).Controls.Add(feld_Dienstgradgruppe);
+            panel2.Controls.Add(feld_Dienstgradgruppe);
 
             // Same preselection as for a new assignment; the row's own dates are bound afterwards.
             if (GlobalData.Dienstgradgruppen.Count > 0)

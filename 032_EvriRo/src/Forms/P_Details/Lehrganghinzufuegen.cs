@@ -112,7 +112,7 @@ namespace EvriRo.Forms.P_Details
                     // Datum and Ergebnis must hold parseable text, because an empty cell makes
                     // Convert.ToDateTime or Convert.ToBoolean throw.
                     feld_datum.bindControl(System.Convert.ToDateTime(LehrgangsRow["Datum"].ToString()));
-                    feld_Ergebniss.bindControl((bool)System.Convert.ToBoolean(LehrgangsRow["Ergebnis"].ToString()));
+                    feld_Ergebniss.bindControl(System.Convert.ToBoolean(LehrgangsRow["Ergebnis"].ToString()));
                     feld_Schriftlich.bindControl(LehrgangsRow["Schriftlich"].ToString());
                     feld_Muendlich.bindControl(LehrgangsRow["Muendlich"].ToString());
                     feld_Praktisch.bindControl(LehrgangsRow["Praktisch"].ToString());
