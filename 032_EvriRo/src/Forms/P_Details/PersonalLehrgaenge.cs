@@ -251,18 +251,18 @@ namespace EvriRo.Forms.P_Details
         {
             // The default is used when there is no sort column, when no table is loaded yet, or
             // when the sort column's DataField is not a field of the table.
-            string ret = "Bezeichnung";
+            string strOrderBy = "Bezeichnung";
 
             if (this.virtualTree1.SortColumn != null)
             {
                 if (this.table != null)
                 {
                     if (this.table.Columns.Contains(this.virtualTree1.SortColumn.DataField))
-                        ret = this.virtualTree1.SortColumn.DataField;
+                        strOrderBy = this.virtualTree1.SortColumn.DataField;
                 }
             }
 
-            return ret;
+            return strOrderBy;
         }
 
         /// <summary>
@@ -271,16 +271,16 @@ namespace EvriRo.Forms.P_Details
         /// <returns></returns>
         private string getOrderByDirection()
         {
-            string ret = "ASC";
+            string strDirection = "ASC";
 
             if (this.virtualTree1.SortColumn != null)
             {
                 // Compares the enum name. Any direction other than Descending gives "ASC".
                 if (this.virtualTree1.SortColumn.SortDirection.ToString().Equals("Descending"))
-                    ret = "DESC";
+                    strDirection = "DESC";
             }
 
-            return ret;
+            return strDirection;
         }
         #endregion
 

@@ -97,7 +97,7 @@ namespace EvriRo.Forms.P_Details
 
         private string getOrderBy()
         {
-            string s = "INVENTARNUMMER";
+            string strOrderBy = "INVENTARNUMMER";
             if (VirtualTree1.SortColumn != null)
             {
                 if (dsInventar != null)
@@ -105,23 +105,23 @@ namespace EvriRo.Forms.P_Details
                     // A sort column not present in TBL_INVENTAR, or one of the test-date fields,
                     // falls back to INVENTARNUMMER. For example, "LastPruefDatum" yields
                     // "INVENTARNUMMER".
-                    if (dsInventar.Tables["TBL_INVENTAR"].Columns.Contains(VirtualTree1.SortColumn.DataField)) s = VirtualTree1.SortColumn.DataField;
+                    if (dsInventar.Tables["TBL_INVENTAR"].Columns.Contains(VirtualTree1.SortColumn.DataField)) strOrderBy = VirtualTree1.SortColumn.DataField;
 
-                    if (s.Equals("PruefDatum") || s.Equals("PruefDefinition") || s.Equals("LastPruefDatum")) s = "INVENTARNUMMER";
+                    if (strOrderBy.Equals("PruefDatum") || strOrderBy.Equals("PruefDefinition") || strOrderBy.Equals("LastPruefDatum")) strOrderBy = "INVENTARNUMMER";
                 }
             }
-            return s;
+            return strOrderBy;
         }
 
         private string getOrderByDirection()
         {
-            string s = "ASC";
+            string strDirection = "ASC";
             if (VirtualTree1.SortColumn != null)
             {
                 // Only Descending maps to "DESC". Every other direction gives "ASC".
-                if (VirtualTree1.SortColumn.SortDirection.ToString().Equals("Descending")) s = "DESC";
+                if (VirtualTree1.SortColumn.SortDirection.ToString().Equals("Descending")) strDirection = "DESC";
             }
-            return s;
+            return strDirection;
         }
 
         private void VirtualTree1_SortColumnChanged(object sender, EventArgs e)
