@@ -215,11 +215,11 @@ namespace ElvaRia
 
             if (dtPersonal != null)
             {
-                DataView temp = new DataView(dtPersonal);
+                DataView personalView = new DataView(dtPersonal);
                 // Holds the distinct Typ values of the loaded staff. For example, rows with Typ
                 // UR, UR, KR and empty give UR, KR and empty. After the loop below and the
                 // inserted row, the box shows Alle, UR, KR, unbekannt.
-                DataTable dtTypen = temp.ToTable(true, "Typ");
+                DataTable dtTypen = personalView.ToTable(true, "Typ");
 
                 #region Combobox mit Direktmenü füllen
 
@@ -379,7 +379,7 @@ namespace ElvaRia
                         flowLayoutPanel1.Controls.Add(modul);
                         // Modules get the full panel width here; later resizes use the width minus
                         // 5.
-                        modul.resizeGrid((int)(flowLayoutPanel1.Width));
+                        modul.resizeGrid(flowLayoutPanel1.Width);
                     }
                 }
             }
@@ -559,7 +559,7 @@ namespace ElvaRia
                 // The cast requires flowLayoutPanel1 to contain only Modul controls; any other
                 // control throws InvalidCastException here.
                 Modul modul = (Modul)cntrl;
-                modul.resizeGrid((int)(flowLayoutPanel1.Width-5));
+                modul.resizeGrid(flowLayoutPanel1.Width-5);
             }
         }
 
@@ -612,8 +612,8 @@ namespace ElvaRia
 
             if (filter == "Alle")
             {
-                DataView temp = new DataView(dtPersonal);
-                DataTable dtTypen = temp.ToTable(true, "Typ");
+                DataView personalView = new DataView(dtPersonal);
+                DataTable dtTypen = personalView.ToTable(true, "Typ");
 
                 group = new ListViewGroup();
 
@@ -723,10 +723,10 @@ namespace ElvaRia
             if (e.Data.GetDataPresent(DataFormats.StringFormat))
             {
                 
-                string strSts = (string)e.Data.GetData(DataFormats.StringFormat);
+                string sPersonalID = (string)e.Data.GetData(DataFormats.StringFormat);
                 // The payload must be a numeric personal ID string; any other text dropped here
                 // throws a FormatException.
-                int id = Convert.ToInt32(strSts);
+                int id = Convert.ToInt32(sPersonalID);
                 ZenraVo.BLL.Personal person = EvriRo.GlobalData.personalDB.GetPersonal(id);
                 // Stored and shown as "Nachname, Vorname".
                 string sName = person.Nachname + ", " + person.Vorname;
@@ -747,8 +747,8 @@ namespace ElvaRia
             if (e.Data.GetDataPresent(DataFormats.StringFormat))
             {
 
-                string strSts = (string)e.Data.GetData(DataFormats.StringFormat);
-                int id = Convert.ToInt32(strSts);
+                string sPersonalID = (string)e.Data.GetData(DataFormats.StringFormat);
+                int id = Convert.ToInt32(sPersonalID);
                 ZenraVo.BLL.Personal person = EvriRo.GlobalData.personalDB.GetPersonal(id);
                 string sName = person.Nachname + ", " + person.Vorname;
                 txtHeader2.Text = sName;
@@ -766,8 +766,8 @@ namespace ElvaRia
             if (e.Data.GetDataPresent(DataFormats.StringFormat))
             {
 
-                string strSts = (string)e.Data.GetData(DataFormats.StringFormat);
-                int id = Convert.ToInt32(strSts);
+                string sPersonalID = (string)e.Data.GetData(DataFormats.StringFormat);
+                int id = Convert.ToInt32(sPersonalID);
                 ZenraVo.BLL.Personal person = EvriRo.GlobalData.personalDB.GetPersonal(id);
                 string sName = person.Nachname + ", " + person.Vorname;
                 txtHeader3.Text = sName;
@@ -785,8 +785,8 @@ namespace ElvaRia
             if (e.Data.GetDataPresent(DataFormats.StringFormat))
             {
 
-                string strSts = (string)e.Data.GetData(DataFormats.StringFormat);
-                int id = Convert.ToInt32(strSts);
+                string sPersonalID = (string)e.Data.GetData(DataFormats.StringFormat);
+                int id = Convert.ToInt32(sPersonalID);
                 ZenraVo.BLL.Personal person = EvriRo.GlobalData.personalDB.GetPersonal(id);
                 string sName = person.Nachname + ", " + person.Vorname;
                 txtHeader4.Text = sName;
@@ -804,8 +804,8 @@ namespace ElvaRia
             if (e.Data.GetDataPresent(DataFormats.StringFormat))
             {
 
-                string strSts = (string)e.Data.GetData(DataFormats.StringFormat);
-                int id = Convert.ToInt32(strSts);
+                string sPersonalID = (string)e.Data.GetData(DataFormats.StringFormat);
+                int id = Convert.ToInt32(sPersonalID);
                 ZenraVo.BLL.Personal person = EvriRo.GlobalData.personalDB.GetPersonal(id);
                 string sName = person.Nachname + ", " + person.Vorname;
                 txtHeader5.Text = sName;
@@ -823,8 +823,8 @@ namespace ElvaRia
             if (e.Data.GetDataPresent(DataFormats.StringFormat))
             {
 
-                string strSts = (string)e.Data.GetData(DataFormats.StringFormat);
-                int id = Convert.ToInt32(strSts);
+                string sPersonalID = (string)e.Data.GetData(DataFormats.StringFormat);
+                int id = Convert.ToInt32(sPersonalID);
                 ZenraVo.BLL.Personal person = EvriRo.GlobalData.personalDB.GetPersonal(id);
                 string sName = person.Nachname + ", " + person.Vorname;
                 txtHeader6.Text = sName;
@@ -866,7 +866,7 @@ namespace ElvaRia
                 foreach (Control cntrl in flowLayoutPanel1.Controls)
                 {
                     Modul modul = (Modul)cntrl;
-                    modul.resizeGrid((int)(flowLayoutPanel1.Width - 5));
+                    modul.resizeGrid(flowLayoutPanel1.Width - 5);
                 }
             }
            
@@ -958,8 +958,8 @@ namespace ElvaRia
             if (e.Data.GetDataPresent(DataFormats.StringFormat))
             {
 
-                string strSts = (string)e.Data.GetData(DataFormats.StringFormat);
-                int id = Convert.ToInt32(strSts);
+                string sPersonalID = (string)e.Data.GetData(DataFormats.StringFormat);
+                int id = Convert.ToInt32(sPersonalID);
                 ZenraVo.BLL.Personal person = EvriRo.GlobalData.personalDB.GetPersonal(id);
                 string sName = person.Nachname + ", " + person.Vorname;
                 txtHeader7.Text = sName;

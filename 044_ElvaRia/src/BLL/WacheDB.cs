@@ -54,11 +54,11 @@ namespace ElvaRia.BLL
                 // The whole calendar day is covered by a window from 00:00:00 to 23:59:59 on the
                 // date passed in, whatever its time part. For example, a value at 14:30 becomes a
                 // window from 00:00:00 to 23:59:59 of that same day.
-                DateTime therDate = new DateTime(year, month, day, 0, 0, 0);
-                DateTime therDate2 = new DateTime(year, month, day, 23, 59, 59);
+                DateTime tagesbeginn = new DateTime(year, month, day, 0, 0, 0);
+                DateTime tagesende = new DateTime(year, month, day, 23, 59, 59);
 
-                dpc.Add("@DATUM1", therDate, SqlDbType.DateTime);
-                dpc.Add("@DATUM2", therDate2, SqlDbType.DateTime);
+                dpc.Add("@DATUM1", tagesbeginn, SqlDbType.DateTime);
+                dpc.Add("@DATUM2", tagesende, SqlDbType.DateTime);
 
                 DataTable dt = Dal.getDataTable(clsSQLBefehle.WacheGetMitarbeiterByDatum, dpc);
                 return dt;
@@ -110,11 +110,11 @@ namespace ElvaRia.BLL
                 int month = date.Month;
                 int day = date.Day;
 
-                DateTime therDate = new DateTime(year, month, day, 0, 0, 0);
-                DateTime therDate2 = new DateTime(year, month, day, 23, 59, 59);
+                DateTime tagesbeginn = new DateTime(year, month, day, 0, 0, 0);
+                DateTime tagesende = new DateTime(year, month, day, 23, 59, 59);
 
-                dpc.Add("@DATUM1", therDate, SqlDbType.DateTime);
-                dpc.Add("@DATUM2", therDate2, SqlDbType.DateTime);
+                dpc.Add("@DATUM1", tagesbeginn, SqlDbType.DateTime);
+                dpc.Add("@DATUM2", tagesende, SqlDbType.DateTime);
 
                 DataTable dt = Dal.getDataTable(clsSQLBefehle.WacheZuordnungGetMitarbieter, dpc);
                 return dt;

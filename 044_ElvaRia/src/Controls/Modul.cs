@@ -149,8 +149,8 @@ namespace ElvaRia.Controls
                                     // the same day counts those assignments again.
                                     if (Global.dicZuweisungen.ContainsKey(iPersID))
                                     {
-                                        int x = Global.dicZuweisungen[iPersID];
-                                        Global.dicZuweisungen[iPersID] = x + 1;
+                                        int anzahlZuweisungen = Global.dicZuweisungen[iPersID];
+                                        Global.dicZuweisungen[iPersID] = anzahlZuweisungen + 1;
                                     }
                                     else
                                     {
@@ -200,8 +200,8 @@ namespace ElvaRia.Controls
                                     int iPersID = Convert.ToInt32(rows2[0]["PersonalID"].ToString());
                                     if (Global.dicZuweisungen.ContainsKey(iPersID))
                                     {
-                                        int x = Global.dicZuweisungen[iPersID];
-                                        Global.dicZuweisungen[iPersID] = x + 1;
+                                        int anzahlZuweisungen = Global.dicZuweisungen[iPersID];
+                                        Global.dicZuweisungen[iPersID] = anzahlZuweisungen + 1;
                                     }
                                     else
                                     {
@@ -367,8 +367,8 @@ namespace ElvaRia.Controls
                                 _wacheDB.AddWacheZuordnung(modID, iPosID, iPersID, _datum, "", "");
                                 if (Global.dicZuweisungen.ContainsKey(iPersID))
                                 {
-                                    int x = Global.dicZuweisungen[iPersID];
-                                    Global.dicZuweisungen[iPersID] = x + 1;
+                                    int anzahlZuweisungen = Global.dicZuweisungen[iPersID];
+                                    Global.dicZuweisungen[iPersID] = anzahlZuweisungen + 1;
                                 }
                                 else
                                 {
@@ -396,8 +396,8 @@ namespace ElvaRia.Controls
                                         _wacheDB.AddWacheZuordnung(modID, iPosID, iPersID, _datum, strZusatzInfo, "");
                                         if (Global.dicZuweisungen.ContainsKey(iPersID))
                                         {
-                                            int x = Global.dicZuweisungen[iPersID];
-                                            Global.dicZuweisungen[iPersID] = x + 1;
+                                            int anzahlZuweisungen = Global.dicZuweisungen[iPersID];
+                                            Global.dicZuweisungen[iPersID] = anzahlZuweisungen + 1;
                                         }
                                         else
                                         {
@@ -426,8 +426,8 @@ namespace ElvaRia.Controls
                                     _wacheDB.UpdateWacheZuordnung(modID, iPosID, iPersID, _datum, "");
                                     if (Global.dicZuweisungen.ContainsKey(iPersID))
                                     {
-                                        int x = Global.dicZuweisungen[iPersID];
-                                        Global.dicZuweisungen[iPersID] = x + 1;
+                                        int anzahlZuweisungen = Global.dicZuweisungen[iPersID];
+                                        Global.dicZuweisungen[iPersID] = anzahlZuweisungen + 1;
                                     }
                                     else
                                     {
@@ -439,10 +439,10 @@ namespace ElvaRia.Controls
                                     // which the ContainsKey check in DragDrop relies on.
                                     if (Global.dicZuweisungen.ContainsKey(iOldPersID))
                                     {
-                                        int x = Global.dicZuweisungen[iOldPersID];
-                                        if (x > 1)
+                                        int anzahlZuweisungen = Global.dicZuweisungen[iOldPersID];
+                                        if (anzahlZuweisungen > 1)
                                         {
-                                            Global.dicZuweisungen[iOldPersID] = x - 1;
+                                            Global.dicZuweisungen[iOldPersID] = anzahlZuweisungen - 1;
                                         }
                                         else
                                         {
@@ -495,19 +495,19 @@ namespace ElvaRia.Controls
                             string sModulID = dataGridView1.Columns[hit.ColumnIndex].Name;
                             iModulID = Convert.ToInt32(sModulID);
 
-                            int posID2 = 0;
+                            int iDelPosID = 0;
                             if (_mitPos)
                             { 
-                                posID2 = Convert.ToInt32(posID);
+                                iDelPosID = Convert.ToInt32(posID);
                             }
                             else
                             {
-                                posID2 = hit.RowIndex;
+                                iDelPosID = hit.RowIndex;
                             }
                             // The menu click handler gets no hit information, so the module and
                             // position of the right-clicked cell are kept in these fields until
                             // the click.
-                            _delPosID = posID2;
+                            _delPosID = iDelPosID;
                             _delModID = iModulID;
                             menu.Items[0].Click += FileMenuItemClick;
                             menu.Show(dataGridView1, new Point(e.X, e.Y));
@@ -527,10 +527,10 @@ namespace ElvaRia.Controls
             // As with an overwrite, the entry is removed instead of being kept at zero.
             if (Global.dicZuweisungen.ContainsKey(persID))
             {
-                int x = Global.dicZuweisungen[persID];
-                if (x > 1)
+                int anzahlZuweisungen = Global.dicZuweisungen[persID];
+                if (anzahlZuweisungen > 1)
                 {
-                    Global.dicZuweisungen[persID] = x - 1;
+                    Global.dicZuweisungen[persID] = anzahlZuweisungen - 1;
                 }
                 else
                 {

@@ -67,15 +67,15 @@ namespace ElvaRia.Verwaltung
             if (this.myStatus == Status.Neu)
             {
                 // If WertID is null, Convert.ToInt32 yields 0.
-                int wert = Convert.ToInt32(this.feldWacheModultyp.WertID);
-                this.db.AddModul(wert, this.feldWacheModulName.txtData.Text);
+                int modultypID = Convert.ToInt32(this.feldWacheModultyp.WertID);
+                this.db.AddModul(modultypID, this.feldWacheModulName.txtData.Text);
                 this.DialogResult = DialogResult.OK;
                 this.Close();
             }
             else
             {
-                int num2 = Convert.ToInt32(this.feldWacheModultyp.WertID);
-                this.db.UpdateModul((int)this.drModul["ID"], num2, this.feldWacheModulName.txtData.Text, 0);
+                int modultypID = Convert.ToInt32(this.feldWacheModultyp.WertID);
+                this.db.UpdateModul((int)this.drModul["ID"], modultypID, this.feldWacheModulName.txtData.Text, 0);
                 this.DialogResult = DialogResult.OK;
                 this.Close();
             }
@@ -94,10 +94,10 @@ namespace ElvaRia.Verwaltung
         {
             if (this.feldWacheModultyp.Wert != null)
             {
-                int num = Convert.ToInt32(this.feldWacheModultyp.WertID);
+                int modultypID = Convert.ToInt32(this.feldWacheModultyp.WertID);
                 if ((this._dtMods != null) && (this._dtMods.Rows.Count > 0))
                 {
-                    this._dtMods.Select($"ModulTypID = {num}");
+                    this._dtMods.Select($"ModulTypID = {modultypID}");
                 }
             }
             // Both texts must be non-blank after trimming. The name field is not a Pflichtfeld, so

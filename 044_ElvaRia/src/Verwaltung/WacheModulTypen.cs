@@ -54,16 +54,16 @@ namespace ElvaRia.Verwaltung
             }
             else if (this.myStatus.Equals(Status.Aktualisieren))
             {
-                bool flag1 = Convert.ToBoolean(drModultyp["MitPositionen"]);
-                if (!flag1)
+                bool mitPositionen = Convert.ToBoolean(drModultyp["MitPositionen"]);
+                if (!mitPositionen)
                 {
                     // numFelder accepts 1 to 16, so a stored Felder outside that range makes
                     // NumericUpDown throw ArgumentOutOfRangeException.
-                    this.numFelder.Value = (int)Convert.ToInt32(drModultyp["Felder"]);
+                    this.numFelder.Value = Convert.ToInt32(drModultyp["Felder"]);
                 }
                 this.feldModultypName.bindControl(drModultyp["Name"]);
                 this.txtKennungen.Text = drModultyp["Kennungen"].ToString();
-                this.cbPositionen.Checked = flag1;
+                this.cbPositionen.Checked = mitPositionen;
                 // Set after the values are loaded, so editing starts with the button off until
                 // control_HasChanged sees a difference.
                 this.btnAktion.Enabled = false;
@@ -101,30 +101,30 @@ namespace ElvaRia.Verwaltung
 
         private void control_HasChanged(object sender, EventArgs e)
         {
-            decimal num1 = this.numFelder.Value;
+            decimal felderEingestellt = this.numFelder.Value;
             if (this.cbPositionen.Checked)
             {
                 this.numFelder.Enabled = false;
-                num1 = 0M;
+                felderEingestellt = 0M;
             }
             else
             {
                 this.numFelder.Enabled = true;
             }
-            int num2 = 0;
+            int felderGespeichert = 0;
             if (this.myStatus == Status.Aktualisieren)
             {
                 // A DBNull Felder counts as 0, the same value a type with positions is saved with.
-                object obj2 = this.drModultyp["Felder"];
-                if (obj2 != DBNull.Value)
+                object felderWert = this.drModultyp["Felder"];
+                if (felderWert != DBNull.Value)
                 {
-                    num2 = Convert.ToInt32(obj2);
+                    felderGespeichert = Convert.ToInt32(felderWert);
                 }
             }
             // Neu needs only a correct name. Aktualisieren also needs one difference from the row.
             // Example: the row has Felder 3 and no positions, and the spinner is set to 4, so 4 !=
             // 3 enables the button.
-            if (((this.myStatus == Status.Neu) || (((this.feldModultypName.WurdeGeaendert || (num1 != num2)) || (this.cbPositionen.Checked != Convert.ToBoolean(this.drModultyp["MitPositionen"]))) || (this.drModultyp["Kennungen"].ToString() != this.txtKennungen.Text))) && this.feldModultypName.IstKorrekt)
+            if (((this.myStatus == Status.Neu) || (((this.feldModultypName.WurdeGeaendert || (felderEingestellt != felderGespeichert)) || (this.cbPositionen.Checked != Convert.ToBoolean(this.drModultyp["MitPositionen"]))) || (this.drModultyp["Kennungen"].ToString() != this.txtKennungen.Text))) && this.feldModultypName.IstKorrekt)
             {
                 this.btnAktion.Enabled = true;
             }

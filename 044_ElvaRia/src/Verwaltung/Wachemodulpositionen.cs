@@ -116,9 +116,9 @@ namespace ElvaRia.Verwaltung
                 btnAktion.Text = "Speichern";
 
                 posID = Convert.ToInt32(drModulposition["ID"]);
-                DataTable dtQ = db.GetQualifikationenByModulpositionID(posID);
+                DataTable dtQualifikationen = db.GetQualifikationenByModulpositionID(posID);
 
-                foreach (DataRow r in dtQ.Rows)
+                foreach (DataRow r in dtQualifikationen.Rows)
                 {
                     // Values follow the grid column order ID, QualifikationID, Qualifikation,
                     // Pflicht. A loaded row keeps its database ID, while rows added in this dialog
@@ -166,9 +166,9 @@ namespace ElvaRia.Verwaltung
 
                     foreach (DataRow dr in drReihenfolge)
                     {
-                        int r = dr.Field<int>("Reihenfolge");
-                        minReihenfolge = Math.Min(minReihenfolge, r);
-                        maxReihenfolge = Math.Max(maxReihenfolge, r);
+                        int reihenfolge = dr.Field<int>("Reihenfolge");
+                        minReihenfolge = Math.Min(minReihenfolge, reihenfolge);
+                        maxReihenfolge = Math.Max(maxReihenfolge, reihenfolge);
                     }
                     // Example: positions of this type with orders 1, 2 and 5 give 6. With no
                     // positions of this type, max stays int.MinValue and the result is negative,
@@ -228,8 +228,8 @@ namespace ElvaRia.Verwaltung
                     string sql = "";
                     // Every row must hold parsable QualifikationID, Pflicht and Tag values, or the
                     // loop stops with an exception here.
-                    int dtQID = int.Parse(r["QualifikationID"].ToString());
-                    bool dtPflcht = bool.Parse(r["Pflicht"].ToString());
+                    int qualifikationID = int.Parse(r["QualifikationID"].ToString());
+                    bool pflicht = bool.Parse(r["Pflicht"].ToString());
 
                     DataAccessParameterCollection parameters = new DataAccessParameterCollection();
                     //ADD
@@ -238,8 +238,8 @@ namespace ElvaRia.Verwaltung
                     {
                         sql = "INSERT INTO MOD_WACHE_QUALIFIKATIONEN (ModulpositionID, QualifikationID, QualifikationPflicht) VALUES (@MID, @QID, @Pflicht)";
                         parameters.Add("@MID", newID, SqlDbType.Int);
-                        parameters.Add("@QID", dtQID, SqlDbType.Int);
-                        parameters.Add("@Pflicht", dtPflcht, SqlDbType.Bit);
+                        parameters.Add("@QID", qualifikationID, SqlDbType.Int);
+                        parameters.Add("@Pflicht", pflicht, SqlDbType.Bit);
 
                     }
                     //DELETE
@@ -247,7 +247,7 @@ namespace ElvaRia.Verwaltung
                     {
                         sql = "DELETE FROM MOD_WACHE_QUALIFIKATIONEN WHERE ModulpositionID = @MID AND QualifikationID = @QID";
                         parameters.Add("@MID", newID, SqlDbType.Int);
-                        parameters.Add("@QID", dtQID, SqlDbType.Int);
+                        parameters.Add("@QID", qualifikationID, SqlDbType.Int);
                     }
                     //UPDATE
                     else if (tag == 2)
@@ -256,8 +256,8 @@ namespace ElvaRia.Verwaltung
                         // itself can be swapped and not only its flag.
                         sql = "UPDATE MOD_WACHE_QUALIFIKATIONEN SET QualifikationID = @QID, QualifikationPflicht = @Pflicht WHERE ModulpositionID = @MID AND QualifikationID = @ID";
                         parameters.Add("@MID", newID, SqlDbType.Int);
-                        parameters.Add("@QID", dtQID, SqlDbType.Int);
-                        parameters.Add("@Pflicht", dtPflcht, SqlDbType.Bit);
+                        parameters.Add("@QID", qualifikationID, SqlDbType.Int);
+                        parameters.Add("@Pflicht", pflicht, SqlDbType.Bit);
                         int id = int.Parse(r["QIDAlt"].ToString());
                         parameters.Add("@ID", id, SqlDbType.Int);
                     }
@@ -326,9 +326,9 @@ namespace ElvaRia.Verwaltung
                             {
                                 foreach (DataGridViewRow dgvR in dgvQualifikationen.Rows)
                                 {
-                                    string s = dgvR.Cells[1].FormattedValue.ToString();
-                                    int x = this.dtQuali.Rows.Count - 1;
-                                    if (dtQuali.Rows[x]["QualifikationID"].ToString() == s)
+                                    string gridQualifikationID = dgvR.Cells[1].FormattedValue.ToString();
+                                    int letzteZeile = this.dtQuali.Rows.Count - 1;
+                                    if (dtQuali.Rows[letzteZeile]["QualifikationID"].ToString() == gridQualifikationID)
                                     {
                                         exists = true;
                                     }
@@ -446,8 +446,8 @@ namespace ElvaRia.Verwaltung
         {
             // CurrentRow must be set. The button is enabled only after RowEnter has run.
             string qID = dgvQualifikationen.CurrentRow.Cells["QualifikationID"].FormattedValue.ToString();
-            string pf = dgvQualifikationen.CurrentRow.Cells["Pflicht"].FormattedValue.ToString();
-            WacheQualifikationen newQuali = new WacheQualifikationen(WacheQualifikationen.Status.Aktualisieren, qID, pf, this.Dal, this);
+            string pflicht = dgvQualifikationen.CurrentRow.Cells["Pflicht"].FormattedValue.ToString();
+            WacheQualifikationen newQuali = new WacheQualifikationen(WacheQualifikationen.Status.Aktualisieren, qID, pflicht, this.Dal, this);
             DialogResult dr = newQuali.ShowDialog();
 
             if (dr == DialogResult.OK)

@@ -186,9 +186,7 @@ namespace ElvaRia.Verwaltung
 
                     item.SubItems.Add(new ElnoNoBoolListViewSubItem(false));
                 }
-                string text = "";
-                text = text + dr["Qualifikation"].ToString();
-                item.SubItems.Add(text);
+                item.SubItems.Add(dr["Qualifikation"].ToString());
                 item.Tag = dr;
                 item.Group = gruppe;
                 this.elnoNoListView1.Items.Add(item);
