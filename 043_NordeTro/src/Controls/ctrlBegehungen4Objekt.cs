@@ -166,11 +166,11 @@ namespace NordeTro.Controls
                 {
                     try
                     {
-                        bool ncnoetig = false;
-                        // A value that does not parse leaves ncnoetig false, so the row keeps the
+                        bool nachschauNoetig = false;
+                        // A value that does not parse leaves nachschauNoetig false, so the row keeps the
                         // transparent image.
-                        Boolean.TryParse(DGV_Begehungen.Rows[e.RowIndex].Cells["NachschauNoetig"].Value.ToString(), out ncnoetig);
-                        if (ncnoetig)
+                        Boolean.TryParse(DGV_Begehungen.Rows[e.RowIndex].Cells["NachschauNoetig"].Value.ToString(), out nachschauNoetig);
+                        if (nachschauNoetig)
                         {
                             e.Value = NordeTro.Properties.Resources.nachschaunoetig;
                         }

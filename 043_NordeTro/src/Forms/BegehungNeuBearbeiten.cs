@@ -414,10 +414,10 @@ namespace NordeTro.Forms
                     try
                     {
                         feldDatum.bindControl(Convert.ToDateTime(tblBegehung.Rows[0]["Datum"].ToString()).ToShortDateString());
-                        DateTime tmpDate = DateTime.Parse(feldDatum.Wert.ToString());
+                        DateTime begehungsDatum = DateTime.Parse(feldDatum.Wert.ToString());
                         // Once a record is loaded, the tab shows the inspection date and the
                         // Bezeichnung column.
-                        TabText = tmpDate.ToShortDateString() + " (" + tblBegehung.Rows[0]["Bezeichnung"].ToString() +
+                        TabText = begehungsDatum.ToShortDateString() + " (" + tblBegehung.Rows[0]["Bezeichnung"].ToString() +
                                   ")";
                     }
                     catch
@@ -434,13 +434,13 @@ namespace NordeTro.Forms
 
                     try
                     {
-                        DateTime tmpBeginn = Convert.ToDateTime(tblBegehung.Rows[0]["Beginn"].ToString());
+                        DateTime gespeicherterBeginn = Convert.ToDateTime(tblBegehung.Rows[0]["Beginn"].ToString());
                         // A stored hour of 0 counts as "no time chosen", matching save, which
                         // writes 00:00 when no hour is selected; the hour items start at "06".
-                        if (tmpBeginn.Hour > 0)
+                        if (gespeicherterBeginn.Hour > 0)
                         {
-                            cbBeginnStd.SelectedItem = tmpBeginn.ToString("HH");
-                            cbBeginnMin.SelectedItem = tmpBeginn.ToString("mm");
+                            cbBeginnStd.SelectedItem = gespeicherterBeginn.ToString("HH");
+                            cbBeginnMin.SelectedItem = gespeicherterBeginn.ToString("mm");
                         }
                     }
                     catch
@@ -448,11 +448,11 @@ namespace NordeTro.Forms
                     }
                     try
                     {
-                        DateTime tmpEnde = Convert.ToDateTime(tblBegehung.Rows[0]["Ende"].ToString());
-                        if (tmpEnde.Hour > 0)
+                        DateTime gespeichertesEnde = Convert.ToDateTime(tblBegehung.Rows[0]["Ende"].ToString());
+                        if (gespeichertesEnde.Hour > 0)
                         {
-                            cbEndeStd.SelectedItem = tmpEnde.ToString("HH");
-                            cbEndeMin.SelectedItem = tmpEnde.ToString("mm");
+                            cbEndeStd.SelectedItem = gespeichertesEnde.ToString("HH");
+                            cbEndeMin.SelectedItem = gespeichertesEnde.ToString("mm");
                         }
                     }
                     catch
@@ -575,18 +575,18 @@ namespace NordeTro.Forms
 
         private void tsbtnSave_Click(object sender, EventArgs e)
         {
-            var tmpDatum = Convert.ToDateTime(feldDatum.Wert.ToString());
-            DateTime vDatum = DateTime.Parse("01.01.1970");
+            var begehungsDatum = Convert.ToDateTime(feldDatum.Wert.ToString());
+            DateTime erinnerungsDatum = DateTime.Parse("01.01.1970");
 
 
             if (((feldErinnerung.Wert != null)))
             {
-                DateTime.TryParse(feldErinnerung.Wert.ToString(), out vDatum);
+                DateTime.TryParse(feldErinnerung.Wert.ToString(), out erinnerungsDatum);
 
                 bool isErinnerungInFuture = true;
                 // The reminder must lie strictly after the inspection date. If its text does not
                 // parse, TryParse yields DateTime.MinValue and this check rejects it as well.
-                if (vDatum <= tmpDatum)
+                if (erinnerungsDatum <= begehungsDatum)
                 {
                     MessageBox.Show("Das Datum der Erinnerung kann nicht gleich oder kleiner dem Begehungsdatum sein.", "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
@@ -626,8 +626,8 @@ namespace NordeTro.Forms
             }
             // Both times lie on the inspection date. An unchosen hour stays 0, i.e. 00:00, so a
             // chosen start with no end time is rejected by the check below.
-            DateTime Beginn = new DateTime(tmpDatum.Year, tmpDatum.Month, tmpDatum.Day, BeginnHH, BeginnMM, 0);
-            DateTime Ende = new DateTime(tmpDatum.Year, tmpDatum.Month, tmpDatum.Day, EndeHH, EndeMM, 0);
+            DateTime Beginn = new DateTime(begehungsDatum.Year, begehungsDatum.Month, begehungsDatum.Day, BeginnHH, BeginnMM, 0);
+            DateTime Ende = new DateTime(begehungsDatum.Year, begehungsDatum.Month, begehungsDatum.Day, EndeHH, EndeMM, 0);
 
             if (Beginn > Ende)
             {
@@ -636,19 +636,19 @@ namespace NordeTro.Forms
             }
 
             int AufwandMinuten = 0;
-            int AufwandMinuten2 = 0;
-            int tmpInt;
-            if (int.TryParse(cbAufwandMinute.Text, out tmpInt))
+            int AufwandStundenInMinuten = 0;
+            int eingabe;
+            if (int.TryParse(cbAufwandMinute.Text, out eingabe))
             {
-                AufwandMinuten = tmpInt;
+                AufwandMinuten = eingabe;
             }
-            if (int.TryParse(cbAufwandStunde.Text, out tmpInt))
+            if (int.TryParse(cbAufwandStunde.Text, out eingabe))
             {
-                AufwandMinuten2 = tmpInt*60;
+                AufwandStundenInMinuten = eingabe*60;
             }
             // Effort is stored as total minutes. Example: "02" hours and "05" minutes give 120 + 5
             // = 125. LoadBegehung splits that back into the two combo boxes.
-            int AufwandGesamt = AufwandMinuten2 + AufwandMinuten;
+            int AufwandGesamt = AufwandStundenInMinuten + AufwandMinuten;
 
             // The duplicate check runs only when the number was edited. Otherwise an existing
             // record would find its own unchanged number and could never be saved.
@@ -761,22 +761,22 @@ namespace NordeTro.Forms
                                 htMangelfarbe.Add(MangelID, farbe);
                             }
 
-                            Image tmpimg = null;
-                            byte[] tmpBinary = new byte[0];
+                            Image thumbnail = null;
+                            byte[] thumbdaten = new byte[0];
                             if (row["Thumbdaten"] != DBNull.Value)
                             {
-                                tmpBinary = (byte[])row["Thumbdaten"];
+                                thumbdaten = (byte[])row["Thumbdaten"];
 
                                 // The stream stays open because an image read with
                                 // Image.FromStream needs its stream for the image's lifetime.
-                                MemoryStream fs = new MemoryStream(tmpBinary);
+                                MemoryStream fs = new MemoryStream(thumbdaten);
 
                                 try
                                 {
-                                    tmpimg = Image.FromStream(fs);
-                                    if (!htDokumenteBilder.ContainsKey(((string)DokumentID)))
+                                    thumbnail = Image.FromStream(fs);
+                                    if (!htDokumenteBilder.ContainsKey(DokumentID))
                                     {
-                                        htDokumenteBilder.Add(((string)DokumentID), tmpimg);
+                                        htDokumenteBilder.Add(DokumentID, thumbnail);
                                     }
                                 }
                                 catch (Exception ex)
@@ -804,11 +804,11 @@ namespace NordeTro.Forms
                             string fileExtension = "";
                             // The extension keeps its dot. Example: "plan.final.png" gives ".png".
                             // A name without a dot, or one whose only dot is first, gives "".
-                            int slash = curDokumentenName.LastIndexOf('.');
-                            if (slash > 0)
+                            int punktPosition = curDokumentenName.LastIndexOf('.');
+                            if (punktPosition > 0)
                             {
-                                int length = curDokumentenName.Length - slash;
-                                fileExtension = curDokumentenName.Substring(slash, length);
+                                int length = curDokumentenName.Length - punktPosition;
+                                fileExtension = curDokumentenName.Substring(punktPosition, length);
                             }
 
                             if (htDokumenteBilder.ContainsKey(curDokumentID))
@@ -1519,10 +1519,9 @@ namespace NordeTro.Forms
                                 {
                                     fileData = null;
                                 }
-                                var binStoreFile = fileData;
-                                if (binStoreFile != null)
+                                if (fileData != null)
                                 {
-                                    using (var fs = new MemoryStream(binStoreFile))
+                                    using (var fs = new MemoryStream(fileData))
                                     {
                                         // store image in memory
                                         _myImage = new Bitmap(fs);

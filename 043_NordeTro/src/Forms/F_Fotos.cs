@@ -40,11 +40,11 @@ namespace NordeTro.Forms
 					m_pb = new PictureBox();
 
 					// A row whose Bild is not a byte array adds no picture.
-					byte[] b = R["Bild"] as byte[] ?? null;
+					byte[] bild = R["Bild"] as byte[];
 
-					if (b != null)
+					if (bild != null)
 					{
-						using (MemoryStream ms = new MemoryStream(b))
+						using (MemoryStream ms = new MemoryStream(bild))
 						{
 							System.Drawing.Bitmap currentImage;
 							using (Bitmap src = new Bitmap(ms)) currentImage = new Bitmap(src);
@@ -174,8 +174,8 @@ namespace NordeTro.Forms
 
 				try
 				{
-					byte[] b = GetDocument(fullPath);
-					NordeTro.BLL.Zugriff.Maengel.AddMangelFoto(m_MangelID, b, fileName);						
+					byte[] fotoDaten = GetDocument(fullPath);
+					NordeTro.BLL.Zugriff.Maengel.AddMangelFoto(m_MangelID, fotoDaten, fileName);						
 				}
 				catch (Exception ex)
 				{

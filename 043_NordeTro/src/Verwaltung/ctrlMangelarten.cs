@@ -177,13 +177,13 @@ namespace NordeTro.Verwaltung
         /// <param name="MangeltextID">ID des einzelnen Mangeltextes</param>
         public void LoadMangeltext(string MangeltextID)
         {
-            int tempID = -1;
+            int iMangeltextID = -1;
 
-            // If TryParse fails, it sets tempID to 0 and overwrites the -1. A non-numeric ID
+            // If TryParse fails, it sets iMangeltextID to 0 and overwrites the -1. A non-numeric ID
             // therefore goes to the else branch just like "0".
-            int.TryParse(MangeltextID, out tempID);
+            int.TryParse(MangeltextID, out iMangeltextID);
 
-            if (tempID > 0)
+            if (iMangeltextID > 0)
             {
                 DataTable _dt = NordeTro.BLL.Zugriff.Mangeltexte.GetMangeltextbyID(MangeltextID);
                 // With no row or more than one row, the text box and buttons stay as they were.
@@ -246,11 +246,11 @@ namespace NordeTro.Verwaltung
         /// <param name="VorschlagtextID">ID des einzelnen Vorschlagtextes</param>
         public void LoadVorschlagtext(string VorschlagtextID)
         {
-            int tempID = -1;
+            int iVorschlagtextID = -1;
 
-            int.TryParse(VorschlagtextID, out tempID);
+            int.TryParse(VorschlagtextID, out iVorschlagtextID);
             // wenn ID vorhanden, dann Text in TB_Vorschlagtext anzeigen
-            if (tempID > 0)
+            if (iVorschlagtextID > 0)
             {
                 // For a non-positive ID this method leaves the text box unchanged. AfterSelect has
                 // already cleared it.

@@ -350,13 +350,13 @@ namespace NordeTro.BLL.Zugriff
             DataAccessParameterCollection aParameterCollection = new DataAccessParameterCollection();
             // The setting is compared with bool.TryParse, so only "true" or "false" in any casing
             // count; any other stored text reads as false.
-            string str = "SELECT CONVERT(varchar(500), Wert) As Wert FROM TBL_Anwendung WHERE Schluessel = 'AutomatischeBrandschaunummernvergabe'";
-            string sRestriktiv = Global.DAL.getScalar(str, aParameterCollection);
-            if (!string.IsNullOrEmpty(sRestriktiv))
+            string sSQL = "SELECT CONVERT(varchar(500), Wert) As Wert FROM TBL_Anwendung WHERE Schluessel = 'AutomatischeBrandschaunummernvergabe'";
+            string sAutoNummer = Global.DAL.getScalar(sSQL, aParameterCollection);
+            if (!string.IsNullOrEmpty(sAutoNummer))
             {
-                bool bRestriktiv = false;
-                bool.TryParse(sRestriktiv, out bRestriktiv);
-                return bRestriktiv;
+                bool bAutoNummer = false;
+                bool.TryParse(sAutoNummer, out bAutoNummer);
+                return bAutoNummer;
             }
             else
                 return false;
@@ -371,10 +371,10 @@ namespace NordeTro.BLL.Zugriff
         {
             DataAccessParameterCollection aParameterCollection = new DataAccessParameterCollection();
             
-            string str = "SELECT COUNT(ID) FROM MOD_VB_Begehungen WHERE Nummer = @NUMMER";
+            string sSQL = "SELECT COUNT(ID) FROM MOD_VB_Begehungen WHERE Nummer = @NUMMER";
             aParameterCollection.Add("@NUMMER", BrandschauNummer.Trim(), SqlDbType.VarChar);
             
-            string sHasValue = Global.DAL.getScalar(str, aParameterCollection);
+            string sHasValue = Global.DAL.getScalar(sSQL, aParameterCollection);
 
             if (sHasValue != null)
             {
