@@ -320,23 +320,23 @@ namespace RaldaTor
             // The order text is bracket-quoted first. The known ID, group, department and
             // cost-centre keys are then replaced by expressions that sort by the name instead of
             // the numeric ID. Any value other than the exact "... ASC" sorts DESC.
-            string fielshorder = quoteOrderBy(pOrderBy);
+            string orderByFelder = quoteOrderBy(pOrderBy);
             
-            if (pOrderBy.Equals("ID")) fielshorder = "TBL_INVENTAR.ID";
+            if (pOrderBy.Equals("ID")) orderByFelder = "TBL_INVENTAR.ID";
             else if (pOrderBy.StartsWith("WarengruppenID"))
             {
-                if (pOrderBy.Equals("WarengruppenID ASC")) fielshorder = "dbo.fnGetWarengruppenName('', TBL_INVENTAR.WARENGRUPPENID) ASC";
-                else fielshorder = "dbo.fnGetWarengruppenName('', TBL_INVENTAR.WARENGRUPPENID) DESC";
+                if (pOrderBy.Equals("WarengruppenID ASC")) orderByFelder = "dbo.fnGetWarengruppenName('', TBL_INVENTAR.WARENGRUPPENID) ASC";
+                else orderByFelder = "dbo.fnGetWarengruppenName('', TBL_INVENTAR.WARENGRUPPENID) DESC";
             }
             else if (pOrderBy.StartsWith("AbteilungsID"))
             {
-                if (pOrderBy.Equals("AbteilungsID ASC")) fielshorder = "dbo.fnGetAbteilungsName(TBL_INVENTAR.ABTEILUNGSID) ASC";
-                else fielshorder = "dbo.fnGetAbteilungsName(TBL_INVENTAR.ABTEILUNGSID) DESC";
+                if (pOrderBy.Equals("AbteilungsID ASC")) orderByFelder = "dbo.fnGetAbteilungsName(TBL_INVENTAR.ABTEILUNGSID) ASC";
+                else orderByFelder = "dbo.fnGetAbteilungsName(TBL_INVENTAR.ABTEILUNGSID) DESC";
             }
             else if (pOrderBy.StartsWith("KostenstellenID"))
             {
-                if (pOrderBy.Equals("KostenstellenID ASC")) fielshorder = "dbo.fnGetKostenstellenName(TBL_INVENTAR.KOSTENSTELLENID) ASC";
-                else fielshorder = "dbo.fnGetKostenstellenName(TBL_INVENTAR.KOSTENSTELLENID) DESC";
+                if (pOrderBy.Equals("KostenstellenID ASC")) orderByFelder = "dbo.fnGetKostenstellenName(TBL_INVENTAR.KOSTENSTELLENID) ASC";
+                else orderByFelder = "dbo.fnGetKostenstellenName(TBL_INVENTAR.KOSTENSTELLENID) DESC";
             }
            
             // The LEFT JOINs give one row per location and per person, so the GROUP BY over the
@@ -351,12 +351,12 @@ namespace RaldaTor
             if (pPageIndex > 1)
             {
                 string sqlperpage = Convert.ToInt32((pPageSize * (pPageIndex - 1))).ToString();
-                strSQL = "SELECT TOP " + pPageSize + " " + FIELDS + ADDFIELDS + " FROM " + TABLE + " WHERE " + INNERIDFIELD + " NOT IN (SELECT TOP " + sqlperpage + " " + INNERIDFIELD + " FROM " + TABLE + " WHERE " + sqlwhere + " GROUP BY " + GROUPFIELDS + " ORDER BY " + fielshorder + " )  AND " + sqlwhere + " GROUP BY " + GROUPFIELDS + " ORDER BY " + fielshorder;
+                strSQL = "SELECT TOP " + pPageSize + " " + FIELDS + ADDFIELDS + " FROM " + TABLE + " WHERE " + INNERIDFIELD + " NOT IN (SELECT TOP " + sqlperpage + " " + INNERIDFIELD + " FROM " + TABLE + " WHERE " + sqlwhere + " GROUP BY " + GROUPFIELDS + " ORDER BY " + orderByFelder + " )  AND " + sqlwhere + " GROUP BY " + GROUPFIELDS + " ORDER BY " + orderByFelder;
 
             }
             else if (pPageIndex == 1)
             {
-                strSQL = "SELECT TOP " + pPageSize + " " + FIELDS + ADDFIELDS + " FROM " + TABLE + " WHERE " + sqlwhere + " GROUP BY " + GROUPFIELDS + " ORDER BY " + fielshorder;
+                strSQL = "SELECT TOP " + pPageSize + " " + FIELDS + ADDFIELDS + " FROM " + TABLE + " WHERE " + sqlwhere + " GROUP BY " + GROUPFIELDS + " ORDER BY " + orderByFelder;
             }
 
             DataSet result = new DataSet("INVENTAR");
@@ -373,7 +373,7 @@ namespace RaldaTor
             DataColumn DCStandortTyp = DTinvstandort.Columns.Add("StandortTyp", System.Type.GetType("System.String"));
             DataColumn DCMenge = DTinvstandort.Columns.Add("Menge", System.Type.GetType("System.Int32"));
             
-            DataTable DTInvcon = null;
+            DataTable DTInvZuordnungen = null;
             foreach (DataRow DRinventar in DTinventar.Rows)
             {
                 // One COUNT query per row; a failed lookup counts as not a container.
@@ -399,76 +399,76 @@ namespace RaldaTor
                     // The same dapc receives @INVENTARID again on every query in this loop; the
                     // outcome depends on how the collection treats duplicate names.
                     dapc.Add("@INVENTARID", DR["ID"], SqlDbType.Int);
-                    DTInvcon = dal.getDataTable("SELECT * FROM TBL_INVENTAR_STANDORTE WHERE INVENTARID = @INVENTARID AND TBL_INVENTAR_STANDORTE.STANDORTID IN (" + strStandortIDs + ")", dapc);
+                    DTInvZuordnungen = dal.getDataTable("SELECT * FROM TBL_INVENTAR_STANDORTE WHERE INVENTARID = @INVENTARID AND TBL_INVENTAR_STANDORTE.STANDORTID IN (" + strStandortIDs + ")", dapc);
                 }
                 else
                 {
                     dapc.Add("@INVENTARID", DR["ID"], SqlDbType.Int);
-                    DTInvcon = dal.getDataTable("SELECT * FROM TBL_INVENTAR_STANDORTE WHERE INVENTARID = @INVENTARID", dapc);
+                    DTInvZuordnungen = dal.getDataTable("SELECT * FROM TBL_INVENTAR_STANDORTE WHERE INVENTARID = @INVENTARID", dapc);
                 }
-                if (DTInvcon != null)
+                if (DTInvZuordnungen != null)
                 {
                     // Column names are matched case-insensitively here, so the "StandortTyp"
                     // writes below land in this added column. "S" marks a location row and "P" a
                     // person row.
-                    DTInvcon.Columns.Add("STANDORTTYP");
-                    foreach (DataRow DR2 in DTInvcon.Rows)
+                    DTInvZuordnungen.Columns.Add("STANDORTTYP");
+                    foreach (DataRow DR2 in DTInvZuordnungen.Rows)
                     {
                        DR2["StandortTyp"] = "S";
                     }
                 }
                 
-                DataTable DTInvcon2 = null;
+                DataTable DTInvPersonal = null;
                 dapc.Add("@INVENTARID", DR["ID"], SqlDbType.Int);
-                DTInvcon2 = dal.getDataTable("SELECT * FROM TBL_INVENTAR_PERSONAL WHERE INVENTARID = @INVENTARID", dapc);
-                if (DTInvcon2 != null)
+                DTInvPersonal = dal.getDataTable("SELECT * FROM TBL_INVENTAR_PERSONAL WHERE INVENTARID = @INVENTARID", dapc);
+                if (DTInvPersonal != null)
                 {
-                    foreach (DataRow DR2 in DTInvcon2.Rows)
+                    foreach (DataRow DR2 in DTInvPersonal.Rows)
                     {
-                        if (DTInvcon != null)
+                        if (DTInvZuordnungen != null)
                         {
-                            DataRow subDR = DTInvcon.NewRow();
-                            subDR["InventarID"] = DR2["InventarID"];
+                            DataRow personalDR = DTInvZuordnungen.NewRow();
+                            personalDR["InventarID"] = DR2["InventarID"];
                             // For person rows the PersonalID is stored in StandortID; StandortTyp
                             // is what tells the two kinds of ID apart.
-                            subDR["StandortID"] = DR2["PersonalID"];
-                            subDR["StandortTyp"] = "P";
-                            subDR["Menge"] = DR2["Menge"];
-                            DTInvcon.Rows.Add(subDR);
+                            personalDR["StandortID"] = DR2["PersonalID"];
+                            personalDR["StandortTyp"] = "P";
+                            personalDR["Menge"] = DR2["Menge"];
+                            DTInvZuordnungen.Rows.Add(personalDR);
                         }
                     }
                 }
-                if (DTInvcon != null)
+                if (DTInvZuordnungen != null)
                 {
-                    if (DTInvcon.Rows.Count > 0)
+                    if (DTInvZuordnungen.Rows.Count > 0)
                     {
                         // With several holders, the split goes into the child table and the item's
                         // StandortID is cleared. With exactly one, it is shown inline on the item
                         // and no child row is made. Menge is always the total, e.g. 3 at a
                         // location plus 2 with a person gives 5.
-                        if (DTInvcon.Rows.Count > 1)
+                        if (DTInvZuordnungen.Rows.Count > 1)
                         {
                             int menge = 0;
-                            for (int i = 0; i < DTInvcon.Rows.Count; i++)
+                            for (int i = 0; i < DTInvZuordnungen.Rows.Count; i++)
                             {
-                                DataRow subsubDR = DTinvstandort.NewRow();
-                                subsubDR["ID"] = DTInvcon.Rows[i]["InventarID"];
-                                subsubDR["StandortID"] = DTInvcon.Rows[i]["StandortID"];
-                                subsubDR["StandortTyp"] = DTInvcon.Rows[i]["StandortTyp"];
-                                subsubDR["Menge"] = DTInvcon.Rows[i]["Menge"];
-                                DTinvstandort.Rows.Add(subsubDR);
+                                DataRow standortDR = DTinvstandort.NewRow();
+                                standortDR["ID"] = DTInvZuordnungen.Rows[i]["InventarID"];
+                                standortDR["StandortID"] = DTInvZuordnungen.Rows[i]["StandortID"];
+                                standortDR["StandortTyp"] = DTInvZuordnungen.Rows[i]["StandortTyp"];
+                                standortDR["Menge"] = DTInvZuordnungen.Rows[i]["Menge"];
+                                DTinvstandort.Rows.Add(standortDR);
 
-                                summe = summe + Convert.ToInt32(DTInvcon.Rows[i]["Menge"]);
-                                menge = menge + Convert.ToInt32(DTInvcon.Rows[i]["Menge"]);
+                                summe = summe + Convert.ToInt32(DTInvZuordnungen.Rows[i]["Menge"]);
+                                menge = menge + Convert.ToInt32(DTInvZuordnungen.Rows[i]["Menge"]);
                             }
                             DR["StandortID"] = System.DBNull.Value;
 
                         }
                         else
                         {
-                            DR["StandortID"] = DTInvcon.Rows[0]["StandortID"];
-                            DR["StandortTyp"] = DTInvcon.Rows[0]["StandortTyp"];
-                            summe = summe + Convert.ToInt32(DTInvcon.Rows[0]["Menge"]);
+                            DR["StandortID"] = DTInvZuordnungen.Rows[0]["StandortID"];
+                            DR["StandortTyp"] = DTInvZuordnungen.Rows[0]["StandortTyp"];
+                            summe = summe + Convert.ToInt32(DTInvZuordnungen.Rows[0]["Menge"]);
                         }
 
                     }

@@ -189,11 +189,11 @@ namespace RaldaTor
             {
                 Global.usedAttributes = new List<String>();
                 ExeConfigurationFileMap configfile = new ExeConfigurationFileMap();
-                Assembly a = Assembly.GetExecutingAssembly();
+                Assembly assembly = Assembly.GetExecutingAssembly();
                 // The file name is the plug-in assembly's own path plus ".config", so
                 // "C:\Plugins\X.dll" is read from "C:\Plugins\X.dll.config", not from the host
                 // program's configuration.
-                configfile.ExeConfigFilename = a.Location + ".config";
+                configfile.ExeConfigFilename = assembly.Location + ".config";
                 if (!Global.usedAttributes.Contains("KLEIDUNG"))
                     Global.usedAttributes.Add("KLEIDUNG");
 

@@ -44,10 +44,10 @@ namespace RaldaTor.Actions
 
             if (barcode != null)
             {
-                var bcB = new IxnoRix.BarcodeBuilder.BarcodeBuilder();
+                var barcodeBuilder = new IxnoRix.BarcodeBuilder.BarcodeBuilder();
                 // The image is rendered once and the same image is passed to the preview, so it
                 // shows exactly what will be printed.
-                imageBarcode = bcB.GetBarcodeImage(barcode);
+                imageBarcode = barcodeBuilder.GetBarcodeImage(barcode);
                 try
                 {
                     // This local frm hides the field of the same name for the duration of this

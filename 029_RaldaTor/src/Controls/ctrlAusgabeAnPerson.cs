@@ -240,19 +240,19 @@ namespace RaldaTor.Controls
 
             if (kostenstelle != null)
             {
-                String tmpWindGrund = "Gescannten Inventaren wird die neue Kostenstelle ";
-                if (kostenstelle.Nummer.Length > 0) tmpWindGrund = tmpWindGrund + kostenstelle.Nummer + "/";
-                tmpWindGrund = tmpWindGrund + kostenstelle.Bezeichnung + " zugewiesen.";
+                String meldung = "Gescannten Inventaren wird die neue Kostenstelle ";
+                if (kostenstelle.Nummer.Length > 0) meldung = meldung + kostenstelle.Nummer + "/";
+                meldung = meldung + kostenstelle.Bezeichnung + " zugewiesen.";
                 // A confirmation line is only logged when a reason is also present. Without one,
                 // the cost centre is still taken silently.
-                if (grund != null) addListViewEntry(1, tmpWindGrund);
+                if (grund != null) addListViewEntry(1, meldung);
             }
             else
             {
                 // Clearing the field also rebinds it to null so it shows empty.
                 huDatenfeldKostenstelle.bindControl(null);
-                String tmpWindGrund = "Gescannten Inventaren wird keine neue Kostenstelle zugewiesen.";
-                addListViewEntry(1, tmpWindGrund);
+                String meldung = "Gescannten Inventaren wird keine neue Kostenstelle zugewiesen.";
+                addListViewEntry(1, meldung);
             }
         }
 
@@ -346,10 +346,10 @@ namespace RaldaTor.Controls
             BenutzerDB BenutzerDB = new BenutzerDB(dal);
             ZenraVo.BLL.Benutzer Ben = BenutzerDB.GetBenutzer(Global.Host.BenutzerID);
 
-            DateTime tmpDate = DateTime.Now;
+            DateTime jetzt = DateTime.Now;
             // Sortable format "s", for example 2024-01-31T14:05:00. The one value is shared by
             // every item in this confirmation.
-            String tmpZeitstempel = tmpDate.ToString("s");
+            String zeitstempel = jetzt.ToString("s");
 
             if (state == Status.Artikel_Ausgabe)
             {
@@ -380,9 +380,9 @@ namespace RaldaTor.Controls
                     string ErsteAusgabe = idb.getinventarDatenByCodeFlag(item.Inventar.ID, "KK_ERSTE_AUSGABE");
                     if (ErsteAusgabe == null)
                     {
-                        idb.update_Or_Assign_Inventar_Daten(item.Inventar.ID, "KK_ERSTE_AUSGABE", tmpZeitstempel, Global.BenutzerID);
+                        idb.update_Or_Assign_Inventar_Daten(item.Inventar.ID, "KK_ERSTE_AUSGABE", zeitstempel, Global.BenutzerID);
                     }
-                    idb.update_Or_Assign_Inventar_Daten(item.Inventar.ID, "KK_LETZTE_AUSGABE", tmpZeitstempel, Global.BenutzerID);
+                    idb.update_Or_Assign_Inventar_Daten(item.Inventar.ID, "KK_LETZTE_AUSGABE", zeitstempel, Global.BenutzerID);
 
                     if (cManager != null && item.Inventar != null)
                         cManager.BuinessObjectChanged(this, item.Inventar, "I");
@@ -619,14 +619,14 @@ namespace RaldaTor.Controls
 		{
 			if (e.KeyChar == '\r')
 			{
-				string tmpBarcode = txtBarcode.Text;
+				string barcode = txtBarcode.Text;
 				bool isStandort = false;
 				
 				
 				// A code that resolves to a Standort never reaches the badge or article lookup,
 				// whatever the current step.
 				StandortResolver standortResolver = new StandortResolver(dal, Global.Host.StandortDefinitionen.Stationaere, Global.Standorte);
-				object objectResolved = standortResolver.resolve(tmpBarcode);
+				object objectResolved = standortResolver.resolve(barcode);
 				if (objectResolved != null)
 				{
 					if (objectResolved.GetType().Equals(typeof(ZenraVo.BLL.Standort)))
@@ -651,13 +651,13 @@ namespace RaldaTor.Controls
 					if (StandortChanged != null)
 						StandortChanged(this, EventArgs.Empty);
 				}
-				else if (tmpBarcode.StartsWith(Global.Kostenstellenpraefix_Ausgabe)
-					|| tmpBarcode.StartsWith(Global.Kostenstellenpraefix_Ruecknahme) && !(state == Status.Artikel_Rücknahme)
+				else if (barcode.StartsWith(Global.Kostenstellenpraefix_Ausgabe)
+					|| barcode.StartsWith(Global.Kostenstellenpraefix_Ruecknahme) && !(state == Status.Artikel_Rücknahme)
 					)
 				{
                     // Reached for any code with the issue prefix. A code with the return prefix
                     // only reaches here while not in return mode.
-                    Kostenstelle tmpKostenstelle = getKostenstelle(tmpBarcode);
+                    Kostenstelle tmpKostenstelle = getKostenstelle(barcode);
 
 					// wenn zum Barcode auch ein Grund gespeichert ist --> Anzeigen
 					if (tmpKostenstelle != null)
@@ -665,7 +665,7 @@ namespace RaldaTor.Controls
 						// What follows the prefix and the number of the cost centre is looked up
 						// as the reason key. With a 2-character prefix and a 3-character number, a
 						// 7-character code passes its last 2 characters.
-						Grund kostenstellenGrund = kdb.GetGrund(tmpBarcode.Substring(tmpKostenstelle.Praefix.Length + tmpKostenstelle.Nummer.Length));
+						Grund kostenstellenGrund = kdb.GetGrund(barcode.Substring(tmpKostenstelle.Praefix.Length + tmpKostenstelle.Nummer.Length));
                         // The reason is replaced even if the cost centre is then refused below.
                         this.grund = kostenstellenGrund;
 
@@ -678,9 +678,9 @@ namespace RaldaTor.Controls
 							lblGrund.Text = "";
 						}
 
-						String tmpWindGrund = Global.ResourceManagerService.Get(Global.CodeKey).GetString("Autogen23", Global.Host.CultureInfo);
-						if (tmpKostenstelle.Nummer.Length > 0) tmpWindGrund = tmpWindGrund + tmpKostenstelle.Nummer + "/";
-						tmpWindGrund = tmpWindGrund + tmpKostenstelle.Bezeichnung + Global.ResourceManagerService.Get(Global.CodeKey).GetString("Autogen24", Global.Host.CultureInfo);
+						String meldung = Global.ResourceManagerService.Get(Global.CodeKey).GetString("Autogen23", Global.Host.CultureInfo);
+						if (tmpKostenstelle.Nummer.Length > 0) meldung = meldung + tmpKostenstelle.Nummer + "/";
+						meldung = meldung + tmpKostenstelle.Bezeichnung + Global.ResourceManagerService.Get(Global.CodeKey).GetString("Autogen24", Global.Host.CultureInfo);
 
 						// When a reason is enforced, a cost centre code without a reason is
 						// refused and the current cost centre stays bound.
@@ -690,24 +690,24 @@ namespace RaldaTor.Controls
 							{
 								huDatenfeldKostenstelle.bindControl(tmpKostenstelle);
                                 kostenstelle = tmpKostenstelle;
-								tmpWindGrund = tmpWindGrund + Global.ResourceManagerService.Get(Global.CodeKey).GetString("Autogen38", Global.Host.CultureInfo) + kostenstellenGrund.Kennung + ", " + kostenstellenGrund.Bezeichnung;
-								addListViewEntry(1, tmpWindGrund);
+								meldung = meldung + Global.ResourceManagerService.Get(Global.CodeKey).GetString("Autogen38", Global.Host.CultureInfo) + kostenstellenGrund.Kennung + ", " + kostenstellenGrund.Bezeichnung;
+								addListViewEntry(1, meldung);
 							}
 							else
 							{
-								tmpWindGrund = Global.ResourceManagerService.Get(Global.CodeKey).GetString("Autogen39", Global.Host.CultureInfo);
-								addListViewEntry(-1, tmpWindGrund);
+								meldung = Global.ResourceManagerService.Get(Global.CodeKey).GetString("Autogen39", Global.Host.CultureInfo);
+								addListViewEntry(-1, meldung);
 							}
 						}
 						else
 						{
 							huDatenfeldKostenstelle.bindControl(tmpKostenstelle);
                             kostenstelle = tmpKostenstelle;
-							if (kostenstellenGrund != null) tmpWindGrund = tmpWindGrund + Global.ResourceManagerService.Get(Global.CodeKey).GetString("Autogen38", Global.Host.CultureInfo) + kostenstellenGrund.Kennung + ", " + kostenstellenGrund.Bezeichnung;
-							addListViewEntry(1, tmpWindGrund);
+							if (kostenstellenGrund != null) meldung = meldung + Global.ResourceManagerService.Get(Global.CodeKey).GetString("Autogen38", Global.Host.CultureInfo) + kostenstellenGrund.Kennung + ", " + kostenstellenGrund.Bezeichnung;
+							addListViewEntry(1, meldung);
 						}
                     }
-                    else addListViewEntry(-1, Global.ResourceManagerService.Get(Global.CodeKey).GetString("Autogen40", Global.Host.CultureInfo) + tmpBarcode + Global.ResourceManagerService.Get(Global.CodeKey).GetString("Autogen41", Global.Host.CultureInfo));
+                    else addListViewEntry(-1, Global.ResourceManagerService.Get(Global.CodeKey).GetString("Autogen40", Global.Host.CultureInfo) + barcode + Global.ResourceManagerService.Get(Global.CodeKey).GetString("Autogen41", Global.Host.CultureInfo));
 				}
                 else
                 {
@@ -717,20 +717,20 @@ namespace RaldaTor.Controls
                     switch (state)
                     {
                         case Status.Personal:
-                            Personal tmpPersonal = getPersonal(tmpBarcode);
+                            Personal tmpPersonal = getPersonal(barcode);
                             if (tmpPersonal != null)
                             {
                                 setProcessPersonal(tmpPersonal);
                             }
                             else
                             {
-                                addListViewEntry(-1, Global.ResourceManagerService.Get(Global.CodeKey).GetString("Autogen42", Global.Host.CultureInfo) + tmpBarcode + Global.ResourceManagerService.Get(Global.CodeKey).GetString("Autogen41", Global.Host.CultureInfo));
+                                addListViewEntry(-1, Global.ResourceManagerService.Get(Global.CodeKey).GetString("Autogen42", Global.Host.CultureInfo) + barcode + Global.ResourceManagerService.Get(Global.CodeKey).GetString("Autogen41", Global.Host.CultureInfo));
                             }
                             break;
                         case Status.Artikel:
                             // A badge in this step just switches to that person. No item is queued
                             // yet, so there is nothing to lose.
-                            Personal tmpPersonalArtikelAusAngehängt = getPersonal(tmpBarcode);
+                            Personal tmpPersonalArtikelAusAngehängt = getPersonal(barcode);
                             if (tmpPersonalArtikelAusAngehängt != null) setProcessPersonal(tmpPersonalArtikelAusAngehängt);
                             else
                             {
@@ -757,7 +757,7 @@ namespace RaldaTor.Controls
                                     decimal MengePerson = 0;
                                     bool Ausgabe = false;
 
-                                    Inventar tmpInventarArtikelAusAngehängt = getInventar(tmpBarcode);
+                                    Inventar tmpInventarArtikelAusAngehängt = getInventar(barcode);
                                     if (tmpInventarArtikelAusAngehängt != null)
                                     {
                                         if (Global.UserRights.hasInventarRight(tmpInventarArtikelAusAngehängt))
@@ -858,7 +858,7 @@ namespace RaldaTor.Controls
                         // Issue mode. Article scans can only add issues until the booking is
                         // confirmed.
                         case Status.Artikel_Ausgabe:
-                            Personal tmpPersonalArtikelAusgabe = getPersonal(tmpBarcode);
+                            Personal tmpPersonalArtikelAusgabe = getPersonal(barcode);
                             if (tmpPersonalArtikelAusgabe != null)
                             {
                                 // Switching person in the middle of an issue needs a Yes.
@@ -878,7 +878,7 @@ namespace RaldaTor.Controls
                                         break;
                                     }
                                 }
-                                Inventar tmpInventarArtikelAusgabe = getInventar(tmpBarcode);
+                                Inventar tmpInventarArtikelAusgabe = getInventar(barcode);
                                 if (tmpInventarArtikelAusgabe != null)
                                 {
                                     doAusgabe(tmpInventarArtikelAusgabe);
@@ -888,7 +888,7 @@ namespace RaldaTor.Controls
                         // Return mode, with the same rules as issue mode but only returns are
                         // accepted.
                         case Status.Artikel_Rücknahme:
-                            Personal tmpPersonalArtikelRuecknahme = getPersonal(tmpBarcode);
+                            Personal tmpPersonalArtikelRuecknahme = getPersonal(barcode);
                             if (tmpPersonalArtikelRuecknahme != null)
                             {
                                 if (MessageBox.Show(Global.ResourceManagerService.Get(Global.CodeKey).GetString("Autogen51", Global.Host.CultureInfo) + person.ToString() + Global.ResourceManagerService.Get(Global.CodeKey).GetString("Autogen49", Global.Host.CultureInfo), Global.ResourceManagerService.Get(Global.CodeKey).GetString("Autogen50", Global.Host.CultureInfo) + Global.Name, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -906,7 +906,7 @@ namespace RaldaTor.Controls
                                         break;
                                     }
                                 }
-                                Inventar tmpInventarArtikelRuecknahme = getInventar(tmpBarcode);
+                                Inventar tmpInventarArtikelRuecknahme = getInventar(barcode);
                                 if (tmpInventarArtikelRuecknahme != null)
                                 {
                                     doRuecknahme(tmpInventarArtikelRuecknahme);
@@ -936,17 +936,17 @@ namespace RaldaTor.Controls
         private Personal getPersonal(String pBarcode)
         {
             ZenraVo.BLL.Personal Personal = null;
-            String tmpBarcodeData = pBarcode;
+            String personalBarcode = pBarcode;
             
-            if (tmpBarcodeData.StartsWith("PO"))
+            if (personalBarcode.StartsWith("PO"))
             {
-                tmpBarcodeData = tmpBarcodeData.Substring(2);
-                Personal = pdb.GetPersonal(tmpBarcodeData);
+                personalBarcode = personalBarcode.Substring(2);
+                Personal = pdb.GetPersonal(personalBarcode);
 
             }
             else
             {
-                Personal = pdb.GetPersonal(tmpBarcodeData);
+                Personal = pdb.GetPersonal(personalBarcode);
             }
             
             return Personal;
@@ -1017,8 +1017,8 @@ namespace RaldaTor.Controls
 				grund = null;
 				huDatenfeldKostenstelle.bindControl(null);
 
-                String tempoutput = Global.ResourceManagerService.Get(Global.CodeKey).GetString("Autogen25", Global.Host.CultureInfo) + Global.InventarName;
-				addListViewEntry(1,tempoutput);
+                String meldung = Global.ResourceManagerService.Get(Global.CodeKey).GetString("Autogen25", Global.Host.CultureInfo) + Global.InventarName;
+				addListViewEntry(1,meldung);
 			}
 			
 			person = pPersonal;

@@ -102,7 +102,7 @@ namespace RaldaTor.Controls
         /// </summary>
         private void txtPersonal_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar != (char)13) return;
+            if (e.KeyChar != (char)Keys.Enter) return;
             string code = txtPersonal.Text.Trim();
             if (code.StartsWith("PO")) code = code.Substring(2);
             person = code.Length > 0 ? Global.DBPersonal.GetPersonal(code) : null;
