@@ -49,7 +49,7 @@ namespace TelleNo
             {
                 // Resolved lazily from the host's service container on first access, so Host must
                 // already be set; a null result is not cached and is looked up again next time.
-                if ((object)_resourceManagerService == null)
+                if (_resourceManagerService == null)
                     _resourceManagerService = (IResourceManager)Host.ServiceContainer.GetService(typeof(IResourceManager));
 
                 return _resourceManagerService;
@@ -70,7 +70,7 @@ namespace TelleNo
         /// </summary>
         public static void refreshPersonalDB()
         {
-            if ((object)personalDB == null)
+            if (personalDB == null)
             {
                 personalDB = new PersonalDB(DAL);
                 pDict = personalDB.GetPersonal();
@@ -83,7 +83,7 @@ namespace TelleNo
         /// </summary>
         public static void refreshInventarDB()
         {
-            if ((object)inventarDB == null)
+            if (inventarDB == null)
             {
                 inventarDB = new InventarDB(DAL, UserRights);
             }
@@ -91,7 +91,7 @@ namespace TelleNo
 
         public static void refreshObjektDB()
         {
-            if ((object)objektDB == null)
+            if (objektDB == null)
             {
                 objektDB = new ObjektDB(DAL);
             }

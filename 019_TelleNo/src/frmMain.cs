@@ -198,7 +198,7 @@ namespace TelleNo
         }
         private void txtSuche_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 Suche();
             }
@@ -232,11 +232,11 @@ namespace TelleNo
                     string searchTextFragment = "";
                     foreach (string sText in stringArray)
                     {
-                        string sTmp = sText.Trim().Replace("'", "''");
-                        if (!String.IsNullOrEmpty(sTmp))
+                        string sSuchbegriff = sText.Trim().Replace("'", "''");
+                        if (!String.IsNullOrEmpty(sSuchbegriff))
                         {
-                            sTmp = sTmp.Replace(" ", "*\" OR \"*");
-                            searchTextFragment += "\"*" + sTmp + "*\" AND ";
+                            sSuchbegriff = sSuchbegriff.Replace(" ", "*\" OR \"*");
+                            searchTextFragment += "\"*" + sSuchbegriff + "*\" AND ";
                         }
                     }
                     if (searchTextFragment.EndsWith("AND "))
@@ -245,10 +245,10 @@ namespace TelleNo
                     string sSQLDateiname = "";
                     foreach (string sText in stringArray)
                     {
-                        string sTmp = sText.Trim().Replace("'", "''");
-                        if (!String.IsNullOrEmpty(sTmp))
+                        string sSuchbegriff = sText.Trim().Replace("'", "''");
+                        if (!String.IsNullOrEmpty(sSuchbegriff))
                         {
-                            sSQLDateiname += " a.Name LIKE '%" + sTmp + "%' AND ";
+                            sSQLDateiname += " a.Name LIKE '%" + sSuchbegriff + "%' AND ";
                         }
                     }
                     if (sSQLDateiname.EndsWith("AND "))
@@ -257,10 +257,10 @@ namespace TelleNo
                     string sSQLBeschreibung = "";
                     foreach (string sText in stringArray)
                     {
-                        string sTmp = sText.Trim().Replace("'", "''");
-                        if (!String.IsNullOrEmpty(sTmp))
+                        string sSuchbegriff = sText.Trim().Replace("'", "''");
+                        if (!String.IsNullOrEmpty(sSuchbegriff))
                         {
-                            sSQLBeschreibung += " a.Beschreibung LIKE '%" + sTmp + "%' AND ";
+                            sSQLBeschreibung += " a.Beschreibung LIKE '%" + sSuchbegriff + "%' AND ";
                         }
                     }
                     if (sSQLBeschreibung.EndsWith("AND "))
@@ -628,8 +628,8 @@ namespace TelleNo
                             dir += dateiEnding;
 
                             System.IO.FileStream fStream = new System.IO.FileStream(dir, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write);
-                            System.IO.BinaryWriter dbniBW = new System.IO.BinaryWriter(fStream);
-                            dbniBW.Write(bytBLOB, 0, bytBLOBlength);
+                            System.IO.BinaryWriter binaryWriter = new System.IO.BinaryWriter(fStream);
+                            binaryWriter.Write(bytBLOB, 0, bytBLOBlength);
                             fStream.Close();
 
                             try { System.Diagnostics.Process.Start(dir); }
@@ -698,13 +698,13 @@ namespace TelleNo
                             Global.Host.frmWait.setMessage("öffne Personal");
                             
                             // Plugin Personal-Details aufrufen
-                            EvriRo.Contract.IPersonal myTES = (EvriRo.Contract.IPersonal)Global.Host.ServiceContainer.GetService(typeof(EvriRo.Contract.IPersonal));
-                            if (myTES != null)
+                            EvriRo.Contract.IPersonal personalService = (EvriRo.Contract.IPersonal)Global.Host.ServiceContainer.GetService(typeof(EvriRo.Contract.IPersonal));
+                            if (personalService != null)
                             {
 								int iPersonalID = -1;
 								Int32.TryParse(personal_id, out iPersonalID);
 								if(iPersonalID>0)
-                                    myTES.NeuesPersonalDetail(iPersonalID);
+                                    personalService.NeuesPersonalDetail(iPersonalID);
                             }
                         }
                     }

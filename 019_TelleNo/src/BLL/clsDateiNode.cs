@@ -56,12 +56,12 @@ namespace TelleNo.BLL
         {
             int w = img.Width;
             int h = img.Height;
-            Bitmap bmpImage1 = new Bitmap(24, 16);
-            Graphics g1 = Graphics.FromImage(bmpImage1);
-            g1.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
-            g1.DrawImage(img, 0, 0,24, 16);
-            g1.Dispose();
-            return bmpImage1;
+            Bitmap bitmap = new Bitmap(24, 16);
+            Graphics g = Graphics.FromImage(bitmap);
+            g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
+            g.DrawImage(img, 0, 0,24, 16);
+            g.Dispose();
+            return bitmap;
         }
         #endregion
     }
