@@ -36,8 +36,7 @@ namespace WeltaZo.BLL
 				"bTBL_BUCHUNGSTYPEN ON bTBL_Buchungen.BuchungstypID = bTBL_BUCHUNGSTYPEN.ID WHERE (bTBL_BUCHUNGEN_POSITIONEN.InventarID = @INVID)";
 
             dpc.Add("@INVID", inventarID, SqlDbType.Int);
-            DataTable list = Dal.getDataTable(sqlStr, dpc);
-            return list;
+            return Dal.getDataTable(sqlStr, dpc);
         }
 
         /// <summary>
@@ -62,8 +61,7 @@ namespace WeltaZo.BLL
                     maxPos = Convert.ToInt32(dr["MaximalePositionen"]);
                 }
 
-                Buchungstyp obj = new Buchungstyp(id, name, maxPos);
-                return obj;
+                return new Buchungstyp(id, name, maxPos);
             }
             else {
                 return null;
@@ -172,8 +170,7 @@ namespace WeltaZo.BLL
         {
             DataAccessParameterCollection dpc = new DataAccessParameterCollection();
 			string sqlStr = "Select ID, Name, Firmennummer from bTBL_FIRMEN";
-            DataTable list = Dal.getDataTable(sqlStr, dpc);
-            return list;
+            return Dal.getDataTable(sqlStr, dpc);
         }
 
         public void add_Warengruppe_ToFirma(int FirmenID, int WarengruppeID, int BuchungstypID, string preis)
@@ -224,8 +221,7 @@ namespace WeltaZo.BLL
                                     "INNER JOIN dbo.bTBL_Firmen ON dbo.bTBL_FIRMEN_PREISE.FirmaID = dbo.bTBL_Firmen.ID " +
                                     "WHERE     (dbo.bTBL_FIRMEN_PREISE.FirmaID = @FIRMENID)";
             dpc.Add("@FIRMENID", FirmaID, SqlDbType.Int);
-            DataTable list = Dal.getDataTable(sqlStr, dpc);
-            return list;
+            return Dal.getDataTable(sqlStr, dpc);
         
         
         }
@@ -239,8 +235,7 @@ namespace WeltaZo.BLL
             dpc.Add("@FirmaID", FirmenID, SqlDbType.Int);
             dpc.Add("@WGID", WarengruppenID, SqlDbType.Int);
             dpc.Add("@BuchungstypID", BuchungstypID, SqlDbType.Int);
-            string preis = Dal.getScalar(sqlStr, dpc);
-            return preis;
+            return Dal.getScalar(sqlStr, dpc);
         }
 
         /// <summary>
@@ -301,8 +296,7 @@ namespace WeltaZo.BLL
                 string name = dr["Name"].ToString();
                 string nummer = dr["Firmennummer"].ToString();
                 string praefix = getFirmenPreaFix() + nummer;
-                Firma firma = new Firma(id, name, nummer,praefix);
-                return firma;
+                return new Firma(id, name, nummer,praefix);
             }
             else {
                 return null;
@@ -322,8 +316,7 @@ namespace WeltaZo.BLL
             if (list.Rows.Count == 1) { 
                 DataRow dr = list.Rows[0];
                 int id = Convert.ToInt32(dr["ID"].ToString());
-                Firma rmObj = this.GetFirma(id);
-                return rmObj;
+                return this.GetFirma(id);
             }
             return null;
         }
@@ -338,8 +331,7 @@ namespace WeltaZo.BLL
             dpc.Add("@Firmenname", Name, SqlDbType.VarChar);
             dpc.Add("@Nummer", Nummer, SqlDbType.VarChar);
             int id = Convert.ToInt32(Dal.excecuteStoredProcedure(sproc, dpc));
-            Firma obj = this.GetFirma(id);
-            return obj;
+            return this.GetFirma(id);
         }
 
         /// <summary>

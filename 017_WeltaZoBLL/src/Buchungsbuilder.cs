@@ -57,31 +57,31 @@ namespace WeltaZo.BLL
             if (pBuchungsID >= 0)
             {
                 BuchungsID = pBuchungsID;
-                //R3594: erst prüfen, ob das Inventar noch nicht IN der vorhandenen Buchung enthalten ist:
+                //erst prüfen, ob das Inventar noch nicht IN der vorhandenen Buchung enthalten ist:
                 string Sql = "Select BuchungsID,InventarID,Preis,Menge from bTBL_BUCHUNGEN_POSITIONEN where INVENTARID = @INVENTARID AND BUCHUNGSID = @BUCHUNGSID AND RUECKNAHMEDATUM IS NULL";
                 ParaCol.Add("@INVENTARID", InventarID, System.Data.SqlDbType.Int);
                 ParaCol.Add("@BUCHUNGSID", BuchungsID, System.Data.SqlDbType.Int);
-                DataTable Temp = Dal.getDataTable(Sql, ParaCol);
+                DataTable OffenePositionen = Dal.getDataTable(Sql, ParaCol);
                 // With more than one open position for the item, every one of them gets the new
                 // quantity added to its own.
-                if (Temp.Rows.Count>0)
+                if (OffenePositionen.Rows.Count>0)
                 {
                     //wenn es das schon gibt, dann addieren:
-                    foreach (DataRow row in Temp.Rows)
+                    foreach (DataRow row in OffenePositionen.Rows)
 	                { 
-                        int loop1 = Convert.ToInt32(row["InventarID"].ToString());
-                        if(loop1 == InventarID)
+                        int ZeilenInventarID = Convert.ToInt32(row["InventarID"].ToString());
+                        if(ZeilenInventarID == InventarID)
                         {
-                            int BuchungsIDNeu = Convert.ToInt32(row["BuchungsID"].ToString());
-                            int MengeNeu = Convert.ToInt32(row["Menge"].ToString());
+                            int ZeilenBuchungsID = Convert.ToInt32(row["BuchungsID"].ToString());
+                            int BisherigeMenge = Convert.ToInt32(row["Menge"].ToString());
                             
                             // These parameters are added to the same collection that already holds
                             // @INVENTARID from the lookup, and each loop pass adds them again.
-                            ParaCol.Add("@BuchungsID", BuchungsIDNeu, System.Data.SqlDbType.Int);
+                            ParaCol.Add("@BuchungsID", ZeilenBuchungsID, System.Data.SqlDbType.Int);
                             ParaCol.Add("@INVENTARID", InventarID, System.Data.SqlDbType.Int);
                             // The new quantity is the requested amount plus what is already out,
                             // e.g. 3 already out plus Menge 2 gives 5.
-                            ParaCol.Add("@NEUMENGE", (Menge + MengeNeu), System.Data.SqlDbType.Int);
+                            ParaCol.Add("@NEUMENGE", (Menge + BisherigeMenge), System.Data.SqlDbType.Int);
                             Dal.excecuteStoredProcedure("hudiv_BU_updateBuchungsposition", ParaCol);
                         }
 	                }
@@ -123,7 +123,7 @@ namespace WeltaZo.BLL
                 BuchungsID = intNeueBuchungsID;
             }
 
-            //R3150: Buchungszähler erhöhen:
+            //Buchungszähler erhöhen:
             ParaCol = new DataAccessParameterCollection();
             // Matches only plain non-negative integers with no leading zeros, e.g. "0" or "42" but
             // not "007", "-1" or "4.5". Counter values that fail the match are left unchanged
@@ -157,7 +157,7 @@ namespace WeltaZo.BLL
                 }
             }
             return BuchungsID;
-        }//R2472 ende
+        }
 		
 		/// <summary>
 		/// Entfernt dem übergebenen Buchungssatzes das Gerät
@@ -178,10 +178,10 @@ namespace WeltaZo.BLL
              String sql = "SELECT * FROM bTBL_Buchungen_POSITIONEN WHERE (BuchungsID = @BUCHUNGSID) AND Ruecknahmedatum is null";
              ParaCol.Add("@BuchungsID", BuchungsID, System.Data.SqlDbType.Int);
 
-             DataTable Temp = Dal.getDataTable(sql, ParaCol);
+             DataTable OffenePositionen = Dal.getDataTable(sql, ParaCol);
              // More than one open position means others stay out after this return, so only this
              // position is closed.
-             if (Temp.Rows.Count >1)
+             if (OffenePositionen.Rows.Count >1)
              {
                  
                  ParaCol.Add("@RuecknahmeVon", AktuellerUserName, System.Data.SqlDbType.VarChar);
