@@ -150,9 +150,9 @@ namespace WeltaZo
                     // callers get null.
                     Stream strm = Assembly.GetExecutingAssembly().GetManifestResourceStream("WeltaZo.Verwaltung.xml");
                     StreamReader reader = new StreamReader(strm);
-                    string s = reader.ReadToEnd();
+                    string xml = reader.ReadToEnd();
                     XmlDocument xdoc = new XmlDocument();
-                    xdoc.LoadXml(s);
+                    xdoc.LoadXml(xml);
                     return xdoc;
                 }
                 catch (Exception ex)
@@ -179,9 +179,9 @@ namespace WeltaZo
                     // Same as verwaltungXML, but a failure is reported only at Info level.
                     Stream strm = Assembly.GetExecutingAssembly().GetManifestResourceStream("WeltaZo.widget.xml");
                     StreamReader reader = new StreamReader(strm);
-                    string s = reader.ReadToEnd();
+                    string xml = reader.ReadToEnd();
                     XmlDocument xdoc = new XmlDocument();
-                    xdoc.LoadXml(s);
+                    xdoc.LoadXml(xml);
                     return xdoc;
                 }
                 catch (Exception ex)

@@ -156,9 +156,9 @@ namespace WeltaZo.Controls
         private void createAusgabeAnFirma(List<ctrlAusgabeAn_Firma.InventarToAdd> pInventaretoadd, string pBemerkungen)
         {
             int bkID = -1;
-            Benutzer b = bDB.GetBenutzer(GlobalData.CurrentUserID);
+            Benutzer benutzer = bDB.GetBenutzer(GlobalData.CurrentUserID);
             List<Inventar> myReportInventar = new List<Inventar>();
-            Buchungsbuilder bb = new Buchungsbuilder(GlobalData.DAL, b.ToString());
+            Buchungsbuilder bb = new Buchungsbuilder(GlobalData.DAL, benutzer.ToString());
             List<ctrlAusgabeAn_Firma.InventarToAdd> _Inventar = anFirma.getInventarToADD();
             foreach (ctrlAusgabeAn_Firma.InventarToAdd ita in pInventaretoadd)
             {
@@ -222,10 +222,10 @@ namespace WeltaZo.Controls
                 // the first row's booking is kept.
                 if (dtBuchung.Rows.Count > 1)
                 {
-                    BuchungsAuswahl b = new BuchungsAuswahl(dtBuchung);
-                    if (b.ShowDialog() == DialogResult.OK)
+                    BuchungsAuswahl auswahl = new BuchungsAuswahl(dtBuchung);
+                    if (auswahl.ShowDialog() == DialogResult.OK)
                     {
-                        id = b.ChoosenBuchungsID;
+                        id = auswahl.ChoosenBuchungsID;
                     }
                 }
                
@@ -335,10 +335,10 @@ namespace WeltaZo.Controls
 
                             if (dtBuchung.Rows.Count > 1)
                             {
-                                BuchungsAuswahl b = new BuchungsAuswahl(dtBuchung);
-                                if (b.ShowDialog() == DialogResult.OK)
+                                BuchungsAuswahl auswahl = new BuchungsAuswahl(dtBuchung);
+                                if (auswahl.ShowDialog() == DialogResult.OK)
                                 {
-                                    id = b.ChoosenBuchungsID;
+                                    id = auswahl.ChoosenBuchungsID;
                                 }
                             }
                 
@@ -489,12 +489,12 @@ namespace WeltaZo.Controls
                     row["AusgegebenVon"] = DBNull.Value;
                     row["Firmenname"] = firma.Name;
                     row["Benutzername"] = GlobalData.CurrentUser.Vorname + " " + GlobalData.CurrentUser.Nachname;
-                    decimal p;
-                    p = 0;
-                    // TryParse leaves p at 0 when the text cannot be parsed, so an empty or
+                    decimal preis;
+                    preis = 0;
+                    // TryParse leaves preis at 0 when the text cannot be parsed, so an empty or
                     // malformed price prints as 0 rather than throwing.
-                    Decimal.TryParse(ita.Preis, out p);
-                    row["Preis"] = p;
+                    Decimal.TryParse(ita.Preis, out preis);
+                    row["Preis"] = preis;
                     
                     dtBuchungen.Rows.Add(row);
                 }
@@ -724,10 +724,10 @@ namespace WeltaZo.Controls
             anFirma.AddInventar(pInventar, pQuelle, pMenge, preis);
             addListViewEntry(0, "Inventar '" + pInventar.Nummer + "' wurde erfolgreich aufgelöst.");
             addListViewEntry(0, "Bitte nun weitere Artikel scannen oder Ausgabe bestätigen.");
-            int anzahlbucungen = GlobalData.buchungsDB.getBuchungenAnzahlByInventarAndBuchungsTyp(pInventar.ID, Buchungstyp.ID);
+            int anzahlBuchungen = GlobalData.buchungsDB.getBuchungenAnzahlByInventarAndBuchungsTyp(pInventar.ID, Buchungstyp.ID);
             // The limit only produces a warning. The item has already been queued and stays
             // queued.
-            if (anzahlbucungen >= Buchungstyp.MaximalePositionen)
+            if (anzahlBuchungen >= Buchungstyp.MaximalePositionen)
             {
                 addListViewEntry(-1, "Achtung ! Die Anzahl der maximalen Buchungen sind erreicht.");
             }
@@ -780,8 +780,8 @@ namespace WeltaZo.Controls
             anFirma.AddInventar(pInventar, pQuelle, pMenge, preis);
             addListViewEntry(0, "Inventar '" + pInventar.Nummer + "' wurde erfolgreich aufgelöst.");
             addListViewEntry(0, "Bitte nun weitere Artikel scannen oder Ausgabe bestätigen.");
-            int anzahlbucungen = GlobalData.buchungsDB.getBuchungenAnzahlByInventarAndBuchungsTyp(pInventar.ID, Buchungstyp.ID);
-            if (anzahlbucungen >= Buchungstyp.MaximalePositionen)
+            int anzahlBuchungen = GlobalData.buchungsDB.getBuchungenAnzahlByInventarAndBuchungsTyp(pInventar.ID, Buchungstyp.ID);
+            if (anzahlBuchungen >= Buchungstyp.MaximalePositionen)
             {
                 addListViewEntry(-1, "Achtung ! Die Anzahl der maximalen Buchungen sind erreicht.");
             }
@@ -848,8 +848,8 @@ namespace WeltaZo.Controls
                         // Stops the same unit being queued twice from one location. For example,
                         // with a location quantity of 3, a third scan is accepted while 2 are
                         // queued, and a fourth scan is rejected once 3 are queued.
-                        decimal vorgemerk = getMengeVorgemerkt_Standorte(pInventar.ID, lstISt[0].StandortID);
-                        if (vorgemerk < lstISt[0].Menge)
+                        decimal vorgemerkt = getMengeVorgemerkt_Standorte(pInventar.ID, lstISt[0].StandortID);
+                        if (vorgemerkt < lstISt[0].Menge)
                         {
                             Standort s = GlobalData.Standorte[lstISt[0].StandortID];
                             setProcessArtikelAusgabe(pInventar, s, 1);
@@ -859,8 +859,8 @@ namespace WeltaZo.Controls
                     }
                     else
                     {
-                        decimal vorgemerk = getMengeVorgemerkt_Personal(pInventar.ID, lstIPt[0].PersonalID);
-                        if (vorgemerk < lstIPt[0].Menge)
+                        decimal vorgemerkt = getMengeVorgemerkt_Personal(pInventar.ID, lstIPt[0].PersonalID);
+                        if (vorgemerkt < lstIPt[0].Menge)
                         {
                             Personal s = GlobalData.DBPersonal.GetPersonal(lstIPt[0].PersonalID);
                             setProcessArtikelAusgabe(pInventar, s, 1);
@@ -929,12 +929,12 @@ namespace WeltaZo.Controls
             if (row != null)
             {
                 DateTime datum = (DateTime)row["AusgabeDatum"];
-                decimal asgmenge = (decimal)Convert.ToInt32(row["Menge"]);
+                decimal ausgegebeneMenge = Convert.ToInt32(row["Menge"]);
                 decimal vorgemerkt = getMengeVorgemerktRuecknahme(pInventar.ID);
                 // The quantity issued to the company must be greater than the quantity already
                 // queued for return. For example, with 2 issued and 2 queued, a further scan is
                 // refused.
-                if (asgmenge > vorgemerkt)
+                if (ausgegebeneMenge > vorgemerkt)
                 {
                     if (lstISt.Count > 0 | lstIPt.Count > 0)
                     {
@@ -992,7 +992,7 @@ namespace WeltaZo.Controls
         private void txtBarcode_KeyPress(object sender, KeyPressEventArgs e)
         {
             
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 if (Buchungstyp != null)
                 {
@@ -1059,11 +1059,11 @@ namespace WeltaZo.Controls
                                     {
                                         // The chord is played before the dialog so the operator
                                         // notices that a choice is needed.
-                                        MessageBoxAusgabeRuecknahme a = new MessageBoxAusgabeRuecknahme();
+                                        MessageBoxAusgabeRuecknahme abfrage = new MessageBoxAusgabeRuecknahme();
                                         System.Media.SoundPlayer ss = new System.Media.SoundPlayer();
                                         ss.Stream = WeltaZo.Properties.Resources.chord;
                                         ss.Play();
-                                        if (a.ShowDialog() == DialogResult.Yes)
+                                        if (abfrage.ShowDialog() == DialogResult.Yes)
                                         {
                                             isAusgabe = true;
                                         }
@@ -1345,8 +1345,7 @@ namespace WeltaZo.Controls
         }
         private bool isContentLoaded(string pName)
         {
-            bool returnValue = false;
-            return returnValue;
+            return false;
             
         }
 

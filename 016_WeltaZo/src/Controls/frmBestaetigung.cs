@@ -188,8 +188,8 @@ namespace WeltaZo.Controls
                     // Rows are matched back by Inventar.ID. Each row must still be in the list:
                     // FindIndex returns -1 otherwise and the indexer throws. With duplicate IDs
                     // only the first entry is updated.
-                    int templistindex = List_InventaretoAdd.FindIndex(invToadd_listsearch => invToadd_listsearch.Inventar.ID == invToadd.Inventar.ID);
-                    List_InventaretoAdd[templistindex] = invToadd;
+                    int listenIndex = List_InventaretoAdd.FindIndex(invToadd_listsearch => invToadd_listsearch.Inventar.ID == invToadd.Inventar.ID);
+                    List_InventaretoAdd[listenIndex] = invToadd;
                 }
 
             }
@@ -265,8 +265,8 @@ namespace WeltaZo.Controls
 
                                 invToadd.Preis = this.feld_Preis.Wert.ToString();
 
-                                int templistindex = List_InventaretoAdd.FindIndex(invToadd_listsearch => invToadd_listsearch.Inventar.ID == invToadd.Inventar.ID);
-                                List_InventaretoAdd[templistindex] = invToadd;
+                                int listenIndex = List_InventaretoAdd.FindIndex(invToadd_listsearch => invToadd_listsearch.Inventar.ID == invToadd.Inventar.ID);
+                                List_InventaretoAdd[listenIndex] = invToadd;
                             }
 
                             fillList();
@@ -298,8 +298,8 @@ namespace WeltaZo.Controls
                     {
                         ctrlAusgabeAn_Firma.InventarToAdd invToadd = (ctrlAusgabeAn_Firma.InventarToAdd)selectedItem.Tag;
 
-                        int templistindex = List_InventaretoAdd.FindIndex(invToadd_listsearch => invToadd_listsearch.Inventar.ID == invToadd.Inventar.ID);
-                        List_InventaretoAdd.RemoveAt(templistindex);
+                        int listenIndex = List_InventaretoAdd.FindIndex(invToadd_listsearch => invToadd_listsearch.Inventar.ID == invToadd.Inventar.ID);
+                        List_InventaretoAdd.RemoveAt(listenIndex);
                     }
 
                     fillList();
@@ -319,8 +319,8 @@ namespace WeltaZo.Controls
                     {
                         ctrlAusgabeAn_Firma.InventarToRemove invTorem = (ctrlAusgabeAn_Firma.InventarToRemove)selectedItem.Tag;
 
-                        int templistindex = List_InventareToremove.FindIndex(invTorem_listsearch => invTorem_listsearch.Inventar.ID == invTorem.Inventar.ID);
-                        List_InventareToremove.RemoveAt(templistindex);
+                        int listenIndex = List_InventareToremove.FindIndex(invTorem_listsearch => invTorem_listsearch.Inventar.ID == invTorem.Inventar.ID);
+                        List_InventareToremove.RemoveAt(listenIndex);
                     }
 
                     fillList();

@@ -201,8 +201,8 @@ namespace WeltaZo.Verwaltung
             {
                 // The message is wrapped as a system error and passed on to the shared exception
                 // handler together with the original exception.
-                string s = String.Format("Beim Hinzufügen oder Ändern einer Buchung ist ein Fehler aufgetreten.{0}{1}", Environment.NewLine, ex.Message);
-                GarbeRa.GarbeRa hdivEx = new GarbeRa.GarbeRa(s, GarbeRa.GarbeRaLevel.SYSTEM_ERROR, ex);
+                string meldung = String.Format("Beim Hinzufügen oder Ändern einer Buchung ist ein Fehler aufgetreten.{0}{1}", Environment.NewLine, ex.Message);
+                GarbeRa.GarbeRa hdivEx = new GarbeRa.GarbeRa(meldung, GarbeRa.GarbeRaLevel.SYSTEM_ERROR, ex);
                 GarbeRa.GarbeRaHandler exHandler = new GarbeRa.GarbeRaHandler();
                 exHandler.Handle(hdivEx);
             }
