@@ -179,10 +179,10 @@ namespace WelsaLia.Controls {
                     Bitmap fileBild = _ElnoNoGraphic.getFileIconByFileExtension(extension);
                     // The image lists are cleared at the start of each fill, so these checks keep
                     // one image per key within a fill.
-                    if (!imglstLarge.Images.ContainsKey((String)extension)) {
+                    if (!imglstLarge.Images.ContainsKey(extension)) {
                         imglstLarge.Images.Add(extension, fileBild);
                     }
-                    if (!imglstSmall.Images.ContainsKey((String)extension)) {
+                    if (!imglstSmall.Images.ContainsKey(extension)) {
                         imglstSmall.Images.Add(extension, fileBild);
                     }
                     ListViewItem item = lvTarget.Items.Add(name, extension);

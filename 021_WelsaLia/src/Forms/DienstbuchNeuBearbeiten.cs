@@ -765,8 +765,8 @@ namespace WelsaLia.Forms
                         {
                             // InventarID is empty when the person has no vehicle. Otherwise it
                             // must parse as an integer.
-                            int iIventarID = Int32.Parse(r["InventarID"].ToString());
-                            if (!htInventar.Contains(iIventarID))
+                            int iInventarID = Int32.Parse(r["InventarID"].ToString());
+                            if (!htInventar.Contains(iInventarID))
                             {
                                 string bez = "";
                                 // The heading prefers the vehicle's KennungBezeichnung and falls
@@ -781,15 +781,15 @@ namespace WelsaLia.Forms
                                 }
                                 //Fall Normal, Gruppe existiert noch nicht
                                 lvGroup = new ListViewGroup();
-                                lvGroup.Tag = iIventarID;
+                                lvGroup.Tag = iInventarID;
                                 lvGroup.Name = bez;
                                 lvGroup.Header = bez;
                                 lvKraefteZugewiesen.Groups.Add(lvGroup);
-                                htInventar.Add(iIventarID, lvGroup);
+                                htInventar.Add(iInventarID, lvGroup);
                             }
                             else
                             {
-                                lvGroup = (ListViewGroup)htInventar[iIventarID];
+                                lvGroup = (ListViewGroup)htInventar[iInventarID];
                             }
                         }
                         else
@@ -840,11 +840,11 @@ namespace WelsaLia.Forms
                             lvItem.SubItems.Add("ohne Abteilung");
                         }
                         bool? abrechnung = null; 
-                        bool temp = false;
+                        bool abrechnungsrelevant = false;
                         // An empty or non-boolean Abrechnungsrelevant reads as false and leaves
                         // the cell blank.
-                        bool.TryParse(r["Abrechnungsrelevant"].ToString(), out temp);
-                        abrechnung = temp;
+                        bool.TryParse(r["Abrechnungsrelevant"].ToString(), out abrechnungsrelevant);
+                        abrechnung = abrechnungsrelevant;
 
                         if (abrechnung == true)
                         {
@@ -938,9 +938,9 @@ namespace WelsaLia.Forms
                         sbStandorte.Append(",");
                         sbStandorte.Append(st.ID);
                     }
-                    string strStrings = sbStandorte.ToString();
-                    if (strStrings.Trim().StartsWith(",")) strStrings = strStrings.Trim().Substring(1);
-                    parameter.StandorteCSValues = strStrings;
+                    string strStandorte = sbStandorte.ToString();
+                    if (strStandorte.Trim().StartsWith(",")) strStandorte = strStandorte.Trim().Substring(1);
+                    parameter.StandorteCSValues = strStandorte;
 
 
                     // Entsprechend Abteilungen aus den Rechten holen
@@ -969,10 +969,10 @@ namespace WelsaLia.Forms
                         {
                             foreach (DataRow row in tbl.Rows)
                             {
-                                String s = row["Wert"].ToString();
+                                String sWert = row["Wert"].ToString();
                                 // Entries are compared as exact strings against the group IDs, so
                                 // a list written as "3, 7" yields " 7", which matches no ID.
-                                iWGIds = s.Split(',');
+                                iWGIds = sWert.Split(',');
                             }
                         }
                     }

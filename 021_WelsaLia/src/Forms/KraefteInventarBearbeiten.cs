@@ -72,17 +72,17 @@ namespace WelsaLia.Forms
                     String inventarID = dt.Rows[0]["InventarID"].ToString();
                     if (!String.IsNullOrEmpty(inventarID))
                     {
-                        int parseOut;
-                        if (int.TryParse(inventarID, out parseOut))
+                        int iInventarID;
+                        if (int.TryParse(inventarID, out iInventarID))
                         {
                             String kennung = dt.Rows[0]["KennungBezeichnung"].ToString();
                             if (!String.IsNullOrEmpty(kennung)) //Fahrerschulung muss auch ohne Kennungsbezeichnung aufgelöst werden können.
                             {
-                                hdfInventar.bindControl(parseOut, kennung);
+                                hdfInventar.bindControl(iInventarID, kennung);
                             }
                             else
                             {
-                                hdfInventar.bindControl(parseOut, dt.Rows[0]["InventarBezeichnung"].ToString());
+                                hdfInventar.bindControl(iInventarID, dt.Rows[0]["InventarBezeichnung"].ToString());
                             }
                         }
                         else
@@ -90,11 +90,11 @@ namespace WelsaLia.Forms
                             hdfInventar.bindControl(null);
                         }
                     }
-                    Boolean parseOut2 = false;
+                    Boolean abrechnungsrelevant = false;
                     // Parses the text form of the bit column, and anything unparsable counts as
                     // false.
-                    Boolean.TryParse(dt.Rows[0]["Abrechnungsrelevant"].ToString(), out parseOut2);
-                    hdfAbrechnung.bindControl(parseOut2);
+                    Boolean.TryParse(dt.Rows[0]["Abrechnungsrelevant"].ToString(), out abrechnungsrelevant);
+                    hdfAbrechnung.bindControl(abrechnungsrelevant);
                 }
             }
         }

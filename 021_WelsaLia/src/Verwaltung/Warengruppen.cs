@@ -50,9 +50,9 @@ namespace WelsaLia.Verwaltung
                                 // haeke an.
                                 nd.Checked = true;
                                 // hole WG
-                                var wge = (ZenraVo.BLL.Warengruppe)nd.Tag;
+                                var warengruppe = (ZenraVo.BLL.Warengruppe)nd.Tag;
                                 // füge zu Liste hinzu.
-                                this.selectedWarengruppen.Add(wge);
+                                this.selectedWarengruppen.Add(warengruppe);
                             }
                         }
                     }
@@ -240,7 +240,7 @@ namespace WelsaLia.Verwaltung
                     if (node.Checked)
                     {
                         // hole wert.
-                        string nodewert = node.Name.ToString();
+                        string nodewert = node.Name;
                         // fügs an.
                         values = values + nodewert + ",";
                     }
