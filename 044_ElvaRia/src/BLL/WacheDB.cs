@@ -60,8 +60,7 @@ namespace ElvaRia.BLL
                 dpc.Add("@DATUM1", tagesbeginn, SqlDbType.DateTime);
                 dpc.Add("@DATUM2", tagesende, SqlDbType.DateTime);
 
-                DataTable dt = Dal.getDataTable(clsSQLBefehle.WacheGetMitarbeiterByDatum, dpc);
-                return dt;
+                return Dal.getDataTable(clsSQLBefehle.WacheGetMitarbeiterByDatum, dpc);
 
             }
             catch (Exception ex)
@@ -86,8 +85,7 @@ namespace ElvaRia.BLL
 
                 dpc.Add("@FeldDefinitionIDWachabteilung", FeldDefinitionIDWachabteilung, SqlDbType.Int);
 
-                DataTable dt = Dal.getDataTable(clsSQLBefehle.WacheGetAllHI2Personal, dpc);
-                return dt;
+                return Dal.getDataTable(clsSQLBefehle.WacheGetAllHI2Personal, dpc);
 
             }
             catch (Exception ex)
@@ -116,8 +114,7 @@ namespace ElvaRia.BLL
                 dpc.Add("@DATUM1", tagesbeginn, SqlDbType.DateTime);
                 dpc.Add("@DATUM2", tagesende, SqlDbType.DateTime);
 
-                DataTable dt = Dal.getDataTable(clsSQLBefehle.WacheZuordnungGetMitarbieter, dpc);
-                return dt;
+                return Dal.getDataTable(clsSQLBefehle.WacheZuordnungGetMitarbieter, dpc);
 
             }
             catch (Exception ex)
@@ -144,8 +141,7 @@ namespace ElvaRia.BLL
                 // selects the same rows.
                 dpc.Add("@DATUM", date, SqlDbType.Date);
 
-                DataTable dt = Dal.getDataTable(clsSQLBefehle.WacheGetModuleByDatum, dpc);
-                return dt;
+                return Dal.getDataTable(clsSQLBefehle.WacheGetModuleByDatum, dpc);
 
             }
             catch (Exception ex)
@@ -166,8 +162,7 @@ namespace ElvaRia.BLL
                 ZenraVo.DAL.DataAccessParameterCollection dpc = new ZenraVo.DAL.DataAccessParameterCollection();
 
 
-                DataTable dt = Dal.getDataTable(clsSQLBefehle.WacheVerwaltungGetModultypen, dpc);
-                return dt;
+                return Dal.getDataTable(clsSQLBefehle.WacheVerwaltungGetModultypen, dpc);
 
             }
             catch (Exception ex)
@@ -189,8 +184,7 @@ namespace ElvaRia.BLL
                 ZenraVo.DAL.DataAccessParameterCollection dpc = new ZenraVo.DAL.DataAccessParameterCollection();
                 dpc.Add("@ID", id, SqlDbType.Int);
 
-                DataTable dt = Dal.getDataTable(clsSQLBefehle.WacheGetModultypByID, dpc);
-                return dt;
+                return Dal.getDataTable(clsSQLBefehle.WacheGetModultypByID, dpc);
 
             }
             catch (Exception ex)
@@ -212,8 +206,7 @@ namespace ElvaRia.BLL
                 ZenraVo.DAL.DataAccessParameterCollection dpc = new ZenraVo.DAL.DataAccessParameterCollection();
                 dpc.Add("@MODULTYPID", id, SqlDbType.Int);
 
-                DataTable dt = Dal.getDataTable(clsSQLBefehle.WacheGetModuleByModultyp, dpc);
-                return dt;
+                return Dal.getDataTable(clsSQLBefehle.WacheGetModuleByModultyp, dpc);
 
             }
             catch (Exception ex)
@@ -235,8 +228,7 @@ namespace ElvaRia.BLL
                 ZenraVo.DAL.DataAccessParameterCollection dpc = new ZenraVo.DAL.DataAccessParameterCollection();
                 dpc.Add("@MODULTYPID", id, SqlDbType.Int);
 
-                DataTable dt = Dal.getDataTable(clsSQLBefehle.WacheGetModulePositionenByModultyp, dpc);
-                return dt;
+                return Dal.getDataTable(clsSQLBefehle.WacheGetModulePositionenByModultyp, dpc);
 
             }
             catch (Exception ex)
@@ -262,8 +254,7 @@ namespace ElvaRia.BLL
                 // culture and the server's date format agreeing.
                 dpc.Add("@DATUM", date.ToShortDateString(), SqlDbType.SmallDateTime);
 
-                DataTable dt = Dal.getDataTable(sql, dpc);
-                return dt;
+                return Dal.getDataTable(sql, dpc);
 
             }
             catch (Exception ex)
@@ -415,8 +406,7 @@ namespace ElvaRia.BLL
                 dpc.Add("@MODULPOSITIONID", posID, SqlDbType.Int);
                 dpc.Add("@DATUM", date.ToShortDateString(), SqlDbType.SmallDateTime);
 
-                DataTable dt = Dal.getDataTable(clsSQLBefehle.WacheGetWachzuordnungByPositionID, dpc);
-                return dt;
+                return Dal.getDataTable(clsSQLBefehle.WacheGetWachzuordnungByPositionID, dpc);
 
             }
             catch (Exception ex)
@@ -439,8 +429,7 @@ namespace ElvaRia.BLL
 
                 dpc.Add("@DATUM", date.ToShortDateString(), SqlDbType.SmallDateTime);
 
-                DataTable dt = Dal.getDataTable(clsSQLBefehle.WacheGetWachzuordnungByDatum, dpc);
-                return dt;
+                return Dal.getDataTable(clsSQLBefehle.WacheGetWachzuordnungByDatum, dpc);
 
             }
             catch (Exception ex)
@@ -697,8 +686,7 @@ namespace ElvaRia.BLL
             dpc.Add("@ID", tagesberichtID, SqlDbType.Int);
 
             string sql = @"SELECT * FROM MOD_WACHE_TAGESBERICHT WHERE ID = @ID";
-            DataTable dt = Dal.getDataTable(sql, dpc);
-            return dt;
+            return Dal.getDataTable(sql, dpc);
         }
 
         /// <summary>
@@ -714,8 +702,7 @@ namespace ElvaRia.BLL
 
             // Entries come back ordered by start time, then end time, with hours before minutes.
             string sql = @"SELECT * FROM MOD_WACHE_TAGESBERICHTEINTRAEGE WHERE TagesberichtID = @TAGESBERICHTID ORDER BY VonStd, VonMin, BisStd, BisMin";
-            DataTable dt = Dal.getDataTable(sql, dpc);
-            return dt;
+            return Dal.getDataTable(sql, dpc);
         }
 
         /// <summary>
@@ -741,8 +728,7 @@ namespace ElvaRia.BLL
 
             string scalar = Dal.getScalar(sql, dpc);
 
-            int id = Convert.ToInt32(scalar);
-            return id;
+            return Convert.ToInt32(scalar);
         }
 
         /// <summary>
@@ -925,8 +911,7 @@ namespace ElvaRia.BLL
 
                 string scalar = Dal.getScalar(sql, dpc);
 
-                int result = Convert.ToInt32(scalar);
-                return result;
+                return Convert.ToInt32(scalar);
             }
             catch
             {
@@ -965,8 +950,7 @@ namespace ElvaRia.BLL
 
                 string scalar = Dal.getScalar(sql, dpc);
 
-                int result = Convert.ToInt32(scalar);
-                return result;
+                return Convert.ToInt32(scalar);
             }
             catch
             {
@@ -1118,8 +1102,7 @@ namespace ElvaRia.BLL
                 ZenraVo.DAL.DataAccessParameterCollection dpc = new ZenraVo.DAL.DataAccessParameterCollection();
 
 
-                DataTable dt = Dal.getDataTable(clsSQLBefehle.WacheVerwaltungGetModule, dpc);
-                return dt;
+                return Dal.getDataTable(clsSQLBefehle.WacheVerwaltungGetModule, dpc);
 
             }
             catch (Exception ex)
@@ -1230,8 +1213,7 @@ namespace ElvaRia.BLL
                 ZenraVo.DAL.DataAccessParameterCollection dpc = new ZenraVo.DAL.DataAccessParameterCollection();
 
 
-                DataTable dt = Dal.getDataTable(clsSQLBefehle.WacheVerwaltungGetModulpositionen, dpc);
-                return dt;
+                return Dal.getDataTable(clsSQLBefehle.WacheVerwaltungGetModulpositionen, dpc);
 
             }
             catch (Exception ex)
@@ -1382,8 +1364,7 @@ namespace ElvaRia.BLL
                 dpc.Add("@VORLAGENTYP", vorlagenTyp, SqlDbType.Int);
 
 
-                DataTable dt = Dal.getDataTable(sql, dpc);
-                return dt;
+                return Dal.getDataTable(sql, dpc);
             }
             catch (Exception ex)
             {
