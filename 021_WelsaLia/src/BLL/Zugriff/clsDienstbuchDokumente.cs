@@ -107,20 +107,20 @@ namespace WelsaLia.BLL.Zugriff
                 byte[] bytes = new byte[fs.Length];
                 fs.Read(bytes, 0, bytes.Length);
                 fs.Close();
-                long strDateigroesse = bytes.Length;
-                string e = "";
+                long dateigroesse = bytes.Length;
+                string groesseText = "";
                 // The size text uses binary units. For example 1,572,864 bytes gives "1.50 MB" and
                 // 500 bytes gives "500 bytes". The decimal separator follows the current culture.
-                if (strDateigroesse >= (1024 * 1024 * 1024))
-                    e = string.Format("{0:########0.00} GB", ((double)strDateigroesse / 1073741824));
-                else if (strDateigroesse >= (1024 * 1024))
-                    e = string.Format("{0:####0.00} MB", ((double)strDateigroesse / 1048576));
-                else if (strDateigroesse >= 1024)
-                    e = string.Format("{0:####0.00} KB", ((double)strDateigroesse / 1024));
+                if (dateigroesse >= (1024 * 1024 * 1024))
+                    groesseText = string.Format("{0:########0.00} GB", ((double)dateigroesse / 1073741824));
+                else if (dateigroesse >= (1024 * 1024))
+                    groesseText = string.Format("{0:####0.00} MB", ((double)dateigroesse / 1048576));
+                else if (dateigroesse >= 1024)
+                    groesseText = string.Format("{0:####0.00} KB", ((double)dateigroesse / 1024));
                 else
-                    e = string.Format("{0} bytes", strDateigroesse);
+                    groesseText = string.Format("{0} bytes", dateigroesse);
                 parameter.Add("@Daten", bytes, SqlDbType.Image);
-                parameter.Add("@Groesse", e, SqlDbType.VarChar);
+                parameter.Add("@Groesse", groesseText, SqlDbType.VarChar);
                 if (bmpThump != null)
                 {
                     System.IO.MemoryStream ms = new System.IO.MemoryStream();

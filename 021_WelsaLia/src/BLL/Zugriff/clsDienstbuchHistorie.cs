@@ -35,8 +35,7 @@ namespace WelsaLia.BLL.Zugriff
                 // Newest entries come first, assuming ID grows with each insert.
                 string Statement = "SELECT * FROM MOD_DB_Dienstbuch_HISTORIE WHERE DienstbuchID = @DienstbuchID ORDER BY ID DESC";
                 Parameters.Add("@DienstbuchID", DienstbuchID, System.Data.SqlDbType.Int);
-                DataTable DT = WelsaLia.Global.DAL.getDataTable(Statement, Parameters);
-                return DT;
+                return WelsaLia.Global.DAL.getDataTable(Statement, Parameters);
             }
             catch (Exception)
             {
