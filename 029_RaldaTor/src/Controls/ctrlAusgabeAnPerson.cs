@@ -925,8 +925,7 @@ namespace RaldaTor.Controls
 
         private Kostenstelle getKostenstelle(String pBarcode)
         {
-            Kostenstelle tmpKostenstelle = kdb.GetKostenstelle(pBarcode);
-            return tmpKostenstelle;
+            return kdb.GetKostenstelle(pBarcode);
         }
 
         /// <summary>
