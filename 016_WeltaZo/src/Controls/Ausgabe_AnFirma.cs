@@ -1000,18 +1000,18 @@ namespace WeltaZo.Controls
                     switch (state)
                     {
                         case Status.Firma:
-                            Firma f = getFirma(barcode);
-                            if (f != null)
-                                setProcessFirma(f);
+                            Firma gescannteFirma = getFirma(barcode);
+                            if (gescannteFirma != null)
+                                setProcessFirma(gescannteFirma);
                             else
                                 addListViewEntry(-1, "Firma '" + barcode + "' konnte nicht aufgelöst werden.");
                             break;
                         case Status.Artikel:
                             // In this state no item is queued yet, so a company barcode replaces
                             // the current company without asking.
-                            Firma f2 = getFirma(barcode);
-                            if (f2 != null)
-                                setProcessFirma(f2);
+                            Firma gescannteFirmaArtikel = getFirma(barcode);
+                            if (gescannteFirmaArtikel != null)
+                                setProcessFirma(gescannteFirmaArtikel);
                             else
                             {
                                 decimal staticInFirma = 0;
@@ -1112,12 +1112,12 @@ namespace WeltaZo.Controls
                             // Once items are queued, switching company needs confirmation, because
                             // setProcessFirma puts the screen back to the Artikel step for the new
                             // company.
-                            Firma f3 = getFirma(barcode);
-                            if (f3 != null)
+                            Firma gescannteFirmaAusgabe = getFirma(barcode);
+                            if (gescannteFirmaAusgabe != null)
                             {
                                 if (MessageBox.Show("Soll der Ausgabeprozeß an " + firma.Name.ToString() + " abgebrochen werden?", "Buchungen", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                                 {
-                                    setProcessFirma(f3);
+                                    setProcessFirma(gescannteFirmaAusgabe);
                                 }
                             }
                             else
@@ -1135,12 +1135,12 @@ namespace WeltaZo.Controls
                             }
                             break;
                         case Status.Artikel_Rücknahme:
-                            Firma f4 = getFirma(barcode);
-                            if (f4 != null)
+                            Firma gescannteFirmaRuecknahme = getFirma(barcode);
+                            if (gescannteFirmaRuecknahme != null)
                             {
                                 if (MessageBox.Show("Soll der Rücknahmeprozeß an " + firma.Name.ToString() + " abgebrochen werden?", "Buchungen", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                                 {
-                                    setProcessFirma(f4);
+                                    setProcessFirma(gescannteFirmaRuecknahme);
                                 }
                             }
                             else
