@@ -32,8 +32,7 @@ namespace ObdaRex.BLL
             // department or category, is left out. An item with several locations appears once per
             // location.
             string sql = "SELECT TBL_INVENTAR.Inventarnummer AS Gutnummer, TBL_INVENTAR.Bezeichnung, TBL_ABTEILUNGEN.Name AS GKZ, TBL_WARENGRUPPEN.Name AS Anlagegruppe, TBL_STANDORTE.Name AS Standort, dbo.TBL_WARENGRUPPEN.Nutzungsdauer FROM         dbo.TBL_INVENTAR INNER JOIN TBL_INVENTAR_STANDORTE ON dbo.TBL_INVENTAR.ID = TBL_INVENTAR_STANDORTE.InventarID INNER JOIN  TBL_STANDORTE ON TBL_INVENTAR_STANDORTE.StandortID = TBL_STANDORTE.ID INNER JOIN TBL_ABTEILUNGEN ON TBL_INVENTAR.AbteilungsID = TBL_ABTEILUNGEN.ID INNER JOIN TBL_WARENGRUPPEN ON TBL_INVENTAR.WarengruppenID = TBL_WARENGRUPPEN.ID";
-            DataTable dt = Dal.getDataTable(sql, param);
-            return dt;
+            return Dal.getDataTable(sql, param);
         }
         /// <summary>
         /// Gibt die WarengruppenID für eine Warengruppe anhand der Bezeichnung zurück.
@@ -70,12 +69,12 @@ namespace ObdaRex.BLL
             param.Add("@FELDID", FeldDefinitionenID, SqlDbType.Int);
             // The count comes back as a string. Null or a non-numeric value both count as "no
             // record", so a lookup failure is never told apart from absence.
-            string Ret = Dal.getScalar(sql, param);
-            if (Ret != null)
+            string Anzahl = Dal.getScalar(sql, param);
+            if (Anzahl != null)
             {
                 try
                 {
-                    if (Convert.ToInt32(Ret) > 0) return true;
+                    if (Convert.ToInt32(Anzahl) > 0) return true;
                         else return false;
                 }
                 catch
@@ -195,8 +194,7 @@ namespace ObdaRex.BLL
             // A field on several masks appears once per mask.
             string sql = " SELECT TBL_FELDDEFINITIONEN.ID, TBL_MASKEN_FELDER.ID AS RelationID, TBL_MASKEN_FELDER.Reihenfolge,TBL_MASKEN_FELDER.Pflichtfeld, TBL_FELDDEFINITIONEN.MaskenUebergreifend, dbo.TBL_FELDDEFINITIONEN.RegexID, dbo.TBL_FELDDEFINITIONEN.DatenTypCode, TBL_FELDDEFINITIONEN.AnzahlZeilen, dbo.TBL_FELDDEFINITIONEN.maximalebreite, dbo.TBL_FELDDEFINITIONEN.SelectionBox, dbo.TBL_FELDDEFINITIONEN.Name, dbo.TBL_FELDDEFINITIONEN.Editierbar, dbo.TBL_FELDDEFINITIONEN.Script,TBL_REGEX.Regex, TBL_REGEX.Hint, TBL_SELEKTIONEN.ID AS SelektionenID FROM         dbo.TBL_WARENGRUPPEN INNER JOIN dbo.TBL_WARENGRUPPEN_MASKEN ON dbo.TBL_WARENGRUPPEN.ID = dbo.TBL_WARENGRUPPEN_MASKEN.WarengruppenID INNER JOIN dbo.TBL_MASKEN ON dbo.TBL_WARENGRUPPEN_MASKEN.MaskenID = dbo.TBL_MASKEN.ID INNER JOIN dbo.TBL_MASKEN_FELDER ON dbo.TBL_MASKEN.ID = dbo.TBL_MASKEN_FELDER.MaskenID INNER JOIN dbo.TBL_FELDDEFINITIONEN ON dbo.TBL_MASKEN_FELDER.FeldDefinitionenID = dbo.TBL_FELDDEFINITIONEN.ID LEFT OUTER JOIN TBL_REGEX ON TBL_FELDDEFINITIONEN.RegexID = TBL_REGEX.ID LEFT OUTER JOIN TBL_SELEKTIONEN ON TBL_FELDDEFINITIONEN.SelectionID = TBL_SELEKTIONEN.ID WHERE     (dbo.TBL_WARENGRUPPEN.ID = @WGID)";
             param.Add("@WGID", WarengruppenID, SqlDbType.Int);
-            DataTable dt = Dal.getDataTable(sql, param);
-            return dt;
+            return Dal.getDataTable(sql, param);
         }
         /// <summary>
         /// Gibt Felddefinition per CodeFlags zurück
