@@ -725,9 +725,9 @@ namespace NordeTro.Controls
         /// <param name="e"></param>
         private void txtSearch_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // 13 is the carriage return sent by the Enter key. The search only runs on Enter, not
-            // while typing, and the clear button's image then marks the text filter as active.
-            if (e.KeyChar == 13)
+            // The search only runs on Enter, not while typing, and the clear button's image then
+            // marks the text filter as active.
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 btnClearTextfilter.Image = NordeTro.Properties.Resources.FilterEntfernen;
                 LoadBegehungen();
