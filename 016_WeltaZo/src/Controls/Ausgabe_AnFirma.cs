@@ -607,7 +607,7 @@ namespace WeltaZo.Controls
             {
                 if (ita.Personal != null)
                 {
-                    if (ita.Inventar.ID == pInventarID && ita.Personal.ID == pPersonalID) summe += (decimal)ita.Menge;
+                    if (ita.Inventar.ID == pInventarID && ita.Personal.ID == pPersonalID) summe += ita.Menge;
                 }
             }
             return summe;
@@ -622,7 +622,7 @@ namespace WeltaZo.Controls
             List<ctrlAusgabeAn_Firma.InventarToRemove> _Inventartorem = anFirma.getInventarToREM();
             foreach (ctrlAusgabeAn_Firma.InventarToRemove itr in _Inventartorem)
             {
-                if (itr.Inventar.ID == pInventarID) summe += (decimal)itr.Menge;
+                if (itr.Inventar.ID == pInventarID) summe += itr.Menge;
             }
             return summe;
         }
@@ -1027,7 +1027,7 @@ namespace WeltaZo.Controls
                                     if (drInFirma == null)
                                         anzahlInFirma = 0;
                                     else
-                                        anzahlInFirma = (decimal)Convert.ToInt32(drInFirma["Menge"]);
+                                        anzahlInFirma = Convert.ToInt32(drInFirma["Menge"]);
 
                                     // staticInFirma is only used as a flag. It is set to 1 when at
                                     // least one location or person outside this company holds the

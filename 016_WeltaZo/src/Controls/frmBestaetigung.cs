@@ -231,8 +231,8 @@ namespace WeltaZo.Controls
                     if (lv_Buchungspositionen.SelectedItems.Count == 1)
                     {
                         ListViewItem itemselected = lv_Buchungspositionen.SelectedItems[0];
-                        ctrlAusgabeAn_Firma.InventarToAdd tempInvtoAdd = ((ctrlAusgabeAn_Firma.InventarToAdd)itemselected.Tag);
-                        feld_Preis.bindControl(tempInvtoAdd.Preis);
+                        ctrlAusgabeAn_Firma.InventarToAdd ausgewaehltesInventar = ((ctrlAusgabeAn_Firma.InventarToAdd)itemselected.Tag);
+                        feld_Preis.bindControl(ausgewaehltesInventar.Preis);
                         feld_Preis.Editierbar = true;
                         // This re-runs the validity check so both buttons match the newly bound
                         // price.
@@ -361,8 +361,8 @@ namespace WeltaZo.Controls
                             ctrlAusgabeAn_Firma.InventarToAdd invToadd = (ctrlAusgabeAn_Firma.InventarToAdd)selectedItem.Tag;
                             invToadd.Preis = this.feld_Preis.Wert.ToString();
 
-                            int templistindex = List_InventaretoAdd.FindIndex(invToadd_listsearch => invToadd_listsearch.Inventar.ID == invToadd.Inventar.ID);
-                            List_InventaretoAdd[templistindex] = invToadd;
+                            int listenIndex = List_InventaretoAdd.FindIndex(invToadd_listsearch => invToadd_listsearch.Inventar.ID == invToadd.Inventar.ID);
+                            List_InventaretoAdd[listenIndex] = invToadd;
                         }
                         // Clearing the field means a new price must be entered before übernehmen
                         // can be used again.
