@@ -103,7 +103,7 @@ namespace WeltaZo.BLL
         public string getNext_Firmennummer(int laenge) {
             DataAccessParameterCollection dpc = new DataAccessParameterCollection();
             string sqlStr = "Select Firmennummer from bTBL_FIRMEN  ORDER BY Firmennummer";
-            string rttString = "";
+            string naechsteNummer = "";
 
             DataTable list = Dal.getDataTable(sqlStr, dpc);
 
@@ -111,9 +111,9 @@ namespace WeltaZo.BLL
             {
                 DataRow[] rows;
                 foreach (DataRow dRow in list.Rows) {
-                    string name = dRow["Firmennummer"].ToString();
-                    string rttName = "";
-                    char[] chars = name.ToCharArray();
+                    string nummer = dRow["Firmennummer"].ToString();
+                    string kandidat = "";
+                    char[] chars = nummer.ToCharArray();
                     for (int it = (chars.Length - 1); it >= 0; it--) {
                         // Characters at or above 'Z' are never incremented; the loop moves one
                         // position to the left instead.
@@ -126,26 +126,26 @@ namespace WeltaZo.BLL
                         }
                     }
 
-                    foreach (char c in chars) rttName += c.ToString();
-                    rows = list.Select("Firmennummer = '" + rttName + "'");
+                    foreach (char c in chars) kandidat += c.ToString();
+                    rows = list.Select("Firmennummer = '" + kandidat + "'");
                     if (rows.Length == 0) { 
-                        rttString = rttName;
+                        naechsteNummer = kandidat;
                         break;
                     }
                 }
 
                 // An empty string means no free number was found from the existing ones.
-                if (rttString == "") { 
+                if (naechsteNummer == "") { 
                     return "";
-                } return rttString;
+                } return naechsteNummer;
             }
             else {
                 char[] chars = new char[laenge];
                 for (int it = 0; it <= (chars.Length - 1);it++)
                     chars[it] = '0';
 
-                foreach (char c in chars) rttString += c.ToString();
-                return rttString;
+                foreach (char c in chars) naechsteNummer += c.ToString();
+                return naechsteNummer;
             }
         }
 
@@ -392,15 +392,15 @@ namespace WeltaZo.BLL
                                   "TBL_WARENGRUPPEN ON dbo.TBL_INVENTAR.WarengruppenID = TBL_WARENGRUPPEN.ID " +
                                   "WHERE (bTBL_BUCHUNGEN_POSITIONEN.BuchungsID IN (SELECT ID FROM bTBL_BUCHUNGEN WHERE BuchungstypID = @BUCHUNGSTYPID)) ";
 
-            string tempSqlStr = "";
+            string positionenFilter = "";
 
 
             if (erledigte_ausblenden)
-                tempSqlStr += " AND bTBL_BUCHUNGEN_POSITIONEN.RuecknahmeDatum is null";
+                positionenFilter += " AND bTBL_BUCHUNGEN_POSITIONEN.RuecknahmeDatum is null";
 
             // Positions are limited by their booking's date and type, matching the date filter on
             // the bookings table.
-            tempSqlStr += " AND (bTBL_BUCHUNGEN_POSITIONEN.BuchungsID IN (SELECT ID FROM bTBL_BUCHUNGEN WHERE AusgabeDatum >= @DTVON AND AusgabeDatum <= @DTBIS" +
+            positionenFilter += " AND (bTBL_BUCHUNGEN_POSITIONEN.BuchungsID IN (SELECT ID FROM bTBL_BUCHUNGEN WHERE AusgabeDatum >= @DTVON AND AusgabeDatum <= @DTBIS" +
                                                         " AND BuchungstypID = @BUCHUNGSTYPID))";
 
             if (pWarengruppen.Values.Count > 0)
@@ -413,18 +413,18 @@ namespace WeltaZo.BLL
 
                 // Drops the leading comma. Example: IDs 3 and 7 give ",3,7", which becomes "3,7".
                 // Count > 0 ensures there is at least one ID, so the string is never empty here.
-                string tempVar = sb.ToString().Remove(0, 1);
+                string warengruppenIDs = sb.ToString().Remove(0, 1);
 
-                if (tempVar.Length > 0)
+                if (warengruppenIDs.Length > 0)
                 {
-                    tempSqlStr += " And TBL_WARENGRUPPEN.ID IN ";
-                    tempSqlStr += "(" + tempVar + ")";
+                    positionenFilter += " And TBL_WARENGRUPPEN.ID IN ";
+                    positionenFilter += "(" + warengruppenIDs + ")";
                 }
             }
 
-            BuchungspositionenSql += tempSqlStr;
+            BuchungspositionenSql += positionenFilter;
 
-            string TempBPID = "SELECT bTBL_BUCHUNGEN_POSITIONEN.BuchungsID As ID FROM dbo.bTBL_BUCHUNGEN_POSITIONEN INNER JOIN " +
+            string buchungsIDsSql = "SELECT bTBL_BUCHUNGEN_POSITIONEN.BuchungsID As ID FROM dbo.bTBL_BUCHUNGEN_POSITIONEN INNER JOIN " +
                                 "TBL_INVENTAR ON bTBL_BUCHUNGEN_POSITIONEN.InventarID = TBL_INVENTAR.ID INNER JOIN " +
                                 "TBL_WARENGRUPPEN ON dbo.TBL_INVENTAR.WarengruppenID = TBL_WARENGRUPPEN.ID ";
 
@@ -441,20 +441,20 @@ namespace WeltaZo.BLL
                     sb.Append("," + wg.ID);
                 }
 
-                string tempVar = sb.ToString().Remove(0, 1);
+                string warengruppenIDs = sb.ToString().Remove(0, 1);
 
-                if (tempVar.Length > 0)
+                if (warengruppenIDs.Length > 0)
                 {
                     wherestatement += " And TBL_WARENGRUPPEN.ID IN ";
-                    wherestatement += "(" + tempVar + ")";
+                    wherestatement += "(" + warengruppenIDs + ")";
                 }
             }
-            TempBPID += wherestatement;
+            buchungsIDsSql += wherestatement;
 
             // Without either filter this extra subquery is not needed, because the status subquery
             // below already restricts bookings to ones with positions.
             if (erledigte_ausblenden || (pWarengruppen.Values.Count > 0))
-                BuchungenSql += " AND ( bTBL_Buchungen.ID in ( " + TempBPID + " ))";
+                BuchungenSql += " AND ( bTBL_Buchungen.ID in ( " + buchungsIDsSql + " ))";
 
             // Positions of items with the status flagged GELOESCHT are left out. The bookings
             // query below applies the same condition so that no booking is left without visible
@@ -508,11 +508,11 @@ namespace WeltaZo.BLL
             // BuchungsID. Every position row must therefore have its booking in the first table,
             // or Relations.Add throws. This is why both queries share the type, date, open-return
             // and deleted-status conditions.
-            System.Data.DataRelation dr = new System.Data.DataRelation("TBL_BUCHUNGENTBL_POSITIONEN",
+            System.Data.DataRelation relation = new System.Data.DataRelation("TBL_BUCHUNGENTBL_POSITIONEN",
                 ds.Tables["bTBL_Buchungen"].Columns["ID"],
                 ds.Tables["bTBL_BUCHUNGEN_POSITIONEN"].Columns["BuchungsID"]);
 
-            ds.Relations.Add(dr);
+            ds.Relations.Add(relation);
             return ds;
         }
 
@@ -617,11 +617,11 @@ namespace WeltaZo.BLL
             ds.Tables.Add(dtbuchungen.Copy());
             ds.Tables.Add(dtbuchungspositionen.Copy());
 
-            DataRelation dr = new System.Data.DataRelation("TBL_BUCHUNGENTBL_POSITIONEN",
+            DataRelation relation = new System.Data.DataRelation("TBL_BUCHUNGENTBL_POSITIONEN",
                 ds.Tables["bTBL_Buchungen"].Columns["ID"],
                 ds.Tables["bTBL_BUCHUNGEN_POSITIONEN"].Columns["BuchungsID"]);
 
-            ds.Relations.Add(dr);
+            ds.Relations.Add(relation);
             return ds;
         }
 
