@@ -296,8 +296,8 @@ namespace WelsaLia.Controls {
         /// </summary>
         private void tsmiOeffnen_Click(object sender, EventArgs e) {
             ToolStripMenuItem tsmItem = (ToolStripMenuItem)sender;
-            ContextMenuStrip cmStripo = (ContextMenuStrip)tsmItem.Owner;
-            Control ctrl = cmStripo.SourceControl;
+            ContextMenuStrip cmStrip = (ContextMenuStrip)tsmItem.Owner;
+            Control ctrl = cmStrip.SourceControl;
             if (ctrl != null) {
                 ListView lv = (ListView)ctrl;
                 this.openSelectedDokument(lv);
@@ -365,8 +365,8 @@ namespace WelsaLia.Controls {
 
         private void tsmispeichernunter_Click(object sender, EventArgs e) {
             ToolStripMenuItem tsmItem = (ToolStripMenuItem)sender;
-            ContextMenuStrip cmStripo = (ContextMenuStrip)tsmItem.Owner;
-            Control ctrl = cmStripo.SourceControl;
+            ContextMenuStrip cmStrip = (ContextMenuStrip)tsmItem.Owner;
+            Control ctrl = cmStrip.SourceControl;
             if (ctrl != null) {
                 ListView lv = (ListView)ctrl;
                 if (lv.SelectedItems.Count > 0) {
@@ -442,8 +442,8 @@ namespace WelsaLia.Controls {
 
         private void tsmibearbeiten_Click(object sender, EventArgs e) {
             ToolStripMenuItem tsmItem = (ToolStripMenuItem)sender;
-            ContextMenuStrip cmStripo = (ContextMenuStrip)tsmItem.Owner;
-            Control ctrl = cmStripo.SourceControl;
+            ContextMenuStrip cmStrip = (ContextMenuStrip)tsmItem.Owner;
+            Control ctrl = cmStrip.SourceControl;
             if (ctrl != null) {
                 ListView lv = (ListView)ctrl;
                 if (lv.SelectedItems.Count > 0) {
@@ -467,8 +467,8 @@ namespace WelsaLia.Controls {
 
         private void tsmiloeschen_Click(object sender, EventArgs e) {
             ToolStripMenuItem tsmItem = (ToolStripMenuItem)sender;
-            ContextMenuStrip cmStripo = (ContextMenuStrip)tsmItem.Owner;
-            Control ctrl = cmStripo.SourceControl;
+            ContextMenuStrip cmStrip = (ContextMenuStrip)tsmItem.Owner;
+            Control ctrl = cmStrip.SourceControl;
             if (ctrl != null) {
                 ListView lv = (ListView)ctrl;
                 if (lv.SelectedItems.Count > 0) {
@@ -504,8 +504,8 @@ namespace WelsaLia.Controls {
         /// setEditableFalse and setEditableTrue.
         /// </summary>
         private void cmsDokumente_Opening(object sender, CancelEventArgs e) {
-            ContextMenuStrip cmStripo = (ContextMenuStrip)sender;
-            Control ctrl = cmStripo.SourceControl;
+            ContextMenuStrip cmStrip = (ContextMenuStrip)sender;
+            Control ctrl = cmStrip.SourceControl;
             if (ctrl != null) {
                 ListView lv = (ListView)ctrl;
                 if (lv.SelectedItems.Count > 0) {
