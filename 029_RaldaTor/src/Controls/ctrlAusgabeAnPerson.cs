@@ -657,15 +657,15 @@ namespace RaldaTor.Controls
 				{
                     // Reached for any code with the issue prefix. A code with the return prefix
                     // only reaches here while not in return mode.
-                    Kostenstelle tmpKostenstelle = getKostenstelle(barcode);
+                    Kostenstelle gescannteKostenstelle = getKostenstelle(barcode);
 
 					// wenn zum Barcode auch ein Grund gespeichert ist --> Anzeigen
-					if (tmpKostenstelle != null)
+					if (gescannteKostenstelle != null)
 					{
 						// What follows the prefix and the number of the cost centre is looked up
 						// as the reason key. With a 2-character prefix and a 3-character number, a
 						// 7-character code passes its last 2 characters.
-						Grund kostenstellenGrund = kdb.GetGrund(barcode.Substring(tmpKostenstelle.Praefix.Length + tmpKostenstelle.Nummer.Length));
+						Grund kostenstellenGrund = kdb.GetGrund(barcode.Substring(gescannteKostenstelle.Praefix.Length + gescannteKostenstelle.Nummer.Length));
                         // The reason is replaced even if the cost centre is then refused below.
                         this.grund = kostenstellenGrund;
 
@@ -679,8 +679,8 @@ namespace RaldaTor.Controls
 						}
 
 						String meldung = Global.ResourceManagerService.Get(Global.CodeKey).GetString("Autogen23", Global.Host.CultureInfo);
-						if (tmpKostenstelle.Nummer.Length > 0) meldung = meldung + tmpKostenstelle.Nummer + "/";
-						meldung = meldung + tmpKostenstelle.Bezeichnung + Global.ResourceManagerService.Get(Global.CodeKey).GetString("Autogen24", Global.Host.CultureInfo);
+						if (gescannteKostenstelle.Nummer.Length > 0) meldung = meldung + gescannteKostenstelle.Nummer + "/";
+						meldung = meldung + gescannteKostenstelle.Bezeichnung + Global.ResourceManagerService.Get(Global.CodeKey).GetString("Autogen24", Global.Host.CultureInfo);
 
 						// When a reason is enforced, a cost centre code without a reason is
 						// refused and the current cost centre stays bound.
@@ -688,8 +688,8 @@ namespace RaldaTor.Controls
 						{
 							if (kostenstellenGrund != null)
 							{
-								huDatenfeldKostenstelle.bindControl(tmpKostenstelle);
-                                kostenstelle = tmpKostenstelle;
+								huDatenfeldKostenstelle.bindControl(gescannteKostenstelle);
+                                kostenstelle = gescannteKostenstelle;
 								meldung = meldung + Global.ResourceManagerService.Get(Global.CodeKey).GetString("Autogen38", Global.Host.CultureInfo) + kostenstellenGrund.Kennung + ", " + kostenstellenGrund.Bezeichnung;
 								addListViewEntry(1, meldung);
 							}
@@ -701,8 +701,8 @@ namespace RaldaTor.Controls
 						}
 						else
 						{
-							huDatenfeldKostenstelle.bindControl(tmpKostenstelle);
-                            kostenstelle = tmpKostenstelle;
+							huDatenfeldKostenstelle.bindControl(gescannteKostenstelle);
+                            kostenstelle = gescannteKostenstelle;
 							if (kostenstellenGrund != null) meldung = meldung + Global.ResourceManagerService.Get(Global.CodeKey).GetString("Autogen38", Global.Host.CultureInfo) + kostenstellenGrund.Kennung + ", " + kostenstellenGrund.Bezeichnung;
 							addListViewEntry(1, meldung);
 						}
@@ -717,10 +717,10 @@ namespace RaldaTor.Controls
                     switch (state)
                     {
                         case Status.Personal:
-                            Personal tmpPersonal = getPersonal(barcode);
-                            if (tmpPersonal != null)
+                            Personal gescanntesPersonal = getPersonal(barcode);
+                            if (gescanntesPersonal != null)
                             {
-                                setProcessPersonal(tmpPersonal);
+                                setProcessPersonal(gescanntesPersonal);
                             }
                             else
                             {
@@ -730,8 +730,8 @@ namespace RaldaTor.Controls
                         case Status.Artikel:
                             // A badge in this step just switches to that person. No item is queued
                             // yet, so there is nothing to lose.
-                            Personal tmpPersonalArtikelAusAngehängt = getPersonal(barcode);
-                            if (tmpPersonalArtikelAusAngehängt != null) setProcessPersonal(tmpPersonalArtikelAusAngehängt);
+                            Personal personalArtikelAusAngehängt = getPersonal(barcode);
+                            if (personalArtikelAusAngehängt != null) setProcessPersonal(personalArtikelAusAngehängt);
                             else
                             {
 
@@ -757,16 +757,16 @@ namespace RaldaTor.Controls
                                     decimal MengePerson = 0;
                                     bool Ausgabe = false;
 
-                                    Inventar tmpInventarArtikelAusAngehängt = getInventar(barcode);
-                                    if (tmpInventarArtikelAusAngehängt != null)
+                                    Inventar inventarArtikelAusAngehängt = getInventar(barcode);
+                                    if (inventarArtikelAusAngehängt != null)
                                     {
-                                        if (Global.UserRights.hasInventarRight(tmpInventarArtikelAusAngehängt))
+                                        if (Global.UserRights.hasInventarRight(inventarArtikelAusAngehängt))
                                         {
                                             // Units the person already holds, used to decide
                                             // whether this scan can be a return.
-                                            MengePerson = pdb.getInventarMengePersonal(tmpInventarArtikelAusAngehängt.ID, person.ID);
+                                            MengePerson = pdb.getInventarMengePersonal(inventarArtikelAusAngehängt.ID, person.ID);
 
-                                            List<InventarStandort> standortList = idb.getStandorteByInventar(tmpInventarArtikelAusAngehängt.ID);
+                                            List<InventarStandort> standortList = idb.getStandorteByInventar(inventarArtikelAusAngehängt.ID);
                                             if (standortList.Count > 0)
                                             {
                                                 // Stock is looked for at the store location itself
@@ -834,11 +834,11 @@ namespace RaldaTor.Controls
 
                                             if (Ausgabe)
                                             {
-                                                doAusgabe(tmpInventarArtikelAusAngehängt);
+                                                doAusgabe(inventarArtikelAusAngehängt);
                                             }
                                             else
                                             {
-                                                doRuecknahme(tmpInventarArtikelAusAngehängt);
+                                                doRuecknahme(inventarArtikelAusAngehängt);
                                             }
                                         }
                                         else
@@ -858,14 +858,14 @@ namespace RaldaTor.Controls
                         // Issue mode. Article scans can only add issues until the booking is
                         // confirmed.
                         case Status.Artikel_Ausgabe:
-                            Personal tmpPersonalArtikelAusgabe = getPersonal(barcode);
-                            if (tmpPersonalArtikelAusgabe != null)
+                            Personal personalArtikelAusgabe = getPersonal(barcode);
+                            if (personalArtikelAusgabe != null)
                             {
                                 // Switching person in the middle of an issue needs a Yes.
                                 // Otherwise the scan is dropped and the queue stays.
                                 if (MessageBox.Show(Global.ResourceManagerService.Get(Global.CodeKey).GetString("Autogen48", Global.Host.CultureInfo) + person.ToString() + Global.ResourceManagerService.Get(Global.CodeKey).GetString("Autogen49", Global.Host.CultureInfo), Global.ResourceManagerService.Get(Global.CodeKey).GetString("Autogen50", Global.Host.CultureInfo) + Global.Name, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                                 {
-                                    setProcessPersonal(tmpPersonalArtikelAusgabe);
+                                    setProcessPersonal(personalArtikelAusgabe);
                                 }
                             }
                             else
@@ -878,22 +878,22 @@ namespace RaldaTor.Controls
                                         break;
                                     }
                                 }
-                                Inventar tmpInventarArtikelAusgabe = getInventar(barcode);
-                                if (tmpInventarArtikelAusgabe != null)
+                                Inventar inventarArtikelAusgabe = getInventar(barcode);
+                                if (inventarArtikelAusgabe != null)
                                 {
-                                    doAusgabe(tmpInventarArtikelAusgabe);
+                                    doAusgabe(inventarArtikelAusgabe);
                                 }
                             }
                             break;
                         // Return mode, with the same rules as issue mode but only returns are
                         // accepted.
                         case Status.Artikel_Rücknahme:
-                            Personal tmpPersonalArtikelRuecknahme = getPersonal(barcode);
-                            if (tmpPersonalArtikelRuecknahme != null)
+                            Personal personalArtikelRuecknahme = getPersonal(barcode);
+                            if (personalArtikelRuecknahme != null)
                             {
                                 if (MessageBox.Show(Global.ResourceManagerService.Get(Global.CodeKey).GetString("Autogen51", Global.Host.CultureInfo) + person.ToString() + Global.ResourceManagerService.Get(Global.CodeKey).GetString("Autogen49", Global.Host.CultureInfo), Global.ResourceManagerService.Get(Global.CodeKey).GetString("Autogen50", Global.Host.CultureInfo) + Global.Name, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                                 {
-                                    setProcessPersonal(tmpPersonalArtikelRuecknahme);
+                                    setProcessPersonal(personalArtikelRuecknahme);
                                 }
                             }
                             else
@@ -906,10 +906,10 @@ namespace RaldaTor.Controls
                                         break;
                                     }
                                 }
-                                Inventar tmpInventarArtikelRuecknahme = getInventar(barcode);
-                                if (tmpInventarArtikelRuecknahme != null)
+                                Inventar inventarArtikelRuecknahme = getInventar(barcode);
+                                if (inventarArtikelRuecknahme != null)
                                 {
-                                    doRuecknahme(tmpInventarArtikelRuecknahme);
+                                    doRuecknahme(inventarArtikelRuecknahme);
                                 }
                             }
                             break;
