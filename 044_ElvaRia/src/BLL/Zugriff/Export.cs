@@ -33,10 +33,10 @@ namespace ElvaRia.BLL.Zugriff
             string headerFeld7 = "";
             string headerBereich = "";
 
-            string stk1 = "";
-            string stk2 = "";
-            string stk3 = "";
-            string stk4 = "";
+            string staerke1 = "";
+            string staerke2 = "";
+            string staerke3 = "";
+            string staerke4 = "";
 
             // Without a header row for the date, all header and strength fields stay empty strings
             // and the sheet is still built.
@@ -51,10 +51,10 @@ namespace ElvaRia.BLL.Zugriff
                 headerFeld7 = dtDienstplanHeader.Rows[0]["Headerfeld7"].ToString();
                 headerBereich = dtDienstplanHeader.Rows[0]["Wachabteilung"].ToString();
 
-                stk1 = dtDienstplanHeader.Rows[0]["Staerke1"].ToString();
-                stk2 = dtDienstplanHeader.Rows[0]["Staerke2"].ToString();
-                stk3 = dtDienstplanHeader.Rows[0]["Staerke3"].ToString();
-                stk4 = dtDienstplanHeader.Rows[0]["Staerke4"].ToString();
+                staerke1 = dtDienstplanHeader.Rows[0]["Staerke1"].ToString();
+                staerke2 = dtDienstplanHeader.Rows[0]["Staerke2"].ToString();
+                staerke3 = dtDienstplanHeader.Rows[0]["Staerke3"].ToString();
+                staerke4 = dtDienstplanHeader.Rows[0]["Staerke4"].ToString();
             }
 
             // Maps a 1-based column number to its letter. Only A to Z exist, so a column number of
@@ -165,7 +165,7 @@ namespace ElvaRia.BLL.Zugriff
             cell = ws.Cells["I2"];
             // The four strengths are joined into one cell, e.g. "1 | 5 | 12 | 18". An empty field
             // still keeps its separator.
-            cell.Value = stk1 + " | " + stk2 + " | " + stk3 + " | " + stk4;
+            cell.Value = staerke1 + " | " + staerke2 + " | " + staerke3 + " | " + staerke4;
             cell.HorizontalAlignment = HAlign.Distributed;
             cell = ws.Cells["H1"];
             cell.Value = headerBereich;
@@ -213,9 +213,9 @@ namespace ElvaRia.BLL.Zugriff
                         cell2.Value = "Position";
                         cell2.Font.Bold = true;
 
-                        IBorders cells2 = cell2.Borders;
-                        cells2.LineStyle = LineStyle.None;
-                        cells2.Weight = BorderWeight.Thick;
+                        IBorders positionRahmen = cell2.Borders;
+                        positionRahmen.LineStyle = LineStyle.None;
+                        positionRahmen.Weight = BorderWeight.Thick;
                     }
 
                     n = 1;
@@ -329,8 +329,8 @@ namespace ElvaRia.BLL.Zugriff
 
                         // startCellRow now points one row past the last position. That row becomes
                         // a thin spacer.
-                        IRange empytCell = ws.Cells["A" + startCellRow];
-                        empytCell.RowHeight = 7.5f;
+                        IRange leereZelle = ws.Cells["A" + startCellRow];
+                        leereZelle.RowHeight = 7.5f;
 
                     }
                     else
@@ -396,32 +396,32 @@ namespace ElvaRia.BLL.Zugriff
                         // felder rows are kept for people. The row after them is a thin spacer.
                         // Example: startCellRow 5 and felder 4 give names in 5, people in 6 to 9,
                         // and the spacer in 10.
-                        IRange empytCell = ws.Cells["A" + (startCellRow + felder + 1)];
-                        empytCell.RowHeight = 7.5f;
+                        IRange leereZelle = ws.Cells["A" + (startCellRow + felder + 1)];
+                        leereZelle.RowHeight = 7.5f;
                     }
 
                     string sCellRange = "";
 
                     if (mitPositionen)
                     {
-                        string cell2 = "A" + endRow;
+                        string ersteZelle = "A" + endRow;
                         // n was incremented after the last module, so n - 1 is the last used
                         // column. Example: three modules from B leave n at 5, and cells[4] is "D".
-                        string cell1 = cells[n - 1] + (startCellRow - 1);
-                        sCellRange = cell2 + ":" + cell1;
+                        string letzteZelle = cells[n - 1] + (startCellRow - 1);
+                        sCellRange = ersteZelle + ":" + letzteZelle;
                     }
                     else
                     {
-                        string cell2 = "A" + endRow;
+                        string ersteZelle = "A" + endRow;
                         // The range covers the name row plus the felder rows below it.
-                        string cell1 = cells[n - 1] + (startCellRow + felder);
-                        sCellRange = cell2 + ":" + cell1;
+                        string letzteZelle = cells[n - 1] + (startCellRow + felder);
+                        sCellRange = ersteZelle + ":" + letzteZelle;
                     }
 
-                    IRange cells3 = ws.Cells[sCellRange];
-                    cells3.RowHeight = 18f;
-                    IBorders cell3 = cells3.Borders;
-                    cell3.LineStyle = LineStyle.None;
+                    IRange bereich = ws.Cells[sCellRange];
+                    bereich.RowHeight = 18f;
+                    IBorders rahmen = bereich.Borders;
+                    rahmen.LineStyle = LineStyle.None;
 
                     if (!mitPositionen)
                         startCellRow = startCellRow + felder + 2;
