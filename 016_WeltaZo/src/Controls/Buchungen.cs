@@ -81,7 +81,7 @@ namespace WeltaZo.Controls
             column_Firmennummer.Caption = "Firmennummer";
             column_Firmennummer.DataField = "Firmennummer";
             column_Firmennummer.Name = "Firmennummer";
-            column_Firmennummer.CellStyle.AlphaBlend = (byte)55;
+            column_Firmennummer.CellStyle.AlphaBlend = 55;
             column_Firmennummer.Width = 120;
             // Firmennummer stays fixed in place because it is the main column and the one Load
             // picks as sort column.
@@ -99,7 +99,7 @@ namespace WeltaZo.Controls
             column_Firmenname.Caption = "Firmenname";
             column_Firmenname.DataField = "Firmenname";
             column_Firmenname.Name = "Firmenname";
-            column_Firmenname.CellStyle.AlphaBlend = (byte)55;
+            column_Firmenname.CellStyle.AlphaBlend = 55;
             column_Firmenname.Width = 120;
             column_Firmenname.Movable = true;
             column_Firmenname.Resizable = true;
@@ -117,7 +117,7 @@ namespace WeltaZo.Controls
             column_BuchungsTyp.Name = "Buchungstyp";
             column_BuchungsTyp.Sortable = false;
             column_BuchungsTyp.Resizable = true;
-            column_BuchungsTyp.CellStyle.AlphaBlend = (byte)55;
+            column_BuchungsTyp.CellStyle.AlphaBlend = 55;
             column_BuchungsTyp.Movable = true;
             column_BuchungsTyp.Resizable = true;
             column_BuchungsTyp.HeaderStyle.HorzAlignment = System.Drawing.StringAlignment.Near;
@@ -134,7 +134,7 @@ namespace WeltaZo.Controls
             column_AusgabeDatum.Name = "AusgabeDatum";
             column_AusgabeDatum.Sortable = false;
             column_AusgabeDatum.Resizable = true;
-            column_AusgabeDatum.CellStyle.AlphaBlend = (byte)55;
+            column_AusgabeDatum.CellStyle.AlphaBlend = 55;
             column_AusgabeDatum.Movable = true;
             column_AusgabeDatum.Resizable = true;
             column_AusgabeDatum.HeaderStyle.HorzAlignment = System.Drawing.StringAlignment.Near;
@@ -151,7 +151,7 @@ namespace WeltaZo.Controls
             column_AusgabeVon.Name = "AusgabeVon";
             column_AusgabeVon.Sortable = false;
             column_AusgabeVon.Resizable = true;
-            column_AusgabeVon.CellStyle.AlphaBlend = (byte)55;
+            column_AusgabeVon.CellStyle.AlphaBlend = 55;
             column_AusgabeVon.Movable = true;
             column_AusgabeVon.Resizable = true;
             column_AusgabeVon.HeaderStyle.HorzAlignment = System.Drawing.StringAlignment.Near;
@@ -168,7 +168,7 @@ namespace WeltaZo.Controls
             column_Inventarnummer.Name = "Inventarnummer";
             column_Inventarnummer.Sortable = false;
             column_Inventarnummer.Resizable = true;
-            column_Inventarnummer.CellStyle.AlphaBlend = (byte)55;
+            column_Inventarnummer.CellStyle.AlphaBlend = 55;
             column_Inventarnummer.Movable = true;
             column_Inventarnummer.Resizable = true;
             column_Inventarnummer.HeaderStyle.HorzAlignment = System.Drawing.StringAlignment.Near;
@@ -187,7 +187,7 @@ namespace WeltaZo.Controls
             column_Bezeichnung.Name = "Bezeichnung";
             column_Bezeichnung.Sortable = false;
             column_Bezeichnung.Resizable = true;
-            column_Bezeichnung.CellStyle.AlphaBlend = (byte)55;
+            column_Bezeichnung.CellStyle.AlphaBlend = 55;
             column_Bezeichnung.Movable = true;
             column_Bezeichnung.Resizable = true;
             column_Bezeichnung.HeaderStyle.HorzAlignment = System.Drawing.StringAlignment.Near;
@@ -204,7 +204,7 @@ namespace WeltaZo.Controls
             column_RuecknahmeDatum.Name = "RuecknahmeDatum";
             column_RuecknahmeDatum.Sortable = false;
             column_RuecknahmeDatum.Resizable = true;
-            column_RuecknahmeDatum.CellStyle.AlphaBlend = (byte)55;
+            column_RuecknahmeDatum.CellStyle.AlphaBlend = 55;
             column_RuecknahmeDatum.Movable = true;
             column_RuecknahmeDatum.Resizable = true;
             column_RuecknahmeDatum.HeaderStyle.HorzAlignment = System.Drawing.StringAlignment.Near;
@@ -224,7 +224,7 @@ namespace WeltaZo.Controls
             column_RuecknahmeVon.Name = "RuecknahmeVon";
             column_RuecknahmeVon.Sortable = false;
             column_RuecknahmeVon.Resizable = true;
-            column_RuecknahmeVon.CellStyle.AlphaBlend = (byte)55;
+            column_RuecknahmeVon.CellStyle.AlphaBlend = 55;
             column_RuecknahmeVon.Movable = true;
             column_RuecknahmeVon.Resizable = true;
             column_RuecknahmeVon.HeaderStyle.HorzAlignment = System.Drawing.StringAlignment.Near;
