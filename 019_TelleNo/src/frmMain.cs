@@ -623,16 +623,16 @@ namespace TelleNo
                             Byte[] bytBLOB = new Byte[0];
                             bytBLOB = ((Byte[])(dr["Daten"]));
                             int bytBLOBlength = bytBLOB.Length;
-                            String dir = System.IO.Path.GetTempFileName();
-                            dir = dir.Substring(0, dir.LastIndexOf("."));
-                            dir += dateiEnding;
+                            String tempDateiPfad = System.IO.Path.GetTempFileName();
+                            tempDateiPfad = tempDateiPfad.Substring(0, tempDateiPfad.LastIndexOf("."));
+                            tempDateiPfad += dateiEnding;
 
-                            System.IO.FileStream fStream = new System.IO.FileStream(dir, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write);
+                            System.IO.FileStream fStream = new System.IO.FileStream(tempDateiPfad, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write);
                             System.IO.BinaryWriter binaryWriter = new System.IO.BinaryWriter(fStream);
                             binaryWriter.Write(bytBLOB, 0, bytBLOBlength);
                             fStream.Close();
 
-                            try { System.Diagnostics.Process.Start(dir); }
+                            try { System.Diagnostics.Process.Start(tempDateiPfad); }
                             catch (Exception)
                             {
                             }
