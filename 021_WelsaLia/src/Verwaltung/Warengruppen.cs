@@ -269,10 +269,10 @@ namespace WelsaLia.Verwaltung
             // The row count decides between creating the setting and overwriting it, so the key
             // stays a single row.
             string sql = "SELECT COUNT(*) FROM tbl_Anwendung where Schluessel = 'MOD_DB_WGIDS'";
-            var ret = Global.DAL.getScalar(sql, dpc);
+            var anzahl = Global.DAL.getScalar(sql, dpc);
 
             // wenn der Eintrag noch nicht existiert, dann anlegen, sonst nur aktualisieren.
-            if (ret.Equals("0"))
+            if (anzahl.Equals("0"))
             {
                 ZenraVo.DAL.DataAccessParameterCollection dpc2 = new ZenraVo.DAL.DataAccessParameterCollection();
                 // The ID list goes in as a parameter, while the key is fixed in the SQL text.
