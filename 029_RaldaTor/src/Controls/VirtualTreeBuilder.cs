@@ -242,27 +242,27 @@ namespace RaldaTor.Controls
 
             if (tblInventarSpalten != null)
             {
-                foreach (System.Data.DataRow iTestRow in tblInventarSpalten.Rows)
+                foreach (System.Data.DataRow spalte in tblInventarSpalten.Rows)
                 {
                     // Extra columns are bound on the item row only. Their name is used as caption,
                     // data field and column name, so each must match a column in TBL_INVENTAR. Two
                     // rows with the same name give two columns bound to the same field.
-                    Column column90 = new Column();
-                    column90.AutoSizePolicy = ColumnAutoSizePolicy.AutoIncrease;
-                    column90.Caption = iTestRow["Name"].ToString();
-                    column90.DataField = iTestRow["Name"].ToString();
-                    column90.Name = iTestRow["Name"].ToString();
-                    column90.CellStyle.AlphaBlend = 55;
-                    column90.MinWidth = 120;
-                    column90.Width = 120;
-                    column90.Active = true;
-                    column90.Sortable = false;
-                    DataRowCellBinding cellBinding90 = new DataRowCellBinding();
-                    cellBinding90.Column = column90;
-                    cellBinding90.Field = column90.DataField;
-                    cellBinding90.LookupField = null;
-                    rowBindingInventar.CellBindings.Add(cellBinding90);
-                    pVirtTree.Columns.Add(column90);
+                    Column columnZusatz = new Column();
+                    columnZusatz.AutoSizePolicy = ColumnAutoSizePolicy.AutoIncrease;
+                    columnZusatz.Caption = spalte["Name"].ToString();
+                    columnZusatz.DataField = spalte["Name"].ToString();
+                    columnZusatz.Name = spalte["Name"].ToString();
+                    columnZusatz.CellStyle.AlphaBlend = 55;
+                    columnZusatz.MinWidth = 120;
+                    columnZusatz.Width = 120;
+                    columnZusatz.Active = true;
+                    columnZusatz.Sortable = false;
+                    DataRowCellBinding cellBindingZusatz = new DataRowCellBinding();
+                    cellBindingZusatz.Column = columnZusatz;
+                    cellBindingZusatz.Field = columnZusatz.DataField;
+                    cellBindingZusatz.LookupField = null;
+                    rowBindingInventar.CellBindings.Add(cellBindingZusatz);
+                    pVirtTree.Columns.Add(columnZusatz);
                 }
             }
 
