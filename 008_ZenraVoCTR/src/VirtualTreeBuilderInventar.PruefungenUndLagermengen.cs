@@ -32,65 +32,65 @@ namespace ZenraVo.CTR
             // Each table gets two bindings. The DataView binding covers the table as a list and
             // the DataRow binding covers a single row. All cell bindings go on the DataRow
             // bindings only.
-            Infralution.Controls.VirtualTree.DataViewRowBinding rowBindingLFD = new Infralution.Controls.VirtualTree.DataViewRowBinding();
+            Infralution.Controls.VirtualTree.DataViewRowBinding viewBindingInventar = new Infralution.Controls.VirtualTree.DataViewRowBinding();
 
-            Infralution.Controls.VirtualTree.DataViewRowBinding rowBindingInventar = new Infralution.Controls.VirtualTree.DataViewRowBinding();
+            Infralution.Controls.VirtualTree.DataViewRowBinding viewBindingPruefungen = new Infralution.Controls.VirtualTree.DataViewRowBinding();
 
 
 
-            Infralution.Controls.VirtualTree.DataRowRowBinding rowBindingLFD2 = new Infralution.Controls.VirtualTree.DataRowRowBinding();
+            Infralution.Controls.VirtualTree.DataRowRowBinding rowBindingInventar = new Infralution.Controls.VirtualTree.DataRowRowBinding();
 
-            Infralution.Controls.VirtualTree.DataRowRowBinding rowBindingInventar2 = new Infralution.Controls.VirtualTree.DataRowRowBinding();
+            Infralution.Controls.VirtualTree.DataRowRowBinding rowBindingPruefungen = new Infralution.Controls.VirtualTree.DataRowRowBinding();
 
 
             // The binding names and table names must match the table names in the bound DataSet.
             // Otherwise no rows are found for that level.
-            rowBindingLFD.Name = "viewBindingTBL_INVENTAR";
-            rowBindingLFD.Table = "TBL_INVENTAR";
+            viewBindingInventar.Name = "viewBindingTBL_INVENTAR";
+            viewBindingInventar.Table = "TBL_INVENTAR";
 
-            rowBindingInventar.Name = "viewBindingTBL_INVENTAR_PRUEFUNGEN";
-            rowBindingInventar.Table = "TBL_INVENTAR_PRUEFUNGEN";
+            viewBindingPruefungen.Name = "viewBindingTBL_INVENTAR_PRUEFUNGEN";
+            viewBindingPruefungen.Table = "TBL_INVENTAR_PRUEFUNGEN";
 
 
 
-            rowBindingLFD2.Name = "rowBindingTBL_INVENTAR";
-            rowBindingLFD2.Table = "TBL_INVENTAR";
+            rowBindingInventar.Name = "rowBindingTBL_INVENTAR";
+            rowBindingInventar.Table = "TBL_INVENTAR";
 
-            rowBindingInventar2.Name = "rowBindingTBL_INVENTAR_PRUEFUNGEN";
-            rowBindingInventar2.Table = "TBL_INVENTAR_PRUEFUNGEN";
+            rowBindingPruefungen.Name = "rowBindingTBL_INVENTAR_PRUEFUNGEN";
+            rowBindingPruefungen.Table = "TBL_INVENTAR_PRUEFUNGEN";
 
 
 
             // This is the item number column. It is made the MainColumn at the end, so it carries
             // the tree lines and expand buttons. That is why it is not movable: the hierarchy
             // column stays first.
-            Infralution.Controls.VirtualTree.Column virtColIA = new Infralution.Controls.VirtualTree.Column();
+            Infralution.Controls.VirtualTree.Column virtColInventarnummer = new Infralution.Controls.VirtualTree.Column();
 
 
             // AutoIncrease only ever widens the column to fit its content. The width of 120 is
             // therefore a minimum starting size.
-            virtColIA.AutoSizePolicy = ColumnAutoSizePolicy.AutoIncrease;
+            virtColInventarnummer.AutoSizePolicy = ColumnAutoSizePolicy.AutoIncrease;
             // The caption comes from a member field, not a literal. The header text can change
             // with it, while DataField and Name stay fixed.
-            virtColIA.Caption = mSTDInventarnummer;
-            virtColIA.DataField = "Inventarnummer";
-            virtColIA.Name = "Inventarnummer";
+            virtColInventarnummer.Caption = mSTDInventarnummer;
+            virtColInventarnummer.DataField = "Inventarnummer";
+            virtColInventarnummer.Name = "Inventarnummer";
             // AlphaBlend controls how strongly the cell back colour is mixed in. Columns given a
             // SteelBlue BackColor show a light tint at this value, not solid blue.
-            virtColIA.CellStyle.AlphaBlend = 55;
-            virtColIA.Width = 120;
-            virtColIA.Movable = false;
-            virtColIA.Resizable = true;
+            virtColInventarnummer.CellStyle.AlphaBlend = 55;
+            virtColInventarnummer.Width = 120;
+            virtColInventarnummer.Movable = false;
+            virtColInventarnummer.Resizable = true;
 
 
             // The binding's Field is copied from the column's DataField. Renaming the data column
             // only needs changing in one place.
-            Infralution.Controls.VirtualTree.DataRowCellBinding rowcellBindingInventar = new Infralution.Controls.VirtualTree.DataRowCellBinding();
-            rowcellBindingInventar.Column = virtColIA;
-            rowcellBindingInventar.Field = virtColIA.DataField;
+            Infralution.Controls.VirtualTree.DataRowCellBinding rowcellBindingInventarnummer = new Infralution.Controls.VirtualTree.DataRowCellBinding();
+            rowcellBindingInventarnummer.Column = virtColInventarnummer;
+            rowcellBindingInventarnummer.Field = virtColInventarnummer.DataField;
             // No lookup is used, so the cell shows the raw field value.
-            rowcellBindingInventar.LookupField = null;
-            (rowBindingLFD2 as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingInventar);
+            rowcellBindingInventarnummer.LookupField = null;
+            (rowBindingInventar as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingInventarnummer);
 
 
             // Description is bound only on the item row. Inspection child rows leave this cell
@@ -110,32 +110,32 @@ namespace ZenraVo.CTR
             rowcellBindingBEZ.Column = virColBEZ;
             rowcellBindingBEZ.Field = virColBEZ.DataField;
             rowcellBindingBEZ.LookupField = null;
-            (rowBindingLFD2 as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingBEZ);
+            (rowBindingInventar as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingBEZ);
 
 
             // The inspection definition is bound on both the item row and the inspection row. The
             // same binding object is added to both levels, so a change to it affects both.
-            Infralution.Controls.VirtualTree.Column virtColRRTYPE = new Infralution.Controls.VirtualTree.Column();
+            Infralution.Controls.VirtualTree.Column virtColPruefDefinition = new Infralution.Controls.VirtualTree.Column();
 
-            virtColRRTYPE.AutoSizePolicy = ColumnAutoSizePolicy.Manual;
-            virtColRRTYPE.Caption = "Prüfung";
-            virtColRRTYPE.DataField = "PruefDefinition";
-            virtColRRTYPE.Name = "PruefDefinition";
-            virtColRRTYPE.CellStyle.BackColor = Color.SteelBlue;
-            virtColRRTYPE.CellStyle.AlphaBlend = 55;
-            virtColRRTYPE.Width = 100;
-            virtColRRTYPE.Movable = true;
-            virtColRRTYPE.Resizable = true;
+            virtColPruefDefinition.AutoSizePolicy = ColumnAutoSizePolicy.Manual;
+            virtColPruefDefinition.Caption = "Prüfung";
+            virtColPruefDefinition.DataField = "PruefDefinition";
+            virtColPruefDefinition.Name = "PruefDefinition";
+            virtColPruefDefinition.CellStyle.BackColor = Color.SteelBlue;
+            virtColPruefDefinition.CellStyle.AlphaBlend = 55;
+            virtColPruefDefinition.Width = 100;
+            virtColPruefDefinition.Movable = true;
+            virtColPruefDefinition.Resizable = true;
 
             // A single cell binding instance is shared by both row bindings below. Both levels
             // must therefore expose a field named PruefDefinition.
-            Infralution.Controls.VirtualTree.DataRowCellBinding rowcellBindingRRType = new Infralution.Controls.VirtualTree.DataRowCellBinding();
+            Infralution.Controls.VirtualTree.DataRowCellBinding rowcellBindingPruefDefinition = new Infralution.Controls.VirtualTree.DataRowCellBinding();
 
-            rowcellBindingRRType.Column = virtColRRTYPE;
-            rowcellBindingRRType.Field = virtColRRTYPE.DataField;
-            rowcellBindingRRType.LookupField = null;
-            (rowBindingLFD2 as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingRRType);
-            (rowBindingInventar2 as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingRRType);
+            rowcellBindingPruefDefinition.Column = virtColPruefDefinition;
+            rowcellBindingPruefDefinition.Field = virtColPruefDefinition.DataField;
+            rowcellBindingPruefDefinition.LookupField = null;
+            (rowBindingInventar as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingPruefDefinition);
+            (rowBindingPruefungen as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingPruefDefinition);
 
             // The location column is not sortable. It is bound on item rows only.
             Infralution.Controls.VirtualTree.Column virtColStorageNo = new Infralution.Controls.VirtualTree.Column();
@@ -154,7 +154,7 @@ namespace ZenraVo.CTR
             rowcellBindingStorageNo.Column = virtColStorageNo;
             rowcellBindingStorageNo.Field = virtColStorageNo.DataField;
             rowcellBindingStorageNo.LookupField = null;
-            (rowBindingLFD2 as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingStorageNo);
+            (rowBindingInventar as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingStorageNo);
 
 
             // Stock in this view reads the field Menge. The stock-per-location view reads IstMenge
@@ -175,83 +175,83 @@ namespace ZenraVo.CTR
             rowcellBindingQuantity.Column = virtColQuantity;
             rowcellBindingQuantity.Field = virtColQuantity.DataField;
             rowcellBindingQuantity.LookupField = null;
-            (rowBindingLFD2 as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingQuantity);
+            (rowBindingInventar as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingQuantity);
 
 
             // The next due date is shown on both levels. Sorting is enabled here, unlike the
             // location and stock columns.
-            Infralution.Controls.VirtualTree.Column virtColLFDDI = new Infralution.Controls.VirtualTree.Column();
+            Infralution.Controls.VirtualTree.Column virtColPruefDatum = new Infralution.Controls.VirtualTree.Column();
 
-            virtColLFDDI.AutoSizePolicy = ColumnAutoSizePolicy.Manual;
-            virtColLFDDI.Caption = "Nächster Prüftermin";
-            virtColLFDDI.DataField = "PruefDatum";
-            virtColLFDDI.Name = "PruefDatum";
-            virtColLFDDI.CellStyle.BackColor = Color.SteelBlue;
-            virtColLFDDI.CellStyle.AlphaBlend = 55;
-            virtColLFDDI.Width = 140;
-            virtColLFDDI.Movable = true;
-            virtColLFDDI.Sortable = true;
-            virtColLFDDI.Resizable = true;
+            virtColPruefDatum.AutoSizePolicy = ColumnAutoSizePolicy.Manual;
+            virtColPruefDatum.Caption = "Nächster Prüftermin";
+            virtColPruefDatum.DataField = "PruefDatum";
+            virtColPruefDatum.Name = "PruefDatum";
+            virtColPruefDatum.CellStyle.BackColor = Color.SteelBlue;
+            virtColPruefDatum.CellStyle.AlphaBlend = 55;
+            virtColPruefDatum.Width = 140;
+            virtColPruefDatum.Movable = true;
+            virtColPruefDatum.Sortable = true;
+            virtColPruefDatum.Resizable = true;
 
             // This binding is shared between parent and child rows, like the inspection
             // definition. Both tables need a PruefDatum field.
-            Infralution.Controls.VirtualTree.DataRowCellBinding rowcellBindingLFDDI = new Infralution.Controls.VirtualTree.DataRowCellBinding();
+            Infralution.Controls.VirtualTree.DataRowCellBinding rowcellBindingPruefDatum = new Infralution.Controls.VirtualTree.DataRowCellBinding();
 
-            rowcellBindingLFDDI.Column = virtColLFDDI;
-            rowcellBindingLFDDI.Field = virtColLFDDI.DataField;
-            rowcellBindingLFDDI.LookupField = null;
-            (rowBindingLFD2 as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingLFDDI);
-            (rowBindingInventar2 as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingLFDDI);
+            rowcellBindingPruefDatum.Column = virtColPruefDatum;
+            rowcellBindingPruefDatum.Field = virtColPruefDatum.DataField;
+            rowcellBindingPruefDatum.LookupField = null;
+            (rowBindingInventar as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingPruefDatum);
+            (rowBindingPruefungen as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingPruefDatum);
 
             // The widest column (200) holds the last completion date and the person who did it. It
             // is added last to the tree.
-            Infralution.Controls.VirtualTree.Column virtColLFD = new Infralution.Controls.VirtualTree.Column();
+            Infralution.Controls.VirtualTree.Column virtColLastPruefDatum = new Infralution.Controls.VirtualTree.Column();
 
-            virtColLFD.AutoSizePolicy = ColumnAutoSizePolicy.Manual;
-            virtColLFD.Caption = "Zuletzt durchgeführt am/von";
-            virtColLFD.DataField = "LastPruefDatum";
-            virtColLFD.Name = "LastPruefDatum";
-            virtColLFD.CellStyle.BackColor = Color.SteelBlue;
-            virtColLFD.CellStyle.AlphaBlend = 55;
-            virtColLFD.Width = 200;
-            virtColLFD.Movable = true;
-            virtColLFD.Sortable = true;
-            virtColLFD.Resizable = true;
+            virtColLastPruefDatum.AutoSizePolicy = ColumnAutoSizePolicy.Manual;
+            virtColLastPruefDatum.Caption = "Zuletzt durchgeführt am/von";
+            virtColLastPruefDatum.DataField = "LastPruefDatum";
+            virtColLastPruefDatum.Name = "LastPruefDatum";
+            virtColLastPruefDatum.CellStyle.BackColor = Color.SteelBlue;
+            virtColLastPruefDatum.CellStyle.AlphaBlend = 55;
+            virtColLastPruefDatum.Width = 200;
+            virtColLastPruefDatum.Movable = true;
+            virtColLastPruefDatum.Sortable = true;
+            virtColLastPruefDatum.Resizable = true;
 
-            Infralution.Controls.VirtualTree.DataRowCellBinding rowcellBindingLFD = new Infralution.Controls.VirtualTree.DataRowCellBinding();
+            Infralution.Controls.VirtualTree.DataRowCellBinding rowcellBindingLastPruefDatum = new Infralution.Controls.VirtualTree.DataRowCellBinding();
 
-            rowcellBindingLFD.Column = virtColLFD;
-            rowcellBindingLFD.Field = virtColLFD.DataField;
-            rowcellBindingLFD.LookupField = null;
-            (rowBindingLFD2 as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingLFD);
-            (rowBindingInventar2 as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingLFD);
+            rowcellBindingLastPruefDatum.Column = virtColLastPruefDatum;
+            rowcellBindingLastPruefDatum.Field = virtColLastPruefDatum.DataField;
+            rowcellBindingLastPruefDatum.LookupField = null;
+            (rowBindingInventar as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingLastPruefDatum);
+            (rowBindingPruefungen as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingLastPruefDatum);
 
             // The order of the Add calls sets the display order, not the order in which the
             // columns were built. For example, the inspection column is built third but shown
             // sixth.
-            pVirtTree.Columns.Add(virtColIA);
+            pVirtTree.Columns.Add(virtColInventarnummer);
             pVirtTree.Columns.Add(virColBEZ);
             pVirtTree.Columns.Add(virtColStorageNo);
             pVirtTree.Columns.Add(virtColQuantity);
-            pVirtTree.Columns.Add(virtColLFDDI);
-            pVirtTree.Columns.Add(virtColRRTYPE);
-            pVirtTree.Columns.Add(virtColLFD); //last
+            pVirtTree.Columns.Add(virtColPruefDatum);
+            pVirtTree.Columns.Add(virtColPruefDefinition);
+            pVirtTree.Columns.Add(virtColLastPruefDatum); //last
 
 
             // The relation name must match a DataRelation in the DataSet. The parent binding
             // follows it down to its children, and the child binding names the same relation back
             // up to its parent. If the name does not exist, no inspection rows appear under an
             // item.
-            rowBindingLFD2.ChildRelation = "TBL_INVENTARTBL_PRUEFUNGEN";
-            rowBindingInventar2.ParentRelation = "TBL_INVENTARTBL_PRUEFUNGEN";
+            rowBindingInventar.ChildRelation = "TBL_INVENTARTBL_PRUEFUNGEN";
+            rowBindingPruefungen.ParentRelation = "TBL_INVENTARTBL_PRUEFUNGEN";
 
 
             // Row bindings are registered with each table's view binding before its row binding,
             // item level first.
-            pVirtTree.RowBindings.Add(rowBindingLFD);
-            pVirtTree.RowBindings.Add(rowBindingLFD2);
+            pVirtTree.RowBindings.Add(viewBindingInventar);
             pVirtTree.RowBindings.Add(rowBindingInventar);
-            pVirtTree.RowBindings.Add(rowBindingInventar2);
+            pVirtTree.RowBindings.Add(viewBindingPruefungen);
+            pVirtTree.RowBindings.Add(rowBindingPruefungen);
 
             (pVirtTree as Control).Tag = virtColl;
 
@@ -259,7 +259,7 @@ namespace ZenraVo.CTR
             // here.
             if (pVirtTree.Columns.Count > 0)
             {
-                pVirtTree.MainColumn = virtColIA;
+                pVirtTree.MainColumn = virtColInventarnummer;
             }
             else
             {
@@ -286,35 +286,35 @@ namespace ZenraVo.CTR
 
       
 
-            Infralution.Controls.VirtualTree.DataViewRowBinding rowBindingLFD = new Infralution.Controls.VirtualTree.DataViewRowBinding();
-            Infralution.Controls.VirtualTree.DataRowRowBinding rowBindingLFD2 = new Infralution.Controls.VirtualTree.DataRowRowBinding();
+            Infralution.Controls.VirtualTree.DataViewRowBinding viewBindingInventar = new Infralution.Controls.VirtualTree.DataViewRowBinding();
+            Infralution.Controls.VirtualTree.DataRowRowBinding rowBindingInventar = new Infralution.Controls.VirtualTree.DataRowRowBinding();
 
-            Infralution.Controls.VirtualTree.DataViewRowBinding rowBindingInventar = new Infralution.Controls.VirtualTree.DataViewRowBinding();
-            Infralution.Controls.VirtualTree.DataRowRowBinding rowBindingInventar2 = new Infralution.Controls.VirtualTree.DataRowRowBinding();
+            Infralution.Controls.VirtualTree.DataViewRowBinding viewBindingStandorte = new Infralution.Controls.VirtualTree.DataViewRowBinding();
+            Infralution.Controls.VirtualTree.DataRowRowBinding rowBindingStandorte = new Infralution.Controls.VirtualTree.DataRowRowBinding();
             
       
             // The cell bindings of the newly created row bindings are cleared before any are
             // added.
-            rowBindingLFD2.CellBindings.Clear();
-            rowBindingInventar2.CellBindings.Clear();
+            rowBindingInventar.CellBindings.Clear();
+            rowBindingStandorte.CellBindings.Clear();
                      
             pVirtTree.Columns.Clear();
 
-            rowBindingLFD.Name = "viewBindingTBL_INVENTAR";
-            rowBindingLFD.Table = "TBL_INVENTAR";
+            viewBindingInventar.Name = "viewBindingTBL_INVENTAR";
+            viewBindingInventar.Table = "TBL_INVENTAR";
 
             // The child level reads TBL_STANDORTE, while the binding name keeps the
             // TBL_INVENTAR_STANDORTE prefix. Code that looks bindings up by name must use the
             // name, not the table.
-            rowBindingInventar.Name = "viewBindingTBL_INVENTAR_STANDORTE";
-            rowBindingInventar.Table = "TBL_STANDORTE";
+            viewBindingStandorte.Name = "viewBindingTBL_INVENTAR_STANDORTE";
+            viewBindingStandorte.Table = "TBL_STANDORTE";
 
             
-            rowBindingLFD2.Name = "rowBindingTBL_INVENTAR";
-            rowBindingLFD2.Table = "TBL_INVENTAR";
+            rowBindingInventar.Name = "rowBindingTBL_INVENTAR";
+            rowBindingInventar.Table = "TBL_INVENTAR";
 
-            rowBindingInventar2.Name = "rowBindingTBL_INVENTAR_STANDORTE";
-            rowBindingInventar2.Table = "TBL_STANDORTE";
+            rowBindingStandorte.Name = "rowBindingTBL_INVENTAR_STANDORTE";
+            rowBindingStandorte.Table = "TBL_STANDORTE";
 
             // The location and all quantity columns are bound on both levels. An item row and each
             // of its location rows therefore show the same quantity fields.
@@ -339,8 +339,8 @@ namespace ZenraVo.CTR
             rowcellBindingStorageNo.Column = virtColStorageNo;
             rowcellBindingStorageNo.Field = virtColStorageNo.DataField;
             rowcellBindingStorageNo.LookupField = null;
-            (rowBindingInventar2 as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingStorageNo);
-            (rowBindingLFD2 as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingStorageNo);
+            (rowBindingStandorte as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingStorageNo);
+            (rowBindingInventar as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingStorageNo);
 
 
             // Stock here reads IstMenge. The percentage column further down binds the same field.
@@ -362,8 +362,8 @@ namespace ZenraVo.CTR
             rowcellBindingQuantity.Column = virtColQuantity;
             rowcellBindingQuantity.Field = virtColQuantity.DataField;
             rowcellBindingQuantity.LookupField = null;
-            (rowBindingInventar2 as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingQuantity);
-            (rowBindingLFD2 as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingQuantity);
+            (rowBindingStandorte as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingQuantity);
+            (rowBindingInventar as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingQuantity);
 
 
             // The minimum, warning and target quantity columns are also collected into the list
@@ -388,8 +388,8 @@ namespace ZenraVo.CTR
             rowcellBindingQuantityMin.Column = virtColQuantityMin;
             rowcellBindingQuantityMin.Field = virtColQuantityMin.DataField;
             rowcellBindingQuantityMin.LookupField = null;
-            (rowBindingInventar2 as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingQuantityMin);
-            (rowBindingLFD2 as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingQuantityMin);
+            (rowBindingStandorte as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingQuantityMin);
+            (rowBindingInventar as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingQuantityMin);
 
             Infralution.Controls.VirtualTree.Column virtColQuantityWarn = new Infralution.Controls.VirtualTree.Column();
 
@@ -409,8 +409,8 @@ namespace ZenraVo.CTR
             rowcellBindingQuantityWarn.Column = virtColQuantityWarn;
             rowcellBindingQuantityWarn.Field = virtColQuantityWarn.DataField;
             rowcellBindingQuantityWarn.LookupField = null;
-            (rowBindingInventar2 as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingQuantityWarn);
-            (rowBindingLFD2 as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingQuantityWarn);
+            (rowBindingStandorte as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingQuantityWarn);
+            (rowBindingInventar as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingQuantityWarn);
 
             Infralution.Controls.VirtualTree.Column virtColQuantityDesired = new Infralution.Controls.VirtualTree.Column();
 
@@ -425,12 +425,12 @@ namespace ZenraVo.CTR
             virtColQuantityDesired.Resizable = true;
             virtColQuantityDesired.HeaderStyle.HorzAlignment = System.Drawing.StringAlignment.Near;
             
-            Infralution.Controls.VirtualTree.DataRowCellBinding rowcellBindingQuantitDesired = new Infralution.Controls.VirtualTree.DataRowCellBinding();
-            rowcellBindingQuantitDesired.Column = virtColQuantityDesired;
-            rowcellBindingQuantitDesired.Field = virtColQuantityDesired.DataField;
-            rowcellBindingQuantitDesired.LookupField = null;
-            (rowBindingInventar2 as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingQuantitDesired);
-            (rowBindingLFD2 as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingQuantitDesired);
+            Infralution.Controls.VirtualTree.DataRowCellBinding rowcellBindingQuantityDesired = new Infralution.Controls.VirtualTree.DataRowCellBinding();
+            rowcellBindingQuantityDesired.Column = virtColQuantityDesired;
+            rowcellBindingQuantityDesired.Field = virtColQuantityDesired.DataField;
+            rowcellBindingQuantityDesired.LookupField = null;
+            (rowBindingStandorte as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingQuantityDesired);
+            (rowBindingInventar as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingQuantityDesired);
 
             // The shortage column gets bindings on both levels.
             Infralution.Controls.VirtualTree.Column virtColQuantityOpen = new Infralution.Controls.VirtualTree.Column();
@@ -450,8 +450,8 @@ namespace ZenraVo.CTR
             rowcellBindingQuantityOpen.Column = virtColQuantityOpen;
             rowcellBindingQuantityOpen.Field = virtColQuantityOpen.DataField;
             rowcellBindingQuantityOpen.LookupField = null;
-            (rowBindingInventar2 as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingQuantityOpen);
-            (rowBindingLFD2 as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingQuantityOpen);
+            (rowBindingStandorte as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingQuantityOpen);
+            (rowBindingInventar as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingQuantityOpen);
 
 
 
@@ -475,7 +475,7 @@ namespace ZenraVo.CTR
             rowcellBindingInventarnummer.Column = virtColInventarnummer;
             rowcellBindingInventarnummer.Field = virtColInventarnummer.DataField;
             rowcellBindingInventarnummer.LookupField = null;
-            (rowBindingLFD2 as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingInventarnummer);
+            (rowBindingInventar as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingInventarnummer);
 
 
             // Description, product group, department and cost centre are bound on item rows only.
@@ -496,7 +496,7 @@ namespace ZenraVo.CTR
             rowcellBindingBezeichnung.Column = virtColBezeichnung;
             rowcellBindingBezeichnung.Field = virtColBezeichnung.DataField;
             rowcellBindingBezeichnung.LookupField = null;
-            (rowBindingLFD2 as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingBezeichnung);
+            (rowBindingInventar as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingBezeichnung);
 
             //warengruppe
             Infralution.Controls.VirtualTree.Column virtWarengruppe = new Infralution.Controls.VirtualTree.Column();
@@ -514,7 +514,7 @@ namespace ZenraVo.CTR
             rowcellBindingWarengruppe.Column = virtWarengruppe;
             rowcellBindingWarengruppe.Field = virtWarengruppe.DataField;
             rowcellBindingWarengruppe.LookupField = null;
-            (rowBindingLFD2 as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingWarengruppe);
+            (rowBindingInventar as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingWarengruppe);
 
             //warengruppe name
             Infralution.Controls.VirtualTree.Column virtWarengruppeName = new Infralution.Controls.VirtualTree.Column();
@@ -532,7 +532,7 @@ namespace ZenraVo.CTR
             rowcellBindingWarengruppeName.Column = virtWarengruppeName;
             rowcellBindingWarengruppeName.Field = virtWarengruppeName.DataField;
             rowcellBindingWarengruppeName.LookupField = null;
-            (rowBindingLFD2 as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingWarengruppeName);
+            (rowBindingInventar as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingWarengruppeName);
 
             //Abteilung mit ID
             Infralution.Controls.VirtualTree.Column virtAbteilungID = new Infralution.Controls.VirtualTree.Column();
@@ -550,7 +550,7 @@ namespace ZenraVo.CTR
             rowcellBindingAbteilungID.Column = virtAbteilungID;
             rowcellBindingAbteilungID.Field = virtAbteilungID.DataField;
             rowcellBindingAbteilungID.LookupField = null;
-            (rowBindingLFD2 as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingAbteilungID);
+            (rowBindingInventar as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingAbteilungID);
 
             //Abteilung mit Name
             Infralution.Controls.VirtualTree.Column virtAbteilungName = new Infralution.Controls.VirtualTree.Column();
@@ -564,11 +564,11 @@ namespace ZenraVo.CTR
             virtAbteilungName.Resizable = true;
             virtAbteilungName.HeaderStyle.HorzAlignment = System.Drawing.StringAlignment.Near;
 
-            Infralution.Controls.VirtualTree.DataRowCellBinding rowcellBindingAbeilungName = new Infralution.Controls.VirtualTree.DataRowCellBinding();
-            rowcellBindingAbeilungName.Column = virtAbteilungName;
-            rowcellBindingAbeilungName.Field = virtAbteilungName.DataField;
-            rowcellBindingAbeilungName.LookupField = null;
-            (rowBindingLFD2 as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingAbeilungName);
+            Infralution.Controls.VirtualTree.DataRowCellBinding rowcellBindingAbteilungName = new Infralution.Controls.VirtualTree.DataRowCellBinding();
+            rowcellBindingAbteilungName.Column = virtAbteilungName;
+            rowcellBindingAbteilungName.Field = virtAbteilungName.DataField;
+            rowcellBindingAbteilungName.LookupField = null;
+            (rowBindingInventar as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingAbteilungName);
 
             //Kostenstelle
             Infralution.Controls.VirtualTree.Column virtKostenstelle = new Infralution.Controls.VirtualTree.Column();
@@ -586,7 +586,7 @@ namespace ZenraVo.CTR
             rowcellBindingKostenstelle.Column = virtKostenstelle;
             rowcellBindingKostenstelle.Field = virtKostenstelle.DataField;
             rowcellBindingKostenstelle.LookupField = null;
-            (rowBindingLFD2 as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingKostenstelle);
+            (rowBindingInventar as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingKostenstelle);
 
             //Bestandsprozent
             Infralution.Controls.VirtualTree.Column virtBestandsProzent = new Infralution.Controls.VirtualTree.Column();
@@ -605,7 +605,7 @@ namespace ZenraVo.CTR
             rowcellBindingBestandsProzent.Column = virtBestandsProzent;
             rowcellBindingBestandsProzent.Field = virtBestandsProzent.DataField;
             rowcellBindingBestandsProzent.LookupField = null;
-            (rowBindingLFD2 as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingBestandsProzent);
+            (rowBindingInventar as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingBestandsProzent);
                        
             
 
@@ -633,17 +633,17 @@ namespace ZenraVo.CTR
 
             // This relation name must exist in the DataSet for location rows to appear under their
             // item.
-            rowBindingLFD2.ChildRelation = "TBL_INVENTARTBL_STANDORTE";
-            rowBindingInventar2.ParentRelation = "TBL_INVENTARTBL_STANDORTE";
+            rowBindingInventar.ChildRelation = "TBL_INVENTARTBL_STANDORTE";
+            rowBindingStandorte.ParentRelation = "TBL_INVENTARTBL_STANDORTE";
 
 
 
             // The registration order matches the inspection view: view binding before row binding,
             // items before locations.
-            pVirtTree.RowBindings.Add(rowBindingLFD);
-            pVirtTree.RowBindings.Add(rowBindingLFD2);
+            pVirtTree.RowBindings.Add(viewBindingInventar);
             pVirtTree.RowBindings.Add(rowBindingInventar);
-            pVirtTree.RowBindings.Add(rowBindingInventar2);
+            pVirtTree.RowBindings.Add(viewBindingStandorte);
+            pVirtTree.RowBindings.Add(rowBindingStandorte);
 
             (pVirtTree as Control).Tag = virtColl;
 
