@@ -90,7 +90,7 @@ namespace ZenraVo.CTR
             rowcellBindingInventarnummer.Field = virtColInventarnummer.DataField;
             // No lookup is used, so the cell shows the raw field value.
             rowcellBindingInventarnummer.LookupField = null;
-            (rowBindingInventar as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingInventarnummer);
+            rowBindingInventar.CellBindings.Add(rowcellBindingInventarnummer);
 
 
             // Description is bound only on the item row. Inspection child rows leave this cell
@@ -110,7 +110,7 @@ namespace ZenraVo.CTR
             rowcellBindingBEZ.Column = virColBEZ;
             rowcellBindingBEZ.Field = virColBEZ.DataField;
             rowcellBindingBEZ.LookupField = null;
-            (rowBindingInventar as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingBEZ);
+            rowBindingInventar.CellBindings.Add(rowcellBindingBEZ);
 
 
             // The inspection definition is bound on both the item row and the inspection row. The
@@ -134,8 +134,8 @@ namespace ZenraVo.CTR
             rowcellBindingPruefDefinition.Column = virtColPruefDefinition;
             rowcellBindingPruefDefinition.Field = virtColPruefDefinition.DataField;
             rowcellBindingPruefDefinition.LookupField = null;
-            (rowBindingInventar as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingPruefDefinition);
-            (rowBindingPruefungen as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingPruefDefinition);
+            rowBindingInventar.CellBindings.Add(rowcellBindingPruefDefinition);
+            rowBindingPruefungen.CellBindings.Add(rowcellBindingPruefDefinition);
 
             // The location column is not sortable. It is bound on item rows only.
             Infralution.Controls.VirtualTree.Column virtColStorageNo = new Infralution.Controls.VirtualTree.Column();
@@ -154,7 +154,7 @@ namespace ZenraVo.CTR
             rowcellBindingStorageNo.Column = virtColStorageNo;
             rowcellBindingStorageNo.Field = virtColStorageNo.DataField;
             rowcellBindingStorageNo.LookupField = null;
-            (rowBindingInventar as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingStorageNo);
+            rowBindingInventar.CellBindings.Add(rowcellBindingStorageNo);
 
 
             // Stock in this view reads the field Menge. The stock-per-location view reads IstMenge
@@ -175,7 +175,7 @@ namespace ZenraVo.CTR
             rowcellBindingQuantity.Column = virtColQuantity;
             rowcellBindingQuantity.Field = virtColQuantity.DataField;
             rowcellBindingQuantity.LookupField = null;
-            (rowBindingInventar as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingQuantity);
+            rowBindingInventar.CellBindings.Add(rowcellBindingQuantity);
 
 
             // The next due date is shown on both levels. Sorting is enabled here, unlike the
@@ -200,8 +200,8 @@ namespace ZenraVo.CTR
             rowcellBindingPruefDatum.Column = virtColPruefDatum;
             rowcellBindingPruefDatum.Field = virtColPruefDatum.DataField;
             rowcellBindingPruefDatum.LookupField = null;
-            (rowBindingInventar as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingPruefDatum);
-            (rowBindingPruefungen as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingPruefDatum);
+            rowBindingInventar.CellBindings.Add(rowcellBindingPruefDatum);
+            rowBindingPruefungen.CellBindings.Add(rowcellBindingPruefDatum);
 
             // The widest column (200) holds the last completion date and the person who did it. It
             // is added last to the tree.
@@ -223,8 +223,8 @@ namespace ZenraVo.CTR
             rowcellBindingLastPruefDatum.Column = virtColLastPruefDatum;
             rowcellBindingLastPruefDatum.Field = virtColLastPruefDatum.DataField;
             rowcellBindingLastPruefDatum.LookupField = null;
-            (rowBindingInventar as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingLastPruefDatum);
-            (rowBindingPruefungen as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingLastPruefDatum);
+            rowBindingInventar.CellBindings.Add(rowcellBindingLastPruefDatum);
+            rowBindingPruefungen.CellBindings.Add(rowcellBindingLastPruefDatum);
 
             // The order of the Add calls sets the display order, not the order in which the
             // columns were built. For example, the inspection column is built third but shown
@@ -253,7 +253,7 @@ namespace ZenraVo.CTR
             pVirtTree.RowBindings.Add(viewBindingPruefungen);
             pVirtTree.RowBindings.Add(rowBindingPruefungen);
 
-            (pVirtTree as Control).Tag = virtColl;
+            pVirtTree.Tag = virtColl;
 
             // The columns were added just above, so MainColumn is set to the item number column
             // here.
@@ -339,8 +339,8 @@ namespace ZenraVo.CTR
             rowcellBindingStorageNo.Column = virtColStorageNo;
             rowcellBindingStorageNo.Field = virtColStorageNo.DataField;
             rowcellBindingStorageNo.LookupField = null;
-            (rowBindingStandorte as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingStorageNo);
-            (rowBindingInventar as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingStorageNo);
+            rowBindingStandorte.CellBindings.Add(rowcellBindingStorageNo);
+            rowBindingInventar.CellBindings.Add(rowcellBindingStorageNo);
 
 
             // Stock here reads IstMenge. The percentage column further down binds the same field.
@@ -362,8 +362,8 @@ namespace ZenraVo.CTR
             rowcellBindingQuantity.Column = virtColQuantity;
             rowcellBindingQuantity.Field = virtColQuantity.DataField;
             rowcellBindingQuantity.LookupField = null;
-            (rowBindingStandorte as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingQuantity);
-            (rowBindingInventar as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingQuantity);
+            rowBindingStandorte.CellBindings.Add(rowcellBindingQuantity);
+            rowBindingInventar.CellBindings.Add(rowcellBindingQuantity);
 
 
             // The minimum, warning and target quantity columns are also collected into the list
@@ -388,8 +388,8 @@ namespace ZenraVo.CTR
             rowcellBindingQuantityMin.Column = virtColQuantityMin;
             rowcellBindingQuantityMin.Field = virtColQuantityMin.DataField;
             rowcellBindingQuantityMin.LookupField = null;
-            (rowBindingStandorte as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingQuantityMin);
-            (rowBindingInventar as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingQuantityMin);
+            rowBindingStandorte.CellBindings.Add(rowcellBindingQuantityMin);
+            rowBindingInventar.CellBindings.Add(rowcellBindingQuantityMin);
 
             Infralution.Controls.VirtualTree.Column virtColQuantityWarn = new Infralution.Controls.VirtualTree.Column();
 
@@ -409,8 +409,8 @@ namespace ZenraVo.CTR
             rowcellBindingQuantityWarn.Column = virtColQuantityWarn;
             rowcellBindingQuantityWarn.Field = virtColQuantityWarn.DataField;
             rowcellBindingQuantityWarn.LookupField = null;
-            (rowBindingStandorte as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingQuantityWarn);
-            (rowBindingInventar as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingQuantityWarn);
+            rowBindingStandorte.CellBindings.Add(rowcellBindingQuantityWarn);
+            rowBindingInventar.CellBindings.Add(rowcellBindingQuantityWarn);
 
             Infralution.Controls.VirtualTree.Column virtColQuantityDesired = new Infralution.Controls.VirtualTree.Column();
 
@@ -429,8 +429,8 @@ namespace ZenraVo.CTR
             rowcellBindingQuantityDesired.Column = virtColQuantityDesired;
             rowcellBindingQuantityDesired.Field = virtColQuantityDesired.DataField;
             rowcellBindingQuantityDesired.LookupField = null;
-            (rowBindingStandorte as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingQuantityDesired);
-            (rowBindingInventar as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingQuantityDesired);
+            rowBindingStandorte.CellBindings.Add(rowcellBindingQuantityDesired);
+            rowBindingInventar.CellBindings.Add(rowcellBindingQuantityDesired);
 
             // The shortage column gets bindings on both levels.
             Infralution.Controls.VirtualTree.Column virtColQuantityOpen = new Infralution.Controls.VirtualTree.Column();
@@ -450,8 +450,8 @@ namespace ZenraVo.CTR
             rowcellBindingQuantityOpen.Column = virtColQuantityOpen;
             rowcellBindingQuantityOpen.Field = virtColQuantityOpen.DataField;
             rowcellBindingQuantityOpen.LookupField = null;
-            (rowBindingStandorte as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingQuantityOpen);
-            (rowBindingInventar as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingQuantityOpen);
+            rowBindingStandorte.CellBindings.Add(rowcellBindingQuantityOpen);
+            rowBindingInventar.CellBindings.Add(rowcellBindingQuantityOpen);
 
 
 
@@ -475,7 +475,7 @@ namespace ZenraVo.CTR
             rowcellBindingInventarnummer.Column = virtColInventarnummer;
             rowcellBindingInventarnummer.Field = virtColInventarnummer.DataField;
             rowcellBindingInventarnummer.LookupField = null;
-            (rowBindingInventar as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingInventarnummer);
+            rowBindingInventar.CellBindings.Add(rowcellBindingInventarnummer);
 
 
             // Description, product group, department and cost centre are bound on item rows only.
@@ -496,7 +496,7 @@ namespace ZenraVo.CTR
             rowcellBindingBezeichnung.Column = virtColBezeichnung;
             rowcellBindingBezeichnung.Field = virtColBezeichnung.DataField;
             rowcellBindingBezeichnung.LookupField = null;
-            (rowBindingInventar as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingBezeichnung);
+            rowBindingInventar.CellBindings.Add(rowcellBindingBezeichnung);
 
             //warengruppe
             Infralution.Controls.VirtualTree.Column virtWarengruppe = new Infralution.Controls.VirtualTree.Column();
@@ -514,7 +514,7 @@ namespace ZenraVo.CTR
             rowcellBindingWarengruppe.Column = virtWarengruppe;
             rowcellBindingWarengruppe.Field = virtWarengruppe.DataField;
             rowcellBindingWarengruppe.LookupField = null;
-            (rowBindingInventar as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingWarengruppe);
+            rowBindingInventar.CellBindings.Add(rowcellBindingWarengruppe);
 
             //warengruppe name
             Infralution.Controls.VirtualTree.Column virtWarengruppeName = new Infralution.Controls.VirtualTree.Column();
@@ -532,7 +532,7 @@ namespace ZenraVo.CTR
             rowcellBindingWarengruppeName.Column = virtWarengruppeName;
             rowcellBindingWarengruppeName.Field = virtWarengruppeName.DataField;
             rowcellBindingWarengruppeName.LookupField = null;
-            (rowBindingInventar as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingWarengruppeName);
+            rowBindingInventar.CellBindings.Add(rowcellBindingWarengruppeName);
 
             //Abteilung mit ID
             Infralution.Controls.VirtualTree.Column virtAbteilungID = new Infralution.Controls.VirtualTree.Column();
@@ -550,7 +550,7 @@ namespace ZenraVo.CTR
             rowcellBindingAbteilungID.Column = virtAbteilungID;
             rowcellBindingAbteilungID.Field = virtAbteilungID.DataField;
             rowcellBindingAbteilungID.LookupField = null;
-            (rowBindingInventar as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingAbteilungID);
+            rowBindingInventar.CellBindings.Add(rowcellBindingAbteilungID);
 
             //Abteilung mit Name
             Infralution.Controls.VirtualTree.Column virtAbteilungName = new Infralution.Controls.VirtualTree.Column();
@@ -568,7 +568,7 @@ namespace ZenraVo.CTR
             rowcellBindingAbteilungName.Column = virtAbteilungName;
             rowcellBindingAbteilungName.Field = virtAbteilungName.DataField;
             rowcellBindingAbteilungName.LookupField = null;
-            (rowBindingInventar as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingAbteilungName);
+            rowBindingInventar.CellBindings.Add(rowcellBindingAbteilungName);
 
             //Kostenstelle
             Infralution.Controls.VirtualTree.Column virtKostenstelle = new Infralution.Controls.VirtualTree.Column();
@@ -586,7 +586,7 @@ namespace ZenraVo.CTR
             rowcellBindingKostenstelle.Column = virtKostenstelle;
             rowcellBindingKostenstelle.Field = virtKostenstelle.DataField;
             rowcellBindingKostenstelle.LookupField = null;
-            (rowBindingInventar as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingKostenstelle);
+            rowBindingInventar.CellBindings.Add(rowcellBindingKostenstelle);
 
             //Bestandsprozent
             Infralution.Controls.VirtualTree.Column virtBestandsProzent = new Infralution.Controls.VirtualTree.Column();
@@ -605,7 +605,7 @@ namespace ZenraVo.CTR
             rowcellBindingBestandsProzent.Column = virtBestandsProzent;
             rowcellBindingBestandsProzent.Field = virtBestandsProzent.DataField;
             rowcellBindingBestandsProzent.LookupField = null;
-            (rowBindingInventar as Infralution.Controls.VirtualTree.RowBinding).CellBindings.Add(rowcellBindingBestandsProzent);
+            rowBindingInventar.CellBindings.Add(rowcellBindingBestandsProzent);
                        
             
 
@@ -645,7 +645,7 @@ namespace ZenraVo.CTR
             pVirtTree.RowBindings.Add(viewBindingStandorte);
             pVirtTree.RowBindings.Add(rowBindingStandorte);
 
-            (pVirtTree as Control).Tag = virtColl;
+            pVirtTree.Tag = virtColl;
 
 
 
