@@ -22,7 +22,7 @@ namespace ZenraVo.CTR
         {
             // pVirtualTree and pVirtTree refer to the same object, so clearing through either one
             // affects both.
-            VirtualTree pVirtualTree = (VirtualTree)pVirtTree;
+            VirtualTree pVirtualTree = pVirtTree;
 
 
             #region (a) Neue Spalten erstellen
