@@ -308,7 +308,7 @@ namespace ZenraVo.CTR {
                 if( this.userRights.hasObjectRight( "ZenraVo.BLL.Personalgruppe" , "open" , e.PersonalGruppe.ID.ToString() ) ) {
                     // The previous anchor is reassigned after Sort; through the new SelectedNode
                     // this reduces a multiselection to that one node.
-                    TreeNode temp = this.SelectedNode;
+                    TreeNode previousSelectedNode = this.SelectedNode;
                     TreeNode newNode = new TreeNode();
                     this.setNode( newNode , e.PersonalGruppe );
                     // Only this one node is created; children of the new group are not added here.
@@ -325,7 +325,7 @@ namespace ZenraVo.CTR {
                     }
                     this.Sort();
                     try {
-                        if( temp != null ) this.SelectedNode = temp;
+                        if( previousSelectedNode != null ) this.SelectedNode = previousSelectedNode;
                     } catch( Exception ex ) {
                         GarbeRa.GarbeRa GarbeRa = new GarbeRa.GarbeRa( ex.Message , global::GarbeRa.GarbeRaLevel.ProgrammingError , ex );
                         if( sender != null ) GarbeRa.Data.Add( "sender" , sender );
@@ -334,7 +334,7 @@ namespace ZenraVo.CTR {
                     newNode.EnsureVisible();
                 }
             } else {
-                TreeNode temp = this.SelectedNode;
+                TreeNode previousSelectedNode = this.SelectedNode;
                 TreeNode newNode = new TreeNode();
                 this.setNode( newNode , e.PersonalGruppe );
                 if( e.PersonalGruppe.Parent == null ) {
@@ -348,7 +348,7 @@ namespace ZenraVo.CTR {
                 }
                 this.Sort();
                 try {
-                    if( temp != null ) this.SelectedNode = temp;
+                    if( previousSelectedNode != null ) this.SelectedNode = previousSelectedNode;
                 } catch( Exception ex ) {
                     GarbeRa.GarbeRa GarbeRa = new GarbeRa.GarbeRa( ex.Message , global::GarbeRa.GarbeRaLevel.ProgrammingError , ex );
                     if( sender != null ) GarbeRa.Data.Add( "sender" , sender );

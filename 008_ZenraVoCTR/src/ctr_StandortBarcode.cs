@@ -72,7 +72,7 @@ namespace ZenraVo.CTR
 
             panel2.Controls.Clear();
 
-            string jj = "";
+            string barcodeText = "";
             //Barcodetext
             Label label = new Label();
             label.Location = new System.Drawing.Point(6, 25);
@@ -80,62 +80,62 @@ namespace ZenraVo.CTR
             label.Text = "Barcode: ";
             this.panel2.Controls.Add(label);
 
-            Label label1 = new Label();
-            label1.Location = new System.Drawing.Point(6, 100);
-            label1.Font = fontFooter;
-            label1.Text = "Code: ";
-            this.panel2.Controls.Add(label1);
+            Label labelCodeCaption = new Label();
+            labelCodeCaption.Location = new System.Drawing.Point(6, 100);
+            labelCodeCaption.Font = fontFooter;
+            labelCodeCaption.Text = "Code: ";
+            this.panel2.Controls.Add(labelCodeCaption);
 
-            Label label2 = new Label();
-            label2.Location = new System.Drawing.Point(127, 100);
-            label2.Height = fontBarcode.Height;
-            label2.Font = fontBarcode;
-            label2.Text = selectedStandortDefinition.Erkennungszeichen;
-            label2.AutoSize = true;
-            jj = label2.Text;
-            this.panel2.Controls.Add(label2);
+            Label labelErkennungszeichen = new Label();
+            labelErkennungszeichen.Location = new System.Drawing.Point(127, 100);
+            labelErkennungszeichen.Height = fontBarcode.Height;
+            labelErkennungszeichen.Font = fontBarcode;
+            labelErkennungszeichen.Text = selectedStandortDefinition.Erkennungszeichen;
+            labelErkennungszeichen.AutoSize = true;
+            barcodeText = labelErkennungszeichen.Text;
+            this.panel2.Controls.Add(labelErkennungszeichen);
 
-            Point pp = new Point(label2.Location.X, label2.Location.Y);
+            Point segmentPosition = new Point(labelErkennungszeichen.Location.X, labelErkennungszeichen.Location.Y);
 
             for (int i = 0; i < selectedStandortDefinition.StandortDefinitionenFelder.Count; i++)
             {
-                Label lab = new Label();
-                lab.Font = fontBarcode;
+                Label labSegment = new Label();
+                labSegment.Font = fontBarcode;
                 StandortDefinitionFeld gewFeld = selectedStandortDefinition.StandortDefinitionenFelder[i];
                 // One X per index character: an IndexLaenge of 3 gives "XXX", and 0 gives an empty
                 // label.
                 for (int j = 0; j < gewFeld.IndexLaenge; j++)
                 {
-                    lab.Text = lab.Text + "X";
+                    labSegment.Text = labSegment.Text + "X";
                 }
 
                 // Each segment sits 150 px right of the previous one. With the prefix at X 127,
                 // segments land at 277, 427 and so on.
-                pp.X = pp.X + 150;
-                lab.Location = pp;
-                lab.Height = fontBarcode.Height;
-                lab.AutoSize = true;
-                this.panel2.Controls.Add(lab);
+                segmentPosition.X = segmentPosition.X + 150;
+                labSegment.Location = segmentPosition;
+                labSegment.Height = fontBarcode.Height;
+                labSegment.AutoSize = true;
+                this.panel2.Controls.Add(labSegment);
                 // Label i belongs to field i; the highlight lookup depends on this order.
-                BarCodeSegmentliste.Add(lab);
-                jj = jj + lab.Text;
-                Label lab1 = new Label();
-                lab1.Text = gewFeld.Bezeichnung;
-                lab1.Font = fontFooter2;
-                lab1.Height = fontFooter.Height * 2;
-                lab1.Location = new Point(lab.Location.X, lab.Location.Y + 50);
-                lab1.AutoSize = true;
-                this.panel2.Controls.Add(lab1);
+                BarCodeSegmentliste.Add(labSegment);
+                barcodeText = barcodeText + labSegment.Text;
+                Label labFeldBezeichnung = new Label();
+                labFeldBezeichnung.Text = gewFeld.Bezeichnung;
+                labFeldBezeichnung.Font = fontFooter2;
+                labFeldBezeichnung.Height = fontFooter.Height * 2;
+                labFeldBezeichnung.Location = new Point(labSegment.Location.X, labSegment.Location.Y + 50);
+                labFeldBezeichnung.AutoSize = true;
+                this.panel2.Controls.Add(labFeldBezeichnung);
             }
 
             //Barcode-Code
             Label labcode = new Label();
             labcode.Location = new System.Drawing.Point(120, 25);
             labcode.Font = fontCode;
-            // jj holds the prefix plus all placeholders. For example, prefix "L" with lengths 2
+            // barcodeText holds the prefix plus all placeholders. For example, prefix "L" with lengths 2
             // and 3 gives "LXXXXX" before encoding.
-            jj = Code128.codeIt(jj);
-            labcode.Text = jj;
+            barcodeText = Code128.codeIt(barcodeText);
+            labcode.Text = barcodeText;
             labcode.AutoSize = true;
             this.panel2.Controls.Add(labcode);
         }

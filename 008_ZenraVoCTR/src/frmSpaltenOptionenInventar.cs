@@ -202,9 +202,9 @@ namespace ZenraVo.CTR
 
                 for (int i = 0; i < tb.Rows.Count; i++)
                 {
-                    string s1 = Convert.ToString(tb.Rows[i]["Name"]);
-                    long l1 = Convert.ToInt64(tb.Rows[i]["ID"]);
-                    NewSource.Add(new ComboBoxItem(s1, l1));
+                    string maskeName = Convert.ToString(tb.Rows[i]["Name"]);
+                    long maskeID = Convert.ToInt64(tb.Rows[i]["ID"]);
+                    NewSource.Add(new ComboBoxItem(maskeName, maskeID));
                 }
                 //Stammdaten hinzufügen
                 NewSource.Add(new ComboBoxItem("Stammdaten", -2));

@@ -281,15 +281,15 @@ namespace ZenraVo.CTR
                 }
             }
 
-            System.Collections.Generic.List<string> temp = new System.Collections.Generic.List<string>();
-            temp.Clear();
+            System.Collections.Generic.List<string> columnKeys = new System.Collections.Generic.List<string>();
+            columnKeys.Clear();
             foreach (string s in colCache.Keys)
             {
-                temp.Add(s);
+                columnKeys.Add(s);
             }
-            temp.Reverse();
+            columnKeys.Reverse();
 
-            foreach (string s in temp)
+            foreach (string s in columnKeys)
             {
                 plColumns.Controls.Add(getColButton(colCache[s]));
             }
@@ -311,20 +311,20 @@ namespace ZenraVo.CTR
 
                 VirtualTree v = (VirtualTree)(col.Tree);
 
-                System.Collections.Generic.List<Infralution.Controls.VirtualTree.Column> temp = new System.Collections.Generic.List<Infralution.Controls.VirtualTree.Column>();
+                System.Collections.Generic.List<Infralution.Controls.VirtualTree.Column> newColumns = new System.Collections.Generic.List<Infralution.Controls.VirtualTree.Column>();
 
                 for (int i = 0; i < v.Columns.Count; i++)
                 {
                     if (!(v.Columns[i].Equals(col)))
-                        temp.Add(v.Columns[i]);
+                        newColumns.Add(v.Columns[i]);
                 }
                 col.Active = true;
-                temp.Add(col);
+                newColumns.Add(col);
                 v.Columns.Clear();
 
-                for (int i = 0; i < temp.Count; i++)
+                for (int i = 0; i < newColumns.Count; i++)
                 {
-                    v.Columns.Add(temp[i]);
+                    v.Columns.Add(newColumns[i]);
                 }
 
                 columnAdd = true;

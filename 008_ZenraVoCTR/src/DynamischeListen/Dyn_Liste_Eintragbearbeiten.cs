@@ -351,7 +351,7 @@ namespace ZenraVo.CTR.DynamischeListen
         /// </summary>
         private void Feld_HasChanged(object sender, EventArgs e)
         {
-            bool flag = true;
+            bool alleKorrekt = true;
             foreach (Control c in flowPnl_Felder.Controls)
             {
 
@@ -360,11 +360,11 @@ namespace ZenraVo.CTR.DynamischeListen
                     HuDatenfeldDyn Feld = (HuDatenfeldDyn)c;
                     if (!Feld.IstKorrekt)
                     {
-                        flag = false;
+                        alleKorrekt = false;
                     }
                 }
             }
-            if (flag)
+            if (alleKorrekt)
                 btn_Speichern.Enabled = true;
             else
                 btn_Speichern.Enabled = false;
@@ -487,7 +487,7 @@ namespace ZenraVo.CTR.DynamischeListen
         //**************  ereignissbehandlung  ***************
         private void Feld_HasChanged(object sender, EventArgs e)
         {
-            bool flag = true;
+            bool alleKorrekt = true;
             foreach (Control c in flowPnl_Felder.Controls)
             {
 
@@ -496,11 +496,11 @@ namespace ZenraVo.CTR.DynamischeListen
                     HuDatenfeldDyn Feld = (HuDatenfeldDyn)c;
                     if (!Feld.IstKorrekt)
                     {
-                        flag = false;
+                        alleKorrekt = false;
                     }
                 }
             }
-            if (flag)
+            if (alleKorrekt)
                 btn_Speichern.Enabled = true;
             else
                 btn_Speichern.Enabled = false;
