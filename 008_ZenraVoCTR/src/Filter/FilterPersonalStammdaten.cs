@@ -103,13 +103,13 @@ namespace ZenraVo.CTR.Filter
 
         public Dienstgrad[] SelectedDienstgradeSorted { get { return selected.ValuesSortedByRanghoehe.ToArray(); } }
 
-        protected override string text(object e) { return ((Dienstgrad)e).Bezeichnung_M; }
-        protected override int id(object e) { return ((Dienstgrad)e).ID; }
-        protected override bool ausgewaehlt(object e) { return selected.Contains(id(e)); }
-        protected override void setze(object e, bool a)
+        protected override string text(object pEintrag) { return ((Dienstgrad)pEintrag).Bezeichnung_M; }
+        protected override int id(object pEintrag) { return ((Dienstgrad)pEintrag).ID; }
+        protected override bool ausgewaehlt(object pEintrag) { return selected.Contains(id(pEintrag)); }
+        protected override void setze(object pEintrag, bool pAusgewaehlt)
         {
-            if (a && !selected.Contains(id(e))) selected.Add(id(e), (Dienstgrad)e);
-            else if (!a && selected.Contains(id(e))) selected.Remove(id(e));
+            if (pAusgewaehlt && !selected.Contains(id(pEintrag))) selected.Add(id(pEintrag), (Dienstgrad)pEintrag);
+            else if (!pAusgewaehlt && selected.Contains(id(pEintrag))) selected.Remove(id(pEintrag));
         }
         protected override void leereAuswahl() { selected.Clear(); }
         protected override void melde() { if (DienstgradSelected != null) DienstgradSelected(this, EventArgs.Empty); }
@@ -141,13 +141,13 @@ namespace ZenraVo.CTR.Filter
             }
         }
 
-        protected override string text(object e) { return ((Funktion)e).Funktionsbezeichnung; }
-        protected override int id(object e) { return ((Funktion)e).ID; }
-        protected override bool ausgewaehlt(object e) { return selected.Contains(id(e)); }
-        protected override void setze(object e, bool a)
+        protected override string text(object pEintrag) { return ((Funktion)pEintrag).Funktionsbezeichnung; }
+        protected override int id(object pEintrag) { return ((Funktion)pEintrag).ID; }
+        protected override bool ausgewaehlt(object pEintrag) { return selected.Contains(id(pEintrag)); }
+        protected override void setze(object pEintrag, bool pAusgewaehlt)
         {
-            if (a && !selected.Contains(id(e))) selected.Add(id(e), (Funktion)e);
-            else if (!a && selected.Contains(id(e))) selected.Remove(id(e));
+            if (pAusgewaehlt && !selected.Contains(id(pEintrag))) selected.Add(id(pEintrag), (Funktion)pEintrag);
+            else if (!pAusgewaehlt && selected.Contains(id(pEintrag))) selected.Remove(id(pEintrag));
         }
         protected override void leereAuswahl() { selected.Clear(); }
         protected override void melde() { if (FunktionSelected != null) FunktionSelected(this, EventArgs.Empty); }
@@ -171,14 +171,14 @@ namespace ZenraVo.CTR.Filter
 
         public Personalgruppe[] SelectedPersonalgruppenSorted { get { return sortiert<Personalgruppe>(selected); } }
 
-        protected override string text(object e) { return ((Personalgruppe)e).Bezeichnung; }
-        protected override int id(object e) { return ((Personalgruppe)e).ID; }
-        protected override object parent(object e) { return ((Personalgruppe)e).Parent; }
-        protected override bool ausgewaehlt(object e) { return selected.Contains(id(e)); }
-        protected override void setze(object e, bool a)
+        protected override string text(object pEintrag) { return ((Personalgruppe)pEintrag).Bezeichnung; }
+        protected override int id(object pEintrag) { return ((Personalgruppe)pEintrag).ID; }
+        protected override object parent(object pEintrag) { return ((Personalgruppe)pEintrag).Parent; }
+        protected override bool ausgewaehlt(object pEintrag) { return selected.Contains(id(pEintrag)); }
+        protected override void setze(object pEintrag, bool pAusgewaehlt)
         {
-            if (a && !selected.Contains(id(e))) selected.Add(id(e), (Personalgruppe)e);
-            else if (!a && selected.Contains(id(e))) selected.Remove(id(e));
+            if (pAusgewaehlt && !selected.Contains(id(pEintrag))) selected.Add(id(pEintrag), (Personalgruppe)pEintrag);
+            else if (!pAusgewaehlt && selected.Contains(id(pEintrag))) selected.Remove(id(pEintrag));
         }
         protected override void leereAuswahl() { selected.Clear(); }
         protected override void melde() { if (PersonalgruppeSelected != null) PersonalgruppeSelected(this, EventArgs.Empty); }
@@ -202,14 +202,14 @@ namespace ZenraVo.CTR.Filter
 
         public Lehrgang[] SelectedLehrgaengeSorted { get { return sortiert<Lehrgang>(selected); } }
 
-        protected override string text(object e) { return ((Lehrgang)e).Bezeichnung; }
-        protected override int id(object e) { return ((Lehrgang)e).ID; }
-        protected override object parent(object e) { return ((Lehrgang)e).Parent; }
-        protected override bool ausgewaehlt(object e) { return selected.Contains(id(e)); }
-        protected override void setze(object e, bool a)
+        protected override string text(object pEintrag) { return ((Lehrgang)pEintrag).Bezeichnung; }
+        protected override int id(object pEintrag) { return ((Lehrgang)pEintrag).ID; }
+        protected override object parent(object pEintrag) { return ((Lehrgang)pEintrag).Parent; }
+        protected override bool ausgewaehlt(object pEintrag) { return selected.Contains(id(pEintrag)); }
+        protected override void setze(object pEintrag, bool pAusgewaehlt)
         {
-            if (a && !selected.Contains(id(e))) selected.Add(id(e), (Lehrgang)e);
-            else if (!a && selected.Contains(id(e))) selected.Remove(id(e));
+            if (pAusgewaehlt && !selected.Contains(id(pEintrag))) selected.Add(id(pEintrag), (Lehrgang)pEintrag);
+            else if (!pAusgewaehlt && selected.Contains(id(pEintrag))) selected.Remove(id(pEintrag));
         }
         protected override void leereAuswahl() { selected.Clear(); }
         protected override void melde() { if (LehrgangSelected != null) LehrgangSelected(this, EventArgs.Empty); }
@@ -233,14 +233,14 @@ namespace ZenraVo.CTR.Filter
 
         public Qualifikation[] SelectedQualifikationenSorted { get { return sortiert<Qualifikation>(selected); } }
 
-        protected override string text(object e) { return ((Qualifikation)e).Bezeichnung; }
-        protected override int id(object e) { return ((Qualifikation)e).ID; }
-        protected override object parent(object e) { return ((Qualifikation)e).Parent; }
-        protected override bool ausgewaehlt(object e) { return selected.Contains(id(e)); }
-        protected override void setze(object e, bool a)
+        protected override string text(object pEintrag) { return ((Qualifikation)pEintrag).Bezeichnung; }
+        protected override int id(object pEintrag) { return ((Qualifikation)pEintrag).ID; }
+        protected override object parent(object pEintrag) { return ((Qualifikation)pEintrag).Parent; }
+        protected override bool ausgewaehlt(object pEintrag) { return selected.Contains(id(pEintrag)); }
+        protected override void setze(object pEintrag, bool pAusgewaehlt)
         {
-            if (a && !selected.Contains(id(e))) selected.Add(id(e), (Qualifikation)e);
-            else if (!a && selected.Contains(id(e))) selected.Remove(id(e));
+            if (pAusgewaehlt && !selected.Contains(id(pEintrag))) selected.Add(id(pEintrag), (Qualifikation)pEintrag);
+            else if (!pAusgewaehlt && selected.Contains(id(pEintrag))) selected.Remove(id(pEintrag));
         }
         protected override void leereAuswahl() { selected.Clear(); }
         protected override void melde() { if (QualifikationSelected != null) QualifikationSelected(this, EventArgs.Empty); }
