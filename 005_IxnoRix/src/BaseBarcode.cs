@@ -170,19 +170,19 @@ namespace IxnoRix
 				myReaderSettings.DtdProcessing = DtdProcessing.Prohibit;
 				myReaderSettings.XmlResolver = null;
 
-				IBarcode tmp;
+				IBarcode loadedTemplate;
 				try
 				{
-					tmp = (IBarcode)mySerializer.Deserialize(XmlReader.Create(myTextReader, myReaderSettings));
-					this.Border = tmp.Border;
-					this.LabelWidth = tmp.LabelWidth;
-					this.LabelHeight = tmp.LabelHeight;
-					this.Image = tmp.Image;
-					this.ImagePositionX = tmp.ImagePositionX;
-					this.ImagePositionY = tmp.ImagePositionY;
+					loadedTemplate = (IBarcode)mySerializer.Deserialize(XmlReader.Create(myTextReader, myReaderSettings));
+					this.Border = loadedTemplate.Border;
+					this.LabelWidth = loadedTemplate.LabelWidth;
+					this.LabelHeight = loadedTemplate.LabelHeight;
+					this.Image = loadedTemplate.Image;
+					this.ImagePositionX = loadedTemplate.ImagePositionX;
+					this.ImagePositionY = loadedTemplate.ImagePositionY;
 					// A stored DPI of 0 falls back to 300.
-					if (tmp.DPI == 0) this.DPI = 300; else this.DPI = tmp.DPI;
-					this.Elements = tmp.Elements;
+					if (loadedTemplate.DPI == 0) this.DPI = 300; else this.DPI = loadedTemplate.DPI;
+					this.Elements = loadedTemplate.Elements;
 
 					return true;
 				}
