@@ -15,8 +15,8 @@ namespace ZenraVo.ICO
        
         public static System.Drawing.Image getOverlayedImage(System.Drawing.Image imgPhoto, System.Drawing.Image pImgOverlay)
         {
-            int lWidth = (int)imgPhoto.Width;
-            int lHeight = (int)imgPhoto.Height;
+            int lWidth = imgPhoto.Width;
+            int lHeight = imgPhoto.Height;
             Color lc = new Color();
             lc = Color.Black;
             // The 32bppRgb format has no alpha channel, so the copy is opaque apart from the black
