@@ -422,8 +422,8 @@ namespace ZenraVo.CTR
             // filtered out give no expand sign.
             if (((DictionaryBase)pStandort.Childs).Count > 0)
             {
-                foreach (Standort tmp in pStandort.Childs.Values)
-                    if (standorte.Contains(tmp.ID))
+                foreach (Standort kind in pStandort.Childs.Values)
+                    if (standorte.Contains(kind.ID))
                     {
                         // Platzhalter, damit der Node aufgeklappt werden kann
                         pNode.Nodes.Add("DUMMY", "DUMMY");
@@ -441,8 +441,8 @@ namespace ZenraVo.CTR
                     List<Container> containerListe = ContainerDB.GetContainerByStandort(pStandort.ID);
                     if (containerListe.Count > 0)
                     {
-                        foreach (Container tmp in containerListe)
-                            if (standorte.Contains(tmp.Standort))
+                        foreach (Container container in containerListe)
+                            if (standorte.Contains(container.Standort))
                             {
                                 // Platzhalter, damit der Node aufgeklappt werden kann
                                 pNode.Nodes.Add("DUMMY", "DUMMY");
@@ -501,11 +501,11 @@ namespace ZenraVo.CTR
             bool bGefunden = false;
             StandortDictionary myStandorte = new StandortDictionary();
 
-            foreach (Standort tmp in standorte.Stationaere.ValuesSorted)
+            foreach (Standort standort in standorte.Stationaere.ValuesSorted)
             {
-                if ((tmp.Parent == null) || (tmp.IstContainer))
+                if ((standort.Parent == null) || (standort.IstContainer))
                 {
-                    myStandorte.Add(tmp.ID, tmp);
+                    myStandorte.Add(standort.ID, standort);
                 }
             }
 
@@ -532,9 +532,9 @@ namespace ZenraVo.CTR
             // parentless location, even one without the right, so the fallback below runs only
             // when there is no such location and no Builtin container.
             if (bgw == null || !bgw.CancellationPending)
-                foreach (Standort tmp in myStandorte.Values)
+                foreach (Standort standort in myStandorte.Values)
                 {
-                    if ((tmp.Parent == null) && (!tmp.IstContainer))
+                    if ((standort.Parent == null) && (!standort.IstContainer))
                     {
                         bGefunden = true;
 
@@ -543,7 +543,7 @@ namespace ZenraVo.CTR
                             // Alle Standorte darstellen
                             TreeNode MyTreeNode = new TreeNode();
                             Nodes.Add(MyTreeNode);
-                            setNode(MyTreeNode, tmp);
+                            setNode(MyTreeNode, standort);
                         }
                         else
                         {   // Nutzerrechte darf nicht null sein
@@ -551,25 +551,25 @@ namespace ZenraVo.CTR
                                 throw new Exception("Rechteobjekt wurde nicht uebergeben");
                             else
                             {
-                                if (lstStandorteIDs.Contains(tmp.ID))
+                                if (lstStandorteIDs.Contains(standort.ID))
                                 {
                                     TreeNode MyTreeNode = new TreeNode();
                                     Nodes.Add(MyTreeNode);
-                                    setNode(MyTreeNode, tmp);
+                                    setNode(MyTreeNode, standort);
                                 }
                             }
                         }
                     }
-                    else if (tmp.IstContainer)
+                    else if (standort.IstContainer)
                     {
-                        if (tmp.Container[0].ArtDesParentStandortes == BLL.Container.StandortArt.Builtin)
+                        if (standort.Container[0].ArtDesParentStandortes == BLL.Container.StandortArt.Builtin)
                         {
                             //Builtin Container immer darstellen
                             bGefunden = true;
 
                             TreeNode MyTreeNode = new TreeNode();
                             Nodes.Add(MyTreeNode);
-                            setNode(MyTreeNode, tmp);
+                            setNode(MyTreeNode, standort);
                         }
                     }
                 }
@@ -584,16 +584,16 @@ namespace ZenraVo.CTR
                 if (!bGefunden)
                 {
                     // Es wurden keine Wurzeln gefunden
-                    foreach (Standort tmp in standorte.Values)
+                    foreach (Standort standort in standorte.Values)
                     {
                         if (bgw == null || !bgw.CancellationPending)
                         {
                             bool bIsInChilds = true;
 
-                            if (tmp.IstContainer)
+                            if (standort.IstContainer)
                             {
                                 // Nachprüfen, ob der Standort des Containers vorhanden ist
-                                if (standorte.Contains(tmp.Container[0].ParentID))
+                                if (standorte.Contains(standort.Container[0].ParentID))
                                 {
                                     bIsInChilds = false;
                                 }
@@ -602,9 +602,9 @@ namespace ZenraVo.CTR
                             if (bIsInChilds)
                             {
                                 // Nachprüfen, ob es überhaupt einen Standort gibt, der den Standort als Child enthält
-                                foreach (Standort tmpin in standorte.Values)
+                                foreach (Standort andererStandort in standorte.Values)
                                 {
-                                    if (tmpin.Childs.Contains(tmp.ID))
+                                    if (andererStandort.Childs.Contains(standort.ID))
                                     {
                                         bIsInChilds = false;
                                         break;
@@ -617,7 +617,7 @@ namespace ZenraVo.CTR
                                 // Standort ist eine Wurzel
                                 TreeNode MyTreeNode = new TreeNode();
                                 Nodes.Add(MyTreeNode);
-                                setNode(MyTreeNode, tmp);
+                                setNode(MyTreeNode, standort);
                             }
                         }
                         else if (bgw != null && bgw.CancellationPending)
@@ -646,20 +646,20 @@ namespace ZenraVo.CTR
             pParentnode.Nodes.Clear();
             if (((DictionaryBase)standort.Childs).Count > 0)
             {
-                foreach (Standort tmp in standort.Childs.ValuesSorted)
+                foreach (Standort kind in standort.Childs.ValuesSorted)
                 {
-                    // Same as: the user may open tmp, or the parent is a container or a parent
+                    // Same as: the user may open kind, or the parent is a container or a parent
                     // container. Children of containers are therefore shown without a rights
                     // check.
-                    if (!(!istBerechtigt(tmp) && !standort.IstContainer) || standort.IsParentContainer())
+                    if (!(!istBerechtigt(kind) && !standort.IstContainer) || standort.IsParentContainer())
                     {
                         // A location that already has a root node is not repeated as a child. Only
                         // the top level is checked.
-                        if (!Nodes.ContainsKey(tmp.ID.ToString()))
+                        if (!Nodes.ContainsKey(kind.ID.ToString()))
                         {
                             // Child-Nodes hinzufügen
                             TreeNode childNode = new TreeNode();
-                            setNode(childNode, tmp);
+                            setNode(childNode, kind);
                             pParentnode.Nodes.Add(childNode);
                         }
                     }
@@ -679,14 +679,14 @@ namespace ZenraVo.CTR
 
                         if (containerList.Count > 0)
                         {
-                            foreach (Container tmp in containerList)
+                            foreach (Container container in containerList)
                             {
                                 TreeNode tn = new TreeNode();
                                 // Containers whose location has no entry in standorte are not
                                 // shown.
-                                if (standorte[tmp.Standort] != null)
+                                if (standorte[container.Standort] != null)
                                 {
-                                    setNode(tn, standorte[tmp.Standort]);
+                                    setNode(tn, standorte[container.Standort]);
                                     pParentnode.Nodes.Add(tn);
                                 }
                             }
@@ -737,7 +737,7 @@ namespace ZenraVo.CTR
                 {
                     List<TreeNode> myRes = new List<TreeNode>();
 
-                    foreach (Standort tmp in standorte.Values)
+                    foreach (Standort standort in standorte.Values)
                     {
                         if (bgw == null || !bgw.CancellationPending)
                         {
@@ -748,18 +748,18 @@ namespace ZenraVo.CTR
                             // container name: "lag" matches "Lager 2" but not "Hauptlager".
                             if (pFilter.StartsWith("%"))
                             {
-                                if (tmp.Bezeichnung.ToUpper().Contains(pFilter.ToUpper().Substring(1)))
+                                if (standort.Bezeichnung.ToUpper().Contains(pFilter.ToUpper().Substring(1)))
                                 {
-                                    TreeNode itemTn = FilterWithinStandorteAndAddMissingNodes(tmp);
+                                    TreeNode itemTn = FilterWithinStandorteAndAddMissingNodes(standort);
                                     if (itemTn != null)
                                         this.markFilteredNodes(itemTn, pFilter);
                                 }
                                 else
-                                    if (tmp.IstContainer)
+                                    if (standort.IstContainer)
                                 {
-                                    if (tmp.Container[0].Bezeichnung.ToUpper().Contains(pFilter.ToUpper().Substring(1)))
+                                    if (standort.Container[0].Bezeichnung.ToUpper().Contains(pFilter.ToUpper().Substring(1)))
                                     {
-                                        TreeNode itemTn = FilterWithinStandorteAndAddMissingNodes(tmp);
+                                        TreeNode itemTn = FilterWithinStandorteAndAddMissingNodes(standort);
                                         if (itemTn != null)
                                             this.markFilteredNodes(itemTn, pFilter);
                                     }
@@ -767,46 +767,46 @@ namespace ZenraVo.CTR
                             }
                             else
                             {
-                                if (tmp.Bezeichnung.ToUpper().StartsWith(pFilter.ToUpper()))
+                                if (standort.Bezeichnung.ToUpper().StartsWith(pFilter.ToUpper()))
                                 {
                                     // With containers hidden, name and barcode matches on
                                     // containers and parent containers are ignored. With
                                     // containers shown, every match counts.
-                                    if ((!showContainer) && ((!tmp.IstContainer) && (!tmp.IsParentContainer())))
+                                    if ((!showContainer) && ((!standort.IstContainer) && (!standort.IsParentContainer())))
                                     {
-                                        TreeNode itemTn = FilterWithinStandorteAndAddMissingNodes(tmp);
+                                        TreeNode itemTn = FilterWithinStandorteAndAddMissingNodes(standort);
                                         if (itemTn != null)
                                             this.markFilteredNodes(itemTn, pFilter);
                                     }
                                     else if (showContainer)
                                     {
-                                        TreeNode itemTn = FilterWithinStandorteAndAddMissingNodes(tmp);
+                                        TreeNode itemTn = FilterWithinStandorteAndAddMissingNodes(standort);
                                         if (itemTn != null)
                                             this.markFilteredNodes(itemTn, pFilter);
                                     }
                                 }
                                 else
-                                    if (tmp.Barcode.ToUpper().Equals(pFilter.ToUpper()))
+                                    if (standort.Barcode.ToUpper().Equals(pFilter.ToUpper()))
                                 {
-                                    if ((!showContainer) && ((!tmp.IstContainer) && (!tmp.IsParentContainer())))
+                                    if ((!showContainer) && ((!standort.IstContainer) && (!standort.IsParentContainer())))
                                     {
-                                        TreeNode itemTn = FilterWithinStandorteAndAddMissingNodes(tmp);
+                                        TreeNode itemTn = FilterWithinStandorteAndAddMissingNodes(standort);
                                         if (itemTn != null)
                                             this.markFilteredNodes(itemTn, pFilter);
                                     }
                                     else if (showContainer)
                                     {
-                                        TreeNode itemTn = FilterWithinStandorteAndAddMissingNodes(tmp);
+                                        TreeNode itemTn = FilterWithinStandorteAndAddMissingNodes(standort);
                                         if (itemTn != null)
                                             this.markFilteredNodes(itemTn, pFilter);
                                     }
                                 }
                                 else
-                                    if ((tmp.IstContainer) && (showContainer))
+                                    if ((standort.IstContainer) && (showContainer))
                                 {
-                                    if (tmp.Container[0].Bezeichnung.ToUpper().StartsWith(pFilter.ToUpper()))
+                                    if (standort.Container[0].Bezeichnung.ToUpper().StartsWith(pFilter.ToUpper()))
                                     {
-                                        TreeNode itemTn = FilterWithinStandorteAndAddMissingNodes(tmp);
+                                        TreeNode itemTn = FilterWithinStandorteAndAddMissingNodes(standort);
                                         if (itemTn != null)
                                             this.markFilteredNodes(itemTn, pFilter);
                                     }
@@ -939,42 +939,42 @@ namespace ZenraVo.CTR
                 // location in Container[0].ParentID. Example: for A > B > C with only A in the
                 // tree, the stack ends as A (top), then B; C is reached by loading A's children
                 // and then B's.
-                Standort tmp = standort;
+                Standort vorfahr = standort;
                 Stack<Standort> stsInesrt = new Stack<Standort>();
                 do
                 {
-                    if (tmp.Parent != null)
+                    if (vorfahr.Parent != null)
                     {
-                        tmp = tmp.Parent;
+                        vorfahr = vorfahr.Parent;
                     }
-                    else if (tmp.IstContainer)
+                    else if (vorfahr.IstContainer)
                     {
-                        tmp = standorte[tmp.Container[0].ParentID];
+                        vorfahr = standorte[vorfahr.Container[0].ParentID];
                         // The climb gives up with an empty stack when the container's parent
                         // location is not in standorte, when containers are hidden, or when the
                         // user may not open that location. The method then returns null unless a
                         // node for the target already exists.
-                        if (!(tmp != null && showContainer) || !istBerechtigt(tmp))
+                        if (!(vorfahr != null && showContainer) || !istBerechtigt(vorfahr))
                         {
                             stsInesrt.Clear();
                             break;
                         }
                     }
-                    tn = Nodes.Find(tmp.ID.ToString(), true);
+                    tn = Nodes.Find(vorfahr.ID.ToString(), true);
 
                     // The top of the chain has no node yet. It is added as a new root node if the
                     // user may open it, otherwise nothing is loaded; either way the climb ends
                     // here. An ancestor that already has a node is still pushed, because its
                     // children may only be the placeholder.
-                    if (tn.Length == 0 && tmp.Parent == null && !tmp.IstContainer)
+                    if (tn.Length == 0 && vorfahr.Parent == null && !vorfahr.IstContainer)
                     {
-                        if (istBerechtigt(tmp))
+                        if (istBerechtigt(vorfahr))
                         {
                             TreeNode tN = new TreeNode();
-                            setNode(tN, tmp);
+                            setNode(tN, vorfahr);
                             Nodes.Add(tN);
-                            tn = Nodes.Find(tmp.ID.ToString(), true);
-                            stsInesrt.Push(tmp);
+                            tn = Nodes.Find(vorfahr.ID.ToString(), true);
+                            stsInesrt.Push(vorfahr);
                         }
                         else
                         {
@@ -984,7 +984,7 @@ namespace ZenraVo.CTR
                         break;
                     }
                     else
-                        stsInesrt.Push(tmp);
+                        stsInesrt.Push(vorfahr);
                 }
                 while (tn.Length == 0);
 
