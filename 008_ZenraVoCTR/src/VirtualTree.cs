@@ -613,46 +613,46 @@ namespace ZenraVo.CTR
                             // rows of the first relation whose parent is this row's table.
                             if (row.Table.DataSet != null && row.Table.DataSet.Relations.Count > 0)
                             {
-                                DataRelation dr = null;
-                                foreach (DataRelation d in row.Table.DataSet.Relations)
+                                DataRelation childRelation = null;
+                                foreach (DataRelation relation in row.Table.DataSet.Relations)
                                 {
-                                    if (row.Table.TableName == d.ParentTable.TableName)
+                                    if (row.Table.TableName == relation.ParentTable.TableName)
                                     {
-                                        dr = d;
+                                        childRelation = relation;
                                         break;
                                     }
                                 }
 
-                                if (dr != null)
+                                if (childRelation != null)
                                 {
                                     // With exactly one child, the search is possible unless the
                                     // child's value is DBNull.
-                                    if (row.GetChildRows(dr).Length == 1)
+                                    if (row.GetChildRows(childRelation).Length == 1)
                                     {
-                                        DataRow dr2 = row.GetChildRows(dr)[0];
-                                        if (dr2.Table.Columns.Contains(fieldName))
-                                            if (dr2[fieldName] == System.DBNull.Value)
+                                        DataRow childRow = row.GetChildRows(childRelation)[0];
+                                        if (childRow.Table.Columns.Contains(fieldName))
+                                            if (childRow[fieldName] == System.DBNull.Value)
                                                 return false;
                                             else
                                                 istAktiv = true;
                                     }
-                                    else if (row.GetChildRows(dr).Length > 1)
+                                    else if (row.GetChildRows(childRelation).Length > 1)
                                     {
                                         // With several children, the search is possible when all
                                         // of them hold the same non-null value. Differing values
                                         // are only accepted when the cell draws its own text.
                                         istAktiv = true;
-                                        if (row.GetChildRows(dr)[0].Table.Columns.Contains(fieldName) &&
-                                            !(row.GetChildRows(dr)[0][fieldName] == System.DBNull.Value))
+                                        if (row.GetChildRows(childRelation)[0].Table.Columns.Contains(fieldName) &&
+                                            !(row.GetChildRows(childRelation)[0][fieldName] == System.DBNull.Value))
                                         {
-                                            string vorhanden = row.GetChildRows(dr)[0][fieldName].ToString();
-                                            foreach (DataRow dr3 in row.GetChildRows(dr))
+                                            string vorhanden = row.GetChildRows(childRelation)[0][fieldName].ToString();
+                                            foreach (DataRow childRow in row.GetChildRows(childRelation))
                                             {
-                                                if (dr3.Table.Columns.Contains(fieldName))
+                                                if (childRow.Table.Columns.Contains(fieldName))
                                                 {
-                                                    if (!(dr3[fieldName] == System.DBNull.Value))
+                                                    if (!(childRow[fieldName] == System.DBNull.Value))
                                                     {
-                                                        string neu = dr3[fieldName].ToString();
+                                                        string neu = childRow[fieldName].ToString();
                                                         if (neu != vorhanden)
                                                         {
                                                             //um zwischen Serial Number und Job unterscheiden zu können, wenn mehrere markiert sind.
@@ -744,11 +744,11 @@ namespace ZenraVo.CTR
                                 // The index is taken in the live table and used in the copy. This
                                 // works because DataTable.Copy keeps the row order, so row 3 of
                                 // the copy matches row 3 of the original.
-                                int x = row.Table.Rows.IndexOf(row); // Herausfinden Index Wert der markierten row
+                                int rowIndex = row.Table.Rows.IndexOf(row); // Herausfinden Index Wert der markierten row
                                 // The parameter holds a row from a separate copy, so later changes
                                 // to the grid's table do not change the stored row.
                                 DataTable clone = row.Table.Copy();  // Erzeugen eines Clones, da ansonsten die selectedInventar nicht mehr funktioniert
-                                SelectedSearchParameter sp = new SelectedSearchParameter(row.Table.TableName, fieldName, value, clone.Rows[x]);
+                                SelectedSearchParameter sp = new SelectedSearchParameter(row.Table.TableName, fieldName, value, clone.Rows[rowIndex]);
                                 sp.Caption = SelectedColumn.Caption;
                                 selectedSuchparameter.Add(sp);
                                 OnSelectedSearchParameterStart(selectedSuchparameter, new EventArgs());
@@ -756,16 +756,16 @@ namespace ZenraVo.CTR
                         }
                         else if (row.Table.DataSet != null && row.Table.DataSet.Relations.Count > 0)
                         {
-                            DataRelation dr = null;
-                            foreach (DataRelation d in row.Table.DataSet.Relations)
+                            DataRelation childRelation = null;
+                            foreach (DataRelation relation in row.Table.DataSet.Relations)
                             {
-                                if (row.Table.TableName == d.ParentTable.TableName)
+                                if (row.Table.TableName == relation.ParentTable.TableName)
                                 {
-                                    dr = d;
+                                    childRelation = relation;
                                     break;
                                 }
                             }
-                            if (dr != null)
+                            if (childRelation != null)
                             {
                                 // Cells that draw their own text use that text as the value, tied
                                 // to the first child row.
@@ -773,17 +773,17 @@ namespace ZenraVo.CTR
 
                                 if (cell is ICellWidget)
                                 {
-                                    DataRow[] retVal = row.GetChildRows(dr);
+                                    DataRow[] childRows = row.GetChildRows(childRelation);
                                     // A parent with no children produces no parameter and no
                                     // event.
-                                    if (retVal.Length == 0) return;
-                                    DataRow fRows = retVal[0]; ;
+                                    if (childRows.Length == 0) return;
+                                    DataRow firstChildRow = childRows[0]; ;
                                     ICellWidget icell = (ICellWidget)cell;
                                     string value = icell.DrawnText;
                                     if (!string.IsNullOrEmpty(FilternNach))
                                         value = FilternNach;
 
-                                    SelectedSearchParameter sp = new SelectedSearchParameter(fRows.Table.TableName, fieldName, value, fRows);
+                                    SelectedSearchParameter sp = new SelectedSearchParameter(firstChildRow.Table.TableName, fieldName, value, firstChildRow);
                                     sp.Caption = SelectedColumn.Caption;
                                     selectedSuchparameter.Add(sp);
                                     OnSelectedSearchParameterStart(selectedSuchparameter, new EventArgs());
@@ -792,18 +792,18 @@ namespace ZenraVo.CTR
                                 {
                                     // Otherwise the first child's field value is used. A DBNull
                                     // value produces nothing.
-                                    if (!(row.GetChildRows(dr).Length < 1))
+                                    if (!(row.GetChildRows(childRelation).Length < 1))
                                     {
-                                        DataRow fRows = row.GetChildRows(dr)[0];
-                                        if (fRows.Table.Columns.Contains(fieldName))
+                                        DataRow firstChildRow = row.GetChildRows(childRelation)[0];
+                                        if (firstChildRow.Table.Columns.Contains(fieldName))
                                         {
-                                            if (fRows[fieldName] != System.DBNull.Value)
+                                            if (firstChildRow[fieldName] != System.DBNull.Value)
                                             {
-                                                string value = fRows[fieldName].ToString();
+                                                string value = firstChildRow[fieldName].ToString();
                                                 if (!string.IsNullOrEmpty(FilternNach))
                                                     value = FilternNach;
 
-                                                SelectedSearchParameter sp = new SelectedSearchParameter(fRows.Table.TableName, fieldName, value, fRows);
+                                                SelectedSearchParameter sp = new SelectedSearchParameter(firstChildRow.Table.TableName, fieldName, value, firstChildRow);
                                                 sp.Caption = SelectedColumn.Caption;
                                                 selectedSuchparameter.Add(sp);
                                                 OnSelectedSearchParameterStart(selectedSuchparameter, new EventArgs());
@@ -820,9 +820,9 @@ namespace ZenraVo.CTR
                                             {
                                                 string value = FilternNach;
 
-                                                int x = row.Table.Rows.IndexOf(row); // Herausfinden Index Wert der markierten row
+                                                int rowIndex = row.Table.Rows.IndexOf(row); // Herausfinden Index Wert der markierten row
                                                 DataTable clone = row.Table.Copy();  // Erzeugen eines Clones, da ansonsten die selectedInventar nicht mehr funktioniert
-                                                SelectedSearchParameter sp = new SelectedSearchParameter(row.Table.TableName, fieldName, value, clone.Rows[x]);
+                                                SelectedSearchParameter sp = new SelectedSearchParameter(row.Table.TableName, fieldName, value, clone.Rows[rowIndex]);
                                                 sp.Caption = SelectedColumn.Caption;
                                                 selectedSuchparameter.Add(sp);
                                                 OnSelectedSearchParameterStart(selectedSuchparameter, new EventArgs());
