@@ -211,7 +211,7 @@ namespace ZenraVo.CTR
         {
             if (pFilter.Length > 0)
             {
-                Standort o = (Standort)pNode.Tag;
+                Standort standort = (Standort)pNode.Tag;
 
                 // Simuliear Textsuche
                 // wenn % am Anfang steht, kann im TExt gesucht werden. Muss aber vor Standort, Container oder Objekt gesetzt werden.
@@ -220,22 +220,22 @@ namespace ZenraVo.CTR
                     if (pFilter.Trim().Length > 1)
                     {
                         // Platz ist erst beim zweitenmail drin, wird also im ersten nicht berücksichtigt.
-                        if (o.Bezeichnung.ToUpper().Contains(pFilter.Substring(1).ToUpper()))
+                        if (standort.Bezeichnung.ToUpper().Contains(pFilter.Substring(1).ToUpper()))
                         {
                             pNode.BackColor = colorSelection;
                             pNode.EnsureVisible();
                         }
-                        else if (o.IstObjekt)
+                        else if (standort.IstObjekt)
                         {
-                            if (o.ObjektBezeichnung.ToUpper().Contains(pFilter.Substring(1).ToUpper()))
+                            if (standort.ObjektBezeichnung.ToUpper().Contains(pFilter.Substring(1).ToUpper()))
                             {
                                 pNode.BackColor = colorSelection;
                                 pNode.EnsureVisible();
                             }
                         }
-                        else if (o.IstContainer)
+                        else if (standort.IstContainer)
                         {
-                            if (o.Container[0].Bezeichnung.ToUpper().Contains(pFilter.Substring(1).ToUpper()))
+                            if (standort.Container[0].Bezeichnung.ToUpper().Contains(pFilter.Substring(1).ToUpper()))
                             {
                                 pNode.BackColor = colorSelection;
                                 pNode.EnsureVisible();
@@ -253,22 +253,22 @@ namespace ZenraVo.CTR
                 }
                 else
                 {
-                    if (o.Bezeichnung.ToUpper().StartsWith(pFilter.ToUpper()))
+                    if (standort.Bezeichnung.ToUpper().StartsWith(pFilter.ToUpper()))
                     {
                         pNode.BackColor = colorSelection;
                         pNode.EnsureVisible();
                     }
-                    else if (o.IstObjekt)
+                    else if (standort.IstObjekt)
                     {
-                        if (o.ObjektBezeichnung.ToUpper().StartsWith(pFilter.ToUpper()))
+                        if (standort.ObjektBezeichnung.ToUpper().StartsWith(pFilter.ToUpper()))
                         {
                             pNode.BackColor = colorSelection;
                             pNode.EnsureVisible();
                         }
                     }
-                    else if (o.IstContainer)
+                    else if (standort.IstContainer)
                     {
-                        if (o.Container[0].Bezeichnung.ToUpper().StartsWith(pFilter.ToUpper()))
+                        if (standort.Container[0].Bezeichnung.ToUpper().StartsWith(pFilter.ToUpper()))
                         {
                             pNode.BackColor = colorSelection;
                             pNode.EnsureVisible();
