@@ -167,11 +167,11 @@ namespace ZenraVo.CTR
                 ComboBoxDisplays.Add("------------- Alle --------------------------");
                 for (int i = 0; i < mDtMasken.Rows.Count; i++)
                 {
-                    Int64 val = Int64.Parse(mDtMasken.Rows[i]["ID"].ToString());
+                    Int64 maskeID = Int64.Parse(mDtMasken.Rows[i]["ID"].ToString());
                     // The query can return a form more than once; only its first row is kept.
-                    if (!ComboBoxValues.Contains(val))
+                    if (!ComboBoxValues.Contains(maskeID))
                     {
-                        ComboBoxValues.Add(val);
+                        ComboBoxValues.Add(maskeID);
                         ComboBoxDisplays.Add(mDtMasken.Rows[i]["Name"].ToString());
                     }
                 }
