@@ -43,8 +43,7 @@ namespace ZenraVo.CTR
         {
             get 
             {
-                var c = Control as Checkbox_Formated;
-                return c ;
+                return Control as Checkbox_Formated;
             }
         }
         public bool Checked
