@@ -126,8 +126,7 @@ namespace ZenraVo.DAL {
         {
             // The "s" format is yyyy-MM-ddTHH:mm:ss and does not depend on the current culture, so
             // SQL Server reads it the same way everywhere.
-            string ret = dt_Datum.ToString("s");
-            return ret;
+            return dt_Datum.ToString("s");
         }
 
         /// <summary>
@@ -139,8 +138,7 @@ namespace ZenraVo.DAL {
             // EndTransaction, which is the only place here that closes it.
             SqlConnection conn = new SqlConnection(_connectionString);
             conn.Open();
-            SqlTransaction ta = conn.BeginTransaction();
-            return ta;
+            return conn.BeginTransaction();
         }
 
         /// <summary>
