@@ -352,22 +352,22 @@ namespace ZenraVo.CTR.ABTree
         {
             // Find by Name matches the ID string set in setNode. If the department is not shown,
             // the event is ignored.
-            TreeNode[] n = this.Nodes.Find(e.Abteilung.ID.ToString(), true);
+            TreeNode[] gefundeneNodes = this.Nodes.Find(e.Abteilung.ID.ToString(), true);
 
-            if (n.Length != 0)
+            if (gefundeneNodes.Length != 0)
             {
-                setNode(n[0], e.Abteilung);
+                setNode(gefundeneNodes[0], e.Abteilung);
 
                 Abteilung parentAB = null;
-                if (n[0].Parent != null)
-                    parentAB = (Abteilung)n[0].Parent.Tag;
+                if (gefundeneNodes[0].Parent != null)
+                    parentAB = (Abteilung)gefundeneNodes[0].Parent.Tag;
                 if (e.Abteilung.Parent != parentAB)
                 {
                     if (e.Abteilung.Parent == null)
                     {
-                        TreeNode newNode = (TreeNode)n[0].Clone();
+                        TreeNode newNode = (TreeNode)gefundeneNodes[0].Clone();
                         this.Nodes.Add(newNode);
-                        n[0].Remove();
+                        gefundeneNodes[0].Remove();
                         // Sort is only applied when the node moves to the top level.
                         this.Sort();
                         // This goes through the SelectedNode setter below, so in multiselect mode
@@ -376,18 +376,18 @@ namespace ZenraVo.CTR.ABTree
                     }
                     else
                     {
-                        TreeNode parentNode = n[0].Parent;
+                        TreeNode parentNode = gefundeneNodes[0].Parent;
                         TreeNode[] pn = this.Nodes.Find(e.Abteilung.Parent.ID.ToString(), true);
                         if (pn.Length != 0)
                         {
-                            TreeNode newNode = (TreeNode)n[0].Clone();
+                            TreeNode newNode = (TreeNode)gefundeneNodes[0].Clone();
                             TreeNode targetNode = pn[0];
                             targetNode.Nodes.Add(newNode);
 
                             if (parentNode != null)
-                                parentNode.Nodes.Remove(n[0]);
+                                parentNode.Nodes.Remove(gefundeneNodes[0]);
                             else
-                                Nodes.Remove(n[0]);
+                                Nodes.Remove(gefundeneNodes[0]);
                             SelectedNode = newNode;
                         }
                     }
@@ -400,11 +400,11 @@ namespace ZenraVo.CTR.ABTree
         /// </summary>
         private void abteilungen_Removed(object sender, AbteilungCollection.AbteilungenEventArgs e)
         {
-            TreeNode[] n = this.Nodes.Find(e.Abteilung.ID.ToString(), true);
+            TreeNode[] gefundeneNodes = this.Nodes.Find(e.Abteilung.ID.ToString(), true);
 
-            if (n.Length != 0)
+            if (gefundeneNodes.Length != 0)
             {
-                n[0].Remove();
+                gefundeneNodes[0].Remove();
             }
         }
 

@@ -458,15 +458,15 @@ namespace ZenraVo.CTR.QualifikationenTree
 
 						// neue übergeordnete Qualifikation im TreeView suchen
 
-						TreeNode[] n = Nodes.Find(e.Qualifikation.Parent.ID.ToString(), true);
+						TreeNode[] gefundeneNodes = Nodes.Find(e.Qualifikation.Parent.ID.ToString(), true);
 						// If the new parent has no node in the tree, the node stays where it is.
-						if(n.Length > 0)
+						if(gefundeneNodes.Length > 0)
 						{
 							TreeNode ActNode = (TreeNode)nodes[0].Clone();
 
 							// Qualifikation gefunden
 
-							TreeNode newparentnode = n[0];
+							TreeNode newparentnode = gefundeneNodes[0];
 
 							newparentnode.Nodes.Add(ActNode);
 
