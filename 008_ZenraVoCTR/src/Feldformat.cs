@@ -41,17 +41,17 @@ namespace ZenraVo.CTR
             {
                 try
                 {
-                    HuDatenfeldDyn tmp = (HuDatenfeldDyn)pControl;
-                    tmp.DAL = dal;
-                    tmp.ColorControl = this.colorControl;
+                    HuDatenfeldDyn feld = (HuDatenfeldDyn)pControl;
+                    feld.DAL = dal;
+                    feld.ColorControl = this.colorControl;
                     // Pflichtfeld1 receives the "not OK" colour and Pflichtfeld2 the "OK" colour.
                     // Every branch keeps this same mapping, so swapping it in one place would make
                     // that field type show the opposite state.
-                    tmp.ColorPflichtfeld1 = this.colorPflichtfeldNichtOK;
-                    tmp.ColorPflichtfeld2 = this.colorPflichtfeldOK;
+                    feld.ColorPflichtfeld1 = this.colorPflichtfeldNichtOK;
+                    feld.ColorPflichtfeld2 = this.colorPflichtfeldOK;
                     // Invalidate forces a repaint so the new colours appear at once, not only at
                     // the next paint.
-                    tmp.Invalidate();
+                    feld.Invalidate();
                 }
                 catch (Exception ex)
                 {
@@ -68,12 +68,12 @@ namespace ZenraVo.CTR
             {
                 try
                 {
-                    HuDatenfeld<Abteilung> tmp = (HuDatenfeld<Abteilung>)pControl;
-                    tmp.DAL = dal;
-                    tmp.ColorControl = this.colorControl;
-                    tmp.ColorPflichtfeld1 = this.colorPflichtfeldNichtOK;
-                    tmp.ColorPflichtfeld2 = this.colorPflichtfeldOK;
-                    tmp.Invalidate();
+                    HuDatenfeld<Abteilung> feld = (HuDatenfeld<Abteilung>)pControl;
+                    feld.DAL = dal;
+                    feld.ColorControl = this.colorControl;
+                    feld.ColorPflichtfeld1 = this.colorPflichtfeldNichtOK;
+                    feld.ColorPflichtfeld2 = this.colorPflichtfeldOK;
+                    feld.Invalidate();
                 }
                 catch (Exception ex)
                 {
@@ -88,12 +88,12 @@ namespace ZenraVo.CTR
             {
                 try
                 {
-                    HuDatenfeld<Dienstgradgruppe> tmp = (HuDatenfeld<Dienstgradgruppe>)pControl;
-                    tmp.DAL = dal;
-                    tmp.ColorControl = this.colorControl;
-                    tmp.ColorPflichtfeld1 = this.colorPflichtfeldNichtOK;
-                    tmp.ColorPflichtfeld2 = this.colorPflichtfeldOK;
-                    tmp.Invalidate();
+                    HuDatenfeld<Dienstgradgruppe> feld = (HuDatenfeld<Dienstgradgruppe>)pControl;
+                    feld.DAL = dal;
+                    feld.ColorControl = this.colorControl;
+                    feld.ColorPflichtfeld1 = this.colorPflichtfeldNichtOK;
+                    feld.ColorPflichtfeld2 = this.colorPflichtfeldOK;
+                    feld.Invalidate();
                 }
                 catch (Exception ex)
                 {
@@ -108,12 +108,12 @@ namespace ZenraVo.CTR
             {
                 try
                 {
-                    HuDatenfeld<Kostenstelle> tmp = (HuDatenfeld<Kostenstelle>)pControl;
-                    tmp.DAL = dal;
-                    tmp.ColorControl = this.colorControl;
-                    tmp.ColorPflichtfeld1 = this.colorPflichtfeldNichtOK;
-                    tmp.ColorPflichtfeld2 = this.colorPflichtfeldOK;
-                    tmp.Invalidate();
+                    HuDatenfeld<Kostenstelle> feld = (HuDatenfeld<Kostenstelle>)pControl;
+                    feld.DAL = dal;
+                    feld.ColorControl = this.colorControl;
+                    feld.ColorPflichtfeld1 = this.colorPflichtfeldNichtOK;
+                    feld.ColorPflichtfeld2 = this.colorPflichtfeldOK;
+                    feld.Invalidate();
                 }
                 catch (Exception ex)
                 {
@@ -128,12 +128,12 @@ namespace ZenraVo.CTR
             {
                 try
                 {
-                    HuDatenfeld<Lehrgang> tmp = (HuDatenfeld<Lehrgang>)pControl;
-                    tmp.DAL = dal;
-                    tmp.ColorControl = this.colorControl;
-                    tmp.ColorPflichtfeld1 = this.colorPflichtfeldNichtOK;
-                    tmp.ColorPflichtfeld2 = this.colorPflichtfeldOK;
-                    tmp.Invalidate();
+                    HuDatenfeld<Lehrgang> feld = (HuDatenfeld<Lehrgang>)pControl;
+                    feld.DAL = dal;
+                    feld.ColorControl = this.colorControl;
+                    feld.ColorPflichtfeld1 = this.colorPflichtfeldNichtOK;
+                    feld.ColorPflichtfeld2 = this.colorPflichtfeldOK;
+                    feld.Invalidate();
                 }
                 catch (Exception ex)
                 {
@@ -148,12 +148,12 @@ namespace ZenraVo.CTR
             {
                 try
                 {
-                    HuDatenfeld<Nutzungsart> tmp = (HuDatenfeld<Nutzungsart>)pControl;
-                    tmp.DAL = dal;
-                    tmp.ColorControl = this.colorControl;
-                    tmp.ColorPflichtfeld1 = this.colorPflichtfeldNichtOK;
-                    tmp.ColorPflichtfeld2 = this.colorPflichtfeldOK;
-                    tmp.Invalidate();
+                    HuDatenfeld<Nutzungsart> feld = (HuDatenfeld<Nutzungsart>)pControl;
+                    feld.DAL = dal;
+                    feld.ColorControl = this.colorControl;
+                    feld.ColorPflichtfeld1 = this.colorPflichtfeldNichtOK;
+                    feld.ColorPflichtfeld2 = this.colorPflichtfeldOK;
+                    feld.Invalidate();
                 }
                 catch (Exception ex)
                 {
@@ -168,12 +168,12 @@ namespace ZenraVo.CTR
             {
                 try
                 {
-                    HuDatenfeld<Qualifikation> tmp = (HuDatenfeld<Qualifikation>)pControl;
-                    tmp.DAL = dal;
-                    tmp.ColorControl = this.colorControl;
-                    tmp.ColorPflichtfeld1 = this.colorPflichtfeldNichtOK;
-                    tmp.ColorPflichtfeld2 = this.colorPflichtfeldOK;
-                    tmp.Invalidate();
+                    HuDatenfeld<Qualifikation> feld = (HuDatenfeld<Qualifikation>)pControl;
+                    feld.DAL = dal;
+                    feld.ColorControl = this.colorControl;
+                    feld.ColorPflichtfeld1 = this.colorPflichtfeldNichtOK;
+                    feld.ColorPflichtfeld2 = this.colorPflichtfeldOK;
+                    feld.Invalidate();
                 }
                 catch (Exception ex)
                 {
@@ -188,12 +188,12 @@ namespace ZenraVo.CTR
             {
                 try
                 {
-                    HuDatenfeld<Standort> tmp = (HuDatenfeld<Standort>)pControl;
-                    tmp.DAL = dal;
-                    tmp.ColorControl = this.colorControl;
-                    tmp.ColorPflichtfeld1 = this.colorPflichtfeldNichtOK;
-                    tmp.ColorPflichtfeld2 = this.colorPflichtfeldOK;
-                    tmp.Invalidate();
+                    HuDatenfeld<Standort> feld = (HuDatenfeld<Standort>)pControl;
+                    feld.DAL = dal;
+                    feld.ColorControl = this.colorControl;
+                    feld.ColorPflichtfeld1 = this.colorPflichtfeldNichtOK;
+                    feld.ColorPflichtfeld2 = this.colorPflichtfeldOK;
+                    feld.Invalidate();
                 }
                 catch (Exception ex)
                 {
@@ -208,12 +208,12 @@ namespace ZenraVo.CTR
             {
                 try
                 {
-                    HuDatenfeld<Warengruppe> tmp = (HuDatenfeld<Warengruppe>)pControl;
-                    tmp.DAL = dal;
-                    tmp.ColorControl = this.colorControl;
-                    tmp.ColorPflichtfeld1 = this.colorPflichtfeldNichtOK;
-                    tmp.ColorPflichtfeld2 = this.colorPflichtfeldOK;
-                    tmp.Invalidate();
+                    HuDatenfeld<Warengruppe> feld = (HuDatenfeld<Warengruppe>)pControl;
+                    feld.DAL = dal;
+                    feld.ColorControl = this.colorControl;
+                    feld.ColorPflichtfeld1 = this.colorPflichtfeldNichtOK;
+                    feld.ColorPflichtfeld2 = this.colorPflichtfeldOK;
+                    feld.Invalidate();
                 }
                 catch (Exception ex)
                 {
