@@ -524,15 +524,15 @@ namespace ZenraVo.CTR.LehrgaengeTree
                         TreeNode ltnOldParent = lNode.Parent;
 
                         // move node to new parent node
-                        TreeNode[] macroprocesses = Nodes.Find(e.Lehrgang.Parent.ID.ToString(), true);
+                        TreeNode[] gefundeneNodes = Nodes.Find(e.Lehrgang.Parent.ID.ToString(), true);
 
                         // If the new parent is not shown, the node stays where it is.
-                        if (macroprocesses.Length > 0)
+                        if (gefundeneNodes.Length > 0)
                         {
                             // TreeNode.Clone copies the child nodes as well, so the whole subtree
                             // moves.
                             TreeNode ltnNewNode = (TreeNode)lNode.Clone();
-                            TreeNode newParent = macroprocesses[0];
+                            TreeNode newParent = gefundeneNodes[0];
                             newParent.Nodes.Add(ltnNewNode);
                             if (ltnOldParent != null)
                                 ltnOldParent.Nodes.Remove(lNode);
@@ -552,10 +552,10 @@ namespace ZenraVo.CTR.LehrgaengeTree
         private void lehrgaenge_Removed(object sender, LehrgangDictionary.LehrgangEventArgs e)
         {
             // Removing the node also removes its subtree.
-            TreeNode[] macroprocesses = Nodes.Find(e.Lehrgang.ID.ToString(), true);
-            if (macroprocesses.Length > 0)
+            TreeNode[] gefundeneNodes = Nodes.Find(e.Lehrgang.ID.ToString(), true);
+            if (gefundeneNodes.Length > 0)
             {
-                macroprocesses[0].Remove();
+                gefundeneNodes[0].Remove();
             }
         }
 
@@ -626,11 +626,11 @@ namespace ZenraVo.CTR.LehrgaengeTree
                 }
                 else
                 {
-                    TreeNode[] macroprocesses = Nodes.Find(e.Lehrgang.Parent.ID.ToString(), true);
+                    TreeNode[] gefundeneNodes = Nodes.Find(e.Lehrgang.Parent.ID.ToString(), true);
 
-                    if (macroprocesses.Length > 0)
+                    if (gefundeneNodes.Length > 0)
                     {
-                        TreeNode mcParent = macroprocesses[0];
+                        TreeNode mcParent = gefundeneNodes[0];
                         mcParent.Nodes.Add(lNode);
                     }
                     else
