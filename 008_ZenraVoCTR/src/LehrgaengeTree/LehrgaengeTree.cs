@@ -630,8 +630,8 @@ namespace ZenraVo.CTR.LehrgaengeTree
 
                     if (gefundeneNodes.Length > 0)
                     {
-                        TreeNode mcParent = gefundeneNodes[0];
-                        mcParent.Nodes.Add(lNode);
+                        TreeNode parentNode = gefundeneNodes[0];
+                        parentNode.Nodes.Add(lNode);
                     }
                     else
                         Nodes.Add(lNode);
