@@ -398,8 +398,8 @@ namespace ZenraVo.CTR
                         if (tnpw.Length > 0)
                         {
                             TreeNode ntn = (TreeNode)tn.Clone();
-                            TreeNode tmptn = tnpw[0];
-                            tmptn.Nodes.Add(ntn);
+                            TreeNode newParentNode = tnpw[0];
+                            newParentNode.Nodes.Add(ntn);
                             if (ltn != null) ltn.Nodes.Remove(tn);
                             else Nodes.Remove(tn);
                             SelectedNode = ntn;
