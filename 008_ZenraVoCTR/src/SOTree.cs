@@ -1537,8 +1537,7 @@ namespace ZenraVo.CTR
                 // Auskunft über die ID des aktuellen Standortes
                 if (selectedStandort != null)
                 {
-                    Standort tmpStandort = selectedStandort;
-                    MessageBox.Show("ID '" + tmpStandort.BezeichnungKomplett + "' : " + tmpStandort.ID.ToString(), "Hinweis", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show("ID '" + selectedStandort.BezeichnungKomplett + "' : " + selectedStandort.ID.ToString(), "Hinweis", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }
 
