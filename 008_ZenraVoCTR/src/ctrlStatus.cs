@@ -42,24 +42,24 @@ namespace ZenraVo.CTR
             lblBezeichnung.Text = Status.Bezeichnung;          
             // Keys match regardless of case. Any key other than the five below leaves the
             // designer's green flag in place. CodeKey must not be null.
-            string tmpKey = Status.CodeKey.ToUpper();
-            if (tmpKey.Equals("EINSATZBEREIT"))
+            string codeKey = Status.CodeKey.ToUpper();
+            if (codeKey.Equals("EINSATZBEREIT"))
             {
                 pBox_Standard.Image = imgStatusEinsatzbereit;      
             }
-            else if (tmpKey.Equals("BEDINGTEINSATZBEREIT"))
+            else if (codeKey.Equals("BEDINGTEINSATZBEREIT"))
             {
                 pBox_Standard.Image = imgStatusBedingtEinsatzbereit;
             }
-            else if (tmpKey.Equals("NICHTEINSATZBEREIT"))
+            else if (codeKey.Equals("NICHTEINSATZBEREIT"))
             {
                 pBox_Standard.Image = imgStatusNichtEinsatzbereit;
             }
-            else if (tmpKey.Equals("AUSGESONDERT"))
+            else if (codeKey.Equals("AUSGESONDERT"))
             {
                 pBox_Standard.Image = imgStatusAusgesondert;
             }
-            else if (tmpKey.Equals("GELOESCHT"))
+            else if (codeKey.Equals("GELOESCHT"))
             {
                 pBox_Standard.Image = imgStatusGeloescht;
             }

@@ -193,13 +193,13 @@ namespace ZenraVo.CTR.SDTree {
 				int i=0;
                 Nodes.Add(vTempNode);
 
-				foreach (StandortDefinitionFeld temp in StandortDefinitionFelder)
+				foreach (StandortDefinitionFeld feld in StandortDefinitionFelder)
 				{
 					//nach den ersten wird ein neuer Node bebaut
 					if (i >= 1)
 					{
 						TreeNode vTempNodeNew = new TreeNode();
-						setNode(vTempNodeNew, temp);
+						setNode(vTempNodeNew, feld);
                         vTempNode.Nodes.Add(vTempNodeNew);
                         vTempNode = vTempNodeNew; //neuer wird alter
 					}

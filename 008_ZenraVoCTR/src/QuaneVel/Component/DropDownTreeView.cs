@@ -173,9 +173,9 @@ namespace QuaneVel.Component
             // replaces the tree's groups before the nodes are marked.
             if (this.treeView.GetType() == typeof(ZenraVo.CTR.WGTree) && this.Dictionary != null)
             {
-                ZenraVo.CTR.WGTree tmpWGTree = ((ZenraVo.CTR.WGTree)this.treeView);
-                ZenraVo.BLL.WarengruppeDictionary tmpWGDict = (ZenraVo.BLL.WarengruppeDictionary)this.Dictionary;
-                tmpWGTree.Warengruppen = tmpWGDict.Filter(this.tbsearch.Text);
+                ZenraVo.CTR.WGTree wgTree = ((ZenraVo.CTR.WGTree)this.treeView);
+                ZenraVo.BLL.WarengruppeDictionary wgDictionary = (ZenraVo.BLL.WarengruppeDictionary)this.Dictionary;
+                wgTree.Warengruppen = wgDictionary.Filter(this.tbsearch.Text);
             }
             this.Filter(this.tbsearch.Text);
         }
@@ -202,18 +202,18 @@ namespace QuaneVel.Component
 
             if (pNode.Nodes.Count > 0)
             {
-                foreach (TreeNode tmpNode in pNode.Nodes)
+                foreach (TreeNode childNode in pNode.Nodes)
                 {
-                    this.markFilteredNodes(tmpNode, pFilter);
+                    this.markFilteredNodes(childNode, pFilter);
                 }
             }
         }
 
         public void Filter(string pFilter)
         {
-            foreach (TreeNode tmpNode in this.treeView.Nodes)
+            foreach (TreeNode node in this.treeView.Nodes)
             {
-                this.markFilteredNodes(tmpNode, pFilter);
+                this.markFilteredNodes(node, pFilter);
             }
         }
 
