@@ -144,8 +144,8 @@ namespace LanmeDex
             // PaperSize takes hundredths of an inch, and one hundredth of an inch is 0.0254 cm.
             // For example, 22.5 / 0.0254 = 885.8 rounds to 886, and 10.6 / 0.0254 = 417.3 rounds
             // to 417.
-            this.widthDienstausweis_PRINTER = (int)Math.Round((double)(this.widthDienstausweis_CM / 0.0254));
-            this.heigthDienstausweis_PRINTER = (int)Math.Round((double)(this.heigthDienstausweis_CM / 0.0254));
+            this.widthDienstausweis_PRINTER = (int)Math.Round(this.widthDienstausweis_CM / 0.0254);
+            this.heigthDienstausweis_PRINTER = (int)Math.Round(this.heigthDienstausweis_CM / 0.0254);
             this.psizeDA = new PaperSize("Dienstausweis", this.widthDienstausweis_PRINTER, this.heigthDienstausweis_PRINTER);
             this.pdocument = new PrintDocument();
             this.pdocument.PrintPage += new PrintPageEventHandler(this.pdocument_PrintPage);
@@ -309,11 +309,11 @@ namespace LanmeDex
             {
                 CFG.refreshFirmenDaten();
             }
-            catch (Exception exception2)
+            catch (Exception exception)
             {
-                GarbeRa ex = new GarbeRa("Die Konfigurationsdatei konnte nicht eingelesen werden.", GarbeRaLevel.Error, exception2);
-                GarbeRaHandler handler2 = new GarbeRaHandler();
-                handler2.Handle(ex);
+                GarbeRa ex = new GarbeRa("Die Konfigurationsdatei konnte nicht eingelesen werden.", GarbeRaLevel.Error, exception);
+                GarbeRaHandler handler = new GarbeRaHandler();
+                handler.Handle(ex);
             }
         }
 
@@ -354,11 +354,11 @@ namespace LanmeDex
                     {
                         this.imgBackgroundBack = Image.FromFile(CFG.pathToPapierBack);
                     }
-                    catch (Exception exception2)
+                    catch (Exception exception)
                     {
-                        GarbeRa ex2 = new GarbeRa("Das in der Konfigurationsdatei angegebene Hintergrundbild (Rückseite) konnte nicht eingelesen werden.", GarbeRaLevel.Error, exception2);
-                        GarbeRaHandler handler2 = new GarbeRaHandler();
-                        handler2.Handle(ex2);
+                        GarbeRa ex = new GarbeRa("Das in der Konfigurationsdatei angegebene Hintergrundbild (Rückseite) konnte nicht eingelesen werden.", GarbeRaLevel.Error, exception);
+                        GarbeRaHandler handler = new GarbeRaHandler();
+                        handler.Handle(ex);
                     }
                 }
                 else
@@ -398,9 +398,9 @@ namespace LanmeDex
                 Firma selectedItem = (Firma)this.cbZugehoerigkeit.SelectedItem;
                 if (selectedItem.Aussteller != null)
                 {
-                    foreach (string str in selectedItem.Aussteller)
+                    foreach (string aussteller in selectedItem.Aussteller)
                     {
-                        this.cbAussteller.Items.Add(str);
+                        this.cbAussteller.Items.Add(aussteller);
                     }
                 }
             }
@@ -461,17 +461,17 @@ namespace LanmeDex
                 {
                     aussteller = this.cbAussteller.SelectedItem.ToString();
                 }
-                bool flag = true;
+                bool blGueltigkeitsdauerZweiJahre = true;
                 if (this.cbGueltigkeitsdauer.SelectedItem != null)
                 {
                     if (this.cbGueltigkeitsdauer.SelectedItem.ToString().Equals("5 Jahre"))
                     {
-                        flag = false;
+                        blGueltigkeitsdauerZweiJahre = false;
                     }
                 }
                 // Validity is two years unless the selected text is exactly "5 Jahre". No
                 // selection also counts as two years.
-                this.bmpPapierFront = this.grafik.redrawPapierFront(ref this.personal, aussteller, this.nation, this.wohnort, this.plz, flag, true);
+                this.bmpPapierFront = this.grafik.redrawPapierFront(ref this.personal, aussteller, this.nation, this.wohnort, this.plz, blGueltigkeitsdauerZweiJahre, true);
                 // A missing Ortsteil only shows a warning, and checkInput does not block printing
                 // for it.
                 if (this.orsteil == null)
@@ -494,11 +494,11 @@ namespace LanmeDex
         /// </summary>
         private bool checkInput()
         {
-            bool flag = true;
+            bool eingabenVollstaendig = true;
             if (this.txtRegNrDA.Text.Trim().Length == 0)
             {
                 this.pbErrorIconRegNr.Visible = true;
-                flag = false;
+                eingabenVollstaendig = false;
             }
             else
             {
@@ -507,7 +507,7 @@ namespace LanmeDex
             if (this.cbAussteller.SelectedIndex < 0)
             {
                 this.pbErrorIconAussteller.Visible = true;
-                flag = false;
+                eingabenVollstaendig = false;
             }
             else
             {
@@ -516,7 +516,7 @@ namespace LanmeDex
             if (!this.personal.Geburtsdatum.HasValue)
             {
                 this.pbIconGeburtsdatum.Visible = true;
-                flag = false;
+                eingabenVollstaendig = false;
             }
             else
             {
@@ -525,7 +525,7 @@ namespace LanmeDex
             if (this.wohnort == null)
             {
                 this.pbIconWohnort.Visible = true;
-                flag = false;
+                eingabenVollstaendig = false;
             }
             else
             {
@@ -543,15 +543,15 @@ namespace LanmeDex
             if (this.nation == null)
             {
                 this.pbIconNation.Visible = true;
-                flag = false;
+                eingabenVollstaendig = false;
             }
             else
             {
                 this.pbIconNation.Visible = false;
             }
-            this.tsbtnPrintFront.Enabled = flag;
-            this.tsbtnPrintBack.Enabled = flag;
-            return flag;
+            this.tsbtnPrintFront.Enabled = eingabenVollstaendig;
+            this.tsbtnPrintBack.Enabled = eingabenVollstaendig;
+            return eingabenVollstaendig;
         }
 
         private void tsbtnClose_Click(object sender, EventArgs e)
@@ -644,8 +644,8 @@ namespace LanmeDex
         private void pdocument_PrintPage(object sender, PrintPageEventArgs e)
         {
             e.Graphics.Clear(Color.White);
-            float num = 0f;
-            float num2 = 0f;
+            float left = 0f;
+            float top = 0f;
             if (!this.printFront)
             {
                 string bezeichnung = null;
@@ -654,7 +654,7 @@ namespace LanmeDex
                     bezeichnung = ((Firma)this.cbZugehoerigkeit.SelectedItem).Bezeichnung;
                 }
                 Bitmap image = this.grafik.redrawPapierBack(ref this.personal, "" + this.lblRegNrPraefix.Text + this.txtRegNrDA.Text, this.dateTimePicker1.Value.ToShortDateString(), this.ctrVermerke.VermerkeAusgewaehlt, bezeichnung, this.orsteil, false);
-                e.Graphics.DrawImage(image, num, num2, image.Width * 100f / image.HorizontalResolution, image.Height * 100f / image.VerticalResolution);
+                e.Graphics.DrawImage(image, left, top, image.Width * 100f / image.HorizontalResolution, image.Height * 100f / image.VerticalResolution);
             }
             else
             {
@@ -671,8 +671,8 @@ namespace LanmeDex
                         blGueltigkeitsdauerZweiJahre = false;
                     }
                 }
-                Bitmap bitmap2 = this.grafik.redrawPapierFront(ref this.personal, aussteller, this.nation, this.wohnort, this.plz, blGueltigkeitsdauerZweiJahre, false);
-                e.Graphics.DrawImage(bitmap2, num, num2, bitmap2.Width * 100f / bitmap2.HorizontalResolution, bitmap2.Height * 100f / bitmap2.VerticalResolution);
+                Bitmap image = this.grafik.redrawPapierFront(ref this.personal, aussteller, this.nation, this.wohnort, this.plz, blGueltigkeitsdauerZweiJahre, false);
+                e.Graphics.DrawImage(image, left, top, image.Width * 100f / image.HorizontalResolution, image.Height * 100f / image.VerticalResolution);
             }
         }
 
@@ -748,10 +748,10 @@ namespace LanmeDex
         /// </summary>
         private void pbInfo_Click(object sender, EventArgs e)
         {
-            string str = "";
-            string str2 = "";
-            string str3 = "";
-            string str4 = "";
+            string feldWohnort = "";
+            string feldNation = "";
+            string feldPLZ = "";
+            string feldOrtsteil = "";
             string msg = "";
             DataTable dataTable = GlobalData.Host.DAL.getDataTable("SELECT Name FROM TBL_FELDDEFINITIONEN WHERE TBL_FELDDEFINITIONEN.CodeFlag = '" + escapeSql(CFG.CodeFlagORTSTZEIL) + "'", new DataAccessParameterCollection());
             if (dataTable != null)
@@ -759,8 +759,8 @@ namespace LanmeDex
                 if (dataTable.Rows.Count > 0)
                 {
                     object[] itemArray = dataTable.Rows[0].ItemArray;
-                    str4 = itemArray[0].ToString();
-                    msg = msg + "Das Feld '" + str4 + "' des Personals wird zur Speicherung des Ortsteils genutzt.\n" + "Das CodeFlag lautet '" + CFG.CodeFlagORTSTZEIL + "'";
+                    feldOrtsteil = itemArray[0].ToString();
+                    msg = msg + "Das Feld '" + feldOrtsteil + "' des Personals wird zur Speicherung des Ortsteils genutzt.\n" + "Das CodeFlag lautet '" + CFG.CodeFlagORTSTZEIL + "'";
                 }
             }
             dataTable = GlobalData.Host.DAL.getDataTable("SELECT Name FROM TBL_FELDDEFINITIONEN WHERE TBL_FELDDEFINITIONEN.CodeFlag = '" + escapeSql(CFG.CodeFlagPLZ) + "'", new DataAccessParameterCollection());
@@ -768,13 +768,13 @@ namespace LanmeDex
             {
                 if (dataTable.Rows.Count > 0)
                 {
-                    object[] objArray2 = dataTable.Rows[0].ItemArray;
-                    str3 = objArray2[0].ToString();
+                    object[] itemArray = dataTable.Rows[0].ItemArray;
+                    feldPLZ = itemArray[0].ToString();
                     if (!string.IsNullOrEmpty(msg))
                     {
                         msg = msg + "\n\n";
                     }
-                    msg = msg + "Das Feld '" + str3 + "' des Personals wird zur Speicherung der Postleitzahl genutzt.\n" + "Das CodeFlag lautet '" + CFG.CodeFlagPLZ + "'";
+                    msg = msg + "Das Feld '" + feldPLZ + "' des Personals wird zur Speicherung der Postleitzahl genutzt.\n" + "Das CodeFlag lautet '" + CFG.CodeFlagPLZ + "'";
                 }
             }
             dataTable = GlobalData.Host.DAL.getDataTable("SELECT Name FROM TBL_FELDDEFINITIONEN WHERE TBL_FELDDEFINITIONEN.CodeFlag = '" + escapeSql(CFG.CodeFlagWohnort) + "'", new DataAccessParameterCollection());
@@ -782,13 +782,13 @@ namespace LanmeDex
             {
                 if (dataTable.Rows.Count > 0)
                 {
-                    object[] objArray3 = dataTable.Rows[0].ItemArray;
-                    str = objArray3[0].ToString();
+                    object[] itemArray = dataTable.Rows[0].ItemArray;
+                    feldWohnort = itemArray[0].ToString();
                     if (!string.IsNullOrEmpty(msg))
                     {
                         msg = msg + "\n\n";
                     }
-                    msg = msg + "Das Feld '" + str + "' des Personals wird zur Speicherung dew Wohnorts genutzt.\n" + "Das CodeFlag lautet '" + CFG.CodeFlagWohnort + "'";
+                    msg = msg + "Das Feld '" + feldWohnort + "' des Personals wird zur Speicherung dew Wohnorts genutzt.\n" + "Das CodeFlag lautet '" + CFG.CodeFlagWohnort + "'";
                 }
             }
             dataTable = GlobalData.Host.DAL.getDataTable("SELECT Name FROM TBL_FELDDEFINITIONEN WHERE TBL_FELDDEFINITIONEN.CodeFlag = '" + escapeSql(CFG.CodeFlagNation) + "'", new DataAccessParameterCollection());
@@ -796,13 +796,13 @@ namespace LanmeDex
             {
                 if (dataTable.Rows.Count > 0)
                 {
-                    object[] objArray4 = dataTable.Rows[0].ItemArray;
-                    str2 = objArray4[0].ToString();
+                    object[] itemArray = dataTable.Rows[0].ItemArray;
+                    feldNation = itemArray[0].ToString();
                     if (!string.IsNullOrEmpty(msg))
                     {
                         msg = msg + "\n\n";
                     }
-                    msg = msg + "Das Feld '" + str2 + "' des Personals wird zur Speicherung der Nation genutzt.\n" + "Das CodeFlag lautet '" + CFG.CodeFlagNation + "'";
+                    msg = msg + "Das Feld '" + feldNation + "' des Personals wird zur Speicherung der Nation genutzt.\n" + "Das CodeFlag lautet '" + CFG.CodeFlagNation + "'";
                 }
             }
             if (!string.IsNullOrEmpty(msg))

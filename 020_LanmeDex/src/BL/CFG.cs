@@ -36,46 +36,46 @@ namespace LanmeDex.BL
             // With no resolver the document loads without fetching external DTDs or entities.
             document.XmlResolver = null;
             document.Load("Firmen.xml");
-            int num = 0;
+            int position = 0;
             // Dictionary keys are the 0-based order of the company elements, so reordering the
             // file changes which key means which company.
             foreach (XmlNode node in document.DocumentElement.ChildNodes)
             {
                 Firma firma = new Firma();
-                foreach (XmlNode node2 in node.ChildNodes)
+                foreach (XmlNode child in node.ChildNodes)
                 {
-                    if (node2.Name.Equals("Bezeichnung"))
+                    if (child.Name.Equals("Bezeichnung"))
                     {
-                        firma.Bezeichnung = node2.InnerText;
+                        firma.Bezeichnung = child.InnerText;
                     }
-                    else if (node2.Name.Equals("Vermerke"))
+                    else if (child.Name.Equals("Vermerke"))
                     {
-                        foreach (XmlNode node3 in node2.ChildNodes)
+                        foreach (XmlNode vermerkNode in child.ChildNodes)
                         {
-                            if (node3.Name.Equals("Vermerk"))
+                            if (vermerkNode.Name.Equals("Vermerk"))
                             {
-                                // A Vermerk without a Geschlecht attribute leaves node4 null, and
+                                // A Vermerk without a Geschlecht attribute leaves geschlecht null, and
                                 // reading its Value then throws.
-                                XmlNode node4 = node3.Attributes.GetNamedItem("Geschlecht");
+                                XmlNode geschlecht = vermerkNode.Attributes.GetNamedItem("Geschlecht");
                                 List<string> list = new List<string>();
-                                foreach (XmlNode node5 in node3.ChildNodes)
+                                foreach (XmlNode textNode in vermerkNode.ChildNodes)
                                 {
-                                    if (node5.Name.Equals("Text"))
+                                    if (textNode.Name.Equals("Text"))
                                     {
-                                        list.Add(node5.InnerText);
+                                        list.Add(textNode.InnerText);
                                     }
                                 }
                                 // M goes only to male notes, F only to female notes and A to both;
                                 // any other value drops the note.
-                                if (node4.Value.Equals("M"))
+                                if (geschlecht.Value.Equals("M"))
                                 {
                                     firma.VermerkeM.Add(list);
                                 }
-                                else if (node4.Value.Equals("F"))
+                                else if (geschlecht.Value.Equals("F"))
                                 {
                                     firma.VermerkeF.Add(list);
                                 }
-                                else if (node4.Value.Equals("A"))
+                                else if (geschlecht.Value.Equals("A"))
                                 {
                                     // The same list instance is added to both collections, so
                                     // changing it through one shows in the other.
@@ -85,16 +85,16 @@ namespace LanmeDex.BL
                             }
                         }
                     }
-                    else if (node2.Name.Equals("Aussteller"))
+                    else if (child.Name.Equals("Aussteller"))
                     {
                         // Splits on commas only and keeps the surrounding spaces, so "A, B" gives
                         // "A" and " B".
-                        string[] strArray = node2.InnerText.Split(new char[] { ',' });
+                        string[] strArray = child.InnerText.Split(new char[] { ',' });
                         firma.Aussteller = strArray;
                     }
                 }
-                dictionary.Add(num, firma);
-                num++;
+                dictionary.Add(position, firma);
+                position++;
             }
             return dictionary;
         }

@@ -19,28 +19,28 @@ namespace LanmeDex.BL
                 }
             }
             int num2 = 0;
-            int num = 0;
-            bool flag = true;
-            string str = "";
+            int checksum = 0;
+            bool codeB = true;
+            string encoded = "";
             for (int i = 0; i < text.Length; i++)
             {
                 int num4;
-                if (flag)
+                if (codeB)
                 {
                     // Code C is chosen at the start only when at least 4 digits follow, and
                     // elsewhere when at least 6 follow.
                     num4 = ((i == 0) || ((i + 3) == (pTextToCode.Length - 1))) ? 4 : 6;
                     if (testNumeric(text, i, num4) < 0)
                     {
-                        str = str + ((i == 0) ? 'Í' : ((char)0xc7)).ToString();
-                        flag = false;
+                        encoded = encoded + ((i == 0) ? 'Í' : ((char)0xc7)).ToString();
+                        codeB = false;
                     }
                     else if (i == 0)
                     {
-                        str = str + "Ì";
+                        encoded = encoded + "Ì";
                     }
                 }
-                if (!flag)
+                if (!codeB)
                 {
                     if (testNumeric(text, i, 2) < 0)
                     {
@@ -48,30 +48,30 @@ namespace LanmeDex.BL
                         // Digit pair 00..94 maps to char 32..126 and 95..99 maps to 195..199, for
                         // example "42" becomes char 74.
                         num4 += (num4 < 0x5f) ? 0x20 : 100;
-                        str = str + ((char)num4).ToString();
+                        encoded = encoded + ((char)num4).ToString();
                         i++;
                     }
                     else
                     {
-                        str = str + "È";
-                        flag = true;
+                        encoded = encoded + "È";
+                        codeB = true;
                     }
                 }
-                if (flag)
+                if (codeB)
                 {
-                    str = str + text[i].ToString();
+                    encoded = encoded + text[i].ToString();
                 }
             }
-            for (int j = 0; j < str.Length; j++)
+            for (int j = 0; j < encoded.Length; j++)
             {
-                int num4 = str[j];
+                int num4 = encoded[j];
                 // Turns font characters back into symbol values. The checksum is start value plus
                 // each value times its position, mod 103.
                 num4 -= (num4 < 0x7f) ? 0x20 : 100;
-                num = ((((j == 0) ? num4 : num) + (j * num4)) % 0x67);
+                checksum = ((((j == 0) ? num4 : checksum) + (j * num4)) % 0x67);
             }
-            num += (num < 0x5f) ? 0x20 : 100;
-            return (str + "" + ((char)num) + 'Î');
+            checksum += (checksum < 0x5f) ? 0x20 : 100;
+            return (encoded + "" + ((char)checksum) + 'Î');
 		}
 		
 		/// <summary>

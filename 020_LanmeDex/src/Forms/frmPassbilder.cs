@@ -54,9 +54,9 @@ namespace LanmeDex.Forms
             // ignored.
             if (businessObject.GetType() == typeof(Personal))
             {
-                Personal pPersonal = (Personal)businessObject;
+                Personal geaendert = (Personal)businessObject;
 
-                if (pPersonal.ID.Equals(personalID))
+                if (geaendert.ID.Equals(personalID))
                 {
                     if (pAction.Equals("U"))
                     {
@@ -216,15 +216,15 @@ namespace LanmeDex.Forms
         /// </summary>
         private Image getPersonalImage(PersonalDB personalDB)
         {
-            DataRow pPersonal = personalDB.getPersonal_DatarowField(personal.ID, "Bild");            
+            DataRow personalRow = personalDB.getPersonal_DatarowField(personal.ID, "Bild");            
             Image personalImage = null;
 
-            if (pPersonal != null)
+            if (personalRow != null)
             {
                 byte[] imageData = new byte[0];
-                if (pPersonal["Bild"] != System.DBNull.Value)
+                if (personalRow["Bild"] != System.DBNull.Value)
                 {
-                    imageData = (byte[])pPersonal["Bild"];
+                    imageData = (byte[])personalRow["Bild"];
                     // The stream is not disposed here because GDI+ needs the source stream to stay
                     // open for as long as the Image is in use.
                     MemoryStream memoryStream = new MemoryStream(imageData);
