@@ -321,8 +321,7 @@ namespace WelreTo
         public Ergebnis_des_Vergleichs Inventarvergleich_ZenraVo(DataRow dr, List<string> ExclutionList)
         {
             DataTable dt = getInventarData_von_ZenraVo(Convert.ToString(dr["Inventarnummer"]));
-            Ergebnis_des_Vergleichs result = Inventarvergleich(dr, dt, ExclutionList);
-            return result;
+            return Inventarvergleich(dr, dt, ExclutionList);
         }
 
         /// <summary>
@@ -390,17 +389,17 @@ namespace WelreTo
                     {
                         if (dt.Columns.Contains(colName)) 
                         {
-                            string str = Convert.ToString(drMaster[i]);
-                            string str2 = Convert.ToString(dr[colName]);
+                            string sMasterWert = Convert.ToString(drMaster[i]);
+                            string sWert = Convert.ToString(dr[colName]);
 
-                            if (str != null && str2 != null)
+                            if (sMasterWert != null && sWert != null)
                             {
-                                str = str.Trim();
-                                str2 = str2.Trim();
+                                sMasterWert = sMasterWert.Trim();
+                                sWert = sWert.Trim();
 
-                                if ((str ?? "") != (str2 ?? ""))
+                                if ((sMasterWert ?? "") != (sWert ?? ""))
                                 {
-                                    sText += "\r\nUnterschied in Spalte '" + colName + "' (" + str + "/" + str2 + ")";
+                                    sText += "\r\nUnterschied in Spalte '" + colName + "' (" + sMasterWert + "/" + sWert + ")";
                                 }
                             }
                         }
@@ -485,15 +484,15 @@ namespace WelreTo
             DataTable dtFinal = Table.Clone();
             DataTable dtSammel = Table.Clone();
 
-            string s1 = "";
-            string s2 = "";
+            string sSammelinventarID = "";
+            string sVorherigeSammelinventarID = "";
 
             for (int i = 0; i < Table.Rows.Count; i++)
             {
-                s1 = Table.Rows[i]["SammelinventarID"].ToString();
+                sSammelinventarID = Table.Rows[i]["SammelinventarID"].ToString();
                 // Split rows with a null Menge are not copied to either table, so they are absent
                 // from the result.
-                if (s1.Length > 0)
+                if (sSammelinventarID.Length > 0)
                 {
                     if (Table.Rows[i]["Menge"] != DBNull.Value)
                     {
@@ -517,14 +516,14 @@ namespace WelreTo
                 // SammelinventarID changes and once more after the loop for the last group.
                 DataRow dr = dtSammel.NewRow();
                 dr = dtSammel.Rows[0];
-                s2 = dtSammel.Rows[0]["SammelinventarID"].ToString();
-                dr["Inventarnummer"] = s2;
+                sVorherigeSammelinventarID = dtSammel.Rows[0]["SammelinventarID"].ToString();
+                dr["Inventarnummer"] = sVorherigeSammelinventarID;
                 int n = 0;
 
                 for (int j = 1; j < dtSammel.Rows.Count; j++)
                 {
-                    s1 = dtSammel.Rows[j]["SammelinventarID"].ToString();
-                    if (s1 == s2)
+                    sSammelinventarID = dtSammel.Rows[j]["SammelinventarID"].ToString();
+                    if (sSammelinventarID == sVorherigeSammelinventarID)
                     {
                         if (int.TryParse(dr["Menge"].ToString(), out n))
                         {
@@ -535,9 +534,9 @@ namespace WelreTo
                     {
                         dtFinal.ImportRow(dr);
                         dr = dtSammel.Rows[j];
-                        dr["Inventarnummer"] = s1;
+                        dr["Inventarnummer"] = sSammelinventarID;
                     }
-                    s2 = s1;
+                    sVorherigeSammelinventarID = sSammelinventarID;
                 }
                 dtFinal.ImportRow(dr);
             }
@@ -828,15 +827,15 @@ namespace WelreTo
             }
 
             // Builds ", a, b" and strips the leading separator for the message.
-            string s = "";
-            foreach (string str in missingCodeFlags)
+            string sFehlendeSpalten = "";
+            foreach (string sCodeFlag in missingCodeFlags)
             {
-                s += ", " + str;
+                sFehlendeSpalten += ", " + sCodeFlag;
             }
-            if (s.Length > 0) s = "\r\n\r\nFolgende Spalten waren nicht in der Mappingtabelle definiert (beim Import ignoriert):\r\n" + s.Substring(2);
+            if (sFehlendeSpalten.Length > 0) sFehlendeSpalten = "\r\n\r\nFolgende Spalten waren nicht in der Mappingtabelle definiert (beim Import ignoriert):\r\n" + sFehlendeSpalten.Substring(2);
 
-            if (ZenraVoErrors.Length == 0) System.Windows.Forms.MessageBox.Show("Import erfolgreich abgeschlossen." + s, "Import");
-            else System.Windows.Forms.MessageBox.Show(ZenraVoErrors + s, "Fehler beim Speichern der Daten", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
+            if (ZenraVoErrors.Length == 0) System.Windows.Forms.MessageBox.Show("Import erfolgreich abgeschlossen." + sFehlendeSpalten, "Import");
+            else System.Windows.Forms.MessageBox.Show(ZenraVoErrors + sFehlendeSpalten, "Fehler beim Speichern der Daten", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
         }
 
         /// <summary>
@@ -1492,9 +1491,9 @@ namespace WelreTo
                 }
             }
 
-            foreach (string str in lstAdded)
+            foreach (string sSpalte in lstAdded)
             {
-                if (!lstStammdaten.Contains(str)) lstStammdaten.Add(str);
+                if (!lstStammdaten.Contains(sSpalte)) lstStammdaten.Add(sSpalte);
             }
 
             return lstStammdaten;
@@ -1654,19 +1653,19 @@ namespace WelreTo
             // twice. For leaf L under P under root R, the list is [L, L, P, R]. Level 0 gives R
             // and level 1 gives P. An index below zero is clamped to 0.
             int next = pStandortID;
-            ZenraVo.BLL.InventarStandort addItem = new ZenraVo.BLL.InventarStandort(pInventarID, Convert.ToInt32(next), decimal.One);
+            ZenraVo.BLL.InventarStandort addItem = new ZenraVo.BLL.InventarStandort(pInventarID, next, decimal.One);
             lstInventarStandort.Add(addItem);
 
             // Schleife über alle möglichen Ebenen
-            int counter = Convert.ToInt32(next);
+            int counter = next;
             while (true)
             {
-                ZenraVo.BLL.Standort iu = sd.Get(counter);
+                ZenraVo.BLL.Standort standort = sd.Get(counter);
                 addItem  = new ZenraVo.BLL.InventarStandort(pInventarID, counter, decimal.One);
                 lstInventarStandort.Add(addItem);
-                if (iu != null && iu.Parent != null)
+                if (standort != null && standort.Parent != null)
                 {
-                    counter = iu.Parent.ID;
+                    counter = standort.Parent.ID;
                 }
                 else
                 {
@@ -1681,10 +1680,10 @@ namespace WelreTo
                 if (index < 0) index = 0;
                 int standortID = lstInventarStandort[index].StandortID;
 
-                ZenraVo.BLL.Standort S = sd.Get(standortID);
-                if (S != null)
+                ZenraVo.BLL.Standort standort = sd.Get(standortID);
+                if (standort != null)
                 {
-                    sReturn = S.Bezeichnung;
+                    sReturn = standort.Bezeichnung;
                 }
             }
             return sReturn;

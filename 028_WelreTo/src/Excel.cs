@@ -30,8 +30,7 @@ namespace WelreTo
                 System.Data.DataSet dataSet = workbook.GetDataSet(GetDataFlags.FormattedText);
 				if (dataSet!=null && dataSet.Tables.Count>0)
 				{
-					System.Data.DataTable dt=dataSet.Tables[0];
-					return dt;
+					return dataSet.Tables[0];
 				}
             } catch (Exception) {
                 // Any load failure, including a missing file, yields null like an empty workbook.
@@ -123,24 +122,24 @@ namespace WelreTo
         /// <param name="file">CSV-Dateiname</param>
         public void DataTable2CSV(DataTable dt, string file)
         {
-            StreamWriter sr = null;
+            StreamWriter sw = null;
             int jj = -1;
             int ii = -1;
             try
             {
-                sr = new StreamWriter(file, false, System.Text.Encoding.Default);
+                sw = new StreamWriter(file, false, System.Text.Encoding.Default);
                 string zeile = "";
                 for (jj = 0; jj < dt.Columns.Count; jj++) zeile += ";" + dt.Columns[jj].ColumnName;
                 // Substring(1) removes the leading separator added before the first name; a table
                 // with no columns fails here.
-                sr.WriteLine(zeile.Substring(1));
+                sw.WriteLine(zeile.Substring(1));
                 for (ii = 0; ii < dt.Rows.Count; ii++)
                 {
                     zeile = "";
                     // Line breaks are dropped and trailing whitespace trimmed so each row stays on
                     // one line; values containing ';' are written unquoted.
                     for (jj = 0; jj < dt.Columns.Count; jj++) zeile += ";" + (Convert.ToString(dt.Rows[ii][jj])).Replace("\r", "").Replace("\n", "").TrimEnd();
-                    sr.WriteLine(zeile.Substring(1));
+                    sw.WriteLine(zeile.Substring(1));
                 }
             }
             catch (Exception e)
@@ -150,7 +149,7 @@ namespace WelreTo
             }
             finally
             {
-                if (sr != null) sr.Close();
+                if (sw != null) sw.Close();
             }
         }
         #endregion

@@ -32,10 +32,10 @@ namespace WelreTo
         }
         public static List<string> ToString(List<eAktion> pList)
         {
-            List<string> x = new List<string>();
-            foreach (eAktion l in pList)
-                x.Add(ToString(l));
-            return x;
+            List<string> texte = new List<string>();
+            foreach (eAktion aktion in pList)
+                texte.Add(ToString(aktion));
+            return texte;
         }
 
         public static System.Drawing.Bitmap Icon(eStatus e)
@@ -70,17 +70,17 @@ namespace WelreTo
         /// </summary>
         public static eStatus ToEnumStatus(object value)
         {
-            string x = Convert.ToString(value);
+            string text = Convert.ToString(value);
             foreach (eStatus e in Enum.GetValues(typeof(eStatus)))
-                if (x.ToLower().Equals(ToString(e).ToLower()))
+                if (text.ToLower().Equals(ToString(e).ToLower()))
                     return e;
             return eStatus.unbekannt;
         }
         public static eAktion ToEnumAktion(object value)
         {
-            string x = Convert.ToString(value);
+            string text = Convert.ToString(value);
             foreach (eAktion e in Enum.GetValues(typeof(eAktion)))
-                if (x.ToLower().Equals(ToString(e).ToLower()))
+                if (text.ToLower().Equals(ToString(e).ToLower()))
                     return e;
             return eAktion.unbekannt;
         }
@@ -91,21 +91,21 @@ namespace WelreTo
         /// </summary>
         public static List<eAktion> Schnittmenge(List<eStatus> StatusList)
         {
-            List<eAktion> pList = new List<eAktion>(new eAktion[] { eAktion.Aktualisieren, eAktion.Erweitern, eAktion.Ignorieren });
+            List<eAktion> aktionen = new List<eAktion>(new eAktion[] { eAktion.Aktualisieren, eAktion.Erweitern, eAktion.Ignorieren });
             foreach (eStatus l in StatusList)
             {
-                List<eAktion> lList = new List<eAktion>();
-                List<eAktion> p2List = getAktionen(l);
+                List<eAktion> gemeinsam = new List<eAktion>();
+                List<eAktion> erlaubteAktionen = getAktionen(l);
                 // Iterating the running list keeps its order, so the result stays in
                 // Aktualisieren, Erweitern, Ignorieren order.
-                foreach (eAktion e in pList)
+                foreach (eAktion e in aktionen)
                 {
-                    if (p2List.Contains(e))
-                        lList.Add(e);
+                    if (erlaubteAktionen.Contains(e))
+                        gemeinsam.Add(e);
                 }
-                pList = lList;
+                aktionen = gemeinsam;
             }
-            return pList;
+            return aktionen;
         }
     }
 }

@@ -13,7 +13,7 @@ namespace WelreTo
         string sWriteColumn = "";
         DataTable dtData;
 
-        List<string> dcExclusion = new List<string>();
+        List<string> lstExclusion = new List<string>();
 
         public DataTable DataSource
         {
@@ -47,8 +47,8 @@ namespace WelreTo
         }
         public List<string> Exclusion
         {
-            get { return dcExclusion; }
-            set { dcExclusion = value; }
+            get { return lstExclusion; }
+            set { lstExclusion = value; }
         }
 
 
@@ -98,7 +98,7 @@ namespace WelreTo
                 if (dtData != null)
                 {
                     foreach (DataColumn col in dtData.Columns)
-                        if (!dcExclusion.Contains(col.ColumnName))
+                        if (!lstExclusion.Contains(col.ColumnName))
                             rbRowRows.CellBindings.Add(CreateColumn(col.ColumnName));
                 }
 
@@ -139,14 +139,14 @@ namespace WelreTo
             col.HeaderStyle.HorzAlignment = StringAlignment.Near;
 
             // create the cell binding
-            DataRowCellBinding cbMainMenuIds = new DataRowCellBinding();
-            cbMainMenuIds.Column = col;
-            cbMainMenuIds.Field = col.DataField;
-            cbMainMenuIds.LookupField = null;
+            DataRowCellBinding cbZelle = new DataRowCellBinding();
+            cbZelle.Column = col;
+            cbZelle.Field = col.DataField;
+            cbZelle.LookupField = null;
 
             Columns.Add(col);
 
-            return cbMainMenuIds;
+            return cbZelle;
         }
 
         /// <summary>
