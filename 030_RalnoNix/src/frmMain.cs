@@ -141,8 +141,8 @@ namespace RalnoNix
                 {
                     GarbeRa.GarbeRa ex = new GarbeRa.GarbeRa(e.Message,
                         GarbeRa.GarbeRaLevel.Critical, e);
-                    GarbeRa.GarbeRaHandler xx = new GarbeRa.GarbeRaHandler();
-                    xx.Handle(ex);
+                    GarbeRa.GarbeRaHandler handler = new GarbeRa.GarbeRaHandler();
+                    handler.Handle(ex);
                     return null;
                 }
 
@@ -263,11 +263,11 @@ namespace RalnoNix
             // instant.
             if (ctrlOverview1.ctrKalender.selection != null)
             {
-                MindFusion.Scheduling.WinForms.Selection s = ctrlOverview1.ctrKalender.selection;
-                if (!s.IsEmpty)
+                MindFusion.Scheduling.WinForms.Selection auswahl = ctrlOverview1.ctrKalender.selection;
+                if (!auswahl.IsEmpty)
                 {
-                    startzeit = s.StartDate;
-                    endzeit = s.EndDate;
+                    startzeit = auswahl.StartDate;
+                    endzeit = auswahl.EndDate;
                 }
                 else
                 {

@@ -15,9 +15,9 @@ namespace RalnoNix.BLL
         public enum _Bezeichnung { LAUFEND, IN_PLANUNG, EINLADUNG_VERSCHICKEN, EINLADUNG_VERSCHICKT, BEENDET, ABGESCHLOSSEN, ABGESAGE_VERSCHICKEN, ABGESAGE_VERSCHICKT };
         private int id = 0;
         /// <summary>
-        /// The value 0 stands for LAUFEND. The constructor always overwrites it.
+        /// Starts as LAUFEND (0). The constructor always overwrites it.
         /// </summary>
-        private _Bezeichnung bezeichnung = 0;
+        private _Bezeichnung bezeichnung = _Bezeichnung.LAUFEND;
         public LehrgangStatus(_Bezeichnung pBezeichnung)
         {
             bezeichnung = pBezeichnung;

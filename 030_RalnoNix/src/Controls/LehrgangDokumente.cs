@@ -195,13 +195,13 @@ namespace RalnoNix.Controls
                 string sArt = row["Dokumentenart"].ToString();
 
                 Image img = null;
-                Byte[] tmp = new Byte[0];
+                Byte[] thumbDaten = new Byte[0];
 
                 if (!(row["Thumbdaten"] == System.DBNull.Value))
                 {
-                    tmp = (Byte[])(row["Thumbdaten"]);
+                    thumbDaten = (Byte[])(row["Thumbdaten"]);
 
-                    MemoryStream ms = new MemoryStream(tmp);
+                    MemoryStream ms = new MemoryStream(thumbDaten);
 
                     // A thumbnail that cannot be decoded is reported through the exception
                     // handler, and the item falls back to the file icon.
@@ -249,19 +249,19 @@ namespace RalnoNix.Controls
                         imglstSmall.Images.Add(filext, bm);
                     }
 
-                    ListViewItem item2 = lvTarget.Items.Add(sName, filext);
-                    item2.ForeColor = Color.Black;
-                    item2.UseItemStyleForSubItems = false;
-                    item2.SubItems.Add(sBeschreibung);
-                    item2.ToolTipText = sBeschreibung;
-                    item2.SubItems.Add(sGroese);
+                    ListViewItem item = lvTarget.Items.Add(sName, filext);
+                    item.ForeColor = Color.Black;
+                    item.UseItemStyleForSubItems = false;
+                    item.SubItems.Add(sBeschreibung);
+                    item.ToolTipText = sBeschreibung;
+                    item.SubItems.Add(sGroese);
                     // The Tag holds the document ID as a string. Open, save, edit, delete and the
                     // context menu all read it back with int.Parse.
-                    item2.Tag = sID;
+                    item.Tag = sID;
 
                     // The group for sArt must already exist, so createGroups has to run on the
                     // same table before this method.
-                    lvTarget.Groups[sArt].Items.Add(item2);                                  
+                    lvTarget.Groups[sArt].Items.Add(item);                                  
                 }
                 else
                 {                                    
@@ -300,7 +300,7 @@ namespace RalnoNix.Controls
             imglstSmall.ColorDepth = ColorDepth.Depth32Bit;
 
             DataTable dt = clsLehrgangsDokumente.getLehrgangDokumente(_LehrgangID);
-            DataTable dt1 = clsLehrgangsDokumente.getLehrgangTypDokumente(_LehrgangTypID);            
+            DataTable dtTypDokumente = clsLehrgangsDokumente.getLehrgangTypDokumente(_LehrgangTypID);            
 
             //ListView-Einträge löschen
             lvDokumenteInventar.Items.Clear();
@@ -315,15 +315,15 @@ namespace RalnoNix.Controls
 
             //Gruppen erstellen
             createGroups(lvDokumenteInventar, dt);
-            createGroups(lvDokumenteWarengruppen, dt1);
+            createGroups(lvDokumenteWarengruppen, dtTypDokumente);
 
             //Einträge erstellen
             createListviewItems(lvDokumenteInventar, dt);
-            createListviewItems(lvDokumenteWarengruppen, dt1);
+            createListviewItems(lvDokumenteWarengruppen, dtTypDokumente);
 
             // Counts the rows of both tables, so DokumentenAnzahl includes the course type's
             // documents. It stays 0 until the first load.
-            anzahl = dt.Rows.Count + dt1.Rows.Count;
+            anzahl = dt.Rows.Count + dtTypDokumente.Rows.Count;
         }
 
         private void toolStripButtonNeuesDokument_Click(object sender, EventArgs e)
@@ -421,11 +421,11 @@ namespace RalnoNix.Controls
                             int nanz = fName.Length - npoint;
                             string fext = fName.Substring(npoint, nanz);
 
-                            Byte[] tmp = new Byte[0];
-                            tmp = (Byte[])(row["Daten"]);
+                            Byte[] daten = new Byte[0];
+                            daten = (Byte[])(row["Daten"]);
 
                             //Anzahl der Bytes in Array, die gelesen und gespeichert werden müssen
-                            int length = tmp.Length;
+                            int length = daten.Length;
 
                             //speichere die Datei in eine Temporäre Datei
                             string tempFile = Path.GetTempFileName();
@@ -439,7 +439,7 @@ namespace RalnoNix.Controls
 
                             FileStream fs = new FileStream(tempFile, FileMode.OpenOrCreate, FileAccess.Write);
                             BinaryWriter bw = new BinaryWriter(fs);
-                            bw.Write(tmp, 0, length);
+                            bw.Write(daten, 0, length);
                             fs.Close();
 
                             //Datei öffnen
@@ -529,15 +529,15 @@ namespace RalnoNix.Controls
                             //Datei wurde per BLOB eingelagert
                             if (!(row["Daten"] == System.DBNull.Value))
                             {
-                                Byte[] tmp = new Byte[0];
-                                tmp = (Byte[])(row["Daten"]);
+                                Byte[] daten = new Byte[0];
+                                daten = (Byte[])(row["Daten"]);
 
                                 int max = 0;
 
-                                max = tmp.Length;
+                                max = daten.Length;
 
                                 FileStream fs = new FileStream(FullPath, FileMode.Create, FileAccess.Write);
-                                fs.Write(tmp, 0, max);
+                                fs.Write(daten, 0, max);
                                 fs.Close();
                             }
                             else if (!(row["Referenz"] == System.DBNull.Value) && row["Referenz"].ToString().Length > 0) //Datei wurde per Referenz eingelagert

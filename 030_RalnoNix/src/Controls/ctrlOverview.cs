@@ -98,9 +98,9 @@ namespace RalnoNix.Controls
             return item;
         }
 
-        private static string datum(object o)
+        private static string datum(object wert)
         {
-            return o == DBNull.Value ? "" : Convert.ToDateTime(o).ToShortDateString();
+            return wert == DBNull.Value ? "" : Convert.ToDateTime(wert).ToShortDateString();
         }
 
         /// <summary>Lists the courses that touch the days selected in the calendar.</summary>

@@ -183,8 +183,8 @@ namespace RalnoNix.Forms
             DataTable personal = clsLehrgangHelper.GetPersonal();
             foreach (DataRow row in clsAusbilder.GetAusbilderByLehrgangID(_LehrgangsID).Rows)
             {
-                DataRow[] p = personal.Select("ID = " + Convert.ToInt32(row["PersonalID"]));
-                ListViewItem item = lvAusbilder.Items.Add(p.Length > 0 ? p[0]["Name"].ToString() : row["PersonalID"].ToString());
+                DataRow[] treffer = personal.Select("ID = " + Convert.ToInt32(row["PersonalID"]));
+                ListViewItem item = lvAusbilder.Items.Add(treffer.Length > 0 ? treffer[0]["Name"].ToString() : row["PersonalID"].ToString());
                 item.Tag = row["ID"].ToString();
             }
             loadAusbilderTage();

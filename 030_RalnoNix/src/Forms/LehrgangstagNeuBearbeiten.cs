@@ -58,7 +58,7 @@ namespace RalnoNix.Forms
 
             // Wert is never null here because Save is only enabled when checkOnKorrekt saw a
             // non-null value. Parsing uses the current culture.
-            DateTime datum1 = DateTime.Parse(datum.ToString());
+            DateTime tagDatum = DateTime.Parse(datum.ToString());
             //Prüfung  ob der Lehrgangstag vorhanden ist
 
             DataTable vorhandeneLehrgangstage = BLL.Zugriff.clsLehrgangstage.GetLehrgangsTageByLehrgangsID(_LehrgangsID);
@@ -68,11 +68,11 @@ namespace RalnoNix.Forms
             // rejected.
             foreach (DataRow row in vorhandeneLehrgangstage.Rows)
             {
-                DateTime datum2 = DateTime.Parse(row["Datum"].ToString());
+                DateTime vorhandenesDatum = DateTime.Parse(row["Datum"].ToString());
                 string id = row["ID"].ToString();
 
                // Wenn es schon existiert 
-                if(datum2.Equals(datum1))
+                if(vorhandenesDatum.Equals(tagDatum))
                 {
                     if(!id.Equals(_LehrgangstageID))
                     {
@@ -100,7 +100,7 @@ namespace RalnoNix.Forms
 
                     // Both bounds are inclusive: with start 01.03. and end 05.03., a day on 05.03.
                     // is accepted.
-                    if (datum1 < startdatum || datum1 > endedatum)
+                    if (tagDatum < startdatum || tagDatum > endedatum)
                     {
                         MessageBox.Show("Dieser Lehrgangstag liegt nicht im definierten Lehrgangszeitraum vom "+startdatum.ToShortDateString()+" bis zum "+ endedatum.ToShortDateString()+"!", "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;

@@ -218,17 +218,17 @@ namespace RalnoNix.Forms
                     bool.TryParse(feldErfolgreich.Wert.ToString(), out erfolgreich);
 
                    
-                    object t = DBNull.Value;
-                    object p = DBNull.Value;
-                    object g = DBNull.Value;
+                    object theorieWert = DBNull.Value;
+                    object praxisWert = DBNull.Value;
+                    object gesamtWert = DBNull.Value;
 
                     // A score of 0 or an unparsable one is stored as DBNull, so a real 0 is saved
                     // as empty.
-                    if (theorie > 0) t = theorie;
-                    if (praxis > 0) p = praxis;
-                    if (gesamt > 0) g = gesamt;
+                    if (theorie > 0) theorieWert = theorie;
+                    if (praxis > 0) praxisWert = praxis;
+                    if (gesamt > 0) gesamtWert = gesamt;
 
-                    BLL.Zugriff.clsTeilnehmer.UpdateTeilnehmer(_ID, _LehrgangsID, _PersonalID, t, p, g, erfolgreich, feldBemerkung.Wert);
+                    BLL.Zugriff.clsTeilnehmer.UpdateTeilnehmer(_ID, _LehrgangsID, _PersonalID, theorieWert, praxisWert, gesamtWert, erfolgreich, feldBemerkung.Wert);
 
                     DialogResult = DialogResult.OK; 
                     

@@ -28,20 +28,17 @@ namespace RalnoNix.BLL.Zugriff
 
         public static System.Data.DataTable GetAusbilderByLehrgangID(string LehrgangsID)
         {
-            System.Data.DataTable dt = new System.Data.DataTable();
             DataAccessParameterCollection parameters = new DataAccessParameterCollection();
 
             // The ID arrives as a string and is passed as an Int parameter; text that is not a
             // number fails at execution.
             parameters.Add("@LehrgangID", LehrgangsID, SqlDbType.Int);
 
-            dt = Global.DAL.getDataTable(clsSQLBefehle.AusbilderSelectByLehrgangsID, parameters);
-            return dt;
+            return Global.DAL.getDataTable(clsSQLBefehle.AusbilderSelectByLehrgangsID, parameters);
         }
 
         public static long AddAusbilder(object LehrgangsID, object PersonalID)
         {
-            long id = 0;
             DataAccessParameterCollection parameters = new DataAccessParameterCollection();
 
             parameters.Add("@LehrgangID", LehrgangsID, SqlDbType.Int);
@@ -51,13 +48,11 @@ namespace RalnoNix.BLL.Zugriff
 
             // Reads the ID right after the insert, which is only reliable while no other session
             // inserts into the same table in between.
-            id = GetLastRowID();
-            return id;
+            return GetLastRowID();
         }
 
         public static long UpdateAusbilder(object ID, object LehrgangsID, object PersonalID)
         {
-            long id = 0;
             DataAccessParameterCollection parameters = new DataAccessParameterCollection();
 
             parameters.Add("@LehrgangID", LehrgangsID, SqlDbType.Int);
@@ -68,8 +63,7 @@ namespace RalnoNix.BLL.Zugriff
             Global.DAL.sendStatement(clsSQLBefehle.AusbilderUpdate, parameters);
             // Returns the table's newest identity value, not the updated ID, so the result is not
             // the row that was changed.
-            id = GetLastRowID();
-            return id;
+            return GetLastRowID();
         }
 
         public static void DeleteAusbilderByID(object ID)

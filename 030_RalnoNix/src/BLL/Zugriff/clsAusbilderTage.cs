@@ -28,18 +28,15 @@ namespace RalnoNix.BLL.Zugriff
 
         public static System.Data.DataTable GetAusbilderTageByAusbilderID(string AusbilderID)
         {
-            System.Data.DataTable dt = new System.Data.DataTable();
             DataAccessParameterCollection parameters = new DataAccessParameterCollection();
 
             parameters.Add("@AusbilderID", AusbilderID, SqlDbType.Int);
 
-            dt = Global.DAL.getDataTable(clsSQLBefehle.AusbilderTageSelectByAusbilderID, parameters);
-            return dt;
+            return Global.DAL.getDataTable(clsSQLBefehle.AusbilderTageSelectByAusbilderID, parameters);
         }
 
         public static long AddAusbilderTage(object AusbilderID, object Datum)
         {
-            long id = 0;
             DataAccessParameterCollection parameters = new DataAccessParameterCollection();
 
             parameters.Add("@AusbilderID", AusbilderID, SqlDbType.Int);
@@ -49,13 +46,11 @@ namespace RalnoNix.BLL.Zugriff
 
             Global.DAL.sendStatement(clsSQLBefehle.AusbilderTageInsert, parameters);
 
-            id = GetLastRowID();
-            return id;
+            return GetLastRowID();
         }
 
         public static long UpdateAusbilderTage(object ID, object AusbilderID, object Datum)
         {
-            long id = 0;
             DataAccessParameterCollection parameters = new DataAccessParameterCollection();
 
             parameters.Add("@AusbilderID", AusbilderID, SqlDbType.Int);
@@ -65,8 +60,7 @@ namespace RalnoNix.BLL.Zugriff
 
             Global.DAL.sendStatement(clsSQLBefehle.AusbilderTagerUpdate, parameters);
             // Yields the newest identity in the table rather than the ID that was updated.
-            id = GetLastRowID();
-            return id;
+            return GetLastRowID();
         }
 
         public static void DeleteAusbilderTageByID(object ID)

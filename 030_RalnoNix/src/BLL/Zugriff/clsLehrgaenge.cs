@@ -29,27 +29,22 @@ namespace RalnoNix.BLL.Zugriff
 
         public static System.Data.DataTable GetLehrgange()
         {
-            System.Data.DataTable dt = new System.Data.DataTable();
             DataAccessParameterCollection parameters = new DataAccessParameterCollection();
 
-            dt = Global.DAL.getDataTable(clsSQLBefehle.LehrgaengeSelectAll, parameters);
-            return dt;
+            return Global.DAL.getDataTable(clsSQLBefehle.LehrgaengeSelectAll, parameters);
         }
 
         public static System.Data.DataTable GetLehrgangByID(string ID)
         {
-            System.Data.DataTable dt = new System.Data.DataTable();
             DataAccessParameterCollection parameters = new DataAccessParameterCollection();
 
             parameters.Add("@ID", ID, SqlDbType.Int);
 
-            dt = Global.DAL.getDataTable(clsSQLBefehle.LehrgaengeSelectByID, parameters);
-            return dt;
+            return Global.DAL.getDataTable(clsSQLBefehle.LehrgaengeSelectByID, parameters);
         }
 
         public static long AddLehrgang(object LehrgangstypID, object LehrgangsleiterID, object Start, object Ende, object MaxTeilnehmer, object MinTeilnehmer, object Memo)
         {
-            long id = 0;
             DataAccessParameterCollection parameters = new DataAccessParameterCollection();
 
             parameters.Add("@LehrgangstypID", LehrgangstypID, SqlDbType.Int);
@@ -66,8 +61,7 @@ namespace RalnoNix.BLL.Zugriff
 
             Global.DAL.sendStatement(clsSQLBefehle.LehrgangInsert, parameters);
 
-            id = GetLastRowID();
-            return id;
+            return GetLastRowID();
         }
 
 

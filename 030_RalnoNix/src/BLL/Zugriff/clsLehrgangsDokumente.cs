@@ -18,26 +18,18 @@ namespace RalnoNix.BLL.Zugriff
 
         public static DataTable getLehrgangDokumente(object LehrgangID)
         {
-            DataTable oRet = new DataTable();
-
             DataAccessParameterCollection lstParameter = new DataAccessParameterCollection();
             lstParameter.Add("@LEHRGANGID", LehrgangID, SqlDbType.Int);
 
-            oRet = Global.DAL.getDataTable(clsSQLBefehle.LehrgangDokumenteGetByLehrgangID, lstParameter);
-
-            return oRet;
+            return Global.DAL.getDataTable(clsSQLBefehle.LehrgangDokumenteGetByLehrgangID, lstParameter);
         }
 
         public static DataTable getLehrgangTypDokumente(object LehrgangtypID)
         {
-            DataTable oRet = new DataTable();
-
             DataAccessParameterCollection lstParameter = new DataAccessParameterCollection();
             lstParameter.Add("@LEHRGANGTYPID", LehrgangtypID, SqlDbType.Int);
 
-            oRet = Global.DAL.getDataTable(clsSQLBefehle.LehrgangDokumenteGetByLehrgangTypID, lstParameter);
-
-            return oRet;
+            return Global.DAL.getDataTable(clsSQLBefehle.LehrgangDokumenteGetByLehrgangTypID, lstParameter);
         }
         
 
@@ -45,37 +37,29 @@ namespace RalnoNix.BLL.Zugriff
         /// Uses the same ID parameter as getLehrgangDokumentInfo but a different stored command, so
         /// the two can return different column sets for one document.
         /// </summary>
-        public static DataTable getLehrgangDokument(int strDateiID)
+        public static DataTable getLehrgangDokument(int iDateiID)
         {
-            DataTable oRet = new DataTable();
-
             DataAccessParameterCollection lstParameter = new DataAccessParameterCollection();
-            lstParameter.Add("@ID", strDateiID, SqlDbType.Int);
+            lstParameter.Add("@ID", iDateiID, SqlDbType.Int);
 
-            oRet = Global.DAL.getDataTable(clsSQLBefehle.LehrgangDokumentGetByID, lstParameter);
-
-            return oRet;
+            return Global.DAL.getDataTable(clsSQLBefehle.LehrgangDokumentGetByID, lstParameter);
         }
 
-        public static DataTable getLehrgangDokumentInfo(int strDateiID)
+        public static DataTable getLehrgangDokumentInfo(int iDateiID)
         {
-            DataTable oRet = new DataTable();
-
             DataAccessParameterCollection lstParameter = new DataAccessParameterCollection();
-            lstParameter.Add("@ID", strDateiID, SqlDbType.Int);
+            lstParameter.Add("@ID", iDateiID, SqlDbType.Int);
 
-            oRet = Global.DAL.getDataTable(clsSQLBefehle.LehrgangDokumentGetByIDInfo, lstParameter);
-
-            return oRet;
+            return Global.DAL.getDataTable(clsSQLBefehle.LehrgangDokumentGetByIDInfo, lstParameter);
         }
         #endregion
 
         #region DELETE
 
-        public static void deleteLehrgangDokument(int strDateiID)
+        public static void deleteLehrgangDokument(int iDateiID)
         {
             DataAccessParameterCollection lstParameter = new DataAccessParameterCollection();
-            lstParameter.Add("@ID", strDateiID, SqlDbType.Int);
+            lstParameter.Add("@ID", iDateiID, SqlDbType.Int);
 
             Global.DAL.ExecuteNonQuery(clsSQLBefehle.LehrgangDokumentDeleteByID, lstParameter);
         }
@@ -83,11 +67,11 @@ namespace RalnoNix.BLL.Zugriff
 
         #region UPDATE
 
-        public static void updateDokumentenBeschreibung(int strDateiID, string strBeschreibung)
+        public static void updateDokumentenBeschreibung(int iDateiID, string strBeschreibung)
         {
             DataAccessParameterCollection lstParameter = new DataAccessParameterCollection();
             lstParameter.Add("@BESCHREIBUNG", strBeschreibung, SqlDbType.VarChar);
-            lstParameter.Add("@ID", strDateiID, SqlDbType.Int);
+            lstParameter.Add("@ID", iDateiID, SqlDbType.Int);
 
             Global.DAL.ExecuteNonQuery(clsSQLBefehle.LehrgangDokumentUpdateBeschreibung, lstParameter);
         }
@@ -119,7 +103,7 @@ namespace RalnoNix.BLL.Zugriff
         /// the caller cannot tell which step failed. On the thumbnail path the caller's bitmap is
         /// disposed here and must not be used afterwards.
         /// </summary>
-        public static bool insertLehrgangDokument(object LehrgangID, object LehrgangTypID, string strBeschreibung, int strDokumentenartID, string strDateiName, string strDateiPfad, Bitmap bmpThump, int pBenutzerID)
+        public static bool insertLehrgangDokument(object LehrgangID, object LehrgangTypID, string strBeschreibung, int iDokumentenartID, string strDateiName, string strDateiPfad, Bitmap bmpThump, int pBenutzerID)
         {
             DataAccessParameterCollection lstParameter = new DataAccessParameterCollection();
             try
@@ -128,7 +112,7 @@ namespace RalnoNix.BLL.Zugriff
                 lstParameter.Add("@LehrgangTypID", LehrgangTypID, SqlDbType.Int);                               
                 lstParameter.Add("@Name", strDateiName, SqlDbType.VarChar);
                 lstParameter.Add("@Beschreibung", strBeschreibung, SqlDbType.VarChar);
-                lstParameter.Add("@DokumentenartID", strDokumentenartID, SqlDbType.Int);
+                lstParameter.Add("@DokumentenartID", iDokumentenartID, SqlDbType.Int);
 
                 #region Datei einlesen
 
@@ -200,7 +184,7 @@ namespace RalnoNix.BLL.Zugriff
         /// The document can only be opened while that path is reachable. Thumbnail handling and the
         /// false-on-any-exception rule are the same as in insertLehrgangDokument.
         /// </summary>
-        public static bool insertLehrgangDokument_Ref(object LehrgangID, object LehrgangTypID, string strBeschreibung, int strDokumentenartID, string strDateiName, string strDateiPfad, Bitmap bmpThump, int pBenutzerID)
+        public static bool insertLehrgangDokument_Ref(object LehrgangID, object LehrgangTypID, string strBeschreibung, int iDokumentenartID, string strDateiName, string strDateiPfad, Bitmap bmpThump, int pBenutzerID)
         {
             DataAccessParameterCollection lstParameter = new DataAccessParameterCollection();
             try
@@ -209,7 +193,7 @@ namespace RalnoNix.BLL.Zugriff
                 lstParameter.Add("@LehrgangTypID", LehrgangTypID, SqlDbType.Int);
                 lstParameter.Add("@Name", strDateiName, SqlDbType.VarChar);
                 lstParameter.Add("@Beschreibung", strBeschreibung, SqlDbType.VarChar);
-                lstParameter.Add("@DokumentenartID", strDokumentenartID, SqlDbType.Int);
+                lstParameter.Add("@DokumentenartID", iDokumentenartID, SqlDbType.Int);
                                
                 lstParameter.Add("@PFAD", strDateiPfad, SqlDbType.VarChar);
 

@@ -29,15 +29,12 @@ namespace RalnoNix.BLL.Zugriff
 
         public static DataTable GetLehrgangsTageByLehrgangsID(string LehrgangsID)
         {
-            DataTable oRet = new DataTable();
-
             DataAccessParameterCollection lstParameter = new DataAccessParameterCollection();
             // The ID arrives as a string and is sent as an Int parameter, so it must hold a
             // numeric value.
             lstParameter.Add("@LehrgangsID", LehrgangsID, SqlDbType.Int);
 
-            oRet = Global.DAL.getDataTable(clsSQLBefehle.LehrgangstageSelectByLehrgangsID, lstParameter);
-            return oRet;
+            return Global.DAL.getDataTable(clsSQLBefehle.LehrgangstageSelectByLehrgangsID, lstParameter);
         }
 
         /// <summary>
@@ -49,16 +46,12 @@ namespace RalnoNix.BLL.Zugriff
               object Datum
            )
         {
-            long retwert = 0;
             DataAccessParameterCollection lstParameter = new DataAccessParameterCollection();
             lstParameter.Add("@LehrgangsID", LehrgangsID, SqlDbType.Int);
             lstParameter.Add("@Datum", Datum, SqlDbType.DateTime);
 
             Global.DAL.sendStatement(clsSQLBefehle.LehrgangstageInsert, lstParameter);
-            retwert = GetLastRowID();
-
-
-            return retwert;
+            return GetLastRowID();
         }
 
         /// <summary>
@@ -70,18 +63,13 @@ namespace RalnoNix.BLL.Zugriff
               object Datum
            )
         {
-            long retwert = 0;
-
             DataAccessParameterCollection lstParameter = new DataAccessParameterCollection();
             lstParameter.Add("@LehrgangsID", LehrgangsID, SqlDbType.Int);
             lstParameter.Add("@Datum", Datum, SqlDbType.DateTime);
             lstParameter.Add("@ID", ID, SqlDbType.Int);
 
             Global.DAL.sendStatement(clsSQLBefehle.LehrgangstageUpdate, lstParameter);
-            retwert = GetLastRowID();
-
-
-            return retwert;
+            return GetLastRowID();
 
         }
 

@@ -30,14 +30,11 @@ namespace RalnoNix.BLL.Zugriff
 
         public static DataTable GetReservierungenByLehrgangID(string LehrgangsID)
         {
-            DataTable oRet = new DataTable();
-
             DataAccessParameterCollection lstParameter = new DataAccessParameterCollection();
             // The string ID is sent as an Int parameter, so it must be numeric.
             lstParameter.Add("@LehrgangsID", LehrgangsID, SqlDbType.Int);
 
-            oRet = Global.DAL.getDataTable(clsSQLBefehle.ReservierungenSelectByLehrgangsID, lstParameter);
-            return oRet;
+            return Global.DAL.getDataTable(clsSQLBefehle.ReservierungenSelectByLehrgangsID, lstParameter);
         }
 
         /// <summary>
@@ -50,17 +47,13 @@ namespace RalnoNix.BLL.Zugriff
               object MengeReservierung
            )
         {
-            long retwert = 0;
             DataAccessParameterCollection lstParameter = new DataAccessParameterCollection();
             lstParameter.Add("@LehrgangsID", LehrgangsID, SqlDbType.Int);
             lstParameter.Add("@AbteilungID", AbteilungID, SqlDbType.Int);
             lstParameter.Add("@MengeReservierung", MengeReservierung, SqlDbType.Int);
 
             Global.DAL.sendStatement(clsSQLBefehle.ReservierungenInsert, lstParameter);
-            retwert = GetLastRowID();
-
-
-            return retwert;
+            return GetLastRowID();
         }
 
         /// <summary>
@@ -74,8 +67,6 @@ namespace RalnoNix.BLL.Zugriff
               object MengeReservierung
            )
         {
-            long retwert = 0;
-
             DataAccessParameterCollection lstParameter = new DataAccessParameterCollection();
             lstParameter.Add("@LehrgangsID", LehrgangsID, SqlDbType.Int);
             lstParameter.Add("@AbteilungID", AbteilungID, SqlDbType.Int);
@@ -83,10 +74,7 @@ namespace RalnoNix.BLL.Zugriff
             lstParameter.Add("@ID", ID, SqlDbType.Int);
 
             Global.DAL.sendStatement(clsSQLBefehle.ReservierungenUpdate, lstParameter);
-            retwert = GetLastRowID();
-
-
-            return retwert;
+            return GetLastRowID();
 
         }
 

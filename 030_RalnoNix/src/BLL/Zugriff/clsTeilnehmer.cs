@@ -30,13 +30,10 @@ namespace RalnoNix.BLL.Zugriff
 
         public static DataTable GetTeilnehmerByLehrgangID(object LehrgangID)
         {
-            DataTable oRet = new DataTable();
-
             DataAccessParameterCollection lstParameter = new DataAccessParameterCollection();
             lstParameter.Add("@LehrgangID", LehrgangID, SqlDbType.Int);
 
-            oRet = Global.DAL.getDataTable(clsSQLBefehle.TeilnehmerSelectByLehrgangID, lstParameter);
-            return oRet;
+            return Global.DAL.getDataTable(clsSQLBefehle.TeilnehmerSelectByLehrgangID, lstParameter);
         }
 
         /// <summary>
@@ -45,13 +42,10 @@ namespace RalnoNix.BLL.Zugriff
         /// </summary>
         public static string GetLehrgaengeIDsByTeilnehmerID(object PersonalID)
         {
-            string strLehrgangsIDs = "";
-
             DataAccessParameterCollection lstParameter = new DataAccessParameterCollection();
             lstParameter.Add("@PersonalID", PersonalID, SqlDbType.Int);
 
-            strLehrgangsIDs = Global.DAL.getScalar(clsSQLBefehle.TeilnehmerGetLehrgaengeIDsByTeilnehmerID, lstParameter);
-            return strLehrgangsIDs;
+            return Global.DAL.getScalar(clsSQLBefehle.TeilnehmerGetLehrgaengeIDsByTeilnehmerID, lstParameter);
         }
 
         /// <summary>
@@ -90,7 +84,6 @@ namespace RalnoNix.BLL.Zugriff
               object Bemerkung
            )
         {
-            long retwert = 0;            
             DataAccessParameterCollection lstParameter = new DataAccessParameterCollection();            
             lstParameter.Add("@LehrgangID", LehrgangsID, SqlDbType.Int);
             lstParameter.Add("@PersonalID", PersonalID, SqlDbType.Int);
@@ -101,10 +94,7 @@ namespace RalnoNix.BLL.Zugriff
             lstParameter.Add("@Bemerkung", Bemerkung, SqlDbType.VarChar);
 
             Global.DAL.sendStatement(clsSQLBefehle.TeilnehmerInsert, lstParameter);
-            retwert = GetLastRowID();
-
-
-            return retwert;
+            return GetLastRowID();
         }
 
         /// <summary>
@@ -122,8 +112,6 @@ namespace RalnoNix.BLL.Zugriff
               object Bemerkung
            )
         {
-            long retwert = 0;
-
             DataAccessParameterCollection lstParameter = new DataAccessParameterCollection();           
             lstParameter.Add("@LehrgangID", LehrgangsID, SqlDbType.Int);
             lstParameter.Add("@PersonalID", PersonalID, SqlDbType.Int);
@@ -135,10 +123,7 @@ namespace RalnoNix.BLL.Zugriff
             lstParameter.Add("@ID", ID, SqlDbType.Int);
 
             Global.DAL.sendStatement(clsSQLBefehle.TeilnehmerUpdate, lstParameter);
-            retwert = GetLastRowID();
-
-
-            return retwert;
+            return GetLastRowID();
 
         }
 
