@@ -112,13 +112,13 @@ namespace ZenleLix
                             // A row with fewer fields leaves the remaining columns DBNull.
                             if (jumpOverMatch.Count > 1)
                             {
-                                ArrayList test = new ArrayList();
+                                ArrayList felder = new ArrayList();
                                 foreach (Match inField in jumpOverMatch)
                                 {
-                                    test.Add(inField.Value.Trim(new char[] { '"', '\'', _delimer }));
+                                    felder.Add(inField.Value.Trim(new char[] { '"', '\'', _delimer }));
                                 }
 
-                                theDatatable.Rows.Add(test.ToArray());
+                                theDatatable.Rows.Add(felder.ToArray());
                             }
                             else if (jumpOverMatch.Count == 1)
                             {

@@ -57,8 +57,7 @@ namespace ZenleLix.BLL
                 // every user.
                 DBParameter.Add("@pBenutzerID", pBenutzerID, System.Data.SqlDbType.Int);
 
-                DataTable myDT = GlobalData.DAL.getDataTable(SQL, DBParameter);
-                return myDT;
+                return GlobalData.DAL.getDataTable(SQL, DBParameter);
 
             }
             catch (Exception ExceptionDetail)
@@ -105,8 +104,7 @@ namespace ZenleLix.BLL
             try
             {
                 DBParameter.Add("@MASKENID", MaskenID, System.Data.SqlDbType.Int);
-                DataTable myDT = GlobalData.DAL.getDataTable(SQL, DBParameter);
-                return myDT;
+                return GlobalData.DAL.getDataTable(SQL, DBParameter);
 
             }
             catch (Exception ExceptionDetail)
@@ -147,8 +145,7 @@ namespace ZenleLix.BLL
                 DBParameter.Add("@pBenutzerID", pBenutzerID, System.Data.SqlDbType.Int);
                 DBParameter.Add("@pWID", pWID, System.Data.SqlDbType.Int);
 
-                DataTable myDT = GlobalData.DAL.getDataTable(SQL, DBParameter);
-                return myDT;
+                return GlobalData.DAL.getDataTable(SQL, DBParameter);
 
             }
             catch (Exception ExceptionDetail)
@@ -186,8 +183,7 @@ namespace ZenleLix.BLL
                 DataTable myDT = GlobalData.DAL.getDataTable(SQL, DBParameter);
                 // With no matching row this throws, which the catch turns into a null return, so a
                 // missing mask and a database error look the same to callers.
-                DataRow myDR = myDT.Rows[0];
-                return myDR;
+                return myDT.Rows[0];
 
             }
             catch (Exception ExceptionDetail)
@@ -249,8 +245,7 @@ namespace ZenleLix.BLL
             {
                 DBParameter.Add("@pBenutzerID", pBenutzerID, System.Data.SqlDbType.Int);
 
-                DataTable myDT = GlobalData.DAL.getDataTable(SQL, DBParameter);
-                return myDT;
+                return GlobalData.DAL.getDataTable(SQL, DBParameter);
 
             }
             catch (Exception ExceptionDetail)

@@ -188,7 +188,7 @@ namespace ZenleLix.Models
                 view.Update(this);
         }
 
-        // The field-value update that FinalPage reports: no page of the first commit asks for one.
+        // The field-value update that FinalPage reports: no page of the wizard asks for one.
         public bool FeldwertAktualisieren { get; set; }
         public Dictionary<string, int> NeueFeldwertEintraege { get; set; }
         public bool FeldwertUpdateSuccessfull { get; set; }

@@ -122,8 +122,7 @@ namespace ZenleLix.UserControls
 			 */
 			String sSQL = "SELECT ID, Name FROM TBL_FELDDEFINITIONEN;";
 			DataAccessParameterCollection dap = new DataAccessParameterCollection();
-			DataTable dtbl = GlobalData.DAL.getDataTable(sSQL, dap);
-			return dtbl;
+			return GlobalData.DAL.getDataTable(sSQL, dap);
 		}
 
 		private ImportConfig getImportConfiguration()
