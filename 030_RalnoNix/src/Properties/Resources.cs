@@ -3,14 +3,14 @@ using System.Drawing;
 namespace RalnoNix.Properties
 {
     /// <summary>
-    /// Stands in for the designer's resource class: the first commit has none of its pictures.
-    /// Each image the code reads is a blank placeholder.
+    /// The resource class of this plugin: its pictures are not shipped, so each image the code
+    /// reads is a blank placeholder.
     /// </summary>
     internal class Resources
     {
         private static Bitmap Blank()
         {
-            // a visible placeholder for the missing art: a light square with a thin border
+            // a visible placeholder picture: a light square with a thin border
             Bitmap bild = new Bitmap(16, 16);
             using (Graphics g = Graphics.FromImage(bild))
             {
