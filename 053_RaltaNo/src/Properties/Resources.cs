@@ -10,7 +10,7 @@ namespace RaltaNo.Properties
     {
         static Bitmap Blank()
         {
-            // a visible placeholder for the missing art: a light square with a thin border
+            // a visible placeholder picture: a light square with a thin border
             Bitmap bild = new Bitmap(16, 16);
             using (Graphics g = Graphics.FromImage(bild))
             {
