@@ -303,7 +303,7 @@ namespace DrareVo
                                            , true, false);
                         // Setting a location target clears any person target through the property
                         // setter.
-                        ZielStandort = (Standort)bcd.Standort;
+                        ZielStandort = bcd.Standort;
                     }
 
                     m_InventarStandort = false;
@@ -339,7 +339,7 @@ namespace DrareVo
                                                         + "\r\n" + GlobalDataStandortwechsel.ResourceManagerService.Get(GlobalDataStandortwechsel.CodeKey).GetString("Autogen9", GlobalDataStandortwechsel.Host.CultureInfo)
                                                         + "\r\n" + GlobalDataStandortwechsel.ResourceManagerService.Get(GlobalDataStandortwechsel.CodeKey).GetString("Autogen10", GlobalDataStandortwechsel.Host.CultureInfo)
                                            , true, false);
-                        ZielPersonal = (Personal)bcd.Personal;
+                        ZielPersonal = bcd.Personal;
                     }
 
                     m_InventarStandort = false;
@@ -356,7 +356,7 @@ namespace DrareVo
 
                     // A cost centre scan neither changes nor clears the location or person target,
                     // so it can be combined with either.
-                    ZielKostenstelle = (Kostenstelle_mitGrund)bcd.Kostenstelle;
+                    ZielKostenstelle = bcd.Kostenstelle;
 
                     m_InventarStandort = false;
                 }
@@ -463,11 +463,11 @@ namespace DrareVo
 
             if (pObject.GetType() == typeof(Abteilung))
             {
-                Abteilung a = (Abteilung)pObject;
+                Abteilung abteilung = (Abteilung)pObject;
                 // Uses non-short-circuit &, so the message only depends on pReport when the right
                 // is missing.
-                bool right = ur.hasObjectRight("ZenraVo.BLL.Abteilung", "open", a.ID.ToString());
-                if (!right & pReport) InfoChanged.Invoke((GlobalDataStandortwechsel.ResourceManagerService.Get(GlobalDataStandortwechsel.CodeKey).GetString("Autogen21", GlobalDataStandortwechsel.Host.CultureInfo) + a.Bezeichnung
+                bool right = ur.hasObjectRight("ZenraVo.BLL.Abteilung", "open", abteilung.ID.ToString());
+                if (!right & pReport) InfoChanged.Invoke((GlobalDataStandortwechsel.ResourceManagerService.Get(GlobalDataStandortwechsel.CodeKey).GetString("Autogen21", GlobalDataStandortwechsel.Host.CultureInfo) + abteilung.Bezeichnung
                                                                      + GlobalDataStandortwechsel.ResourceManagerService.Get(GlobalDataStandortwechsel.CodeKey).GetString("Autogen22", GlobalDataStandortwechsel.Host.CultureInfo))
                                                        , true, true);
 
@@ -476,9 +476,9 @@ namespace DrareVo
 
             if (pObject.GetType() == typeof(Warengruppe))
             {
-                Warengruppe w = (Warengruppe)pObject;
-                bool right = ur.hasObjectRight("ZenraVo.BLL.Warengruppe", "open", w.ID.ToString());
-                if (!right & pReport) InfoChanged.Invoke((GlobalDataStandortwechsel.ResourceManagerService.Get(GlobalDataStandortwechsel.CodeKey).GetString("Autogen23", GlobalDataStandortwechsel.Host.CultureInfo) + w.Bezeichnung
+                Warengruppe warengruppe = (Warengruppe)pObject;
+                bool right = ur.hasObjectRight("ZenraVo.BLL.Warengruppe", "open", warengruppe.ID.ToString());
+                if (!right & pReport) InfoChanged.Invoke((GlobalDataStandortwechsel.ResourceManagerService.Get(GlobalDataStandortwechsel.CodeKey).GetString("Autogen23", GlobalDataStandortwechsel.Host.CultureInfo) + warengruppe.Bezeichnung
                                                                      + GlobalDataStandortwechsel.ResourceManagerService.Get(GlobalDataStandortwechsel.CodeKey).GetString("Autogen22", GlobalDataStandortwechsel.Host.CultureInfo))
                                                        , true, true);
 
@@ -487,9 +487,9 @@ namespace DrareVo
 
             if (pObject.GetType() == typeof(Kostenstelle))
             {
-                Kostenstelle k = (Kostenstelle)pObject;
-                bool right = ur.hasObjectRight("ZenraVo.BLL.Kostenstelle", "open", k.ID.ToString());
-                if (!right & pReport) InfoChanged.Invoke((GlobalDataStandortwechsel.ResourceManagerService.Get(GlobalDataStandortwechsel.CodeKey).GetString("Autogen24", GlobalDataStandortwechsel.Host.CultureInfo) + k.Bezeichnung
+                Kostenstelle kostenstelle = (Kostenstelle)pObject;
+                bool right = ur.hasObjectRight("ZenraVo.BLL.Kostenstelle", "open", kostenstelle.ID.ToString());
+                if (!right & pReport) InfoChanged.Invoke((GlobalDataStandortwechsel.ResourceManagerService.Get(GlobalDataStandortwechsel.CodeKey).GetString("Autogen24", GlobalDataStandortwechsel.Host.CultureInfo) + kostenstelle.Bezeichnung
                                                                      + GlobalDataStandortwechsel.ResourceManagerService.Get(GlobalDataStandortwechsel.CodeKey).GetString("Autogen22", GlobalDataStandortwechsel.Host.CultureInfo))
                                                        , true, true);
 
@@ -499,9 +499,9 @@ namespace DrareVo
             // A cost centre with reason is checked against the plain cost centre right.
             if (pObject.GetType() == typeof(Kostenstelle_mitGrund))
             {
-                Kostenstelle_mitGrund k = (Kostenstelle_mitGrund)pObject;
-                bool right = ur.hasObjectRight("ZenraVo.BLL.Kostenstelle", "open", k.ID.ToString());
-                if (!right & pReport) InfoChanged.Invoke((GlobalDataStandortwechsel.ResourceManagerService.Get(GlobalDataStandortwechsel.CodeKey).GetString("Autogen24", GlobalDataStandortwechsel.Host.CultureInfo) + k.Bezeichnung
+                Kostenstelle_mitGrund kostenstelle = (Kostenstelle_mitGrund)pObject;
+                bool right = ur.hasObjectRight("ZenraVo.BLL.Kostenstelle", "open", kostenstelle.ID.ToString());
+                if (!right & pReport) InfoChanged.Invoke((GlobalDataStandortwechsel.ResourceManagerService.Get(GlobalDataStandortwechsel.CodeKey).GetString("Autogen24", GlobalDataStandortwechsel.Host.CultureInfo) + kostenstelle.Bezeichnung
                                                                      + GlobalDataStandortwechsel.ResourceManagerService.Get(GlobalDataStandortwechsel.CodeKey).GetString("Autogen22", GlobalDataStandortwechsel.Host.CultureInfo))
                                                        , true, true);
 
@@ -510,13 +510,13 @@ namespace DrareVo
 
             if (pObject.GetType() == typeof(Standort))
             {
-                Standort s = (Standort)pObject;
+                Standort standort = (Standort)pObject;
                 // A container is judged by the item that represents it rather than by its own
                 // location right. This recursion can reach the Inventar branch.
-                if (s.IstContainer) return hasRight(DB.getContainerInventar(s), pReport);
+                if (standort.IstContainer) return hasRight(DB.getContainerInventar(standort), pReport);
 
-                bool right = ur.hasObjectRight("ZenraVo.BLL.Standort", "open", s.ID.ToString());
-                if (!right & pReport) InfoChanged.Invoke((GlobalDataStandortwechsel.ResourceManagerService.Get(GlobalDataStandortwechsel.CodeKey).GetString("Autogen25", GlobalDataStandortwechsel.Host.CultureInfo) + s.Bezeichnung
+                bool right = ur.hasObjectRight("ZenraVo.BLL.Standort", "open", standort.ID.ToString());
+                if (!right & pReport) InfoChanged.Invoke((GlobalDataStandortwechsel.ResourceManagerService.Get(GlobalDataStandortwechsel.CodeKey).GetString("Autogen25", GlobalDataStandortwechsel.Host.CultureInfo) + standort.Bezeichnung
                                                                      + GlobalDataStandortwechsel.ResourceManagerService.Get(GlobalDataStandortwechsel.CodeKey).GetString("Autogen22", GlobalDataStandortwechsel.Host.CultureInfo))
                                                        , true, true);
 
@@ -532,13 +532,13 @@ namespace DrareVo
 
             if (pObject.GetType() == typeof(Inventar))
             {
-                Inventar i = (Inventar)pObject;
+                Inventar inventar = (Inventar)pObject;
 
                 // All three checks run before they are combined with &, so every denial is
                 // reported, not only the first.
-                bool rigAbteilung = hasRight(i.Abteilung, pReport);
-                bool rigKostenstelle = hasRight(i.Kostenstelle, pReport);
-                bool rigWarengruppe = hasRight(i.Warengruppe, pReport);
+                bool rigAbteilung = hasRight(inventar.Abteilung, pReport);
+                bool rigKostenstelle = hasRight(inventar.Kostenstelle, pReport);
+                bool rigWarengruppe = hasRight(inventar.Warengruppe, pReport);
 
                 bool rigStandort = true;
                 // The item's current location matters only when a move target is set, and only
@@ -546,12 +546,12 @@ namespace DrareVo
                 // location right is not checked.
                 if (ZielStandort != null || ZielPersonal != null)
                 {
-                    List<InventarStandort> lig = idb.getStandorteByInventar(i.ID);
-                    if (lig.Count == 1)
+                    List<InventarStandort> inventarStandorte = idb.getStandorteByInventar(inventar.ID);
+                    if (inventarStandorte.Count == 1)
                     { //objekt ist zur Zeit auf genau einem Standort, sonst soll das Ziel egal sein
-                        InventarStandort ig = lig[0];
-                        Standort st = GlobalDataStandortwechsel.Host.Standorte[ig.StandortID];
-                        rigStandort = hasRight(st, pReport);
+                        InventarStandort inventarStandort = inventarStandorte[0];
+                        Standort standortAktuell = GlobalDataStandortwechsel.Host.Standorte[inventarStandort.StandortID];
+                        rigStandort = hasRight(standortAktuell, pReport);
                     }
                 }
 
@@ -957,7 +957,7 @@ namespace DrareVo
                 int lNeuID = Convert.ToInt32(lNeueWert);
 
                 ZielStandort = null;
-                ZielKostenstelle = new Kostenstelle_mitGrund(kdb.GetKostenstelle(lAltID), (Grund)null);
+                ZielKostenstelle = new Kostenstelle_mitGrund(kdb.GetKostenstelle(lAltID), null);
 
                 // Refused when the item's cost centre has changed again since this entry. A null
                 // current cost centre makes this line throw.

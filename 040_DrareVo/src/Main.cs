@@ -132,8 +132,8 @@ namespace DrareVo {
         private void Warnton() {
             if (warnton != null) {
                 try {
-                    SoundPlayer wt = new SoundPlayer(warnton);
-                    wt.Play();
+                    SoundPlayer player = new SoundPlayer(warnton);
+                    player.Play();
                 }
                 catch(Exception x) {
                     // Cleared before calling Error, because Error raises an alert that calls
@@ -426,11 +426,11 @@ namespace DrareVo {
         /// </summary>
         private void Error(string action, Exception ex) {
             BLL_onInfoTextChanged("\r\nAktion '" + action + "' abgebrochen wegen Fehler:\r\n" + ex.Message, true, true);
-            GarbeRa.GarbeRa x = new GarbeRa.GarbeRa(ex.Message, GarbeRaLevel.error, ex);
-            x.Data.Add("Aktion", action);
-            x.Data.Add("letzter Barcode", txtBarcode.Text);
-            GarbeRaHandler xh = new GarbeRa.GarbeRaHandler();
-            xh.Handle(x);
+            GarbeRa.GarbeRa fehler = new GarbeRa.GarbeRa(ex.Message, GarbeRaLevel.error, ex);
+            fehler.Data.Add("Aktion", action);
+            fehler.Data.Add("letzter Barcode", txtBarcode.Text);
+            GarbeRaHandler handler = new GarbeRa.GarbeRaHandler();
+            handler.Handle(fehler);
         }
 
         

@@ -20,9 +20,9 @@ namespace DrareVo.Controls
 			{
 				// Only the part after the first ';' is shown, so "A;B" displays "B" and "A;B;C"
 				// also displays "B". A value without ';' is left as stored.
-				string[] stdtemp = Convert.ToString(CellData.Value).Split(';');
-				if (stdtemp.Length > 1)
-					CellData.Value = stdtemp[1];
+				string[] teile = Convert.ToString(CellData.Value).Split(';');
+				if (teile.Length > 1)
+					CellData.Value = teile[1];
 		
 			}
 						
@@ -43,9 +43,7 @@ namespace DrareVo.Controls
 			// contains "Standort" would get the same widget.
 			if (column.Name.Contains("Standort"))
 			{
-				CellWidgetStandort StandortWidget = new CellWidgetStandort(rowWidget, column);
-
-				return StandortWidget;
+				return new CellWidgetStandort(rowWidget, column);
 			}
 			return base.CreateCellWidget(rowWidget, column);
 		}

@@ -3,7 +3,7 @@ using System.Drawing;
 namespace DrareVo.Properties
 {
     /// <summary>
-    /// Stands in for the designer's resource class: the first commit has none of its images.
+    /// The resource class of this plugin: its images are not shipped.
     /// Every image the code reads is a blank placeholder (a new one on each read, as the
     /// designer's class hands out).
     /// </summary>
@@ -11,7 +11,7 @@ namespace DrareVo.Properties
     {
         private static Bitmap Blank()
         {
-            // a visible placeholder for the missing art: a light square with a thin border
+            // a visible placeholder picture: a light square with a thin border
             Bitmap bild = new Bitmap(16, 16);
             using (Graphics g = Graphics.FromImage(bild))
             {
