@@ -233,8 +233,8 @@ namespace VellaRen.Controllers
                         if (!GlobalData.ShowMappings)
                         {
                             BLL.MappingValueManager mappingManager = new BLL.MappingValueManager(GlobalData.DAL, GlobalData.HOST.UserRights);
-                            Dictionary<int, object> mappinworte = mappingManager.GetMappingWerte(_model.SelectedInventar.ID, _model.Verbrauchsarten[0].Mappings);
-                            foreach (KeyValuePair<int, object> kp in mappinworte)
+                            Dictionary<int, object> mappingWerte = mappingManager.GetMappingWerte(_model.SelectedInventar.ID, _model.Verbrauchsarten[0].Mappings);
+                            foreach (KeyValuePair<int, object> kp in mappingWerte)
                             {
                                 // Values entered by the user win over mapped values for the same
                                 // field ID.

@@ -283,8 +283,8 @@ namespace VellaRen.Models
         /// <returns>erfolgreiche Buchung</returns>
         public virtual bool Buchen(Dictionary<int, object> feldwerte, int menge)
         {
-            bool _result = false;
-            VerbrauchsbuchungDB _db = new VerbrauchsbuchungDB(GlobalData.DAL, GlobalData.HOST.UserRights);
+            bool result = false;
+            VerbrauchsbuchungDB db = new VerbrauchsbuchungDB(GlobalData.DAL, GlobalData.HOST.UserRights);
 
             // Angabe wer den Verbrauch in Auftrag gegeben hat
             int? personalId = null;
@@ -308,11 +308,11 @@ namespace VellaRen.Models
             if (SelectedAbteilung != null)
                 abteilungId = SelectedAbteilung.ID;
 
-            if (_db != null)
-                _result = _db.Buchen(Verbrauchsarten[0].Id, SelectedInventar.ID, raumId, personalId, kostenstelleId, abteilungId, menge, null, feldwerte);
+            if (db != null)
+                result = db.Buchen(Verbrauchsarten[0].Id, SelectedInventar.ID, raumId, personalId, kostenstelleId, abteilungId, menge, null, feldwerte);
 
             // Änderung des Inventars melden
-            if (_result)
+            if (result)
             {
                 // The Inventar is reloaded after booking so that the ContentManager receives its
                 // state with the new consumption. It is reported as "A" here, while a cancellation
@@ -330,7 +330,7 @@ namespace VellaRen.Models
                 NotifyObservers();
             }
 
-            return _result;
+            return result;
         }
 
 
