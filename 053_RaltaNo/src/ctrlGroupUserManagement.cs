@@ -205,12 +205,11 @@ namespace RaltaNo
                     // Gehe alle übertragenen Items durch und füge Sie wieder der ListView hinzu
                     foreach (ListViewItem dragItem in dragItems)
                     {
-                        ListViewItem item = dragItem;
                         // Each item is cloned before it is added, because a ListViewItem can
                         // belong to only one ListView at a time. Adding the original while it is
                         // still in the other list throws an ArgumentException.
-                        ListViewItem item2 = (ListViewItem)item.Clone();
-                        lvNonMitglieder.Items.Add(item2);                        
+                        ListViewItem kopie = (ListViewItem)dragItem.Clone();
+                        lvNonMitglieder.Items.Add(kopie);                        
 
                         // The lists change before the statement runs. If the statement throws, the
                         // catch reports it, but the list already shows the move and the remaining
@@ -249,9 +248,8 @@ namespace RaltaNo
                     // Gehe alle übertragenen Items durch und füge Sie wieder der ListView hinzu
                     foreach (ListViewItem dragItem in dragItems)
                     {
-                        ListViewItem item = dragItem;
-                        ListViewItem item2 = (ListViewItem)item.Clone();
-                        lvMitglieder.Items.Add(item2);
+                        ListViewItem kopie = (ListViewItem)dragItem.Clone();
+                        lvMitglieder.Items.Add(kopie);
                         
                         lvNonMitglieder.Items.Remove(dragItem);
 
@@ -342,9 +340,8 @@ namespace RaltaNo
                 // Only the first selected item is moved, while a drag moves every selected item.
                 // There is no try/catch here, so a failing statement leaves this handler.
                 ListViewItem dragItem = lvMitglieder.SelectedItems[0];
-                ListViewItem item = dragItem;
-                ListViewItem item2 = (ListViewItem)item.Clone();
-                lvNonMitglieder.Items.Add(item2);
+                ListViewItem kopie = (ListViewItem)dragItem.Clone();
+                lvNonMitglieder.Items.Add(kopie);
 
                 lvMitglieder.Items.Remove(dragItem);
 
@@ -358,9 +355,8 @@ namespace RaltaNo
             if (lvNonMitglieder.SelectedItems.Count > 0)
             {
                 ListViewItem dragItem = lvNonMitglieder.SelectedItems[0];
-                ListViewItem item = dragItem;
-                ListViewItem item2 = (ListViewItem)item.Clone();
-                lvMitglieder.Items.Add(item2);
+                ListViewItem kopie = (ListViewItem)dragItem.Clone();
+                lvMitglieder.Items.Add(kopie);
 
                 lvNonMitglieder.Items.Remove(dragItem);
 

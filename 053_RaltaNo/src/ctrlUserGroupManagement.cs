@@ -43,7 +43,7 @@ namespace RaltaNo {
 			// The order of images here fixes ImageIndex 0 as the active icon and 1 as the inactive
 			// icon.
 			imglstSmall.Images.Add(RaltaNo.Properties.Resources.GlobalGroupICO);
-			imglstSmall.Images.Add((global::System.Drawing.Image)RaltaNo.Properties.Resources.GlobalGroup_inaktiv);
+			imglstSmall.Images.Add(RaltaNo.Properties.Resources.GlobalGroup_inaktiv);
 			lvMitgliedVon.SmallImageList = imglstSmall;
 			lvNonMitgliedVon.SmallImageList = imglstSmall;
 		}
@@ -181,13 +181,13 @@ namespace RaltaNo {
 		private void lvNonMitgliedVon_DragDrop(object sender, System.Windows.Forms.DragEventArgs e) {
 			if (e.Data.GetDataPresent("ListViewItemData")) {
 				try {
-					ListViewItem[] formats = (ListViewItem[])
+					ListViewItem[] draggedItems = (ListViewItem[])
 						e.Data.GetData("ListViewItemData");
 					// The loop works on a copy of the dropped array because each item is removed
 					// from its source list inside the loop.
-					ListViewItem[] formatsClone = (ListViewItem[])formats.Clone();
-					for (int i = 0;i < formatsClone.Length;i++) {
-						ListViewItem delItem = formatsClone[i]; 
+					ListViewItem[] draggedItemsClone = (ListViewItem[])draggedItems.Clone();
+					for (int i = 0;i < draggedItemsClone.Length;i++) {
+						ListViewItem delItem = draggedItemsClone[i]; 
 						// A ListViewItem can belong to only one ListView, so a clone goes into the
 						// target list before the original leaves its source list.
 						ListViewItem addItem = (ListViewItem)delItem.Clone();
@@ -212,11 +212,11 @@ namespace RaltaNo {
 		
 			if (e.Data.GetDataPresent("ListViewItemData")) {
         try {
-					ListViewItem[] formats = (ListViewItem[])
+					ListViewItem[] draggedItems = (ListViewItem[])
 						e.Data.GetData("ListViewItemData");
-					ListViewItem[] formatsClone = (ListViewItem[])formats.Clone();
-					for (int i = 0;i < formatsClone.Length;i++) {
-						ListViewItem delItem = formatsClone[i]; 
+					ListViewItem[] draggedItemsClone = (ListViewItem[])draggedItems.Clone();
+					for (int i = 0;i < draggedItemsClone.Length;i++) {
+						ListViewItem delItem = draggedItemsClone[i]; 
 						ListViewItem addItem = (ListViewItem)delItem.Clone();
 						lvMitgliedVon.Items.Add(addItem);
 						lvNonMitgliedVon.Items.Remove(delItem);
@@ -238,12 +238,12 @@ namespace RaltaNo {
 		private void lvNonMitgliedVon_DragEnter(object sender, 
 				System.Windows.Forms.DragEventArgs e) {
 			if (e.Data.GetDataPresent("ListViewItemData")) {
-				ListViewItem[] formats = (ListViewItem[])
+				ListViewItem[] draggedItems = (ListViewItem[])
 					e.Data.GetData("ListViewItemData");
 				// Move is allowed only when the dragged items come from the other list. Dropping
 				// on their own list gives None, so DragDrop is not raised.
-				if (formats.Length != 0) {
-					ListViewItem lvi = formats[0];
+				if (draggedItems.Length != 0) {
+					ListViewItem lvi = draggedItems[0];
 					ListView lv = lvi.ListView;
 					if (lv != lvNonMitgliedVon) {
 						e.Effect = DragDropEffects.Move;
@@ -258,10 +258,10 @@ namespace RaltaNo {
 		private void lvMitgliedVon_DragEnter(object sender, 
 				System.Windows.Forms.DragEventArgs e) {
 			if (e.Data.GetDataPresent("ListViewItemData")) {
-				ListViewItem[] formats = (ListViewItem[])
+				ListViewItem[] draggedItems = (ListViewItem[])
 					e.Data.GetData("ListViewItemData");
-				if (formats.Length != 0) {
-					ListViewItem lvi = formats[0];
+				if (draggedItems.Length != 0) {
+					ListViewItem lvi = draggedItems[0];
 					ListView lv = lvi.ListView;
 					if (lv != lvMitgliedVon) {
 						e.Effect = DragDropEffects.Move;

@@ -473,10 +473,10 @@ namespace RaltaNo
         {
             Point loc = e.Location;
             DataGridView dgv = (DataGridView)sender;
-            DataGridView.HitTestInfo i = dgv.HitTest(loc.X, loc.Y);
+            DataGridView.HitTestInfo hit = dgv.HitTest(loc.X, loc.Y);
             // HitTest gives -1 when the pointer is over no column, such as the empty area below
             // the last row.
-            selectedcolumnIndex = i.ColumnIndex;
+            selectedcolumnIndex = hit.ColumnIndex;
 
         }
 
@@ -733,9 +733,7 @@ namespace RaltaNo
             string strSQL_Rechte = "SELECT TBL_RECHTE.ID, TBL_RECHTE.Name FROM TBL_RECHTE INNER JOIN TBL_RECHTETYPEN_RECHTE ON TBL_RECHTE.ID = TBL_RECHTETYPEN_RECHTE.RechteID " +
                 "INNER JOIN TBL_RECHTETYPEN ON TBL_RECHTETYPEN_RECHTE.RechteTypID = TBL_RECHTETYPEN.ID WHERE TBL_RECHTETYPEN.ID = " + strRightTypeID;
 
-            DataTable dt_RightsType = oHuDDAL.getDataTable(strSQL_Rechte, oElnoNoHelper);
-
-            return dt_RightsType;
+            return oHuDDAL.getDataTable(strSQL_Rechte, oElnoNoHelper);
         }
 
         /// <summary>
@@ -760,18 +758,18 @@ namespace RaltaNo
             if (dgv.DataSource != null)
             {
                 DataTable dtDGVRights = (DataTable)dgv.DataSource;
-                foreach (DataRow row1 in dtDGVRights.Rows)
+                foreach (DataRow dgvRechtRow in dtDGVRights.Rows)
                 {
                     // Aktuell angezeigte(s) Recht/e vom DGV
-                    string strName1 = row1["Name"].ToString();
+                    string strDgvName = dgvRechtRow["Name"].ToString();
 
                     // Passende(s) Rechte(s) ermitteln
-                    foreach (DataRow row2 in dt_RightsType.Rows)
+                    foreach (DataRow gruppenRechtRow in dt_RightsType.Rows)
                     {
-                        string strName2 = row2["Name"].ToString();
-                        if (strName1.Equals(strName2))
+                        string strGruppenName = gruppenRechtRow["Name"].ToString();
+                        if (strDgvName.Equals(strGruppenName))
                         {
-                            row1[1] = true;
+                            dgvRechtRow[1] = true;
                         }
                     }
                 }
@@ -1005,21 +1003,21 @@ namespace RaltaNo
 
             // A right cell is true when at least one permission row matches type, object ID and
             // right ID, and false otherwise.
-            foreach (DataRow row1 in dt.Rows)
+            foreach (DataRow objektRow in dt.Rows)
             {
                 DataRow dgvRow = dtDGV.NewRow();
 
-                foreach (DataColumn colRow1 in dt.Columns)
+                foreach (DataColumn objektSpalte in dt.Columns)
                 {
-                    dgvRow[colRow1.ColumnName] = row1[colRow1.ColumnName].ToString();
+                    dgvRow[objektSpalte.ColumnName] = objektRow[objektSpalte.ColumnName].ToString();
                 }
 
 
-                foreach (DataRow row2 in dtType.Rows)
+                foreach (DataRow rechtRow in dtType.Rows)
                 {
                     // IDs für Recht und Objekt
-                    string i_Obj = row1["ID"].ToString();
-                    string i_Right = row2["ID"].ToString();
+                    string i_Obj = objektRow["ID"].ToString();
+                    string i_Right = rechtRow["ID"].ToString();
 
                     // extrahieren des Rechts aus Berechtigungen
                     DataRow[] rowRight = dtBerechtigungen == null ? new DataRow[0] :
@@ -1032,11 +1030,11 @@ namespace RaltaNo
                     if (rowRight.Length != 0)
                     {
                         // neuen Wert in DataTable setzen
-                        dgvRow[row2["Name"].ToString()] = true;
+                        dgvRow[rechtRow["Name"].ToString()] = true;
                     }
                     else
                     {
-                        dgvRow[row2["Name"].ToString()] = false;
+                        dgvRow[rechtRow["Name"].ToString()] = false;
                     }
                 }
 
@@ -1046,10 +1044,10 @@ namespace RaltaNo
             // The columns were defined above with AutoGenerateColumns off, so binding adds none.
             // ID is hidden from view but stays in the table for matching.
             dgv.DataSource = dtDGV;
-            foreach (DataGridViewColumn dgvsubrow in dgv.Columns)
+            foreach (DataGridViewColumn dgvColumn in dgv.Columns)
             {
-                if (dgvsubrow.Name.Equals("ID"))
-                    dgvsubrow.Visible = false;
+                if (dgvColumn.Name.Equals("ID"))
+                    dgvColumn.Visible = false;
             }
 
             dgv.Refresh();
@@ -1076,11 +1074,11 @@ namespace RaltaNo
 
             foreach (DataRow rowRootNode in dt.Rows)
             {
-                foreach (DataRow row2 in dtType.Rows)
+                foreach (DataRow rechtRow in dtType.Rows)
                 {
                     // IDs für Recht und Objekt
                     string i_Obj = rowRootNode["ID"].ToString();
-                    string i_Right = row2["ID"].ToString();
+                    string i_Right = rechtRow["ID"].ToString();
 
                     // Data.Name von DataSet setzen
                     tv.Name = strRightTypID;                                                            
@@ -1154,38 +1152,38 @@ namespace RaltaNo
                     // is therefore not caught by the plain TreeView test below.
                     if (panel.GetType().FullName.Equals("System.Windows.Forms.Panel"))
                     {
-                        foreach (Control oDGVcontrol in panel.Controls)
+                        foreach (Control oPanelControl in panel.Controls)
                         {
-                            if (oDGVcontrol.GetType().FullName.Equals("System.Windows.Forms.DataGridView"))
+                            if (oPanelControl.GetType().FullName.Equals("System.Windows.Forms.DataGridView"))
                             {
-                                gridView = (DataGridView)oDGVcontrol;
+                                gridView = (DataGridView)oPanelControl;
                             }
 
-                            if (oDGVcontrol.GetType().FullName.Equals("ZenraVo.CTR.WGTree"))
+                            if (oPanelControl.GetType().FullName.Equals("ZenraVo.CTR.WGTree"))
                             {
-                                WGTree = (WGTree)oDGVcontrol;
+                                WGTree = (WGTree)oPanelControl;
                             }
 
-                            if (oDGVcontrol.GetType().FullName.Equals("ZenraVo.CTR.SORightsTree"))
+                            if (oPanelControl.GetType().FullName.Equals("ZenraVo.CTR.SORightsTree"))
                             {
-                                soTree = (SORightsTree)oDGVcontrol;
+                                soTree = (SORightsTree)oPanelControl;
                             }
 
-                            if (oDGVcontrol.GetType().FullName.Equals("ZenraVo.CTR.ABTree.ABTree"))
+                            if (oPanelControl.GetType().FullName.Equals("ZenraVo.CTR.ABTree.ABTree"))
                             {
-                                abTree = (ABTree)oDGVcontrol;
+                                abTree = (ABTree)oPanelControl;
                             }
 
                             // Holds the plain TreeView of either the Kostenstellen page or the
                             // Nutzungsarten page.
-                            if (oDGVcontrol.GetType().FullName.Equals("System.Windows.Forms.TreeView"))
+                            if (oPanelControl.GetType().FullName.Equals("System.Windows.Forms.TreeView"))
                             {
-                                tvNutzungsart = (TreeView)oDGVcontrol;
+                                tvNutzungsart = (TreeView)oPanelControl;
                             }
 
-                            if (oDGVcontrol.GetType().FullName.Equals("System.Windows.Forms.ListView"))
+                            if (oPanelControl.GetType().FullName.Equals("System.Windows.Forms.ListView"))
                             {
-                                lvMasken = (ListView)oDGVcontrol;
+                                lvMasken = (ListView)oPanelControl;
                             }
                         }
                     }
