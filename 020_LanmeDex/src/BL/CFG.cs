@@ -89,8 +89,7 @@ namespace LanmeDex.BL
                     {
                         // Splits on commas only and keeps the surrounding spaces, so "A, B" gives
                         // "A" and " B".
-                        string[] strArray = child.InnerText.Split(new char[] { ',' });
-                        firma.Aussteller = strArray;
+                        firma.Aussteller = child.InnerText.Split(new char[] { ',' });
                     }
                 }
                 dictionary.Add(position, firma);

@@ -24,13 +24,13 @@ namespace LanmeDex.BL
             string encoded = "";
             for (int i = 0; i < text.Length; i++)
             {
-                int num4;
+                int wert;
                 if (codeB)
                 {
                     // Code C is chosen at the start only when at least 4 digits follow, and
                     // elsewhere when at least 6 follow.
-                    num4 = ((i == 0) || ((i + 3) == (pTextToCode.Length - 1))) ? 4 : 6;
-                    if (testNumeric(text, i, num4) < 0)
+                    wert = ((i == 0) || ((i + 3) == (pTextToCode.Length - 1))) ? 4 : 6;
+                    if (testNumeric(text, i, wert) < 0)
                     {
                         encoded = encoded + ((i == 0) ? 'Í' : ((char)0xc7)).ToString();
                         codeB = false;
@@ -44,11 +44,11 @@ namespace LanmeDex.BL
                 {
                     if (testNumeric(text, i, 2) < 0)
                     {
-                        num4 = int.Parse(string.Concat(new object[] { text[i], text[i + 1] }));
+                        wert = int.Parse(string.Concat(new object[] { text[i], text[i + 1] }));
                         // Digit pair 00..94 maps to char 32..126 and 95..99 maps to 195..199, for
                         // example "42" becomes char 74.
-                        num4 += (num4 < 0x5f) ? 0x20 : 100;
-                        encoded = encoded + ((char)num4).ToString();
+                        wert += (wert < 0x5f) ? 0x20 : 100;
+                        encoded = encoded + ((char)wert).ToString();
                         i++;
                     }
                     else
@@ -64,11 +64,11 @@ namespace LanmeDex.BL
             }
             for (int j = 0; j < encoded.Length; j++)
             {
-                int num4 = encoded[j];
+                int wert = encoded[j];
                 // Turns font characters back into symbol values. The checksum is start value plus
                 // each value times its position, mod 103.
-                num4 -= (num4 < 0x7f) ? 0x20 : 100;
-                checksum = ((((j == 0) ? num4 : checksum) + (j * num4)) % 0x67);
+                wert -= (wert < 0x7f) ? 0x20 : 100;
+                checksum = ((((j == 0) ? wert : checksum) + (j * wert)) % 0x67);
             }
             checksum += (checksum < 0x5f) ? 0x20 : 100;
             return (encoded + "" + ((char)checksum) + 'Î');
