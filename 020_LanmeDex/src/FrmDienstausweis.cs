@@ -79,7 +79,7 @@ namespace LanmeDex
         private string wohnort;
         private string nation;
         private string plz;
-        private string orsteil;
+        private string ortsteil;
         private Label label2;
         private ComboBox cbGueltigkeitsdauer;
         private GroupBox groupBox1;
@@ -175,7 +175,7 @@ namespace LanmeDex
                         this.wohnort = personalDB.GetPersonalFeld(this.personalID, CFG.CodeFlagWohnort);
                         this.nation = personalDB.GetPersonalFeld(this.personalID, CFG.CodeFlagNation);
                         this.plz = personalDB.GetPersonalFeld(this.personalID, CFG.CodeFlagPLZ);
-                        this.orsteil = personalDB.GetPersonalFeld(this.personalID, CFG.CodeFlagORTSTZEIL);
+                        this.ortsteil = personalDB.GetPersonalFeld(this.personalID, CFG.CodeFlagORTSTZEIL);
                         this.lblName.Text = this.personal.ToString();
                         if (this.personal.Geburtsdatum.HasValue)
                         {
@@ -234,7 +234,7 @@ namespace LanmeDex
             this.wohnort = personalDB.GetPersonalFeld(this.personalID, CFG.CodeFlagWohnort);
             this.nation = personalDB.GetPersonalFeld(this.personalID, CFG.CodeFlagNation);
             this.plz = personalDB.GetPersonalFeld(this.personalID, CFG.CodeFlagPLZ);
-            this.orsteil = personalDB.GetPersonalFeld(this.personalID, CFG.CodeFlagORTSTZEIL);
+            this.ortsteil = personalDB.GetPersonalFeld(this.personalID, CFG.CodeFlagORTSTZEIL);
             this.lblName.Text = this.personal.ToString();
             if (this.personal.Geburtsdatum.HasValue)
             {
@@ -260,9 +260,9 @@ namespace LanmeDex
             {
                 this.lbl_plz_output.Text = "";
             }
-            if (this.orsteil != null)
+            if (this.ortsteil != null)
             {
-                this.lbl_ortsteil_output.Text = this.orsteil;
+                this.lbl_ortsteil_output.Text = this.ortsteil;
             }
             else
             {
@@ -450,7 +450,7 @@ namespace LanmeDex
                 // The registration number is the prefix plus the typed text, e.g. "V" + "123"
                 // gives "V123". The last argument is true here and false in pdocument_PrintPage,
                 // and it is the only argument that differs between preview and print.
-                this.bmpPapierBack = this.grafik.redrawPapierBack(ref this.personal, "" + this.lblRegNrPraefix.Text + this.txtRegNrDA.Text, this.dateTimePicker1.Value.ToShortDateString(), this.ctrVermerke.VermerkeAusgewaehlt, bezeichnung, this.orsteil, true);
+                this.bmpPapierBack = this.grafik.redrawPapierBack(ref this.personal, "" + this.lblRegNrPraefix.Text + this.txtRegNrDA.Text, this.dateTimePicker1.Value.ToShortDateString(), this.ctrVermerke.VermerkeAusgewaehlt, bezeichnung, this.ortsteil, true);
                 this.pictureBoxSmartcard.Image = this.bmpPapierBack;
             }
             else
@@ -474,7 +474,7 @@ namespace LanmeDex
                 this.bmpPapierFront = this.grafik.redrawPapierFront(ref this.personal, aussteller, this.nation, this.wohnort, this.plz, blGueltigkeitsdauerZweiJahre, true);
                 // A missing Ortsteil only shows a warning, and checkInput does not block printing
                 // for it.
-                if (this.orsteil == null)
+                if (this.ortsteil == null)
                 {
                     this.pIconOrstteil.Visible = true;
                 }
@@ -653,7 +653,7 @@ namespace LanmeDex
                 {
                     bezeichnung = ((Firma)this.cbZugehoerigkeit.SelectedItem).Bezeichnung;
                 }
-                Bitmap image = this.grafik.redrawPapierBack(ref this.personal, "" + this.lblRegNrPraefix.Text + this.txtRegNrDA.Text, this.dateTimePicker1.Value.ToShortDateString(), this.ctrVermerke.VermerkeAusgewaehlt, bezeichnung, this.orsteil, false);
+                Bitmap image = this.grafik.redrawPapierBack(ref this.personal, "" + this.lblRegNrPraefix.Text + this.txtRegNrDA.Text, this.dateTimePicker1.Value.ToShortDateString(), this.ctrVermerke.VermerkeAusgewaehlt, bezeichnung, this.ortsteil, false);
                 e.Graphics.DrawImage(image, left, top, image.Width * 100f / image.HorizontalResolution, image.Height * 100f / image.VerticalResolution);
             }
             else

@@ -37,7 +37,7 @@ namespace LanmeDex.Forms
         string wohnort = null;
         string nation = null;
         string plz = null;
-        string orsteil = null;
+        string ortsteil = null;
         #endregion
         #endregion
 
@@ -66,7 +66,7 @@ namespace LanmeDex.Forms
                         wohnort = personalDB.GetPersonalFeld(personalID, BL.CFG.CodeFlagWohnort);
                         nation = personalDB.GetPersonalFeld(personalID, BL.CFG.CodeFlagNation);
                         plz = personalDB.GetPersonalFeld(personalID, BL.CFG.CodeFlagPLZ);
-                        orsteil = personalDB.GetPersonalFeld(personalID, BL.CFG.CodeFlagORTSTZEIL);
+                        ortsteil = personalDB.GetPersonalFeld(personalID, BL.CFG.CodeFlagORTSTZEIL);
                         lblName.Text = personal.ToString();
 
                         if (personal.Geburtsdatum != null)
@@ -86,8 +86,8 @@ namespace LanmeDex.Forms
                         else
                             lbl_plz_output.Text = "";
 
-                        if (orsteil != null)
-                            lbl_ortsteil_output.Text = orsteil;
+                        if (ortsteil != null)
+                            lbl_ortsteil_output.Text = ortsteil;
                         else
                             lbl_ortsteil_output.Text = "";
 
@@ -151,7 +151,7 @@ namespace LanmeDex.Forms
             wohnort = personalDB2.GetPersonalFeld(personalID, BL.CFG.CodeFlagWohnort);
             nation = personalDB2.GetPersonalFeld(personalID, BL.CFG.CodeFlagNation);
             plz = personalDB2.GetPersonalFeld(personalID, BL.CFG.CodeFlagPLZ);
-            orsteil = personalDB2.GetPersonalFeld(personalID, BL.CFG.CodeFlagORTSTZEIL);
+            ortsteil = personalDB2.GetPersonalFeld(personalID, BL.CFG.CodeFlagORTSTZEIL);
             lblName.Text = personal.ToString();
 
             if (personal.Geburtsdatum != null)
@@ -177,9 +177,9 @@ namespace LanmeDex.Forms
                 lbl_plz_output.Text = "";
             }
 
-            if (orsteil != null)
+            if (ortsteil != null)
             {
-                lbl_ortsteil_output.Text = orsteil;
+                lbl_ortsteil_output.Text = ortsteil;
             }
             else
             {
@@ -418,7 +418,7 @@ namespace LanmeDex.Forms
             string wohnort_set = "";
             string nation_set = "";
             string plz_set = "";
-            string orsteil_set = "";
+            string ortsteil_set = "";
             string outputMsg = ""; 
 
             DataTable tbl_FELDDEFINITIONEN =
@@ -429,8 +429,8 @@ namespace LanmeDex.Forms
                 if (tbl_FELDDEFINITIONEN.Rows.Count > 0)
                 {
                     DataRow row = tbl_FELDDEFINITIONEN.Rows[0];
-                    orsteil_set = row["Name"].ToString();
-                    outputMsg = outputMsg + "Das Feld '" + orsteil_set + "' des Personals wird zur Speicherung des Ortsteils genutzt.";
+                    ortsteil_set = row["Name"].ToString();
+                    outputMsg = outputMsg + "Das Feld '" + ortsteil_set + "' des Personals wird zur Speicherung des Ortsteils genutzt.";
                    outputMsg = outputMsg + "\nDas CodeFlag lautet '" + LanmeDex.BL.CFG.CodeFlagORTSTZEIL + "'";                    
                 }
 
