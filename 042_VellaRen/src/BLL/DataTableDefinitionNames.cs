@@ -14,7 +14,7 @@ namespace VellaRen.BLL
         internal static readonly string VerbrauchBenutzerColumn = "Benutzer";
         internal static readonly string VerbrauchInvBezeichnungColumn = "InventarBezeichnung";
         internal static readonly string VerbrauchMengeColumn = "Menge";
-        internal static readonly string VerbrauchKstBezeichnnungColumn = "KostenstellenBezeichnung";
+        internal static readonly string VerbrauchKstBezeichnungColumn = "KostenstellenBezeichnung";
         internal static readonly string VerbrauchBemerkungColumn = "Bemerkung";
         #endregion
     }
