@@ -448,7 +448,7 @@ namespace WelreTo
             Table.Columns.Add("SammelinventarID");
             int n = 0;
             // The bound is the row count at entry, so rows added by ImportRow are not split again.
-            for (int i = Table.Rows.Count, cnt = 0; cnt < i; cnt++)
+            for (int iAnzahl = Table.Rows.Count, cnt = 0; cnt < iAnzahl; cnt++)
             {
                 if (int.TryParse(Convert.ToString(getValue(Table.Rows[cnt], "Menge")), out n))
                 {
@@ -977,9 +977,9 @@ namespace WelreTo
             {
                 if (!StammdatenListePlus.Contains(dc.ColumnName))
                 {
-                    string dcName = Convert.ToString(iCF++);
-                    sql += ", (SELECT Wert FROM tbl_inventar_daten INNER JOIN tbl_felddefinitionen ON FeldDefinitionenID = tbl_felddefinitionen.ID WHERE (CodeFlag = @CF_" + dcName + ") AND (InventarID = tbl_inventar.ID)) AS [ist_" + dc.ColumnName.Replace("]", "]]") + "]";
-                    pm.Add("@CF_" + dcName, dc.ColumnName, SqlDbType.VarChar);
+                    string sCFNummer = Convert.ToString(iCF++);
+                    sql += ", (SELECT Wert FROM tbl_inventar_daten INNER JOIN tbl_felddefinitionen ON FeldDefinitionenID = tbl_felddefinitionen.ID WHERE (CodeFlag = @CF_" + sCFNummer + ") AND (InventarID = tbl_inventar.ID)) AS [ist_" + dc.ColumnName.Replace("]", "]]") + "]";
+                    pm.Add("@CF_" + sCFNummer, dc.ColumnName, SqlDbType.VarChar);
                 }
             }
             sql += " FROM tbl_inventar WHERE Inventarnummer = @Inventarnummer ORDER BY 1";
