@@ -103,7 +103,7 @@ namespace RalnoNix.BLL.Zugriff
         /// the caller cannot tell which step failed. On the thumbnail path the caller's bitmap is
         /// disposed here and must not be used afterwards.
         /// </summary>
-        public static bool insertLehrgangDokument(object LehrgangID, object LehrgangTypID, string strBeschreibung, int iDokumentenartID, string strDateiName, string strDateiPfad, Bitmap bmpThump, int pBenutzerID)
+        public static bool insertLehrgangDokument(object LehrgangID, object LehrgangTypID, string strBeschreibung, int iDokumentenartID, string strDateiName, string strDateiPfad, Bitmap bmpThumb, int pBenutzerID)
         {
             DataAccessParameterCollection lstParameter = new DataAccessParameterCollection();
             try
@@ -149,15 +149,15 @@ namespace RalnoNix.BLL.Zugriff
 
                 // With no thumbnail, DBNull is sent so the column stays empty instead of the
                 // parameter being left out.
-                if (bmpThump != null)
+                if (bmpThumb != null)
                 {
                     MemoryStream stream = new MemoryStream();
                     // Thumbnails are always stored as GIF, whatever format the source bitmap had.
-                    bmpThump.Save(stream, ImageFormat.Gif);
-                    byte[] camerafile = stream.GetBuffer();
-                    bmpThump.Dispose();
+                    bmpThumb.Save(stream, ImageFormat.Gif);
+                    byte[] thumbDaten = stream.GetBuffer();
+                    bmpThumb.Dispose();
                     stream.Close();
-                    lstParameter.Add("@Thumbdaten", camerafile, SqlDbType.Image);
+                    lstParameter.Add("@Thumbdaten", thumbDaten, SqlDbType.Image);
                 }
                 else
                 {
@@ -184,7 +184,7 @@ namespace RalnoNix.BLL.Zugriff
         /// The document can only be opened while that path is reachable. Thumbnail handling and the
         /// false-on-any-exception rule are the same as in insertLehrgangDokument.
         /// </summary>
-        public static bool insertLehrgangDokument_Ref(object LehrgangID, object LehrgangTypID, string strBeschreibung, int iDokumentenartID, string strDateiName, string strDateiPfad, Bitmap bmpThump, int pBenutzerID)
+        public static bool insertLehrgangDokument_Ref(object LehrgangID, object LehrgangTypID, string strBeschreibung, int iDokumentenartID, string strDateiName, string strDateiPfad, Bitmap bmpThumb, int pBenutzerID)
         {
             DataAccessParameterCollection lstParameter = new DataAccessParameterCollection();
             try
@@ -199,14 +199,14 @@ namespace RalnoNix.BLL.Zugriff
 
                 #region Thumbnail erzeugen
 
-                if (bmpThump != null)
+                if (bmpThumb != null)
                 {
                     MemoryStream stream = new MemoryStream();
-                    bmpThump.Save(stream, ImageFormat.Gif);
-                    byte[] camerafile = stream.GetBuffer();
-                    bmpThump.Dispose();
+                    bmpThumb.Save(stream, ImageFormat.Gif);
+                    byte[] thumbDaten = stream.GetBuffer();
+                    bmpThumb.Dispose();
                     stream.Close();
-                    lstParameter.Add("@Thumbdaten", camerafile, SqlDbType.Image);
+                    lstParameter.Add("@Thumbdaten", thumbDaten, SqlDbType.Image);
                 }
                 else
                 {
