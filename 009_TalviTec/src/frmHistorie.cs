@@ -60,10 +60,10 @@ namespace TalviTec
                     string Eintragstext;
                     string EintragstextEinzahl;
                     string EintragstextMehrzahl;
-                    // text2 holds the upper-cased table name only until the action switch below
+                    // eintrag holds the upper-cased table name only until the action switch below
                     // overwrites it with the display text.
-                    string text2 = Convert.ToString(dataTable.Rows[i]["Tabelle"]).ToUpper();
-                    switch (text2)
+                    string eintrag = Convert.ToString(dataTable.Rows[i]["Tabelle"]).ToUpper();
+                    switch (eintrag)
                     {
                         case "AB_HAUPTBUCHUNGEN":
                             NeuerWertText = "Neuer Buchungswert";
@@ -87,36 +87,36 @@ namespace TalviTec
                             break;
 
                         default:
-                            NeuerWertText = "Neuer Wert in " + text2;
-                            Eintragstext = "Geänderter Wert in " + text2;
-                            EintragstextEinzahl = "Eintrag in " + text2;
-                            EintragstextMehrzahl = "Tabelle " + text2;
+                            NeuerWertText = "Neuer Wert in " + eintrag;
+                            Eintragstext = "Geänderter Wert in " + eintrag;
+                            EintragstextEinzahl = "Eintrag in " + eintrag;
+                            EintragstextMehrzahl = "Tabelle " + eintrag;
                             break;
                     }
                     switch (Convert.ToString(dataTable.Rows[i]["Aktion"]).ToUpper())
                     {
                         case "I":
-                            text2 = NeuerWertText + " '" + dataTable.Rows[i]["Spalte"] + "' = '" + dataTable.Rows[i]["NeuerWert"] + "'";
+                            eintrag = NeuerWertText + " '" + dataTable.Rows[i]["Spalte"] + "' = '" + dataTable.Rows[i]["NeuerWert"] + "'";
                             break;
 
                         case "U":
-                            text2 = Eintragstext + " '" + dataTable.Rows[i]["Spalte"] + "'. alt: '" + dataTable.Rows[i]["AlterWert"] + "', neu: '" + dataTable.Rows[i]["NeuerWert"] + "'";
+                            eintrag = Eintragstext + " '" + dataTable.Rows[i]["Spalte"] + "'. alt: '" + dataTable.Rows[i]["AlterWert"] + "', neu: '" + dataTable.Rows[i]["NeuerWert"] + "'";
                             break;
 
                         case "D":
                             // A delete entry carries its text in AlterWert, so that is what is
                             // shown.
-                            text2 = EintragstextEinzahl + " '" + dataTable.Rows[i]["AlterWert"] + "' wurde gelöscht.";
+                            eintrag = EintragstextEinzahl + " '" + dataTable.Rows[i]["AlterWert"] + "' wurde gelöscht.";
                             break;
 
                         default:
-                            text2 = "Unbekannte Aktion '" + dataTable.Rows[i]["Aktion"] + "' für " + EintragstextMehrzahl;
+                            eintrag = "Unbekannte Aktion '" + dataTable.Rows[i]["Aktion"] + "' für " + EintragstextMehrzahl;
                             break;
                     }
-                    string text3 = Convert.ToString(dataTable.Rows[i]["TS"]);
-                    string text4 = Convert.ToString(dataTable.Rows[i]["Benutzer"]);
-                    string text5 = Convert.ToString(dataTable.Rows[i]["Bemerkung"]);
-                    this.listView1.Items.Add(new ListViewItem(new string[] { text3, text4, text2, text5 }));
+                    string zeitstempel = Convert.ToString(dataTable.Rows[i]["TS"]);
+                    string benutzer = Convert.ToString(dataTable.Rows[i]["Benutzer"]);
+                    string bemerkung = Convert.ToString(dataTable.Rows[i]["Bemerkung"]);
+                    this.listView1.Items.Add(new ListViewItem(new string[] { zeitstempel, benutzer, eintrag, bemerkung }));
                 }
             }
         }
@@ -131,28 +131,28 @@ namespace TalviTec
             DataTable dataTable = GlobalData.DAL.getDataTable(this.sqlHistorie + " ORDER BY PK, TS DESC", this.p());
             if (dataTable.Rows.Count != 0)
             {
-                int num;
-                int num2;
+                int gruppenIndex;
+                int pk;
                 // Seeded with the first row's PK so no separator appears before the first entry.
-                int num3 = Convert.ToInt32(dataTable.Rows[0]["PK"]);
+                int vorherigerPK = Convert.ToInt32(dataTable.Rows[0]["PK"]);
                 for (int i = 0; i < dataTable.Rows.Count; i++)
                 {
-                    num2 = Convert.ToInt32(dataTable.Rows[i]["PK"]);
-                    num = -1;
+                    pk = Convert.ToInt32(dataTable.Rows[i]["PK"]);
+                    gruppenIndex = -1;
                     switch (Convert.ToString(dataTable.Rows[i]["Tabelle"]).ToUpper())
                     {
                         case "AB_HAUPTBUCHUNGEN":
                             // Indices 0, 1 and 2 must match the order the groups are added in
                             // InitializeComponent.
-                            num = 0;
+                            gruppenIndex = 0;
                             break;
 
                         case "AB_VERBRAUCHSMATERIAL":
-                            num = 1;
+                            gruppenIndex = 1;
                             break;
 
                         case "AB_ARBEITSZEITEN":
-                            num = 2;
+                            gruppenIndex = 2;
                             break;
                     }
                     string text = "";
@@ -174,17 +174,17 @@ namespace TalviTec
                             text = "unbekannte Aktion '" + dataTable.Rows[i]["Aktion"] + "'";
                             break;
                     }
-                    string str2 = Convert.ToString(dataTable.Rows[i]["TS"]);
-                    string str3 = Convert.ToString(dataTable.Rows[i]["Benutzer"]);
-                    string str4 = Convert.ToString(dataTable.Rows[i]["Bemerkung"]);
+                    string zeitstempel = Convert.ToString(dataTable.Rows[i]["TS"]);
+                    string benutzer = Convert.ToString(dataTable.Rows[i]["Benutzer"]);
+                    string bemerkung = Convert.ToString(dataTable.Rows[i]["Bemerkung"]);
                     // A PK change starts a new record, so a blank row goes into the new record's
                     // group as a separator.
-                    if (num2 != num3)
+                    if (pk != vorherigerPK)
                     {
-                        this.listView1.Items.Add(new ListViewItem("", this.listView1.Groups[num]));
+                        this.listView1.Items.Add(new ListViewItem("", this.listView1.Groups[gruppenIndex]));
                     }
-                    num3 = num2;
-                    this.listView1.Items.Add(new ListViewItem(new string[] { str2, str3, text, str4 }, this.listView1.Groups[num]));
+                    vorherigerPK = pk;
+                    this.listView1.Items.Add(new ListViewItem(new string[] { zeitstempel, benutzer, text, bemerkung }, this.listView1.Groups[gruppenIndex]));
                 }
             }
         }
