@@ -802,11 +802,11 @@ namespace TalviTec.Controls
             DataAccessParameterCollection dapc = new DataAccessParameterCollection();
             // The defaults give quantity 1 and price "1,00" in German format; columns past the
             // sixth would index outside this array.
-            string[] temp = new String[6] { "", "", "", "1", "1,00", "" };
-            newMaterialItem = new ElnoNoListViewItem(temp[0]);
+            string[] rowData = new String[6] { "", "", "", "1", "1,00", "" };
+            newMaterialItem = new ElnoNoListViewItem(rowData[0]);
             for (int i = 1; i < HuDlvVerbrauchsmaterial.Columns.Count; i++)
             {
-                newMaterialItem.SubItems.Add(temp[i]);
+                newMaterialItem.SubItems.Add(rowData[i]);
             }
 
             for (int i = 0; i < HuDlvVerbrauchsmaterial.Columns.Count; i++)

@@ -140,14 +140,14 @@ namespace TalviTec.Controls
             DataTable dtPropert = dal.getDataTable("SELECT syscolumns.name FROM sysobjects INNER JOIN syscolumns ON sysobjects.id = syscolumns.id WHERE (sysobjects.name = 'AB_HAUPTBUCHUNGEN') AND (syscolumns.isnullable = 0)", dapc);
             // The set holds the names of the NOT NULL columns of AB_HAUPTBUCHUNGEN. A field is
             // marked as required exactly when its column is in this set.
-            Hashtable ALHT = new Hashtable();
+            Hashtable pflichtSpalten = new Hashtable();
 
             foreach (DataRow DR in dtPropert.Rows)
-                ALHT.Add(DR[0].ToString(), null);    
+                pflichtSpalten.Add(DR[0].ToString(), null);    
 
-            HFldBuchungsart.Pflichtfeld = ALHT.Contains("BuchungsartID");
-            HFldGemeldetVon.Pflichtfeld = ALHT.Contains("GemeldetVon");
-            HFldGemeldetAm.Pflichtfeld = ALHT.Contains("GemeldetDatum");
+            HFldBuchungsart.Pflichtfeld = pflichtSpalten.Contains("BuchungsartID");
+            HFldGemeldetVon.Pflichtfeld = pflichtSpalten.Contains("GemeldetVon");
+            HFldGemeldetAm.Pflichtfeld = pflichtSpalten.Contains("GemeldetDatum");
 
             if (Global.IsStoerungAktiv)
             {
@@ -157,7 +157,7 @@ namespace TalviTec.Controls
             }
             else
             {
-                HFldDurchzufuehrenVon.Pflichtfeld = ALHT.Contains("DurchzufuehrenVon");
+                HFldDurchzufuehrenVon.Pflichtfeld = pflichtSpalten.Contains("DurchzufuehrenVon");
             }
 
             if (Global.IsStoerungAktiv)
@@ -166,19 +166,19 @@ namespace TalviTec.Controls
             }
             else
             {
-                HFldDurchzufuehrenAm.Pflichtfeld = ALHT.Contains("DurchzufuehrenDatum");
+                HFldDurchzufuehrenAm.Pflichtfeld = pflichtSpalten.Contains("DurchzufuehrenDatum");
             }
 
-            HFldDurchgefuehrtVon.Pflichtfeld = ALHT.Contains("DurchgefuehrtVon");
-            HFldDurchgefuehrtAm.Pflichtfeld = ALHT.Contains("DurchgefuehrtDatum");
-            HFldAbgenommenVon.Pflichtfeld = ALHT.Contains("AbgenommenVon");
-            HFldAbgenommenAm.Pflichtfeld = ALHT.Contains("AbgenommenDatum");
+            HFldDurchgefuehrtVon.Pflichtfeld = pflichtSpalten.Contains("DurchgefuehrtVon");
+            HFldDurchgefuehrtAm.Pflichtfeld = pflichtSpalten.Contains("DurchgefuehrtDatum");
+            HFldAbgenommenVon.Pflichtfeld = pflichtSpalten.Contains("AbgenommenVon");
+            HFldAbgenommenAm.Pflichtfeld = pflichtSpalten.Contains("AbgenommenDatum");
 
             //Durchführung
-            HKFirma.Pflichtfeld = ALHT.Contains("FirmaID");
-            HFldBuchungsnummer.Pflichtfeld = ALHT.Contains("Buchungsnummer");
-            HFldArt.Pflichtfeld = ALHT.Contains("Art");
-            HFldStatus.Pflichtfeld = ALHT.Contains("Status");
+            HKFirma.Pflichtfeld = pflichtSpalten.Contains("FirmaID");
+            HFldBuchungsnummer.Pflichtfeld = pflichtSpalten.Contains("Buchungsnummer");
+            HFldArt.Pflichtfeld = pflichtSpalten.Contains("Art");
+            HFldStatus.Pflichtfeld = pflichtSpalten.Contains("Status");
 
             // Verbrauchsmaterial
             DataTable dtMaterialPropert = dal.getDataTable("SELECT syscolumns.name FROM sysobjects INNER JOIN syscolumns ON sysobjects.id = syscolumns.id WHERE (sysobjects.name = 'AB_VERBRAUCHSMATERIAL') AND (syscolumns.isnullable = 0)", dapc);
@@ -245,7 +245,7 @@ namespace TalviTec.Controls
         }
         private void loadMaterialRow4Edit(ListViewItem lvi)
         {
-            bool Intger = false;
+            bool isDecimal = false;
             ZenraVo.DAL.DataAccessParameterCollection dapc = new ZenraVo.DAL.DataAccessParameterCollection();
 
             // The maximum starts at 0 so that a limit from a row loaded earlier does not carry
@@ -267,10 +267,10 @@ namespace TalviTec.Controls
 
                 // The filter is built by concatenating a numeric ID. A missing unit leaves
                 // IsDecimal at false.
-                DataRow[] MERO = dtMengeneinheiten.Select("ID = " + iN.MengeneinheitID);
-                if (MERO.Length > 0)
-                    Intger = Convert.ToBoolean(MERO[0]["IsDecimal"]);
-                HZFMaterialMenge.IsDecimal = Intger;
+                DataRow[] drMengeneinheit = dtMengeneinheiten.Select("ID = " + iN.MengeneinheitID);
+                if (drMengeneinheit.Length > 0)
+                    isDecimal = Convert.ToBoolean(drMengeneinheit[0]["IsDecimal"]);
+                HZFMaterialMenge.IsDecimal = isDecimal;
 
                 this.HFldMaterialInventarnummer.bindControl(getLVIRow(lvi, "InventarID"), getLVIRow(lvi, "Inventarnummer") + ": " + getLVIRow(lvi, "Artikel"));
                 this.HFldMaterialStandort.bindControl(getLVIRow(lvi, "StandortID"), getLVIRow(lvi, "Standort"));
@@ -311,11 +311,11 @@ namespace TalviTec.Controls
                 {
                     // The unit name is placed inside quotes in the filter expression. A name that
                     // contains an apostrophe breaks the expression.
-                    DataRow[] MERO = dtMengeneinheiten.Select("Bezeichnung = '" + HFldMaterialMengeneinheit.Wert.ToString() + "'");
-                    if (MERO.Length > 0)
-                        Intger = Convert.ToBoolean(MERO[0]["IsDecimal"]);
+                    DataRow[] drMengeneinheit = dtMengeneinheiten.Select("Bezeichnung = '" + HFldMaterialMengeneinheit.Wert.ToString() + "'");
+                    if (drMengeneinheit.Length > 0)
+                        isDecimal = Convert.ToBoolean(drMengeneinheit[0]["IsDecimal"]);
                 }
-                HZFMaterialMenge.IsDecimal = Intger;
+                HZFMaterialMenge.IsDecimal = isDecimal;
 
                 HFldMaterialPreis.bindControl(Convert.ToDecimal(getLVIRow(lvi, "Preis").Replace('.', ',')).ToString("F2"));
                 HFldMaterialPreis.Berechtigt = true;

@@ -315,7 +315,7 @@ namespace TalviTec.Controls
             // row 0. The extra newline gives the current list a trailing empty entry, so the
             // old-vs-new comparison below can index one row past the last real current row.
             string[] newlist = (this.GetCSV(HuDlvVerbrauchsmaterial) + "\n").Split('\n');
-            int o = 1;
+            int newIndex = 1;
             DataTable tbl = dal.getDataTable("SELECT syscolumns.name "
                 + " FROM sysobjects INNER JOIN "
                 + " syscolumns ON sysobjects.id = syscolumns.id "
@@ -330,16 +330,16 @@ namespace TalviTec.Controls
                 htMaterial.Add(dr[0].ToString(), null);
             }
             
-            // Old and current rows are walked in parallel, with n on the snapshot and o on the
+            // Old and current rows are walked in parallel, with oldIndex on the snapshot and newIndex on the
             // current list. When the leading field (the row ID) matches, the row is updated;
             // otherwise the old row is taken as removed. Any current rows left after the walk are
             // new.
-            for (int n = 1; n < oldlist.GetLength(0); n++, o++)
+            for (int oldIndex = 1; oldIndex < oldlist.GetLength(0); oldIndex++, newIndex++)
             {
-                if (oldlist[n] != newlist[o])
+                if (oldlist[oldIndex] != newlist[newIndex])
                 {
-                    string[] csvold = this.nSplit(oldlist[n], ';');
-                    string[] csvnew = this.nSplit(newlist[o], ';');
+                    string[] csvold = this.nSplit(oldlist[oldIndex], ';');
+                    string[] csvnew = this.nSplit(newlist[newIndex], ';');
                     // Equal IDs with different text mean the row was edited.
                     if (csvold[0] == csvnew[0])
                     {// updaten
@@ -363,22 +363,22 @@ namespace TalviTec.Controls
                                 dapc.Add("@" + field + "_alt", csvold[i], type);
                             }
                         }
-                        DataAccessParameterCollection dapc11 = new DataAccessParameterCollection();
+                        DataAccessParameterCollection dapcUpdate = new DataAccessParameterCollection();
                         // dapc keeps collecting parameters across all changed rows. The dictionary
                         // keeps the last one added per name, so only the values of the current row
                         // are read here.
                         Dictionary<string, SqlParameter> htSQL = ParameterCollection2Dictionary(dapc);
-                        dapc11.Add("@ID", htSQL["@ID"].Value, htSQL["@ID"].SqlDbType);
-                        dapc11.Add("@InventarID", htSQL["@InventarID"].Value, htSQL["@InventarID"].SqlDbType);
-                        dapc11.Add("@StandortID", htSQL["@StandortID"].Value, htSQL["@StandortID"].SqlDbType);
-                        dapc11.Add("@Artikel", htSQL["@Artikel"].Value, htSQL["@Artikel"].SqlDbType);
-                        dapc11.Add("@Menge", htSQL["@Menge"].Value, htSQL["@Menge"].SqlDbType);
-                        dapc11.Add("@Preis", htSQL["@Preis"].Value, htSQL["@Preis"].SqlDbType);
-                        dapc11.Add("@Notiz", htSQL["@Notiz"].Value, htSQL["@Notiz"].SqlDbType);
-                        dapc11.Add("@BenutzerID", host.BenutzerID, SqlDbType.Int);
+                        dapcUpdate.Add("@ID", htSQL["@ID"].Value, htSQL["@ID"].SqlDbType);
+                        dapcUpdate.Add("@InventarID", htSQL["@InventarID"].Value, htSQL["@InventarID"].SqlDbType);
+                        dapcUpdate.Add("@StandortID", htSQL["@StandortID"].Value, htSQL["@StandortID"].SqlDbType);
+                        dapcUpdate.Add("@Artikel", htSQL["@Artikel"].Value, htSQL["@Artikel"].SqlDbType);
+                        dapcUpdate.Add("@Menge", htSQL["@Menge"].Value, htSQL["@Menge"].SqlDbType);
+                        dapcUpdate.Add("@Preis", htSQL["@Preis"].Value, htSQL["@Preis"].SqlDbType);
+                        dapcUpdate.Add("@Notiz", htSQL["@Notiz"].Value, htSQL["@Notiz"].SqlDbType);
+                        dapcUpdate.Add("@BenutzerID", host.BenutzerID, SqlDbType.Int);
                         //Mengeneinheit wird mit übernommen
-                        dapc11.Add("@Mengeneinheit", htSQL["@Mengeneinheit"].Value, htSQL["@Mengeneinheit"].SqlDbType);
-                        dal.excecuteStoredProcedure("hudiv_AB_updateVerbrauchsmaterial", dapc11);
+                        dapcUpdate.Add("@Mengeneinheit", htSQL["@Mengeneinheit"].Value, htSQL["@Mengeneinheit"].SqlDbType);
+                        dal.excecuteStoredProcedure("hudiv_AB_updateVerbrauchsmaterial", dapcUpdate);
 
                         // Stock is only touched for rows tied to an inventory item and a location.
                         // Free-text material rows carry DBNull here.
@@ -419,7 +419,7 @@ namespace TalviTec.Controls
                                 dapc.Add("@Menge", dMenge, SqlDbType.Decimal);
                                 dapc.Add("@BenutzerID", host.BenutzerID, SqlDbType.Int);
                                 dapc.Add("@Bemerkung", "Storno Arbeitsbericht Materialverbrauch", SqlDbType.VarChar);
-                                object rkk = dal.excecuteStoredProcedure("hudiv_InventarErhoehung", dapc);
+                                dal.excecuteStoredProcedure("hudiv_InventarErhoehung", dapc);
                             }
 
                             dapc = new DataAccessParameterCollection();
@@ -428,9 +428,9 @@ namespace TalviTec.Controls
 
                             dal.excecuteStoredProcedure("hudiv_AB_deleteVerbrauchsmaterial", dapc);
                         }
-                        // Stepping o back makes the same current row be compared with the next
+                        // Stepping newIndex back makes the same current row be compared with the next
                         // snapshot row. Deleting a row shifts every later current row up by one.
-                        o--;
+                        newIndex--;
                     }
                 }
             }
@@ -439,10 +439,10 @@ namespace TalviTec.Controls
             newMenge = -1;
             // Whatever current rows remain after the walk are additions. The loop stops at the
             // first empty entry, which is the trailing newline.
-            for (; o < newlist.GetLength(0) && newlist[o].Length > 0; o++)
+            for (; newIndex < newlist.GetLength(0) && newlist[newIndex].Length > 0; newIndex++)
             {// hinzufügen
                 string[] csvnames = this.nSplit(newlist[0], ';');
-                string[] csvnew = this.nSplit(newlist[o], ';');
+                string[] csvnew = this.nSplit(newlist[newIndex], ';');
 
                 // A null column name marks the end of the header fields returned by nSplit.
                 for (int i = 0; i < csvnames.GetLength(0) && csvnames[i] != null; i++)
@@ -472,21 +472,21 @@ namespace TalviTec.Controls
                 // therefore be saved by saveHauptbuchungen before this runs.
                 dapc.Add("@BuchungsID", ArbeitsberichtID, SqlDbType.Int);
 
-                DataAccessParameterCollection dapc1 = new DataAccessParameterCollection();
+                DataAccessParameterCollection dapcInsert = new DataAccessParameterCollection();
                 // The dictionary keeps the last value per parameter name, which picks the fields
                 // of the row being added out of the accumulated dapc.
                 Dictionary<string, SqlParameter> htSQL1 = this.ParameterCollection2Dictionary(dapc);
-                dapc1.Add("@BuchungsID", htSQL1["@BuchungsID"].Value, htSQL1["@BuchungsID"].SqlDbType);
-                dapc1.Add("@InventarID", htSQL1["@InventarID"].Value, htSQL1["@InventarID"].SqlDbType);
-                dapc1.Add("@Artikel", htSQL1["@Artikel"].Value, htSQL1["@Artikel"].SqlDbType);
-                dapc1.Add("@StandortID", htSQL1["@StandortID"].Value, htSQL1["@StandortID"].SqlDbType);
-                dapc1.Add("@Menge", htSQL1["@Menge"].Value, htSQL1["@Menge"].SqlDbType);
-                dapc1.Add("@Preis", htSQL1["@Preis"].Value, htSQL1["@Preis"].SqlDbType);
-                dapc1.Add("@Notiz", htSQL1["@Notiz"].Value, htSQL1["@Notiz"].SqlDbType);
-                dapc1.Add("@BenutzerID", host.BenutzerID, SqlDbType.Int);
-                dapc1.Add("@Mengeneinheit", htSQL1["@Mengeneinheit"].Value, htSQL1["@Mengeneinheit"].SqlDbType);
+                dapcInsert.Add("@BuchungsID", htSQL1["@BuchungsID"].Value, htSQL1["@BuchungsID"].SqlDbType);
+                dapcInsert.Add("@InventarID", htSQL1["@InventarID"].Value, htSQL1["@InventarID"].SqlDbType);
+                dapcInsert.Add("@Artikel", htSQL1["@Artikel"].Value, htSQL1["@Artikel"].SqlDbType);
+                dapcInsert.Add("@StandortID", htSQL1["@StandortID"].Value, htSQL1["@StandortID"].SqlDbType);
+                dapcInsert.Add("@Menge", htSQL1["@Menge"].Value, htSQL1["@Menge"].SqlDbType);
+                dapcInsert.Add("@Preis", htSQL1["@Preis"].Value, htSQL1["@Preis"].SqlDbType);
+                dapcInsert.Add("@Notiz", htSQL1["@Notiz"].Value, htSQL1["@Notiz"].SqlDbType);
+                dapcInsert.Add("@BenutzerID", host.BenutzerID, SqlDbType.Int);
+                dapcInsert.Add("@Mengeneinheit", htSQL1["@Mengeneinheit"].Value, htSQL1["@Mengeneinheit"].SqlDbType);
                 
-                dal.excecuteStoredProcedure("hudiv_AB_addVerbrauchsmaterial", dapc1);
+                dal.excecuteStoredProcedure("hudiv_AB_addVerbrauchsmaterial", dapcInsert);
                
                 // The full new quantity is booked, because the row had no earlier quantity.
                 GlobalData.DBArbeitsberichte.ChangeMenge(oldInventarID, oldStandortID, newMenge, GlobalData.CurrentUserID, this.ArbeitsberichtID);
@@ -524,33 +524,33 @@ namespace TalviTec.Controls
             // change stock.
             string[] oldlist = Convert.ToString(HuDlvArbeitszeiten.Tag).Split('\n');
             string[] newlist = (GetCSVForArbeitszeiten(HuDlvArbeitszeiten) + "\n").Split('\n');
-            int o = 1;
+            int newIndex = 1;
             DataTable tbl = dal.getDataTable("SELECT syscolumns.name "
                 + " FROM sysobjects INNER JOIN "
                 + " syscolumns ON sysobjects.id = syscolumns.id "
                 + " WHERE (sysobjects.name = 'AB_ARBEITSZEITEN')", dapc);
             // Holds the column names of AB_ARBEITSZEITEN. Only list fields that exist as table
             // columns are sent on update.
-            Hashtable htMaterial = new Hashtable();
+            Hashtable htArbeitszeiten = new Hashtable();
 
             foreach (DataRow dr in tbl.Rows)
             {
-                htMaterial.Add(dr[0].ToString(), null);
+                htArbeitszeiten.Add(dr[0].ToString(), null);
             }
 
-            for (int n = 1; n < oldlist.GetLength(0); n++, o++)
+            for (int oldIndex = 1; oldIndex < oldlist.GetLength(0); oldIndex++, newIndex++)
             {
-                if (oldlist[n] != newlist[o])
+                if (oldlist[oldIndex] != newlist[newIndex])
                 {
-                    string[] csvold = nSplit(oldlist[n], ';');
-                    string[] csvnew = nSplit(newlist[o], ';');
+                    string[] csvold = nSplit(oldlist[oldIndex], ';');
+                    string[] csvnew = nSplit(newlist[newIndex], ';');
                     dapc = new DataAccessParameterCollection();
                     if (csvold[0] == csvnew[0])
                     {// updaten
                         for (int i = 0; i < csvold.GetLength(0); i++)
                         {
                             string field = nSplit(oldlist[0], ';')[i] ?? "";
-                            if (htMaterial.Contains(field))
+                            if (htArbeitszeiten.Contains(field))
                             {
                                 SqlDbType type;
                                 if (field.EndsWith("ID"))
@@ -579,21 +579,21 @@ namespace TalviTec.Controls
                             dapc.Add("@BenutzerID", host.BenutzerID, SqlDbType.Int);
 
                             dal.excecuteStoredProcedure("hudiv_AB_deleteArbeitszeiten", dapc);
-                            // As with consumables, o steps back after a delete, so the current row
+                            // As with consumables, newIndex steps back after a delete, so the current row
                             // is compared again with the next snapshot row.
-                            o--;
+                            newIndex--;
                         }
                         else
-                            o--;
+                            newIndex--;
 
                     }
                 }
             }
             // Remaining current rows are inserted as new working-hour entries for this report.
-            for (; o < newlist.GetLength(0) && newlist[o].Length > 0; o++)
+            for (; newIndex < newlist.GetLength(0) && newlist[newIndex].Length > 0; newIndex++)
             {// hinzufügen
                 string[] csvnames = this.nSplit(newlist[0], ';');
-                string[] csvnew = this.nSplit(newlist[o], ';');
+                string[] csvnew = this.nSplit(newlist[newIndex], ';');
 
                 for (int i = 0; i < csvnames.GetLength(0) && csvnames[i] != null; i++)
                 {
@@ -606,19 +606,19 @@ namespace TalviTec.Controls
                 dapc.Add("@BuchungsID", ArbeitsberichtID, SqlDbType.Int);
                 dapc.Add("@BenutzerID", host.BenutzerID, SqlDbType.Int);
 
-                DataAccessParameterCollection dapc1 = new DataAccessParameterCollection();
+                DataAccessParameterCollection dapcInsert = new DataAccessParameterCollection();
                 // The last value per name wins, which picks out the fields of the row being added.
                 Dictionary<string, SqlParameter> htSQL1 = ParameterCollection2Dictionary(dapc);
-                dapc1.Add("@BuchungsID", htSQL1["@BuchungsID"].Value, htSQL1["@BuchungsID"].SqlDbType);
-                dapc1.Add("@Beschreibung", htSQL1["@Beschreibung"].Value, htSQL1["@Beschreibung"].SqlDbType);
-                dapc1.Add("@Start", htSQL1["@Start"].Value, htSQL1["@Start"].SqlDbType);
-                dapc1.Add("@Ende", htSQL1["@Ende"].Value, htSQL1["@Ende"].SqlDbType);
-                dapc1.Add("@Zeit", htSQL1["@Zeit"].Value, htSQL1["@Zeit"].SqlDbType);
-                dapc1.Add("@Preis", htSQL1["@Preis"].Value, htSQL1["@Preis"].SqlDbType);
-                dapc1.Add("@Notiz", htSQL1["@Notiz"].Value, htSQL1["@Notiz"].SqlDbType);
-                dapc1.Add("@AusgefuehrtVon", htSQL1["@AusgefuehrtVon"].Value, htSQL1["@AusgefuehrtVon"].SqlDbType);
-                dapc1.Add("@BenutzerID", host.BenutzerID, SqlDbType.Int);
-                int rkk = Convert.ToInt32(dal.excecuteStoredProcedure("hudiv_AB_addArbeitszeiten", dapc1));
+                dapcInsert.Add("@BuchungsID", htSQL1["@BuchungsID"].Value, htSQL1["@BuchungsID"].SqlDbType);
+                dapcInsert.Add("@Beschreibung", htSQL1["@Beschreibung"].Value, htSQL1["@Beschreibung"].SqlDbType);
+                dapcInsert.Add("@Start", htSQL1["@Start"].Value, htSQL1["@Start"].SqlDbType);
+                dapcInsert.Add("@Ende", htSQL1["@Ende"].Value, htSQL1["@Ende"].SqlDbType);
+                dapcInsert.Add("@Zeit", htSQL1["@Zeit"].Value, htSQL1["@Zeit"].SqlDbType);
+                dapcInsert.Add("@Preis", htSQL1["@Preis"].Value, htSQL1["@Preis"].SqlDbType);
+                dapcInsert.Add("@Notiz", htSQL1["@Notiz"].Value, htSQL1["@Notiz"].SqlDbType);
+                dapcInsert.Add("@AusgefuehrtVon", htSQL1["@AusgefuehrtVon"].Value, htSQL1["@AusgefuehrtVon"].SqlDbType);
+                dapcInsert.Add("@BenutzerID", host.BenutzerID, SqlDbType.Int);
+                int rkk = Convert.ToInt32(dal.excecuteStoredProcedure("hudiv_AB_addArbeitszeiten", dapcInsert));
             }
         }
     }

@@ -40,8 +40,8 @@ namespace TalviTec.Controls
             // Rejecting requires a reason; if the comment dialog is not confirmed with OK, nothing
             // below runs and the report keeps its current status.
             KommentarEingeben ke = new KommentarEingeben(ArbeitsberichtID, true, "GRUND FÜR ABLEHNUNG: ");
-            DialogResult klappzahlt = ke.ShowDialog();
-            if (klappzahlt == DialogResult.OK)
+            DialogResult kommentarResult = ke.ShowDialog();
+            if (kommentarResult == DialogResult.OK)
             {
                 loadKommentare();
                 // One timestamp is taken once so every status change and history entry written for

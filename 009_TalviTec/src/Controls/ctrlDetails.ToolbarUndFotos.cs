@@ -276,14 +276,14 @@ namespace TalviTec.Controls
                             int invID = Convert.ToInt32(HFldMaterialInventarnummer.WertID);
                             var ids = new InventarDB(GlobalData.DAL, GlobalData.UserRights);
 
-                            DataTable dtinv = ZenraVo.BLL.Global.dtMengeneinheiten;
+                            DataTable dtMengeneinheiten = ZenraVo.BLL.Global.dtMengeneinheiten;
                             bool IsDecimal = false;
                             // The item's unit of measure decides whether fractional quantities are
                             // allowed. If the unit is unknown, whole numbers are used.
-                            DataRow[] res = dtinv.Select("ID = " + inventar.MengeneinheitID);
-                            if (res.Length > 0)
+                            DataRow[] drMengeneinheit = dtMengeneinheiten.Select("ID = " + inventar.MengeneinheitID);
+                            if (drMengeneinheit.Length > 0)
                             {
-                                IsDecimal = Convert.ToBoolean(res[0]["IsDecimal"]);
+                                IsDecimal = Convert.ToBoolean(drMengeneinheit[0]["IsDecimal"]);
                             }
                             HZFMaterialMenge.IsDecimal = IsDecimal;
 
@@ -353,9 +353,8 @@ namespace TalviTec.Controls
                     m_pb.Width = 200;
                     m_pb.Padding = new Padding(10);
 
-                    byte[] ba = row["Bild"] as byte[];
                     // Rows with no image bytes (DBNull or another type) are skipped.
-                    byte[] Bilddaten = ba == null ? null : ba;
+                    byte[] Bilddaten = row["Bild"] as byte[];
                     
                     if (Bilddaten != null)
                     {
@@ -440,9 +439,9 @@ namespace TalviTec.Controls
                         {
                             int StatusID = 0;
                             Int32.TryParse(HFldBerichtsstatus.WertID.ToString(), out StatusID);
-                            Dictionary<int, string> dict = GlobalData.DBArbeitsberichte.GetSystemBerichtsstatus("Angenommen");
-                            Dictionary<int, string> dict2 = GlobalData.DBArbeitsberichte.GetSystemBerichtsstatus("Keiner");
-                            if ((dict.ContainsKey(StatusID)) == true || (dict2.ContainsKey(StatusID)) == true)
+                            Dictionary<int, string> statusAngenommen = GlobalData.DBArbeitsberichte.GetSystemBerichtsstatus("Angenommen");
+                            Dictionary<int, string> statusKeiner = GlobalData.DBArbeitsberichte.GetSystemBerichtsstatus("Keiner");
+                            if ((statusAngenommen.ContainsKey(StatusID)) == true || (statusKeiner.ContainsKey(StatusID)) == true)
                             {
                                 if (host.BenutzerID == bearbeiterID)
                                 {
@@ -674,8 +673,6 @@ namespace TalviTec.Controls
 
         private bool GetBoolWertFromDataTable(DataTable dt, string schluessel)
         {
-            bool bReturn;
-
             if (dt != null)
             {
                 try
@@ -694,8 +691,7 @@ namespace TalviTec.Controls
                             if (row["Wert"] != System.DBNull.Value)
                             {
 
-                                bReturn = Convert.ToBoolean(row["Wert"].ToString());
-                                return bReturn;
+                                return Convert.ToBoolean(row["Wert"].ToString());
 
                             }
 
@@ -982,12 +978,12 @@ namespace TalviTec.Controls
                         string Ersteller = row["ErstellerName"].ToString();
                         string RTFKommentar = row["Kommentar"].ToString();
 
-                        ctrlKommentar strKommentar = new ctrlKommentar();
-                        strKommentar.Zeitpunkt = Zeitstempel;
-                        strKommentar.Ersteller = Ersteller;
-                        strKommentar.Kommentar_RTF = RTFKommentar;
+                        ctrlKommentar kommentarControl = new ctrlKommentar();
+                        kommentarControl.Zeitpunkt = Zeitstempel;
+                        kommentarControl.Ersteller = Ersteller;
+                        kommentarControl.Kommentar_RTF = RTFKommentar;
 
-                        flpKommentare.Controls.Add(strKommentar);
+                        flpKommentare.Controls.Add(kommentarControl);
                     }
                 }
 
@@ -1023,13 +1019,13 @@ namespace TalviTec.Controls
                         string Ersteller = row["ErstellerName"].ToString();
                         string RTFNotiz = row["Notiz"].ToString();
 
-                        ctrlNotiz strNotiz = new ctrlNotiz();
-                        strNotiz.Zeitpunkt = Zeitstempel;
-                        strNotiz.Ersteller = Ersteller;
-                        strNotiz.Notiz_RTF = RTFNotiz;
+                        ctrlNotiz notizControl = new ctrlNotiz();
+                        notizControl.Zeitpunkt = Zeitstempel;
+                        notizControl.Ersteller = Ersteller;
+                        notizControl.Notiz_RTF = RTFNotiz;
 
 
-                        flpNotizen.Controls.Add(strNotiz);
+                        flpNotizen.Controls.Add(notizControl);
                     }
                 }
 
