@@ -888,11 +888,11 @@ namespace TalviTec.BLL
             {
                 try
                 {
-                    DateTime temp = System.DateTime.Now;
-                    // If parsing fails, TryParse sets temp to DateTime.MinValue, so the field then
+                    DateTime datum = System.DateTime.Now;
+                    // If parsing fails, TryParse sets datum to DateTime.MinValue, so the field then
                     // shows that value formatted rather than the current time.
-                    DateTime.TryParse(row[feld].ToString(), out temp);
-                    row[feld] = temp.ToString(format);
+                    DateTime.TryParse(row[feld].ToString(), out datum);
+                    row[feld] = datum.ToString(format);
                 }
                 catch (Exception)
                 {

@@ -131,12 +131,12 @@ namespace TalviTec.Verwaltung
                                 // A null or unparsable value is stored as "False". Otherwise it is
                                 // stored as "True" or "False", which GetBoolWertFromDataTable
                                 // reads back.
-                                bool boo = false;
+                                bool wert = false;
                                 if (hdfHDF.Wert != null)
                                 {
-                                    bool.TryParse(hdfHDF.Wert.ToString(), out boo);
+                                    bool.TryParse(hdfHDF.Wert.ToString(), out wert);
                                 }
-                                SaveWertToDB(hdfHDF.Tag.ToString(), boo.ToString());
+                                SaveWertToDB(hdfHDF.Tag.ToString(), wert.ToString());
                             }
                             else
                             {

@@ -172,10 +172,10 @@ namespace TalviTec.Verwaltung
         /// </summary>
         void NeuerBuchungstyp()
         {
-            BuchungstypenVerwalten u = new BuchungstypenVerwalten(host, db);
-            u.ShowDialog();
+            BuchungstypenVerwalten frmBuchungstyp = new BuchungstypenVerwalten(host, db);
+            frmBuchungstyp.ShowDialog();
 
-            if (u.DialogResult == DialogResult.OK)
+            if (frmBuchungstyp.DialogResult == DialogResult.OK)
             {
                 filterListView("");
             }
@@ -227,10 +227,10 @@ namespace TalviTec.Verwaltung
         {
             if (this.lvBuchungstypen.SelectedItems.Count > 0)
             {
-                BuchungstypenVerwalten u = new BuchungstypenVerwalten(selectedBuchungstypen, host, db);
-                u.ShowDialog();
+                BuchungstypenVerwalten frmBuchungstyp = new BuchungstypenVerwalten(selectedBuchungstypen, host, db);
+                frmBuchungstyp.ShowDialog();
 
-                if (u.DialogResult == DialogResult.OK)
+                if (frmBuchungstyp.DialogResult == DialogResult.OK)
                 {
                     filterListView("");
                 }            
