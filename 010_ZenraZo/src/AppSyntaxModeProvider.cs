@@ -18,17 +18,17 @@ namespace ZenraZo
         public AppSyntaxModeProvider()
         {
             // Hier wird die Datei (embedded ResourceXML) in der die SyntaxMode definiert sind geladen.
-            Assembly ass = Assembly.GetExecutingAssembly();
-            Stream text = ass.GetManifestResourceStream("ZenraZo.Resources.SyntaxModes.xml");
+            Assembly assembly = Assembly.GetExecutingAssembly();
+            Stream stream = assembly.GetManifestResourceStream("ZenraZo.Resources.SyntaxModes.xml");
 
             // A missing resource leaves an empty list, so SyntaxModes is never null and the editor
             // simply offers no modes.
-            if (text != null)
+            if (stream != null)
             {
-                syntaxModes = SyntaxMode.GetSyntaxModes(text);
+                syntaxModes = SyntaxMode.GetSyntaxModes(stream);
                 // The list is read fully before the stream is closed; the modes keep no reference
                 // to it.
-                text.Close();
+                stream.Close();
             }
             else
             {
@@ -46,11 +46,11 @@ namespace ZenraZo
         public XmlTextReader GetSyntaxModeFile(SyntaxMode syntaxMode)
         {
             // Hier wird die angeforderte Resource geliefert
-            Assembly ass = Assembly.GetExecutingAssembly();
+            Assembly assembly = Assembly.GetExecutingAssembly();
             
             // Namenskonventionen beachten
-            Stream io = ass.GetManifestResourceStream("ZenraZo.Resources." + syntaxMode.FileName);
-            return new XmlTextReader(io);
+            Stream stream = assembly.GetManifestResourceStream("ZenraZo.Resources." + syntaxMode.FileName);
+            return new XmlTextReader(stream);
         }
 
         public void UpdateSyntaxModeList()

@@ -88,7 +88,7 @@ namespace ZenraZo.BLL
             }
             // The row limit of 100000 makes the result effectively complete. Results are sorted by
             // inspection date, ascending.
-            DataSet dtx = PruefungDB.GetInventarPruefungen4Report(
+            DataSet ds = PruefungDB.GetInventarPruefungen4Report(
 				false,
                 strAbteilungenCSV,
                 strWarengruppenCSV,
@@ -115,12 +115,12 @@ namespace ZenraZo.BLL
                 ,null
                 ,iBenutzerID);
             
-            if (dtx != null)
+            if (ds != null)
             {
 
                 //Daten aufbereiten
                 DataTable dtInventory;
-                dtInventory = dtx.Tables[0];
+                dtInventory = ds.Tables[0];
                 if (dtInventory != null)
                 {
                     columns.Add("Inventarnummer");
@@ -133,7 +133,7 @@ namespace ZenraZo.BLL
 
                     // The page's key and its relation to the locations (rownum) hold columns
                     // that are removed below.
-                    dtx.Relations.Clear();
+                    ds.Relations.Clear();
                     dtInventory.PrimaryKey = null;
                     // Columns are collected first and removed afterwards, because removing from
                     // Columns while enumerating it throws. Only the names in columns are kept, and

@@ -29,13 +29,13 @@ namespace ZenraZo.BLL
             Benutzer benutzer = BenutzerDB.GetBenutzer(iBenutzerID);
 
             Rights rights = new Rights(benutzer, Global.Host.DAL);
-            string sklass = "ZenraVo.BLL.Abteilung";
+            string objektKlasse = "ZenraVo.BLL.Abteilung";
 
             DataTable dt = null;
             DataAccessParameterCollection parColl = new DataAccessParameterCollection();
             List<int> IDs = null;
             // IDs of all departments the user holds the "open" right on.
-            IDs = rights.getObjectIDsAsInt(sklass, "open");
+            IDs = rights.getObjectIDsAsInt(objektKlasse, "open");
             string result = "";
             // Builds a comma list for the SQL IN clause, e.g. IDs 3, 7 and 12 give "3,7,12" once
             // the trailing comma is cut off below.
@@ -47,11 +47,11 @@ namespace ZenraZo.BLL
                 result = result.Substring(0, result.Length - 1);
 
             // Rows without a department are always included, whatever the user's rights.
-            String Abteilungkosy = "and (AbteilungsID is null or AbteilungsID in (" + result + "))";
+            String abteilungFilter = "and (AbteilungsID is null or AbteilungsID in (" + result + "))";
             // With no permitted department the list is empty and "in ()" would not be valid SQL,
             // so only rows without a department are shown.
             if (result == "")
-                Abteilungkosy = "and AbteilungsID is null";
+                abteilungFilter = "and AbteilungsID is null";
 
 
 
@@ -72,7 +72,7 @@ namespace ZenraZo.BLL
                             FROM pTBL_QUALIFIKATIONEN 
                             Right Outer JOIN dbo.pTBL_PERSONAL_QUALIFIKATIONEN ON dbo.pTBL_QUALIFIKATIONEN.ID = dbo.pTBL_PERSONAL_QUALIFIKATIONEN.QualifikationsID
                             INNER JOIN TBL_PERSONAL ON TBL_PERSONAL.ID = pTBL_PERSONAL_QUALIFIKATIONEN.PersonalID
-                            where Personalnummer is not null " + Abteilungkosy + $@"
+                            where Personalnummer is not null " + abteilungFilter + $@"
                             ) as tmp 
                             where [läuft ab am] BETWEEN CONVERT (DATE, GETDATE()) and DATEADD(day, 7, CONVERT (DATE, GETDATE()))
                             OR [läuft ab am] < CONVERT (DATE, GETDATE())
@@ -94,7 +94,7 @@ namespace ZenraZo.BLL
                             FROM pTBL_QUALIFIKATIONEN 
                             Right Outer JOIN dbo.pTBL_PERSONAL_QUALIFIKATIONEN ON dbo.pTBL_QUALIFIKATIONEN.ID = dbo.pTBL_PERSONAL_QUALIFIKATIONEN.QualifikationsID
                             INNER JOIN TBL_PERSONAL ON TBL_PERSONAL.ID = pTBL_PERSONAL_QUALIFIKATIONEN.PersonalID
-                            where Personalnummer is not null " + Abteilungkosy + $@"
+                            where Personalnummer is not null " + abteilungFilter + $@"
                             ) as tmp 
                             where [läuft ab am] BETWEEN CONVERT (DATE, GETDATE()) and DATEADD(day, 14, CONVERT (DATE, GETDATE()))
                             OR [läuft ab am] < CONVERT (DATE, GETDATE())
@@ -115,7 +115,7 @@ namespace ZenraZo.BLL
                             FROM pTBL_QUALIFIKATIONEN 
                             Right Outer JOIN dbo.pTBL_PERSONAL_QUALIFIKATIONEN ON dbo.pTBL_QUALIFIKATIONEN.ID = dbo.pTBL_PERSONAL_QUALIFIKATIONEN.QualifikationsID
                             INNER JOIN TBL_PERSONAL ON TBL_PERSONAL.ID = pTBL_PERSONAL_QUALIFIKATIONEN.PersonalID
-                            where Personalnummer is not null " + Abteilungkosy + $@"
+                            where Personalnummer is not null " + abteilungFilter + $@"
                             ) as tmp 
                             where [läuft ab am] BETWEEN CONVERT (DATE, GETDATE()) and DATEADD(day, 30, CONVERT (DATE, GETDATE()))
                             OR [läuft ab am] < CONVERT (DATE, GETDATE())

@@ -101,16 +101,16 @@ namespace ZenraZo.Controls {
                 string id = row["ID"].ToString();
                 string sVorname = row["Vorname"].ToString();
                 string sNachname = row["Nachname"].ToString();
-                ListViewItem t = new ListViewItem(sNachname + ", " + sVorname);
-                t.Tag = id;
+                ListViewItem benutzerItem = new ListViewItem(sNachname + ", " + sVorname);
+                benutzerItem.Tag = id;
                 if (lstBenutzer.Contains(id)) {
-                    t.Checked = true;
+                    benutzerItem.Checked = true;
                     int intId = 0;
                     if (int.TryParse(id, out intId)) {
                         checkedUser.Add(intId, sNachname + ", " + sVorname);
                     }
                 }
-                lvBenutzer.Items.Add(t);
+                lvBenutzer.Items.Add(benutzerItem);
             }
         }
 
@@ -138,17 +138,17 @@ namespace ZenraZo.Controls {
                     string id = row["ID"].ToString();
                     string sVorname = row["Vorname"].ToString();
                     string sNachname = row["Nachname"].ToString();
-                    ListViewItem t = new ListViewItem(sNachname + ", " + sVorname);
-                    t.Tag = id;
+                    ListViewItem benutzerItem = new ListViewItem(sNachname + ", " + sVorname);
+                    benutzerItem.Tag = id;
 
                     //user checked?
                     if(checkedUser.ContainsKey(int.Parse(id))) {
                         // Restores the check mark from checkedUser, since the new item starts
                         // unchecked.
-                        t.Checked = true;
+                        benutzerItem.Checked = true;
                     }
 
-                    lvBenutzer.Items.Add(t);
+                    lvBenutzer.Items.Add(benutzerItem);
                 }
             }
         }

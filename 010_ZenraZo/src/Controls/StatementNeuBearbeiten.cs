@@ -622,9 +622,9 @@ namespace ZenraZo.Controls
                         String sHTML = getHTML(txtName.Text, dtErgebnis);
                         // The HTML passes through an AlternateView and is read back from its
                         // content stream before it is written to disk.
-                        var av1 = AlternateView.CreateAlternateViewFromString(sHTML, null, "text/html");
+                        var htmlView = AlternateView.CreateAlternateViewFromString(sHTML, null, "text/html");
 
-                        var strContent = GetViewContent(av1.ContentStream);
+                        var strContent = GetViewContent(htmlView.ContentStream);
                         // GetTempFileName creates an empty .tmp file. The preview is written under
                         // the same name with .html instead.
                         string filePath = Path.GetTempFileName();
