@@ -83,11 +83,11 @@ namespace DalveDor.Forms
                 else
                     this.ErstellerID = Global.BenutzerID.ToString();
 
-                ToolStripSeparator ddd;
-                ddd = new ToolStripSeparator();
-                this.toolStrip1.Items.Add(ddd);
-                ToolStripLabel dd = new ToolStripLabel("Erstellt von: " + dr["Benutzer"].ToString() + " am " + Convert.ToDateTime(actBestellung._Datum.ToString()));
-                this.toolStrip1.Items.Add(dd);
+                ToolStripSeparator separator;
+                separator = new ToolStripSeparator();
+                this.toolStrip1.Items.Add(separator);
+                ToolStripLabel lblErstelltVon = new ToolStripLabel("Erstellt von: " + dr["Benutzer"].ToString() + " am " + Convert.ToDateTime(actBestellung._Datum.ToString()));
+                this.toolStrip1.Items.Add(lblErstelltVon);
             }
 
 
@@ -774,15 +774,15 @@ namespace DalveDor.Forms
                     decimal preis = (decimal)dr["Preis"];
                     int anzahl = (int)dr["Anzahl"];
 
-                    dSumme = dSumme + ((decimal)preis * (decimal)anzahl);
+                    dSumme = dSumme + (preis * anzahl);
                     int mwstsatz = (int)dr["MwStSatz"];
                     if (mwstsatz == 1)
                     {
-                        dMwStReduziertBetrag = dMwStReduziertBetrag + ((decimal)preis * (decimal)anzahl / (decimal)100 * (decimal)MwStReduziert);
+                        dMwStReduziertBetrag = dMwStReduziertBetrag + (preis * anzahl / 100 * MwStReduziert);
                     }
                     if (mwstsatz == 2)
                     {
-                        dMwStNormalBetrag = dMwStNormalBetrag + ((decimal)preis * (decimal)anzahl / (decimal)100 * (decimal)MwStNormal);
+                        dMwStNormalBetrag = dMwStNormalBetrag + (preis * anzahl / 100 * MwStNormal);
                     }
                 }
             }
