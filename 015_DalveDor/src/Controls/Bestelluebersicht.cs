@@ -100,10 +100,10 @@ namespace DalveDor.Controls
                 tsbStatus.DropDownItems.Add(item);
                 foreach (DataRow dr in dt.Rows)
                 {
-                    ToolStripMenuItem item1 = new ToolStripMenuItem(dr["Bezeichnung"].ToString());
-                    item1.Tag = dr["ID"].ToString();
-                    item1.Click += new EventHandler(StatusMenueItem_Click);                    
-                    tsbStatus.DropDownItems.Add(item1);
+                    ToolStripMenuItem statusItem = new ToolStripMenuItem(dr["Bezeichnung"].ToString());
+                    statusItem.Tag = dr["ID"].ToString();
+                    statusItem.Click += new EventHandler(StatusMenueItem_Click);                    
+                    tsbStatus.DropDownItems.Add(statusItem);
                 }
             }
         }

@@ -153,13 +153,13 @@ namespace DalveDor.Verwaltung
 
         private void btnAdd_Click(object sender, EventArgs e)
         {
-            bool df = false;
+            bool isDefault = false;
 
             // When the list is empty, the added location becomes the default.
             if (lvStandorte.Items.Count == 0)
-                df = true;
+                isDefault = true;
 
-            Global.DB.AddWareneingangsstandort(feldStandort.WertID, BenutzerID, df);
+            Global.DB.AddWareneingangsstandort(feldStandort.WertID, BenutzerID, isDefault);
             FillListView();
         }
 

@@ -101,31 +101,31 @@ namespace DalveDor.Verwaltung
                     // combine as AND.
                     if (aktivToolStripMenuItem.Checked)
                     {
-                        DataRow[] Ergebnis2 = dtTemp.Select("Aktiv = 1");
-                        DataTable dt2 = dtPositionen.Clone();
-                        if (Ergebnis2.Length > 0)
+                        DataRow[] gefundeneZeilen = dtTemp.Select("Aktiv = 1");
+                        DataTable dtGefiltert = dtPositionen.Clone();
+                        if (gefundeneZeilen.Length > 0)
                         {
-                            foreach (DataRow row in Ergebnis2)
+                            foreach (DataRow row in gefundeneZeilen)
                             {
-                                dt2.ImportRow(row);
+                                dtGefiltert.ImportRow(row);
                             }
                         }
 
-                        dtTemp = dt2;
+                        dtTemp = dtGefiltert;
                     }
                     else if (inaktivToolStripMenuItem.Checked)
                     {
-                        DataRow[] Ergebnis2 = dtTemp.Select("Aktiv = 0");
-                        DataTable dt2 = dtPositionen.Clone();
-                        if (Ergebnis2.Length > 0)
+                        DataRow[] gefundeneZeilen = dtTemp.Select("Aktiv = 0");
+                        DataTable dtGefiltert = dtPositionen.Clone();
+                        if (gefundeneZeilen.Length > 0)
                         {
-                            foreach (DataRow row in Ergebnis2)
+                            foreach (DataRow row in gefundeneZeilen)
                             {
-                                dt2.ImportRow(row);
+                                dtGefiltert.ImportRow(row);
                             }
                         }
 
-                        dtTemp = dt2;
+                        dtTemp = dtGefiltert;
                     }
 
                 }

@@ -226,8 +226,8 @@ namespace DalveDor.Verwaltung
                 else if (r.Match(this.tstxtSuchen.Text).Success == true)
                 {
                     this.tstxtSuchen.BackColor = Color.White;
-                    string sar = this.tstxtSuchen.Text;
-                    this.filterBenutzer(sar);
+                    string suchtext = this.tstxtSuchen.Text;
+                    this.filterBenutzer(suchtext);
                 }
                 else
                 {
@@ -239,8 +239,8 @@ namespace DalveDor.Verwaltung
                 this.tstxtSuchen.BackColor = Color.White;
                 // The untrimmed text is passed on. An empty box lists everyone, while a box of
                 // spaces only matches entries that start with those spaces.
-                string sar = this.tstxtSuchen.Text;
-                this.filterBenutzer(sar);
+                string suchtext = this.tstxtSuchen.Text;
+                this.filterBenutzer(suchtext);
             }
         }
 

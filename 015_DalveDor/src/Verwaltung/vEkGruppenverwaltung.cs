@@ -246,8 +246,8 @@ namespace DalveDor.Verwaltung
             {
                 string Tabellenname = r["FKTABLE_NAME"].ToString();
                 string Spaltenname = r["FKCOLUMN_Name"].ToString();
-                int C = Global.DB.GetCountOfOccurrences(Tabellenname, Spaltenname, ID);
-                if (C > 0)
+                int anzahl = Global.DB.GetCountOfOccurrences(Tabellenname, Spaltenname, ID);
+                if (anzahl > 0)
                     return false;
             }
             return true;

@@ -250,8 +250,8 @@ namespace DalveDor.Verwaltung
                 // The loop stops at the first table and column that still hold this ID. One
                 // reference anywhere blocks deletion, so with three referencing tables and a hit
                 // in the first, the other two are not queried.
-                int cn = Global.DB.GetCountOfOccurrences(TABLE_NAME, COLUMN_NAME, ID);
-                if (cn > 0)  return false;
+                int anzahl = Global.DB.GetCountOfOccurrences(TABLE_NAME, COLUMN_NAME, ID);
+                if (anzahl > 0)  return false;
             }
             return true;
         }
