@@ -71,11 +71,11 @@ namespace QuaviFen.Verwaltung
 				{
 					// Converts cm to hundredths of an inch, truncated. Example: 5.08 cm gives 508
 					// / 2.54 = 200, which is 2 inches.
-					int x = (int)(((double)this.numLabelWidth.Value * 100) / 2.54);
-					int y = (int)(((double)this.numLabelHeight.Value * 100) / 2.54);
+					int labelBreite = (int)(((double)this.numLabelWidth.Value * 100) / 2.54);
+					int labelHoehe = (int)(((double)this.numLabelHeight.Value * 100) / 2.54);
 					
 					// PaperSize takes hundredths of an inch.
-					document.DefaultPageSettings.PaperSize = new PaperSize("Konfigurierte Groesse", x, y);
+					document.DefaultPageSettings.PaperSize = new PaperSize("Konfigurierte Groesse", labelBreite, labelHoehe);
 				}
 				
 				document.PrintPage += new PrintPageEventHandler(document_PrintPage);
