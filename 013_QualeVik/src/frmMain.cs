@@ -215,8 +215,8 @@ namespace QualeVik
                 if (ibc.LabelWidth > 0 && ibc.LabelHeight > 0)
                 {//Das Papierformat nach Angabe im Barcode einstellen
                     int labelBreit = System.Convert.ToInt32((ibc.LabelWidth * 100 / 2.54));
-                    int lablHoch = System.Convert.ToInt32((ibc.LabelHeight * 100 / 2.54));
-                    document.DefaultPageSettings.PaperSize = new PaperSize("Konfigurierte Groesse", labelBreit, lablHoch);
+                    int labelHoch = System.Convert.ToInt32((ibc.LabelHeight * 100 / 2.54));
+                    document.DefaultPageSettings.PaperSize = new PaperSize("Konfigurierte Groesse", labelBreit, labelHoch);
                 }
                 // at the label's size in hundredths of an inch (the page's unit), as .NET draws it; Mono draws an image given no size pixel for pixel
                 document.PrintPage += delegate (object sender, PrintPageEventArgs e) { e.Graphics.DrawImage(label, 0, 0, label.Width * 100f / label.HorizontalResolution, label.Height * 100f / label.VerticalResolution); };
