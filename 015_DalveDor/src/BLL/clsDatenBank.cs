@@ -23,7 +23,7 @@ namespace DalveDor.BLL
         {
             DataAccessParameterCollection pc = new DataAccessParameterCollection();
 
-            DataTable t = new DataTable("TBL_BENUTZER");
+            DataTable dtBenutzer = new DataTable("TBL_BENUTZER");
 
             string sql = "SELECT * FROM TBL_Benutzer";
 
@@ -35,19 +35,19 @@ namespace DalveDor.BLL
                 pc.Add("@AKTIV", aktivOnly, SqlDbType.Bit);
             }
 
-            t = Dal.getDataTable(sql, pc);
+            dtBenutzer = Dal.getDataTable(sql, pc);
 
             // getDataTable can return null; the key is only set when the table exists and has
             // columns.
-            if (t != null)
+            if (dtBenutzer != null)
             {
-                if (t.Columns.Count > 0)
+                if (dtBenutzer.Columns.Count > 0)
                 {
-                    t.PrimaryKey = new DataColumn[1] { t.Columns[0] };
+                    dtBenutzer.PrimaryKey = new DataColumn[1] { dtBenutzer.Columns[0] };
                 }
             }
 
-            return t;
+            return dtBenutzer;
         }
         
         /// <summary>
