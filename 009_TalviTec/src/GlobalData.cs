@@ -91,10 +91,10 @@ namespace TalviTec
 
         public static void ESC_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // Character code 27 is Escape. The handler casts sender to Form, so it must only be
+            // The handler casts sender to Form, so it must only be
             // attached to a form's KeyPress event, and the form needs KeyPreview set to see keys
             // pressed in child controls.
-            if (e.KeyChar == 27)
+            if (e.KeyChar == (char)Keys.Escape)
             {
                 Form frm = (Form)sender;
                 frm.Close();

@@ -749,8 +749,8 @@ namespace TalviTec.Controls
 
         private void HFldInventarnummer4New_Enterpressed(object sender, KeyPressEventArgs e)
         {
-            // 13 is the Enter key; other keys are ignored.
-            if (e.KeyChar == 13)
+            // Keys other than Enter are ignored.
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 if (Convert.ToString(HFldInventarnummer4New.Wert).Length > 0)
                 {

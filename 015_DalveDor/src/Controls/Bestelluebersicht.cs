@@ -294,7 +294,7 @@ namespace DalveDor.Controls
         private void tstxtSuchen_KeyPress(object sender, KeyPressEventArgs e)
         {
             // 13 is Enter, so the search runs only on Enter and not on every keystroke.
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 if (tstxtSuchen.Text.Trim().Length > 0)
                 {

@@ -33,7 +33,7 @@ namespace DalveDor.Verwaltung
 
             // Enter (char 13) starts the search. A yellow box marks an active search text, white
             // an empty one.
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 if (tstxtSuchen.Text.Trim().Length > 0)
                 {

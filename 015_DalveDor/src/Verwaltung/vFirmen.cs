@@ -132,7 +132,7 @@ namespace DalveDor.Verwaltung
         private void tstxtSuchen_KeyPress(object sender, KeyPressEventArgs e)
         {
             // The search runs only on Enter (13), not on every keystroke.
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 string searchText = "";
                 if (this.tstxtSuchen.Text.Trim().Length > 0)

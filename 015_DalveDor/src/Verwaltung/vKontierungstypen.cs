@@ -141,7 +141,7 @@ namespace DalveDor.Verwaltung
         private void tstxtSuchen_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Only Enter (char 13) runs the search, and other keys just edit the text.
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 string suchtext = "";
 

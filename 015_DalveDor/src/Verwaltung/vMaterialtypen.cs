@@ -170,7 +170,7 @@ namespace DalveDor.Verwaltung
         private void tstxtSuchen_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Only Enter (char 13) runs the search.
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 string suchtext = "";
 

@@ -147,7 +147,7 @@ namespace DalveDor.Verwaltung
         private void tstxtSuchen_KeyPress(object sender, KeyPressEventArgs e)
         {
             // The search runs only on Enter, not while typing.
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 string strSuche = "";
                 if (tstxtSuchen.Text.Trim().Length > 0)

@@ -133,7 +133,7 @@ namespace DalveDor.Verwaltung
         {
             // Only Enter (character 13) starts a search. A yellow background marks an active
             // filter and white marks none.
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 String tsuchtext = "";
                 if (tstxtSuchen.Text.Trim().Length > 0)
