@@ -190,8 +190,7 @@ namespace DalveDor.BLL
 
                 string sql = "SELECT * FROM MOD_BESTELLWESEN_ZAHLUNGSBEDINGUNGEN";
 
-                DataTable Result = Dal.getDataTable(sql, pc);
-                return Result;
+                return Dal.getDataTable(sql, pc);
             }
             catch (Exception)
             {
@@ -249,8 +248,7 @@ namespace DalveDor.BLL
 
                 string sql = "SELECT * FROM MOD_BESTELLWESEN_PSPELEMENTE";
 
-                DataTable Result = Dal.getDataTable(sql, pc);
-                return Result;
+                return Dal.getDataTable(sql, pc);
             }
             catch (Exception)
             {
@@ -282,8 +280,7 @@ namespace DalveDor.BLL
                     
                 
 
-                DataTable Result = Dal.getDataTable(sql, pc);
-                return Result;
+                return Dal.getDataTable(sql, pc);
             }
             catch (Exception)
             {
@@ -356,8 +353,7 @@ namespace DalveDor.BLL
 
                 string sql = "SELECT * FROM MOD_BESTELLWESEN_COAUFTRAG";
 
-                DataTable Result = Dal.getDataTable(sql, pc);
-                return Result;
+                return Dal.getDataTable(sql, pc);
             }
             catch (Exception)
             {
@@ -409,8 +405,7 @@ namespace DalveDor.BLL
 
                 string sql = "SELECT * FROM MOD_BESTELLWESEN_SACHKONTEN";
 
-                DataTable Result = Dal.getDataTable(sql, pc);
-                return Result;
+                return Dal.getDataTable(sql, pc);
             }
             catch (Exception)
             {
@@ -472,8 +467,7 @@ namespace DalveDor.BLL
                     TBL_ATTRIBUTE ON TBL_STANDORTE_ATTRIBUTE.AttributID = TBL_ATTRIBUTE.ID
                     WHERE (TBL_ATTRIBUTE.Code = 'WARENEINGANG') AND (TBL_ATTRIBUTE.Type = 'STANDORT')";
 
-                DataTable Result = Dal.getDataTable(sql, pc);
-                return Result;
+                return Dal.getDataTable(sql, pc);
             }
             catch (Exception)
             {
@@ -500,8 +494,7 @@ namespace DalveDor.BLL
 
                 pc.Add("@BenutzerID", BenutzerID, SqlDbType.Int);
 
-                DataTable Result = Dal.getDataTable(sql, pc);
-                return Result;
+                return Dal.getDataTable(sql, pc);
             }
             catch (Exception)
             {
@@ -524,8 +517,7 @@ namespace DalveDor.BLL
 
                 pc.Add("@BenutzerID", BenutzerID, SqlDbType.Int);
 
-                DataTable Result = Dal.getDataTable(sql, pc);
-                return Result;
+                return Dal.getDataTable(sql, pc);
             }
             catch (Exception)
             {
@@ -671,9 +663,7 @@ namespace DalveDor.BLL
 
                 string sql = "SELECT * FROM MOD_BESTELLWESEN_EINKAUEFERGRUPPEN";
 
-                DataTable Result = Dal.getDataTable(sql, pc);
-
-                return Result;
+                return Dal.getDataTable(sql, pc);
             }
             catch (Exception)
             {
@@ -743,8 +733,7 @@ namespace DalveDor.BLL
 
                 string sql = "SELECT * FROM MOD_BESTELLWESEN_FIRMEN ORDER BY Name";
 
-                DataTable Result = Dal.getDataTable(sql, pc);
-                return Result;
+                return Dal.getDataTable(sql, pc);
             }
             catch (Exception)
             {
@@ -774,8 +763,7 @@ namespace DalveDor.BLL
                 }
                     
 
-                DataTable Result = Dal.getDataTable(sql, pc);
-                return Result;
+                return Dal.getDataTable(sql, pc);
             }
             catch (Exception)
             {
@@ -792,9 +780,7 @@ namespace DalveDor.BLL
 
                 pc.Add("@ID", ID, SqlDbType.Int);
 
-                DataTable Result = Dal.getDataTable(sql, pc);
-
-                return Result;
+                return Dal.getDataTable(sql, pc);
             }
             catch (Exception)
             {
@@ -815,9 +801,7 @@ namespace DalveDor.BLL
 
                 pc.Add("@Kreditorennummer", Kreditorennummer, SqlDbType.VarChar);
 
-                DataTable Result = Dal.getDataTable(sql, pc);
-
-                return Result;
+                return Dal.getDataTable(sql, pc);
             }
             catch (Exception)
             {
@@ -911,8 +895,7 @@ namespace DalveDor.BLL
 
                 pc.Add("@FirmenID", FirmenID, SqlDbType.Int);
 
-                DataTable Result = Dal.getDataTable(sql, pc);
-                return Result;
+                return Dal.getDataTable(sql, pc);
             }
             catch (Exception)
             {
@@ -981,9 +964,7 @@ namespace DalveDor.BLL
                 pc.Add("@BenutzerID", BenutzerID, SqlDbType.Int);
 
 
-                DataTable Result = Dal.getDataTable(sql, pc);
-
-                return Result;
+                return Dal.getDataTable(sql, pc);
             }
             catch (Exception)
             {
@@ -1034,9 +1015,7 @@ namespace DalveDor.BLL
 
                 string sql = "SELECT * FROM TBL_INVENTAR_MENGENEINHEITEN ORDER BY Bezeichnung";
 
-                DataTable Result = Dal.getDataTable(sql, pc);
-
-                return Result;
+                return Dal.getDataTable(sql, pc);
             }
             catch (Exception)
             {
@@ -1054,8 +1033,7 @@ namespace DalveDor.BLL
 
                 string sql = "SELECT * FROM MOD_BESTELLWESEN_KONTIERUNGSTYPEN ORDER BY Kontierung";
 
-                DataTable Result = Dal.getDataTable(sql, pc);
-                return Result;
+                return Dal.getDataTable(sql, pc);
             }
             catch (Exception)
             {
@@ -1126,8 +1104,7 @@ namespace DalveDor.BLL
 
                 string sql = "SELECT * FROM MOD_BESTELLWESEN_MATERIALTYPEN ORDER BY Bezeichnung";
 
-                DataTable Result = Dal.getDataTable(sql, pc);
-                return Result;
+                return Dal.getDataTable(sql, pc);
             }
             catch (Exception)
             {
@@ -1149,8 +1126,7 @@ namespace DalveDor.BLL
                     TBL_WARENGRUPPEN ON MOD_BESTELLWESEN_MATERIAL.WarengruppenID = TBL_WARENGRUPPEN.ID";
 
 
-                DataTable Result = Dal.getDataTable(sql, pc);
-                return Result;
+                return Dal.getDataTable(sql, pc);
             }
             catch (Exception)
             {
@@ -1167,8 +1143,7 @@ namespace DalveDor.BLL
 
                 pc.Add("@ID", ID, SqlDbType.Int);
 
-                DataTable Result = Dal.getDataTable(sql, pc);
-                return Result;
+                return Dal.getDataTable(sql, pc);
             }
             catch (Exception)
             {
@@ -1205,9 +1180,7 @@ namespace DalveDor.BLL
             pc.Add("@BestellungID", BestellungID, SqlDbType.Int);
 
 
-            string Result = Dal.getScalar(sql, pc);
-
-            return Result;
+            return Dal.getScalar(sql, pc);
         }
         /// <summary>
         /// Returns the active lines of one supplier, with only the newest row (highest ID) kept for
@@ -1247,8 +1220,7 @@ namespace DalveDor.BLL
                 pc.Add("@FirmaID", FirmaID, SqlDbType.Int);
 
 
-                DataTable Result = Dal.getDataTable(sql, pc);
-                return Result;
+                return Dal.getDataTable(sql, pc);
             }
             catch (Exception)
             {
@@ -1357,8 +1329,7 @@ namespace DalveDor.BLL
 
                 pc.Add("@FirmaID", FirmaID, SqlDbType.Int);
 
-                DataTable Result = Dal.getDataTable(sql, pc);
-                return Result;
+                return Dal.getDataTable(sql, pc);
             }
             catch (Exception)
             {
@@ -1539,8 +1510,7 @@ namespace DalveDor.BLL
                       TBL_KOSTENSTELLEN ON MOD_BESTELLWESEN_BESTELLUNGEN.KostenstellenID = TBL_KOSTENSTELLEN.id ORDER BY MOD_BESTELLWESEN_BESTELLUNGEN.ID DESC";
 
 
-                DataTable Result = Dal.getDataTable(sql, pc);
-                return Result;
+                return Dal.getDataTable(sql, pc);
             }
             catch (Exception)
             {
@@ -1571,8 +1541,7 @@ namespace DalveDor.BLL
 
                 
 
-                DataTable Result = Dal.getDataTable(sql, pc);
-                return Result;
+                return Dal.getDataTable(sql, pc);
             }
             catch (Exception)
             {
@@ -1617,8 +1586,7 @@ namespace DalveDor.BLL
 
                 pc.Add("@ID", ID, SqlDbType.Int);
 
-                DataTable Result = Dal.getDataTable(sql, pc);
-                return Result;
+                return Dal.getDataTable(sql, pc);
             }
             catch (Exception)
             {
@@ -1656,8 +1624,7 @@ namespace DalveDor.BLL
 
 
 
-                DataTable Result = Dal.getDataTable(sql, pc);
-                return Result;
+                return Dal.getDataTable(sql, pc);
             }
             catch (Exception)
             {
@@ -1951,8 +1918,7 @@ namespace DalveDor.BLL
                 pc.Add("@BestellungID", BestellungID, SqlDbType.Int);
 
 
-                DataTable Result = Dal.getDataTable(sql, pc);
-                return Result;
+                return Dal.getDataTable(sql, pc);
             }
             catch (Exception)
             {
@@ -1995,8 +1961,7 @@ namespace DalveDor.BLL
                 pc.Add("@BestellungID", BestellungID, SqlDbType.Int);
 
 
-                DataTable Result = Dal.getDataTable(sql, pc);
-                return Result;
+                return Dal.getDataTable(sql, pc);
             }
             catch (Exception)
             {
@@ -2017,8 +1982,7 @@ namespace DalveDor.BLL
 
                 string sql = "SELECT * FROM MOD_BESTELLWESEN_STATUS ORDER BY Reihenfolge";
 
-                DataTable Result = Dal.getDataTable(sql, pc);
-                return Result;
+                return Dal.getDataTable(sql, pc);
             }
             catch (Exception)
             {
@@ -2059,8 +2023,7 @@ namespace DalveDor.BLL
                 pc.Add("@BestellungID", BestellungID, SqlDbType.Int);
 
                 // This read also uses Global.DAL instead of Dal.
-                DataTable Result = Global.DAL.getDataTable(sql, pc);
-                return Result;
+                return Global.DAL.getDataTable(sql, pc);
             }
             catch (Exception)
             {
