@@ -878,8 +878,7 @@ namespace TalviTec.BLL
             // Same rewrite as the paged query; the export caps at 65000 rows and has no ORDER BY,
             // so row order is whatever the server returns.
             selectStmt_HAUPTBUCHUNGEN = selectStmt_HAUPTBUCHUNGEN + " " + whereClause.Replace("BuchungsID", "ID");
-            System.Data.DataTable tableBuchungen = Dal.getDataTable(selectStmt_HAUPTBUCHUNGEN, paramsArbeitsberichte);
-            return tableBuchungen;
+            return Dal.getDataTable(selectStmt_HAUPTBUCHUNGEN, paramsArbeitsberichte);
         }
 
         private void formatDatetime(DataRow row, string feld, String format)
@@ -958,8 +957,7 @@ namespace TalviTec.BLL
             // flag set the count and the page contents can differ.
             selectStmt_HAUPTBUCHUNGEN = selectStmt_HAUPTBUCHUNGEN + " " + whereClause.Replace("BuchungsID", "ID");
 
-            int count = Convert.ToInt32(Dal.getScalar(selectStmt_HAUPTBUCHUNGEN,new DataAccessParameterCollection()));
-            return count;
+            return Convert.ToInt32(Dal.getScalar(selectStmt_HAUPTBUCHUNGEN,new DataAccessParameterCollection()));
         }
 
         #endregion
@@ -986,8 +984,7 @@ namespace TalviTec.BLL
 
             try
             {
-                System.Data.DataTable tableBuchungstypen = Dal.getDataTable(selectStmt, parameterBU);
-                return tableBuchungstypen;
+                return Dal.getDataTable(selectStmt, parameterBU);
             }
             catch (Exception ex)
             {
@@ -1118,8 +1115,7 @@ namespace TalviTec.BLL
 
             try
             {
-                System.Data.DataTable tableBerichtsstatus = Dal.getDataTable(selectStmt, paramsSel);
-                return tableBerichtsstatus;
+                return Dal.getDataTable(selectStmt, paramsSel);
             }
             catch (Exception ex)
             {
@@ -1247,8 +1243,7 @@ namespace TalviTec.BLL
 
                 string selectStmt = "SELECT * FROM MOD_AB_TEXTVORLAGEN";
                 DataAccessParameterCollection parameter = new DataAccessParameterCollection();
-                System.Data.DataTable table = Dal.getDataTable(selectStmt, parameter);
-                return table;
+                return Dal.getDataTable(selectStmt, parameter);
             }
             catch (Exception)
             {
@@ -1336,8 +1331,7 @@ namespace TalviTec.BLL
 
             try
             {
-                System.Data.DataTable tableT = Dal.getDataTable(selectStmt, parameter);
-                return tableT;
+                return Dal.getDataTable(selectStmt, parameter);
             }
             catch (Exception ex)
             {

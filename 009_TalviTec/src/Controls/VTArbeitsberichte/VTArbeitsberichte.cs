@@ -31,31 +31,26 @@ namespace TalviTec.Controls.VTArbeitsberichte
             // changes which cell widget is used.
             if (column.Name.Equals("Inventarnummer"))
             {
-                CellWidgetInventarnummer cwInventarnummer = new CellWidgetInventarnummer(rowWidget, column);
-                return cwInventarnummer;
+                return new CellWidgetInventarnummer(rowWidget, column);
             }
             else if (column.Name.Equals("Gesamtkosten") ||
                      column.Name.Equals("Personalkosten") ||
                      column.Name.Equals("Materialkosten"))
             {
-                CellWidgetPreis cwPreis = new CellWidgetPreis(rowWidget, column);
-                return cwPreis;
+                return new CellWidgetPreis(rowWidget, column);
             }
             else if (column.Name.Equals("GemeldetDatum") || column.Name.Equals("DurchzufuehrenDatum") ||
                      column.Name.Equals("DurchgefuehrtDatum") || column.Name.Equals("AbgenommenDatum"))
             {
-                CellWidgetDatumDate cwDate = new CellWidgetDatumDate(rowWidget, column);
-                return cwDate;
+                return new CellWidgetDatumDate(rowWidget, column);
             }
             else if (column.Name.Equals("Abrechenbar"))
             {
-                CellWidgetBool cwBool = new CellWidgetBool(rowWidget, column);
-                return cwBool;
+                return new CellWidgetBool(rowWidget, column);
             }
             else if (column.Name.Equals("KostenpflichtBestaetigt"))
             {
-                CellWidgetKostenpflicht cwKostenpflicht = new CellWidgetKostenpflicht(rowWidget, column);
-                return cwKostenpflicht;
+                return new CellWidgetKostenpflicht(rowWidget, column);
             }
             return base.CreateCellWidget(rowWidget, column);
         }
