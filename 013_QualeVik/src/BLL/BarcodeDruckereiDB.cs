@@ -22,8 +22,7 @@ namespace QualeVik.BLL
             try
             {
                 DataAccessParameterCollection MyParams = new DataAccessParameterCollection();
-                DataTable myDatatable = Dal.getDataTable(QualeVik.BLL.clsSQLBefehle.GetAll, MyParams);
-                return myDatatable;
+                return Dal.getDataTable(QualeVik.BLL.clsSQLBefehle.GetAll, MyParams);
             }
             catch (Exception)
             {

@@ -48,8 +48,7 @@ namespace ZenraZo.BLL.Zugriff
             try
             {
                 DataAccessParameterCollection parColl = new DataAccessParameterCollection();
-                DataTable dt = Global.DB.getDataTable(clsSQLBefehle.AutomationGetAllTasks, parColl);
-                return dt;
+                return Global.DB.getDataTable(clsSQLBefehle.AutomationGetAllTasks, parColl);
             }
             catch (Exception ex)
             {
@@ -70,8 +69,7 @@ namespace ZenraZo.BLL.Zugriff
                 DataAccessParameterCollection parColl = new DataAccessParameterCollection();
                 parColl.Add("@ID", iID, SqlDbType.Int);
 
-                DataTable dt = Global.DB.getDataTable(clsSQLBefehle.AutomationGetTaskById, parColl);
-                return dt;
+                return Global.DB.getDataTable(clsSQLBefehle.AutomationGetTaskById, parColl);
             }
             catch (Exception ex)
             {
