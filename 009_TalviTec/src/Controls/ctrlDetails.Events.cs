@@ -376,16 +376,16 @@ namespace TalviTec.Controls
             //StandortModul
             //Abfrage Inventartabelle
 
-            int tmp_StandortID = Convert.ToInt32(InventarID);
+            int iInventarID = Convert.ToInt32(InventarID);
             InventarDB objInventarDB = new InventarDB(host.DAL, host.UserRights);
-            Inventar inventar = objInventarDB.getInventar(tmp_StandortID);
-            String tmpStandort = "";
+            Inventar inventar = objInventarDB.getInventar(iInventarID);
+            String standortText = "";
 
             DataTable dtInventarStandorte = new
-           InventarDB(GlobalData.DAL, GlobalData.UserRights).OBJEKTE_getInventarStandorte(tmp_StandortID);
+           InventarDB(GlobalData.DAL, GlobalData.UserRights).OBJEKTE_getInventarStandorte(iInventarID);
 
             DataTable dtInventarPersonal = new
-            InventarDB(GlobalData.DAL, GlobalData.UserRights).OBJEKTE_getInventarPersonal(tmp_StandortID);
+            InventarDB(GlobalData.DAL, GlobalData.UserRights).OBJEKTE_getInventarPersonal(iInventarID);
 
 
             // Location text rules: more than one location gives a fixed note, exactly one gives
@@ -397,12 +397,12 @@ namespace TalviTec.Controls
                 {
                     if (dtInventarStandorte.Rows.Count > 1)
                     {
-                        tmpStandort = "mehr als ein Standort";
+                        standortText = "mehr als ein Standort";
                     }
                     else
                     {
                         Standort rT3StandortLvLInv = GlobalData.Standorte.Get((Convert.ToInt32(dtInventarStandorte.Rows[0]["StandortID"])));
-                        tmpStandort = rT3StandortLvLInv.BezeichnungKomplett;
+                        standortText = rT3StandortLvLInv.BezeichnungKomplett;
                     }
                 }
                 else
@@ -410,10 +410,10 @@ namespace TalviTec.Controls
                     if (dtInventarPersonal.Rows.Count == 1)
                     {
                         Personal rT3Personal = GlobalData.personalDB.GetPersonal((Convert.ToInt32(dtInventarPersonal.Rows[0]["PersonalID"])));
-                        tmpStandort = rT3Personal.Nachname + ", " + rT3Personal.Vorname;
+                        standortText = rT3Personal.Nachname + ", " + rT3Personal.Vorname;
                     }
                     else
-                        tmpStandort = "";
+                        standortText = "";
                 }
             }
 
@@ -435,7 +435,7 @@ namespace TalviTec.Controls
                 objInventarDT[0] = inventar.Nummer;
                 objInventarDT[1] = inventar.Warengruppe.Bezeichnung;
                 objInventarDT[2] = inventar.Abteilung.Bezeichnung;
-                if (!string.IsNullOrEmpty(tmpStandort)) objInventarDT[3] = tmpStandort;
+                if (!string.IsNullOrEmpty(standortText)) objInventarDT[3] = standortText;
                 
                 if (inventar.Kostenstelle != null) objInventarDT[4] = inventar.Kostenstelle.Bezeichnung;
                 dt_Inventardaten.Rows.Add(objInventarDT);

@@ -41,13 +41,13 @@ namespace TalviTec.Controls
                     DataTable dt = dal.getDataTable("SELECT MOD_Buchungsarten.ID, MOD_Buchungsarten.Name FROM MOD_Buchungsarten", dap);
                     foreach (DataRow dr in dt.Rows)
                     {
-                        string strbacode = dr["ID"].ToString();
-                        string strbaname = dr["Name"].ToString();
-                        this.huDlvBuchungen.Groups.Add(strbacode, strbaname);
+                        string strBuchungsartID = dr["ID"].ToString();
+                        string strBuchungsartName = dr["Name"].ToString();
+                        this.huDlvBuchungen.Groups.Add(strBuchungsartID, strBuchungsartName);
 
                         // Builds a comma list of all booking type IDs, e.g. IDs 1, 2, 5 give
                         // "1,2,5"; an empty table leaves "". Without a DAL the list is "-1".
-                        strBuchungsArtenIDs += strbacode + ",";
+                        strBuchungsArtenIDs += strBuchungsartID + ",";
                     }
                     strBuchungsArtenIDs = strBuchungsArtenIDs.TrimEnd(new char[] { ',' });
                 }
@@ -587,8 +587,8 @@ namespace TalviTec.Controls
             // the items keep whatever the last single-selection opening set.
             if (huDlvBuchungen.SelectedItems.Count == 1 && statusArbeitsberichte != null)
             {
-                int bestelldruckverfahrensID = Convert.ToInt32(huDlvBuchungen.SelectedItems[0].Tag);
-                if (statusArbeitsberichte.ContainsKey(bestelldruckverfahrensID) && statusArbeitsberichte[bestelldruckverfahrensID])
+                int arbeitsberichtID = Convert.ToInt32(huDlvBuchungen.SelectedItems[0].Tag);
+                if (statusArbeitsberichte.ContainsKey(arbeitsberichtID) && statusArbeitsberichte[arbeitsberichtID])
                 {
                     bearbeitenToolStripMenuItem.Visible = false;
                     loeschenToolStripMenuItem.Visible = false;
