@@ -227,20 +227,20 @@ namespace DalveDor
             dtMwStSaetze = new System.Data.DataTable();
             dtMwStSaetze.Columns.Add("ID", System.Type.GetType("System.Int32"));
             dtMwStSaetze.Columns.Add("MwSt", System.Type.GetType("System.Decimal"));
-            DataRow dr = dtMwStSaetze.NewRow();
-            dr["ID"] = 0;
+            DataRow drOhneMwSt = dtMwStSaetze.NewRow();
+            drOhneMwSt["ID"] = 0;
             // The text "0,00" is turned into a decimal by the column; this relies on a culture
             // with comma as the decimal sign.
-            dr["MwSt"] = "0,00";
-            DataRow dr1 = dtMwStSaetze.NewRow();
-            dr1["ID"] = 1;
-            dr1["MwSt"] = Konfiguration.MwStReduziert;
-            DataRow dr2 = dtMwStSaetze.NewRow();
-            dr2["ID"] = 2;
-            dr2["MwSt"] = Konfiguration.MwStNormal;
-            dtMwStSaetze.Rows.Add(dr);
-            dtMwStSaetze.Rows.Add(dr1);
-            dtMwStSaetze.Rows.Add(dr2);
+            drOhneMwSt["MwSt"] = "0,00";
+            DataRow drReduziert = dtMwStSaetze.NewRow();
+            drReduziert["ID"] = 1;
+            drReduziert["MwSt"] = Konfiguration.MwStReduziert;
+            DataRow drNormal = dtMwStSaetze.NewRow();
+            drNormal["ID"] = 2;
+            drNormal["MwSt"] = Konfiguration.MwStNormal;
+            dtMwStSaetze.Rows.Add(drOhneMwSt);
+            dtMwStSaetze.Rows.Add(drReduziert);
+            dtMwStSaetze.Rows.Add(drNormal);
         }
 
         /// <summary>

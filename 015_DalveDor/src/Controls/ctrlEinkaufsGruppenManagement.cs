@@ -85,10 +85,10 @@ namespace DalveDor.Controls
 				"WHERE MOD_BESTELLWESEN_EINKAUEFERGRUPPEN_BENUTZER.EKGruppenID = " + sqlID(strGruppenID);
 
 			// The parameter collection stays empty because every value is already in the SQL text.
-			DataTable rsBestelliste = Global.DAL.getDataTable(strSQL, parameters);
+			DataTable dtBenutzer = Global.DAL.getDataTable(strSQL, parameters);
 			
 			// create records
-			foreach (DataRow objRow in rsBestelliste.Rows)
+			foreach (DataRow objRow in dtBenutzer.Rows)
 			{
 				// The Tag keeps the user ID as text. Moves read it back to write the membership
 				// row.
@@ -134,10 +134,10 @@ namespace DalveDor.Controls
 				"WHERE TBL_BENUTZER.ID = MOD_BESTELLWESEN_EINKAUEFERGRUPPEN_BENUTZER.BenutzerID " +
 				"AND MOD_BESTELLWESEN_EINKAUEFERGRUPPEN_BENUTZER.EKGruppenID = " + sqlID(strGruppenID) + "))";
 
-			DataTable rsBestelliste = Global.DAL.getDataTable(strSQL, parameters);
+			DataTable dtBenutzer = Global.DAL.getDataTable(strSQL, parameters);
 			
 			// create records
-			foreach (DataRow objRow in rsBestelliste.Rows)
+			foreach (DataRow objRow in dtBenutzer.Rows)
 			{
 				ListViewItem lvItem = new ListViewItem(objRow["Name"].ToString());
 				lvItem.Tag = objRow["ID"].ToString();

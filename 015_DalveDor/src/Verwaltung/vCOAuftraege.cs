@@ -368,10 +368,10 @@ namespace DalveDor.Verwaltung
             {
                 // DataRow column lookup falls back to a case-insensitive match, so "FKCOLUMN_Name"
                 // still finds a column named FKCOLUMN_NAME.
-                string pk_tablename = dtrow["FKTABLE_NAME"].ToString();
-                string pk_columnname = dtrow["FKCOLUMN_Name"].ToString();
-                int intpk_count = Global.DB.GetCountOfOccurrences(pk_tablename, pk_columnname, ID);
-                if (intpk_count > 0)
+                string fkTabelle = dtrow["FKTABLE_NAME"].ToString();
+                string fkSpalte = dtrow["FKCOLUMN_Name"].ToString();
+                int anzahl = Global.DB.GetCountOfOccurrences(fkTabelle, fkSpalte, ID);
+                if (anzahl > 0)
                     return false;
             }
             return true;
