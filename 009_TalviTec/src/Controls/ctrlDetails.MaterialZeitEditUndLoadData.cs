@@ -55,20 +55,20 @@ namespace TalviTec.Controls
             if (chkMaterialLagermaterial.Checked)
             {
                 sInvId = Convert.ToString(HFldMaterialInventarnummer.WertID);
-                string sInvNr1 = Convert.ToString(HFldMaterialInventarnummer.Wert);
+                string sInventarText = Convert.ToString(HFldMaterialInventarnummer.Wert);
                 // Stock material shows as "number: article". The text is split at the first ": ",
                 // so "INV-7: Filter" gives number "INV-7" and article "Filter". Without ": ", the
                 // whole text becomes the article and the number stays empty.
-                int idx = sInvNr1.IndexOf(": ");
+                int idx = sInventarText.IndexOf(": ");
                 if (idx >= 0)
                 {
-                    sInvNr = sInvNr1.Substring(0, idx);
-                    sArtikel = sInvNr1.Substring(idx + 2);
+                    sInvNr = sInventarText.Substring(0, idx);
+                    sArtikel = sInventarText.Substring(idx + 2);
 
                 }
                 else
                 {
-                    sArtikel = sInvNr1;
+                    sArtikel = sInventarText;
                 }
 
                 sStandortId = Convert.ToString(HFldMaterialStandort.WertID);

@@ -30,30 +30,30 @@ namespace TalviTec.Controls.VTArbeitsberichte
 
         protected override void PaintText(Graphics graphics, Rectangle bounds, Style style, string text)
         {
-            int p = 0;
+            int bildAnzahl = 0;
             if (CellData.Value != System.DBNull.Value && CellData.Value != null)
             {
-                System.Data.DataRow rr = (System.Data.DataRow)Row.Item;
+                System.Data.DataRow dataRow = (System.Data.DataRow)Row.Item;
 
-                if (rr != null)
+                if (dataRow != null)
                 {
                     // Same column test as the charge cell, so the tick only appears in lists that
                     // have one of these columns.
-                    if ((rr.Table.Columns.Contains("Abrechenbar") || rr.Table.Columns.Contains("KostenpflichtBestaetigt")) && Text == "True")
+                    if ((dataRow.Table.Columns.Contains("Abrechenbar") || dataRow.Table.Columns.Contains("KostenpflichtBestaetigt")) && Text == "True")
                     {
                         DrawingUtilities.DrawImage(graphics, (Image)imgStatusOK
-                                    , new Rectangle(bounds.X + 15 + p * (imageWidth), bounds.Y
+                                    , new Rectangle(bounds.X + 15 + bildAnzahl * (imageWidth), bounds.Y
                                              , (imageWidth), (imageWidth))
                                     , ImageDrawMode.Stretch);
-                        p++;
+                        bildAnzahl++;
                     }
                 }
 
             }
 
             // With one tick the blank text area starts 16 pixels further right.
-            bounds.X += p * imageWidth;
-            bounds.Width -= p * imageWidth;
+            bounds.X += bildAnzahl * imageWidth;
+            bounds.Width -= bildAnzahl * imageWidth;
 
             style.DrawString(graphics, "", bounds);
 

@@ -29,31 +29,31 @@ namespace TalviTec.Controls.VTArbeitsberichte
 
         protected override void PaintText(Graphics graphics, Rectangle bounds, Style style, string text)
         {
-            int p = 0;
+            int bildAnzahl = 0;
 
             if (CellData.Value != System.DBNull.Value && CellData.Value != null)
             {
                 
-                    System.Data.DataRow rr = (System.Data.DataRow)Row.Item;
+                    System.Data.DataRow dataRow = (System.Data.DataRow)Row.Item;
 
-                    if (rr != null)
+                    if (dataRow != null)
                     {
                         // In a table with this column the number is always shifted one icon width,
                         // even when no tick is drawn, so numbers line up in every row.
-                        if (rr.Table.Columns.Contains("AbgeschlossenDatum"))
+                        if (dataRow.Table.Columns.Contains("AbgeschlossenDatum"))
                         {
-                            if (rr["AbgeschlossenDatum"] != System.DBNull.Value)
+                            if (dataRow["AbgeschlossenDatum"] != System.DBNull.Value)
                                 DrawingUtilities.DrawImage(graphics, (Image)imgStatusOK
-                                            , new Rectangle(bounds.X + p * (imageWidth), bounds.Y
+                                            , new Rectangle(bounds.X + bildAnzahl * (imageWidth), bounds.Y
                                                      , (imageWidth), (imageWidth))
                                             , ImageDrawMode.Stretch);
-                            p++;
+                            bildAnzahl++;
                         }
                     }
             }
 
-            bounds.X += p * imageWidth;
-            bounds.Width -= p * imageWidth;
+            bounds.X += bildAnzahl * imageWidth;
+            bounds.Width -= bildAnzahl * imageWidth;
 
             // Text is drawn here, so the number follows the icon slot.
             style.DrawString(graphics, Text, bounds);

@@ -32,36 +32,36 @@ namespace TalviTec.Controls.VTArbeitsberichte
 
         protected override void PaintText(Graphics graphics, Rectangle bounds, Style style, string text)
         {
-            int p = 0;
+            int bildAnzahl = 0;
             // A null or DBNull value draws no icon, so the cell stays blank.
             if (CellData.Value != System.DBNull.Value && CellData.Value != null)
             {
                 
-                    System.Data.DataRow rr = (System.Data.DataRow)Row.Item;
+                    System.Data.DataRow dataRow = (System.Data.DataRow)Row.Item;
 
-                    if (rr != null)
+                    if (dataRow != null)
                     {
                         // Only "True" and "False" get an icon; any other text leaves the cell
                         // empty.
-                        if ((rr.Table.Columns.Contains("Abrechenbar") || rr.Table.Columns.Contains("KostenpflichtBestaetigt")) && Text == "True")
+                        if ((dataRow.Table.Columns.Contains("Abrechenbar") || dataRow.Table.Columns.Contains("KostenpflichtBestaetigt")) && Text == "True")
                         {
                       
                             // Icons start 15 pixels in from the left and are stretched to a 16 x
                             // 16 square at the top of the cell.
                             DrawingUtilities.DrawImage(graphics, (Image)imgStatusOK
-                                        , new Rectangle(bounds.X + 15 + p * (imageWidth), bounds.Y
+                                        , new Rectangle(bounds.X + 15 + bildAnzahl * (imageWidth), bounds.Y
                                                  , (imageWidth), (imageWidth))
                                         , ImageDrawMode.Stretch);
-                            p++;
+                            bildAnzahl++;
                         }
-                        else if ((rr.Table.Columns.Contains("Abrechenbar") || rr.Table.Columns.Contains("KostenpflichtBestaetigt")) && Text == "False")
+                        else if ((dataRow.Table.Columns.Contains("Abrechenbar") || dataRow.Table.Columns.Contains("KostenpflichtBestaetigt")) && Text == "False")
                         {
                           
                             DrawingUtilities.DrawImage(graphics, (Image)imgStatusNichtOK
-                                        , new Rectangle(bounds.X + 15 + p * (imageWidth), bounds.Y
+                                        , new Rectangle(bounds.X + 15 + bildAnzahl * (imageWidth), bounds.Y
                                                  , (imageWidth), (imageWidth))
                                         , ImageDrawMode.Stretch);
-                            p++;
+                            bildAnzahl++;
                         }
                     }
                 
@@ -69,8 +69,8 @@ namespace TalviTec.Controls.VTArbeitsberichte
 
             // The text area moves right past each drawn icon, e.g. one icon shifts it 16 pixels,
             // although the drawn text is always empty.
-            bounds.X += p * imageWidth;
-            bounds.Width -= p * imageWidth;
+            bounds.X += bildAnzahl * imageWidth;
+            bounds.Width -= bildAnzahl * imageWidth;
 
             style.DrawString(graphics, "", bounds);
 
