@@ -250,9 +250,9 @@ namespace DalveDor.Forms
 
             if (!actPosition._WarengruppenID.ToString().Trim().Equals(""))
             {
-                Warengruppe wrg = Global.Warengruppen.Get(Convert.ToInt32(actPosition._WarengruppenID));
-                this.feldWarengruppe.bindControl(wrg);
-                this.feldWarengruppe.bindControl(wrg);
+                Warengruppe warengruppe = Global.Warengruppen.Get(Convert.ToInt32(actPosition._WarengruppenID));
+                this.feldWarengruppe.bindControl(warengruppe);
+                this.feldWarengruppe.bindControl(warengruppe);
             }
             else
             {
@@ -430,12 +430,12 @@ namespace DalveDor.Forms
             {
                 if (!this.feldVereinzeln.Wert.ToString().ToLower().Equals("true"))
                 {
-                    string Text = "Ist dieser Artikel zu vereinzeln, muss also " +
+                    string frage = "Ist dieser Artikel zu vereinzeln, muss also " +
                     "\r\n\r\n- gereinigt werden " +
                     "\r\n- imprägniert werden " +
                     "\r\n- oder ist prüfrelevant? " +
                     "\r\n\r\nDann bestätigen Sie bitte mit 'Ja'. Andernfalls drücken Sie bitte 'Nein'.";
-                    if (MessageBox.Show(Text, "Frage", MessageBoxButtons.YesNo) == DialogResult.Yes)
+                    if (MessageBox.Show(frage, "Frage", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
                         bVereinzeln = true;
                     }
@@ -524,12 +524,12 @@ namespace DalveDor.Forms
             {
                 if (!this.feldVereinzeln.Wert.ToString().ToLower().Equals("true"))
                 {
-                    string Text = "Ist dieser Artikel zu vereinzeln, muss also " +
+                    string frage = "Ist dieser Artikel zu vereinzeln, muss also " +
                     "\r\n\r\n- gereinigt werden " +
                     "\r\n- imprägniert werden " +
                     "\r\n- oder ist prüfrelevant? " +
                     "\r\n\r\nDann bestätigen Sie bitte mit 'Ja'. Andernfalls drücken Sie bitte 'Nein'.";
-                    if (MessageBox.Show(Text, "Frage", MessageBoxButtons.YesNo) == DialogResult.Yes)
+                    if (MessageBox.Show(frage, "Frage", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
                         bVereinzeln = true;
                     }
