@@ -74,12 +74,12 @@ namespace QuaviFen
                     // returns a null stream and lands in the catch.
                     Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("QuaviFen.Verwaltung.xml");
                     StreamReader streamReader = new StreamReader(stream);
-                    string s = streamReader.ReadToEnd();
+                    string xmlText = streamReader.ReadToEnd();
                     XmlDocument xmlDoc = new XmlDocument();
 
                     // Malformed XML throws here and is reported through the handler instead of
                     // reaching the host.
-                    xmlDoc.LoadXml(s);
+                    xmlDoc.LoadXml(xmlText);
 
                     return xmlDoc;
                 }
