@@ -443,7 +443,7 @@ namespace TalviTec.Controls
                     HuDlvArbeitszeiten.Items[i].SubItems["Preis"].Text = (dStundensatz * dStunden).ToString("F2");
                 }
 
-                this.showSummmenpreise();
+                this.showSummenpreise();
                 tabControl1.SelectedIndex = 2;
 
                 MessageBox.Show("Der Stundensatz wurde geändert. Die Zahlen wurden angepasst.", "Hinweis", MessageBoxButtons.OK, MessageBoxIcon.Information);

@@ -215,7 +215,7 @@ namespace TalviTec.Controls
             HFldZeitKosten.Regel = new Regex("^-?[\\d,]+\\.?\\d*$");
             HFldZeitKosten.RegelToolTip = "Bitte geben Sie einen gültigen Preis an.";
         }
-        private void showSummmenpreise()
+        private void showSummenpreise()
         {
             double dSumme = 0;
             for (int i = 0; i < HuDlvVerbrauchsmaterial.Items.Count; i++)

@@ -124,7 +124,7 @@ namespace TalviTec.Controls
             setLVIRow(materialItem, "Preis", sPreis);
             setLVIRow(materialItem, "Notiz", sNotiz);
             showMaterialEdit(false);
-            showSummmenpreise();
+            showSummenpreise();
             this.HasChanged(sender, e);
         }
 
@@ -137,7 +137,7 @@ namespace TalviTec.Controls
         {
             HuDlvVerbrauchsmaterial.Items.Remove(HuDlvVerbrauchsmaterial.SelectedItems[0]);
             this.HasChanged(sender, e);
-            showSummmenpreise();
+            showSummenpreise();
         }
         #endregion
 
@@ -281,7 +281,7 @@ namespace TalviTec.Controls
             }
 
             showZeitEdit(false);
-            showSummmenpreise();
+            showSummenpreise();
             this.HasChanged(sender, e);
         }
 
@@ -294,7 +294,7 @@ namespace TalviTec.Controls
         {
             HuDlvArbeitszeiten.Items.Remove(HuDlvArbeitszeiten.SelectedItems[0]);
             this.HasChanged(sender, e);
-            showSummmenpreise();
+            showSummenpreise();
         }
         #endregion
 
@@ -684,7 +684,7 @@ namespace TalviTec.Controls
             // The time list is also kept as a CSV snapshot in its Tag.
             HuDlvArbeitszeiten.Tag = this.GetCSV(this.HuDlvArbeitszeiten);
             // The price totals are computed once both lists are filled.
-            showSummmenpreise();
+            showSummenpreise();
 
             txtMaengelBericht.TextChanged += new System.EventHandler(this.HasChanged);
 
