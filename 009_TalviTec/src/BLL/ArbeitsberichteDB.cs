@@ -522,19 +522,19 @@ namespace TalviTec.BLL
             // Removes every report that has a closing date.
             if (keineAbgeschlossenenArbeitsberichte)
             {
-                string SQL_Buchungen1 = "Select ID from AB_HAUPTBUCHUNGEN where AbgeschlossenDatum is not null";
+                string sqlZuEntfernen = "Select ID from AB_HAUPTBUCHUNGEN where AbgeschlossenDatum is not null";
 
-                DataTable tableBuchungs1 = Dal.getDataTable(SQL_Buchungen1, new DataAccessParameterCollection());
+                DataTable tableZuEntfernen = Dal.getDataTable(sqlZuEntfernen, new DataAccessParameterCollection());
 
-                List<int> iDIds1 = new List<int>();
+                List<int> idsZuEntfernen = new List<int>();
 
-                foreach (DataRow row in tableBuchungs1.Rows)
+                foreach (DataRow row in tableZuEntfernen.Rows)
                 {
                     int id = Convert.ToInt32(row["ID"].ToString());
-                    iDIds1.Add(id);
+                    idsZuEntfernen.Add(id);
                 }
 
-                foreach (int id1 in iDIds1)
+                foreach (int id1 in idsZuEntfernen)
                 {
                     iDIds.Remove(id1);
                 }
@@ -546,21 +546,21 @@ namespace TalviTec.BLL
 
                 // Removes reports accepted by someone else or not accepted at all, leaving only
                 // those accepted by the current user.
-                string SQL_Buchungen2 = "Select ID from AB_HAUPTBUCHUNGEN where AngenommenVon <> @USERID OR AngenommenVon is NULL";
+                string sqlZuEntfernen = "Select ID from AB_HAUPTBUCHUNGEN where AngenommenVon <> @USERID OR AngenommenVon is NULL";
                 paramsAngenommenVonBenutzer.Add("@USERID", GlobalData.Host.BenutzerID, SqlDbType.Int);
 
 
-                DataTable tableBuchungs2 = Dal.getDataTable(SQL_Buchungen2, paramsAngenommenVonBenutzer);
+                DataTable tableZuEntfernen = Dal.getDataTable(sqlZuEntfernen, paramsAngenommenVonBenutzer);
 
-                List<int> iDIds2 = new List<int>();
+                List<int> idsZuEntfernen = new List<int>();
 
-                foreach (DataRow row in tableBuchungs2.Rows)
+                foreach (DataRow row in tableZuEntfernen.Rows)
                 {
                     int id = Convert.ToInt32(row["ID"].ToString());
-                    iDIds2.Add(id);
+                    idsZuEntfernen.Add(id);
                 }
 
-                foreach (int id1 in iDIds2)
+                foreach (int id1 in idsZuEntfernen)
                 {
                     iDIds.Remove(id1);
                 }
@@ -585,19 +585,19 @@ namespace TalviTec.BLL
                     gruppen = gruppen.Remove(gruppen.Length -1);
                     DataAccessParameterCollection paramsAngenommenVonBenutzerNeu = new DataAccessParameterCollection();
 
-                    String SQL_Buchungen2 = "Select ID from AB_HAUPTBUCHUNGEN where DurchzufuehrenVonGruppe not in (" + gruppen + ")";
+                    String sqlZuEntfernen = "Select ID from AB_HAUPTBUCHUNGEN where DurchzufuehrenVonGruppe not in (" + gruppen + ")";
 
-                    DataTable tableBuchungs2 = Dal.getDataTable(SQL_Buchungen2, paramsAngenommenVonBenutzerNeu);
+                    DataTable tableZuEntfernen = Dal.getDataTable(sqlZuEntfernen, paramsAngenommenVonBenutzerNeu);
 
-                    List<int> iDIds2 = new List<int>();
+                    List<int> idsZuEntfernen = new List<int>();
 
-                    foreach (DataRow row in tableBuchungs2.Rows)
+                    foreach (DataRow row in tableZuEntfernen.Rows)
                     {
                         int id = Convert.ToInt32(row["ID"].ToString());
-                        iDIds2.Add(id);
+                        idsZuEntfernen.Add(id);
                     }
 
-                    foreach (int id1 in iDIds2)
+                    foreach (int id1 in idsZuEntfernen)
                     {
                         iDIds.Remove(id1);
                     }
@@ -614,22 +614,22 @@ namespace TalviTec.BLL
             // 8 to 20 March overlap, so it stays.
             if (dtVon != null && dtBis != null)
             {
-                string SQL_Buchungen1 = "SELECT ID, MIN(d) [von], MAX(d) [bis] FROM (SELECT ID, ErstelltDatum d FROM AB_HAUPTBUCHUNGEN UNION SELECT ID, GemeldetDatum d FROM AB_HAUPTBUCHUNGEN UNION SELECT ID, DurchzufuehrenDatum d FROM AB_HAUPTBUCHUNGEN UNION SELECT ID, DurchgefuehrtDatum d FROM AB_HAUPTBUCHUNGEN UNION SELECT ID, AbgenommenDatum d FROM AB_HAUPTBUCHUNGEN UNION SELECT ID, AbgeschlossenDatum d FROM AB_HAUPTBUCHUNGEN) tbl GROUP BY ID";
-                DataTable tableBuchungs1 = Dal.getDataTable(SQL_Buchungen1, new DataAccessParameterCollection());
+                string sqlZuEntfernen = "SELECT ID, MIN(d) [von], MAX(d) [bis] FROM (SELECT ID, ErstelltDatum d FROM AB_HAUPTBUCHUNGEN UNION SELECT ID, GemeldetDatum d FROM AB_HAUPTBUCHUNGEN UNION SELECT ID, DurchzufuehrenDatum d FROM AB_HAUPTBUCHUNGEN UNION SELECT ID, DurchgefuehrtDatum d FROM AB_HAUPTBUCHUNGEN UNION SELECT ID, AbgenommenDatum d FROM AB_HAUPTBUCHUNGEN UNION SELECT ID, AbgeschlossenDatum d FROM AB_HAUPTBUCHUNGEN) tbl GROUP BY ID";
+                DataTable tableZuEntfernen = Dal.getDataTable(sqlZuEntfernen, new DataAccessParameterCollection());
 
-                List<int> iBufIds1 = new List<int>();
-                foreach (DataRow row in tableBuchungs1.Rows)
+                List<int> idsZuEntfernen = new List<int>();
+                foreach (DataRow row in tableZuEntfernen.Rows)
                 {
                     // A report with all six dates null gets NULL von/bis, and
                     // Convert.ToDateTime(DBNull) throws InvalidCastException.
                     if (dtBis < Convert.ToDateTime(row["von"]) || Convert.ToDateTime(row["bis"]) < dtVon)
                     {
                         int id = Convert.ToInt32(row["ID"].ToString());
-                        iBufIds1.Add(id);
+                        idsZuEntfernen.Add(id);
                     }
                 }
 
-                foreach (int id1 in iBufIds1)
+                foreach (int id1 in idsZuEntfernen)
                 {
                     iDIds.Remove(id1);
                 }
@@ -644,36 +644,35 @@ namespace TalviTec.BLL
                 DataAccessParameterCollection paramsFilter = new DataAccessParameterCollection();
                 paramsFilter.Add("@FILTER", Filter + "%", SqlDbType.VarChar);
 
-                string SQL_Buchungen1 = "SELECT dbo.AB_HAUPTBUCHUNGEN.ID FROM dbo.AB_HAUPTBUCHUNGEN INNER JOIN dbo.TBL_INVENTAR ON dbo.AB_HAUPTBUCHUNGEN.InventarID = dbo.TBL_INVENTAR.ID WHERE (dbo.TBL_INVENTAR.Inventarnummer not like @FILTER AND dbo.TBL_INVENTAR.Bezeichnung not like @FILTER AND dbo.AB_HAUPTBUCHUNGEN.ID not like @FILTER AND (dbo.AB_HAUPTBUCHUNGEN.ExterneReferenz not like @FILTER OR dbo.AB_HAUPTBUCHUNGEN.ExterneReferenz is null))";
-                DataTable tableBuchungs1 = Dal.getDataTable(SQL_Buchungen1,paramsFilter);
+                string sqlZuEntfernen = "SELECT dbo.AB_HAUPTBUCHUNGEN.ID FROM dbo.AB_HAUPTBUCHUNGEN INNER JOIN dbo.TBL_INVENTAR ON dbo.AB_HAUPTBUCHUNGEN.InventarID = dbo.TBL_INVENTAR.ID WHERE (dbo.TBL_INVENTAR.Inventarnummer not like @FILTER AND dbo.TBL_INVENTAR.Bezeichnung not like @FILTER AND dbo.AB_HAUPTBUCHUNGEN.ID not like @FILTER AND (dbo.AB_HAUPTBUCHUNGEN.ExterneReferenz not like @FILTER OR dbo.AB_HAUPTBUCHUNGEN.ExterneReferenz is null))";
+                DataTable tableZuEntfernen = Dal.getDataTable(sqlZuEntfernen,paramsFilter);
 
-                List<int> iDIds1 = new List<int>();
+                List<int> idsZuEntfernen = new List<int>();
 
-                foreach (DataRow row in tableBuchungs1.Rows)
+                foreach (DataRow row in tableZuEntfernen.Rows)
                 {
                     int id = Convert.ToInt32(row["ID"].ToString());
-                    iDIds1.Add(id);
+                    idsZuEntfernen.Add(id);
                 }
 
-                foreach (int id1 in iDIds1)
+                foreach (int id1 in idsZuEntfernen)
                 {
                     iDIds.Remove(id1);
                 }
 
             }
             
-            // Despite its name this builder holds report IDs, not locations.
-            StringBuilder StandortIDS = new StringBuilder("");
+            StringBuilder sbBuchungsIDs = new StringBuilder("");
 
             foreach (int id in iDIds)
             {
-                StandortIDS.Append("," + id);
+                sbBuchungsIDs.Append("," + id);
             }
 
-            if (StandortIDS.Length > 0)
-                StandortIDS = StandortIDS.Remove(0, 1);
+            if (sbBuchungsIDs.Length > 0)
+                sbBuchungsIDs = sbBuchungsIDs.Remove(0, 1);
 
-            strBuchungsIDs = StandortIDS.ToString();
+            strBuchungsIDs = sbBuchungsIDs.ToString();
 
             if (strBuchungsIDs.Length > 0)
             {
