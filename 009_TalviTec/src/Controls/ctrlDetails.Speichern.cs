@@ -105,7 +105,7 @@ namespace TalviTec.Controls
                     
                     // The label shows "--" when there is no closing date. Removing the dashes
                     // leaves an empty string, which is then sent as null.
-                    if (Convert.ToString(lblAbgeschlossenDatum.Text.ToString().Replace("--", "")).Length > 0)
+                    if (lblAbgeschlossenDatum.Text.Replace("--", "").Length > 0)
                         dapc.Add("@AbgeschlossenDatum", lblAbgeschlossenDatum.Text, SqlDbType.DateTime);
                     else
                         dapc.Add("@AbgeschlossenDatum", null, SqlDbType.DateTime);
