@@ -246,9 +246,9 @@ namespace TalviTec.Controls
         /// It stays as given when the Tag is not a DataRow, has no "ID" column, or the ID does not
         /// parse as an integer.
         /// </summary>
-        private string HoleIDAusTag(object pArbeitszeiten, string arbeitszeitenCSV, bool pGetHaeder)
+        private string HoleIDAusTag(object pTag, string arbeitszeitenCSV, bool pGetHaeder)
         {
-            DataRow dataRowGetID = pArbeitszeiten as DataRow;
+            DataRow dataRowGetID = pTag as DataRow;
             if (dataRowGetID != null)
             {
 
