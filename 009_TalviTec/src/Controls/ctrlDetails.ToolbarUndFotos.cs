@@ -396,8 +396,8 @@ namespace TalviTec.Controls
 
         private void m_pb_DoubleClick(object sender, EventArgs e)
         {
-            PictureBox lvTarget = (PictureBox)sender;
-            openSelectedDokument(lvTarget);
+            PictureBox pictureBox = (PictureBox)sender;
+            openSelectedDokument(pictureBox);
         }
         protected bool timerActive = false;
         protected System.Timers.Timer aTimer;
@@ -499,11 +499,11 @@ namespace TalviTec.Controls
         {
             if (this.backgroundWorker1 != null && this.backgroundWorker1.IsBusy)
                 return;
-            OpenFileDialog dialog1 = new OpenFileDialog();
-            dialog1.Filter = "Bilddateien (*.jpg, *.jpeg, *.bmp, *.png) | *.jpg; *.jpeg; *.bmp; *.png";
-            if (dialog1.ShowDialog() == DialogResult.OK)
+            OpenFileDialog dialog = new OpenFileDialog();
+            dialog.Filter = "Bilddateien (*.jpg, *.jpeg, *.bmp, *.png) | *.jpg; *.jpeg; *.bmp; *.png";
+            if (dialog.ShowDialog() == DialogResult.OK)
             {
-                string selectedFileName = dialog1.FileName;
+                string selectedFileName = dialog.FileName;
                 try
                 {
                     System.IO.FileInfo info = new System.IO.FileInfo(selectedFileName);
@@ -566,8 +566,8 @@ namespace TalviTec.Controls
                 {
                   
                     // The Tag holds the photo record ID set by LoadFotos.
-                    string foto = pbox.Tag.ToString();
-                    GlobalData.DBArbeitsberichte.DeleteFotobyID(foto);
+                    string fotoID = pbox.Tag.ToString();
+                    GlobalData.DBArbeitsberichte.DeleteFotobyID(fotoID);
                     // flow Layout panel leeren und anschließend neu laden 
                     flpnlFotos.Controls.Clear();
                     this.backgroundWorker1 = new System.ComponentModel.BackgroundWorker();
@@ -871,11 +871,11 @@ namespace TalviTec.Controls
             }
         }
 
-        private void openSelectedDokument(PictureBox lvTarget)
+        private void openSelectedDokument(PictureBox pictureBox)
         {
             try
             {
-                string sTag = lvTarget.Tag.ToString();
+                string sTag = pictureBox.Tag.ToString();
 
                 DataTable dt = null;
 
