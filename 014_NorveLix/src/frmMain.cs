@@ -190,7 +190,7 @@ namespace NorveLix
             {
                 foreach (DataRow row in dt.Rows)
                 {
-                    string scheluessel = row["SCHLUESSEL"].ToString();
+                    string schluessel = row["SCHLUESSEL"].ToString();
                     string id = row["ID"].ToString();
 
                     bool blnAddStatement = false;
@@ -202,8 +202,8 @@ namespace NorveLix
 
                     if (blnAddStatement)
                     {
-                        ListViewItem item = new ListViewItem(scheluessel);
-                        item.Tag = scheluessel;
+                        ListViewItem item = new ListViewItem(schluessel);
+                        item.Tag = schluessel;
                         item.ImageIndex = 0; //default 
 
                         ListViewGroup lvgroup = null;
@@ -211,9 +211,9 @@ namespace NorveLix
                         // The Tag keeps the full key for GetStatement. Only the second segment is
                         // shown, so "A.B.C" shows "B". A key with a leading dot stays ungrouped
                         // and shows the full key.
-                        if (scheluessel.IndexOf(".") > -1)
+                        if (schluessel.IndexOf(".") > -1)
                         {
-                            string[] sarr = scheluessel.Split('.');
+                            string[] sarr = schluessel.Split('.');
                             string sGroup = sarr[0];
                             if (!string.IsNullOrEmpty(sarr[0]))
                             {

@@ -216,7 +216,7 @@ namespace NorveLix.Controls
 
             // The temp file name is Typ_Name.lst, with spaces in the name turned into underscores.
             // For example, "Objekt" and "Liste Mai" give "Objekt_Liste_Mai.lst".
-            string sFilename = cbTyp.Text.ToString() + "_" + txtName.Text.Replace(" ", "_") + ".lst";
+            string sFilename = cbTyp.Text + "_" + txtName.Text.Replace(" ", "_") + ".lst";
             string sOutputPath = System.IO.Path.GetTempPath();
             string sFilenameComplete = System.IO.Path.Combine(sOutputPath, sFilename);
 
@@ -776,7 +776,7 @@ namespace NorveLix.Controls
 
             if (_iID > -1)
             {
-                NorveLix.BLL.Zugriff.Berichte.UpdateDataset(_iID, txtName.Text, cbTyp.Text.ToString(), txtBeschreibung.Text);
+                NorveLix.BLL.Zugriff.Berichte.UpdateDataset(_iID, txtName.Text, cbTyp.Text, txtBeschreibung.Text);
                 bool bExist = NorveLix.BLL.Zugriff.Berichte.CheckBerichtExists(_sNameOld);
                 if (bExist)
                 {
@@ -797,7 +797,7 @@ namespace NorveLix.Controls
                 }
                 else
                 {
-                    NorveLix.BLL.Zugriff.Berichte.AddDataset(txtName.Text, cbTyp.Text.ToString(), txtBeschreibung.Text);
+                    NorveLix.BLL.Zugriff.Berichte.AddDataset(txtName.Text, cbTyp.Text, txtBeschreibung.Text);
                     // The new ID is read back through GetIDENT_CURRENT on the dataset table, right
                     // after the insert.
                     string sID = NorveLix.BLL.Zugriff.Berichte.GetIDENT_CURRENT("MOD_BERICHTE_DATASETS");

@@ -544,11 +544,11 @@ namespace NorveLix.BLL.Zugriff
                 paras.Add("@NAME", "LLBericht." + sName, System.Data.SqlDbType.VarChar); 
 
                 // getScalar returns the COUNT as a string and it is parsed below.
-                string sTemp = Global.BerichteDB.getScalar(clsSQLBefehle.BerichteCheckBerichtExists, paras);
+                string sAnzahl = Global.BerichteDB.getScalar(clsSQLBefehle.BerichteCheckBerichtExists, paras);
                 int iCount = 0;
                 // If parsing fails, iCount stays 0, so a null or non-numeric result counts as
                 // "does not exist".
-                Int32.TryParse(sTemp, out iCount);
+                Int32.TryParse(sAnzahl, out iCount);
                 if (iCount > 0)
                 {
                     return true;

@@ -196,8 +196,8 @@ namespace NorveLix.BLL.Zugriff
                     {
                         string sHostname = Dns.GetHostName();
                         Process curProcess = System.Diagnostics.Process.GetCurrentProcess();
-                        string s = curProcess.MainModule.ModuleName;
-                        if (!s.Contains(".vshost") || sHostname.ToUpper().Equals("DEVHOST.EXAMPLE"))
+                        string sModulName = curProcess.MainModule.ModuleName;
+                        if (!sModulName.Contains(".vshost") || sHostname.ToUpper().Equals("DEVHOST.EXAMPLE"))
                         {
                             ListLabel list = new ListLabel();
                             list.LicensingInfo = "YOUR_LICENSING_INFO";
@@ -386,11 +386,11 @@ namespace NorveLix.BLL.Zugriff
                     if (stNameandType.IndexOf(":") > -1)
                     {
                         // Datenttyp angegeben
-                        string[] strTemp = stNameandType.Split(':');
-                        if (strTemp.Length == 2)
+                        string[] strTeile = stNameandType.Split(':');
+                        if (strTeile.Length == 2)
                         {
-                            datentype = strTemp[0].Replace("@", "");
-                            paramname = strTemp[1] ;
+                            datentype = strTeile[0].Replace("@", "");
+                            paramname = strTeile[1] ;
                             if (paramname.EndsWith(")")) paramname = paramname.Substring(0, paramname.IndexOf(")"));
                             #region Datentyp
 
