@@ -187,15 +187,15 @@ namespace MivaLia.Verwaltung
                             // leading slash and turning every other slash into a dot. For example,
                             // "/Finance/Monthly" becomes "Finance.Monthly". Comparisons with the
                             // database list only match in this form.
-                            string xxx = item.Path.TrimStart("/".ToCharArray()).Replace("/", ".");
-                            if (!reportsElnoNo.Contains(xxx))
+                            string reportName = item.Path.TrimStart("/".ToCharArray()).Replace("/", ".");
+                            if (!reportsElnoNo.Contains(reportName))
                             {
-                                ReportDB.addServerReport(xxx);
+                                ReportDB.addServerReport(reportName);
                             }
                             // reportPaths is only ever appended to, so it holds every path seen
                             // since the control was created, not just this refresh.
-                            if (!reportPaths.Contains(xxx))
-                                reportPaths.Add(xxx);
+                            if (!reportPaths.Contains(reportName))
+                                reportPaths.Add(reportName);
                         }
                     }
                     GlobalData.frmWait.setMessage(GlobalData.ResourceManagerService.Get(GlobalData.CodeKey).GetString("Autogen5", GlobalData.Host.CultureInfo));
