@@ -838,26 +838,26 @@ namespace LanvaFen.BLL
                     sNorm = dtPDefinition.Rows[0]["Norm"].ToString();
                 }
 
-                DateTime? gtv = null;
-                DateTime? gtb = null;
+                DateTime? gueltigVon = null;
+                DateTime? gueltigBis = null;
                 if (dtPDefinition.Rows[0]["GueltigVon"] != DBNull.Value)
-                    gtv = Convert.ToDateTime(dtPDefinition.Rows[0]["GueltigVon"]);
+                    gueltigVon = Convert.ToDateTime(dtPDefinition.Rows[0]["GueltigVon"]);
 
                 if (dtPDefinition.Rows[0]["GueltigBis"] != DBNull.Value)
-                    gtb = Convert.ToDateTime(dtPDefinition.Rows[0]["GueltigBis"]);
+                    gueltigBis = Convert.ToDateTime(dtPDefinition.Rows[0]["GueltigBis"]);
 
                 // NULL columns fall back to defaults. No interval becomes 0, no Aktiv flag becomes
                 // false, and missing dates stay null.
-                int ivl = 0;
+                int intervall = 0;
                 if (dtPDefinition.Rows[0]["Intervall"] != DBNull.Value)
-                    ivl = Convert.ToInt32(dtPDefinition.Rows[0]["Intervall"]);
+                    intervall = Convert.ToInt32(dtPDefinition.Rows[0]["Intervall"]);
 
-                Boolean akt = false;
+                Boolean aktiv = false;
                 if (dtPDefinition.Rows[0]["Aktiv"] != DBNull.Value)
-                    akt = Convert.ToBoolean(dtPDefinition.Rows[0]["Aktiv"]);
+                    aktiv = Convert.ToBoolean(dtPDefinition.Rows[0]["Aktiv"]);
 
                 // Prüfdefinition erzeugen
-                PD = new PruefDefinition(Convert.ToInt32(dtPDefinition.Rows[0]["ID"]), sBeschreibung, sNorm, gtv, gtb, ivl, akt);
+                PD = new PruefDefinition(Convert.ToInt32(dtPDefinition.Rows[0]["ID"]), sBeschreibung, sNorm, gueltigVon, gueltigBis, intervall, aktiv);
 
                 //...und im Anschluss die Prüfschritte der Prüfdefinition holen 
                 dtPDefinition = null;
