@@ -44,7 +44,7 @@ namespace LanvaFen.IMPORT.BLL
                     sb.Append(string.Format("Beschreibung=@Beschreibung{0}", i));
                 // A null entry is sent as an empty string, so each numbered placeholder always has
                 // a matching parameter.
-                paras.Add("@Beschreibung" + i, (object)beschreibungenFile[i] ?? string.Empty, SqlDbType.VarChar);
+                paras.Add("@Beschreibung" + i, beschreibungenFile[i] ?? string.Empty, SqlDbType.VarChar);
             }
             string sql = string.Format("Select * FROM TBL_PRUEFDEFINITIONEN WHERE {0}", sb.ToString());
                 try
@@ -362,19 +362,19 @@ namespace LanvaFen.IMPORT.BLL
         /// </summary>
         public Dictionary<string,int> ExitstBenutzer(ICollection<string> users)
         {
-            Dictionary<string, int> userID = new Dictionary<string, int>();
-            foreach (string u in users)
+            Dictionary<string, int> benutzerIDs = new Dictionary<string, int>();
+            foreach (string login in users)
             {
                 DataAccessParameterCollection paras = new DataAccessParameterCollection();
-                paras.Add("@loginAcc", u, SqlDbType.VarChar);
+                paras.Add("@loginAcc", login, SqlDbType.VarChar);
 
                 string sql = "SELECT id  FROM TBL_BENUTZER WHERE LoginAccount=@loginAcc";
                 DataTable dt= _dal.getDataTable(sql,paras);
                 if (dt.Rows.Count > 0)
-                    userID.Add(u, Convert.ToInt32 (dt.Rows[0]["ID"]));
+                    benutzerIDs.Add(login, Convert.ToInt32 (dt.Rows[0]["ID"]));
             }
 
-            return userID;
+            return benutzerIDs;
         }
 
         public List<string> GetMappingPruefdefinition(int mappingID)
@@ -444,11 +444,11 @@ namespace LanvaFen.IMPORT.BLL
         /// </summary>
         public bool InsertImportPruefWert(DataAccessParameterCollection p)
         {
-            bool corrrect = false;
+            bool erfolgreich = false;
             try
             {
                 _dal.excecuteStoredProcedure("hudiv_pruefung_import_insert_pruefwert", p, transaction);
-                corrrect = true;
+                erfolgreich = true;
             }
             catch (Exception ex)
             {
@@ -457,9 +457,9 @@ namespace LanvaFen.IMPORT.BLL
                 hEx.Data.Add("Parameter", p);
 
                 new GarbeRaHandler().Handle(hEx);
-                corrrect = false;
+                erfolgreich = false;
             }
-            return corrrect;
+            return erfolgreich;
         }
 
         /// <summary>
@@ -476,9 +476,7 @@ namespace LanvaFen.IMPORT.BLL
                 p.Add("@ImportiertVon",currentUserID,SqlDbType.Int);
                 p.Add("@MappingID", mappingID, SqlDbType.Int);
  
-                object o = _dal.excecuteStoredProcedure("dbo.hudiv_pruefung_import", p, transaction);
-
-                id = Convert.ToInt32(o);
+                id = Convert.ToInt32(_dal.excecuteStoredProcedure("dbo.hudiv_pruefung_import", p, transaction));
             }
             catch (Exception ex)
             {
@@ -497,11 +495,11 @@ namespace LanvaFen.IMPORT.BLL
         /// Commits or rolls back and then clears the field, so each import needs a new
         /// BeginnImport. Without an open transaction, only an error is reported.
         /// </summary>
-        public void EndImport(bool corect)
+        public void EndImport(bool erfolgreich)
         {
             if (transaction != null)
             {
-                if (corect)
+                if (erfolgreich)
                 {
                     transaction.Commit();
                 }
@@ -511,7 +509,7 @@ namespace LanvaFen.IMPORT.BLL
                 }
                 // Called after Commit or Rollback so the data access layer can release what it
                 // holds for this transaction.
-                _dal.EndTransaction(transaction,corect);
+                _dal.EndTransaction(transaction,erfolgreich);
                 transaction = null;
             }
             else

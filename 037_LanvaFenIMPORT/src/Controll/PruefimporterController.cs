@@ -171,7 +171,7 @@ namespace LanvaFen.IMPORT.Controll
                     #region lokaleVariablen
                     DataAccessParameterCollection prueffungParms = new DataAccessParameterCollection();
                     DateTime? pruefDatum = null;
-                    string datettimeString = "";
+                    string datumZeitText = "";
                     string bemerkung = "import";
                     List<Zelle> pruefschrittZellen = null;
                     Int32 benutzerID = 0;
@@ -222,13 +222,13 @@ namespace LanvaFen.IMPORT.Controll
                             // behind it, so DATUMZEIT has to come first or it overwrites the other
                             // two.
                             case "DATUMZEIT":
-                                datettimeString = Convert.ToString(currentZelle.Value);
+                                datumZeitText = Convert.ToString(currentZelle.Value);
                                 break;
                             case "PRUEFDATUM":
-                                datettimeString = (currentZelle.Value + " " + datettimeString);
+                                datumZeitText = (currentZelle.Value + " " + datumZeitText);
                                 break;
                             case "PRUEFUHRZEIT":
-                                datettimeString = (datettimeString + " " + currentZelle.Value);
+                                datumZeitText = (datumZeitText + " " + currentZelle.Value);
                                 break;
                             case "BEMERKUNG":
                                 bemerkung = currentZelle.Value as String;
@@ -249,7 +249,7 @@ namespace LanvaFen.IMPORT.Controll
                     // When no date cell gave a value, no date is set. Convert.ToDateTime parses
                     // with the current culture, and a text
                     // it cannot read throws into the catch below.
-                    pruefDatum = datettimeString.Equals("") ? (DateTime?)null : Convert.ToDateTime(datettimeString);
+                    pruefDatum = datumZeitText.Equals("") ? (DateTime?)null : Convert.ToDateTime(datumZeitText);
                     if (pruefDatum != null)
                     {
                         //Parameter add

@@ -12,7 +12,7 @@ namespace LanvaFen.IMPORT.Mapping
         #region Felder
         private int _id;
         private string _name;
-        private string _bechreibung;
+        private string _beschreibung;
         private string _pruefgeraet;
         private Benutzer _erstelltVon;
         private DateTime _erstelltAm;
@@ -52,7 +52,7 @@ namespace LanvaFen.IMPORT.Mapping
             this._name = name;
             this._pruefgeraet = pruefgeraet;
             this._trenner = trenner;
-            this._bechreibung = beschreibung;
+            this._beschreibung = beschreibung;
             this._erstelltVon = ersteller;
             // The passed dictionary is kept, not copied, so later changes through either reference
             // are shared.
@@ -69,7 +69,7 @@ namespace LanvaFen.IMPORT.Mapping
             this._id = id;
             this._name = name;
             this._trenner = trenner;
-            this._bechreibung = beschreibung;
+            this._beschreibung = beschreibung;
             this._erstelltVon = ersteller;
             this._hasHeader = hasHeader;
             this._erstelltAm = erstelltAm;
@@ -90,8 +90,8 @@ namespace LanvaFen.IMPORT.Mapping
             set { _trenner = value; } 
         }
         public string Beschreibung {  
-            get { return _bechreibung; } 
-            set { _bechreibung = value; } 
+            get { return _beschreibung; } 
+            set { _beschreibung = value; } 
         }
         public string Name {
             get { return _name; }

@@ -26,7 +26,7 @@ namespace LanvaFen.IMPORT.Model
         private DataTable _CSVtable;
         private DataTable _PruefdefinitionFuerPruefschrittZuweisung;
         private List<string> _allePruefdefinitionenBeschreibung;
-        private PruefDefinitionDictionary _pfuefDefinitionCollection;
+        private PruefDefinitionDictionary _pruefDefinitionCollection;
         private MappingDefinitionCollection _alleVorhandeneMappingDefinitionen;
 
         private Dictionary<string, int> _allePruefdefinitionenBeschreibungDB;
@@ -124,7 +124,7 @@ namespace LanvaFen.IMPORT.Model
             if (_PruefdefinitionFuerPruefschrittZuweisung != null) _PruefdefinitionFuerPruefschrittZuweisung.Clear();
             if (_mapping != null && _mapping.GetZellenOhnePruefschritte != null) _mapping.GetZellenOhnePruefschritte.Clear();
             if (_allePruefdefinitionenBeschreibungDB != null)   _allePruefdefinitionenBeschreibungDB.Clear();
-            if (_pfuefDefinitionCollection != null)             _pfuefDefinitionCollection.Clear();
+            if (_pruefDefinitionCollection != null)             _pruefDefinitionCollection.Clear();
 
             notifyObserver();
         }
@@ -137,8 +137,8 @@ namespace LanvaFen.IMPORT.Model
 
         public PruefDefinitionDictionary PfuefDefinitionCollectionDB
         {
-            get { return _pfuefDefinitionCollection; }
-            set { _pfuefDefinitionCollection = value; }
+            get { return _pruefDefinitionCollection; }
+            set { _pruefDefinitionCollection = value; }
         }
 
         public DataTable PruefdefinitionFuerPruefschrittZuweisung

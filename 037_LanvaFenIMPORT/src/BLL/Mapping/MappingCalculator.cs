@@ -85,11 +85,11 @@ namespace LanvaFen.IMPORT.BLL.Mapping
             if (zudurchsuchen != null)
             {
 
-                Zelle tmp = Definition.GetZelleByCodeFlag(codeFlag);
+                Zelle codeFlagZelle = Definition.GetZelleByCodeFlag(codeFlag);
 
-                // x is the row offset of the code flag cell from the block start, used below to
+                // The row offset of the code flag cell from the block start, used below to
                 // end each copied block.
-                int x = tmp.Position.Y - _definition.StartKoordinate.Y;
+                int codeFlagZeilenOffset = codeFlagZelle.Position.Y - _definition.StartKoordinate.Y;
 
                 Point size = Definition.Groesse;
                 Point start = Definition.StartKoordinate;
@@ -103,27 +103,27 @@ namespace LanvaFen.IMPORT.BLL.Mapping
                     table.Columns.Add(col);
                 }
                 // alle faelle in das newTable verlegen
-                Dictionary<string, Point> punken = SucheEigenschaftWertByCodeFlagFile(zudurchsuchen, codeFlag);
-                foreach (var item in punken.Values)
+                Dictionary<string, Point> punkte = SucheEigenschaftWertByCodeFlagFile(zudurchsuchen, codeFlag);
+                foreach (var item in punkte.Values)
                 {
 
                     // Rounds the row down to the start of its repeating block. Example: Groesse.Y
                     // 5, Start.Y 1, item.Y 13 gives block 2, start row 13.
                     int koordinateAufsetzen = item.Y / (size.Y + start.Y);
-                    int starpunkt = koordinateAufsetzen * (size.Y + start.Y) + start.Y;
+                    int startpunkt = koordinateAufsetzen * (size.Y + start.Y) + start.Y;
 
 
                     // The Rows.Count check stops a last, shortened block from reading past the
                     // table.
-                    for (int i = starpunkt; i < item.Y - x + size.Y - start.Y && i < zudurchsuchen.Rows.Count; i++)
+                    for (int i = startpunkt; i < item.Y - codeFlagZeilenOffset + size.Y - start.Y && i < zudurchsuchen.Rows.Count; i++)
                     {
 
-                        object[] erg = new object[_definition.Groesse.X];
+                        object[] zeilenWerte = new object[_definition.Groesse.X];
                         for (int j = _definition.StartKoordinate.X, p = 0; j < _definition.StartKoordinate.X + _definition.Groesse.X; j++)
                         {
-                            erg[p++] = zudurchsuchen.Rows[i].ItemArray[j];
+                            zeilenWerte[p++] = zudurchsuchen.Rows[i].ItemArray[j];
                         }
-                        table.Rows.Add(erg);
+                        table.Rows.Add(zeilenWerte);
                     }
 
                 }
@@ -156,18 +156,18 @@ namespace LanvaFen.IMPORT.BLL.Mapping
                 //bestimme der Wert fuer die Zellen ohne Pruefschritte
                 foreach (var item in _definition.GetZellenOhnePruefschritte)
                 {
-                    int tmp = (aktuellenQuad == 0 ? item.Position.Y : item.Position.Y);
+                    int zeileImBlock = (aktuellenQuad == 0 ? item.Position.Y : item.Position.Y);
                     // This guard compares Position.Y times the block index, not the computed row,
                     // so the index below can still be out of range and end in the catch.
                     if (!(item.Position.Y * aktuellenQuad > zudurchsuchen.Rows.Count))
                     {
-                        item.Value = zudurchsuchen.Rows[bestimmen + tmp + _definition.StartKoordinate.Y][item.Position.X + _definition.StartKoordinate.X];
+                        item.Value = zudurchsuchen.Rows[bestimmen + zeileImBlock + _definition.StartKoordinate.Y][item.Position.X + _definition.StartKoordinate.X];
                         GefundenZellenAktuellePruefung.Add(item);
                     }
 
                     if (item.CodeFlag.Trim().Equals("PRUEFDEFINITION"))
                     {
-                        var code = Convert.ToString(zudurchsuchen.Rows[bestimmen + tmp + _definition.StartKoordinate.Y][item.Position.X + _definition.StartKoordinate.X]);
+                        var code = Convert.ToString(zudurchsuchen.Rows[bestimmen + zeileImBlock + _definition.StartKoordinate.Y][item.Position.X + _definition.StartKoordinate.X]);
                         // If no cell has the PRUEFDEFINITION flag, zellenQuadrant stays null and
                         // the next loop throws into the catch.
                         zellenQuadrant = _definition.GetPruefschritteByCode(code);
@@ -178,12 +178,12 @@ namespace LanvaFen.IMPORT.BLL.Mapping
                 {
                     // Every test step value is read from the last row of the block, whatever its
                     // own Position.Y.
-                    int tmp = (aktuellenQuad == 0 ? (_definition.Groesse.Y - 1) : (_definition.Groesse.Y - 1));
+                    int letzteZeileImBlock = (aktuellenQuad == 0 ? (_definition.Groesse.Y - 1) : (_definition.Groesse.Y - 1));
                     if (!(item.Position.Y * aktuellenQuad > zudurchsuchen.Rows.Count))
                     {
                         // Value is written onto the definition's own Zelle objects, so a later
                         // call overwrites what an earlier call stored.
-                        item.Value = zudurchsuchen.Rows[bestimmen + tmp + _definition.StartKoordinate.Y][item.Position.X + _definition.StartKoordinate.X];
+                        item.Value = zudurchsuchen.Rows[bestimmen + letzteZeileImBlock + _definition.StartKoordinate.Y][item.Position.X + _definition.StartKoordinate.X];
                         GefundenPruefschritteZellenAktuellePruefung.Add(item);
                     }
                 }
@@ -215,25 +215,23 @@ namespace LanvaFen.IMPORT.BLL.Mapping
                 Zelle cell = Definition.GetZelleByCodeFlag(codeFlag);
                 if (cell != null)
                 {
-                    // The names size and start are swapped against their values: size holds
-                    // StartKoordinate and start holds Groesse.
-                    Point size = Definition.StartKoordinate;
-                    Point start = Definition.Groesse;
+                    Point start = Definition.StartKoordinate;
+                    Point size = Definition.Groesse;
                     int x = cell.Position.X;
-                    int erstes = cell.Position.Y + size.Y;
-                    int vorletztes = cell.Position.Y - size.Y;
+                    int erstes = cell.Position.Y + start.Y;
+                    int vorletztes = cell.Position.Y - start.Y;
                     werte = new Dictionary<string, Point>();
                     // Steps one block at a time. Example: Start.Y 1, Groesse.Y 5, cell.Position.Y
                     // 2 reads rows 3, 9, 15.
-                    for (int i = erstes; i < zudurchsuchen.Rows.Count; i = i + start.Y + size.Y)
+                    for (int i = erstes; i < zudurchsuchen.Rows.Count; i = i + size.Y + start.Y)
                     {
-                        string tmp = zudurchsuchen.Rows[i][x + _definition.StartKoordinate.X] as string;
+                        string wert = zudurchsuchen.Rows[i][x + _definition.StartKoordinate.X] as string;
 
                         // Only string cells count, and a repeated value keeps the first row it was
                         // found on.
-                        if (tmp != null && !werte.ContainsKey(tmp))
+                        if (wert != null && !werte.ContainsKey(wert))
                         {
-                            werte.Add(tmp, new Point(x, i));
+                            werte.Add(wert, new Point(x, i));
                         }
                     }
                     // Only a PRUEFDEFINITION search replaces the list returned by
@@ -249,13 +247,13 @@ namespace LanvaFen.IMPORT.BLL.Mapping
         /// <summary>
         /// Bestimmt die Zelle an einem Punkt
         /// </summary>
-        /// <param name="koodinate"></param>
+        /// <param name="koordinate"></param>
         /// <returns></returns>
-        private Zelle zelleAnPunkt(Point koodinate)
+        private Zelle zelleAnPunkt(Point koordinate)
         {
             foreach (var item in _definition.GetZellenOhnePruefschritte)
             {
-                if (item.Position.Equals(koodinate))
+                if (item.Position.Equals(koordinate))
                     return item;
             }
 
@@ -266,27 +264,27 @@ namespace LanvaFen.IMPORT.BLL.Mapping
         /// Bestimmt die Zelle an einem Punkt in der originalen Tabelle mit den gefundenen 
         /// Pruefdefinitionen
         /// </summary>
-        /// <param name="koodinate"></param>
+        /// <param name="koordinate"></param>
         /// <returns></returns>
-        public Zelle ZelleAnPunktOriginalTabelle(Point koodinate)
+        public Zelle ZelleAnPunktOriginalTabelle(Point koordinate)
         {
             // Point is a struct, so changing the parameter does not affect the caller's value.
-            koodinate.X = koodinate.X - _definition.StartKoordinate.X;
-            koodinate.Y = koodinate.Y - _definition.StartKoordinate.Y;
-            return zelleAnPunkt(koodinate);
+            koordinate.X = koordinate.X - _definition.StartKoordinate.X;
+            koordinate.Y = koordinate.Y - _definition.StartKoordinate.Y;
+            return zelleAnPunkt(koordinate);
         }
 
         /// <summary>
         /// Bestimmt die Zelle an einem Punkt in der zu durchsuchnden Datei.
         /// </summary>
-        /// <param name="koodinate"></param>
+        /// <param name="koordinate"></param>
         /// <returns></returns>
-        public Zelle ZelleAnPunktAngepassteTabelle(Point koodinate)
+        public Zelle ZelleAnPunktAngepassteTabelle(Point koordinate)
         {
             // Maps a row back into the first block: Y modulo Groesse.Y, with no StartKoordinate
             // offset.
-            koodinate.Y = koodinate.Y - _definition.Groesse.Y * (koodinate.Y / _definition.Groesse.Y);
-            return zelleAnPunkt(koodinate);
+            koordinate.Y = koordinate.Y - _definition.Groesse.Y * (koordinate.Y / _definition.Groesse.Y);
+            return zelleAnPunkt(koordinate);
         }
 
         /// <summary>
@@ -299,15 +297,15 @@ namespace LanvaFen.IMPORT.BLL.Mapping
         /// <returns></returns>
         public Point? ZpriviVonQuadrant(string beschreibung, Point aktuelleZeigerPosition)
         {
-            Zelle tmp = _definition.GetZelleBeschreibung(beschreibung);
+            Zelle zelle = _definition.GetZelleBeschreibung(beschreibung);
 
-            if (tmp != null)
+            if (zelle != null)
             {
                 int neueQuadrat = aktuelleZeigerPosition.Y / _definition.Groesse.Y;
 
                 int aktualisierung = neueQuadrat * _definition.Groesse.Y;
 
-                return new Point(tmp.Position.X, tmp.Position.Y + aktualisierung);
+                return new Point(zelle.Position.X, zelle.Position.Y + aktualisierung);
 
             }
             return null;
@@ -321,11 +319,10 @@ namespace LanvaFen.IMPORT.BLL.Mapping
         /// <returns></returns>
         public string GetPruefdefinitionBeschreibungAtQuadrant(DataTable table, Point currentPoint)
         {
-            Zelle tmp = _definition.GetZelleBeschreibung("PRUEFDEFINITION");
+            Zelle pruefdefinitionZelle = _definition.GetZelleBeschreibung("PRUEFDEFINITION");
             int quadrant = (currentPoint.Y / _definition.Groesse.Y) + 1;
             // The row is Position.Y plus the offset of the block that holds currentPoint.
-            var v = table.Rows[tmp.Position.Y + (quadrant - 1) * _definition.Groesse.Y][tmp.Position.X];
-            return v as string;
+            return table.Rows[pruefdefinitionZelle.Position.Y + (quadrant - 1) * _definition.Groesse.Y][pruefdefinitionZelle.Position.X] as string;
         }
 
 

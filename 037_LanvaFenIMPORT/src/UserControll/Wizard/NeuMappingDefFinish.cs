@@ -64,12 +64,12 @@ namespace LanvaFen.IMPORT.UserControll.Wizard
         private void NeuMappingDefFinish_WizardNext(object sender, WizardPageEventArgs e)
         {
             string name = txtMappingDefName.Wert as string;
-            string prPFirmat = txtMappingDefSoftware.Wert as string;
-            string bES = txtBeschreibung.Text;
+            string pruefgeraet = txtMappingDefSoftware.Wert as string;
+            string beschreibung = txtBeschreibung.Text;
             // Passes only when name and device are non-null, the device is not blank after
             // trimming, the name is non-empty and its lower-case form is not yet a key in
             // AlleVorhandeneMappingDefinition.
-            if (name == null || prPFirmat == null || prPFirmat == null || _Model.AlleVorhandeneMappingDefinition.ContainsKey(name.ToLowerInvariant()) || name.Length < 1 || prPFirmat.Length == 0 || prPFirmat.ToString().Trim().Length < 1 || prPFirmat.ToString().Trim().Length < 1)
+            if (name == null || pruefgeraet == null || pruefgeraet == null || _Model.AlleVorhandeneMappingDefinition.ContainsKey(name.ToLowerInvariant()) || name.Length < 1 || pruefgeraet.Length == 0 || pruefgeraet.Trim().Length < 1 || pruefgeraet.Trim().Length < 1)
             {
                 // A taken name gets its own message; every other failure shows the generic
                 // required-fields message.
@@ -84,8 +84,8 @@ namespace LanvaFen.IMPORT.UserControll.Wizard
             else
             {
                 _Model.MappingDefinition.Name = name;
-                _Model.MappingDefinition.Pruefgereat = prPFirmat;
-                _Model.MappingDefinition.Beschreibung = bES;
+                _Model.MappingDefinition.Pruefgereat = pruefgeraet;
+                _Model.MappingDefinition.Beschreibung = beschreibung;
                 // The template is stored through the controller before it is added to the
                 // in-memory registry and observers are notified.
                 _controller.InsertNewMappingDefDB(_Model.MappingDefinition);
