@@ -783,7 +783,7 @@ namespace LanvaFen.Controls.Details
                 foreach (PruefungWert lItem in prf.PruefWerte.Values)
                 {
                     // Seven entries in column order. Anweisung is set here and again further down.
-                    object[] lRowItemsx = new object[7] {  
+                    object[] lSchrittRowItems = new object[7] {  
                     prf.PruefDefinition.PruefSchritte[lItem.SchrittID].Bezeichnung,null,null,null,prf.PruefDefinition.PruefSchritte[lItem.SchrittID].Anweisung,null,null};
                     // Evaluation by field type. For 0 the value is converted to bool, and a null
                     // value converts to false and shows as "Nein". For 1 any non-empty value is
@@ -795,61 +795,61 @@ namespace LanvaFen.Controls.Details
                         case 0:
                             if (Convert.ToBoolean(lItem.Wert))
                             {
-                                lRowItemsx[1] = "Ja";
-                                lRowItemsx[2] = "In Ordnung";
+                                lSchrittRowItems[1] = "Ja";
+                                lSchrittRowItems[2] = "In Ordnung";
                             }
                             else
                             {
-                                lRowItemsx[1] = "Nein";
-                                lRowItemsx[2] = "Nicht in Ordnung";
+                                lSchrittRowItems[1] = "Nein";
+                                lSchrittRowItems[2] = "Nicht in Ordnung";
                             }
                             break;
                         case 1:
-                            lRowItemsx[1] = lItem.Wert;
+                            lSchrittRowItems[1] = lItem.Wert;
                             if (lItem.Wert != null && lItem.Wert.ToString().Length > 0)
                             {
-                                lRowItemsx[2] = "In Ordnung";
+                                lSchrittRowItems[2] = "In Ordnung";
                             }
                             else
                             {
-                                lRowItemsx[2] = "Nicht in Ordnung";
+                                lSchrittRowItems[2] = "Nicht in Ordnung";
                             }
                             break;
                         case 2:
                             double? min = prf.PruefDefinition.PruefSchritte[lItem.SchrittID].minWert;
                             double? max = prf.PruefDefinition.PruefSchritte[lItem.SchrittID].maxWert;
-                            lRowItemsx[1] = lItem.Wert;
+                            lSchrittRowItems[1] = lItem.Wert;
                             if (lItem.Wert != null)
                             {
                                 if (Convert.ToDouble(lItem.Wert) >= min
                                     && Convert.ToDouble(lItem.Wert) <= max)
                                 {
-                                    lRowItemsx[2] = "In Ordnung";
+                                    lSchrittRowItems[2] = "In Ordnung";
                                 }
                                 else
                                 {
-                                    lRowItemsx[2] = "Nicht in Ordnung";
+                                    lSchrittRowItems[2] = "Nicht in Ordnung";
                                 }
                             }
                             else
                             {
-                                lRowItemsx[2] = "Nicht in Ordnung";
+                                lSchrittRowItems[2] = "Nicht in Ordnung";
                             }
                             break;
                     }
-                    lRowItemsx[3] = lItem.Datum;
-                    lRowItemsx[4] = prf.PruefDefinition.PruefSchritte[lItem.SchrittID].Anweisung;
+                    lSchrittRowItems[3] = lItem.Datum;
+                    lSchrittRowItems[4] = prf.PruefDefinition.PruefSchritte[lItem.SchrittID].Anweisung;
                     if (prf.PruefDefinition.PruefSchritte[lItem.SchrittID].Optional)
                     {
-                        lRowItemsx[5] = "Ja";
+                        lSchrittRowItems[5] = "Ja";
 
                     }
                     else
                     {
-                        lRowItemsx[5] = "Nein";
+                        lSchrittRowItems[5] = "Nein";
                     }
-                    lRowItemsx[6] = lItem.Bemerkungen;
-                    lDataTable.Rows.Add(lRowItemsx);
+                    lSchrittRowItems[6] = lItem.Bemerkungen;
+                    lDataTable.Rows.Add(lSchrittRowItems);
                 }
                 lDataSet.Tables.Add(lDataTable);
                 

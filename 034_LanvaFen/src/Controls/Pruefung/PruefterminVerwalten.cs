@@ -80,8 +80,8 @@ namespace LanvaFen.Controls.Pruefung
                 bool terminVorhanden= false;
                 // Fallback order: the next scheduled date, then the due date, then GueltigVon.
                 // Only the GueltigVon case leaves terminVorhanden false.
-                DateTime? termin_temp = _pruefungDB.GetNaechsterPrueftermin(Inventar.ID, PruefDefinitionenID);
-                if (!termin_temp.HasValue)
+                DateTime? naechsterTermin = _pruefungDB.GetNaechsterPrueftermin(Inventar.ID, PruefDefinitionenID);
+                if (!naechsterTermin.HasValue)
                 {
                     termin = definition.GueltigVon.Value;
                     DateTime? faelligkeitsTermin = _pruefungDB.GetPruefterminFaellig(Inventar.ID, definition.ID);
@@ -93,7 +93,7 @@ namespace LanvaFen.Controls.Pruefung
                 }
                 else
                 {
-                    termin = termin_temp.Value;
+                    termin = naechsterTermin.Value;
                     terminVorhanden = true;
                 }
                 ListViewItem item = new ListViewItem(definition.Beschreibung);
@@ -118,7 +118,7 @@ namespace LanvaFen.Controls.Pruefung
                 ListViewItem lvItem = lv_InventarPruefdefinitionen.SelectedItems[0];
 
                 bool isFaellig = Convert.ToBoolean(lvItem.Tag.ToString());
-                DateTime termin = Convert.ToDateTime(lvItem.SubItems[1].Text.ToString());
+                DateTime termin = Convert.ToDateTime(lvItem.SubItems[1].Text);
                 feldNaechsterPrueftermin.bindControl(termin);
             }
         }

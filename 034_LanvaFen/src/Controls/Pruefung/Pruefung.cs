@@ -132,21 +132,21 @@ namespace LanvaFen.Controls.Pruefung
             //Vorrückung vorliegt, werden die vorhandenen Prüfobjekte ausgeblendet.
             PruefDefinitionDictionary pDefinitionen = pruefDefinitionDB.GetDefinitionen(inventar.Warengruppe.ID);
 
-            // Sets PDefIDTemp only if the definition belongs to the item's Warengruppe. The block
+            // Sets gruppenFilterPruefDefID only if the definition belongs to the item's Warengruppe. The block
             // below sets it again right before FindAll, so no previous value is used.
-            foreach (PruefDefinition pruefDefintin in pDefinitionen.Values) {
-                if (pruefDefintin.ID != pPruefung.PruefDefinition.ID) { continue; }
+            foreach (PruefDefinition definition in pDefinitionen.Values) {
+                if (definition.ID != pPruefung.PruefDefinition.ID) { continue; }
                 if (!PruefdefinitionenAnzeigen)
                 {
                     //gib die ID des PruefungsPaneles wieder
-                    PDefIDTemp = pruefDefintin.ID;
+                    gruppenFilterPruefDefID = definition.ID;
                 }
             }
             //Löschen der sichbaren Panels, wenn PruefdefinitionenAnzeigen = false ist.
             if (!PruefdefinitionenAnzeigen)
             {
                 //Die Panels nach der ID der Prüfdefinition filtern
-                PDefIDTemp = pPruefung.PruefDefinition.ID;
+                gruppenFilterPruefDefID = pPruefung.PruefDefinition.ID;
                 List<Control> pruefDefinitionsSchrittGruppen = controls.FindAll(GruppenByID);
 
                 //Sichtbare Panels Löschen
@@ -389,22 +389,22 @@ namespace LanvaFen.Controls.Pruefung
             //Vorrückung vorliegt, werden die vorhandenen Prüfobjekte ausgeblendet.
             PruefDefinitionDictionary pDefinitionen = pruefDefinitionDB.GetDefinitionen(pInventar.Warengruppe.ID);
             
-            // Same Warengruppe check as in the other constructor. PDefIDTemp is set only on a
+            // Same Warengruppe check as in the other constructor. gruppenFilterPruefDefID is set only on a
             // match; the block below sets it again right before the FindAll.
-            foreach (PruefDefinition pruefDefintin in pDefinitionen.Values)
+            foreach (PruefDefinition definition in pDefinitionen.Values)
             {
-                if (pruefDefintin.ID != pPruefDefinition.ID) { continue; }
+                if (definition.ID != pPruefDefinition.ID) { continue; }
                 if (PruefdefinitionenAnzeigen == false)
                 {
                     //gib die ID des PruefungsPaneles wieder
-                    PDefIDTemp = pruefDefintin.ID;
+                    gruppenFilterPruefDefID = definition.ID;
                 }
             }            
             //Löschen der sichbaren Panels, wenn PruefdefinitionenAnzeigen = false ist.
             if (PruefdefinitionenAnzeigen == false)
             {
                 //Die Panels nach der ID der Prüfdefinition filtern
-                PDefIDTemp = pPruefDefinition.ID;
+                gruppenFilterPruefDefID = pPruefDefinition.ID;
                 List<Control> pruefDefinitionsSchrittGruppen = controls.FindAll(GruppenByID);
 
                 //Sichtbare Panels Löschen
@@ -634,12 +634,12 @@ namespace LanvaFen.Controls.Pruefung
                             //sollte das der Fall sein, dann werden unserre gehashten fehlerText_IDs 
                             //gelöscht und neue (eingesetzte) hinzugepackt
                             //ansonsten werden sie nicht gelöscht!
-                            DataTable FehlerTextTemp = GlobalDataPruefungen._pruefungDB.getFehlerTexteEingesetzt(pruefung.ID, pruefungsSchritt.SchrittID );
+                            DataTable dtGespeicherteFehlertexte = GlobalDataPruefungen._pruefungDB.getFehlerTexteEingesetzt(pruefung.ID, pruefungsSchritt.SchrittID );
                             // Cleared for each step so the dictionary holds only this step's
                             // stored texts, reloaded from the database rather than from the
                             // in-memory Pruefung.
                             fehlertext.Clear();
-                            foreach (DataRow dr in FehlerTextTemp.Rows)
+                            foreach (DataRow dr in dtGespeicherteFehlertexte.Rows)
                             {
                                 int _ID = Convert.ToInt32(dr["ID"].ToString());
                                 string _Fehlertext= dr["Fehlertext"].ToString();
@@ -800,12 +800,12 @@ namespace LanvaFen.Controls.Pruefung
 
         #region GruppenByID
         /// <summary>
-        /// PDefIDTemp is static, so every open Pruefung window shares one value. The constructors
+        /// gruppenFilterPruefDefID is static, so every open Pruefung window shares one value. The constructors
         /// set it right before controls.FindAll(GruppenByID), because a method-group
         /// Predicate cannot take the ID as an argument. Keep the assignment and the FindAll call
         /// next to each other.
         /// </summary>
-        private static int PDefIDTemp = -1;        
+        private static int gruppenFilterPruefDefID = -1;        
         
         /// <summary>
         /// Matches groups whose Name begins with the ID text. buildPruefDefinitionControls sets
@@ -813,7 +813,7 @@ namespace LanvaFen.Controls.Pruefung
         /// </summary>
         private static bool GruppenByID(Control c)
         {
-            if (c.Name.StartsWith(PDefIDTemp.ToString()))
+            if (c.Name.StartsWith(gruppenFilterPruefDefID.ToString()))
             {
                 return true;
             }

@@ -150,13 +150,12 @@ namespace LanvaFen.Controls.Pruefung
                             {
                                 int idSchritt = pw.SchrittID;
 
-                                System.Data.DataTable dt2 = GlobalDataPruefungen._pruefungDB.getFehlerTexteEingesetzt(pruefung.ID, idSchritt);
-                                foreach (System.Data.DataRow dr2 in dt2.Rows)
+                                System.Data.DataTable dtFehlertexte = GlobalDataPruefungen._pruefungDB.getFehlerTexteEingesetzt(pruefung.ID, idSchritt);
+                                foreach (System.Data.DataRow drFehlertext in dtFehlertexte.Rows)
                                 {
-                                    if (dr2["Fehlertext"] != System.DBNull.Value && dr2["Fehlertext"].ToString().Length > 0)
+                                    if (drFehlertext["Fehlertext"] != System.DBNull.Value && drFehlertext["Fehlertext"].ToString().Length > 0)
                                     {
-                                        string m = dr2["Fehlertext"].ToString();
-                                        Fehlerliste.Add(m);
+                                        Fehlerliste.Add(drFehlertext["Fehlertext"].ToString());
                                     }
                                 }
                             }

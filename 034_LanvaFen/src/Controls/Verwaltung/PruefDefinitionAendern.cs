@@ -111,7 +111,7 @@ namespace LanvaFen.Controls.Verwaltung
         /// </summary>
         private void PruefDefinitionAendern_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == (char)27)
+            if (e.KeyChar == (char)Keys.Escape)
             {
                 Form frm = (Form)sender;
 

@@ -253,7 +253,6 @@ namespace LanvaFen.Controls.Verwaltung
                 PruefDefinition pd = (PruefDefinition)item.Tag;
                 if (pd != null)
                 {
-                    int id_temp = pd.ID;
                     PruefdefSelected = true;
                     return pd.ID;
                 }
@@ -612,7 +611,7 @@ namespace LanvaFen.Controls.Verwaltung
 
                 if (pd != null)
                 {
-                    int id_temp = pd.ID;
+                    int pruefDefID = pd.ID;
 
                     // This is an exact type comparison, so a subclass of ElnoNoBoolColumnHeader
                     // would take the edit-dialog branch instead.
@@ -625,11 +624,11 @@ namespace LanvaFen.Controls.Verwaltung
                             ElnoNoBoolListViewSubItem hudblvsi = (ElnoNoBoolListViewSubItem)lvsi;
                             if (hudblvsi != null)
                             {
-                                bool delstatus = hudblvsi.BoolValue;
+                                bool aktiv = hudblvsi.BoolValue;
                                 // The subitem's current BoolValue is written as is, then the
                                 // global definitions are refreshed and the list is rebuilt so the
                                 // flags shown come from the stored state.
-                                _pruefdefinition.ActivatePruefDefinition(id_temp, warengruppe.ID, delstatus);
+                                _pruefdefinition.ActivatePruefDefinition(pruefDefID, warengruppe.ID, aktiv);
                             }
                             GlobalDataPruefungen.PruefDefinitionen.Refresh(false);
                             this.PlacePruefDefinitionen(warengruppe);
@@ -651,8 +650,8 @@ namespace LanvaFen.Controls.Verwaltung
                             ElnoNoBoolListViewSubItem hudblvsi = (ElnoNoBoolListViewSubItem)lvsi;
                             if (hudblvsi != null)
                             {
-                                bool delstatus = hudblvsi.BoolValue;
-                                _pruefdefinition.UpdateTriggerEinmalig(pd.ID, delstatus);
+                                bool einmalig = hudblvsi.BoolValue;
+                                _pruefdefinition.UpdateTriggerEinmalig(pd.ID, einmalig);
                                                             
                             }
                             GlobalDataPruefungen.PruefDefinitionen.Refresh(false);
@@ -671,13 +670,13 @@ namespace LanvaFen.Controls.Verwaltung
                                 PruefdefinitionTrigger W = selTrigger.GetTrigger("FELDWERT");
 
                                 int WarnIntervall = _pruefdefinition.GetWarnIntervall(warengruppe.ID, selPruef.ID);
-                                bool StatusDel = _pruefdefinition.GetStatusAuswirkung(warengruppe.ID, selPruef.ID);
-                                bool AktiverTrigerDel = _pruefdefinition.GetAktivStatus(warengruppe.ID, selPruef.ID);
+                                bool statusAuswirkung = _pruefdefinition.GetStatusAuswirkung(warengruppe.ID, selPruef.ID);
+                                bool aktiv = _pruefdefinition.GetAktivStatus(warengruppe.ID, selPruef.ID);
 
                                 // Either trigger may be null when the definition has no trigger of
                                 // that kind. The warn interval and the two flags are read fresh
                                 // from the database rather than from the row.
-                                PruefDefinitionAendern pdAendern = new PruefDefinitionAendern(warengruppe.ID, DI, W, WarnIntervall, StatusDel, AktiverTrigerDel);
+                                PruefDefinitionAendern pdAendern = new PruefDefinitionAendern(warengruppe.ID, DI, W, WarnIntervall, statusAuswirkung, aktiv);
                                 // The list is rebuilt only when the dialog is confirmed.
                                 if (pdAendern.ShowDialog().Equals(DialogResult.OK))
                                 {

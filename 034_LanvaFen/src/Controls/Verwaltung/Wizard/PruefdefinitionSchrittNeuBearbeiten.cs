@@ -278,7 +278,7 @@ namespace LanvaFen.Controls.Verwaltung.Wizard
                 {
                     string strMin = null;
                     string strMax = null;
-                    bool mi_ma_ok = true;
+                    bool minKleinerMax = true;
                     if (feldMin.Wert != null)
                     {
                         strMin = feldMin.Wert.ToString();
@@ -292,15 +292,15 @@ namespace LanvaFen.Controls.Verwaltung.Wizard
                     {
                         if (parseGrenzwert(strMin) < parseGrenzwert(strMax))
                         {
-                            mi_ma_ok = true;
+                            minKleinerMax = true;
                         }
                         else
                         {
-                            mi_ma_ok = false;
+                            minKleinerMax = false;
                         }
                     }
 
-                    if (mi_ma_ok)
+                    if (minKleinerMax)
                     {
 
                         // ID -1 marks a step that is not in the database yet. It is inserted
@@ -530,7 +530,7 @@ namespace LanvaFen.Controls.Verwaltung.Wizard
                             MessageBoxButtons.YesNo,
                             MessageBoxIcon.Question) == DialogResult.Yes)
                 {
-                    bool fwvForSomethingInUse = false;
+                    bool fehlertextInVerwendung = false;
                     // Every selected text is handled one at a time. Texts in use are skipped, and
                     // a single message is shown after the loop.
                     foreach (ListViewItem lvi in this.lvFehlertexte.SelectedItems)
@@ -538,7 +538,7 @@ namespace LanvaFen.Controls.Verwaltung.Wizard
                         int fehlertextID = Convert.ToInt32(lvi.Tag.ToString());
                         if (GlobalDataPruefungen._pruefungDB.isFehlertextInUse(fehlertextID))
                         {
-                            fwvForSomethingInUse = true;
+                            fehlertextInVerwendung = true;
                         }
                         else
                         {
@@ -554,7 +554,7 @@ namespace LanvaFen.Controls.Verwaltung.Wizard
                         }
                     }
 
-                    if (fwvForSomethingInUse)
+                    if (fehlertextInVerwendung)
                     {
                         MessageBox.Show(GlobalDataPruefungen.ResourceManagerService.Get(GlobalDataPruefungen.CodeKey).GetString("Autogen66", GlobalDataPruefungen.Host.CultureInfo),
                                             GlobalDataPruefungen.ResourceManagerService.Get(GlobalDataPruefungen.CodeKey).GetString("Autogen63", GlobalDataPruefungen.Host.CultureInfo),
