@@ -218,8 +218,7 @@ namespace LanvaFen.BLL
                 else
                     p.Add("@GUELTIGBIS", System.DBNull.Value, SqlDbType.DateTime);
                 p.Add("@AKTIV", aktiv, SqlDbType.Bit);
-                int WarengruppenId = Convert.ToInt32(dal.excecuteStoredProcedure("hudiv_addPruefDefinition", p));
-                return WarengruppenId;
+                return Convert.ToInt32(dal.excecuteStoredProcedure("hudiv_addPruefDefinition", p));
             }
             catch (Exception e)
             {
@@ -318,8 +317,7 @@ namespace LanvaFen.BLL
                     p.Add("@MAX", System.DBNull.Value, SqlDbType.VarChar);
                 }
 
-                int WarengruppenId = Convert.ToInt32(dal.excecuteStoredProcedure("hudiv_addPruefSchritt", p));
-                return WarengruppenId;
+                return Convert.ToInt32(dal.excecuteStoredProcedure("hudiv_addPruefSchritt", p));
             }
             catch (Exception e)
             {
