@@ -587,11 +587,11 @@ namespace LanvaFen.IMPORT.Controll
         public void MappingFile()
         {
         }
-        public void UpdateFileAttribut(Char delimimer, Boolean hasHeader)
+        public void UpdateFileAttribut(Char delimiter, Boolean hasHeader)
         {
             // Rereads the whole file with the given delimiter and header flag, and the view is
             // then told through notifyObserver.
-            ReadCSV read = new ReadCSV(_model.Path, delimimer, hasHeader);
+            ReadCSV read = new ReadCSV(_model.Path, delimiter, hasHeader);
             _model.TableFile = read.read();
             _model.notifyObserver();
         }

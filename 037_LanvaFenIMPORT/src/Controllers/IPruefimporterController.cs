@@ -40,9 +40,9 @@ namespace LanvaFen.IMPORT.Controllers
         /// <summary>
         /// Aktualisiert den Datenblock in der Datei, falls User Anpassungen im View vorgenommen hat.
         /// </summary>
-        /// <param name="delimimer"></param>
+        /// <param name="delimiter"></param>
         /// <param name="hasHeader"></param>
-        void UpdateFileAttribut(char delimimer, bool hasHeader);
+        void UpdateFileAttribut(char delimiter, bool hasHeader);
 
         /// <summary>
         /// Sucht die Pruefungen in der Datei und die Pruefdefinitionen
