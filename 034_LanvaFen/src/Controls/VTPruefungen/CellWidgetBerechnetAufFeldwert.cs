@@ -145,7 +145,7 @@ namespace LanvaFen.Controls.VTPruefungen
 						{
 							DateTime dt = new DateTime(datePruefTermin.Year, datePruefTermin.Month, datePruefTermin.Day);
 							TimeSpan tspTmp = dt - this._dtJetzt;
-							int intTage = (int)tspTmp.Days;
+							int intTage = tspTmp.Days;
 							// Days overdue are positive: a test date of yesterday gives 1, and one
 							// of tomorrow gives -1.
 							intTage = intTage * -1;

@@ -233,13 +233,13 @@ namespace LanvaFen.Controls.VTPruefungen
         /// Walks up the Parent chain recursively and returns true if this location or any ancestor
         /// is a container.
         /// </summary>
-        private bool isParentContainer(Standort pSO)
+        private bool isParentContainer(Standort pStandort)
         {
-            bool hasMyParentContainer = pSO.IstContainer;
+            bool hasMyParentContainer = pStandort.IstContainer;
 
-            if (pSO.Parent != null)
+            if (pStandort.Parent != null)
             {
-                if (isParentContainer(pSO.Parent))
+                if (isParentContainer(pStandort.Parent))
                 {
                     return true;
                 }

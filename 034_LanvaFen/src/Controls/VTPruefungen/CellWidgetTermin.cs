@@ -118,7 +118,7 @@ namespace LanvaFen.Controls.VTPruefungen
 							DateTime dt = new DateTime(datePruefTermin.Year, datePruefTermin.Month, datePruefTermin.Day);
 
 							TimeSpan tspTmp = dt - this._dtJetzt;
-							intIntervall = (int)tspTmp.Days;
+							intIntervall = tspTmp.Days;
 							// Days overdue are positive; intIntervall2 keeps a negative value only
 							// for future dates, so its negation gives the days remaining.
 							intIntervall = intIntervall * -1;

@@ -126,9 +126,9 @@ namespace LanvaFen.Controls.Verwaltung
 
         #region Public Methods
 
-        public void SetWarengruppen(WarengruppeDictionary pWarengrupen)
+        public void SetWarengruppen(WarengruppeDictionary pWarengruppen)
         {
-            m_Warengruppen = pWarengrupen;
+            m_Warengruppen = pWarengruppen;
         }
 
         #endregion Public Methods
@@ -215,8 +215,7 @@ namespace LanvaFen.Controls.Verwaltung
         {
             ListViewItem item = lvPruefschritte.SelectedItems[0];
             PruefDefinitionSchritt pruefsch = (PruefDefinitionSchritt)item.Tag;
-            int pruefschrittid = pruefsch.ID;
-            return pruefschrittid;
+            return pruefsch.ID;
         }
 
         private int getCountOnSelectedSchritte()
