@@ -388,10 +388,10 @@ namespace LanvaFen.Controls
             // Cancel every earlier load that is still running, so that only the result of the
             // newest request reaches the list. A cancelled worker's result is dropped in its
             // RunWorkerCompleted handler.
-            foreach (BackgroundWorker oBgwTmp in bgwInventarList)
+            foreach (BackgroundWorker oBgw in bgwInventarList)
             {
                 //alle vorhandenen (Timer)BackgroundWorker canceln/beenden
-                if (oBgwTmp.IsBusy == true) oBgwTmp.CancelAsync();
+                if (oBgw.IsBusy == true) oBgw.CancelAsync();
             }
 
             //neuen, zu diesen Daten gehörenden, (Timer)BackgroundWorker erzeugen
@@ -2317,18 +2317,18 @@ namespace LanvaFen.Controls
                 foreach (DataRow dr in dtTags.Rows)
                 {
                     //Schluesselname anpassen für die Verwendung in UserSettings.cs / StoreOption & LoadOption
-                    string tmpSchluessel = dr["Schluessel"].ToString();
+                    string schluessel = dr["Schluessel"].ToString();
                     // Turns the stored key into a menu caption and a settings name. For example,
                     // "Settings.ZENRAVO-Pruefungenfilter.Werkstatt.xml" gives the caption
                     // "Werkstatt" and the tag "ZENRAVO-Pruefungenfilter.Werkstatt", which
                     // tsmi_Click passes to UserSettings.
-                    string tmpSchluesselShort = tmpSchluessel.Replace("Settings.ZENRAVO-Pruefungenfilter.", "");
-                    tmpSchluesselShort = tmpSchluesselShort.Replace(".xml", "");
-                    tmpSchluessel = tmpSchluessel.Replace("Settings.", "");
-                    tmpSchluessel = tmpSchluessel.Replace(".xml", "");
+                    string filterName = schluessel.Replace("Settings.ZENRAVO-Pruefungenfilter.", "");
+                    filterName = filterName.Replace(".xml", "");
+                    schluessel = schluessel.Replace("Settings.", "");
+                    schluessel = schluessel.Replace(".xml", "");
                     ToolStripMenuItem tsmi = new ToolStripMenuItem();
-                    tsmi.Text = tmpSchluesselShort;
-                    tsmi.Tag = tmpSchluessel;
+                    tsmi.Text = filterName;
+                    tsmi.Tag = schluessel;
                     tsmi.Image = Properties.Resources.GlobalSearch;
                     tsmi.Click += new EventHandler(this.tsmi_Click);
 
@@ -2338,9 +2338,9 @@ namespace LanvaFen.Controls
         }
         private void tsmi_Click(object sender, EventArgs e)
         {
-            foreach (ToolStripMenuItem tmpTsmi in this.tddOpenFilter.DropDownItems)
+            foreach (ToolStripMenuItem tsmiFilter in this.tddOpenFilter.DropDownItems)
             {
-                tmpTsmi.Checked = false;
+                tsmiFilter.Checked = false;
             }
 
             ToolStripMenuItem tsmi = (ToolStripMenuItem)sender;

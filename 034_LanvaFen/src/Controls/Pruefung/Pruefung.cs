@@ -688,9 +688,9 @@ namespace LanvaFen.Controls.Pruefung
                         
                     }
                 }
-                PruefungDB pruefungTemp = new PruefungDB(GlobalDataPruefungen.Host.DAL, GlobalDataPruefungen.Host.UserRights);
+                PruefungDB pruefungDB = new PruefungDB(GlobalDataPruefungen.Host.DAL, GlobalDataPruefungen.Host.UserRights);
                 // Stamps the last-edit user and time once, after all steps are written.
-                pruefungTemp.UpdatePruefung_ZuletztbearbeitetVon(pruefung, DateTime.Now, GlobalDataPruefungen.CurrentUser.ID);
+                pruefungDB.UpdatePruefung_ZuletztbearbeitetVon(pruefung, DateTime.Now, GlobalDataPruefungen.CurrentUser.ID);
             }
         }
         #endregion

@@ -116,17 +116,17 @@ namespace LanvaFen.Controls.VTPruefungen
 						{
 							//negativer Wert wird jetzt positiv
 							intIntervall = intIntervall * -1;
-							string strTmpVorzeichen = string.Empty;
+							string strVorzeichen = string.Empty;
 							if (intIntervall > 0)//positiver wert
 							{
-								strTmpVorzeichen = "+";//Wert ist Plus
+								strVorzeichen = "+";//Wert ist Plus
 								this._IntervallUeberschritten = true;
 							}
 							else if (intIntervall < 0)
 							{
 								this._IntervallUeberschritten = false;
 							}
-							strIntervallFeldwert = " | " + strTmpVorzeichen + intIntervall.ToString();
+							strIntervallFeldwert = " | " + strVorzeichen + intIntervall.ToString();
 
 							// The warning state is only refreshed when the field value parses as
 							// an integer, so a date-only warning is ignored if that value is
@@ -144,8 +144,8 @@ namespace LanvaFen.Controls.VTPruefungen
 						if (DateTime.TryParse(rowData["PruefTermin"].ToString(), out datePruefTermin))
 						{
 							DateTime dt = new DateTime(datePruefTermin.Year, datePruefTermin.Month, datePruefTermin.Day);
-							TimeSpan tspTmp = dt - this._dtJetzt;
-							int intTage = tspTmp.Days;
+							TimeSpan tspDifferenz = dt - this._dtJetzt;
+							int intTage = tspDifferenz.Days;
 							// Days overdue are positive: a test date of yesterday gives 1, and one
 							// of tomorrow gives -1.
 							intTage = intTage * -1;

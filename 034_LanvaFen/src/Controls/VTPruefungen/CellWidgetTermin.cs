@@ -97,11 +97,11 @@ namespace LanvaFen.Controls.VTPruefungen
 					#region Prüfung per Datum
 					if (rowData["PruefTerminBerechnetWarnung"] != System.DBNull.Value)
 					{
-						DateTime dateTemp;
-						if (DateTime.TryParse(rowData["PruefTerminBerechnetWarnung"].ToString(), out dateTemp))
+						DateTime warnTermin;
+						if (DateTime.TryParse(rowData["PruefTerminBerechnetWarnung"].ToString(), out warnTermin))
 						{
 							// A warning date of today already counts as reached.
-							if (dateTemp <= this._dtJetzt)
+							if (warnTermin <= this._dtJetzt)
 							{
 								bWarnungsTerminGreift = true;
 							}
@@ -117,8 +117,8 @@ namespace LanvaFen.Controls.VTPruefungen
 						{
 							DateTime dt = new DateTime(datePruefTermin.Year, datePruefTermin.Month, datePruefTermin.Day);
 
-							TimeSpan tspTmp = dt - this._dtJetzt;
-							intIntervall = tspTmp.Days;
+							TimeSpan tspDifferenz = dt - this._dtJetzt;
+							intIntervall = tspDifferenz.Days;
 							// Days overdue are positive; intIntervall2 keeps a negative value only
 							// for future dates, so its negation gives the days remaining.
 							intIntervall = intIntervall * -1;
@@ -154,14 +154,14 @@ namespace LanvaFen.Controls.VTPruefungen
 						{
 							//negativer Wert wird jetzt positiv
 							intIntervallFeldwert = intIntervallFeldwert * -1;
-							string strTmpVorzeichen = string.Empty;
+							string strVorzeichen = string.Empty;
 							if (intIntervallFeldwert > 0)//positiver wert
 							{
-								strTmpVorzeichen = "+";//Wert ist Plus
+								strVorzeichen = "+";//Wert ist Plus
 								bFeldwertUeberschritten = true;
 							}
 
-							strIntervallFeldwert = strTmpVorzeichen + intIntervallFeldwert.ToString();
+							strIntervallFeldwert = strVorzeichen + intIntervallFeldwert.ToString();
 
 						}//End if parse int value
 					}//End if feldwert == null

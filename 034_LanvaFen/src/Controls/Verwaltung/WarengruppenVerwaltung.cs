@@ -478,11 +478,11 @@ namespace LanvaFen.Controls.Verwaltung
 
         private void tsbtnVorhandedePruefungHinzufuegen_Click(object sender, EventArgs e)
         {
-            Warengruppe tmp_wg = this.tvWarengruppen.SelectedNode.Tag as Warengruppe;
+            Warengruppe warengruppe = this.tvWarengruppen.SelectedNode.Tag as Warengruppe;
             // Inspection definitions can only be assigned to groups with the "EINZEL" attribute.
             // Other groups get a notice instead. A SelectedNode is required here, and the button
             // only becomes enabled after a selection.
-            if (tmp_wg.Attribute.Contains("EINZEL"))
+            if (warengruppe.Attribute.Contains("EINZEL"))
             {
                 this.ctrlWarengruppenPruefungen.bestehendePruefDefHinzufuegen();
             }
