@@ -57,7 +57,7 @@ namespace LanvaFen.IMPORT.Controll
         {
 
             Dictionary<string, int> inventarIDMap = null;
-            Dictionary<string, int> PruferMap = null;
+            Dictionary<string, int> prueferMap = null;
             Dictionary<string, int> definitionMap = _model.PruefdefinitionenBeschreibungDB;
 
             try
@@ -86,16 +86,16 @@ namespace LanvaFen.IMPORT.Controll
                 _model.PfuefDefinitionCollectionDB = GlobalData.PruefimporterDB.GetPruefDefinition(_model.PruefdefinitionenBeschreibungFile.ToArray(),_model.PruefdefinitionenBeschreibungDB);
                 _model.MappingPruefDefinitionenBeschreibungDB = GlobalData.PruefimporterDB.GetMappingPruefdefinition(_model.MappingDefinition.ID);
 
-                Dictionary<string, string> alleMogichePruefdefinitionDB = new Dictionary<string, string>();
+                Dictionary<string, string> alleMoeglichenPruefdefinitionenDB = new Dictionary<string, string>();
                 foreach (String pruefdef in _model.MappingPruefDefinitionenBeschreibungDB)
-                    alleMogichePruefdefinitionDB.Add(pruefdef, pruefdef);
+                    alleMoeglichenPruefdefinitionenDB.Add(pruefdef, pruefdef);
 
                 List<String> toMapPruefdefinition = new List<String>();
                 foreach (String pruefdefFile in _model.PruefdefinitionenBeschreibungFile)
                 {
                     // Every definition found in the file must be listed for the template. The
                     // first unknown one stops the import before anything is written.
-                    if (!alleMogichePruefdefinitionDB.ContainsKey(pruefdefFile))
+                    if (!alleMoeglichenPruefdefinitionenDB.ContainsKey(pruefdefFile))
                     {
                         DialogResult answer = MessageBox.Show(String.Format("Importvorgang wird abgebrochen!\nDie Prüfdefinition {0} ist der Schablone nicht bekannt.", pruefdefFile), "Fehlermeldung", MessageBoxButtons.OK);
                         return false;
@@ -119,16 +119,16 @@ namespace LanvaFen.IMPORT.Controll
                     inventarIDMap.Add(inventar.Nummer, inventar.ID);
                 }
 
-                Int32 muser = 0;
+                Int32 gewaehlterPrueferID = 0;
                 Boolean existBenutzer = true;
                 //Search for Prüfer and create Map(K:NAME-> V:ID)
                 if (_model.MappingDefinition.GetZelleByCodeFlag("PRUEFER") != null)
                 {
                     Dictionary<String, Point> prueferNameMap = MappingCalculator.SucheEigenschaftWertByCodeFlagFile(_model.TableFile, "PRUEFER");
-                    PruferMap = GlobalData.PruefimporterDB.ExitstBenutzer(prueferNameMap.Keys);
+                    prueferMap = GlobalData.PruefimporterDB.ExitstBenutzer(prueferNameMap.Keys);
                     // ExitstBenutzer returns only the names it found, so a lower count means at
                     // least one inspector name is unknown.
-                    if (prueferNameMap.Count != PruferMap.Count)
+                    if (prueferNameMap.Count != prueferMap.Count)
                     {
                         MessageBox.Show(String.Format("Importvorgang abgebrochen!\nEinige Benutzer sind nicht bekannt."));
                         return false;
@@ -139,10 +139,10 @@ namespace LanvaFen.IMPORT.Controll
                     MessageBox.Show("Es wurde kein Prüfer gemappt, daher müssen Sie ein Prüfer auswählen");
                     BenutzerSuche user = new BenutzerSuche();
                     user.ShowDialog();
-                    muser = user.GetUserID();
+                    gewaehlterPrueferID = user.GetUserID();
                     existBenutzer = false;
 
-                    if (muser == 0)
+                    if (gewaehlterPrueferID == 0)
                     {
 
                         MessageBox.Show("Import wurde abgebrochen!\nEs wurde kein Prüfer ausgewählt.");
@@ -195,8 +195,8 @@ namespace LanvaFen.IMPORT.Controll
                             #region Parameter_konstruiren
                             case "PRUEFER":
                                 // TryGetValue leaves benutzerID at 0 when the name is not in
-                                // PruferMap, so 0 is then passed as the parameter.
-                                PruferMap.TryGetValue(Convert.ToString(currentZelle.Value), out benutzerID);
+                                // prueferMap, so 0 is then passed as the parameter.
+                                prueferMap.TryGetValue(Convert.ToString(currentZelle.Value), out benutzerID);
                                 prueffungParms.Add(currentZelle.Parameter, benutzerID, currentZelle.SqlType);
                                 break;
                             case "INVENTARNUMMER":
@@ -243,7 +243,7 @@ namespace LanvaFen.IMPORT.Controll
                     {
 
                         //Überbeschreibung der BenutzerID
-                        prueffungParms.Add("@BenutzerID", muser, SqlDbType.Int);
+                        prueffungParms.Add("@BenutzerID", gewaehlterPrueferID, SqlDbType.Int);
                     }
 
                     // When no date cell gave a value, no date is set. Convert.ToDateTime parses
@@ -286,9 +286,9 @@ namespace LanvaFen.IMPORT.Controll
                         //Check wert gegen die Definition 
                         Boolean valid = checkValue(value, currentPruefschrittZelle.Pruefschritt);
                         
-                        Boolean succes = checkValueOK(value, currentPruefschrittZelle.Pruefschritt);
+                        Boolean wertOk = checkValueOK(value, currentPruefschrittZelle.Pruefschritt);
                         
-                        if (!succes)
+                        if (!wertOk)
                             passed = false;
 
                         // A Boolean step value is stored as the text of a Boolean, "True" or "False".
@@ -316,9 +316,9 @@ namespace LanvaFen.IMPORT.Controll
                             pruefWertParams.Add("@SCHRITTID", currentPruefschrittZelle.PruefschrittID, SqlDbType.Int);
                             pruefWertParams.Add("@WERT", currentPruefschrittZelle.Value, SqlDbType.VarChar);
                             pruefWertParams.Add("@PRUEFUNGSID", holePruefungID, SqlDbType.Int);
-                            // muser stays 0 when inspectors come from the file, so this parameter
+                            // gewaehlterPrueferID stays 0 when inspectors come from the file, so this parameter
                             // holds the chosen user only in the dialog case.
-                            pruefWertParams.Add("@BENUTZERID", muser, SqlDbType.Int);
+                            pruefWertParams.Add("@BENUTZERID", gewaehlterPrueferID, SqlDbType.Int);
                             pruefWertParams.Add("@BEMERKUNGEN", bemerkung, SqlDbType.VarChar);
 
                             valid = GlobalData.PruefimporterDB.InsertImportPruefWert(pruefWertParams);
@@ -540,8 +540,8 @@ namespace LanvaFen.IMPORT.Controll
             ReadCSV read = new ReadCSV(_model.Path, def.Trenner, def.HasHeader);
             // The file is read with the system ANSI code page. Only the first Groesse.Y +
             // StartKoordinate.Y lines, one block, are used for the preview.
-            String[] Welche = File.ReadAllLines(_model.Path, Encoding.Default);
-            _model.TableFile = read.ReadAnfangBis(def.Groesse.Y + def.StartKoordinate.Y, Welche);
+            String[] zeilen = File.ReadAllLines(_model.Path, Encoding.Default);
+            _model.TableFile = read.ReadAnfangBis(def.Groesse.Y + def.StartKoordinate.Y, zeilen);
         }
         public void GetMappingdefinitionenDB()
         {
@@ -615,13 +615,13 @@ namespace LanvaFen.IMPORT.Controll
             bool hasKey = new List<object>(appSettingsKeyValueCollection.AllKeys).Contains(value);
 
 
-            String weatakebool = "";
+            String wertText = "";
             if (hasKey)
             {
-                weatakebool = appSettingsKeyValueCollection[value].Value;
+                wertText = appSettingsKeyValueCollection[value].Value;
                 // A value that is not a valid Boolean leaves valueMap false, and the key still
                 // counts as found.
-                bool.TryParse(weatakebool, out valueMap);
+                bool.TryParse(wertText, out valueMap);
                 // Add throws when the same key is read twice, so each expression can be loaded
                 // only once per controller.
                 jaNeinAusdrueckeMap.Add(value, valueMap);

@@ -19,7 +19,7 @@ namespace LanvaFen.IMPORT.BLL.logic
         private bool hasHeader = false;
 
         private string pattern;
-        char _delimer;
+        char _delimiter;
         public ReadCSV(string path, char delimiter)
             : this(path, delimiter, true)
         {
@@ -47,7 +47,7 @@ namespace LanvaFen.IMPORT.BLL.logic
                 @"|(" + delimiter + @")";
 
             this.path = path;
-            _delimer = delimiter;
+            _delimiter = delimiter;
             this.hasHeader = hasHeader;
         }
 
@@ -85,7 +85,7 @@ namespace LanvaFen.IMPORT.BLL.logic
                             {
                                 // Quotes and the delimiter are trimmed from both ends only, not
                                 // from inside the value.
-                                csvTable.Columns.Add(mc[j].Value.Trim(new char[] { '\'', '"', _delimer }));
+                                csvTable.Columns.Add(mc[j].Value.Trim(new char[] { '\'', '"', _delimiter }));
 
                             }
 
@@ -105,7 +105,7 @@ namespace LanvaFen.IMPORT.BLL.logic
                                 ArrayList list = new ArrayList();
                                 foreach (Match m in mc)
                                 {
-                                    list.Add(m.Value.Trim(new char[] { '\'', '"', _delimer }));
+                                    list.Add(m.Value.Trim(new char[] { '\'', '"', _delimiter }));
                                 }
                                 csvTable.Rows.Add(list.ToArray());
                             }
@@ -116,7 +116,7 @@ namespace LanvaFen.IMPORT.BLL.logic
                                 // Inside this branch mc.Count is always 1, so only the first path
                                 // runs.
                                 if (mc.Count > 0)
-                                    csvTable.Rows.Add(mc[0].Value.Trim(new char[] { '\'', '"', _delimer }));
+                                    csvTable.Rows.Add(mc[0].Value.Trim(new char[] { '\'', '"', _delimiter }));
                                 else
                                     csvTable.Rows.Add(CSvData[row]);
 

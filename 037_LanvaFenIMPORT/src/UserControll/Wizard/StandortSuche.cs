@@ -12,7 +12,7 @@ namespace LanvaFen.IMPORT.UserControll.Wizard
     public class StandortSuche : Form
     {
         private System.ComponentModel.IContainer components = null;
-        ZenraVo.CTR.Filter.FilterStandorte filteStandorte = null;
+        ZenraVo.CTR.Filter.FilterStandorte filterStandorte = null;
         public StandortSuche()
         {
             InitializeComponent();
@@ -53,12 +53,12 @@ namespace LanvaFen.IMPORT.UserControll.Wizard
             this.ResumeLayout(false);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 
-            filteStandorte = new ZenraVo.CTR.Filter.FilterStandorte();
-            filteStandorte.BindData(GlobalData.DAL, GlobalData._Host.Standorte, GlobalData._Host.UserRights, GlobalData.CurrentUser);
-            this.Controls.Add(filteStandorte);
-            filteStandorte.Visible = true;
-            filteStandorte.Dock = DockStyle.Fill;
-            filteStandorte.OnDoubleClick_Event += new ZenraVo.CTR.Filter.FilterStandorte.OnTreeView_DoubleClick(standortgefunden_click);
+            filterStandorte = new ZenraVo.CTR.Filter.FilterStandorte();
+            filterStandorte.BindData(GlobalData.DAL, GlobalData._Host.Standorte, GlobalData._Host.UserRights, GlobalData.CurrentUser);
+            this.Controls.Add(filterStandorte);
+            filterStandorte.Visible = true;
+            filterStandorte.Dock = DockStyle.Fill;
+            filterStandorte.OnDoubleClick_Event += new ZenraVo.CTR.Filter.FilterStandorte.OnTreeView_DoubleClick(standortgefunden_click);
         }
     }
 }

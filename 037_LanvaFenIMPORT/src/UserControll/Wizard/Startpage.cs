@@ -338,44 +338,44 @@ namespace LanvaFen.IMPORT.UserControll.Wizard
 
         private void cboDefinitionauswahl_SelectionChangeCommitted(object sender, EventArgs e)
         {
-            MappingDefinition cboMD = cboDefinitionauswahl.SelectedItem as MappingDefinition;
+            MappingDefinition ausgewaehlteDefinition = cboDefinitionauswahl.SelectedItem as MappingDefinition;
 
             // Definitions with no cells yet are loaded from the database when first selected.
-            if (cboMD.getAnzahlZellen < 1)
+            if (ausgewaehlteDefinition.getAnzahlZellen < 1)
             {
             
-                _controller.GetZellenMappingDefinitionDB(cboMD);
+                _controller.GetZellenMappingDefinitionDB(ausgewaehlteDefinition);
                 
             }
-            dflName.Wert = cboMD.Ersteller.Nachname + "," + cboMD.Ersteller.Vorname;
-            dflDatum.Wert = (cboMD.CreateDate).ToString();
-            dflPrufgeraet.Wert = cboMD.Pruefgereat;
-            txtDefinitionBeschreibungAnzeige.Text = cboMD.Beschreibung;
+            dflName.Wert = ausgewaehlteDefinition.Ersteller.Nachname + "," + ausgewaehlteDefinition.Ersteller.Vorname;
+            dflDatum.Wert = (ausgewaehlteDefinition.CreateDate).ToString();
+            dflPrufgeraet.Wert = ausgewaehlteDefinition.Pruefgereat;
+            txtDefinitionBeschreibungAnzeige.Text = ausgewaehlteDefinition.Beschreibung;
 
             // The model, lastSelectedMappingDef and the calculator all refer to the chosen
             // definition; the import and the cell painting read from them.
-            _model.MappingDefinition = cboMD;
+            _model.MappingDefinition = ausgewaehlteDefinition;
             
-            lastSelectedMappingDef = cboMD;
-            _controller.MappingCalculator.Definition = cboMD;
+            lastSelectedMappingDef = ausgewaehlteDefinition;
+            _controller.MappingCalculator.Definition = ausgewaehlteDefinition;
             
             // The preview file is read before it is bound, and the header visibility follows the
             // template's HasHeader.
-            _controller.ReadVorschauFile(cboMD);
-            grdVorschauTabelle.ColumnHeadersVisible = cboMD.HasHeader;
+            _controller.ReadVorschauFile(ausgewaehlteDefinition);
+            grdVorschauTabelle.ColumnHeadersVisible = ausgewaehlteDefinition.HasHeader;
             grdVorschauTabelle.DataSource = _model.TableFile;
 
             grpInformation.Enabled = true;
 
             // The index is set explicitly so that SelectedIndex is not -1, which the next and
             // finish checks test.
-            cboDefinitionauswahl.SelectedIndex = cboDefinitionauswahl.Items.IndexOf(cboMD);
+            cboDefinitionauswahl.SelectedIndex = cboDefinitionauswahl.Items.IndexOf(ausgewaehlteDefinition);
             grdVorschauTabelle.ClearSelection();
 
             listBox1.Items.Clear();
             // The list shows only cells that have no inspection steps; selecting one highlights
             // matching cells in the grid.
-            listBox1.Items.AddRange(cboMD.GetZellenOhnePruefschritte.ToArray());
+            listBox1.Items.AddRange(ausgewaehlteDefinition.GetZellenOhnePruefschritte.ToArray());
 
 
         }
