@@ -57,8 +57,8 @@ namespace LanvaFen.BLL
                 {
                     // The latest inspection is still open, so an earlier finished one decides
                     // between due, brought forward and overdue in progress.
-                    Pruefung aktuellePruefung2 = pPruefungen.Abgeschlossene.ZuletztBearbeitet;
-                    if (aktuellePruefung2 != null)
+                    Pruefung zuletztAbgeschlossen = pPruefungen.Abgeschlossene.ZuletztBearbeitet;
+                    if (zuletztAbgeschlossen != null)
                     {
                         // A null warning date always gives brought forward, never due.
                         if (pruefTerminWarnung != null && pruefTerminWarnung <= DateTime.Now)
