@@ -1695,14 +1695,14 @@ namespace LanvaFen.Controls
         {
             if (virtualTree1.SelectedItems.Count > 0)
             {
-                ZenraVo.BLL.InventarDB myInventarDBDB = new ZenraVo.BLL.InventarDB(GlobalDataPruefungen.Host.DAL, GlobalDataPruefungen.Host.UserRights);
+                ZenraVo.BLL.InventarDB myInventarDB = new ZenraVo.BLL.InventarDB(GlobalDataPruefungen.Host.DAL, GlobalDataPruefungen.Host.UserRights);
                 DataRow r = (DataRow)virtualTree1.SelectedItem;
                 int PruefdefinitionID;
 
                 // If the definition ID is not a number, it stays 0.
                 Int32.TryParse(r["PruefDefinitionId"].ToString(), out PruefdefinitionID);
 
-                ZenraVo.BLL.Inventar inv = myInventarDBDB.getInventar(Convert.ToInt32(r["ID"]));
+                ZenraVo.BLL.Inventar inv = myInventarDB.getInventar(Convert.ToInt32(r["ID"]));
 
                 Pruefung.PruefterminVerwalten frm = new Pruefung.PruefterminVerwalten(inv, PruefdefinitionID, true);
 
@@ -2473,8 +2473,8 @@ namespace LanvaFen.Controls
                     {
                         if (GlobalDataPruefungen.PruefDefinitionen.Contains(Convert.ToInt32(id)))
                         {
-                            LanvaFen.BLL.PruefDefinition wag = GlobalDataPruefungen.PruefDefinitionen[Convert.ToInt32(id)];
-                            pruefdefDict.Add(Convert.ToInt32(id), wag);
+                            LanvaFen.BLL.PruefDefinition pruefDefinition = GlobalDataPruefungen.PruefDefinitionen[Convert.ToInt32(id)];
+                            pruefdefDict.Add(Convert.ToInt32(id), pruefDefinition);
                         }
                     }
                     this.filterPruefDefinitionen.SelectedPruefdefinitionen = pruefdefDict;

@@ -29,7 +29,7 @@ namespace LanvaFen.Controls.Details
         PruefungList pruefungen = null;
         PruefDefinitionDictionary _pruefdefinitionenAktiv = null;
         PruefDefinitionDB _pruefdefinition = null;
-        PruefungDB _prufungDB = null;
+        PruefungDB _pruefungDB = null;
         PruefDefinitionTriggerDictionary _pruefDefTrigger = null;
         Warengruppe warengruppe = null;
         Image _tabImage = Properties.Resources.WarningHS;
@@ -73,7 +73,7 @@ namespace LanvaFen.Controls.Details
                 return false;
 
             _pruefdefinition = new PruefDefinitionDB(GlobalDataPruefungen.Host.DAL);
-            _prufungDB = new PruefungDB(GlobalDataPruefungen.Host.DAL, GlobalDataPruefungen.Host.UserRights);
+            _pruefungDB = new PruefungDB(GlobalDataPruefungen.Host.DAL, GlobalDataPruefungen.Host.UserRights);
             warengruppe = inventar.Warengruppe;
             if (_pruefdefinition == null)
                 return false;
@@ -179,14 +179,14 @@ namespace LanvaFen.Controls.Details
 
         /// <summary>
         /// The wait form is shown and DoEvents lets it paint before the blocking DB query. Relies
-        /// on _prufungDB having been created in Sichtbar.
+        /// on _pruefungDB having been created in Sichtbar.
         /// </summary>
         void InventarPruefungen_Load(object sender, EventArgs e)
         {
             GlobalDataPruefungen.Host.frmWait.setMessage(GlobalDataPruefungen.ResourceManagerService.Get(GlobalDataPruefungen.CodeKey).GetString("Autogen1", GlobalDataPruefungen.Host.CultureInfo));
             GlobalDataPruefungen.Host.frmWait.Show();
             System.Windows.Forms.Application.DoEvents();
-            pruefungen = _prufungDB.GetPruefungen(base.oInventar.ID);
+            pruefungen = _pruefungDB.GetPruefungen(base.oInventar.ID);
             Aktualisiere();
             GlobalDataPruefungen.Host.frmWait.Hide();
 
@@ -275,11 +275,11 @@ namespace LanvaFen.Controls.Details
                     BuildDefTriggerGruppe(lPruefdefTrigger);
 
                     // Only the first row of the returned table is used.
-                    DataTable myTermine = _prufungDB.GetPrueftermine(inventar.ID, lPruefdefTrigger.PruefDefinition.ID);
+                    DataTable myTermine = _pruefungDB.GetPrueftermine(inventar.ID, lPruefdefTrigger.PruefDefinition.ID);
                     DateTime? pruefterminBerechnet = null;
                     DateTime? pruefterminBerechnetWarnung = null;
                     DateTime? pruefterminBerechnetAufIntervall = null;
-                    DateTime? pruefterminFaellig = _prufungDB.GetPruefterminFaellig(inventar.ID, lPruefdefTrigger.PruefDefinition.ID);
+                    DateTime? pruefterminFaellig = _pruefungDB.GetPruefterminFaellig(inventar.ID, lPruefdefTrigger.PruefDefinition.ID);
                     //Wenn Feldwert Trigger
                     int feldWert = 0;
                     int feldWertWarn = 0;
@@ -910,7 +910,7 @@ namespace LanvaFen.Controls.Details
                     // A false result shows an error. On success the panel is not rebuilt in this
                     // method; only the content manager is told the object changed, with action
                     // "U".
-                    if (!_prufungDB.DeletePruefTermin(inventar.ID, prf.PruefDefinition.ID, GlobalDataPruefungen.CurrentUser.ID))
+                    if (!_pruefungDB.DeletePruefTermin(inventar.ID, prf.PruefDefinition.ID, GlobalDataPruefungen.CurrentUser.ID))
                         MessageBox.Show(GlobalDataPruefungen.ResourceManagerService.Get(GlobalDataPruefungen.CodeKey).GetString("Autogen9", GlobalDataPruefungen.Host.CultureInfo),
                         GlobalDataPruefungen.ResourceManagerService.Get(GlobalDataPruefungen.CodeKey).GetString("Autogen10", GlobalDataPruefungen.Host.CultureInfo),
                         MessageBoxButtons.OK, MessageBoxIcon.Error);

@@ -991,11 +991,11 @@ namespace LanvaFen.Controls.Pruefung
             if (GlobalDataPruefungen.Host.UserRights.hasObjectRight("Pruefdefinitionen", "open", pruefDefinition.ID.ToString()) == true)
             {
                 
-                bool _chngd = false;
+                bool geaendert = false;
                 foreach (Control control in controls)
                 {
                     // The scan stops at the first changed step.
-                    if (!_chngd)
+                    if (!geaendert)
                     {
                         if (control.GetType().Equals(typeof(PruefungsSchrittGruppe)))
                         {
@@ -1007,7 +1007,7 @@ namespace LanvaFen.Controls.Pruefung
 
                                 if (pruefungsSchritt.ValueChanged == true | pruefungsSchritt.BemerkungenChanged == true | pruefungsSchritt.FehlertexteChanged == true)
                                 {
-                                    _chngd = true;
+                                    geaendert = true;
                                     break;
                                 }
                             }
@@ -1016,7 +1016,7 @@ namespace LanvaFen.Controls.Pruefung
                     else { break; }
                 }
 
-                if (_chngd)
+                if (geaendert)
                 {
                     if (MessageBox.Show(GlobalDataPruefungen.ResourceManagerService.Get(GlobalDataPruefungen.CodeKey).GetString("Autogen36", GlobalDataPruefungen.Host.CultureInfo), GlobalDataPruefungen.ResourceManagerService.Get(GlobalDataPruefungen.CodeKey).GetString("Autogen37", GlobalDataPruefungen.Host.CultureInfo), MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {

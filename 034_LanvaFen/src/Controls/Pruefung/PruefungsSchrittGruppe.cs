@@ -87,7 +87,7 @@ namespace LanvaFen.Controls.Pruefung
         public void bindControl(LanvaFen.BLL.Pruefung pPruefung, bool pReadOnly)
         {
             this.pruefung = pPruefung;
-            ZenraVo.BLL.BenutzerDB BerutzerDb = new ZenraVo.BLL.BenutzerDB(GlobalDataPruefungen.Host.DAL);
+            ZenraVo.BLL.BenutzerDB benutzerDB = new ZenraVo.BLL.BenutzerDB(GlobalDataPruefungen.Host.DAL);
 
             foreach (PruefungWert wert in this.pruefung.PruefWerte.Values)
             {
@@ -109,7 +109,7 @@ namespace LanvaFen.Controls.Pruefung
                     _schritt.Pruefung = ((LanvaFen.BLL.Pruefung)pPruefung);
                     _schritt.bindValue(wert.Wert);
                     _schritt.ZuletztBearbeitetAm = wert.Datum;
-                    _schritt.ZuletztBearbeitetVon = BerutzerDb.GetBenutzer(wert.BenutzerID);
+                    _schritt.ZuletztBearbeitetVon = benutzerDB.GetBenutzer(wert.BenutzerID);
                     _schritt.Bemerkungen = wert.Bemerkungen;
                     _schritt.ReadOnly = pReadOnly;
                 }

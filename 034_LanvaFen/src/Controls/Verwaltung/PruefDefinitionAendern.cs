@@ -319,12 +319,12 @@ namespace LanvaFen.Controls.Verwaltung
                 IntervalKey ik;
                 // Splits the stored interval string into an IntervalKey and a number for the
                 // interval control.
-                int val1 = DateBuilderISO8601.GetIntervallUndWert(_triggerZeit.WertIntervall, out ik);
-                huDatenfeldZeitIntervall.bindControl(ik, val1);
+                int intervallWert = DateBuilderISO8601.GetIntervallUndWert(_triggerZeit.WertIntervall, out ik);
+                huDatenfeldZeitIntervall.bindControl(ik, intervallWert);
 
                 IntervalKey ikWarn;
-                int valWarn1 = DateBuilderISO8601.GetIntervallUndWert(_triggerZeit.WarnIntervall, out ikWarn);
-                huDatenfeldZeitIntervallWarnung.bindControl(ikWarn, valWarn1);
+                int warnIntervallWert = DateBuilderISO8601.GetIntervallUndWert(_triggerZeit.WarnIntervall, out ikWarn);
+                huDatenfeldZeitIntervallWarnung.bindControl(ikWarn, warnIntervallWert);
 
                 // Changing Checked fires CheckedChanged, which enables the matching group box.
                 // Nothing fires if the value is already true.

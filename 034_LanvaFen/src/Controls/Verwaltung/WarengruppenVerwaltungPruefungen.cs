@@ -471,32 +471,32 @@ namespace LanvaFen.Controls.Verwaltung
                 else
                     item.SubItems.Add(string.Empty);
 
-                PruefdefinitionTrigger prufTrigger = pdv.Value.GetTrigger("ZEITINTERVALL");
-                PruefdefinitionTrigger prufWertTrigger = pdv.Value.GetTrigger("FELDWERT");
+                PruefdefinitionTrigger zeitTrigger = pdv.Value.GetTrigger("ZEITINTERVALL");
+                PruefdefinitionTrigger feldwertTrigger = pdv.Value.GetTrigger("FELDWERT");
 
                 // Zeitabhängige Trigger
                 #region ZeitabhängigerTrigger
-                if (prufTrigger != null)
+                if (zeitTrigger != null)
                 {
                     //DI
-                    if (!string.IsNullOrEmpty(prufTrigger.WertIntervall))
+                    if (!string.IsNullOrEmpty(zeitTrigger.WertIntervall))
                     {
                         IntervalKey key;
                         int i = 0;
                         // This returns the interval count and sets key to its unit. For example, a
                         // return of 6 is shown as "6 " followed by the enum member name of key.
-                        i = DateBuilderISO8601.GetIntervallUndWert(prufTrigger.WertIntervall, out key);
+                        i = DateBuilderISO8601.GetIntervallUndWert(zeitTrigger.WertIntervall, out key);
                         item.SubItems.Add(i.ToString() + " " + Enum.GetName(typeof(IntervalKey), key), Color.Black, Color.Bisque, _itemFont);
 
                     }
                     else
                         item.SubItems.Add(string.Empty, Color.Black, Color.Bisque, _itemFont);
                     //WarnDI
-                    if (!string.IsNullOrEmpty(prufTrigger.WarnIntervall))
+                    if (!string.IsNullOrEmpty(zeitTrigger.WarnIntervall))
                     {
                         IntervalKey key;
                         int i = 0;
-                        i = DateBuilderISO8601.GetIntervallUndWert(prufTrigger.WarnIntervall, out key);
+                        i = DateBuilderISO8601.GetIntervallUndWert(zeitTrigger.WarnIntervall, out key);
                         item.SubItems.Add(i.ToString() + " " + Enum.GetName(typeof(IntervalKey), key), Color.Black, Color.Bisque, _itemFont);
                     }
                     else
@@ -515,22 +515,22 @@ namespace LanvaFen.Controls.Verwaltung
 
                 // Wert Trigger
                 #region WertTrigger
-                if (prufWertTrigger != null)
+                if (feldwertTrigger != null)
                 {
                     //AnfangsWert
-                    if (!string.IsNullOrEmpty(prufWertTrigger.WertAnfang))
-                        item.SubItems.Add(prufWertTrigger.WertAnfang, Color.Black, Color.Beige, _itemFont);
+                    if (!string.IsNullOrEmpty(feldwertTrigger.WertAnfang))
+                        item.SubItems.Add(feldwertTrigger.WertAnfang, Color.Black, Color.Beige, _itemFont);
                     else
                         item.SubItems.Add(string.Empty, Color.Black, Color.Beige, _itemFont);
 
                     //W
-                    if (!string.IsNullOrEmpty(prufWertTrigger.WertIntervall))
-                        item.SubItems.Add(prufWertTrigger.WertIntervall, Color.Black, Color.Beige, _itemFont);
+                    if (!string.IsNullOrEmpty(feldwertTrigger.WertIntervall))
+                        item.SubItems.Add(feldwertTrigger.WertIntervall, Color.Black, Color.Beige, _itemFont);
                     else
                         item.SubItems.Add(string.Empty, Color.Black, Color.Beige, _itemFont);
                     //WarnW
-                    if (!string.IsNullOrEmpty(prufWertTrigger.WarnIntervall))
-                        item.SubItems.Add(prufWertTrigger.WarnIntervall, Color.Black, Color.Beige, _itemFont);
+                    if (!string.IsNullOrEmpty(feldwertTrigger.WarnIntervall))
+                        item.SubItems.Add(feldwertTrigger.WarnIntervall, Color.Black, Color.Beige, _itemFont);
                     else
                         item.SubItems.Add(string.Empty, Color.Black, Color.Beige, _itemFont);
                 }

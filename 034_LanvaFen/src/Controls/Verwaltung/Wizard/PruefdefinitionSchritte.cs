@@ -69,8 +69,8 @@ namespace LanvaFen.Controls.Verwaltung.Wizard
             // instance with the same ID, so the step list reflects changes written by the other
             // wizard pages.
             ServicesPruefungen.refreshPruefDefinitionen();
-            CommonBLL.PruefDefinitionDictionary pruefDefectionDict = GlobalDataPruefungen.PruefDefinitionen.Filter("");
-            foreach (CommonBLL.PruefDefinition pruefdefinition in pruefDefectionDict.Values)
+            CommonBLL.PruefDefinitionDictionary pruefDefinitionDict = GlobalDataPruefungen.PruefDefinitionen.Filter("");
+            foreach (CommonBLL.PruefDefinition pruefdefinition in pruefDefinitionDict.Values)
             {
                 if (pruefdefinition.ID == oPruefObject.PruefDef.ID)
                 {
