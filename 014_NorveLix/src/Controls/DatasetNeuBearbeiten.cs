@@ -282,7 +282,7 @@ namespace NorveLix.Controls
             {
                 // Shared across all tables, so a parameter answered for one query is reused by
                 // later queries and not asked for again.
-                Hashtable htPaameters = new Hashtable();
+                Hashtable htParameters = new Hashtable();
                 foreach (DataRow dr in dtTabellen.Rows)
                 {
                     string sID = dr["ID"].ToString();
@@ -302,7 +302,7 @@ namespace NorveLix.Controls
                         foreach (string sParam in dicParameter.Keys)
                         {
                             // Only names not yet answered are put in front of the user.
-                            if (!htPaameters.ContainsKey(sParam))
+                            if (!htParameters.ContainsKey(sParam))
                             {
                                 dicParam.Add(sParam, dicParameter[sParam]);
                             }
@@ -310,15 +310,15 @@ namespace NorveLix.Controls
                         if (dicParam.Count > 0)
                         {
                             // ParameterEingeben receives the values collected so far as well.
-                            ParameterEingeben frmPara = new ParameterEingeben(dicParam, sName, htPaameters);
+                            ParameterEingeben frmPara = new ParameterEingeben(dicParam, sName, htParameters);
                             if (frmPara.ShowDialog() == DialogResult.OK)
                             {
                                 dicParameterValues = frmPara.dicParameterValues;
                                 // Parameter ergänzen
                                 foreach (string sParam in dicParameterValues.Keys)
                                 {
-                                    if (!htPaameters.ContainsKey(sParam))
-                                        htPaameters.Add(sParam, dicParameterValues[sParam]);
+                                    if (!htParameters.ContainsKey(sParam))
+                                        htParameters.Add(sParam, dicParameterValues[sParam]);
                                 }
                             }
                            
@@ -329,11 +329,11 @@ namespace NorveLix.Controls
                         foreach (string sParam in dicParameter.Keys)
                         {
                             // Values from earlier prompts are filled in here. If a prompt was
-                            // cancelled, the name is missing from htPaameters, and the Hashtable
+                            // cancelled, the name is missing from htParameters, and the Hashtable
                             // indexer yields null for it.
                             if (!dicParameterValues.ContainsKey(sParam))
                             {
-                                dicParameterValues.Add(sParam, htPaameters[sParam]);
+                                dicParameterValues.Add(sParam, htParameters[sParam]);
                             }
                         }
                     }

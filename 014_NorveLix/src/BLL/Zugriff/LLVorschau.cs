@@ -234,8 +234,8 @@ namespace NorveLix.BLL.Zugriff
                                 MemoryStream ms = new MemoryStream();
 
 
-                                ExportConfiguration exportVideo = new ExportConfiguration(LlExportTarget.Picture_Tiff, ms, sTempfilePath);
-                                list.Export(exportVideo);
+                                ExportConfiguration exportTiff = new ExportConfiguration(LlExportTarget.Picture_Tiff, ms, sTempfilePath);
+                                list.Export(exportTiff);
                                 // Datei holen
                                 ms.Position = 0;
                                 imgPreview = Image.FromStream(ms);
