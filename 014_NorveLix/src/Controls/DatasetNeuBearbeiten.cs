@@ -257,7 +257,7 @@ namespace NorveLix.Controls
               new System.IO.FileStream(sFilenameComplete, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write);
 
                         // Ein BinaryWriter-Objekt erstellen
-                        System.IO.BinaryWriter bw = new System.IO.BinaryWriter(newFile as System.IO.Stream);
+                        System.IO.BinaryWriter bw = new System.IO.BinaryWriter(newFile);
                         // arquivo binário
                         bw.Write(bytes, 0, numBytes);
                         newFile.Close();
