@@ -79,8 +79,8 @@ namespace LanvaFen.Controls.Pruefung
         private void setImageList()
         {
             // Green is added before red, so red sits one index after green.
-            imageList1.Images.Add((Image)Properties.Resources.FlagGreen);
-            imageList1.Images.Add((Image)Properties.Resources.FlagRed);
+            imageList1.Images.Add(Properties.Resources.FlagGreen);
+            imageList1.Images.Add(Properties.Resources.FlagRed);
         }
         #endregion
 
@@ -269,7 +269,7 @@ namespace LanvaFen.Controls.Pruefung
         #region setPruefDefinitionenToDo(Inventar)
         private void setPruefDefinitionenToDo(Inventar pInventar, PruefDefinition pPruefDefinition)
         {            
-            ((DictionaryBase)pruefDefinitionenToDo).Clear();
+            pruefDefinitionenToDo.Clear();
             // Progress maximum: only non-optional steps of the given definition count. For
             // example, 5 steps with 2 optional gives 3. This reads the field inventar, so that
             // field must be assigned before the call.

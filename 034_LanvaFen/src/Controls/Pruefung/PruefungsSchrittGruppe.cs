@@ -106,7 +106,7 @@ namespace LanvaFen.Controls.Pruefung
                 if (_ctrl != null)
                 {
                     IPruefungsSchritt _schritt = (IPruefungsSchritt)_ctrl;
-                    _schritt.Pruefung = ((LanvaFen.BLL.Pruefung)pPruefung);
+                    _schritt.Pruefung = pPruefung;
                     _schritt.bindValue(wert.Wert);
                     _schritt.ZuletztBearbeitetAm = wert.Datum;
                     _schritt.ZuletztBearbeitetVon = benutzerDB.GetBenutzer(wert.BenutzerID);

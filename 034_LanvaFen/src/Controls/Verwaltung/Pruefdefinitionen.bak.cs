@@ -25,8 +25,8 @@ namespace LanvaFen.Controls.Verwaltung
       ImageList scrollimages = new ImageList();
       scrollimages.ImageSize = new Size(16, 16);
       scrollimages.ColorDepth = ColorDepth.Depth32Bit;
-      scrollimages.Images.Add((Image)LanvaFen.Properties.Resources.pruefdef_aktiv);
-      scrollimages.Images.Add((Image)LanvaFen.Properties.Resources.pruefdef_inaktiv);
+      scrollimages.Images.Add(LanvaFen.Properties.Resources.pruefdef_aktiv);
+      scrollimages.Images.Add(LanvaFen.Properties.Resources.pruefdef_inaktiv);
       lvPruefDef.SmallImageList = scrollimages;
     }
     
@@ -44,8 +44,8 @@ namespace LanvaFen.Controls.Verwaltung
       // boolean Spalte erzeugen
       boolcol = new ZenraVo.CTR.ElnoNoBoolColumnHeader("Optional", 160);
       boolcol.Editable = false;
-      boolcol.TrueImage = (Image)LanvaFen.Properties.Resources.Haken;
-      boolcol.FalseImage = (Image)LanvaFen.Properties.Resources.Kasten;
+      boolcol.TrueImage = LanvaFen.Properties.Resources.Haken;
+      boolcol.FalseImage = LanvaFen.Properties.Resources.Kasten;
       lvPruefSchritte.Columns.Add(boolcol);
 
       GlobalDataPruefungen.SetFeldFormat(this);
