@@ -175,7 +175,7 @@ namespace LanvaFen.IMPORT.BLL
                 // The step ID decides which kind of cell is built. Only when it is present can the
                 // step columns be converted; without a step they would be DBNull, and
                 // Convert.ToInt32 would throw.
-                int? pruefschrittID = (dr["PruefschrittID"] is System.DBNull) ? (int?)null : (int?)Convert.ToInt32(dr["PruefschrittID"]);
+                int? pruefschrittID = (dr["PruefschrittID"] is System.DBNull) ? (int?)null : Convert.ToInt32(dr["PruefschrittID"]);
                 if (pruefschrittID != null)
                 {
                     string Schrittname = Convert.ToString(dr["Schrittname"]);
@@ -184,8 +184,8 @@ namespace LanvaFen.IMPORT.BLL
                     int reihenfolge = Convert.ToInt32(dr["Reihenfolge"]);
                     string pruefver = Convert.ToString(dr["Pruefverfahren"]);
                     bool optional = Convert.ToBoolean(dr["Optional"]);
-                    double? min = (dr["MinWert"] is System.DBNull) ? (double?)null : (double?)Convert.ToDouble(dr["MinWert"].ToString().TrimStart('$').Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture);
-                    double? max = (dr["MaxWert"] is System.DBNull) ? (double?)null : (double?)Convert.ToDouble(dr["MaxWert"].ToString().TrimStart('$').Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture);
+                    double? min = (dr["MinWert"] is System.DBNull) ? (double?)null : Convert.ToDouble(dr["MinWert"].ToString().TrimStart('$').Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture);
+                    double? max = (dr["MaxWert"] is System.DBNull) ? (double?)null : Convert.ToDouble(dr["MaxWert"].ToString().TrimStart('$').Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture);
                     PruefDefinitionSchritt pruefschritt = new PruefDefinitionSchritt(pruefschrittID.Value, Schrittname, anweisung, feldefId, reihenfolge, pruefver, optional, min, max);
                     LanvaFen.IMPORT.Mapping.Zelle zelle = new LanvaFen.IMPORT.Mapping.Zelle(pruefschritt, codeFlag);
                     zelle.Parameter = parameter;
