@@ -2054,13 +2054,13 @@ namespace LanvaFen.Controls
             Application.DoEvents();
             // A copy is exported, so removing columns does not change the table bound to the tree.
             // With nothing loaded, no export happens.
-            System.Data.DataSet r = dsInventar != null ? dsInventar.Copy() : null;
+            System.Data.DataSet dsExport = dsInventar != null ? dsInventar.Copy() : null;
 
-            if (r != null)
+            if (dsExport != null)
             {
 
                 //Destruction
-                System.Data.DataTable t = r.Tables["TBL_INVENTAR"];
+                System.Data.DataTable t = dsExport.Tables["TBL_INVENTAR"];
 
                 if (t != null)
                 {
