@@ -360,7 +360,7 @@ namespace LanvaFen.IMPORT.BLL
         /// missing from the result. It runs one query per login. A login that appears twice in the
         /// input throws on the second Add.
         /// </summary>
-        public Dictionary<string,int> ExitstBenutzer(ICollection<string> users)
+        public Dictionary<string,int> ExistsBenutzer(ICollection<string> users)
         {
             Dictionary<string, int> benutzerIDs = new Dictionary<string, int>();
             foreach (string login in users)

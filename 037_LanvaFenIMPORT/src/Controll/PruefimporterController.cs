@@ -125,8 +125,8 @@ namespace LanvaFen.IMPORT.Controll
                 if (_model.MappingDefinition.GetZelleByCodeFlag("PRUEFER") != null)
                 {
                     Dictionary<String, Point> prueferNameMap = MappingCalculator.SucheEigenschaftWertByCodeFlagFile(_model.TableFile, "PRUEFER");
-                    prueferMap = GlobalData.PruefimporterDB.ExitstBenutzer(prueferNameMap.Keys);
-                    // ExitstBenutzer returns only the names it found, so a lower count means at
+                    prueferMap = GlobalData.PruefimporterDB.ExistsBenutzer(prueferNameMap.Keys);
+                    // ExistsBenutzer returns only the names it found, so a lower count means at
                     // least one inspector name is unknown.
                     if (prueferNameMap.Count != prueferMap.Count)
                     {
