@@ -137,7 +137,7 @@ namespace MivaLia.Verwaltung
             VirtualTree1.SetColumns_Verwaltung();
             fillVirtualTree();
         }
-        private void aktualiereDaten(bool force)
+        private void aktualisiereDaten(bool force)
         {
             // Without force the user confirms first. Passing true skips the question.
             if (!force)
@@ -441,14 +441,14 @@ namespace MivaLia.Verwaltung
 
         private void tsBtnAktualisieren_Click(object sender, EventArgs e)
         {
-            aktualiereDaten(false);
+            aktualisiereDaten(false);
             fillVirtualTree();
         }
 
         private void tsbtnNeuerBericht_Click(object sender, EventArgs e)
         {
             // Syncs without asking so the list of unassigned reports reflects the server.
-            aktualiereDaten(true);
+            aktualisiereDaten(true);
             DataTable reports = ReportDB.getServerReports_Nichtzugewiesen();
             ServerReportVerwalten SRV=new ServerReportVerwalten(reports,view.Table, dal);
             SRV.ShowDialog();
