@@ -770,13 +770,13 @@ namespace LanvaFen.BLL
             // The comma join with its WHERE condition acts as an inner join, so link rows whose
             // step is missing from TBL_PRUEFSCHRITTE are left out.
             sql = @"SELECT TBL_PRUEFDEFINITIONEN_SCHRITTE.SCHRITTID, TBL_PRUEFDEFINITIONEN_SCHRITTE.REIHENFOLGE, TBL_PRUEFDEFINITIONEN_SCHRITTE.PRUEFVERFAHREN, TBL_PRUEFDEFINITIONEN_SCHRITTE.OPTIONAL, TBL_PRUEFSCHRITTE.NAME, TBL_PRUEFSCHRITTE.ANWEISUNG,TBL_PRUEFSCHRITTE.MINWERT, TBL_PRUEFSCHRITTE.MAXWERT, TBL_PRUEFSCHRITTE.FELDDEFINITIONENID, TBL_PRUEFDEFINITIONEN_SCHRITTE.PRUEFDEFINITIONENID FROM TBL_PRUEFDEFINITIONEN_SCHRITTE, TBL_PRUEFSCHRITTE WHERE TBL_PRUEFDEFINITIONEN_SCHRITTE.SCHRITTID = TBL_PRUEFSCHRITTE.ID ORDER BY TBL_PRUEFDEFINITIONEN_SCHRITTE.REIHENFOLGE ASC";
-            DataTable dtptds = dal.getDataTable(sql, p);
+            DataTable dtSchritte = dal.getDataTable(sql, p);
 
             // This must be set before the loop for the same reason. GetDefinition then filters
             // these rows by PRUEFDEFINITIONENID instead of running one step query per definition.
             // This query therefore has to keep the PRUEFDEFINITIONENID column, which the
             // per-definition query in GetDefinition leaves out.
-            Global.dtPruefdefinitionenSchritte = dtptds;
+            Global.dtPruefdefinitionenSchritte = dtSchritte;
 
             foreach (DataRow dr in dt.Rows)
             {
