@@ -21,8 +21,7 @@ namespace NorveLix.BLL.Zugriff
                 paras.Add("@SCHLUESSEL", sSchluessel, System.Data.SqlDbType.VarChar); 
                 // getScalar returns the first column of the first row, here WERT; BESCHREIBUNG is
                 // only read by the overload below.
-                string sStatement = Global.BerichteDB.getScalar(clsSQLBefehle.BerichteStatementBySchluessel, paras);
-                return sStatement;
+                return Global.BerichteDB.getScalar(clsSQLBefehle.BerichteStatementBySchluessel, paras);
             }
             catch (Exception)
             {
@@ -65,8 +64,7 @@ namespace NorveLix.BLL.Zugriff
             try
             {
                 DataAccessParameterCollection paras = new DataAccessParameterCollection();
-                DataTable myDataTable = Global.BerichteDB.getDataTable(clsSQLBefehle.BerichteStatementAll, paras);
-                return myDataTable;
+                return Global.BerichteDB.getDataTable(clsSQLBefehle.BerichteStatementAll, paras);
             }
             catch (Exception)
             {
@@ -80,8 +78,7 @@ namespace NorveLix.BLL.Zugriff
             {
                 DataAccessParameterCollection paras = new DataAccessParameterCollection();
                 paras.Add("@ID", iID, System.Data.SqlDbType.Int);
-                DataTable myDataTable = Global.BerichteDB.getDataTable(clsSQLBefehle.BerichteStatementById, paras);
-                return myDataTable;
+                return Global.BerichteDB.getDataTable(clsSQLBefehle.BerichteStatementById, paras);
             }
             catch (Exception)
             {
@@ -165,8 +162,7 @@ namespace NorveLix.BLL.Zugriff
                 DataAccessParameterCollection paras = new DataAccessParameterCollection();
                 paras.Add("@TYP", sTyp, System.Data.SqlDbType.VarChar);
 
-                DataTable myTable = Global.BerichteDB.getDataTable(clsSQLBefehle.BerichteDatasetsAll, paras);
-                return myTable;
+                return Global.BerichteDB.getDataTable(clsSQLBefehle.BerichteDatasetsAll, paras);
             }
             catch (Exception)
             {
@@ -180,8 +176,7 @@ namespace NorveLix.BLL.Zugriff
             {
                 DataAccessParameterCollection paras = new DataAccessParameterCollection();
                 paras.Add("@ID", ID, System.Data.SqlDbType.Int);
-                DataTable myDataTable = Global.BerichteDB.getDataTable(clsSQLBefehle.BerichteDatasetsGetByID, paras);
-                return myDataTable;
+                return Global.BerichteDB.getDataTable(clsSQLBefehle.BerichteDatasetsGetByID, paras);
             }
             catch (Exception)
             {
@@ -295,8 +290,7 @@ namespace NorveLix.BLL.Zugriff
                 DataAccessParameterCollection paras = new DataAccessParameterCollection();
                 paras.Add("@ID", ID, System.Data.SqlDbType.Int);
 
-                DataTable myDataTable = Global.BerichteDB.getDataTable(clsSQLBefehle.BerichteDatasetGetLayoutByID, paras);
-                return myDataTable;
+                return Global.BerichteDB.getDataTable(clsSQLBefehle.BerichteDatasetGetLayoutByID, paras);
             }
             catch (Exception)
             {
@@ -408,8 +402,7 @@ namespace NorveLix.BLL.Zugriff
             {
                 DataAccessParameterCollection paras = new DataAccessParameterCollection();
                 paras.Add("@DATASETID", iDatasetID, System.Data.SqlDbType.Int);
-                DataTable myDataTable = Global.BerichteDB.getDataTable(clsSQLBefehle.BerichteTabelleByDatasetId, paras);
-                return myDataTable;
+                return Global.BerichteDB.getDataTable(clsSQLBefehle.BerichteTabelleByDatasetId, paras);
             }
             catch (Exception)
             {
@@ -423,8 +416,7 @@ namespace NorveLix.BLL.Zugriff
             {
                 DataAccessParameterCollection paras = new DataAccessParameterCollection();
                 paras.Add("@ID", iTabellenID, System.Data.SqlDbType.Int);
-                DataTable myDataTable = Global.BerichteDB.getDataTable(clsSQLBefehle.BerichteTabelleById, paras);
-                return myDataTable;
+                return Global.BerichteDB.getDataTable(clsSQLBefehle.BerichteTabelleById, paras);
             }
             catch (Exception)
             {
@@ -510,8 +502,7 @@ namespace NorveLix.BLL.Zugriff
             // text.
             paras.Add("@TABELLENNAME", Convert.ToString(Tabellenname), System.Data.SqlDbType.VarChar);
             string sQuery = "SELECT IDENT_CURRENT (@TABELLENNAME)";
-            string sResult = Global.BerichteDB.getScalar(sQuery, paras);
-            return sResult;
+            return Global.BerichteDB.getScalar(sQuery, paras);
         }
 
 
