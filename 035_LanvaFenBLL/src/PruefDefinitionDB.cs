@@ -33,8 +33,7 @@ namespace LanvaFen.BLL
             var sql = @"SELECT * from TBL_WARENGRUPPEN_PRUEFDEFINITIONEN WHERE WarengruppenID = @WGID";
             p.Add("@WGID", WgID, SqlDbType.Int);
             // There is no try block, so a database error reaches the caller.
-            DataTable dt = dal.getDataTable(sql, p);
-            return dt;
+            return dal.getDataTable(sql, p);
         }
         /// <summary>
         /// Gibt die Pfrüfdefinitionendaten einer Prüfdefinition zurück, die einer Warengruppe zugewiesen ist
@@ -48,8 +47,7 @@ namespace LanvaFen.BLL
             var sql = @"SELECT * from TBL_WARENGRUPPEN_PRUEFDEFINITIONEN WHERE WarengruppenID = @WGID AND PRUEFDEFINITIONENID = @PruefdefID";
             p.Add("@WGID", WgID, SqlDbType.Int);
             p.Add("@PruefdefID", PruefdefinitionsID, SqlDbType.Int);
-            DataTable dt = dal.getDataTable(sql, p);
-            return dt;
+            return dal.getDataTable(sql, p);
         }
 
         public DataRow GetPruefDefinition(int PruefDefinitionID)
@@ -352,8 +350,7 @@ namespace LanvaFen.BLL
             try
             {
                 p.Add("@PRUEFDEFID", PruefDefID, SqlDbType.Int);
-                DataTable dt = dal.getDataTable(sql, p);
-                return dt;
+                return dal.getDataTable(sql, p);
             }
             catch (System.Exception e)
             {
@@ -920,8 +917,7 @@ namespace LanvaFen.BLL
             // than once.
             var sql = "SELECT * FROM TBL_WARENGRUPPEN WHERE ID IN (SELECT WarengruppenID from TBL_WARENGRUPPEN_PRUEFDEFINITIONEN WHERE PruefDefinitionenID = @PRUEFID)";
             p.Add("@PRUEFID", PruefID, SqlDbType.Int);
-            DataTable dtPDefinition = dal.getDataTable(sql, p);
-            return dtPDefinition;
+            return dal.getDataTable(sql, p);
         }
 
         public PruefDefinitionDictionary GetDefinitionen(int pWarengruppenID)
@@ -1302,8 +1298,7 @@ namespace LanvaFen.BLL
             var sql = @"SELECT TBL_PRUEFSCHRITTE_FEHLERTEXTE.FehlerTextID, TBL_FEHLERTEXTE.Fehlertext FROM TBL_FEHLERTEXTE INNER JOIN TBL_PRUEFSCHRITTE_FEHLERTEXTE ON TBL_FEHLERTEXTE.ID = TBL_PRUEFSCHRITTE_FEHLERTEXTE.FehlerTextID WHERE (TBL_PRUEFSCHRITTE_FEHLERTEXTE.PruefschrittID = @PruefschrittID)";
             p.Add("@PruefschrittID", pruefDefinitionSchrittID, SqlDbType.Int);
 
-            DataTable dt = dal.getDataTable(sql, p);
-            return dt;
+            return dal.getDataTable(sql, p);
         }
 
     }
