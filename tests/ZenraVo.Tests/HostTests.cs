@@ -305,10 +305,10 @@ namespace ZenraVo.Tests
                 int gruppe = wert("INSERT INTO TBL_WARENGRUPPEN (Name) VALUES (@p0); SELECT IDENT_CURRENT('TBL_WARENGRUPPEN')", n);
                 int maske = wert("INSERT INTO TBL_MASKEN (Name, Bezeichnung) VALUES (@p0, @p0); SELECT IDENT_CURRENT('TBL_MASKEN')", n);
                 wert("INSERT INTO TBL_WARENGRUPPENMASKEN (WarengruppenID, MaskenID, Reihenfolge) VALUES (@p0, @p1, 1); SELECT 0", gruppe, maske);
-                int relation = 0;
+                int relation = 0, reihenfolge = 0;
                 foreach (string typ in new[] { "Script", "VARCHAR" })
-                    relation = wert("INSERT INTO TBL_MASKEN_FELDER (MaskenID, FeldDefinitionenID, Reihenfolge) VALUES (@p0, @p1, 1); SELECT IDENT_CURRENT('TBL_MASKEN_FELDER')", maske,
-                        wert("INSERT INTO TBL_FELDDEFINITIONEN (DatenTypCode, Name, AnzahlZeilen) VALUES (@p0, @p1, 1); SELECT IDENT_CURRENT('TBL_FELDDEFINITIONEN')", typ, n + typ));
+                    relation = wert("INSERT INTO TBL_MASKEN_FELDER (MaskenID, FeldDefinitionenID, Reihenfolge) VALUES (@p0, @p1, @p2); SELECT IDENT_CURRENT('TBL_MASKEN_FELDER')", maske,
+                        wert("INSERT INTO TBL_FELDDEFINITIONEN (DatenTypCode, Name, AnzahlZeilen) VALUES (@p0, @p1, 1); SELECT IDENT_CURRENT('TBL_FELDDEFINITIONEN')", typ, n + typ), ++reihenfolge);
                 GlobalData.refreshWarengruppen(true);
                 Warengruppe wg = GlobalData.Warengruppen.Values.Single(w => w.Bezeichnung == n);
                 Func<List<Control>> felder = () =>
