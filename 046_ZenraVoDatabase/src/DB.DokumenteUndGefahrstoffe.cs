@@ -28,12 +28,12 @@ namespace ZenraVo.Database
         /// Returns the document joined with its object links. A document linked to several objects
         /// yields one row per link, and an unlinked document yields no rows.
         /// </summary>
-        public DataTable getObjektDokument(Int32 strDateiID)
+        public DataTable getObjektDokument(Int32 DateiID)
         {
             DataAccessParameterCollection parameters = new DataAccessParameterCollection();
 
             string strSQL = "SELECT * FROM TBL_DOKUMENTE INNER JOIN TBL_OBJEKTE_DOKUMENTE ON TBL_DOKUMENTE.ID = TBL_OBJEKTE_DOKUMENTE.DokumentID WHERE (TBL_DOKUMENTE.ID = @ID)";
-            parameters.Add("@ID", strDateiID, SqlDbType.Int);
+            parameters.Add("@ID", DateiID, SqlDbType.Int);
 
             return da.getDataTable(strSQL, parameters);
         }
@@ -42,13 +42,13 @@ namespace ZenraVo.Database
         /// Changes the description on the document row itself, so every object, item or group
         /// linked to that document shows the new text.
         /// </summary>
-        public void updateDokumentenBeschreibung(Int32 strDateiID, String strBeschreibung)
+        public void updateDokumentenBeschreibung(Int32 DateiID, String strBeschreibung)
         {
             DataAccessParameterCollection parameters = new DataAccessParameterCollection();
 
             string strSQL = "UPDATE TBL_DOKUMENTE SET BESCHREIBUNG = @BESCHREIBUNG WHERE ID = @ID";
             parameters.Add("@BESCHREIBUNG", strBeschreibung, SqlDbType.VarChar);
-            parameters.Add("@ID", strDateiID, SqlDbType.Int);
+            parameters.Add("@ID", DateiID, SqlDbType.Int);
 
             da.sendStatement(strSQL, parameters);
         }
@@ -92,14 +92,14 @@ namespace ZenraVo.Database
         /// procedure name and arguments for diagnosis, and passed to the handler, so the caller
         /// cannot tell from the return value whether the delete happened.
         /// </summary>
-        public void deleteDokument(Int32 ObjektID, Int32 strDateiID, Int32 BenutzerID)
+        public void deleteDokument(Int32 ObjektID, Int32 DateiID, Int32 BenutzerID)
         {
             DataAccessParameterCollection parameters = new DataAccessParameterCollection();
 
             try
             {
                 parameters.Add("@ObjektID", ObjektID, SqlDbType.Int);
-                parameters.Add("@DokumentID", strDateiID, SqlDbType.Int);
+                parameters.Add("@DokumentID", DateiID, SqlDbType.Int);
                 parameters.Add("@BenutzerID", BenutzerID, SqlDbType.Int);
                 da.excecuteStoredProcedure("hudiv_deleteDokument", parameters);
             }
@@ -109,7 +109,7 @@ namespace ZenraVo.Database
                 newEx.Data.Add("StoredProcedure", "hudiv_deleteDokument");
                 newEx.Data.Add("Parameter", parameters);
                 newEx.Data.Add("ObjektID", ObjektID);
-                newEx.Data.Add("strDateiID", strDateiID);
+                newEx.Data.Add("strDateiID", DateiID);
                 newEx.Data.Add("BenutzerID", BenutzerID);
 
                 new GarbeRaHandler().Handle(newEx);
@@ -120,7 +120,7 @@ namespace ZenraVo.Database
         /// Deletes the document row by ID only and leaves the link tables untouched. As with the
         /// overload above, errors go to the handler and are not thrown to the caller.
         /// </summary>
-        public void deleteDokument(Int32 strDateiID)
+        public void deleteDokument(Int32 DateiID)
         {
             DataAccessParameterCollection parameters = new DataAccessParameterCollection();
 
@@ -128,7 +128,7 @@ namespace ZenraVo.Database
 
             try
             {
-                parameters.Add("@ID", strDateiID, SqlDbType.Int);
+                parameters.Add("@ID", DateiID, SqlDbType.Int);
 
                 da.sendStatement(strSQL, parameters);
             }
@@ -137,7 +137,7 @@ namespace ZenraVo.Database
                 GarbeRa.GarbeRa newEx = new GarbeRa.GarbeRa(ex.Message, GarbeRa.GarbeRaLevel.Critical, ex);
                 newEx.Data.Add("SQL", strSQL);
                 newEx.Data.Add("Parameter", parameters);
-                newEx.Data.Add("strDateiID", strDateiID);
+                newEx.Data.Add("strDateiID", DateiID);
 
                 new GarbeRaHandler().Handle(newEx);
             }

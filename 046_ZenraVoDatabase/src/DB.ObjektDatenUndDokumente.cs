@@ -262,7 +262,7 @@ namespace ZenraVo.Database
         /// error reaches the caller instead of being logged and turned into false.
         /// </summary>
         public Boolean insertInventarDokument_Ref(Int32 InventarID, String strBeschreibung,
-                                                   Int32 strDokumentenartID, String strDateiName,
+                                                   Int32 DokumentenartID, String strDateiName,
                                                    String strDateiPfad, Bitmap bmpThump, Int32 pBenutzerID)
         {
             ZenraVo.DAL.DataAccessParameterCollection parameters = new ZenraVo.DAL.DataAccessParameterCollection();
@@ -270,7 +270,7 @@ namespace ZenraVo.Database
             parameters.Add("@InventarID", InventarID, SqlDbType.Int);
             parameters.Add("@Name", strDateiName, SqlDbType.VarChar);
             parameters.Add("@Beschreibung", strBeschreibung, SqlDbType.VarChar);
-            parameters.Add("@DokumentenartID", strDokumentenartID, SqlDbType.Int);
+            parameters.Add("@DokumentenartID", DokumentenartID, SqlDbType.Int);
             parameters.Add("@PFAD", strDateiPfad, SqlDbType.VarChar);
 
             // A missing thumbnail is sent as DBNull so the stored procedure still receives
@@ -306,7 +306,7 @@ namespace ZenraVo.Database
         /// logged at Critical level and reported as false rather than thrown.
         /// </summary>
         public Boolean insertInventarDokument(Int32 InventarID, String strBeschreibung,
-                                                   Int32 strDokumentenartID, String strDateiName,
+                                                   Int32 DokumentenartID, String strDateiName,
                                                    String strDateiPfad, Bitmap bmpThump, Int32 pBenutzerID)
         {
             ZenraVo.DAL.DataAccessParameterCollection parameters = new ZenraVo.DAL.DataAccessParameterCollection();
@@ -316,7 +316,7 @@ namespace ZenraVo.Database
                 parameters.Add("@InventarID", InventarID, SqlDbType.Int);
                 parameters.Add("@Name", strDateiName, SqlDbType.VarChar);
                 parameters.Add("@Beschreibung", strBeschreibung, SqlDbType.VarChar);
-                parameters.Add("@DokumentenartID", strDokumentenartID, SqlDbType.Int);
+                parameters.Add("@DokumentenartID", DokumentenartID, SqlDbType.Int);
 
                 // The file is opened read-only, so other readers can still work with the same file
                 // path while it is open.
@@ -378,7 +378,7 @@ namespace ZenraVo.Database
                 throwex.Data.Add("Parameter", parameters);
                 throwex.Data.Add("InventarID", InventarID);
                 if (strBeschreibung != null) throwex.Data.Add("strBeschreibung", strBeschreibung);
-                throwex.Data.Add("strDokumentenartID", strDokumentenartID);
+                throwex.Data.Add("strDokumentenartID", DokumentenartID);
                 if (strDateiName != null) throwex.Data.Add("strDateiName", strDateiName);
                 if (strDateiPfad != null) throwex.Data.Add("strDateiPfad", strDateiPfad);
                 throwex.Data.Add("pBenutzerID", pBenutzerID);
@@ -389,7 +389,7 @@ namespace ZenraVo.Database
         }
 
         public Boolean insertObjektDokument_Ref(Int32 pObjektID, String strBeschreibung,
-                                                 Int32 strDokumentenartID, String strDateiName,
+                                                 Int32 DokumentenartID, String strDateiName,
                                                  String strDateiPfad, Bitmap bmpThump,
                                                  Int32 pBenutzerID, Int32 StandortID)
         {
@@ -398,7 +398,7 @@ namespace ZenraVo.Database
             parameters.Add("@ObjektID", pObjektID, SqlDbType.Int);
             parameters.Add("@Name", strDateiName, SqlDbType.VarChar);
             parameters.Add("@Beschreibung", strBeschreibung, SqlDbType.VarChar);
-            parameters.Add("@DokumentenartID", strDokumentenartID, SqlDbType.Int);
+            parameters.Add("@DokumentenartID", DokumentenartID, SqlDbType.Int);
             parameters.Add("@PFAD", strDateiPfad, SqlDbType.VarChar);
 
             if (bmpThump != null)
@@ -428,7 +428,7 @@ namespace ZenraVo.Database
 
 
         public Boolean insertObjektDokument(Int32 pObjektID, String strBeschreibung,
-                                                Int32 strDokumentenartID, String strDateiName,
+                                                Int32 DokumentenartID, String strDateiName,
                                                 String strDateiPfad, Bitmap bmpThump,Int32 pBenutzerID,Int32 StandortID)
         {
             ZenraVo.DAL.DataAccessParameterCollection parameters = new ZenraVo.DAL.DataAccessParameterCollection();
@@ -438,7 +438,7 @@ namespace ZenraVo.Database
                 parameters.Add("@ObjektID", pObjektID, SqlDbType.Int);
                 parameters.Add("@Name", strDateiName, SqlDbType.VarChar);
                 parameters.Add("@Beschreibung", strBeschreibung, SqlDbType.VarChar);
-                parameters.Add("@DokumentenartID", strDokumentenartID, SqlDbType.Int);
+                parameters.Add("@DokumentenartID", DokumentenartID, SqlDbType.Int);
 
                 FileStream fs = new FileStream(strDateiPfad, FileMode.Open, FileAccess.Read);
                 byte[] Daten = new byte[fs.Length];
@@ -488,7 +488,7 @@ namespace ZenraVo.Database
                 throwex.Data.Add("Parameter", parameters);
                 throwex.Data.Add("pObjektID", pObjektID);
                 if (strBeschreibung != null) throwex.Data.Add("strBeschreibung", strBeschreibung);
-                throwex.Data.Add("strDokumentenartID", strDokumentenartID);
+                throwex.Data.Add("strDokumentenartID", DokumentenartID);
                 if (strDateiName != null) throwex.Data.Add("strDateiName", strDateiName);
                 if (strDateiPfad != null) throwex.Data.Add("strDateiPfad", strDateiPfad);
                 throwex.Data.Add("pBenutzerID", pBenutzerID);
@@ -637,9 +637,9 @@ namespace ZenraVo.Database
         /// <summary>
         /// Holt ein Inventar-Dokument samt Dokumentenart aus der DB.
         /// </summary>
-        /// <param name="strDateiID">ID des Dokuments</param>
+        /// <param name="DateiID">ID des Dokuments</param>
         /// <returns>DataTable mit dem Dokument</returns>
-        public DataTable getInventarDokument(int strDateiID)
+        public DataTable getInventarDokument(int DateiID)
         {
             ZenraVo.DAL.DataAccessParameterCollection parameters = new ZenraVo.DAL.DataAccessParameterCollection();
 
@@ -652,7 +652,7 @@ namespace ZenraVo.Database
                                  "INNER JOIN TBL_INVENTAR_DOKUMENTE ON TBL_DOKUMENTE.ID = TBL_INVENTAR_DOKUMENTE.DokumentID " +
                                  " WHERE (TBL_DOKUMENTE.ID = @ID)";
 
-            parameters.Add("@ID", strDateiID, SqlDbType.Int);
+            parameters.Add("@ID", DateiID, SqlDbType.Int);
 
             return this.da.getDataTable(SQL, parameters);
         }
@@ -660,9 +660,9 @@ namespace ZenraVo.Database
         /// <summary>
         /// Holt das zu der Warengruppe gehörende Dokument aus der DB.
         /// </summary>
-        /// <param name="strDateiID">ID des Dokuments</param>
+        /// <param name="DateiID">ID des Dokuments</param>
         /// <returns>DataTable mit dem Dokument</returns>
-        public DataTable getWarengruppenDokument(int strDateiID)
+        public DataTable getWarengruppenDokument(int DateiID)
         {
             ZenraVo.DAL.DataAccessParameterCollection parameters = new ZenraVo.DAL.DataAccessParameterCollection();
 
@@ -675,7 +675,7 @@ namespace ZenraVo.Database
                                  "INNER JOIN TBL_Warengruppen_DOKUMENTE ON TBL_DOKUMENTE.ID = TBL_Warengruppen_DOKUMENTE.DokumentID " +
                                  " WHERE (TBL_DOKUMENTE.ID = @ID)";
 
-            parameters.Add("@ID", strDateiID, SqlDbType.Int);
+            parameters.Add("@ID", DateiID, SqlDbType.Int);
 
             return this.da.getDataTable(SQL, parameters);
         }

@@ -226,7 +226,7 @@ namespace ZenraVo.Database
         /// thumbnail through hudiv_addWarengruppe_Dokument.
         /// </summary>
         public void insertWarengruppeDokument(int warengruppenID,
-         string strBeschreibung, Int32 strDokumentenartID,
+         string strBeschreibung, Int32 DokumentenartID,
         bool pWarengruppenvererbung, string strDateiName, string strDateiPfad,
          Bitmap bmpThump, Int32 pBenutzerID)
         {
@@ -236,7 +236,7 @@ namespace ZenraVo.Database
                 parameters.Add("@WarengruppenID", warengruppenID, SqlDbType.Int);
                 parameters.Add("@Name", strDateiName, SqlDbType.VarChar);
                 parameters.Add("@Beschreibung", strBeschreibung, SqlDbType.VarChar);
-                parameters.Add("@DokumentenartID", strDokumentenartID, SqlDbType.Int);
+                parameters.Add("@DokumentenartID", DokumentenartID, SqlDbType.Int);
                 parameters.Add("@pWarengruppenvererbung", pWarengruppenvererbung, SqlDbType.Bit);
 
                 FileStream fileStream = new FileStream(strDateiPfad, FileMode.Open, FileAccess.Read);
@@ -298,7 +298,7 @@ namespace ZenraVo.Database
                 handler.Data.Add("WarengruppenID", warengruppenID);
                 if (strBeschreibung != null)
                     handler.Data.Add("strBeschreibung", strBeschreibung);
-                handler.Data.Add("strDokumentenartID", strDokumentenartID);
+                handler.Data.Add("strDokumentenartID", DokumentenartID);
                 if (strDateiName != null)
                     handler.Data.Add("strDateiName", strDateiName);
                 if (strDateiPfad != null)
@@ -313,7 +313,7 @@ namespace ZenraVo.Database
         /// never reads the file. Exceptions are not caught here, so true only means the procedure
         /// returned.
         /// </summary>
-        public bool insertWarengruppeDokument_Ref(Int32 WarengruppenID, string strBeschreibung, Int32 strDokumentenartID,
+        public bool insertWarengruppeDokument_Ref(Int32 WarengruppenID, string strBeschreibung, Int32 DokumentenartID,
              bool pUnterWGvererbung, string strDateiName, string strDateiPfad, Bitmap bmpThump, Int32 pBenutzerID)
         {
             DataAccessParameterCollection parameters = new DataAccessParameterCollection();
@@ -321,7 +321,7 @@ namespace ZenraVo.Database
             parameters.Add("@WarengruppenID", WarengruppenID, SqlDbType.Int);
             parameters.Add("@Name", strDateiName, SqlDbType.VarChar);
             parameters.Add("@Beschreibung", strBeschreibung, SqlDbType.VarChar);
-            parameters.Add("@DokumentenartID", strDokumentenartID, SqlDbType.Int);
+            parameters.Add("@DokumentenartID", DokumentenartID, SqlDbType.Int);
             parameters.Add("@Warengruppenvererbung", pUnterWGvererbung, SqlDbType.Bit);
             parameters.Add("@PFAD", strDateiPfad, SqlDbType.VarChar);
 
