@@ -362,8 +362,8 @@ namespace ZenraVo.Database
                 {
                     // COUNT returns 0 or more, so any value above 0 means another company already
                     // holds the barcode.
-                    int temp = Convert.ToInt32(count);
-                    if (temp > 0)
+                    int anzahl = Convert.ToInt32(count);
+                    if (anzahl > 0)
                         return true;
                     else
                         return false;
@@ -715,13 +715,13 @@ namespace ZenraVo.Database
             string sql = "Select WarengruppeID from MOD_BUCHUNGSARTEN_WARENGRUPPEN where ID = @ID";
             param.Add("@ID", Buchungsart_WG_ID, SqlDbType.Int);
 
-            string temp = (da.getScalar(sql, param));
+            string strWarengruppeID = (da.getScalar(sql, param));
 
             // Both null and an empty string mean there is no relation row with this ID, and the
             // caller then gets null instead of a row.
-            if (temp != "" && temp != null)
+            if (strWarengruppeID != "" && strWarengruppeID != null)
             {
-                int WarengruppeID = Convert.ToInt32(temp);
+                int WarengruppeID = Convert.ToInt32(strWarengruppeID);
 
                 return getWarengruppeByID(WarengruppeID);
             }
@@ -743,7 +743,7 @@ namespace ZenraVo.Database
             // Buchungsart. For example, cost rows with Buchungsart_WG_ID 3, 4 and 9 and relations
             // with ID 3 and 9 keep the rows for 3 and 9.
             DataTable firma_BuchungsartId_Kosten = getBuchungsarten_WG_Firmen_KostenByFirma(FirmenID);
-            DataTable buchungsart_WG_ID = getBuchungsarten_WarenGruppenByBuchungsart(BuchungsartID);
+            DataTable buchungsart_WG_Relationen = getBuchungsarten_WarenGruppenByBuchungsart(BuchungsartID);
             DataTable match_FirmaID_Buchungsart = new DataTable();
 
             match_FirmaID_Buchungsart.Rows.Clear();
@@ -756,24 +756,22 @@ namespace ZenraVo.Database
 
             // The outer loop runs over the relations, so the result follows their order. The cost
             // is relations times cost rows of the company.
-            foreach (DataRow rowWG in buchungsart_WG_ID.Rows)
+            foreach (DataRow rowWG in buchungsart_WG_Relationen.Rows)
             {
                 int Buchungsart_WG_ID = Convert.ToInt32(rowWG["ID"].ToString());
 
                 foreach (DataRow rowArt in firma_BuchungsartId_Kosten.Rows)
                 {
-                    // Despite its name, this variable holds the relation ID from the cost row, not
-                    // a company ID.
-                    int FirmenID_2 = Convert.ToInt32(rowArt["Buchungsart_WG_ID"].ToString());
+                    int kostenBuchungsart_WG_ID = Convert.ToInt32(rowArt["Buchungsart_WG_ID"].ToString());
 
-                    if (FirmenID_2 == Buchungsart_WG_ID)
+                    if (kostenBuchungsart_WG_ID == Buchungsart_WG_ID)
                     {
-                        object[] o = new object[rowArt.ItemArray.Length];
+                        object[] werte = new object[rowArt.ItemArray.Length];
                         // The empty array from the line above is replaced. ItemArray already
                         // returns a new array, which Rows.Add copies into the new row.
-                        o = rowArt.ItemArray;
+                        werte = rowArt.ItemArray;
 
-                        match_FirmaID_Buchungsart.Rows.Add(o);
+                        match_FirmaID_Buchungsart.Rows.Add(werte);
                     }
                 }
             }
@@ -787,27 +785,27 @@ namespace ZenraVo.Database
             buchungsarten_Bezeichnung_kosten.Columns.Add("Name");
             buchungsarten_Bezeichnung_kosten.Columns.Add("Kosten");
 
-            foreach (DataRow row2 in match_FirmaID_Buchungsart.Rows)
+            foreach (DataRow rowMatch in match_FirmaID_Buchungsart.Rows)
             {
                 // Every kept row issues another database query for its product group. The number
                 // of round trips grows with the number of matches.
-                int BuchungsartID_WG = Convert.ToInt32(row2["Buchungsart_WG_ID"].ToString());
-                string Kosten = row2["kosten"].ToString();
+                int BuchungsartID_WG = Convert.ToInt32(rowMatch["Buchungsart_WG_ID"].ToString());
+                string Kosten = rowMatch["kosten"].ToString();
 
-                // A null row here means the relation no longer exists, and reading t["Name"] would
+                // A null row here means the relation no longer exists, and reading warengruppe["Name"] would
                 // then throw.
-                DataRow t = getWarenGruppeByBuchungsart_WGID(BuchungsartID_WG);
-                string WGName = t["Name"].ToString();
-                int WGID = Convert.ToInt32(t["ID"].ToString());
+                DataRow warengruppe = getWarenGruppeByBuchungsart_WGID(BuchungsartID_WG);
+                string WGName = warengruppe["Name"].ToString();
+                int WGID = Convert.ToInt32(warengruppe["ID"].ToString());
 
-                object[] o = new object[3];
+                object[] werte = new object[3];
                 // The output ID is the WarengruppeID, not the relation ID or the ID of the cost
                 // row.
-                o[0] = WGID;
-                o[1] = WGName;
-                o[2] = Kosten;
+                werte[0] = WGID;
+                werte[1] = WGName;
+                werte[2] = Kosten;
 
-                buchungsarten_Bezeichnung_kosten.Rows.Add(o);
+                buchungsarten_Bezeichnung_kosten.Rows.Add(werte);
             }
 
             return buchungsarten_Bezeichnung_kosten;

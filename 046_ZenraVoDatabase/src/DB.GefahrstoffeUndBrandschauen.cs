@@ -497,8 +497,7 @@ namespace ZenraVo.Database
             DAParams.Add("@BENUTZER", pBenutzer.ToString(), SqlDbType.VarChar);
 
             // The value returned by the procedure is treated as the new statement note's ID.
-            int temp = Convert.ToInt32(da.excecuteStoredProcedure("hudiv_addStellungnameNotiz", DAParams));
-            return temp;
+            return Convert.ToInt32(da.excecuteStoredProcedure("hudiv_addStellungnameNotiz", DAParams));
         }
 
         public void updateBrandschauNotiz(int ObjektID,string Brandschaunummer, int NotizID, DateTime pDatum,  char pTyp, string pNotiz, Benutzer pBenutzer)

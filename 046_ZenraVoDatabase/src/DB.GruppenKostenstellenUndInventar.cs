@@ -550,9 +550,9 @@ namespace ZenraVo.Database
 
             // A null scalar means no status row carries this code flag. The fallback query then
             // tells apart a flag that isn't defined from a status table with no rows at all.
-            string tmp = DAL.getScalar(sql, parameter);
+            string statusID = DAL.getScalar(sql, parameter);
 
-            if (tmp != null) return Convert.ToInt32(tmp);
+            if (statusID != null) return Convert.ToInt32(statusID);
             else
             {
                 sql = "Select * from TBL_STATUS";

@@ -257,13 +257,13 @@ namespace ZenraVo.Database
                     {
                         StringBuilder sb = new StringBuilder();
                         int standortIndex = 0;
-                        foreach (string b in standorteBerechtigt)
+                        foreach (string standortID in standorteBerechtigt)
                         {
                             // One numbered parameter per permitted location keeps the IN list
                             // parameterised; an empty list leaves "IN ()", which SQL Server
                             // rejects.
                             string paramName = "@STANDORT" + standortIndex++;
-                            paramColl.Add(paramName, b, SqlDbType.Int);
+                            paramColl.Add(paramName, standortID, SqlDbType.Int);
                             sb.Append(paramName);
                             sb.Append(",");
                         }
@@ -511,9 +511,7 @@ namespace ZenraVo.Database
             // Counting IDs from the grouped subquery counts each item once, however many
             // definitions or locations it joins to.
             string sqlSelect = "SELECT COUNT(" + fieldListTau + ") FROM TBL_INVENTAR WHERE " + fieldListTau + " IN (SELECT " + fieldListTau + " FROM " + fromClause + " WHERE " + whereClause + " GROUP BY " + fieldListGroup + ")";
-            string s = da.getScalar(sqlSelect, paramColl);
-
-            return Convert.ToInt32(s);
+            return Convert.ToInt32(da.getScalar(sqlSelect, paramColl));
         }
 
         /// <summary>

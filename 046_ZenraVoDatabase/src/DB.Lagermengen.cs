@@ -188,9 +188,9 @@ namespace ZenraVo.Database
 
                         if (inventar_Standort_rows.Length > 0)
                         {
-                            DataRow dr2 = inventar_Standort_rows[0];
+                            DataRow drMenge = inventar_Standort_rows[0];
 
-                            decimal.TryParse(dr2["Menge"].ToString(), out Sum);
+                            decimal.TryParse(drMenge["Menge"].ToString(), out Sum);
                         }
 
                         // Stock kept at a location only counts when that location has the LAGER
@@ -205,22 +205,22 @@ namespace ZenraVo.Database
 
                         if (dtChildstandorte.Rows.Count > 0)
                         {
-                            foreach (DataRow dr2 in dtChildstandorte.Rows)
+                            foreach (DataRow drChild in dtChildstandorte.Rows)
                             {
-                                if (hasAttribut_Standort(dtAttribute, Convert.ToInt32(dr2["ID"].ToString()), "LAGER"))
+                                if (hasAttribut_Standort(dtAttribute, Convert.ToInt32(drChild["ID"].ToString()), "LAGER"))
                                 {
-                                    decimal Sum2 = 0;
-                                    inventar_Standort_rows = dtInventar_Standort.Select("InventarID = " + inventarID + " AND StandortID = " + Convert.ToInt32(dr2["ID"].ToString()));
+                                    decimal ChildSum = 0;
+                                    inventar_Standort_rows = dtInventar_Standort.Select("InventarID = " + inventarID + " AND StandortID = " + Convert.ToInt32(drChild["ID"].ToString()));
                                     if (inventar_Standort_rows.Length > 0)
                                     {
-                                        DataRow dr3 = inventar_Standort_rows[0];
-                                        decimal.TryParse(dr3["Menge"].ToString(), out Sum2);
+                                        DataRow drMenge = inventar_Standort_rows[0];
+                                        decimal.TryParse(drMenge["Menge"].ToString(), out ChildSum);
                                     }
                                     // Only the first matching quantity row per article and
                                     // location is taken. A child without a row adds 0, and a value
                                     // that cannot be parsed also adds 0, because TryParse sets
-                                    // Sum2 to 0 on failure.
-                                    Sum += Sum2;
+                                    // ChildSum to 0 on failure.
+                                    Sum += ChildSum;
                                 }
                             }
                         }
@@ -248,9 +248,9 @@ namespace ZenraVo.Database
 
                         if (warengruppen_Standort_rows.Length > 0)
                         {
-                            DataRow dr2 = warengruppen_Standort_rows[0];
+                            DataRow drMenge = warengruppen_Standort_rows[0];
 
-                            decimal.TryParse(dr2["Bestand"].ToString(), out Sum);
+                            decimal.TryParse(drMenge["Bestand"].ToString(), out Sum);
                         }
 
                         if (!hasAttribut_Standort(dtAttribute, standortID, "LAGER"))
@@ -260,18 +260,18 @@ namespace ZenraVo.Database
 
                         if (dtChildstandorte.Rows.Count > 0)
                         {
-                            foreach (DataRow dr2 in dtChildstandorte.Rows)
+                            foreach (DataRow drChild in dtChildstandorte.Rows)
                             {
-                                if (hasAttribut_Standort(dtAttribute, Convert.ToInt32(dr2["ID"].ToString()), "LAGER"))
+                                if (hasAttribut_Standort(dtAttribute, Convert.ToInt32(drChild["ID"].ToString()), "LAGER"))
                                 {
-                                    decimal Sum2 = 0;
-                                    warengruppen_Standort_rows = dtInventar_WarengruppeSummarystandort.Select("WarengruppenID = " + warengruppenID + " AND StandortID = " + Convert.ToInt32(dr2["ID"].ToString()));
+                                    decimal ChildSum = 0;
+                                    warengruppen_Standort_rows = dtInventar_WarengruppeSummarystandort.Select("WarengruppenID = " + warengruppenID + " AND StandortID = " + Convert.ToInt32(drChild["ID"].ToString()));
                                     if (warengruppen_Standort_rows.Length > 0)
                                     {
-                                        DataRow dr3 = warengruppen_Standort_rows[0];
-                                        decimal.TryParse(dr3["Bestand"].ToString(), out Sum2);
+                                        DataRow drMenge = warengruppen_Standort_rows[0];
+                                        decimal.TryParse(drMenge["Bestand"].ToString(), out ChildSum);
                                     }
-                                    Sum += Sum2;
+                                    Sum += ChildSum;
                                 }
                             }
                         }
@@ -600,9 +600,9 @@ namespace ZenraVo.Database
 
                     if (inventar_Standort_rows.Length > 0)
                     {
-                        DataRow dr2 = inventar_Standort_rows[0];
+                        DataRow drMenge = inventar_Standort_rows[0];
 
-                        decimal.TryParse(dr2["Menge"].ToString(), out Sum);
+                        decimal.TryParse(drMenge["Menge"].ToString(), out Sum);
                     }
 
                     if (!hasAttribut_Standort(dtAttribute, standortID, "LAGER"))
@@ -614,18 +614,18 @@ namespace ZenraVo.Database
 
                     if (dtChildstandorte.Rows.Count > 0)
                     {
-                        foreach (DataRow dr2 in dtChildstandorte.Rows)
+                        foreach (DataRow drChild in dtChildstandorte.Rows)
                         {
-                            if (hasAttribut_Standort(dtAttribute, Convert.ToInt32(dr2["ID"].ToString()), "LAGER"))
+                            if (hasAttribut_Standort(dtAttribute, Convert.ToInt32(drChild["ID"].ToString()), "LAGER"))
                             {
-                                decimal Sum2 = 0;
-                                inventar_Standort_rows = dtInventar_Standort.Select("InventarID = " + inventarID + " AND StandortID = " + Convert.ToInt32(dr2["ID"].ToString()));
+                                decimal ChildSum = 0;
+                                inventar_Standort_rows = dtInventar_Standort.Select("InventarID = " + inventarID + " AND StandortID = " + Convert.ToInt32(drChild["ID"].ToString()));
                                 if (inventar_Standort_rows.Length > 0)
                                 {
-                                    DataRow dr3 = inventar_Standort_rows[0];
-                                    decimal.TryParse(dr3["Menge"].ToString(), out Sum2);
+                                    DataRow drMenge = inventar_Standort_rows[0];
+                                    decimal.TryParse(drMenge["Menge"].ToString(), out ChildSum);
                                 }
-                                Sum += Sum2;
+                                Sum += ChildSum;
                             }
                         }
                     }
@@ -651,9 +651,9 @@ namespace ZenraVo.Database
 
                         if (warengruppen_Standort_rows.Length > 0)
                         {
-                            DataRow dr2 = warengruppen_Standort_rows[0];
+                            DataRow drMenge = warengruppen_Standort_rows[0];
 
-                            decimal.TryParse(dr2["Bestand"].ToString(), out Sum);
+                            decimal.TryParse(drMenge["Bestand"].ToString(), out Sum);
                         }
 
                         if (!hasAttribut_Standort(dtAttribute, standortID, "LAGER"))
@@ -663,18 +663,18 @@ namespace ZenraVo.Database
 
                         if (dtChildstandorte.Rows.Count > 0)
                         {
-                            foreach (DataRow dr2 in dtChildstandorte.Rows)
+                            foreach (DataRow drChild in dtChildstandorte.Rows)
                             {
-                                if (hasAttribut_Standort(dtAttribute, Convert.ToInt32(dr2["ID"].ToString()), "LAGER"))
+                                if (hasAttribut_Standort(dtAttribute, Convert.ToInt32(drChild["ID"].ToString()), "LAGER"))
                                 {
-                                    decimal Sum2 = 0;
-                                    warengruppen_Standort_rows = dtInventar_WarengruppeSummarystandort.Select("WarengruppenID = " + warengruppenID + " AND StandortID = " + Convert.ToInt32(dr2["ID"].ToString()));
+                                    decimal ChildSum = 0;
+                                    warengruppen_Standort_rows = dtInventar_WarengruppeSummarystandort.Select("WarengruppenID = " + warengruppenID + " AND StandortID = " + Convert.ToInt32(drChild["ID"].ToString()));
                                     if (warengruppen_Standort_rows.Length > 0)
                                     {
-                                        DataRow dr3 = warengruppen_Standort_rows[0];
-                                        decimal.TryParse(dr3["Bestand"].ToString(), out Sum2);
+                                        DataRow drMenge = warengruppen_Standort_rows[0];
+                                        decimal.TryParse(drMenge["Bestand"].ToString(), out ChildSum);
                                     }
-                                    Sum += Sum2;
+                                    Sum += ChildSum;
                                 }
                             }
                         }

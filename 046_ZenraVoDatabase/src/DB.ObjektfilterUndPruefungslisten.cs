@@ -194,12 +194,12 @@ namespace ZenraVo.Database
 			{
 				if (p.Spalte.Equals("StandortName"))
 				{
-					DataRow d = p.Datarow;
-					if (d != null)
+					DataRow row = p.Datarow;
+					if (row != null)
 					{
-						if (d["StandortID"] != null)
+						if (row["StandortID"] != null)
 						{
-							ids.Append(getSelectedStandorteIDs(Convert.ToInt32(d["StandortID"])));
+							ids.Append(getSelectedStandorteIDs(Convert.ToInt32(row["StandortID"])));
 							ids.Append(",");
 						}
 					}

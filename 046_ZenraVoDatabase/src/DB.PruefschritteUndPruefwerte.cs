@@ -457,9 +457,9 @@ namespace ZenraVo.Database
                 paras.Add("@InventarID", InventarID, SqlDbType.Int); //InventarID setzen
                 paras.Add("@PruefDefID", PruefDefID, SqlDbType.Int); //PrüfdefinitiosID setzen
 
-                DataTable temp = da.getDataTable(sql, paras);
+                DataTable pruefungen = da.getDataTable(sql, paras);
 
-                if (temp.Rows.Count > 0)
+                if (pruefungen.Rows.Count > 0)
                 {
                     // The result columns are copied from the first non-empty query result only. An
                     // item with no inspection for this definition adds no row and does not define
@@ -467,7 +467,7 @@ namespace ZenraVo.Database
                     // columns and no rows.
                     if (dt.Columns.Count == 0)
                     {
-                        foreach (DataColumn column in temp.Columns)
+                        foreach (DataColumn column in pruefungen.Columns)
                         {
                             // Columns added by name alone have type string. Values from the row
                             // below are therefore stored converted to text, not in their database
@@ -478,7 +478,7 @@ namespace ZenraVo.Database
                     // Only the first row of each item's result is kept, and no ORDER BY is given,
                     // so which inspection counts as "first" is up to SQL Server. An item with
                     // three inspections contributes one row.
-                    dt.Rows.Add(temp.Rows[0].ItemArray);    //temp-Tabelle mit der Ergebnistabelle vereinen
+                    dt.Rows.Add(pruefungen.Rows[0].ItemArray);    //pruefungen-Tabelle mit der Ergebnistabelle vereinen
                 }
             }
             return dt;
