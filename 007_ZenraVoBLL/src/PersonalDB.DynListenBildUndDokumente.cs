@@ -349,7 +349,7 @@ namespace ZenraVo.BLL
 
         }
 
-        public DataTable getPersonalDokument(int strDateiID)
+        public DataTable getPersonalDokument(int DateiID)
         {
             DataAccessParameterCollection dapc = new DataAccessParameterCollection();
 
@@ -358,18 +358,18 @@ namespace ZenraVo.BLL
                             "FROM pTBL_DOKUMENTE WHERE (pTBL_DOKUMENTE.ID = @ID)";
 
 
-            dapc.Add("@ID", strDateiID, SqlDbType.Int);
+            dapc.Add("@ID", DateiID, SqlDbType.Int);
 
             return dal.getDataTable(strSql, dapc);
         }
 
-        public void updateDokumentenBeschreibung(int strDateiID, string strBeschreibung)
+        public void updateDokumentenBeschreibung(int DateiID, string strBeschreibung)
         {
             DataAccessParameterCollection dapc = new DataAccessParameterCollection();
 
             string strSql = "UPDATE pTBL_DOKUMENTE SET BESCHREIBUNG = @BESCHREIBUNG WHERE ID = @ID";
             dapc.Add("@BESCHREIBUNG", strBeschreibung, SqlDbType.VarChar);
-            dapc.Add("@ID", strDateiID, SqlDbType.Int);
+            dapc.Add("@ID", DateiID, SqlDbType.Int);
 
             dal.sendStatement(strSql, dapc);
         }
@@ -388,7 +388,7 @@ namespace ZenraVo.BLL
         /// Stores a document as a reference: only the path goes to the database, and no file
         /// content or size is read.
         /// </summary>
-        public bool insertPersonalDokument_Ref(int PersonalID, string strBeschreibung, int strDokumentengruppenID, string strDateiName, string strDateiPfad, System.Drawing.Bitmap bmpThump, int pBenutzerID)
+        public bool insertPersonalDokument_Ref(int PersonalID, string strBeschreibung, int DokumentengruppenID, string strDateiName, string strDateiPfad, System.Drawing.Bitmap bmpThump, int pBenutzerID)
         {
 
             DataAccessParameterCollection dapc = new DataAccessParameterCollection();
@@ -398,7 +398,7 @@ namespace ZenraVo.BLL
             dapc.Add("@Name", strDateiName, SqlDbType.VarChar);
             dapc.Add("@Beschreibung", strBeschreibung, SqlDbType.VarChar);
 
-            dapc.Add("@DokumentengruppenID", strDokumentengruppenID, SqlDbType.Int);
+            dapc.Add("@DokumentengruppenID", DokumentengruppenID, SqlDbType.Int);
             dapc.Add("@PFAD", strDateiPfad, SqlDbType.VarChar);
 
 
@@ -433,7 +433,7 @@ namespace ZenraVo.BLL
         /// Stores the file content itself together with the formatted size text, for example "2.00
         /// MB".
         /// </summary>
-        public bool insertPersonalDokument(int PersonalID, string strBeschreibung, int strDokumentengruppenID, string strDateiName, string strDateiPfad, System.Drawing.Bitmap bmpThump, int pBenutzerID)
+        public bool insertPersonalDokument(int PersonalID, string strBeschreibung, int DokumentengruppenID, string strDateiName, string strDateiPfad, System.Drawing.Bitmap bmpThump, int pBenutzerID)
         {
 
             DataAccessParameterCollection dapc = new DataAccessParameterCollection();
@@ -442,7 +442,7 @@ namespace ZenraVo.BLL
 
             dapc.Add("@Name", strDateiName, SqlDbType.VarChar);
             dapc.Add("@Beschreibung", strBeschreibung, SqlDbType.VarChar);
-            dapc.Add("@DokumentengruppenID", strDokumentengruppenID, SqlDbType.Int);
+            dapc.Add("@DokumentengruppenID", DokumentengruppenID, SqlDbType.Int);
 
 
             System.IO.FileStream fs = new System.IO.FileStream(strDateiPfad, System.IO.FileMode.Open, System.IO.FileAccess.Read);
