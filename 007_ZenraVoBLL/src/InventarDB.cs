@@ -93,10 +93,10 @@ namespace ZenraVo.BLL
                 if (neueInventarnummer == "")
                 {
                     string strIDSql = "Select MAX(Inventarnummer) from TBL_INVENTAR";
-                    string lastID2 = dal.getScalar(strIDSql, parColl);
+                    string lastInventarnummer = dal.getScalar(strIDSql, parColl);
 
                     string incrementalupdate = "";
-                    char[] lastIDInChar = lastID2.ToCharArray();
+                    char[] lastIDInChar = lastInventarnummer.ToCharArray();
 
                     bool bNoMoreNumbers = true;
                     foreach (char buchstabe in lastIDInChar)
@@ -2386,10 +2386,10 @@ namespace ZenraVo.BLL
                 StringBuilder sb = new StringBuilder();
                 foreach (KeyValuePair<int, string> kvp in dynamicFeldDefSelect)
                 {
-                    string s =  string.Format(@", (SELECT TBL_INVENTAR_DATEN.Wert
+                    string subSelect =  string.Format(@", (SELECT TBL_INVENTAR_DATEN.Wert
                                     FROM TBL_FELDDEFINITIONEN INNER JOIN TBL_INVENTAR_DATEN ON TBL_FELDDEFINITIONEN.ID = TBL_INVENTAR_DATEN.FeldDefinitionenID
                                     WHERE (TBL_FELDDEFINITIONEN.ID = {0}) AND (TBL_INVENTAR_DATEN.InventarID = {2}.ID)) as '{1}' ", kvp.Key, kvp.Value == null ? kvp.Value : kvp.Value.Replace("'", "''"), TableNameID);
-                    sb.Append(s);
+                    sb.Append(subSelect);
                 }
                 return sb.ToString();
             }
@@ -2581,22 +2581,22 @@ namespace ZenraVo.BLL
                     dynamicParams[0].LogicalOperator = "AND (";
                     foreach (DynamicSearchParameter dp in dynamicParams)
                     {
-                        string s = "";
+                        string bedingung = "";
                         if (dp.SearchText == null || dp.SearchText.Length == 0)
                         {
                             // Inventarobjekte mit noch nicht belegt werden verwendet die dem Eigenschaftsfeld nicht zugewiesen sind.
-                            s = string.Format(@" {0} (v_inventar.ID not in (SELECT dbo.TBL_INVENTAR_DATEN.InventarID
+                            bedingung = string.Format(@" {0} (v_inventar.ID not in (SELECT dbo.TBL_INVENTAR_DATEN.InventarID
                                             FROM dbo.TBL_INVENTAR_DATEN
                                             WHERE (dbo.TBL_INVENTAR_DATEN.FeldDefinitionenID = {1}) ) ) "
                                             , dp.LogicalOperator, dp.FeldDefIdentifier);
                         }
                         else
                         {
-                            s = string.Format(@" {0} (SELECT TBL_INVENTAR_DATEN.Wert
+                            bedingung = string.Format(@" {0} (SELECT TBL_INVENTAR_DATEN.Wert
                                     FROM TBL_FELDDEFINITIONEN INNER JOIN TBL_INVENTAR_DATEN ON TBL_FELDDEFINITIONEN.ID = TBL_INVENTAR_DATEN.FeldDefinitionenID
                                     WHERE (TBL_FELDDEFINITIONEN.ID = {1}) AND (TBL_INVENTAR_DATEN.InventarID = v_inventar.ID)) LIKE '{2}' ", dp.LogicalOperator, dp.FeldDefIdentifier, dp.SearchText.Replace("'", "''"));
                         }
-                        SelectStatement.Append(s);
+                        SelectStatement.Append(bedingung);
                     }
                     SelectStatement.Append(" ) ");
                 }
@@ -3119,12 +3119,12 @@ namespace ZenraVo.BLL
                 string strSQL = sb.ToString();
                 #endregion
 
-                System.Data.DataTable dt0 = dal.getDataTable(sb.ToString(), new DataAccessParameterCollection());
-                dt0.TableName = "TBL_INVENTAR";
+                System.Data.DataTable resultSet = dal.getDataTable(sb.ToString(), new DataAccessParameterCollection());
+                resultSet.TableName = "TBL_INVENTAR";
                 try
                 {
                     if (pInvsearchParams.GruppierteDaten)
-                        dt0.PrimaryKey = new DataColumn[1] { dt0.Columns["ID"] };
+                        resultSet.PrimaryKey = new DataColumn[1] { resultSet.Columns["ID"] };
                 }
                 catch (Exception Exc)
                 {
@@ -3132,8 +3132,7 @@ namespace ZenraVo.BLL
                     he.Data.Add("sqlStatement", sb.ToString());
                     new GarbeRa.GarbeRaHandler().Handle(he);
                 }
-                DataTable cloneOfResultSet = dt0.Copy();
-                return cloneOfResultSet;
+                return resultSet.Copy();
             }
 
 

@@ -342,16 +342,16 @@ namespace ZenraVo.BLL
                     // The value goes through ToString and is parsed back using the current
                     // culture. Both steps must use the same culture for the round trip to give the
                     // same date.
-                    var tmp = Convert.ToDateTime(DRow["ZugewiesenVon"].ToString());
-                    string DateString = tmp.ToShortDateString();
+                    var zugewiesenVon = Convert.ToDateTime(DRow["ZugewiesenVon"].ToString());
+                    string DateString = zugewiesenVon.ToShortDateString();
                     DRow["ZugewiesenVon_"] = DateString;
                 }
 
                 // An open-ended assignment keeps a null ZugewiesenBis and an empty ZugewiesenBis_.
                 if (DRow["ZugewiesenBis"] != System.DBNull.Value)
                 {
-                    var tmp = Convert.ToDateTime(DRow["ZugewiesenBis"].ToString());
-                    string DateString = tmp.ToShortDateString();
+                    var zugewiesenBis = Convert.ToDateTime(DRow["ZugewiesenBis"].ToString());
+                    string DateString = zugewiesenBis.ToShortDateString();
                     DRow["ZugewiesenBis_"] = DateString;
                 }
             }
@@ -536,35 +536,35 @@ namespace ZenraVo.BLL
                     // The qualification query returns three columns (ID, ID2, Anforderungen). The
                     // one extra slot fills the fourth column Typ of dt_Qual, so the row width
                     // matches that table.
-                    object[] objAr2 = new object[row.ItemArray.Length + 1];
+                    object[] anforderung = new object[row.ItemArray.Length + 1];
                     int i;
                     for (i = 0; i < row.ItemArray.Length; i++)
                     {
-                        objAr2[i] = row.ItemArray[i];
+                        anforderung[i] = row.ItemArray[i];
                     }
-                    objAr2[i] = "Q";
-                    dt_Qual.Rows.Add(objAr2);
+                    anforderung[i] = "Q";
+                    dt_Qual.Rows.Add(anforderung);
                 }
                 //LEHRGANG-Query
-                string strQUal2 = "SELECT pTBL_FUNKTIONEN_LEHRGAENGE.FunktionsID AS ID, " +
+                string strLehrgang = "SELECT pTBL_FUNKTIONEN_LEHRGAENGE.FunktionsID AS ID, " +
                                             "pTBL_LEHRGAENGE.ID AS ID2, pTBL_LEHRGAENGE.Bezeichnung " +
                                             "FROM pTBL_LEHRGAENGE " +
                                             "INNER JOIN pTBL_FUNKTIONEN_LEHRGAENGE ON pTBL_LEHRGAENGE.ID = pTBL_FUNKTIONEN_LEHRGAENGE.LehrgangsID " +
                                             "WHERE (pTBL_FUNKTIONEN_LEHRGAENGE.FunktionsID = @FUNKTIONSID)";
                 lstParams.Add("@FUNKTIONSID", FunktionsID, System.Data.SqlDbType.Int);
-                DataTable dTblZusätzeLehrg = dal.getDataTable(strQUal2, lstParams);
+                DataTable dTblZusätzeLehrg = dal.getDataTable(strLehrgang, lstParams);
                 foreach (DataRow row in dTblZusätzeLehrg.Rows)
                 {
                     // Course rows get the same layout as qualification rows, with Typ "L". They
                     // are added to dt_Qual, so they reach the merged table through that loop.
-                    object[] objAr2 = new object[row.ItemArray.Length + 1];
+                    object[] anforderung = new object[row.ItemArray.Length + 1];
                     int i;
                     for (i = 0; i < row.ItemArray.Length; i++)
                     {
-                        objAr2[i] = row.ItemArray[i];
+                        anforderung[i] = row.ItemArray[i];
                     }
-                    objAr2[i] = "L";
-                    dt_Qual.Rows.Add(objAr2);
+                    anforderung[i] = "L";
+                    dt_Qual.Rows.Add(anforderung);
                 }
 
 
@@ -576,40 +576,40 @@ namespace ZenraVo.BLL
 
                 // The scalar read here is MinRanghoehe, which is a rank height and not a rank ID.
                 // It is passed on as @RANGHOEHE. If no row is found, 0 is used.
-                int DienstgradID=0;
+                int MinRanghoehe=0;
                 if (strResult != null)
                 {
-                    DienstgradID = Convert.ToInt32(strResult);
+                    MinRanghoehe = Convert.ToInt32(strResult);
                 }
 
 
 
 
-                string strQUal3 = "Select ID, Bezeichnung_M from pTBL_DIENSTGRADE where Ranghoehe = @RANGHOEHE AND DienstgradgruppenID = @DienstgradgruppenID";
+                string strDienstgrade = "Select ID, Bezeichnung_M from pTBL_DIENSTGRADE where Ranghoehe = @RANGHOEHE AND DienstgradgruppenID = @DienstgradgruppenID";
 
 
 
-                lstParams.Add("@RANGHOEHE", DienstgradID, System.Data.SqlDbType.Int);
+                lstParams.Add("@RANGHOEHE", MinRanghoehe, System.Data.SqlDbType.Int);
                 lstParams.Add("@DienstgradgruppenID", iDienstgradgruppenID, System.Data.SqlDbType.Int);
 
 
 
-                DataTable dTblZusätzeDienstG = dal.getDataTable(strQUal3, lstParams);
+                DataTable dTblZusätzeDienstG = dal.getDataTable(strDienstgrade, lstParams);
                 foreach (DataRow row in dTblZusätzeDienstG.Rows)
                 {
                     // The rank query returns two columns (ID, Bezeichnung_M). FunktionsID is put
                     // in front so the row becomes ID = function, ID2 = rank ID, Anforderungen =
                     // rank name, Typ = "D". This lets it relate to TBL_FUNKTIONEN like the other
                     // requirement rows.
-                    object[] objAr2 = new object[row.ItemArray.Length + 2];
-                    objAr2[0] = FunktionsID;
+                    object[] anforderung = new object[row.ItemArray.Length + 2];
+                    anforderung[0] = FunktionsID;
                     int i;
                     for (i = 0; i < row.ItemArray.Length; i++)
                     {
-                        objAr2[i + 1] = row.ItemArray[i];
+                        anforderung[i + 1] = row.ItemArray[i];
                     }
-                    objAr2[i + 1] = "D";
-                    dtbl_Dienstgrad.Rows.Add(objAr2);
+                    anforderung[i + 1] = "D";
+                    dtbl_Dienstgrad.Rows.Add(anforderung);
                 }
             }
 
@@ -617,25 +617,25 @@ namespace ZenraVo.BLL
 
             // Clone copies only the schema of dt_Qual. ImportRow then merges all requirement types
             // into one table whose ID column holds the function ID.
-            DataTable temp = dt_Qual.Clone();
+            DataTable zusaetze = dt_Qual.Clone();
             foreach (DataRow row in dt_Qual.Rows)
             {
-                temp.ImportRow(row);
+                zusaetze.ImportRow(row);
             }
             foreach (DataRow row in dtbl_Lehrg.Rows)
             {
-                temp.ImportRow(row);
+                zusaetze.ImportRow(row);
             }
             foreach (DataRow row in dtbl_Dienstgrad.Rows)
             {
-                temp.ImportRow(row);
+                zusaetze.ImportRow(row);
             }
 
 
             dtblTemplate.TableName = "TBL_FUNKTIONEN";
-            temp.TableName = "TBL_ZUSAETZE";
+            zusaetze.TableName = "TBL_ZUSAETZE";
             dSet.Tables.Add(dtblTemplate);
-            dSet.Tables.Add(temp);
+            dSet.Tables.Add(zusaetze);
             // The relation links each requirement row to its function by ID. Adding it also
             // creates constraints, so every ID in TBL_ZUSAETZE must exist in TBL_FUNKTIONEN.
             DataRelation relFunktionZusatz = new DataRelation("TBL_FUNKTIONENTBL_ZUSAETZE", dSet.Tables["TBL_FUNKTIONEN"].Columns["ID"], dSet.Tables["TBL_ZUSAETZE"].Columns["ID"]);

@@ -612,16 +612,15 @@ namespace ZenraVo.BLL
                 string funktionen = where.ToString().Remove(0, 1);
 
                 string sqlString2 = "Select PlanstellenID from pTBL_PLANSTELLEN_FUNKTIONEN where FunktionsID in (" + funktionen + ")";
-                DataTable dt2 = dal.getDataTable(sqlString2, paramCollection);
+                DataTable dtPlanstellen = dal.getDataTable(sqlString2, paramCollection);
                 where = new StringBuilder();
-                if (dt2.Rows.Count > 0)
+                if (dtPlanstellen.Rows.Count > 0)
                 {
-                    foreach (DataRow dr in dt2.Rows)
+                    foreach (DataRow dr in dtPlanstellen.Rows)
                     {
                         where.Append("," + dr["PlanstellenID"].ToString());
                     }
-                    String clause2 = where.ToString().Remove(0, 1);
-                    return clause2;
+                    return where.ToString().Remove(0, 1);
                 }
                 else return null;
             }
@@ -659,16 +658,15 @@ namespace ZenraVo.BLL
                 string funktionen = where.ToString().Remove(0, 1);
 
                 string sqlString2 = "Select PlanstellenID from pTBL_PLANSTELLEN_FUNKTIONEN where FunktionsID in (" + funktionen + ")";
-                DataTable dt2 = dal.getDataTable(sqlString2, paramCollection);
+                DataTable dtPlanstellen = dal.getDataTable(sqlString2, paramCollection);
                 where = new StringBuilder();
-                if (dt2.Rows.Count > 0)
+                if (dtPlanstellen.Rows.Count > 0)
                 {
-                    foreach (DataRow dr in dt2.Rows)
+                    foreach (DataRow dr in dtPlanstellen.Rows)
                     {
                         where.Append("," + dr["PlanstellenID"].ToString());
                     }
-                    string clause2 = where.ToString().Remove(0, 1);
-                    return clause2;
+                    return where.ToString().Remove(0, 1);
                 }
                 else return null;
             }
@@ -705,18 +703,17 @@ namespace ZenraVo.BLL
                 // PlanstellenFunktionsID refers to the ID of pTBL_PLANSTELLEN_FUNKTIONEN, so this
                 // query matches on ID, not on FunktionsID.
                 string sqlString2 = "Select PlanstellenID from pTBL_PLANSTELLEN_FUNKTIONEN where ID in (" + funktionen + ")";
-                DataTable dt2 = dal.getDataTable(sqlString2, paramCollection);
+                DataTable dtPlanstellen = dal.getDataTable(sqlString2, paramCollection);
                 where = new StringBuilder();
-                if (dt2.Rows.Count > 0)
+                if (dtPlanstellen.Rows.Count > 0)
                 {
-                    foreach (DataRow dr in dt2.Rows)
+                    foreach (DataRow dr in dtPlanstellen.Rows)
                     {
                         where.Append("," + dr["PlanstellenID"].ToString());
                     }
 
 
-                    String clause2 = where.ToString().Remove(0, 1);
-                    return clause2;
+                    return where.ToString().Remove(0, 1);
                 }
                 else return null;
             }

@@ -55,11 +55,6 @@ namespace ZenraVo.BLL{
         /// </summary>
         public int getpersonalCount(string filter, DienstgradDictionary pDienstgrade, PersonalgruppeDictionary pGruppen, AbteilungCollection pAbteilungen, LehrgangDictionary pLehrgaenge, QualifikationsDictionary pQualifikationen, FunktionDictionary pFunktionen, Dictionary<int, string> pStati, Rights pUserRights, string sRightCodeKey) {
             DataAccessParameterCollection parameter      = new DataAccessParameterCollection();
-            DataSet test = new DataSet();
-            DataTable test2 = new DataTable();
-            test2.TableName = "TBL_PERSONAL";
-            DataTable test3 = new DataTable();
-            DataTable test4 = new DataTable();
 
             string filterstring           = "";
             filterstring += this.getPersonal_WhereClause(pDienstgrade, pGruppen, pAbteilungen, pLehrgaenge, pQualifikationen, pFunktionen, pStati, pUserRights, sRightCodeKey);

@@ -56,8 +56,8 @@ namespace ZenraVo.BLL
 
         private string getPersonal_Daten_Wert(int PersonalID, int FeldDefinitionID)
         {
-            object o = dal.getScalarObject("SELECT Wert FROM pTBL_PERSONAL_DATEN WHERE PersonalID = @PersonalID AND FeldDefinitionenID = @FeldDefinitionenID", datenParameter(PersonalID, FeldDefinitionID, null));
-            return (o == null || o == DBNull.Value) ? null : o.ToString();
+            object wert = dal.getScalarObject("SELECT Wert FROM pTBL_PERSONAL_DATEN WHERE PersonalID = @PersonalID AND FeldDefinitionenID = @FeldDefinitionenID", datenParameter(PersonalID, FeldDefinitionID, null));
+            return (wert == null || wert == DBNull.Value) ? null : wert.ToString();
         }
 
         /// <summary>
@@ -208,8 +208,8 @@ namespace ZenraVo.BLL
         {
             DataAccessParameterCollection paramCollection = new DataAccessParameterCollection();
             paramCollection.Add("@ID", PlanstellenID, SqlDbType.Int);
-            object o = dal.getScalarObject("SELECT Stellenbeschreibung FROM pTBL_PLANSTELLEN WHERE ID = @ID", paramCollection);
-            return (o == null || o == DBNull.Value) ? "" : o.ToString();
+            object beschreibung = dal.getScalarObject("SELECT Stellenbeschreibung FROM pTBL_PLANSTELLEN WHERE ID = @ID", paramCollection);
+            return (beschreibung == null || beschreibung == DBNull.Value) ? "" : beschreibung.ToString();
         }
 
         /// <summary>Der Zeitstempel der zuletzt geänderten Planstelle, wie GetFunktionenTimeStamp.</summary>

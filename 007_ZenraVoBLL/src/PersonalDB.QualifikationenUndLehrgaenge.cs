@@ -164,17 +164,17 @@ namespace ZenraVo.BLL
             string sqlStatement = "SELECT TOP 1 LastChanged FROM pTBL_QUALIFIKATIONEN ORDER BY LastChanged DESC";
 
 
-            Object o = dal.getScalarObject(sqlStatement, Params);
-            if (o != null)
+            Object lastChanged = dal.getScalarObject(sqlStatement, Params);
+            if (lastChanged != null)
             {
                 // The cast assumes LastChanged comes back as a byte array of at least 8 bytes, as
                 // a SQL Server rowversion column does. Any other type throws InvalidCastException.
-                Byte[] b = (Byte[])o;
+                Byte[] timestamp = (Byte[])lastChanged;
                 // The bytes are joined as decimal numbers with no separator. For example
                 // {0,0,0,0,0,0,7,209} gives "00000007209". Different values can therefore produce
                 // the same string, so the result is only fit for checking whether it changed, not
                 // for ordering.
-                return b[0].ToString() + b[1].ToString() + b[2].ToString() + b[3].ToString() + b[4].ToString() + b[5].ToString() + b[6].ToString() + b[7].ToString();
+                return timestamp[0].ToString() + timestamp[1].ToString() + timestamp[2].ToString() + timestamp[3].ToString() + timestamp[4].ToString() + timestamp[5].ToString() + timestamp[6].ToString() + timestamp[7].ToString();
             }
             else
             {
@@ -441,11 +441,11 @@ namespace ZenraVo.BLL
 
             string sqlStatement = "SELECT TOP 1 LastChanged FROM pTBL_LEHRGAENGE ORDER BY LastChanged DESC";
 
-            Object o = dal.getScalarObject(sqlStatement, Params);
-            if (o != null)
+            Object lastChanged = dal.getScalarObject(sqlStatement, Params);
+            if (lastChanged != null)
             {
-                Byte[] b = (Byte[])o;
-                return b[0].ToString() + b[1].ToString() + b[2].ToString() + b[3].ToString() + b[4].ToString() + b[5].ToString() + b[6].ToString() + b[7].ToString();
+                Byte[] timestamp = (Byte[])lastChanged;
+                return timestamp[0].ToString() + timestamp[1].ToString() + timestamp[2].ToString() + timestamp[3].ToString() + timestamp[4].ToString() + timestamp[5].ToString() + timestamp[6].ToString() + timestamp[7].ToString();
             }
             else
             {

@@ -201,9 +201,9 @@ namespace ZenraVo.BLL.Bestandsveraenderung
 
                 // Success is judged only by a non-null return from the procedure; its value is not
                 // inspected.
-                Object temp = _dal.excecuteStoredProcedure("hudiv_addVerbrauch_Daten", parameters);
+                Object returnValue = _dal.excecuteStoredProcedure("hudiv_addVerbrauch_Daten", parameters);
 
-                if (temp != null)
+                if (returnValue != null)
                     result = true;
             }
             catch (Exception ex)
@@ -252,12 +252,12 @@ namespace ZenraVo.BLL.Bestandsveraenderung
                 parameters.Add("@BenutzerId", benutzerId, SqlDbType.Int);
                 parameters.Add("@Bemerkung", bemerkung, SqlDbType.VarChar);
 
-                Object temp = _dal.excecuteStoredProcedure("hudiv_Bestandsveraenderung", parameters);
+                Object returnValue = _dal.excecuteStoredProcedure("hudiv_Bestandsveraenderung", parameters);
 
                 // The cast requires the procedure to return an int; any other type throws, is
                 // handled below and yields null.
-                if (temp != null)
-                    return (int)temp;
+                if (returnValue != null)
+                    return (int)returnValue;
                 else
                     return null;
             }
@@ -297,11 +297,11 @@ namespace ZenraVo.BLL.Bestandsveraenderung
                 parameters.Add("@BenutzerId", benutzerId, SqlDbType.Int);
                 parameters.Add("@Bemerkung", bemerkung, SqlDbType.VarChar);
 
-                Object temp = _dal.excecuteStoredProcedure("hudiv_Bestandsveraenderung_Storno", parameters);
+                Object returnValue = _dal.excecuteStoredProcedure("hudiv_Bestandsveraenderung_Storno", parameters);
 
                 // True only when the cancel procedure returns a value; null is treated as a failed
                 // cancellation.
-                if (temp != null)
+                if (returnValue != null)
                     return true;
                 else
                     return false;
