@@ -7,6 +7,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using ZenraVo.DAL;
 using ZenraVo.BLL;
+using ZenraVo.BLL.Enum;
 using System.ComponentModel;
 
 namespace ZenraVo.Database
@@ -208,11 +209,11 @@ namespace ZenraVo.Database
                                 int? pvalue = getInventarPruefungsStatus(Convert.ToInt32(row["ID"]), Convert.ToInt32(prDefinition["ID"]), Convert.ToInt32(prDefinition["Intervall"]), Convert.ToInt32(prDefinition["Warnintervall"]), Convert.ToDateTime(prDefinition["GueltigVon"]));
                                 if (pvalue != null)
                                 {
-                                    if (pvalue == 0)
+                                    if (pvalue == (int)PruefungsStatus.InArbeit)
                                         notexists = true;
-                                    if (pvalue == 1)
+                                    if (pvalue == (int)PruefungsStatus.Anstehend)
                                         warn = true;
-                                    if (pvalue == 2)
+                                    if (pvalue == (int)PruefungsStatus.Ueberfaellig)
                                         expired = true;
                                 }
                             }

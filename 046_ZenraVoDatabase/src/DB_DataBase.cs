@@ -6,6 +6,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Collections.Generic;
 using ZenraVo.BLL;
+using ZenraVo.BLL.Enum;
 using ZenraVo.DAL;
 using GarbeRa;
 
@@ -40,7 +41,7 @@ namespace ZenraVo.Database
 				DateTime dtDate	= Convert.ToDateTime(dtResult.Rows[0]["Datum"]);
 
 				if (iStatus == 0)
-					result = 0;
+					result = (int)PruefungsStatus.InArbeit;
 				else if (iStatus == 1 || iStatus == 2)
 				{
 					// Intervall and WarnIntervall are minutes after the last inspection date.
@@ -49,11 +50,11 @@ namespace ZenraVo.Database
 					if (dtDate.AddMinutes(pIntervall) > DateTime.Now)
 					{
 						if (dtDate.AddMinutes(pWarnIntervall) <= DateTime.Now)
-							result = 1;
+							result = (int)PruefungsStatus.Anstehend;
 					}
 					else
 					{
-						result = 2;
+						result = (int)PruefungsStatus.Ueberfaellig;
 					}
 				}
 			}
@@ -62,12 +63,12 @@ namespace ZenraVo.Database
 				// Without any inspection the validity start is the due date: already passed gives
 				// red, within WarnIntervall minutes from now gives yellow.
 				if (pGueltigVon < DateTime.Now)
-					result = 2;
+					result = (int)PruefungsStatus.Ueberfaellig;
 				else
 				{
 					if (pGueltigVon < DateTime.Now.AddMinutes(pWarnIntervall))
 					{
-						result = 1;
+						result = (int)PruefungsStatus.Anstehend;
 					}
 					else
 					{
