@@ -97,9 +97,9 @@ namespace ZenraVo.BLL
             DataAccessParameterCollection param = new DataAccessParameterCollection();
             param.Add("@ID", pBrandschauID, SqlDbType.Int);
             List<BrandschauSchritt> schritte = new List<BrandschauSchritt>();
-            foreach (DataRow s in dal.getDataTable("SELECT ID, BrandschauTextID, Ergebnis, Bemerkung, Baulich, Organisatorisch, Einsatzrelevant FROM TBL_BRANDSCHAU_SCHRITTE WHERE BrandschauID = @ID ORDER BY ID", param).Rows)
-                schritte.Add(new BrandschauSchritt(Convert.ToInt32(s["ID"]), Convert.ToInt32(s["BrandschauTextID"]), Convert.ToBoolean(s["Ergebnis"]), s["Bemerkung"].ToString(),
-                    Convert.ToBoolean(s["Baulich"]), Convert.ToBoolean(s["Organisatorisch"]), Convert.ToBoolean(s["Einsatzrelevant"])));
+            foreach (DataRow schrittRow in dal.getDataTable("SELECT ID, BrandschauTextID, Ergebnis, Bemerkung, Baulich, Organisatorisch, Einsatzrelevant FROM TBL_BRANDSCHAU_SCHRITTE WHERE BrandschauID = @ID ORDER BY ID", param).Rows)
+                schritte.Add(new BrandschauSchritt(Convert.ToInt32(schrittRow["ID"]), Convert.ToInt32(schrittRow["BrandschauTextID"]), Convert.ToBoolean(schrittRow["Ergebnis"]), schrittRow["Bemerkung"].ToString(),
+                    Convert.ToBoolean(schrittRow["Baulich"]), Convert.ToBoolean(schrittRow["Organisatorisch"]), Convert.ToBoolean(schrittRow["Einsatzrelevant"])));
             return new Brandschau(pBrandschauID, row["Ergebnis"] == DBNull.Value ? 0 : Convert.ToInt32(row["Ergebnis"]), definition, schritte);
         }
 
@@ -160,8 +160,8 @@ namespace ZenraVo.BLL
             if (dt.Rows.Count == 0) return null;
             param.Add("@BRANDSCHAUDEFINITIONID", pID, SqlDbType.Int);
             List<BrandschauText> texte = new List<BrandschauText>();
-            foreach (DataRow t in dal.getDataTable("SELECT TBL_BRANDSCHAUDEFINITION_TEXTE.BRANDSCHAUTEXTID, TBL_BRANDSCHAUTEXTE.HEADER, TBL_BRANDSCHAUDEFINITION_TEXTE.TEXT FROM TBL_BRANDSCHAUDEFINITION_TEXTE, TBL_BRANDSCHAUTEXTE WHERE TBL_BRANDSCHAUDEFINITION_TEXTE.BRANDSCHAUTEXTID = TBL_BRANDSCHAUTEXTE.ID AND TBL_BRANDSCHAUDEFINITION_TEXTE.BRANDSCHAUDEFINITIONID = @BRANDSCHAUDEFINITIONID ORDER BY TBL_BRANDSCHAUTEXTE.HEADER", param).Rows)
-                texte.Add(new BrandschauText(Convert.ToInt32(t["BRANDSCHAUTEXTID"]), t["HEADER"].ToString(), t["TEXT"].ToString()));
+            foreach (DataRow textRow in dal.getDataTable("SELECT TBL_BRANDSCHAUDEFINITION_TEXTE.BRANDSCHAUTEXTID, TBL_BRANDSCHAUTEXTE.HEADER, TBL_BRANDSCHAUDEFINITION_TEXTE.TEXT FROM TBL_BRANDSCHAUDEFINITION_TEXTE, TBL_BRANDSCHAUTEXTE WHERE TBL_BRANDSCHAUDEFINITION_TEXTE.BRANDSCHAUTEXTID = TBL_BRANDSCHAUTEXTE.ID AND TBL_BRANDSCHAUDEFINITION_TEXTE.BRANDSCHAUDEFINITIONID = @BRANDSCHAUDEFINITIONID ORDER BY TBL_BRANDSCHAUTEXTE.HEADER", param).Rows)
+                texte.Add(new BrandschauText(Convert.ToInt32(textRow["BRANDSCHAUTEXTID"]), textRow["HEADER"].ToString(), textRow["TEXT"].ToString()));
             DataRow row = dt.Rows[0];
             return new BrandschauDefinition(pID, row["Hinweise"].ToString(), row["Intervall"] == DBNull.Value ? (int?)null : Convert.ToInt32(row["Intervall"]), texte);
         }

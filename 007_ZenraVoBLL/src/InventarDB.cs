@@ -662,10 +662,10 @@ namespace ZenraVo.BLL
                 DataAccessParameterCollection parColl = new DataAccessParameterCollection();
                 string sql = "Select ID from TBL_STATUS where Codeflag = @Codeflag";
                 parColl.Add("@CodeFlag", CodeFlag, System.Data.SqlDbType.VarChar);
-                string t = dal.getScalar(sql, parColl);
+                string statusID = dal.getScalar(sql, parColl);
 
-                if (t != null)
-                    return Convert.ToInt32(t);
+                if (statusID != null)
+                    return Convert.ToInt32(statusID);
                 else
                 {
                     sql = "Select * from TBL_STATUS";

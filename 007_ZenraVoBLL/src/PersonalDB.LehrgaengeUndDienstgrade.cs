@@ -493,10 +493,10 @@ namespace ZenraVo.BLL
             ZenraVo.DAL.DataAccessParameterCollection spDic=
                 new ZenraVo.DAL.DataAccessParameterCollection();
             
-            DataTable dies = GetDienstgrade_for_Personal_as_Datatable(PersonalID);
-            DienstgradDictionary d = new DienstgradDictionary();
+            DataTable dtDienstgrade = GetDienstgrade_for_Personal_as_Datatable(PersonalID);
+            DienstgradDictionary dienstgrade = new DienstgradDictionary();
 
-            foreach (DataRow rowDienstgrad in dies.Rows)
+            foreach (DataRow rowDienstgrad in dtDienstgrade.Rows)
             {
                 Dienstgrad dg = new Dienstgrad(Convert.ToInt32(rowDienstgrad["ID"]),
                     rowDienstgrad["Bezeichnung_M"].ToString(), rowDienstgrad["Bezeichnung_F"].ToString(),
@@ -505,10 +505,10 @@ namespace ZenraVo.BLL
                 dg.Bezeichnung_M = rowDienstgrad["Bezeichnung_M"].ToString();
                 dg.Bezeichnung_F = rowDienstgrad["Bezeichnung_F"].ToString();
                 
-                d.Add(dg.ID, dg);
+                dienstgrade.Add(dg.ID, dg);
             }
 
-            return d;
+            return dienstgrade;
         }
 
         /// <summary>

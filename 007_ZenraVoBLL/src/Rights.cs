@@ -92,10 +92,10 @@ namespace ZenraVo.BLL
             // Cleared first so that a repeated refresh does not add a key twice, which
             // DictionaryBase.Add would reject.
             rtDict.Clear();
-            foreach (string s in lRightTypeCodeKeys)
+            foreach (string rightTypeCodeKey in lRightTypeCodeKeys)
             {
-                RightCollection rc = createRightCollection(s);
-                rtDict.Add(s, rc);
+                RightCollection rc = createRightCollection(rightTypeCodeKey);
+                rtDict.Add(rightTypeCodeKey, rc);
             }
         }
 

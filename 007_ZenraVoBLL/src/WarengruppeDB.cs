@@ -36,7 +36,7 @@ namespace ZenraVo.BLL
         {
             int id = Convert.ToInt32(row["ID"]);
             List<string> attribute = new List<string>();
-            foreach (DataRow a in dtAttribute.Select("WarengruppenID = " + id)) attribute.Add(a["Code"].ToString());
+            foreach (DataRow attributRow in dtAttribute.Select("WarengruppenID = " + id)) attribute.Add(attributRow["Code"].ToString());
             Warengruppe wg = new Warengruppe(id, row["Name"].ToString(), row["Kennung"].ToString(), Convert.ToBoolean(row["Aktiv"]), pParent,
                 new WarengruppeDictionary(), attribute, row["GWG"] != DBNull.Value && Convert.ToBoolean(row["GWG"]),
                 row["Nutzungsdauer"] == DBNull.Value ? 0 : Convert.ToInt32(row["Nutzungsdauer"]));
