@@ -237,7 +237,7 @@ namespace ZenraVo.Database
                 }
 
                
-                int n = 0;
+                int menge = 0;
                 // A null list means no location restriction, so every location of the item is
                 // read.
                 List<string> standorteBerechtigt = getStandorteBerechtigt(
@@ -250,9 +250,9 @@ namespace ZenraVo.Database
                     foreach (DataRow row in dtInventar.Rows)
                 {
                     string strStandorteBerechtigt = "";
-                    // n adds up the quantity of one item across every location and person row, so
+                    // menge adds up the quantity of one item across every location and person row, so
                     // it must start at zero for each item.
-                    n = 0;
+                    menge = 0;
 
                     if (standorteBerechtigt != null)
                     {
@@ -337,7 +337,7 @@ namespace ZenraVo.Database
                                     newRow["StandortTyp"] = dtStandorteBuf.Rows[i]["StandortTyp"];
                                     newRow["Menge"] = dtStandorteBuf.Rows[i]["Menge"];
                                     dtInventarStandorte.Rows.Add(newRow);
-                                    n += Convert.ToInt32(dtStandorteBuf.Rows[i]["Menge"]);
+                                    menge += Convert.ToInt32(dtStandorteBuf.Rows[i]["Menge"]);
                                     Sum += Convert.ToInt32(dtStandorteBuf.Rows[i]["Menge"]);
                                 }
                                 row["StandortID"] = DBNull.Value;
@@ -346,13 +346,13 @@ namespace ZenraVo.Database
                             {
                                 row["StandortID"] = dtStandorteBuf.Rows[0]["StandortID"];
                                 row["StandortTyp"] = dtStandorteBuf.Rows[0]["StandortTyp"];
-                                n += Convert.ToInt32(dtStandorteBuf.Rows[0]["Menge"]);
+                                menge += Convert.ToInt32(dtStandorteBuf.Rows[0]["Menge"]);
                             }
                         }
                     }
 
                     // An item with no location or person row gets a quantity of 0.
-                    row["Menge"] = n;
+                    row["Menge"] = menge;
                 }
 
                 if (pWarengruppen != null)
@@ -555,20 +555,20 @@ namespace ZenraVo.Database
             dtPruefungen = da.getDataTable("SELECT A.PRUEFDEFINITIONENID, A.WARNINTERVALL, B.BESCHREIBUNG, B.INTERVALL, B.GUELTIGVON FROM TBL_WARENGRUPPEN_PRUEFDEFINITIONEN A, TBL_PRUEFDEFINITIONEN B WHERE A.PRUEFDEFINITIONENID = B.ID AND A.AKTIV = 1 AND B.AKTIV = 1 AND B.GUELTIGVON <= getdate() AND (B.GUELTIGBIS >= getdate() OR B.GUELTIGBIS is null) AND A.WARENGRUPPENID = @WGID", paramColl);
             if (dtPruefungen.Rows.Count > 1)
             {
-                foreach (DataRow row2 in dtPruefungen.Rows)
+                foreach (DataRow rowPruefung in dtPruefungen.Rows)
                 {
                     DataRow newRow = dtPrufung.NewRow();
 
                     newRow["ID"] = row["ID"];
-                    newRow["PruefDefinition"] = row2["BESCHREIBUNG"];
-                    newRow["Warnintervall"] = row2["WARNINTERVALL"];
-                    newRow["Intervall"] = row2["INTERVALL"];
-                    newRow["GueltigVon"] = row2["GUELTIGVON"];
+                    newRow["PruefDefinition"] = rowPruefung["BESCHREIBUNG"];
+                    newRow["Warnintervall"] = rowPruefung["WARNINTERVALL"];
+                    newRow["Intervall"] = rowPruefung["INTERVALL"];
+                    newRow["GueltigVon"] = rowPruefung["GUELTIGVON"];
 
                     // The same parameter names are added again on every pass; which value the
                     // query gets depends on how the collection handles a repeated name.
                     paramColl.Add("@ID", row["ID"], SqlDbType.Int);
-                    paramColl.Add("@PDID", row2["PRUEFDEFINITIONENID"], SqlDbType.Int);
+                    paramColl.Add("@PDID", rowPruefung["PRUEFDEFINITIONENID"], SqlDbType.Int);
 
                     DataTable dtLastPruef = da.getDataTable("SELECT TOP 1 DATUM, STATUS, BENUTZERID, naechsterPrueftermin FROM TBL_PRUEFUNGEN WHERE INVENTARID = @ID AND PRUEFDEFINITIONENID = @PDID ORDER BY DATUM DESC", paramColl);
                     if (dtLastPruef.Rows.Count == 1)
@@ -581,7 +581,7 @@ namespace ZenraVo.Database
                             DateTime until = Convert.ToDateTime(dtLastPruef.Rows[0]["naechsterPrueftermin"]);
                             string sqlSelectlastlast = "SELECT TOP 2 DATUM, STATUS, BENUTZERID FROM TBL_PRUEFUNGEN WHERE INVENTARID = @ID AND PRUEFDEFINITIONENID = @PDID ORDER BY DATUM DESC";
                             paramColl.Add("@ID", row["ID"], SqlDbType.Int);
-                            paramColl.Add("@PDID", row2["PRUEFDEFINITIONENID"], SqlDbType.Int);
+                            paramColl.Add("@PDID", rowPruefung["PRUEFDEFINITIONENID"], SqlDbType.Int);
                             DataTable dtLastPruefTwo = da.getDataTable(sqlSelectlastlast, paramColl);
                             if (dtLastPruefTwo.Rows.Count == 2)
                             {
@@ -603,7 +603,7 @@ namespace ZenraVo.Database
                             newRow["PruefDatum"] = until;
                             // The warning interval is taken as minutes. Example: 1440 puts the
                             // warning date one day before the due date.
-                            newRow["WarnDatum"] = until.AddMinutes(-Convert.ToInt32(row2["WARNINTERVALL"]));
+                            newRow["WarnDatum"] = until.AddMinutes(-Convert.ToInt32(rowPruefung["WARNINTERVALL"]));
                         }
                         else
                         {
@@ -618,16 +618,16 @@ namespace ZenraVo.Database
                             newRow["PruefDatum"] = until;
                             newRow["LastPruefDatum"] = Convert.ToDateTime(dtLastPruef.Rows[0]["DATUM"]).ToShortDateString() + ", " + BenutzerName;
                             newRow["LastPruefErgebnis"] = Convert.ToInt32(dtLastPruef.Rows[0]["STATUS"]);
-                            newRow["WarnDatum"] = until.AddMinutes(-Convert.ToInt32(row2["WARNINTERVALL"]));
+                            newRow["WarnDatum"] = until.AddMinutes(-Convert.ToInt32(rowPruefung["WARNINTERVALL"]));
                         }
                     }
                     else
                     {
                         // If the item was never inspected, the due date is the date the definition
                         // became valid.
-                        DateTime until = Convert.ToDateTime(row2["GUELTIGVON"]);
+                        DateTime until = Convert.ToDateTime(rowPruefung["GUELTIGVON"]);
                         newRow["PruefDatum"] = until;
-                        newRow["WarnDatum"] = until.AddMinutes(-Convert.ToInt32(row2["WARNINTERVALL"]));
+                        newRow["WarnDatum"] = until.AddMinutes(-Convert.ToInt32(rowPruefung["WARNINTERVALL"]));
                         newRow["LastPruefDatum"] = DBNull.Value;
                         newRow["LastPruefErgebnis"] = DBNull.Value;
                     }
