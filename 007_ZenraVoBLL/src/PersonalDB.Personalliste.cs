@@ -104,7 +104,7 @@ namespace ZenraVo.BLL
                 }
             }
 
-            string teiln = "";
+            string rowNumberColumn = "";
             // Anything other than exactly "DESC" sorts ascending, so the direction never passes
             // raw into SQL.
             string order = "ASC";
@@ -114,13 +114,13 @@ namespace ZenraVo.BLL
             // function call that still contains the word.
             if (pOrderBy.Contains("Abteilung"))
             {
-                teiln = ",ROW_NUMBER() OVER (ORDER BY  " +
+                rowNumberColumn = ",ROW_NUMBER() OVER (ORDER BY  " +
                     "(SELECT dbo.fnGetAbteilungsName(P.AbteilungsID) as Abteilung FROM TBL_PERSONAL " +
                     "WHERE TBL_Personal.ID = P.ID) " + order + ") AS 'RowNumber'";
             }
             else if (pOrderBy.Equals("StatusBezeichnung"))
             {
-                teiln = ",ROW_NUMBER() OVER (ORDER BY  (SELECT Status FROM pTBL_STATUS " +
+                rowNumberColumn = ",ROW_NUMBER() OVER (ORDER BY  (SELECT Status FROM pTBL_STATUS " +
                     "WHERE pTBL_STATUS.ID = P.Status) " + order + ") AS 'RowNumber' ";
             }
             else if (pOrderBy.Contains(";"))
@@ -129,7 +129,7 @@ namespace ZenraVo.BLL
                 // int.Parse throws on a non-numeric field key, so only an integer reaches the SQL
                 // text.
                 string feldDefID = int.Parse(elem[0]).ToString(System.Globalization.CultureInfo.InvariantCulture);
-                teiln = ",ROW_NUMBER() OVER (ORDER BY  " +
+                rowNumberColumn = ",ROW_NUMBER() OVER (ORDER BY  " +
                     "(SELECT PD.Wert FROM pTBL_PERSONAL_DATEN AS PD WHERE PD.FeldDefinitionenID = "
                                         + feldDefID + " AND PD.PersonalID = P.ID) " +
                     order + ") AS 'RowNumber'";
@@ -137,7 +137,7 @@ namespace ZenraVo.BLL
             else if (pQualifikationenFlach && 
                 (pOrderBy.Contains("ErworbenAm") || pOrderBy.Contains("ErneuertAm") || pOrderBy.Contains("Bezeichnung")))
             {
-                teiln = ",ROW_NUMBER() OVER (ORDER BY  (SELECT " + pOrderBy
+                rowNumberColumn = ",ROW_NUMBER() OVER (ORDER BY  (SELECT " + pOrderBy
                     + " FROM TBL_PERSONAL " +
                         "INNER JOIN pTBL_PERSONAL_QUALIFIKATIONEN ON TBL_PERSONAL.ID = pTBL_PERSONAL_QUALIFIKATIONEN.PersonalID " +
                         "INNER JOIN pTBL_QUALIFIKATIONEN ON pTBL_PERSONAL_QUALIFIKATIONEN.QualifikationsID = pTBL_QUALIFIKATIONEN.ID " +
@@ -146,7 +146,7 @@ namespace ZenraVo.BLL
             else if (pLehrgaengeFlach &&
                 (pOrderBy.Contains("Datum") || pOrderBy.Contains("Gesamt")||pOrderBy.Contains("Bezeichnung")))
             {
-                teiln = ",ROW_NUMBER() OVER (ORDER BY  (SELECT " + pOrderBy
+                rowNumberColumn = ",ROW_NUMBER() OVER (ORDER BY  (SELECT " + pOrderBy
                     + " FROM TBL_PERSONAL " +
                         "INNER JOIN pTBL_PERSONAL_LEHRGAENGE ON TBL_PERSONAL.ID = pTBL_PERSONAL_LEHRGAENGE.PersonalID " +
                         "INNER JOIN pTBL_LEHRGAENGE ON pTBL_PERSONAL_LEHRGAENGE.LehrgangsID = pTBL_LEHRGAENGE.ID " +
@@ -157,7 +157,7 @@ namespace ZenraVo.BLL
                 // The fallback reselects the column from TBL_PERSONAL by ID. pOrderBy must
                 // therefore name a real TBL_PERSONAL column, or be an expression valid in that
                 // scope.
-                teiln = ",ROW_NUMBER() OVER (ORDER BY  (SELECT " + pOrderBy + " FROM TBL_PERSONAL " +
+                rowNumberColumn = ",ROW_NUMBER() OVER (ORDER BY  (SELECT " + pOrderBy + " FROM TBL_PERSONAL " +
                                             "WHERE TBL_Personal.ID = P.ID) " +
                     order + ") AS 'RowNumber'";
             }
@@ -217,7 +217,7 @@ namespace ZenraVo.BLL
             additional = additional.Replace("TBL_PERSONAL.", "P.");
             // This gives a 1-based page window. For example, page 3 with size 20 gives rows 41 to
             // 60. pPageIndex 0 would give an empty or negative range.
-            string teiln2 = "WHERE RowNumber BETWEEN " + ((pPageIndex - 1) * pPageSize + 1) + " AND " + (pPageIndex * pPageSize);
+            string pageWindow = "WHERE RowNumber BETWEEN " + ((pPageIndex - 1) * pPageSize + 1) + " AND " + (pPageIndex * pPageSize);
             string sql = "";
 
             // The count query applies the same joins and filters but no RowNumber window, so it
@@ -228,7 +228,7 @@ namespace ZenraVo.BLL
                                 "P.Geschlecht, P.Status, P.Geburtsdatum, P.Geburtsort, P.Familienstand, P.Eintrittsdatum, P.Austrittsdatum, " +
                                 qualiSpalten +
                                 "(SELECT Status FROM pTBL_STATUS WHERE pTBL_STATUS.ID = P.Status) AS StatusBezeichnung," +
-                                "dbo.fnGetAbteilungsName(P.AbteilungsID) as Abteilung " + additional + teiln +
+                                "dbo.fnGetAbteilungsName(P.AbteilungsID) as Abteilung " + additional + rowNumberColumn +
                                 " FROM TBL_PERSONAL AS P " +
                          innerjoinquali +
                         where + qialiWhere + ") AS TBL_PERSONAL ";
@@ -240,10 +240,10 @@ namespace ZenraVo.BLL
                                 "P.Geburtsort, P.Familienstand, P.Eintrittsdatum, P.Austrittsdatum, Mitgliedsnummer, " + 
                                 qualiSpalten +
                                 "(SELECT Status FROM pTBL_STATUS WHERE pTBL_STATUS.ID = P.Status) AS StatusBezeichnung," +
-                                "dbo.fnGetAbteilungsName(P.AbteilungsID) as Abteilung " + additional + teiln +
+                                "dbo.fnGetAbteilungsName(P.AbteilungsID) as Abteilung " + additional + rowNumberColumn +
                                 " FROM TBL_PERSONAL AS P " +
                          innerjoinquali +
-                        where + qialiWhere + ") AS TBL_PERSONAL " + teiln2;
+                        where + qialiWhere + ") AS TBL_PERSONAL " + pageWindow;
 
             // Only the page query is ordered. ORDER BY is not needed for COUNT(*).
             if (!count) //nur für DIV abfrage
