@@ -92,8 +92,7 @@ namespace ZenraVo.Database
             if (count != null && count.Length >0)
             {
                 // The scalar comes back as text, so it is parsed here.
-                int intCount = Convert.ToInt32(count);
-                return intCount;
+                return Convert.ToInt32(count);
             }
             else
             {
@@ -111,8 +110,7 @@ namespace ZenraVo.Database
             string count = this.da.getScalar(SQL, parameters);
             if (count != null && count.Length>0)
             {
-                int intCount = Convert.ToInt32(count);
-                return intCount;
+                return Convert.ToInt32(count);
             }
             else
             {

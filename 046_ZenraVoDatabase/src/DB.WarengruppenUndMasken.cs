@@ -161,8 +161,7 @@ namespace ZenraVo.Database
                     // A non-numeric scalar makes Convert.ToInt32 throw FormatException. The inner
                     // catch logs it and returns -1, so callers see the same value as for a failed
                     // query.
-                    int resultx = Convert.ToInt32(result);
-                    return resultx;
+                    return Convert.ToInt32(result);
                 }
                 catch (Exception ex)
                 {

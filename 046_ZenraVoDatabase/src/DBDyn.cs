@@ -231,9 +231,8 @@ namespace ZenraVo.Database
             dapc.Add("@Name", Name, SqlDbType.VarChar);
             dapc.Add("@ID", nichtzuBeachtendeID, SqlDbType.Int);
             // This statement sits outside the try block, so a database error here reaches the
-            // caller instead of the exception handler. The cast also requires getScalar to return
-            // the count as a string.
-            val = (string)da.getScalar(sql, dapc);
+            // caller instead of the exception handler.
+            val = da.getScalar(sql, dapc);
 
             if (val.Length > 0)
             {
