@@ -821,8 +821,7 @@ namespace ZenraVo.BLL
                 String result = mDal.getScalar(stmt, pc);
                 if (!result.Equals(""))
                 {
-                    int returnResult = Convert.ToInt32(result);
-                    return returnResult;
+                    return Convert.ToInt32(result);
                 }
                 return 0;
             }
@@ -1045,8 +1044,7 @@ namespace ZenraVo.BLL
 
                 if (!result.Equals(""))
                 {
-                    int returnResult = Convert.ToInt32(result);
-                    return returnResult;
+                    return Convert.ToInt32(result);
                 }
                 
                 return 0;

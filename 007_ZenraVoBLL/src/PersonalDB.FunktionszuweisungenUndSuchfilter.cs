@@ -448,8 +448,7 @@ namespace ZenraVo.BLL
             // SQL.
             if (where.Length > 0)
             {
-                string whereclause = where.ToString().Remove(0, 1);
-                return whereclause;
+                return where.ToString().Remove(0, 1);
             }
             else
             {
@@ -480,8 +479,7 @@ namespace ZenraVo.BLL
             }
             if (where.Length > 0)
             {
-                string whereclause = where.ToString().Remove(0, 1);
-                return whereclause;
+                return where.ToString().Remove(0, 1);
             }
             else
             {
@@ -514,8 +512,7 @@ namespace ZenraVo.BLL
             }
             if (where.Length > 0)
             {
-                string whereclause = where.ToString().Remove(0, 1);
-                return whereclause;
+                return where.ToString().Remove(0, 1);
             }
             else
             {
@@ -549,8 +546,7 @@ namespace ZenraVo.BLL
             }
             if (where.Length > 0)
             {
-                String ergebnis = where.ToString().Remove(0,1);
-                return ergebnis;
+                return where.ToString().Remove(0,1);
             }
             else
             {
