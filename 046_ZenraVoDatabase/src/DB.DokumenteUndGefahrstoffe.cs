@@ -318,7 +318,7 @@ namespace ZenraVo.Database
         /// when the call completed and false after a failure was logged through the handler. It
         /// never throws for database errors.
         /// </summary>
-        public Boolean SetObjektDokumentAsStandard(Int32 pObjektId, Int32 pDokId, Boolean trueFALSE)
+        public Boolean SetObjektDokumentAsStandard(Int32 pObjektId, Int32 pDokId, Boolean pIsStandardDokument)
         {
             DataAccessParameterCollection parameters = new DataAccessParameterCollection();
 
@@ -326,7 +326,7 @@ namespace ZenraVo.Database
             {
                 parameters.Add("@ObjektID", pObjektId, SqlDbType.Int);
                 parameters.Add("@DokumentID", pDokId, SqlDbType.Int);
-                parameters.Add("@IsStandardDokument", trueFALSE, SqlDbType.Bit);
+                parameters.Add("@IsStandardDokument", pIsStandardDokument, SqlDbType.Bit);
                 da.excecuteStoredProcedure("hudiv_updateObjekt_Dokument", parameters);
                 return true;
             }
