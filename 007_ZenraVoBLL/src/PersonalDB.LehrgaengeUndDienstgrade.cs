@@ -374,10 +374,10 @@ namespace ZenraVo.BLL
             {
                 // Each group loads its ranks with a separate query, so the number of queries grows
                 // with the number of groups.
-                DienstgradDictionary dies = getDienstgrade_by_DienstgradgruppenID(Convert.ToInt32(rowDGruppe["ID"].ToString()));
+                DienstgradDictionary dienstgrade = getDienstgrade_by_DienstgradgruppenID(Convert.ToInt32(rowDGruppe["ID"].ToString()));
 
                 Dienstgradgruppe DGruppe = new Dienstgradgruppe(Convert.ToInt32(rowDGruppe["ID"]),
-                    rowDGruppe["Gruppenname"].ToString(), dies);
+                    rowDGruppe["Gruppenname"].ToString(), dienstgrade);
                 DGruppe.Bezeichnung = rowDGruppe["Gruppenname"].ToString();
 
                 dgGruppen.Add(DGruppe.ID, DGruppe);
@@ -413,10 +413,10 @@ namespace ZenraVo.BLL
             {
                 DataRow rowDGruppe = tblDienstgradGruppe.Rows[0];
 
-                DienstgradDictionary dies = getDienstgrade_by_DienstgradgruppenID(Convert.ToInt32(rowDGruppe["ID"].ToString()));
+                DienstgradDictionary dienstgrade = getDienstgrade_by_DienstgradgruppenID(Convert.ToInt32(rowDGruppe["ID"].ToString()));
 
                 Dienstgradgruppe DGruppe = new Dienstgradgruppe(Convert.ToInt32(rowDGruppe["ID"]),
-                rowDGruppe["Gruppenname"].ToString(), dies);
+                rowDGruppe["Gruppenname"].ToString(), dienstgrade);
 
                 return DGruppe;
             }
@@ -456,9 +456,9 @@ namespace ZenraVo.BLL
 
             spDic.Add("@PersonalID", PersonalID, SqlDbType.Int);
 
-            DataTable dies = dal.getDataTable(sqlStatement, spDic);
+            DataTable dtDienstgrade = dal.getDataTable(sqlStatement, spDic);
 
-            return dies;
+            return dtDienstgrade;
         }
 
         /// <summary>
@@ -478,11 +478,11 @@ namespace ZenraVo.BLL
             spDic.Add("@DienstgradeID", pDienstgradeID, SqlDbType.Int);
             spDic.Add("@DienstgradgruppeID", pDienstgradGruppeID, SqlDbType.Int);
 
-            DataTable dies = dal.getDataTable(sqlStatement, spDic);
+            DataTable dtDienstgrade = dal.getDataTable(sqlStatement, spDic);
 
-            if (dies.Rows.Count > 0)
+            if (dtDienstgrade.Rows.Count > 0)
             {
-                return dies.Rows[0];
+                return dtDienstgrade.Rows[0];
             }
 
             return null;
@@ -526,11 +526,11 @@ namespace ZenraVo.BLL
             // parameter stays in it alongside the two added later.
             dbParams.Add("DGID", DienstgradgruppenID, SqlDbType.Int);
 
-            DataTable dies = dal.getDataTable(sqlStatement, dbParams);
+            DataTable dtDienstgrade = dal.getDataTable(sqlStatement, dbParams);
 
             // When the group has no ranks at all, an empty DataTable without columns is returned
             // instead of the renamed table.
-            if (dies.Rows.Count > 0)
+            if (dtDienstgrade.Rows.Count > 0)
             {
 
                 string statement = "SELECT pTBL_DIENSTGRADE.ID, pTBL_DIENSTGRADE.Bezeichnung_M, pTBL_DIENSTGRADE.Bezeichnung_F, pTBL_DIENSTGRADE.DienstgradgruppenID," +
@@ -561,16 +561,16 @@ namespace ZenraVo.BLL
                                         // The filter string is built from the integer ID, so no
                                         // quoting is needed. A rank held in two rows is removed
                                         // once; the second row finds nothing.
-                                        DataRow deleteRow = dies.Select("ID =" + neu["ID"].ToString()).FirstOrDefault();
+                                        DataRow deleteRow = dtDienstgrade.Select("ID =" + neu["ID"].ToString()).FirstOrDefault();
                                         if (deleteRow != null)
-                                            dies.Rows.Remove(deleteRow);
+                                            dtDienstgrade.Rows.Remove(deleteRow);
                                     }
                                 }
                                 else
                                 {
-                                        DataRow deleteRow = dies.Select("ID =" + neu["ID"].ToString()).FirstOrDefault();
+                                        DataRow deleteRow = dtDienstgrade.Select("ID =" + neu["ID"].ToString()).FirstOrDefault();
                                         if (deleteRow != null)
-                                            dies.Rows.Remove(deleteRow);
+                                            dtDienstgrade.Rows.Remove(deleteRow);
                                 }                                
                             }                        
                         }
@@ -580,7 +580,7 @@ namespace ZenraVo.BLL
            
             // The copy is what gets renamed and trimmed, so later column changes do not touch the
             // table the rows were removed from.
-            DataTable dts = dies.Copy();
+            DataTable dts = dtDienstgrade.Copy();
             dts.TableName = "TBL_DIENSTGRADE";
 
             // Only the exact string "männlich" selects the male titles. Any other value, including
@@ -616,9 +616,9 @@ namespace ZenraVo.BLL
             dbParams.Add("@PersonalID", Personal.ID, SqlDbType.Int);
             dbParams.Add("@DIENSTGRADGRUPPENID", DienstgradgruppenID, SqlDbType.Int);
 
-            DataTable dies = dal.getDataTable(statement, dbParams);         
+            DataTable dtDienstgrade = dal.getDataTable(statement, dbParams);         
 
-            DataTable dts = dies.Copy();
+            DataTable dts = dtDienstgrade.Copy();
             dts.TableName = "TBL_DIENSTGRADE";
 
             if (Personal.Geschlecht == "männlich")
@@ -653,9 +653,9 @@ namespace ZenraVo.BLL
             dbParams.Add("@PersonalID", Personal.ID, SqlDbType.Int);
             dbParams.Add("@DIENSTGRADGRUPPENID", DienstgradgruppenID, SqlDbType.Int);
 
-            DataTable dies = dal.getDataTable(statement, dbParams);
+            DataTable dtDienstgrade = dal.getDataTable(statement, dbParams);
 
-            DataTable dts = dies.Copy();
+            DataTable dts = dtDienstgrade.Copy();
             dts.TableName = "TBL_DIENSTGRADE";
 
             if (Personal.Geschlecht == "männlich")
