@@ -531,9 +531,7 @@ namespace ZenraVo.Database
             {
                 parameters.Add("@WGID", pWarengruppenID, SqlDbType.Int);
 
-                DataTable tmpDt = new DataTable();
-                tmpDt.Rows.Clear();
-                return tmpDt = this.DAL.getDataTable(statement, parameters);
+                return this.DAL.getDataTable(statement, parameters);
             }
             catch (Exception ex)
             {
@@ -565,8 +563,7 @@ namespace ZenraVo.Database
                 DataTable tmpDt = this.DAL.getDataTable(statement, parameters);
                 if (tmpDt.Rows.Count > 0)
                 {
-                    DataRow tmpDr = tmpDt.Rows[0];
-                    return tmpDr;
+                    return tmpDt.Rows[0];
                 }
                                 else
                 {
@@ -643,8 +640,7 @@ namespace ZenraVo.Database
 
                 // Rows[0] throws when no row has the next order number; the catch reports that
                 // through the handler and returns null, so null also means "already last".
-                DataRow tmpDr = this.DAL.getDataTable(statement, parameters).Rows[0];
-                return tmpDr;
+                return this.DAL.getDataTable(statement, parameters).Rows[0];
 
             }
             catch (Exception ex)
