@@ -214,12 +214,12 @@ namespace ZenraVo.BLL
             DataRow[] childs = tblATs.Select("PARENTID = " + pAT.ID);
             foreach (DataRow row in childs)
             {
-                AdressentypDictionary temp = new AdressentypDictionary();
-                Adressentyp p = new Adressentyp(Convert.ToInt32(row["ID"]), row["Bezeichnung"].ToString(), pAT, temp);
-                p.Bezeichnung = row["Bezeichnung"].ToString();
-                pAT.Childs.Add(p.ID, p);
-                pATCol.Add(p.ID, p);
-                getAdressentypChilds(pATCol, p, tblATs);
+                AdressentypDictionary childTypen = new AdressentypDictionary();
+                Adressentyp adressentyp = new Adressentyp(Convert.ToInt32(row["ID"]), row["Bezeichnung"].ToString(), pAT, childTypen);
+                adressentyp.Bezeichnung = row["Bezeichnung"].ToString();
+                pAT.Childs.Add(adressentyp.ID, adressentyp);
+                pATCol.Add(adressentyp.ID, adressentyp);
+                getAdressentypChilds(pATCol, adressentyp, tblATs);
             }
         }
         #endregion
