@@ -206,14 +206,14 @@ namespace ZenraVo.Database
                         {
                             foreach (DataRow prDefinition in prDefinitions.Rows)
                             {
-                                int? pvalue = getInventarPruefungsStatus(Convert.ToInt32(row["ID"]), Convert.ToInt32(prDefinition["ID"]), Convert.ToInt32(prDefinition["Intervall"]), Convert.ToInt32(prDefinition["Warnintervall"]), Convert.ToDateTime(prDefinition["GueltigVon"]));
-                                if (pvalue != null)
+                                int? pruefStatus = getInventarPruefungsStatus(Convert.ToInt32(row["ID"]), Convert.ToInt32(prDefinition["ID"]), Convert.ToInt32(prDefinition["Intervall"]), Convert.ToInt32(prDefinition["Warnintervall"]), Convert.ToDateTime(prDefinition["GueltigVon"]));
+                                if (pruefStatus != null)
                                 {
-                                    if (pvalue == (int)PruefungsStatus.InArbeit)
+                                    if (pruefStatus == (int)PruefungsStatus.InArbeit)
                                         notexists = true;
-                                    if (pvalue == (int)PruefungsStatus.Anstehend)
+                                    if (pruefStatus == (int)PruefungsStatus.Anstehend)
                                         warn = true;
-                                    if (pvalue == (int)PruefungsStatus.Ueberfaellig)
+                                    if (pruefStatus == (int)PruefungsStatus.Ueberfaellig)
                                         expired = true;
                                 }
                             }
@@ -221,17 +221,17 @@ namespace ZenraVo.Database
 
                         // The result is always three comma-separated flags in the order missing,
                         // warning, overdue. Example: a warning only gives "0,1,0".
-                        string tmpPr = "";
-                        if (notexists) tmpPr += "1,";
-                        else tmpPr += "0,";
+                        string pruefungsFlags = "";
+                        if (notexists) pruefungsFlags += "1,";
+                        else pruefungsFlags += "0,";
 
-                        if (warn) tmpPr += "1,";
-                        else tmpPr += "0,";
+                        if (warn) pruefungsFlags += "1,";
+                        else pruefungsFlags += "0,";
 
-                        if (expired) tmpPr += "1";
-                        else tmpPr += "0";
+                        if (expired) pruefungsFlags += "1";
+                        else pruefungsFlags += "0";
 
-                        row["Pruefungen"] = tmpPr;
+                        row["Pruefungen"] = pruefungsFlags;
 
                     }
                 }
