@@ -542,7 +542,7 @@ namespace ZenraVo.Forms.Overview
 
                 DataSet xDataSet = null;
 
-                ((Form)GlobalData.frmWait).Show();
+                GlobalData.frmWait.Show();
                 GlobalData.frmWait.setMessage(GlobalData.ResourceManager.GetString("FETCHDATA", GlobalData.CultureInfo));
                 // DoEvents lets the wait form paint before the blocking database calls that
                 // follow.
@@ -598,7 +598,7 @@ namespace ZenraVo.Forms.Overview
 
                 try
                 {
-                    ((Form)GlobalData.frmWait).Show();
+                    GlobalData.frmWait.Show();
                     Application.DoEvents();
 
                     if (xDataTable != null)
@@ -606,19 +606,19 @@ namespace ZenraVo.Forms.Overview
                         ZenraVo.BLL.Export.Export.DataTabletoExcel(xDataTable);
                     }
 
-                    ((Form)GlobalData.frmWait).Hide();
+                    GlobalData.frmWait.Hide();
                     Application.DoEvents();
                 }
                 catch (Exception x)
                 {
-                    ((Form)GlobalData.frmWait).Hide();
+                    GlobalData.frmWait.Hide();
                     Application.DoEvents();
                     // The wait form is hidden before the exception is rethrown, so it does not
                     // stay on screen.
                     throw (x);
                 }
 
-                ((Form)GlobalData.frmWait).Hide();
+                GlobalData.frmWait.Hide();
                 Application.DoEvents();
                 // The message is cleared so that the next use of the shared wait form starts
                 // empty.

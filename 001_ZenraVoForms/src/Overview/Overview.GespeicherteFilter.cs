@@ -73,8 +73,8 @@ namespace ZenraVo.Forms.Overview
                 tsmi.Checked = false;
             }
 
-            ToolStripMenuItem cl = (ToolStripMenuItem)sender;
-            string name = cl.Tag.ToString();
+            ToolStripMenuItem clickedItem = (ToolStripMenuItem)sender;
+            string name = clickedItem.Tag.ToString();
             int UserID = GlobalData.CurrentUser.ID;
 
             Settings.UserSettings oUS = new Settings.UserSettings(UserID, name);
@@ -88,7 +88,7 @@ namespace ZenraVo.Forms.Overview
                 sActSavedFiltername = DisplayName;
 
                 this.tddOpenFilter.Image = ICO.Overlay.getOverlayedImage(Properties.Resources.GlobalSearch, this.imgOverlay);
-                cl.Checked = true;
+                clickedItem.Checked = true;
 
                 // All filters are cleared before the preset is applied. A category that the preset
                 // leaves empty therefore ends up unfiltered instead of keeping the previous

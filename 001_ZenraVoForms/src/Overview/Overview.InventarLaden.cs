@@ -48,7 +48,7 @@ namespace ZenraVo.Forms.Overview
         {
             dcAbteilungen = new DockContent();
             dcAbteilungen.Controls.Add(this.filterAbteilungen1);
-            dcAbteilungen.DockAreas = ((DockAreas)(DockAreas.DockLeft));
+            dcAbteilungen.DockAreas = DockAreas.DockLeft;
             dcAbteilungen.AllowEndUserDocking = false;
             dcAbteilungen.TabText = GlobalData.ResourceManager.GetString("Abteilungen", GlobalData.CultureInfo);
             dcAbteilungen.Icon = Icon.FromHandle(Resources.f_folder.GetHicon());
@@ -61,7 +61,7 @@ namespace ZenraVo.Forms.Overview
 
             dcWarengruppen = new DockContent();
             dcWarengruppen.Controls.Add(this.filterWarengruppen1);
-            dcWarengruppen.DockAreas = ((DockAreas)(DockAreas.DockLeft));
+            dcWarengruppen.DockAreas = DockAreas.DockLeft;
             dcWarengruppen.AllowEndUserDocking = false;
             dcWarengruppen.TabText = GlobalData.ResourceManager.GetString("Warengruppen", GlobalData.CultureInfo);
             dcWarengruppen.Icon = Icon.FromHandle(Resources.f_chart_organisation.GetHicon());
@@ -72,7 +72,7 @@ namespace ZenraVo.Forms.Overview
 
             dcKostenstellen = new DockContent();
             dcKostenstellen.Controls.Add(this.filterKostenstellen1);
-            dcKostenstellen.DockAreas = ((DockAreas)(DockAreas.DockLeft));
+            dcKostenstellen.DockAreas = DockAreas.DockLeft;
             dcKostenstellen.AllowEndUserDocking = false;
             dcKostenstellen.TabText = GlobalData.ResourceManager.GetString("Kostenstellen", GlobalData.CultureInfo);
             dcKostenstellen.Icon = Icon.FromHandle(Resources.f_money.GetHicon());
@@ -83,7 +83,7 @@ namespace ZenraVo.Forms.Overview
 
             dcStandorte = new DockContent();
             dcStandorte.Controls.Add(this.filterStandorte1);
-            dcStandorte.DockAreas = ((DockAreas)(DockAreas.DockLeft));
+            dcStandorte.DockAreas = DockAreas.DockLeft;
             dcStandorte.AllowEndUserDocking = false;
             dcStandorte.TabText = GlobalData.ResourceManager.GetString("Standorte", GlobalData.CultureInfo);
             dcStandorte.Icon = Icon.FromHandle(Resources.f_house.GetHicon());
@@ -98,7 +98,7 @@ namespace ZenraVo.Forms.Overview
             {
                 dcPersonal = new DockContent();
                 dcPersonal.Controls.Add(this.filterPersonal1);
-                dcPersonal.DockAreas = ((DockAreas)(DockAreas.DockLeft));
+                dcPersonal.DockAreas = DockAreas.DockLeft;
                 dcPersonal.AllowEndUserDocking = false;
                 dcPersonal.TabText = GlobalData.ResourceManager.GetString("Personal", GlobalData.CultureInfo);
                 dcPersonal.Icon = Resources.Mann;
@@ -110,7 +110,7 @@ namespace ZenraVo.Forms.Overview
 
             dcStatus = new DockContent();
             dcStatus.Controls.Add(filterStatus);
-            dcStatus.DockAreas = ((DockAreas)(DockAreas.DockLeft));
+            dcStatus.DockAreas = DockAreas.DockLeft;
             dcStatus.AllowEndUserDocking = false;
             dcStatus.TabText = GlobalData.ResourceManager.GetString("Status", GlobalData.CultureInfo);
             dcStatus.Icon = Icon.FromHandle(Resources.flag_green_16.GetHicon());
@@ -127,7 +127,7 @@ namespace ZenraVo.Forms.Overview
             // are docked around it.
             DockContent formContent = new DockContent();
             formContent.Controls.Add(this.panelMain);
-            formContent.DockAreas = ((DockAreas)(DockAreas.Document));
+            formContent.DockAreas = DockAreas.Document;
             panelMain.Dock = DockStyle.Fill;
             formContent.AllowEndUserDocking = false;
             formContent.Show(dockPanel1, DockState.Document);
@@ -456,17 +456,17 @@ namespace ZenraVo.Forms.Overview
                     // Now search for the table to give back the number for the max_count
                     if (invDataSet.Tables.Contains("TBL_INVENTAR"))
                     {
-                        DataTable temp = invDataSet.Tables["TBL_INVENTAR"];
-                        if (temp != null)
+                        DataTable tblInventar = invDataSet.Tables["TBL_INVENTAR"];
+                        if (tblInventar != null)
                         {
                             // the first datarow, with the first column has the max count of the database table selection
-                            if (temp.Rows.Count > 0)
+                            if (tblInventar.Rows.Count > 0)
                             {
                                 // When rows exist but there is no Anzahl column, no count is set
                                 // and the previous total stays on screen.
-                                if (temp.Columns.Contains("Anzahl"))
+                                if (tblInventar.Columns.Contains("Anzahl"))
                                 {
-                                    string maxCount = temp.Rows[0]["Anzahl"].ToString();
+                                    string maxCount = tblInventar.Rows[0]["Anzahl"].ToString();
                                     int rowcount = 0;
                                     // If Anzahl cannot be parsed, rowcount stays 0, so the paging
                                     // shows 0 pages rather than failing.
@@ -570,16 +570,13 @@ namespace ZenraVo.Forms.Overview
         private void GetPageCount(object o)
         {
             CounterParameter cp = (CounterParameter)o;
-            int Anzahl = m_inventarDB.GetInventarCount(cp.GruppierteDaten, "Inventarnummer", "ASC", cp.Standorte, cp.UserSelectedStandorte, cp.Personal, cp.UserSelectedPersonal, cp.Abteilungen, cp.Warengruppen, cp.Kostenstellen, cp.UserSelectedKostenstelle, cp.Status, cp.SuchText, cp.AktiveOnly, cp.Show0MengenInventare, null, ((ZenraVo.CTR.VirtualTree)virtualTree1).SelectedSuchparameter, cp.SuchTextDetailDaten, GlobalData.CurrentUser.ID);
+            int Anzahl = m_inventarDB.GetInventarCount(cp.GruppierteDaten, "Inventarnummer", "ASC", cp.Standorte, cp.UserSelectedStandorte, cp.Personal, cp.UserSelectedPersonal, cp.Abteilungen, cp.Warengruppen, cp.Kostenstellen, cp.UserSelectedKostenstelle, cp.Status, cp.SuchText, cp.AktiveOnly, cp.Show0MengenInventare, null, virtualTree1.SelectedSuchparameter, cp.SuchTextDetailDaten, GlobalData.CurrentUser.ID);
             SetInventarCount(Anzahl);
         }
 
         private int GetPageCountValue(CounterParameter cp)
         {
-            int Anzahl = 0;
-
-            Anzahl = m_inventarDB.GetInventarCount(cp.GruppierteDaten, "Inventarnummer", "ASC", cp.Standorte, cp.UserSelectedStandorte, cp.Personal, cp.UserSelectedPersonal, cp.Abteilungen, cp.Warengruppen, cp.Kostenstellen, cp.UserSelectedKostenstelle, cp.Status, cp.SuchText, cp.AktiveOnly, cp.Show0MengenInventare, null, ((ZenraVo.CTR.VirtualTree)virtualTree1).SelectedSuchparameter, cp.SuchTextDetailDaten, GlobalData.CurrentUser.ID);
-            return Anzahl;
+            return m_inventarDB.GetInventarCount(cp.GruppierteDaten, "Inventarnummer", "ASC", cp.Standorte, cp.UserSelectedStandorte, cp.Personal, cp.UserSelectedPersonal, cp.Abteilungen, cp.Warengruppen, cp.Kostenstellen, cp.UserSelectedKostenstelle, cp.Status, cp.SuchText, cp.AktiveOnly, cp.Show0MengenInventare, null, virtualTree1.SelectedSuchparameter, cp.SuchTextDetailDaten, GlobalData.CurrentUser.ID);
         }
 
         private void SetInventarCount(int pCount)

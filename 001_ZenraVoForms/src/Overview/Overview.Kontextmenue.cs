@@ -113,40 +113,40 @@ namespace ZenraVo.Forms.Overview
                     // Each selected filter value is turned into a space-separated text for the
                     // report header, for example two departments become "A B ". With nothing
                     // selected, the text is empty.
-                    StringBuilder sb0 = new StringBuilder("");
+                    StringBuilder sbAbteilungen = new StringBuilder("");
                     foreach (BLL.Abteilung abteilung in this.filterAbteilungen1.SelectedAbteilungen.Values)
                     {
-                        sb0.Append(abteilung.Bezeichnung + " ");
+                        sbAbteilungen.Append(abteilung.Bezeichnung + " ");
                     }
-                    String Abteilungen = sb0.ToString();
+                    String Abteilungen = sbAbteilungen.ToString();
 
-                    StringBuilder sb1 = new StringBuilder("");
+                    StringBuilder sbWarengruppen = new StringBuilder("");
                     foreach (BLL.Warengruppe warengruppe in this.filterWarengruppen1.SelectedWarengruppen.Values)
                     {
-                        sb1.Append(warengruppe.Bezeichnung + " ");
+                        sbWarengruppen.Append(warengruppe.Bezeichnung + " ");
                     }
-                    String Warengruppen = sb1.ToString();
+                    String Warengruppen = sbWarengruppen.ToString();
 
-                    StringBuilder sb2 = new StringBuilder("");
+                    StringBuilder sbKostenstellen = new StringBuilder("");
                     foreach (BLL.Kostenstelle kostenstelle in this.filterKostenstellen1.SelectedKostenstellen.Values)
                     {
-                        sb2.Append(kostenstelle.Bezeichnung + " ");
+                        sbKostenstellen.Append(kostenstelle.Bezeichnung + " ");
                     }
-                    String Kostenstellen = sb2.ToString();
+                    String Kostenstellen = sbKostenstellen.ToString();
 
                     // The location and person filters are merged into one "Standorte_param" text,
                     // location first, then first and last name.
-                    StringBuilder sb3 = new StringBuilder("");
+                    StringBuilder sbStandorte = new StringBuilder("");
                     if (this.filterStandorte1.SelectedStandort != null)
-                        sb3.Append(this.filterStandorte1.SelectedStandort.BezeichnungKomplett + " ");
+                        sbStandorte.Append(this.filterStandorte1.SelectedStandort.BezeichnungKomplett + " ");
                     else
-                        sb3.Append("");
+                        sbStandorte.Append("");
                     if (this.filterPersonal1.SelectedPersonal != null)
-                        sb3.Append(this.filterPersonal1.SelectedPersonal.Vorname + " " + this.filterPersonal1.SelectedPersonal.Nachname + " ");
+                        sbStandorte.Append(this.filterPersonal1.SelectedPersonal.Vorname + " " + this.filterPersonal1.SelectedPersonal.Nachname + " ");
                     else
-                        sb3.Append("");
+                        sbStandorte.Append("");
 
-                    String Standorte = sb3.ToString();
+                    String Standorte = sbStandorte.ToString();
 
                     Hashtable param = new Hashtable();
 
@@ -218,8 +218,8 @@ namespace ZenraVo.Forms.Overview
         #region Pruefungen-Tabs
         private void tsmiAbgeschlossene_Click(object sender, EventArgs e)
         {
-            DataSet dsInventar = GlobalData.DB.getPruefungen_Abgeschlossen();
-            GlobalData.createContent_Report("Pruefungen.Pruefungen.PruefungenAbgeschlossen", null, dsInventar, true);
+            DataSet dsPruefungen = GlobalData.DB.getPruefungen_Abgeschlossen();
+            GlobalData.createContent_Report("Pruefungen.Pruefungen.PruefungenAbgeschlossen", null, dsPruefungen, true);
         }
         #endregion
 
@@ -352,7 +352,7 @@ namespace ZenraVo.Forms.Overview
                                     bool skip = false;
                                     if (i.IstContainer)
                                     {
-                                        ZenraVo.BLL.StandortBuilder b = new ZenraVo.BLL.StandortBuilder(GlobalData.DB.DAL);
+                                        ZenraVo.BLL.StandortBuilder standortBuilder = new ZenraVo.BLL.StandortBuilder(GlobalData.DB.DAL);
                                         List<ZenraVo.BLL.Standort> leereStandorte = new List<ZenraVo.BLL.Standort>();
                                         foreach (BLL.Container cont in i.Container)
                                         {
@@ -397,7 +397,7 @@ namespace ZenraVo.Forms.Overview
                                                 // The location is removed before deleteInventar
                                                 // runs. If the delete then fails, the container
                                                 // remains without these locations.
-                                                b.removeStandort(ls);
+                                                standortBuilder.removeStandort(ls);
                                                 GlobalData.Standorte.Remove(ls);
                                             }
                                             if (idb.deleteInventar(i.ID, GlobalData.CurrentUser))
@@ -476,7 +476,7 @@ namespace ZenraVo.Forms.Overview
                                 bool skip = false;
                                 if (i.IstContainer)
                                 {
-                                    ZenraVo.BLL.StandortBuilder b = new ZenraVo.BLL.StandortBuilder(GlobalData.DB.DAL);
+                                    ZenraVo.BLL.StandortBuilder standortBuilder = new ZenraVo.BLL.StandortBuilder(GlobalData.DB.DAL);
                                     List<ZenraVo.BLL.Standort> leereStandorte = new List<ZenraVo.BLL.Standort>();
                                     foreach (BLL.Container cont in i.Container)
                                     {
@@ -505,7 +505,7 @@ namespace ZenraVo.Forms.Overview
                                     {
                                         foreach (ZenraVo.BLL.Standort ls in leereStandorte)
                                         {
-                                            b.removeStandort(ls);
+                                            standortBuilder.removeStandort(ls);
                                             GlobalData.Standorte.Remove(ls);
                                         }
                                         if (idb.deleteInventar(i.ID, GlobalData.CurrentUser))

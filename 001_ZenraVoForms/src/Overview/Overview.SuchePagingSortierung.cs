@@ -102,8 +102,8 @@ namespace ZenraVo.Forms.Overview
 
         private void txtSearch_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // Only Enter (character 13) triggers a search. Other keys just edit the text.
-            if (e.KeyChar == 13)
+            // Only Enter triggers a search. Other keys just edit the text.
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 // An empty box resets the filter icon and refills the list without a text filter.
                 if (txtSearch.Text.Length == 0)
@@ -207,7 +207,7 @@ namespace ZenraVo.Forms.Overview
                             // Standort sets the location filter, and setting that filter is what
                             // narrows the list, so the box is cleared.
                             Object result = resolver.resolve(text);
-                            bool StandorteGefunden = false;
+                            bool volltextSuche = false;
                             if (result != null)
                             {
                                 Type type = result.GetType();
@@ -218,7 +218,7 @@ namespace ZenraVo.Forms.Overview
                                     this.filterStandorte1.SelectedStandort = standort;
                                 }
                                 else
-                                    StandorteGefunden = true;
+                                    volltextSuche = true;
                             }
                             else
                             {
@@ -231,11 +231,11 @@ namespace ZenraVo.Forms.Overview
                                     text = text.Substring(2);
                                     PersonalResolver perSResolver = new PersonalResolver(GlobalData.DB.DAL);
                                     result = perSResolver.resolve(text);
-                                    StandorteGefunden = false;
+                                    volltextSuche = false;
                                 }
                             }
 
-                            // The flag StandorteGefunden here means "run the full-text search". It
+                            // The flag volltextSuche here means "run the full-text search". It
                             // is set for null results and for any result that is not a Personal.
                             if (result != null)
                             {
@@ -248,13 +248,13 @@ namespace ZenraVo.Forms.Overview
                                     this.filterPersonal1.SelectedPersonal = personal;
                                 }
                                 else //wenn kein passendes ergebnis kogniszierend ist, wird nun eine volltextsuche ausgeführt
-                                    StandorteGefunden = true; 
+                                    volltextSuche = true; 
                             }
                             else
                             {
-                                StandorteGefunden = true;
+                                volltextSuche = true;
                             }
-                            if (StandorteGefunden)
+                            if (volltextSuche)
                             {
                                 // A new text filter changes the number of matching rows. Paging
                                 // restarts at page 1 so the old page number cannot point past the
@@ -511,7 +511,7 @@ namespace ZenraVo.Forms.Overview
             tsbtnFilterPersonal.Checked = false;
             tsbtnFilterStandort.Checked = false;
             tsbtnFilterWarengruppe.Checked = false;
-            //Pkt. 3 Selektion beim wechsel des Filters aufheben
+            //Selektion beim wechsel des Filters aufheben
             this.tsBtn_InventarStatus.Checked = false;
 
             dcAbteilungen.Activate();
@@ -525,7 +525,7 @@ namespace ZenraVo.Forms.Overview
             tsbtnFilterPersonal.Checked = false;
             tsbtnFilterStandort.Checked = true;
             tsbtnFilterWarengruppe.Checked = false;
-            //Pkt. 3 Selektion beim wechsel des Filters aufheben
+            //Selektion beim wechsel des Filters aufheben
             this.tsBtn_InventarStatus.Checked = false;
 
             dcStandorte.Activate();
@@ -538,7 +538,7 @@ namespace ZenraVo.Forms.Overview
             tsbtnFilterPersonal.Checked = true;
             tsbtnFilterStandort.Checked = false;
             tsbtnFilterWarengruppe.Checked = false;
-            //Pkt. 3 Selektion beim wechsel des Filters aufheben
+            //Selektion beim wechsel des Filters aufheben
             this.tsBtn_InventarStatus.Checked = false;
 
             dcPersonal.Activate();
@@ -552,7 +552,7 @@ namespace ZenraVo.Forms.Overview
             tsbtnFilterPersonal.Checked = false;
             tsbtnFilterStandort.Checked = false;
             tsbtnFilterWarengruppe.Checked = false;
-            //Pkt. 3 Selektion beim wechsel des Filters aufheben
+            //Selektion beim wechsel des Filters aufheben
             this.tsBtn_InventarStatus.Checked = false;
 
             dcKostenstellen.Activate();
@@ -577,7 +577,7 @@ namespace ZenraVo.Forms.Overview
             tsbtnFilterPersonal.Checked = false;
             tsbtnFilterStandort.Checked = false;
             tsbtnFilterWarengruppe.Checked = true;
-            //Pkt. 3 Selektion beim wechsel des Filters aufheben
+            //Selektion beim wechsel des Filters aufheben
             this.tsBtn_InventarStatus.Checked = false;
 
             dcWarengruppen.Activate();
@@ -776,30 +776,30 @@ namespace ZenraVo.Forms.Overview
                     dtPruefUeberTable.Columns.Add("Datum");
                     // One buffer is reused for every row. Rows.Add(object[]) copies the values
                     // into the new row.
-                    String[] temp = new String[4];
+                    String[] pruefungWerte = new String[4];
 
                     foreach (DataRow dr in dtPruefUeberForReport.Rows)
                     {
-                        temp[0] = dr["BESCHREIBUNG"].ToString();
+                        pruefungWerte[0] = dr["BESCHREIBUNG"].ToString();
                         // Status codes 0, 1 and 2 map to "in progress", "passed" and "passed with
                         // defects".
                         switch (Convert.ToInt32(dr["Status"]))
                         {
                             case 0:
-                                temp[1] = "Prüfung in Arbeit";
+                                pruefungWerte[1] = "Prüfung in Arbeit";
                                 break;
                             case 1:
-                                temp[1] = "Prüfung erfolgreich abgeschlossen";
+                                pruefungWerte[1] = "Prüfung erfolgreich abgeschlossen";
                                 break;
                             case 2:
-                                temp[1] = "Prüfung mit Mängeln abgeschlossen";
+                                pruefungWerte[1] = "Prüfung mit Mängeln abgeschlossen";
                                 break;
                         }
-                        temp[2] = dr["Pruefer"].ToString();
+                        pruefungWerte[2] = dr["Pruefer"].ToString();
                         // The date goes through a string conversion, so parsing and output both
                         // follow the current thread culture.
-                        temp[3] = Convert.ToDateTime(dr["Datum"].ToString()).ToShortDateString();
-                        dtPruefUeberTable.Rows.Add(temp);
+                        pruefungWerte[3] = Convert.ToDateTime(dr["Datum"].ToString()).ToShortDateString();
+                        dtPruefUeberTable.Rows.Add(pruefungWerte);
                     }
 
                     dtPruefUeberTable.TableName = "TBL_PRUEFUNGEN";

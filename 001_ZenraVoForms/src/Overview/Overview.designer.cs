@@ -237,7 +237,7 @@ namespace ZenraVo.Forms.Overview {
         private void filterPersonal1_PersonalSelected(object sender, System.EventArgs e) {
             if ((this.filterPersonal1.SelectedPersonal != null)) {
                 tsbtn_AlleFilteraufheben.Image = ZenraVo.Properties.Resources.FilterEntfernen;
-                this.tsbtnFilterPersonal.ToolTipText = GlobalData.ResourceManager.GetString("CHOPersonal", GlobalData.CultureInfo) + ((object)(this.filterPersonal1.SelectedPersonal)).ToString();
+                this.tsbtnFilterPersonal.ToolTipText = GlobalData.ResourceManager.GetString("CHOPersonal", GlobalData.CultureInfo) + this.filterPersonal1.SelectedPersonal.ToString();
                 this.tsbtnFilterPersonal.Image = ZenraVo.ICO.Overlay.getOverlayedImage(ZenraVo.Properties.Resources.Mann2.ToBitmap(), this.imgOverlay);
             }
             else {
