@@ -152,7 +152,7 @@ namespace ZenraVo.Forms.Main
         /// </summary>
         private CTR.WidgetControl init_pluginControls(Type t, string strControlName, string strPluginName)
         {
-            object obj = Activator.CreateInstance(t);
+            object widget = Activator.CreateInstance(t);
 
             //DAL
             System.Reflection.MemberInfo[] Member = t.GetMember("setDAL");
@@ -163,7 +163,7 @@ namespace ZenraVo.Forms.Main
                 };
                 // The set_ names are property setter methods, which InvokeMethod calls by name
                 // like any other method.
-                object D = t.InvokeMember("setDAL", System.Reflection.BindingFlags.InvokeMethod, null, obj, args);
+                object D = t.InvokeMember("setDAL", System.Reflection.BindingFlags.InvokeMethod, null, widget, args);
             }
 
             //Warengruppen
@@ -173,7 +173,7 @@ namespace ZenraVo.Forms.Main
                 object[] args = new object[] {
                     GlobalData.Warengruppen
                 };
-                object D = t.InvokeMember("set_Warengruppen", System.Reflection.BindingFlags.InvokeMethod, null, obj, args);
+                object D = t.InvokeMember("set_Warengruppen", System.Reflection.BindingFlags.InvokeMethod, null, widget, args);
             }
 
 
@@ -184,7 +184,7 @@ namespace ZenraVo.Forms.Main
                 object[] args = new object[] {
                     GlobalData.UserRights
                 };
-                object D = t.InvokeMember("set_RechteObjekt", System.Reflection.BindingFlags.InvokeMethod, null, obj, args);
+                object D = t.InvokeMember("set_RechteObjekt", System.Reflection.BindingFlags.InvokeMethod, null, widget, args);
             }
 
             //Globale Control-Properties
@@ -194,12 +194,12 @@ namespace ZenraVo.Forms.Main
                 object[] args = new object[] {
                     GlobalData.Plugins
                 };
-                object D = t.InvokeMember("set_HOST", System.Reflection.BindingFlags.InvokeMethod, null, obj, args);
+                object D = t.InvokeMember("set_HOST", System.Reflection.BindingFlags.InvokeMethod, null, widget, args);
             }
 
             // This cast throws if the type does not derive from WidgetControl; the caller's catch
             // reports it.
-            CTR.WidgetControl uc = (CTR.WidgetControl)obj;
+            CTR.WidgetControl uc = (CTR.WidgetControl)widget;
             uc.ControlName = strControlName;
             uc.PluginName = strPluginName;
 

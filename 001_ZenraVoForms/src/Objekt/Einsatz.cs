@@ -519,12 +519,12 @@ namespace ZenraVo.Forms.Objekt
                     }
                 }
                 
-                int i1 = objName.LastIndexOf('.');
-                int i2 = objName.Length - i1;
+                int punktIndex = objName.LastIndexOf('.');
+                int endungLaenge = objName.Length - punktIndex;
                 string endung = "";
-                if (i1 >= 0)
+                if (punktIndex >= 0)
                 {
-                    endung = objName.Substring(i1, i2);
+                    endung = objName.Substring(punktIndex, endungLaenge);
                 }
 
                 //wenn keine Thumbdatei vorhanden ist, hole das Standard Icon zur Dateiendung
@@ -882,15 +882,15 @@ namespace ZenraVo.Forms.Objekt
 
                     string oName=dr["Name"].ToString();
 
-                    // Extension including the dot: "plan.pdf" gives i1 = 4, i2 = 4 and ".pdf"; a
-                    // name without a dot gives an empty extension.
-                    int i1=oName.LastIndexOf('.');
-                    int i2=oName.Length-i1;
+                    // Extension including the dot: "plan.pdf" gives punktIndex = 4, endungLaenge = 4 and
+                    // ".pdf"; a name without a dot gives an empty extension.
+                    int punktIndex=oName.LastIndexOf('.');
+                    int endungLaenge=oName.Length-punktIndex;
 
                     // With neither Referenz nor Daten this stays empty, Process.Start then throws
                     // and the error message is shown.
                     string referenz = "";
-                    string endung = i1 >= 0 ? oName.Substring(i1, i2) : "";
+                    string endung = punktIndex >= 0 ? oName.Substring(punktIndex, endungLaenge) : "";
 
                     //Referenz vorhanden
                     if (dr["Referenz"] != DBNull.Value)

@@ -1476,7 +1476,7 @@ namespace ZenraVo.Forms.Objekt {
       // Enter first tries to read the text as a location barcode: a definition's prefix, then the
       // codes along the path from a root location. With no matching object, the list is filtered
       // by text instead.
-      if (e.KeyChar == 13) {
+      if (e.KeyChar == (char)Keys.Enter) {
         if (!txtSearch.Text.Trim().Contains("\'")) {
           String strTextbox = txtSearch.Text.Trim();
            ObjektDB objDB = new ObjektDB(GlobalData.DB.DAL);

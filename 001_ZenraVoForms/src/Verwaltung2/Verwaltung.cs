@@ -675,34 +675,34 @@ namespace ZenraVo.Forms.Verwaltung2
         private bool init_pluginControls(System.Type t,string strControlName)
         {
             
-            Object o = System.Activator.CreateInstance(t);
+            Object pluginInstanz = System.Activator.CreateInstance(t);
             MemberInfo[] mi = t.GetMember("setDAL");
             if (mi != null && mi.Length > 0)
             {
-                Object[] oMaxItems = new Object[] { GlobalData.DB.DAL };
-                Object x = t.InvokeMember("setDAL", System.Reflection.BindingFlags.InvokeMethod, null, o, oMaxItems);
+                Object[] oDAL = new Object[] { GlobalData.DB.DAL };
+                Object x = t.InvokeMember("setDAL", System.Reflection.BindingFlags.InvokeMethod, null, pluginInstanz, oDAL);
             }
             MemberInfo[] misWGGetter = t.GetMember("set_Warengruppen");
             if (misWGGetter != null && misWGGetter.Length > 0)
             {
                 Object[] oywg = new Object[] { GlobalData.Warengruppen };
-                Object ywg = t.InvokeMember("set_Warengruppen", System.Reflection.BindingFlags.InvokeMethod, null, o, oywg);
+                Object ywg = t.InvokeMember("set_Warengruppen", System.Reflection.BindingFlags.InvokeMethod, null, pluginInstanz, oywg);
             }
             MemberInfo[] misRights = t.GetMember("set_RechteObjekt");
             if (misRights != null && misRights.Length > 0)
             {
                 Object[] oRights = new Object[] { GlobalData.UserRights };
-                Object oIstNeuErlaubt = t.InvokeMember("set_RechteObjekt", System.Reflection.BindingFlags.InvokeMethod, null, o, oRights);
+                Object oIstNeuErlaubt = t.InvokeMember("set_RechteObjekt", System.Reflection.BindingFlags.InvokeMethod, null, pluginInstanz, oRights);
             }
             MemberInfo[] mMainForm = t.GetMember("set_HOST");
             if (mMainForm != null && mMainForm.Length > 0)
             {
                 Object[] oMainForm = new Object[] { GlobalData.Plugins };
-                Object oMainform = t.InvokeMember("set_HOST", System.Reflection.BindingFlags.InvokeMethod, null, o, oMainForm);
+                Object oMainform = t.InvokeMember("set_HOST", System.Reflection.BindingFlags.InvokeMethod, null, pluginInstanz, oMainForm);
             }
             // A type that is not a Control throws InvalidCastException here. The caller reports
             // it, and the instance is neither cached nor shown.
-            Control ctlShow = (Control)o;
+            Control ctlShow = (Control)pluginInstanz;
             if (ctlShow is IPluginVerwaltung)
             {
                 IPluginVerwaltung ipluginverw = (IPluginVerwaltung)ctlShow;

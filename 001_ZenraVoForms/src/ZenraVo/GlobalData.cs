@@ -1251,7 +1251,7 @@ namespace ZenraVo
         /// </summary>
         public static void ESC_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
         {
-            if (e.KeyChar == 27)
+            if (e.KeyChar == (char)System.Windows.Forms.Keys.Escape)
             {
                 Form form = (Form)sender;
 

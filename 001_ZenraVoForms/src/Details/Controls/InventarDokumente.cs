@@ -744,8 +744,8 @@ namespace ZenraVo.Forms.Details.Controls
                         int i = name.LastIndexOf('.');
                         if (i > 0)
                         {
-                            int e2 = name.Length - i;
-                            dateiendung = name.Substring(i, e2);
+                            int endungLaenge = name.Length - i;
+                            dateiendung = name.Substring(i, endungLaenge);
                         }
 
                         // Only documents owned by the item's own group can be edited or deleted.

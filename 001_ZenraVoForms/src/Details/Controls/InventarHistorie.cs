@@ -529,11 +529,11 @@ namespace ZenraVo.Forms.Details.Controls
                 int standort_id;
                 if (Int32.TryParse(standort_id_s, out standort_id))
                 {
-                    var s = GlobalData.Standorte.Get(standort_id);
-                    if (s != null)
+                    var standort = GlobalData.Standorte.Get(standort_id);
+                    if (standort != null)
                     {
 
-                        standort_name = s.BezeichnungKomplett;
+                        standort_name = standort.BezeichnungKomplett;
                     }
                     else
                     {
@@ -585,11 +585,11 @@ namespace ZenraVo.Forms.Details.Controls
                 Int32 standort_id;
                 if (Int32.TryParse(pRow["Spalte"].ToString(), out standort_id))
                 {
-                    var s = GlobalData.Standorte.Get(standort_id);
-                    if (s != null)
+                    var standort = GlobalData.Standorte.Get(standort_id);
+                    if (standort != null)
                     {
 
-                        standort_name = s.BezeichnungKomplett;
+                        standort_name = standort.BezeichnungKomplett;
                     }
                     else
                     {

@@ -52,13 +52,13 @@ namespace ZenraVo.Forms.InventarMassenerfassung.Wizard
 
                     int number = int.Parse(numbers) + 1;
 
-                    int z = numbers.Length;
+                    int stellen = numbers.Length;
                     // The width grows by one digit when the increment reaches the next power of
                     // ten, e.g. "AB99" becomes "AB100". Leading zeros are otherwise kept, e.g.
                     // "0099" becomes "0100".
-                    z = number / Math.Pow(10, z) == 1 ? z + 1 : z;
+                    stellen = number / Math.Pow(10, stellen) == 1 ? stellen + 1 : stellen;
 
-                    string i_nummer = letters + (int.Parse(numbers) + 1).ToString("D" + z);
+                    string i_nummer = letters + (int.Parse(numbers) + 1).ToString("D" + stellen);
                     _Inventarnummer = i_nummer;
 
                 }
@@ -110,10 +110,10 @@ namespace ZenraVo.Forms.InventarMassenerfassung.Wizard
                     // int.Parse and would already have failed in the dry run.
                     int number = int.Parse(numbers);
 
-                    int z = numbers.Length;
-                    z = (number + 1) / Math.Pow(10, z) == 1 ? z + 1 : z;
+                    int stellen = numbers.Length;
+                    stellen = (number + 1) / Math.Pow(10, stellen) == 1 ? stellen + 1 : stellen;
 
-                    string i_nummer = letters + (number + 1).ToString("D" + z);
+                    string i_nummer = letters + (number + 1).ToString("D" + stellen);
                     _Inventarnummer = i_nummer;
                     this._lstInventarnummern.Add(_Inventarnummer);
                     if (idb.existsInventarnummer(_Inventarnummer))

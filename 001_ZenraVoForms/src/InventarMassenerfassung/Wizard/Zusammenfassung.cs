@@ -313,9 +313,9 @@ namespace ZenraVo.Forms.InventarMassenerfassung.Wizard
             {//Konvertierung bei DATETIME
               if (hd.Wert != null)
               {
-                DateTime tmp = Convert.ToDateTime(hd.Wert);
-                string tmp2 = GlobalData.DB.DAL.DatetimeToString(tmp);
-                bHInv = GlobalData.DB.addInventar_Daten(InventarID, hd.FeldDefinitionID, tmp2, GlobalData.CurrentUser.ID);
+                DateTime datum = Convert.ToDateTime(hd.Wert);
+                string datumText = GlobalData.DB.DAL.DatetimeToString(datum);
+                bHInv = GlobalData.DB.addInventar_Daten(InventarID, hd.FeldDefinitionID, datumText, GlobalData.CurrentUser.ID);
               }
             }
             if (!bHInv)

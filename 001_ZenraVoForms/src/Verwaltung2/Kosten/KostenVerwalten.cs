@@ -224,7 +224,7 @@ namespace ZenraVo.Forms.Verwaltung2.Kosten {
                 DataTable currBA_Wg = GlobalData.DB.getBuchungsart_WGByBuchungsartID_AND_WarengruppenID(selectedBuchungsartID, selectedWarenGruppe.ID);
                 if (currBA_Wg.Rows.Count > 0) {
                     this.BuchungsartWg_vorhanden = true;
-                    DataRow row = (DataRow)currBA_Wg.Rows[0];
+                    DataRow row = currBA_Wg.Rows[0];
                     this.Buchungsart_Wg_ID = Convert.ToInt32(row["ID"].ToString());
                     DataTable dt = GlobalData.DB.getBuchungsarten_WG_Firmen_KostenByFirma_AND_Buchungsart_WG_ID(this.selectedFirmenID, this.Buchungsart_Wg_ID);
                     if (dt.Rows.Count > 0) {

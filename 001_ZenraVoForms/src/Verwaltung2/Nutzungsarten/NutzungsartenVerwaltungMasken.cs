@@ -512,8 +512,7 @@ namespace ZenraVo.Forms.Verwaltung2.Nutzungsarten
                   if (niedrigereReihenfolgeOnMasken_MaskenGruppen != null)
                   {
                      int reihenfolgeZuAuflösendesElement = Convert.ToInt32(niedrigereReihenfolgeOnMasken_MaskenGruppen["Reihenfolge"]);
-                     int temp = reihenfolgeZuAuflösendesElement;
-                     GlobalData.DB.alterReihenfolgeOnNutzungsart_Masken(nutzungsart.ID, Convert.ToInt32(dataMaskeItem["ID"]), temp);
+                     GlobalData.DB.alterReihenfolgeOnNutzungsart_Masken(nutzungsart.ID, Convert.ToInt32(dataMaskeItem["ID"]), reihenfolgeZuAuflösendesElement);
                      GlobalData.DB.alterReihenfolgeOnNutzungsart_Masken(nutzungsart.ID, Convert.ToInt32(niedrigereReihenfolgeOnMasken_MaskenGruppen["MaskenID"]), dataMaskeItemReihenfolge);
                      // placeMasken rebuilds the list, so the moved form is looked up by ID and
                      // selected again.
@@ -568,8 +567,7 @@ namespace ZenraVo.Forms.Verwaltung2.Nutzungsarten
                   if (hoehereReihenfolgeOnMaskenGruppen_Masken != null)
                   {
                      int reihenfolgeZuAufLoesendesElement = Convert.ToInt32(hoehereReihenfolgeOnMaskenGruppen_Masken["Reihenfolge"]);
-                     int temp = reihenfolgeZuAufLoesendesElement;
-                     GlobalData.DB.alterReihenfolgeOnNutzungsart_Masken(nutzungsart.ID, Convert.ToInt32(dataMaskeItem["ID"]), temp);
+                     GlobalData.DB.alterReihenfolgeOnNutzungsart_Masken(nutzungsart.ID, Convert.ToInt32(dataMaskeItem["ID"]), reihenfolgeZuAufLoesendesElement);
                      GlobalData.DB.alterReihenfolgeOnNutzungsart_Masken(nutzungsart.ID, Convert.ToInt32(hoehereReihenfolgeOnMaskenGruppen_Masken["MaskenID"]), dataMaskeItemReihenfolge);
                      placeMasken(naID, nutzungsart);
                      foreach (ListViewItem it in lvMasken.Items)
@@ -666,7 +664,7 @@ namespace ZenraVo.Forms.Verwaltung2.Nutzungsarten
       {
          DataAccessParameterCollection Dapc = new DataAccessParameterCollection();
          ListViewItem draggedItem, dropTarget;
-         bool flag = true;
+         bool anderesZiel = true;
          Point point = ((ListView)sender).PointToClient(new Point(e.X, e.Y));
          dropTarget = ((ListView)sender).GetItemAt(point.X, point.Y);
          // The dragged item comes from the field set in lvMasken_ItemDrag, not from the drag data.
@@ -674,9 +672,9 @@ namespace ZenraVo.Forms.Verwaltung2.Nutzungsarten
          // Dropping a form on itself writes nothing; only the highlight is reset.
          if (dropTarget.Equals(draggedItem))
          {
-            flag = false;
+            anderesZiel = false;
          }
-         if (flag)
+         if (anderesZiel)
          {
             int draggedItemReihenfolge = Convert.ToInt32(((DataRow)draggedItem.Tag)["Reihenfolge"].ToString());
             int dropTargetReihenfolge = Convert.ToInt32(((DataRow)dropTarget.Tag)["Reihenfolge"].ToString());

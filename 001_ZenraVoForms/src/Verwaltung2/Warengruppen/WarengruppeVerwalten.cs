@@ -145,13 +145,13 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen
         /// </summary>
         private void zusatzFeld_hasChanged(object sender, EventArgs e)
         {
-            bool b = false;
+            bool istKorrekt = false;
             if (sender is HuDatenfeldDyn)
             {
                 HuDatenfeldDyn hdf = (HuDatenfeldDyn)sender;
-                b = hdf.IstKorrekt;
+                istKorrekt = hdf.IstKorrekt;
             }
-            this.btnAktion.Enabled = b;
+            this.btnAktion.Enabled = istKorrekt;
         }
 
         /// <summary>
@@ -546,17 +546,17 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen
                         }
                         else
                         {
-                            System.Data.DataRow row1 = (System.Data.DataRow)destinationitem.Tag;
-                            System.Data.DataRow row2 = (System.Data.DataRow)zugewiesen_draggedItems[0].Tag;
-                            int destReihen = Convert.ToInt32(row1["Reihenfolge"].ToString());
-                            int destReihen2 = Convert.ToInt32(row2["Reihenfolge"].ToString());
-                            int id1 = Convert.ToInt32(row2["ID"]);
-                            int id2 = Convert.ToInt32(row1["ID"]);
+                            System.Data.DataRow destRow = (System.Data.DataRow)destinationitem.Tag;
+                            System.Data.DataRow draggedRow = (System.Data.DataRow)zugewiesen_draggedItems[0].Tag;
+                            int destReihen = Convert.ToInt32(destRow["Reihenfolge"].ToString());
+                            int destReihen2 = Convert.ToInt32(draggedRow["Reihenfolge"].ToString());
+                            int draggedID = Convert.ToInt32(draggedRow["ID"]);
+                            int destID = Convert.ToInt32(destRow["ID"]);
                             // The two rows swap their order numbers directly in the database. If the
                             // dragged row has 2 and the target has 5, the dragged row gets 5 and the
                             // target gets 2.
-                            GlobalData.DB.alterReihenfolgeOnWarengruppen_Masken(this.warengruppe.ID, id1, destReihen);
-                            GlobalData.DB.alterReihenfolgeOnWarengruppen_Masken(this.warengruppe.ID, id2, destReihen2);
+                            GlobalData.DB.alterReihenfolgeOnWarengruppen_Masken(this.warengruppe.ID, draggedID, destReihen);
+                            GlobalData.DB.alterReihenfolgeOnWarengruppen_Masken(this.warengruppe.ID, destID, destReihen2);
                             // The lists are reloaded with the current search text, so the labels show
                             // the new order numbers.
                             this.fillMasken(this.txtSearch.Text);

@@ -420,7 +420,7 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen
                     }
                 }
 
-                Object col = (Object)this.lvFelder.Columns[i];
+                Object col = this.lvFelder.Columns[i];
                 DataRow dr = (DataRow)this.lvFelder.SelectedItems[0].Tag;
                 if (dr != null)
                 {
@@ -547,8 +547,7 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen
                         //alte tauschen
                         int reihenfolgeUntere = Convert.ToInt32(drMaskenWarengruppe["Reihenfolge"]);
 
-                        int ref1 = reihenfolgeUntere;
-                        GlobalData.DB.alterReihenfolgeOnWarengruppen_Masken(this.warengruppe.ID, Convert.ToInt32(drMasken["ID"]), ref1);
+                        GlobalData.DB.alterReihenfolgeOnWarengruppen_Masken(this.warengruppe.ID, Convert.ToInt32(drMasken["ID"]), reihenfolgeUntere);
                         //und dann die untere erhöhen
                         GlobalData.DB.alterReihenfolgeOnWarengruppen_Masken(this.warengruppe.ID, Convert.ToInt32(drMaskenWarengruppe["MaskenID"]), reihenfolge);
                         this.placeMasken(this.wgID, this.warengruppe);
@@ -583,8 +582,7 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen
                         //alte tauschen
                         int reihenfolgeUntere = Convert.ToInt32(drMaskenWarengruppe["Reihenfolge"]);
 
-                        int ref1 = reihenfolgeUntere;
-                        GlobalData.DB.alterReihenfolgeOnWarengruppen_Masken(this.warengruppe.ID, Convert.ToInt32(drMasken["ID"]), ref1);
+                        GlobalData.DB.alterReihenfolgeOnWarengruppen_Masken(this.warengruppe.ID, Convert.ToInt32(drMasken["ID"]), reihenfolgeUntere);
                         GlobalData.DB.alterReihenfolgeOnWarengruppen_Masken(this.warengruppe.ID, Convert.ToInt32(drMaskenWarengruppe["MaskenID"]), reihenfolge);
                         this.placeMasken(this.wgID, warengruppe);
                     }

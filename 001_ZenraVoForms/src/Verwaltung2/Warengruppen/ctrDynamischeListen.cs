@@ -295,17 +295,17 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen
                 {
                     // The range is read before the dragged row is updated. Once it sits at
                     // endReihenfolge it would fall inside the range and be shifted as well.
-                    string str = "Select * from TBL_WARENGRUPPEN_DYNLISTEN where WarengruppenID = " +
+                    string sql = "Select * from TBL_WARENGRUPPEN_DYNLISTEN where WarengruppenID = " +
                     warengruppe.ID + " AND Reihenfolge > " + startReihenfolge + " AND Reihenfolge <= " + endReihenfolge + " order by Reihenfolge";
 
-                    DataTable dTable = GlobalData.DB.DAL.getDataTable(str, dpc);
+                    DataTable dTable = GlobalData.DB.DAL.getDataTable(sql, dpc);
 
                     GlobalData.DB.alterReihenfolgeOnWarengruppen_DynListen(warengruppe.ID, Convert.ToInt32(((DataRow)startItem.Tag)["ID"].ToString()), endReihenfolge);
 
                     foreach (DataRow row in dTable.Rows)
                     {
-                        int test = Convert.ToInt32(row["Reihenfolge"].ToString());
-                        int neueReihenfolge = test - 1;
+                        int alteReihenfolge = Convert.ToInt32(row["Reihenfolge"].ToString());
+                        int neueReihenfolge = alteReihenfolge - 1;
                         // Rows read straight from the table carry the list key in DynlistenID, not
                         // ID.
                         GlobalData.DB.alterReihenfolgeOnWarengruppen_DynListen(warengruppe.ID, Convert.ToInt32(row["DynlistenID"].ToString()), neueReihenfolge);
@@ -316,17 +316,17 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen
 
                     // The range is read before the update for the same reason. At endReihenfolge
                     // the dragged row would match ">=" and be shifted.
-                    string str = "Select * from TBL_WARENGRUPPEN_DYNLISTEN where WarengruppenID = " +
+                    string sql = "Select * from TBL_WARENGRUPPEN_DYNLISTEN where WarengruppenID = " +
                    warengruppe.ID + " AND Reihenfolge < " + startReihenfolge + " AND Reihenfolge >= " + endReihenfolge + " order by Reihenfolge";
 
-                    DataTable dTable = GlobalData.DB.DAL.getDataTable(str, dpc);
+                    DataTable dTable = GlobalData.DB.DAL.getDataTable(sql, dpc);
 
                     GlobalData.DB.alterReihenfolgeOnWarengruppen_DynListen(warengruppe.ID, Convert.ToInt32(((DataRow)startItem.Tag)["ID"].ToString()), endReihenfolge);
 
                     foreach (DataRow row in dTable.Rows)
                     {
-                        int test = Convert.ToInt32(row["Reihenfolge"].ToString());
-                        int neueReihenfolge = test + 1;
+                        int alteReihenfolge = Convert.ToInt32(row["Reihenfolge"].ToString());
+                        int neueReihenfolge = alteReihenfolge + 1;
                         GlobalData.DB.alterReihenfolgeOnWarengruppen_DynListen(warengruppe.ID, Convert.ToInt32(row["DynlistenID"].ToString()), neueReihenfolge);
                     }
                 }

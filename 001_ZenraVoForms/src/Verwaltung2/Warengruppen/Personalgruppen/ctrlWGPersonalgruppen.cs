@@ -65,46 +65,46 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen.Personalgruppen
                 {
                     foreach (DataRow row in personalgruppenByWarengruppe.Rows)
                     {
-                        string text = row["Personalgruppe"].ToString();
-                        string str2 = row["EMail"].ToString();
-                        string str3 = row["Kontakt"].ToString();
-                        ListViewItem value = new ListViewItem(text);
-                        value.SubItems.Add(str3);
-                        value.SubItems.Add(str2);
-                        bool result = false;
-                        bool flag2 = false;
+                        string personalgruppe = row["Personalgruppe"].ToString();
+                        string email = row["EMail"].ToString();
+                        string kontakt = row["Kontakt"].ToString();
+                        ListViewItem item = new ListViewItem(personalgruppe);
+                        item.SubItems.Add(kontakt);
+                        item.SubItems.Add(email);
+                        bool istDispatcher = false;
+                        bool istDefault = false;
                         // TryParse leaves the flag false when the value is DBNull or not a
                         // boolean, so such rows show as "nein".
-                        bool.TryParse(row["Dispatcher"].ToString(), out result);
-                        bool.TryParse(row["IsDefault"].ToString(), out flag2);
-                        if (result)
+                        bool.TryParse(row["Dispatcher"].ToString(), out istDispatcher);
+                        bool.TryParse(row["IsDefault"].ToString(), out istDefault);
+                        if (istDispatcher)
                         {
                             // Image indices follow the imageList1 order: 0 marks dispatcher rows,
                             // 1 all others.
-                            value.ImageIndex = 0;
-                            value.SubItems.Add("ja");
+                            item.ImageIndex = 0;
+                            item.SubItems.Add("ja");
                         }
                         else
                         {
-                            value.ImageIndex = 1;
-                            value.SubItems.Add("nein");
+                            item.ImageIndex = 1;
+                            item.SubItems.Add("nein");
                         }
-                        if (flag2)
+                        if (istDefault)
                         {
-                            value.SubItems.Add("ja");
-                            value.ForeColor = Color.Green;
+                            item.SubItems.Add("ja");
+                            item.ForeColor = Color.Green;
                         }
                         else
                         {
-                            value.SubItems.Add("nein");
-                            value.ForeColor = Color.Black;
+                            item.SubItems.Add("nein");
+                            item.ForeColor = Color.Black;
                         }
                         // Name carries the PersonalgruppenID and Tag the ID of the assignment row;
                         // selectedPersonalgruppenID and selectedID read them back, so both must
                         // stay numeric strings.
-                        value.Name = row["PersonalgruppenID"].ToString();
-                        value.Tag = row["ID"].ToString();
-                        this.lvWGPersonalgruppen.Items.Add(value);
+                        item.Name = row["PersonalgruppenID"].ToString();
+                        item.Tag = row["ID"].ToString();
+                        this.lvWGPersonalgruppen.Items.Add(item);
                     }
                 }
             }

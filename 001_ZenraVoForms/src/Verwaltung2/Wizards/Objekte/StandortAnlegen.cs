@@ -148,8 +148,8 @@ namespace ZenraVo.Forms.Verwaltung2.Wizards.Objekte
                 RechteTypID = GlobalData.RechteDB.getRechteTypID_by_CodeKey("ZenraVo.BLL.Standort");
 
                 //Fortlaufenden Index bestimmen
-                int tmp = standortParent.Definition.StandortDefinitionenFelder.GetIndex(standortParent.Feld);
-                StandortDefinitionFeld feld = standortDefinition.StandortDefinitionenFelder[tmp + 1];
+                int parentFeldIndex = standortParent.Definition.StandortDefinitionenFelder.GetIndex(standortParent.Feld);
+                StandortDefinitionFeld feld = standortDefinition.StandortDefinitionenFelder[parentFeldIndex + 1];
                 // For a child, numbering counts only the siblings under this parent at the next
                 // field level. The same code can therefore appear under other parents.
                 string condition = "TYPID = " + standortDefinition.ID + " AND FELDID = " + feld.ID + " AND PARENTID =" + standortParent.ID;
