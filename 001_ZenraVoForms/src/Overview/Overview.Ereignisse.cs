@@ -47,7 +47,7 @@ namespace ZenraVo.Forms.Overview
                             // the group ID.
                             if (lDataRow["ID"] != DBNull.Value)
                             {
-                                int invtarID = Convert.ToInt32(lDataRow["ID"].ToString());
+                                int inventarID = Convert.ToInt32(lDataRow["ID"].ToString());
                                 DataRow[] rows = lDataRow.GetChildRows(lDataRow.Table.DataSet.Relations["TBL_INVENTARTBL_STANDORTE"]);
 
                                 // If the row has no child locations, it falls back to the
@@ -57,13 +57,13 @@ namespace ZenraVo.Forms.Overview
                                     foreach (DataRow row in rows)
                                     {
                                         int standortID = Convert.ToInt32(row["StandortID"].ToString());
-                                        GlobalData.DB.deleteLagerstandort(invtarID, standortID);
+                                        GlobalData.DB.deleteLagerstandort(inventarID, standortID);
                                     }
                                 }
                                 else if (lDataRow["StandortID"] != DBNull.Value)
                                 {
                                     int standortID = Convert.ToInt32(lDataRow["StandortID"].ToString());
-                                    GlobalData.DB.deleteLagerstandort(invtarID, standortID);
+                                    GlobalData.DB.deleteLagerstandort(inventarID, standortID);
                                 }
                             }
                             else if (lDataRow["WarengruppenID"] != DBNull.Value)
@@ -92,7 +92,7 @@ namespace ZenraVo.Forms.Overview
                             // a selected item row.
                             if (lDataRow["ID"] != DBNull.Value)
                             {
-                                int invtarID = Convert.ToInt32(lDataRow["ID"].ToString());
+                                int inventarID = Convert.ToInt32(lDataRow["ID"].ToString());
                                 DataRow[] rows = lDataRow.GetChildRows(lDataRow.Table.DataSet.Relations["TBL_INVENTARTBL_STANDORTE"]);
 
                                 if (rows.Length > 0)
@@ -100,13 +100,13 @@ namespace ZenraVo.Forms.Overview
                                     foreach (DataRow row in rows)
                                     {
                                         int standortID = Convert.ToInt32(row["StandortID"].ToString());
-                                        GlobalData.DB.deleteLagerstandort(invtarID, standortID);
+                                        GlobalData.DB.deleteLagerstandort(inventarID, standortID);
                                     }
                                 }
                                 else if (lDataRow["StandortID"] != DBNull.Value)
                                 {
                                     int standortID = Convert.ToInt32(lDataRow["StandortID"].ToString());
-                                    GlobalData.DB.deleteLagerstandort(invtarID, standortID);
+                                    GlobalData.DB.deleteLagerstandort(inventarID, standortID);
                                 }
                             }
                             else if (lDataRow["WarengruppenID"] != DBNull.Value)
@@ -137,11 +137,11 @@ namespace ZenraVo.Forms.Overview
                         {
                             if (lDataRow["ID"] != DBNull.Value)
                             {
-                                int invtarID = Convert.ToInt32(lDataRow["ID"].ToString());
+                                int inventarID = Convert.ToInt32(lDataRow["ID"].ToString());
                                 if (lDataRow["StandortID"] != DBNull.Value && lDataRow["StandortID"].ToString().Length > 0)
                                 {
                                     int standortID = Convert.ToInt32(lDataRow["StandortID"].ToString());
-                                    GlobalData.DB.deleteLagerstandort(invtarID, standortID);
+                                    GlobalData.DB.deleteLagerstandort(inventarID, standortID);
                                 }
                             }
                             else if (lDataRow["WarengruppenID"] != DBNull.Value)

@@ -105,10 +105,10 @@ namespace ZenraVo.Forms.Overview
 				for (int i = 0; i < excelDataset.Tables["TBL_INVENTAR"].Rows.Count; i++)
 				{
 					DataRow row = excelDataset.Tables["TBL_INVENTAR"].Rows[i];
-					DataRow[] standortIDs = row.GetChildRows("TBL_INVENTARTBL_INVENTAR_STANDORT");
-					object[] rows = new object[standortIDs.Length];
+					DataRow[] standortRows = row.GetChildRows("TBL_INVENTARTBL_INVENTAR_STANDORT");
+					object[] rows = new object[standortRows.Length];
 					int RowCount = 0;
-					foreach (DataRow childRow in standortIDs)
+					foreach (DataRow childRow in standortRows)
 					{
 						object[] values = new object[allSelectedColumns.Columns.Count];
 						int ValueCount = 0;
@@ -118,13 +118,13 @@ namespace ZenraVo.Forms.Overview
 							// dates reach the sheet in the current culture's text form.
 							if (allSelectedColumns.Columns.Contains(col.ColumnName))
 							{
-								string s = col.ColumnName;
-								if (s != "StandortBezeichnung" && s != "Menge")
+								string spaltenname = col.ColumnName;
+								if (spaltenname != "StandortBezeichnung" && spaltenname != "Menge")
 								{
 									// The value array is filled in column order, so ValueCount
 									// must stay in step with allSelectedColumns.Columns or the
 									// values shift into the wrong columns.
-									string val = excelDataset.Tables["TBL_INVENTAR"].Rows[i][virtualTree1.Columns[s].Name].ToString();
+									string val = excelDataset.Tables["TBL_INVENTAR"].Rows[i][virtualTree1.Columns[spaltenname].Name].ToString();
 									values[ValueCount] = val;
 								}
 								else
@@ -355,10 +355,10 @@ namespace ZenraVo.Forms.Overview
 				for (int i = 0; i < excelDataset.Tables["TBL_INVENTAR"].Rows.Count; i++)
 				{
 					DataRow row = excelDataset.Tables["TBL_INVENTAR"].Rows[i];
-					DataRow[] standortIDs = row.GetChildRows("TBL_INVENTARTBL_INVENTAR_STANDORT");
-					object[] rows = new object[standortIDs.Length];
+					DataRow[] standortRows = row.GetChildRows("TBL_INVENTARTBL_INVENTAR_STANDORT");
+					object[] rows = new object[standortRows.Length];
 					int RowCount = 0;
-					foreach (DataRow childRow in standortIDs)
+					foreach (DataRow childRow in standortRows)
 					{
 						object[] values = new object[excelTable2.Columns.Count];
 						int ValueCount = 0;
@@ -366,10 +366,10 @@ namespace ZenraVo.Forms.Overview
 						{
 							if (excelTable2.Columns.Contains(col.ColumnName))
 							{
-								string s = col.ColumnName;
-								if (s != "StandortBezeichnung" && s != "Menge")
+								string spaltenname = col.ColumnName;
+								if (spaltenname != "StandortBezeichnung" && spaltenname != "Menge")
 								{
-									string val = excelDataset.Tables["TBL_INVENTAR"].Rows[i][virtualTree1.Columns[s].Name].ToString();
+									string val = excelDataset.Tables["TBL_INVENTAR"].Rows[i][virtualTree1.Columns[spaltenname].Name].ToString();
 									values[ValueCount] = val;
 								}
 								else

@@ -665,7 +665,7 @@ namespace ZenraVo.Forms.Overview
                     bool bTsSetted = oUS.LoadOptionToolStripPanelControls("Overview.ToolStrip.", this.toolStripContainer1.TopToolStripPanel);
 
                     //Filter anzeigen wenn User es wünscht
-                    string fn = oUS.LoadOptionString("Overview.FilterName", "Abteilung");
+                    string filterName = oUS.LoadOptionString("Overview.FilterName", "Abteilung");
                     bool bShowFilter = oUS.LoadOptionBool("Overview.FilterShow", true);
 
                     // If the user hid the filter, its pane is docked as hidden and not left out.
@@ -674,29 +674,29 @@ namespace ZenraVo.Forms.Overview
                     if (bShowFilter)
                         swtchState = DockState.DockLeft;
 
-                    if (bShowFilter && fn != null)
+                    if (bShowFilter && filterName != null)
                     {
-                        if (fn == "Abteilung")
+                        if (filterName == "Abteilung")
                         {
                             this.tsbtnFilterAbteilung_Click(this, new EventArgs());
                             dcAbteilungen.PanelPane.DockState = swtchState;
                         }
-                        else if (fn == "Kostenstelle")
+                        else if (filterName == "Kostenstelle")
                         {
                             this.tsbtnFilterKostenstelle_Click(this, new EventArgs());
                             dcKostenstellen.PanelPane.DockState = swtchState;
                         }
-                        else if (fn == "Personal" && GlobalData.UserRights.hasObjectRight("Function", "open", "showPersonal"))
+                        else if (filterName == "Personal" && GlobalData.UserRights.hasObjectRight("Function", "open", "showPersonal"))
                         {
                             this.tsbtnFilterPersonal_Click(this, new EventArgs());
                             dcPersonal.PanelPane.DockState = swtchState;
                         }
-                        else if (fn == "Standort")
+                        else if (filterName == "Standort")
                         {
                             this.tsbtnFilterStandort_Click(this, new EventArgs());
                             dcStandorte.PanelPane.DockState = swtchState;
                         }
-                        else if (fn == "Warengruppe")
+                        else if (filterName == "Warengruppe")
                         {
                             this.tsbtnFilterWarengruppe_Click(this, new EventArgs());
                             dcWarengruppen.PanelPane.DockState = swtchState;

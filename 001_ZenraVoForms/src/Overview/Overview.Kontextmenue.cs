@@ -348,7 +348,7 @@ namespace ZenraVo.Forms.Overview
                                     string columnName_ID = "ID";
                                     if (dr.Table.TableName == "TBL_INVENTAR_STANDORTE") columnName_ID = "InventarID";
                                     ZenraVo.BLL.Inventar i = idb.getInventar(Convert.ToInt32(dr[columnName_ID]));
-                                    bool containerWarningBackup = false;
+                                    bool containerBeladen = false;
                                     bool skip = false;
                                     if (i.IstContainer)
                                     {
@@ -363,7 +363,7 @@ namespace ZenraVo.Forms.Overview
                                             if (GlobalData.DB.getInventarCount(cont.Standort) > 0)
                                             {
                                                 skip = true;
-                                                containerWarningBackup = true;
+                                                containerBeladen = true;
                                                 break;
                                             }
                                             else
@@ -377,7 +377,7 @@ namespace ZenraVo.Forms.Overview
                                                 if (checkStandortChildren_OnIventar(s, false))
                                                 {
                                                     skip = true;
-                                                    containerWarningBackup = true;
+                                                    containerBeladen = true;
                                                     break;
                                                 }
                                                 else
@@ -416,7 +416,7 @@ namespace ZenraVo.Forms.Overview
                                         // Each skipped container gets its own message naming the
                                         // inventory number, so several may appear during one
                                         // multi-delete.
-                                        if (containerWarningBackup)
+                                        if (containerBeladen)
                                         {
                                             System.Windows.Forms.MessageBox.Show("Das Inventar " + dr["Inventarnummer"].ToString() + " ist ein beladener Container. Bitte weisen sie das untergeordnete Inventar vorher einem anderen Standort zu.", "Beladener Container", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
                                         }
@@ -472,7 +472,7 @@ namespace ZenraVo.Forms.Overview
                                 // On a single delete the item is loaded through the chosen ID
                                 // column, as on the multi-delete path.
                                 ZenraVo.BLL.Inventar i = idb.getInventar(Convert.ToInt32(dr[columnName_ID]));
-                                bool containerWarningBackup = false;
+                                bool containerBeladen = false;
                                 bool skip = false;
                                 if (i.IstContainer)
                                 {
@@ -483,7 +483,7 @@ namespace ZenraVo.Forms.Overview
                                         if (GlobalData.DB.getInventarCount(cont.Standort) > 0)
                                         {
                                             skip = true;
-                                            containerWarningBackup = true;
+                                            containerBeladen = true;
                                             break;
                                         }
                                         else
@@ -492,7 +492,7 @@ namespace ZenraVo.Forms.Overview
                                             if (checkStandortChildren_OnIventar(s, false))
                                             {
                                                 skip = true;
-                                                containerWarningBackup = true;
+                                                containerBeladen = true;
                                                 break;
                                             }
                                             else
@@ -519,7 +519,7 @@ namespace ZenraVo.Forms.Overview
                                         }
                                     }
 
-                                    if (containerWarningBackup)
+                                    if (containerBeladen)
                                     {
                                         System.Windows.Forms.MessageBox.Show("Das Inventar ist ein beladener Container. Bitte weisen sie das untergeordnete Inventar vorher einem anderen Standort zu.", "Beladener Container", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
                                     }

@@ -710,9 +710,9 @@ namespace ZenraVo.Forms.Overview
                             case "P":
                                 // Staff names come from a Dictionary<int, string>. A missing
                                 // key leaves the Standort column empty.
-                                string ps;
-                                if (dicPersonalNamen.TryGetValue(Convert.ToInt32(standortid), out ps) && ps != null)
-                                    row["Standort"] = ps;
+                                string personalName;
+                                if (dicPersonalNamen.TryGetValue(Convert.ToInt32(standortid), out personalName) && personalName != null)
+                                    row["Standort"] = personalName;
                                 break;
                         }
                     }

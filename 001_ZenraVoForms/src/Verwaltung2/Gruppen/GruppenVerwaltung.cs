@@ -98,14 +98,14 @@ namespace ZenraVo.Forms.Verwaltung2.Gruppen
                 lvi.Tag = r;
 
                 ListViewGroup lvg = null;
-                string str = r["Name"].ToString();
+                string strName = r["Name"].ToString();
                 // Names with a dot are split at the first dot: the prefix becomes a ListView group
                 // and the rest the item text. "Lager.Leser" goes to group "Lager" with text
                 // "Leser". A leading dot, as in ".x", keeps the full name and no group.
-                if (str.IndexOf(".") > -1)
+                if (strName.IndexOf(".") > -1)
                 {
-                    string strGroup = str.Substring(0, str.IndexOf("."));
-                    string strGroupItem = str.Substring(str.IndexOf(".") + 1);
+                    string strGroup = strName.Substring(0, strName.IndexOf("."));
+                    string strGroupItem = strName.Substring(strName.IndexOf(".") + 1);
                     if (!string.IsNullOrEmpty(strGroup))
                     {
                         lvi.Text = strGroupItem;
