@@ -205,11 +205,11 @@ namespace ZenraVo.Forms.Brandschau
                     if (kategorie.Length > 2) kategorie = kategorie.Substring(2);
 
 
-                    var row2 = new object[3];
-                    row2[0] = Schritt;
-                    row2[1] = ergebnis;
-                    row2[2] = kategorie;
-                    dtInAOrdnung.Rows.Add(row2);
+                    var schrittZeile = new object[3];
+                    schrittZeile[0] = Schritt;
+                    schrittZeile[1] = ergebnis;
+                    schrittZeile[2] = kategorie;
+                    dtInAOrdnung.Rows.Add(schrittZeile);
                 }
             }
 
@@ -323,11 +323,11 @@ namespace ZenraVo.Forms.Brandschau
                     if (kategorie.Length > 2) kategorie = kategorie.Substring(2);
 
 
-                    var row2 = new object[3];
-                    row2[0] = Schritt;
-                    row2[1] = ergebnis;
-                    row2[2] = kategorie;
-                    dtMängel.Rows.Add(row2);
+                    var schrittZeile = new object[3];
+                    schrittZeile[0] = Schritt;
+                    schrittZeile[1] = ergebnis;
+                    schrittZeile[2] = kategorie;
+                    dtMängel.Rows.Add(schrittZeile);
                 }
             }
 
@@ -420,15 +420,15 @@ namespace ZenraVo.Forms.Brandschau
                 if (kategorie.Length > 2) kategorie = kategorie.Substring(2);
 
 
-                object[] row2 = new object[4];
-                row2[0] = Schritt;
-                row2[1] = ergebnis;
-                row2[2] = kategorie;
-                row2[3] = schritt.Bemerkung;
+                object[] schrittZeile = new object[4];
+                schrittZeile[0] = Schritt;
+                schrittZeile[1] = ergebnis;
+                schrittZeile[2] = kategorie;
+                schrittZeile[3] = schritt.Bemerkung;
                 // Only failed or unset steps reach the report, even though the row was built for
                 // every step. Testing the display text ties this filter to the exact "nicht in
                 // Ordnung" literal; changing that wording also changes which rows are kept.
-                if (ergebnis == "nicht in Ordnung") dtMängel.Rows.Add(row2);
+                if (ergebnis == "nicht in Ordnung") dtMängel.Rows.Add(schrittZeile);
             }
 
             ds.Tables.Add(dtMängel);

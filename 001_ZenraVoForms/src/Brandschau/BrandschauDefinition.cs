@@ -473,21 +473,21 @@ namespace ZenraVo.Forms.Brandschau
                     // minutes.
                     if (Convert.ToInt32(huDatenfeldZeitIntervall.Wert) > 0)
                     {
-                        int tempIntervallwert = Convert.ToInt32(huDatenfeldZeitIntervall.Wert);
+                        int intervallwert = Convert.ToInt32(huDatenfeldZeitIntervall.Wert);
 
                         if (huDatenfeldZeitIntervall.IntervalKey == IntervalKey.Year)
                         {
-                            SummeMinuten = tempIntervallwert * (518400);
+                            SummeMinuten = intervallwert * (518400);
                         }
                         else
                         {
                             if (huDatenfeldZeitIntervall.IntervalKey == IntervalKey.Month)
                             {
-                                SummeMinuten = tempIntervallwert * (43200);
+                                SummeMinuten = intervallwert * (43200);
                             }
                             else
                             {
-                                SummeMinuten = tempIntervallwert * 1440;
+                                SummeMinuten = intervallwert * 1440;
                             }
                         }
                     }

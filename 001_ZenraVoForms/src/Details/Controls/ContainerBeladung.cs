@@ -1122,7 +1122,7 @@ namespace ZenraVo.Forms.Details.Controls
         DataTable interpretBeladeplan()
         {
 
-            DataTable test = new DataTable();
+            DataTable sollIst = new DataTable();
 
             DataTable beladeplan = GetBeladeplan();
             DataTable unserbestand = GetBeladung();
@@ -1133,14 +1133,14 @@ namespace ZenraVo.Forms.Details.Controls
                     List<string> inventarnummern = new List<string>();
                     Hashtable nummerir = new Hashtable();
 
-                    test.Columns.Add("Inventarnummer", typeof(string));
-                    test.Columns.Add("Bezeichnung", typeof(string));
-                    test.Columns.Add("Warengruppe", typeof(string));
-                    test.Columns.Add("BestandSoll", typeof(decimal));
-                    test.Columns.Add("BestandIst", typeof(decimal));
+                    sollIst.Columns.Add("Inventarnummer", typeof(string));
+                    sollIst.Columns.Add("Bezeichnung", typeof(string));
+                    sollIst.Columns.Add("Warengruppe", typeof(string));
+                    sollIst.Columns.Add("BestandSoll", typeof(decimal));
+                    sollIst.Columns.Add("BestandIst", typeof(decimal));
                     foreach (DataRow dr in beladeplan.Rows)
                     {
-                        DataRow row1 = test.NewRow();
+                        DataRow row1 = sollIst.NewRow();
                         if (!string.IsNullOrEmpty(dr["Inventarnummer"].ToString()))
                         {
                             row1["Inventarnummer"] = dr["Inventarnummer"].ToString();
@@ -1161,7 +1161,7 @@ namespace ZenraVo.Forms.Details.Controls
                         // Plan quantities must parse as decimals. A blank "Menge" throws here.
                         row1["BestandSoll"] = Convert.ToDecimal(dr["Menge"].ToString());
                         row1["BestandIst"] = Convert.ToDecimal(0);
-                        test.Rows.Add(row1);
+                        sollIst.Rows.Add(row1);
                     }
 
                     foreach (DataRow dr1 in unserbestand.Rows)
@@ -1181,7 +1181,7 @@ namespace ZenraVo.Forms.Details.Controls
                             nummerir[warengruppe] = gesMenge;
                             // Single quotes are doubled, because DataTable.Select reads values in
                             // quotes and a bare quote in a name would break the filter.
-                            DataRow[] drLines = test.Select("Warengruppe='" + warengruppe.Replace("'", "''") + "'");
+                            DataRow[] drLines = sollIst.Select("Warengruppe='" + warengruppe.Replace("'", "''") + "'");
                             if (drLines.Length > 0)
                             {
                                 DataRow destRow = drLines[0];
@@ -1191,7 +1191,7 @@ namespace ZenraVo.Forms.Details.Controls
                         }
                         if (inventarnummern.Contains(invnr))
                         {
-                            DataRow[] drLines = test.Select("Inventarnummer='" + invnr.Replace("'", "''") + "'");
+                            DataRow[] drLines = sollIst.Select("Inventarnummer='" + invnr.Replace("'", "''") + "'");
                             if (drLines.Length > 0)
                             {
                                 DataRow destRow = drLines[0];
@@ -1205,18 +1205,18 @@ namespace ZenraVo.Forms.Details.Controls
                         // with a target of 0.
                         if (!isFound)
                         {
-                            DataRow row = test.NewRow();
+                            DataRow row = sollIst.NewRow();
                             row["Inventarnummer"] = dr1["Inventarnummer"].ToString();
                             row["Bezeichnung"] = dr1["Bezeichnung"].ToString();
                             row["Warengruppe"] = dr1["Warengruppe"].ToString();
                             row["BestandSoll"] = 0.00;
                             row["BestandIst"] = dr1["Bestand"].ToString();
-                            test.Rows.Add(row);
+                            sollIst.Rows.Add(row);
                         }
                     }
                 }
             }
-            return test;
+            return sollIst;
         }
 
         #endregion

@@ -101,21 +101,21 @@ namespace ZenraVo.Forms.Objekt.Controls
                     // of 0 or less stores 0, not null.
                     if (Convert.ToInt32(this.huDatenfeldZeitIntervall.Wert) > 0)
                     {
-                        int tmpIntervall = Convert.ToInt32(this.huDatenfeldZeitIntervall.Wert);
+                        int intervall = Convert.ToInt32(this.huDatenfeldZeitIntervall.Wert);
 
                         if (this.huDatenfeldZeitIntervall.IntervalKey == IntervalKey.Jahre)
                         {
-                            TimeoutSetting = tmpIntervall * (43200 * 12);
+                            TimeoutSetting = intervall * (43200 * 12);
                         }
                         else
                         {
                             if (this.huDatenfeldZeitIntervall.IntervalKey == IntervalKey.Monate)
                             {
-                                TimeoutSetting = tmpIntervall * 43200;
+                                TimeoutSetting = intervall * 43200;
                             }
                             else
                             {
-                                TimeoutSetting = tmpIntervall * 1440;
+                                TimeoutSetting = intervall * 1440;
                             }
                         }
                     }
