@@ -157,7 +157,7 @@ namespace ZenraVo.Forms.Main
             lblAnzahlWarengruppenGesamt.Text = GlobalData.Warengruppen.Values_Berechtigt(GlobalData.UserRights).Count + " " + GlobalData.ResourceManager.GetString("Autogen155", GlobalData.CultureInfo);
 
             //Feldformatierung
-            GlobalData.Feldformat.Format((Control)this);
+            GlobalData.Feldformat.Format(this);
 
             // The changes tab is built by the designer but always removed here, so it never
             // appears.

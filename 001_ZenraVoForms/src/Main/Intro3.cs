@@ -295,7 +295,7 @@ namespace ZenraVo.Forms.Main
             }
 
             // set language now after creating the control images
-            CTR.Sprache.clsSprache.changeLanguage((Control)this);
+            CTR.Sprache.clsSprache.changeLanguage(this);
         }
 
         /// <summary>

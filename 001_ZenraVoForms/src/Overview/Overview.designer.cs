@@ -165,7 +165,7 @@ namespace ZenraVo.Forms.Overview {
             if ((this.filterStandorte1.SelectedStandort != null)) {
                 if (this.filterStandorte1.SelectedStandort.IstContainer) {
                     ZenraVo.BLL.Container container = this.filterStandorte1.SelectedStandort.Container[0];
-                    ZenraVo.GlobalData.createContent_InventarDetails((int)(container.InventarID));
+                    ZenraVo.GlobalData.createContent_InventarDetails(container.InventarID);
                 }
             }
         }

@@ -34,7 +34,7 @@ namespace ZenraVo.Forms.Verwaltung2.Benutzer
             InitializeComponent();
             this.mDAL = pDAL;
             mCurrentUserID = pCurrentUserID;
-            ZenraVo.CTR.Sprache.clsSprache.changeLanguage((Control)this);
+            ZenraVo.CTR.Sprache.clsSprache.changeLanguage(this);
         }
 
         //Events--------------------------------------------------

@@ -64,7 +64,7 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen
             this.InitializeComponent();
             // Formatting runs here and again at the end, after the extra-field controls have been
             // added, so those controls are formatted as well.
-            GlobalData.Feldformat.Format((Control)this);
+            GlobalData.Feldformat.Format(this);
             this.felder = new System.Collections.Generic.List<Control>();
             this.KeyPress += new KeyPressEventHandler(GlobalData.ESC_KeyPress);
             this.feldNutzungsdauer.Regel = new Regex(@"^[0-9]*$");
@@ -135,8 +135,8 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen
             this.zugewiesen_draggedItems = new System.Collections.Generic.List<ListViewItem>();
             // The second pass covers the extra-field controls added by the binder. The language is
             // switched last, so it also applies to them.
-            GlobalData.Feldformat.Format((Control)this);
-            clsSprache.changeLanguage((Control)this);
+            GlobalData.Feldformat.Format(this);
+            clsSprache.changeLanguage(this);
         }
 
         /// <summary>
