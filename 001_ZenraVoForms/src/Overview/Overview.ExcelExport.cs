@@ -280,8 +280,8 @@ namespace ZenraVo.Forms.Overview
 			DataSet excelDataset = null;
 			DataTable excelTable = null;
 
-			DataTable excelTable2 = new DataTable();
-			excelTable2.TableName = "Gesamtes Inventar";
+			DataTable gesamtTabelle = new DataTable();
+			gesamtTabelle.TableName = "Gesamtes Inventar";
 
 
 
@@ -333,19 +333,19 @@ namespace ZenraVo.Forms.Overview
 							Type coltype = excelDataset.Tables["TBL_INVENTAR"].Columns[col.Name].DataType;
 							DataColumn column = new DataColumn(col.Name, coltype);
 							column.Caption = col.Caption;
-							excelTable2.Columns.Add(column);
+							gesamtTabelle.Columns.Add(column);
 						}
 						else if (col.Name.Equals("StandortBezeichnung"))
 						{
 							DataColumn column = new DataColumn(col.Name, typeof(System.String));
 							column.Caption = col.Caption;
-							excelTable2.Columns.Add(column);
+							gesamtTabelle.Columns.Add(column);
 						}
 						else if (col.Name.Equals("Menge"))
 						{
 							DataColumn column = new DataColumn(col.Name, typeof(System.Decimal));
 							column.Caption = col.Caption;
-							excelTable2.Columns.Add(column);
+							gesamtTabelle.Columns.Add(column);
 						}
 					}
 				}
@@ -360,11 +360,11 @@ namespace ZenraVo.Forms.Overview
 					int RowCount = 0;
 					foreach (DataRow childRow in standortRows)
 					{
-						object[] values = new object[excelTable2.Columns.Count];
+						object[] values = new object[gesamtTabelle.Columns.Count];
 						int ValueCount = 0;
-						foreach (DataColumn col in excelTable2.Columns)
+						foreach (DataColumn col in gesamtTabelle.Columns)
 						{
-							if (excelTable2.Columns.Contains(col.ColumnName))
+							if (gesamtTabelle.Columns.Contains(col.ColumnName))
 							{
 								string spaltenname = col.ColumnName;
 								if (spaltenname != "StandortBezeichnung" && spaltenname != "Menge")
@@ -385,13 +385,13 @@ namespace ZenraVo.Forms.Overview
 					}
 					foreach (object[] values in rows)
 					{
-						excelTable2.Rows.Add(values);
+						gesamtTabelle.Rows.Add(values);
 					}
 				}
 
 				//number duplicate column captions
 				Dictionary<string, int> caps = new Dictionary<string, int>();
-				foreach (DataColumn col in excelTable2.Columns)
+				foreach (DataColumn col in gesamtTabelle.Columns)
 				{
 					if (caps.ContainsKey(col.Caption))
 					{
@@ -408,7 +408,7 @@ namespace ZenraVo.Forms.Overview
 
 				GlobalData.frmWait.setMessage(GlobalData.ResourceManager.GetString("WRITEDATA", GlobalData.CultureInfo));
 				Application.DoEvents();
-				excelTable = excelTable2;
+				excelTable = gesamtTabelle;
 			}
 			else
 			{

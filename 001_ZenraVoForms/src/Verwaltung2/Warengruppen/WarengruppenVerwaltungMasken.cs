@@ -327,11 +327,11 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen
                     // is left where masks were removed. The move buttons and drag code assume
                     // contiguous numbers.
                     DataTable Masken = GlobalData.DB.getMaskenByWarengruppe(wgID);
-                    int ref2 = 1;
+                    int neueReihenfolge = 1;
                     foreach (DataRow dr2 in Masken.Rows)
                     {
-                        GlobalData.DB.alterReihenfolgeOnWarengruppen_Masken(wgID, Convert.ToInt32(dr2["ID"]), ref2);
-                        ref2++;
+                        GlobalData.DB.alterReihenfolgeOnWarengruppen_Masken(wgID, Convert.ToInt32(dr2["ID"]), neueReihenfolge);
+                        neueReihenfolge++;
                     }
                     
                     placeMasken(wgID, warengruppe);
@@ -348,11 +348,11 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen
                         // Same renumbering as for several masks, so the order stays 1..n after one
                         // mask is removed.
                         DataTable Masken = GlobalData.DB.getMaskenByWarengruppe(wgID);
-                        int ref2 = 1;
+                        int neueReihenfolge = 1;
                         foreach (DataRow dr2 in Masken.Rows)
                         {
-                            GlobalData.DB.alterReihenfolgeOnWarengruppen_Masken(wgID, Convert.ToInt32(dr2["ID"]), ref2);
-                            ref2++;
+                            GlobalData.DB.alterReihenfolgeOnWarengruppen_Masken(wgID, Convert.ToInt32(dr2["ID"]), neueReihenfolge);
+                            neueReihenfolge++;
                         }
                         this.placeMasken(wgID, warengruppe);
                         GlobalData.Warengruppen[wgID].ChangeMaskenzuordnung(MaskenID);
