@@ -555,6 +555,8 @@ namespace ZenraVo.Tests
                 alle(seite).OfType<ListView>().SelectMany(l => l.Items.Cast<ListViewItem>()).Single(i => i.Text == n + "A").Selected = true;
                 using (wenn("GruppeVerwalten", f =>
                 {
+                    // the user sees the description before clearing it: the field writes its value into its box when it paints
+                    Application.DoEvents();
                     alle(alle(f).Single(c => c.Name == "feldBeschreibung")).Single(c => c.Name == "txtData").Text = "";
                     ((Button)alle(f).Single(c => c.Name == "btnAktion")).PerformClick();
                 }))
