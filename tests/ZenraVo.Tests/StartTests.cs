@@ -132,6 +132,36 @@ namespace ZenraVo.Tests
             }
         }
 
+        /// <summary>
+        /// An autologin of this Windows account that fails (here at the licence's user count): what the user
+        /// then types is a password again, so the stored hash typed into the box is refused.
+        /// </summary>
+        [Fact]
+        public void Anmeldung_AfterAFailedAutologin_RefusesTheStoredHash()
+        {
+            anmelden();
+            string md5 = BitConverter.ToString(System.Security.Cryptography.MD5.Create().ComputeHash(System.Text.Encoding.UTF8.GetBytes("geheim"))).Replace("-", "");
+            string konto = System.Security.Principal.WindowsIdentity.GetCurrent().Name;
+            wert("UPDATE TBL_BENUTZER SET NTAccount = NULL WHERE NTAccount = @p0", konto);
+            wert("UPDATE TBL_BENUTZER SET Password = @p0, NTAccount = @p1, Autologin = 1 WHERE ID = @p2", md5, konto, GlobalData.CurrentUser.ID);
+            GlobalData.License = new LIC.LicenseKeyReader("");
+            List<string> meldungen = new List<string>();
+            using (Forms.Login.Anmeldung anmeldung = new Forms.Login.Anmeldung(Forms.Login.Anmeldung.LoginMode.Default))
+            using (ImDialog.Meldungen(meldungen))
+            {
+                ImDialog.Beantworten<Forms.Login.Anmeldung>(() => anmeldung.ShowDialog(), dialog =>
+                {
+                    Assert.DoesNotContain(meldungen, m => m.Contains("Fehlerhafte Anmeldeinformationen"));
+                    dialog.Controls.Find("txtBenutzername", true).Single().Text = GlobalData.CurrentUser.LoginAccount;
+                    dialog.Controls.Find("txtPasswort", true).Single().Text = md5;
+                    ((System.Windows.Forms.Button)dialog.Controls.Find("btnAnmelden", true).Single()).PerformClick();
+                    Assert.Contains(meldungen, m => m.Contains("Fehlerhafte Anmeldeinformationen"));
+                    dialog.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+                });
+            }
+            wert("UPDATE TBL_BENUTZER SET NTAccount = NULL, Autologin = 0 WHERE ID = @p0", GlobalData.CurrentUser.ID);
+        }
+
         [Fact]
         public void Main_OpensStartPageAndInventoryOverview()
         {

@@ -616,6 +616,8 @@ namespace ZenraVo.Forms.Login
                         txtPasswort.Text = pass;
                         //anmeldefenster nicht anzeigen - gleich anmelden
                         btnAnmelden_Click(this, new EventArgs());
+                        // what the user types after a failed autologin is a password again, not the stored hash
+                        autologin = false;
                     }
                     else
                     {
