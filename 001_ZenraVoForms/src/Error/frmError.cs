@@ -127,7 +127,8 @@ namespace ZenraVo.Forms.Error
                 "\n\n\nSysteminfos:\n" + strSysteminfos + "\n\n\nProzessinfos:\n" + strProzessinfos;
 
             System.Net.Mail.SmtpClient smtpClient = new System.Net.Mail.SmtpClient("smtp.1und1.de");
-            smtpClient.Credentials = new System.Net.NetworkCredential("report-account@vendor.example", "<SMTP_PASSWORD>");
+            // The mail account comes from the settings (MailUser, MailPassword), not from the program.
+            smtpClient.Credentials = new System.Net.NetworkCredential(System.Configuration.ConfigurationManager.AppSettings["MailUser"], System.Configuration.ConfigurationManager.AppSettings["MailPassword"]);
             smtpClient.EnableSsl = true;
 
             // If the SMTP send throws for any reason, the report goes to the local mail client
