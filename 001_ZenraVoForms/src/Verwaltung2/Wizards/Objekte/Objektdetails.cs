@@ -133,8 +133,8 @@ namespace ZenraVo.Forms.Verwaltung2.Wizards.Objekte
                 wizard.Objektnummer = null;
             wizard.Nutzungsart = feldNutzungsart.Wert;
 
-            // Jumps to page index 6, the final page. e.Cancel is not set here, so the default Next
-            // handling also runs.
+            // Jumps to page index 6, the final page. e.Cancel is not set here; the wizard takes no
+            // step of its own once the page has changed.
             if (feldBrandschaupflichtig.IstKorrekt && feldNutzungsart.IstKorrekt && feldObjektbezeichnung.IstKorrekt && feldObjektnummer.IstKorrekt)
                 GetWizard().SetActivePage(6);
         }
