@@ -286,6 +286,29 @@ namespace ZenraVo.Tests
         }
 
         [Fact]
+        public void DefectCategoryWithADefectIsKeptOnDelete()
+        {
+            IPlugin p = plugin();
+            int art = Id("INSERT INTO MOD_VB_MANGELARTEN (Bezeichnung, ParentID) VALUES ('Brandschutz " + n + "', 0);");
+            int begehung = Id("INSERT INTO MOD_VB_BEGEHUNGEN (ObjektID, Datum) VALUES (0, GETDATE());");
+            Id("INSERT INTO MOD_VB_BEGEHUNGENMAENGEL (BegehungID, MangelartID, Mangeltext) VALUES (" + begehung + ", " + art + ", 'Tür verkeilt " + n + "');");
+            List<string> meldungen = new List<string>();
+            using (Form f = new Form())
+            using (Control arten = (Control)Activator.CreateInstance(p.GetType().Assembly.GetType("NordeTro.Verwaltung.ctrlMangelarten")))
+            {
+                f.Controls.Add(arten);
+                f.Show();
+                TreeView baum = (TreeView)feld(arten, "TV_Mangelarten");
+                baum.SelectedNode = baum.Nodes.Cast<TreeNode>().Single(k => k.Tag.ToString() == art.ToString());
+                using (ImDialog.Meldungen(meldungen, DialogResult.Yes))
+                    ((ToolStripButton)feld(arten, "tsbtnLoeschenMangelart")).PerformClick();
+            }
+            Assert.Equal("1", Sql("SELECT count(*) FROM MOD_VB_MANGELARTEN WHERE ID = " + art));
+            Assert.Contains(meldungen, m => m.Contains("1 Mängel"));
+            p.Dispose(); main.Dispose();
+        }
+
+        [Fact]
         public void NewDefectGetsTheInitialStatusAndItsWaitingPhoto()
         {
             IPlugin p = plugin();

@@ -21,9 +21,7 @@ namespace NordeTro.BLL.Zugriff
 
             aParameterCollection.Add("@MangelartID", MangelartID, SqlDbType.Int);
 
-            // Reads the defect-text query keyed by MangelartID, the same statement
-            // Mangeltexte.GetMangeltextbyParentID uses.
-            dt = Global.DAL.getDataTable(NordeTro.BLL.Zugriff.clsSQLBefehle.SelectMangeltextbyMangelartID, aParameterCollection);
+            dt = Global.DAL.getDataTable(NordeTro.BLL.Zugriff.clsSQLBefehle.SelectMangelbyMangelartID, aParameterCollection);
             return dt;
         }
 
