@@ -55,8 +55,9 @@ namespace ZenleLix
             {
                 try
                 {
+                    // The CSV files are German exports in the Windows ANSI code page (1252).
                     if (_lines == null && _path != null)
-                        _lines = System.IO.File.ReadAllLines(_path, Encoding.UTF7);
+                        _lines = System.IO.File.ReadAllLines(_path, Encoding.GetEncoding(1252));
                 }
                 catch
                 {

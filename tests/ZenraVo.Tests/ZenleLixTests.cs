@@ -156,6 +156,25 @@ namespace ZenraVo.Tests
         }
 
         [Fact]
+        public void Import_AnsiFileWithPlusAndUmlaut_KeepsTheTextAsWritten()
+        {
+            string liste = Liste("InventarID", "TBL_WARENGRUPPEN_DYNLISTEN", "WarengruppenID");
+            Sql("INSERT INTO TBL_INVENTAR (Inventarnummer, Bezeichnung) VALUES (@p0, 'Leiter')", "U" + t);
+            int inv = Zahl("SELECT ID FROM TBL_INVENTAR WHERE Inventarnummer = @p0", "U" + t);
+            string csv = Path.Combine(Path.GetTempPath(), liste + ".csv");
+            // as a German Excel saves a CSV file: in the Windows ANSI code page
+            File.WriteAllText(csv, "Nummer;Menge;Bemerkung\r\nU" + t + ";3;Größe 2+3\r\n", System.Text.Encoding.GetEncoding(1252));
+
+            Massenerfassung(typeof(ElnoNoIvCTRInventar.Contract.IInventarAction), w =>
+            {
+                Waehlen(w, liste, csv, true);
+                Weiter(w);
+                Weiter(w);
+                Assert.Equal(new object[] { inv, 3, "Größe 2+3", "offen" }, Eintraege(w).Rows[0].ItemArray);
+            });
+        }
+
+        [Fact]
         public void Import_WithoutHeader_MatchesRowsByFieldValue()
         {
             string liste = Liste("ObjektID", "TBL_NUTZUNGSARTEN_DYNLISTEN", "NutzungsartID");
