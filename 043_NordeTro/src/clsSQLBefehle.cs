@@ -51,7 +51,7 @@ namespace NordeTro.BLL.Zugriff
                                                                             "@Bezeichnung, @ParentID)";
 
         public static string InsertStatus = "Insert into MOD_VB_Mangelstatus (" +
-                                                                            "Bezeichnung,Farbe) " +
+                                                                            "Bezeichnung,Farbe) OUTPUT INSERTED.ID " +
                                                          "Values (" +
                                                                             "@Bezeichnung,@Farbe)";
 

@@ -309,6 +309,26 @@ namespace ZenraVo.Tests
         }
 
         [Fact]
+        public void NewStatusTickedAsDefaultBecomesTheDefault()
+        {
+            IPlugin p = plugin();
+            using (Form f = new Form())
+            using (Control status = (Control)Activator.CreateInstance(p.GetType().Assembly.GetType("NordeTro.Verwaltung.ctrlStatus")))
+            {
+                f.Controls.Add(status);
+                f.Show();
+                ImDialog.Beantworten<Form>(() => klick(status, "tsbtnNeu_Click"), dialog =>
+                {
+                    ((HuDatenfeldDyn)feld(dialog, "feldBezeichnung")).txtData.Text = "erledigt " + n;
+                    ((CheckBox)((HuDatenfeldDyn)feld(dialog, "feldInitial")).Controls.Find("cbData", false)[0]).Checked = true;
+                    ((Button)feld(dialog, "B_Save")).PerformClick();
+                }, "F_Status");
+            }
+            Assert.Equal("erledigt " + n, Sql("SELECT Bezeichnung FROM MOD_VB_MANGELSTATUS WHERE IsInitial = 1"));
+            p.Dispose(); main.Dispose();
+        }
+
+        [Fact]
         public void NewDefectGetsTheInitialStatusAndItsWaitingPhoto()
         {
             IPlugin p = plugin();

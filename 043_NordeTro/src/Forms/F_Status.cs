@@ -82,7 +82,7 @@ namespace NordeTro.Forms
                 // An empty ID marks a new entry, as set by the parameterless constructor.
                 if (this.M_ID == string.Empty)
                 {
-                    NordeTro.BLL.Zugriff.Status.AddStatus(this.feldBezeichnung.Wert.ToString(), this.panel1.BackColor.ToArgb().ToString());
+                    this.M_ID = NordeTro.BLL.Zugriff.Status.AddStatus(this.feldBezeichnung.Wert.ToString(), this.panel1.BackColor.ToArgb().ToString());
                     this.DialogResult = DialogResult.OK;
                 }
                 else
@@ -93,7 +93,7 @@ namespace NordeTro.Forms
 
                 // The default flag is written in its own call, after the name and colour have been
                 // saved.
-                if (this.feldInitial.WurdeGeaendert)
+                if (this.feldInitial.WurdeGeaendert && true.Equals(this.feldInitial.Wert))
                 {
 
                     try

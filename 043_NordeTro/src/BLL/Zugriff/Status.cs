@@ -49,14 +49,14 @@ namespace NordeTro.BLL.Zugriff
         }
 
         /// <summary>
-        /// Farbe is stored as text together with the label.
+        /// Farbe is stored as text together with the label. Returns the new status's ID.
         /// </summary>
-        public static void AddStatus(string Bezeichnung, string Farbe)
+        public static string AddStatus(string Bezeichnung, string Farbe)
         {
             ZenraVo.DAL.DataAccessParameterCollection Parameter = new ZenraVo.DAL.DataAccessParameterCollection();
             Parameter.Add("@Bezeichnung", Bezeichnung, SqlDbType.VarChar);
             Parameter.Add("@Farbe", Farbe, SqlDbType.VarChar);
-            Global.DAL.sendStatement(clsSQLBefehle.InsertStatus, Parameter);
+            return Global.DAL.getScalar(clsSQLBefehle.InsertStatus, Parameter);
         }
 
         public static void DeleteStatusbyID(string ID)
