@@ -243,6 +243,35 @@ namespace ZenraVo.Tests
             }
         }
 
+        /// <summary>The overview scrolled to the right until the due date column's icons are out of view: the rest of the date still shows in its cell.</summary>
+        [Fact]
+        public void Overview_ScrolledShowsTheDueDateInItsOwnCell()
+        {
+            IPlugin p = plugin(out _, out int inventar, out _);
+            using (Form overview = p.Form)
+            {
+                overview.Show();
+                VirtualTree tree = alle(overview).OfType<VirtualTree>().First();
+                Func<bool> gelistet = () => tree.DataSource is System.Data.DataView
+                    && ((System.Data.DataView)tree.DataSource).Cast<System.Data.DataRowView>().Any(r => Convert.ToInt32(r["ID"]) == inventar);
+                for (int i = 0; i < 200 && !gelistet(); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                Assert.True(gelistet());
+                // the item as the only row, then the tree scrolled by the width of the indent and both icons and a little more
+                ((System.Data.DataView)tree.DataSource).RowFilter = "ID = " + inventar;
+                ScrollBar quer = tree.Controls.OfType<HScrollBar>().Single();
+                Assert.True(quer.Visible);
+                quer.Value = 70;
+                tree.Refresh();
+                for (int i = 0; i < 10; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                Rectangle zelle = tree.RectangleToScreen(Rectangle.Intersect(tree.GetCellWidget(tree.GetVisibleRow(0), tree.Columns["PruefTermin"]).Bounds, tree.ClientRectangle));
+                using (Bitmap bild = new Bitmap(zelle.Width, zelle.Height))
+                {
+                    using (Graphics g = Graphics.FromImage(bild)) g.CopyFromScreen(zelle.Location, Point.Empty, zelle.Size);
+                    Assert.Contains(Enumerable.Range(0, zelle.Width * zelle.Height), i => bild.GetPixel(i % zelle.Width, i / zelle.Width).GetBrightness() < 0.5f);
+                }
+            }
+        }
+
         /// <summary>A saved filter naming a person: opening it selects the person, and closing the overview afterwards keeps its own settings.</summary>
         [Fact]
         public void Overview_SavedFilterSelectsItsPersonAndClosingStoresTheOverviewsSettings()

@@ -210,14 +210,14 @@ namespace LanvaFen.Controls.VTPruefungen
 					}
 					else sb.AppendLine("Prüftermin wurde nicht definiert.");
 
-					// The width is narrowed by the icons drawn, but the text is drawn from a fixed
-					// x of 52, not from bounds.X.
+					// The width is narrowed by the icons drawn; the text starts in its own cell
+					// after the two icon slots.
 					if (counter > 0) bounds.Width = bounds.Width - counter * this._imageWidth;
 					
 					CellData.ToolTip = sb.ToString();
 
 					style.DrawString(graphics, Text,
-					new Rectangle(52, bounds.Y + 1, bounds.Width, bounds.Height));
+					new Rectangle(bounds.X + 2 * this._imageWidth, bounds.Y + 1, bounds.Width, bounds.Height));
 				}//end row.item != null
 				#endregion Datenzeile
 			}
