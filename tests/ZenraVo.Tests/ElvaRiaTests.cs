@@ -156,6 +156,36 @@ namespace ZenraVo.Tests
         }
 
         [Fact]
+        public void PersonDroppedUnderTheCallSignOfAModuleWithoutPositions_StaysInItsFieldAfterReload()
+        {
+            anmelden();
+            sql("INSERT INTO MOD_WACHE_MODULTYPEN (Name, MitPositionen, Felder, Reihenfolge, IsKennung, Kennungen) VALUES (@p0, 0, 2, 0, 1, @p1)", "Typ" + t, "Florian" + t);
+            int typ = id("SELECT ID FROM MOD_WACHE_MODULTYPEN WHERE Name = @p0", "Typ" + t);
+            sql("INSERT INTO MOD_WACHE_MODULE (Name, ModulTypID, Reihenfolge) VALUES (@p0, @p1, 1)", "HLF" + t, typ);
+            sql("INSERT INTO TBL_PERSONAL (Personalnummer, Vorname, Nachname) VALUES (@p0, 'Anna', @p1)", "P" + t, "Wache" + t);
+            int person = id("SELECT ID FROM TBL_PERSONAL WHERE Personalnummer = @p0", "P" + t);
+            wache(plugin =>
+            {
+                Form form = plugin.Form;
+                form.Show();
+                Application.DoEvents();
+                DataGridView grid = modulGrid(form);
+                int spalte = grid.Columns.Cast<DataGridViewColumn>().First(col => col.HeaderText == "HLF" + t).Index;
+                // row 0 is the call sign, row 1 the first field
+                Rectangle zelle = grid.GetCellDisplayRectangle(spalte, 1, false);
+                Point p = grid.PointToScreen(new Point(zelle.X + zelle.Width / 2, zelle.Y + zelle.Height / 2));
+                DataObject daten = new DataObject(DataFormats.StringFormat, person.ToString());
+                Control modul = grid.Parent;
+                modul.GetType().GetMethod("dataGridView1_DragDrop", Privat).Invoke(modul, new object[] { grid, new DragEventArgs(daten, 0, p.X, p.Y, DragDropEffects.All, DragDropEffects.All) });
+
+                ((ToolStripButton)((ToolStrip)form.Controls.Find("toolBarFunktionen", true)[0]).Items["tsbtnRefresh"]).PerformClick();
+                Application.DoEvents();
+                Assert.Equal(new[] { "", "Wache" + t + ", Anna", "" }, modulGrid(form).Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[spalte].Value)));
+                form.Close();
+            });
+        }
+
+        [Fact]
         public void QualificationCheck_OnlyAHeldQualificationNotRunOutPasses()
         {
             anmelden();

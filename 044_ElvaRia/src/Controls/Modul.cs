@@ -186,8 +186,9 @@ namespace ElvaRia.Controls
                     }
                     else
                     {
-                        // Without positions, the loop index is passed as the position ID.
-                        DataTable dt = _wacheDB.GetWachzuordnungByPositionID(i, _datum);
+                        // Without positions, the grid row index is the position ID, as DragDrop
+                        // stores it; below a call sign row, field i is row i + 1.
+                        DataTable dt = _wacheDB.GetWachzuordnungByPositionID(isKennung ? i + 1 : i, _datum);
                         if (dt != null)
                         {
                             foreach (DataRow dr in dtModule.Rows)
