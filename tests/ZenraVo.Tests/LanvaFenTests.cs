@@ -294,6 +294,34 @@ namespace ZenraVo.Tests
             Assert.NotNull(eigene.LoadOption("Overview.FilterDock"));
         }
 
+        /// <summary>The dialog that adds an existing definition, opened for two product groups: the definition chosen with a yearly date trigger goes to both groups.</summary>
+        [Fact]
+        public void AddDefinition_ForTwoGroupsAssignsItToBoth()
+        {
+            IPlugin p = plugin(out string n, out _, out PruefDefinition definition);
+            int wg1 = Id("INSERT INTO TBL_WARENGRUPPEN (Name) VALUES ('" + n + "a');");
+            int wg2 = Id("INSERT INTO TBL_WARENGRUPPEN (Name) VALUES ('" + n + "b');");
+            List<Warengruppe> gruppen = new List<Warengruppe> { new Warengruppe(wg1, n + "a", "", true, null, null, null, false, 0), new Warengruppe(wg2, n + "b", "", true, null, null, null, false, 0) };
+            Type formTyp = p.GetType().Assembly.GetType("LanvaFen.Controls.Verwaltung.PruefDefinitionHinzufuegen");
+            using (Form form = (Form)Activator.CreateInstance(formTyp, new PruefDefinitionDictionary(), gruppen, Enum.ToObject(formTyp.GetNestedType("Status"), 0)))
+            {
+                form.Show();
+                ListView definitionen = (ListView)form.Controls.Find("lvPruefDefinitionen", true)[0];
+                definitionen.Items.Cast<ListViewItem>().Single(i => i.Text == n).Selected = true;
+                foreach (KeyValuePair<string, string> intervall in new Dictionary<string, string> { { "huDatenfeldZeitIntervall", "Jahre" }, { "huDatenfeldZeitIntervallWarnung", "Monate" } })
+                {
+                    Control feld = form.Controls.Find(intervall.Key, true)[0];
+                    ComboBox art = alle(feld).OfType<ComboBox>().Single();
+                    art.SelectedItem = art.Items.Cast<object>().Single(i => i.ToString() == intervall.Value);
+                    alle(feld).OfType<TextBox>().Single().Text = "1";
+                }
+                ((Button)form.Controls.Find("btnHinzufuegen", true)[0]).PerformClick();
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+            }
+            foreach (int wg in new[] { wg1, wg2 })
+                Assert.Equal("1", Sql("SELECT COUNT(*) FROM TBL_WARENGRUPPEN_PRUEFDEFINITIONEN WHERE WarengruppenID = " + wg + " AND PruefDefinitionenID = " + definition.ID));
+        }
+
         /// <summary>The definitions wizard: changing only the maximum of the measured step stores the new maximum.</summary>
         [Fact]
         public void Wizard_SavesTheChangedMaximumOfAStep()

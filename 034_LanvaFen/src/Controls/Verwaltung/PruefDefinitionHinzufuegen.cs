@@ -297,43 +297,48 @@ namespace LanvaFen.Controls.Verwaltung {
                     if (pdefinition != null)
                     {
                         int PruefDef_ID = pdefinition.ID;
-                        // The group assignment is written first, because its returned id is the
-                        // key for both trigger rows. A null id stops the loop before any trigger
-                        // row is written.
-                        int? PruefDef_ID_WGR_ID
-                            = _pruefdefinitionDB.AddPruefDefinitionToWarenGruppe(PruefDef_ID, wgID,
-                                                                                                                    Convert.ToBoolean(feldStatusAuswirkung.Wert),
-                                                                                                                    GlobalDataPruefungen.Host.BenutzerID);
-                        if (PruefDef_ID_WGR_ID != null)
+                        // In the multiple-group case the definition goes to each selected group, otherwise
+                        // to the one group given.
+                        foreach (int wgZielID in myZuordnungsStatus == ZuordnungsStatus.Zuordnung_multible ? SelectedWarengruppen.ConvertAll(w => w.ID) : new List<int> { wgID })
                         {
-
-                            // Zeitintervall
-                            if (checkBoxTriggerDatumEnabled.Checked && t_Type_Datum != null)
+                            // The group assignment is written first, because its returned id is the
+                            // key for both trigger rows. A null id stops the loop before any trigger
+                            // row is written.
+                            int? PruefDef_ID_WGR_ID
+                                = _pruefdefinitionDB.AddPruefDefinitionToWarenGruppe(PruefDef_ID, wgZielID,
+                                                                                                                        Convert.ToBoolean(feldStatusAuswirkung.Wert),
+                                                                                                                        GlobalDataPruefungen.Host.BenutzerID);
+                            if (PruefDef_ID_WGR_ID != null)
                             {
-                                _pruefdefinitionDB.AddOrUpdateTriggerwert(PruefDef_ID_WGR_ID, t_Type_Datum.Id, null
-                                , elnonoTriggerZeitintervallName.Wert.ToString(), null
-                                , ZeitIntervall_RepeateTriggerStart.ToString(), ZeitIntervall_Repeat.ToString(), null,
-                                false, GlobalDataPruefungen.CurrentUser.ID);
+
+                                // Zeitintervall
+                                if (checkBoxTriggerDatumEnabled.Checked && t_Type_Datum != null)
+                                {
+                                    _pruefdefinitionDB.AddOrUpdateTriggerwert(PruefDef_ID_WGR_ID, t_Type_Datum.Id, null
+                                    , elnonoTriggerZeitintervallName.Wert.ToString(), null
+                                    , ZeitIntervall_RepeateTriggerStart.ToString(), ZeitIntervall_Repeat.ToString(), null,
+                                    false, GlobalDataPruefungen.CurrentUser.ID);
+                                }
+                                // Feldwert
+                                if (checkBoxTriggerFeldwertEnabled.Checked && t_Type_Feldwert != null)
+                                {
+                                    // A null warning threshold is stored as an empty string, so the
+                                    // ToString call below cannot throw.
+                                    if (FeldWert_WertSchwelleWarnung == null)
+                                        FeldWert_WertSchwelleWarnung = string.Empty;
+
+                                    _pruefdefinitionDB.AddOrUpdateTriggerwert(PruefDef_ID_WGR_ID, t_Type_Feldwert.Id, FeldWert_Feld_Name
+                                    , elnonoTriggerFeldwertName.Wert.ToString(), FeldWert_Feld_Wert.ToString()
+                                    , FeldWert_WertSchwelle.ToString(), FeldWert_WertSchwelleWarnung.ToString(), BasisWert, false,
+                                    GlobalDataPruefungen.CurrentUser.ID);
+
+                                }
                             }
-                            // Feldwert
-                            if (checkBoxTriggerFeldwertEnabled.Checked && t_Type_Feldwert != null)
+                            else
                             {
-                                // A null warning threshold is stored as an empty string, so the
-                                // ToString call below cannot throw.
-                                if (FeldWert_WertSchwelleWarnung == null)
-                                    FeldWert_WertSchwelleWarnung = string.Empty;
-
-                                _pruefdefinitionDB.AddOrUpdateTriggerwert(PruefDef_ID_WGR_ID, t_Type_Feldwert.Id, FeldWert_Feld_Name
-                                , elnonoTriggerFeldwertName.Wert.ToString(), FeldWert_Feld_Wert.ToString()
-                                , FeldWert_WertSchwelle.ToString(), FeldWert_WertSchwelleWarnung.ToString(), BasisWert, false,
-                                GlobalDataPruefungen.CurrentUser.ID);
-
+                                MessageBox.Show(GlobalDataPruefungen.ResourceManagerService.Get(GlobalDataPruefungen.CodeKey).GetString("Autogen73", GlobalDataPruefungen.Host.CultureInfo), GlobalDataPruefungen.ResourceManagerService.Get(GlobalDataPruefungen.CodeKey).GetString("Autogen10", GlobalDataPruefungen.Host.CultureInfo), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                return;
                             }
-                        }
-                        else
-                        {
-                            MessageBox.Show(GlobalDataPruefungen.ResourceManagerService.Get(GlobalDataPruefungen.CodeKey).GetString("Autogen73", GlobalDataPruefungen.Host.CultureInfo), GlobalDataPruefungen.ResourceManagerService.Get(GlobalDataPruefungen.CodeKey).GetString("Autogen10", GlobalDataPruefungen.Host.CultureInfo), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                            return;
                         }
                     }
                     else
