@@ -219,6 +219,34 @@ namespace ZenraVo.Tests
             Assert.True(Convert.ToBoolean(akte.Rows[0]["Ergebnis"]));
         }
 
+        /// <summary>While another user saves courses, each course the editor saves is the one it goes on with.</summary>
+        [Fact]
+        public void EditorGoesOnWithItsOwnCourseWhileAnotherUserSavesCourses()
+        {
+            IPlugin p = plugin();
+            int anderer = Id("INSERT INTO TBL_BENUTZER (LoginAccount, Vorname, Nachname) VALUES ('" + n + "b', 'Max', 'Muster');");
+            DataAccessSQLClient zweiter = new DataAccessSQLClient(dal.ConnectionString);
+            bool fertig = false;
+            System.Threading.Thread andererBenutzer = new System.Threading.Thread(() =>
+            {
+                while (!fertig)
+                    zweiter.sendStatement("INSERT INTO MOD_LV_Lehrgaenge (LehrgangstypID, LehrgangsleiterID, Start, Ende, ErstelltVon) VALUES ("
+                        + typ + ", " + leiter + ", '2024-03-01', '2024-03-05', " + anderer + ")", new DataAccessParameterCollection());
+            });
+            andererBenutzer.Start();
+            try
+            {
+                for (int i = 0; i < 20; i++)
+                    Assert.Equal(benutzer.ToString(), Sql("SELECT ErstelltVon FROM MOD_LV_Lehrgaenge WHERE ID = " + neuerLehrgang(p, 0)));
+            }
+            finally
+            {
+                fertig = true;
+                andererBenutzer.Join();
+                Sql("DELETE FROM MOD_LV_Lehrgaenge WHERE ErstelltVon = " + anderer);
+            }
+        }
+
         /// <summary>The participant's scores as the editor's grade dialog saves them, typed with a decimal point.</summary>
         [Fact]
         public void GradeWithADecimalPointIsSavedAsTyped()

@@ -43,7 +43,7 @@ namespace RalnoNix.BLL
                                                     left outer join TBL_BENUTZER e on e.ID = a.AbgeschlossenVon";
 
        
-        public static string LehrgangInsert = "Insert into MOD_LV_Lehrgaenge (LehrgangstypID, LehrgangsleiterID, Start, Ende, MaxTeilnehmer, MinTeilnehmer, Memo, ErstelltVon) VALUES (@LehrgangstypID, @LehrgangsleiterID, @Start, @Ende, @MaxTeilnehmer, @MinTeilnehmer, @Memo, @ErstelltVon)";
+        public static string LehrgangInsert = "Insert into MOD_LV_Lehrgaenge (LehrgangstypID, LehrgangsleiterID, Start, Ende, MaxTeilnehmer, MinTeilnehmer, Memo, ErstelltVon) OUTPUT INSERTED.ID VALUES (@LehrgangstypID, @LehrgangsleiterID, @Start, @Ende, @MaxTeilnehmer, @MinTeilnehmer, @Memo, @ErstelltVon)";
         public static string LehrgangUpdate = "Update MOD_LV_Lehrgaenge SET LehrgangstypID=@LehrgangstypID, LehrgangsleiterID=@LehrgangsleiterID, Start=@Start, Ende=@Ende, MaxTeilnehmer=@MaxTeilnehmer, MinTeilnehmer=@MinTeilnehmer, Memo=@Memo WHERE ID=@ID";
         public static string LehrgangDelete = "Delete from MOD_LV_Lehrgaenge Where ID=@ID";
         /// <summary>

@@ -59,9 +59,10 @@ namespace RalnoNix.BLL.Zugriff
             parameters.Add("@ErstelltVon", Global.BenutzerID, SqlDbType.Int);
 
 
-            Global.DAL.sendStatement(clsSQLBefehle.LehrgangInsert, parameters);
+            // The insert returns the ID of its own row, not the newest ID of the table.
+            string strID = Global.DAL.getScalarAllowNullParams(clsSQLBefehle.LehrgangInsert, parameters);
 
-            return GetLastRowID();
+            return string.IsNullOrEmpty(strID) ? -1 : Convert.ToInt64(strID);
         }
 
 
