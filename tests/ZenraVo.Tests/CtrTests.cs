@@ -245,6 +245,28 @@ namespace ZenraVo.Tests
                 Assert.Equal("5", typeof(Infralution.Controls.VirtualTree.CellWidget).GetProperty("Text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(zelle));
             }
         }
+
+        /// <summary>
+        /// A form translated as the program does it, with a language loaded and the marking of missing
+        /// texts off: the barcode preview's count label (key "Anzahl") shows the language's text.
+        /// </summary>
+        [Fact]
+        public void BarcodePreviewShowsTheTextsOfTheLoadedLanguage()
+        {
+            System.Collections.Hashtable vorher = ZenraVo.CTR.Sprache.clsGlobaleSprache.htActLanguage;
+            ZenraVo.CTR.Sprache.clsGlobaleSprache.htActLanguage = new System.Collections.Hashtable { { "ANZAHL", "Quantity" } };
+            try
+            {
+                StandortDefinition definition = new StandortDefinition(7, "W", "Wache", new StandortDefinitionFeldCollection(), "S");
+                Standort standort = new Standort(1, "01", "Wache Nord", null, new StandortDictionary(), definition, null, true, false, new List<string>());
+                using (frmBarcodePreviewMulti vorschau = new frmBarcodePreviewMulti(PdfDrucker.Name, new List<object> { standort }))
+                    Assert.Equal("Quantity", vorschau.Controls.Find("lblAnzahl", true).Single().Text);
+            }
+            finally
+            {
+                ZenraVo.CTR.Sprache.clsGlobaleSprache.htActLanguage = vorher;
+            }
+        }
     }
     /// <summary>What the user does in the modal dialogs the program opens.</summary>
     internal static class ImDialog

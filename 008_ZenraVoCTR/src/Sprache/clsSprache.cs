@@ -189,10 +189,6 @@ namespace ZenraVo.CTR.Sprache
 
         static public void changeLanguage(Control ctl)
         {
-            // The whole control walk runs only while bHighlightMissingSprachkeys is true. With the
-            // flag off, this method returns at once and every control keeps the text it already
-            // has, so no translation is applied through this entry point.
-            if (!bHighlightMissingSprachkeys) return;
             try
             {
                 if (clsGlobaleSprache.htActLanguage == null)
