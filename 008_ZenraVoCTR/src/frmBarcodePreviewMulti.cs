@@ -117,10 +117,6 @@ namespace ZenraVo.CTR
             {
                 foreach(object pObject in this._pObjects)
                 {
-                    // The shown image is disposed before it is replaced, so each generated bitmap
-                    // is released.
-                    if (this.pbBarcode.Image != null)
-                        this.pbBarcode.Image.Dispose();
                     BarcodeBuilder printBarcode = new BarcodeBuilder();
                     IBarcode ibc = this.GetBarcode(pObject, _optParameter);
                     Image barcode = printBarcode.GetBarcodeImage(ibc);
@@ -131,6 +127,10 @@ namespace ZenraVo.CTR
                         this.document.DefaultPageSettings.PaperSize = new PaperSize("Konfigurierte Groesse", labelBreit, lablHoch);
                     }
                     this.lblBarcodeKonfig.Text = "Drucker: " + this._pPrinterName + " - DPI: " + ibc.DPI + " - Breite: " + ibc.LabelWidth.ToString("F2") + " - Höhe: " + ibc.LabelHeight.ToString("F2");
+                    // The shown image is disposed only once the new one is built, so each generated
+                    // bitmap is released and a record that fails leaves the last one shown.
+                    if (this.pbBarcode.Image != null)
+                        this.pbBarcode.Image.Dispose();
                     // Must be assigned before printing, because document_PrintPage draws
                     // pbBarcode.Image.
                     this.pbBarcode.Image = barcode;
@@ -251,8 +251,6 @@ namespace ZenraVo.CTR
                 ListViewItem li = this.lvEintraege.SelectedItems[0];
                 object pObject = li.Tag;
 
-                if (this.pbBarcode.Image != null)
-                    this.pbBarcode.Image.Dispose();
                 BarcodeBuilder printBarcode = new BarcodeBuilder();
                 IBarcode ibc = this.GetBarcode(pObject, _optParameter);
                 Image barcode = printBarcode.GetBarcodeImage(ibc);
@@ -263,6 +261,8 @@ namespace ZenraVo.CTR
                     this.document.DefaultPageSettings.PaperSize = new PaperSize("Konfigurierte Groesse", labelBreit, lablHoch);
                 }
                 this.lblBarcodeKonfig.Text = "Drucker: " + this._pPrinterName + " - DPI: " + ibc.DPI + " - Breite: " + ibc.LabelWidth.ToString("F2") + " - Höhe: " + ibc.LabelHeight.ToString("F2");
+                if (this.pbBarcode.Image != null)
+                    this.pbBarcode.Image.Dispose();
                 this.pbBarcode.Image = barcode;
             }
         }

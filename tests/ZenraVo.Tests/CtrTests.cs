@@ -267,6 +267,35 @@ namespace ZenraVo.Tests
                 ZenraVo.CTR.Sprache.clsGlobaleSprache.htActLanguage = vorher;
             }
         }
+
+        /// <summary>
+        /// The barcode preview printing a location and then a record it has no label for (a product
+        /// group): the location's label is printed, the error is reported, the dialog stays open and
+        /// its preview still paints.
+        /// </summary>
+        [Fact]
+        public void BarcodePreviewStillPaintsAfterARecordWithoutALabel()
+        {
+            StandortDefinition definition = new StandortDefinition(7, "W", "Wache", new StandortDefinitionFeldCollection(), "S");
+            Standort standort = new Standort(1, "01", "Wache Nord", null, new StandortDictionary(), definition, null, true, false, new List<string>());
+            Warengruppe gruppe = new Warengruppe(1, "Schläuche", "", true, null, new WarengruppeDictionary(), new List<string>(), false, 0);
+            List<string> meldungen = new List<string>();
+            using (frmBarcodePreviewMulti vorschau = new frmBarcodePreviewMulti(PdfDrucker.Name, new List<object> { standort, gruppe }))
+            {
+                vorschau.Show();
+                string[] seiten;
+                using (ImDialog.Meldungen(meldungen))
+                    seiten = PdfDrucker.Drucken(() => ((Button)vorschau.Controls.Find("btnPrint", true).Single()).PerformClick());
+                Assert.NotEmpty(seiten);
+                Assert.Single(meldungen);
+                Assert.True(vorschau.Visible);
+
+                // drawn as a repaint draws it
+                PictureBox bild = (PictureBox)vorschau.Controls.Find("pbBarcode", true).Single();
+                using (Bitmap gemalt = new Bitmap(bild.Width, bild.Height))
+                    bild.DrawToBitmap(gemalt, new Rectangle(Point.Empty, bild.Size));
+            }
+        }
     }
     /// <summary>What the user does in the modal dialogs the program opens.</summary>
     internal static class ImDialog
