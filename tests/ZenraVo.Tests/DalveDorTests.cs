@@ -164,6 +164,24 @@ namespace ZenraVo.Tests
             }
         }
 
+        /// <summary>The cost centres' admin area: its tool strip sits above the list, not over its header and first row.</summary>
+        [Fact]
+        public void CostCentres_ToolStripAboveTheList()
+        {
+            string n; int id;
+            IPlugin p = plugin(out n, out id);
+            using (Form form = new Form())
+            {
+                Control c = (Control)neu(p, "DalveDor.Verwaltung.vKostenstellen");
+                c.Dock = DockStyle.Fill;
+                form.Controls.Add(c);
+                form.Show();
+                Application.DoEvents();
+                ListView lv = feld<ListView>(c, "lvKostenstellen");
+                Assert.Equal(feld<ToolStrip>(c, "toolStrip1").Bottom, lv.Top);
+            }
+        }
+
         [Fact]
         public void SAP_AFailedHandOverIsSentAgain()
         {

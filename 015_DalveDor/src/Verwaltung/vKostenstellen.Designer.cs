@@ -88,8 +88,8 @@ namespace DalveDor.Verwaltung
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.Controls.Add(this.toolStrip1);
             this.Controls.Add(this.lvKostenstellen);
+            this.Controls.Add(this.toolStrip1);
             this.Name = "vKostenstellen";
             this.Size = new System.Drawing.Size(800, 508);
             this.toolStrip1.ResumeLayout(false);
