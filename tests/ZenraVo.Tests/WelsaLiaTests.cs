@@ -27,7 +27,7 @@ namespace ZenraVo.Tests
         const BindingFlags Privat = BindingFlags.NonPublic | BindingFlags.Instance;
         static DataAccessSQLClient dal;
         readonly string n = "db" + DateTime.Now.Ticks % 100000000;
-        int abteilung, dienstart;
+        int abteilung, warengruppe, dienstart;
         readonly Timer boxen = dialoge();
 
         public void Dispose() { boxen.Dispose(); }
@@ -38,8 +38,8 @@ namespace ZenraVo.Tests
         static void klick(object o, string methode) { o.GetType().GetMethod(methode, Privat).Invoke(o, new object[] { null, EventArgs.Empty }); }
 
         /// <summary>
-        /// A department (with the user's right), a type of duty named n, the user with the log's
-        /// function rights; the plugin loaded and licensed.
+        /// A department and a goods group (with the user's rights), a type of duty named n, the user
+        /// with the log's function rights; the plugin loaded and licensed.
         /// </summary>
         IPlugin plugin()
         {
@@ -49,6 +49,7 @@ namespace ZenraVo.Tests
             System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
             GlobalData.Feldformat = new Feldformat(dal, Color.White, Color.White, Color.White);
             abteilung = Id("INSERT INTO TBL_ABTEILUNGEN (Name, Kuerzel) VALUES ('" + n + "', '" + n + "');");
+            warengruppe = Id("INSERT INTO TBL_WARENGRUPPEN (Name) VALUES ('" + n + "');");
             dienstart = Id("INSERT INTO MOD_DB_Dienstarten (Bezeichnung) VALUES ('" + n + "');");
             // an active item status: the editor's list of available items reads the items of active statuses
             Sql("INSERT INTO TBL_STATUS (Status, CodeFlag) VALUES ('" + n + "', '" + n + "')");
@@ -57,12 +58,14 @@ namespace ZenraVo.Tests
             int gr = Id("INSERT INTO TBL_GRUPPEN (Name) VALUES ('" + n + "');");
             Sql("INSERT INTO TBL_BENUTZER_GRUPPEN (BenutzerID, GruppenID) VALUES (" + benutzer + ", " + gr + ")");
             recht(gr, "ZenraVo.BLL.Abteilung", abteilung.ToString());
+            recht(gr, "ZenraVo.BLL.Warengruppe", warengruppe.ToString());
             foreach (string f in new[] { "CreateDienstbuch", "EditDienstbuch", "DeleteDienstbuch", "CloseDienstbuch", "DienstbuchDokumente" })
                 recht(gr, "Function", f);
             GlobalData.CurrentUser = new Benutzer(benutzer, "Erika", "Muster", n, null, false, null, 0);
             GlobalData.SetUserRights();
             // as on a new start, the cached departments (an earlier test may have read them) are read again
             GlobalData.refreshAbteilungen(true);
+            GlobalData.refreshWarengruppen(true);
 
             foreach (Type t in new[] { typeof(ElnoNoIvContent.Contract.IContentManager), typeof(ElnoNoIvLOG.Contract.ILogService), typeof(HuDIvRessourceManager.Contract.IResourceManager) })
                 GlobalData.ServiceContainer.RemoveService(t);
@@ -153,6 +156,30 @@ namespace ZenraVo.Tests
                 klick(o, "tsbtnLoeschen_Click");
             }
             Assert.Equal(id, Sql("SELECT ID FROM MOD_DB_Dienstbuch WHERE ID = " + id));
+        }
+
+        /// <summary>
+        /// An item of the user's goods group without a department, assigned to an entry: the editor
+        /// passes it on to be opened.
+        /// </summary>
+        [Fact]
+        public void EditorOpensAnAssignedItemWithoutDepartment()
+        {
+            IPlugin p = plugin();
+            string id = neuerEintrag(p);
+            int inventar = Id("INSERT INTO TBL_INVENTAR (Inventarnummer, Bezeichnung, WarengruppenID, AbteilungsID) VALUES ('" + n + "', 'Leiter', " + warengruppe + ", 0);");
+            Sql("INSERT INTO MOD_DB_Inventar (DienstbuchID, InventarID) VALUES (" + id + ", " + inventar + ")");
+            GlobalData.refreshInventarStatus();
+            GlobalData.frmWait.setMessage("");
+            using (Form f = editor(p, id))
+            {
+                f.Show();
+                // the vehicles' page, where the assigned items are listed
+                ((TabControl)feld(f, "tabControl1")).SelectedTab = (TabPage)feld(f, "tpFahrzeuge");
+                ((ListView)feld(f, "lvInventarZugewiesen")).Items[0].Selected = true;
+                klick(f, "tsbtnOpenInventar_Click");
+            }
+            Assert.Equal("öffne Inventar", ((Label)feld(GlobalData.frmWait, "lblMessage")).Text);
         }
 
         [Fact]

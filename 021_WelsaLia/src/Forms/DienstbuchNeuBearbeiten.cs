@@ -1920,21 +1920,22 @@ namespace WelsaLia.Forms
                 ZenraVo.BLL.Inventar inv = (ZenraVo.BLL.Inventar)item.Tag;
 
                 bool inBerechtigung = false;
-                // When the item has a department or a goods group, both must be among the user's
-                // permitted ones. Items with neither always open.
+                // When the item has a department or a goods group, each one it has must be among
+                // the user's permitted ones. Items with neither always open.
                 if ((inv.Warengruppe != null) || (inv.Abteilung != null))
                 {
+                    inBerechtigung = (inv.Abteilung == null);
                     List<ZenraVo.BLL.Abteilung> ablgs = Global.abteilungen.get_Values_Berechtigt(Global.UserRights);
                     foreach (ZenraVo.BLL.Abteilung ab in ablgs)
                     {
-                        if (ab.ID == inv.Abteilung.ID)
+                        if ((inv.Abteilung != null) && (ab.ID == inv.Abteilung.ID))
                         {
                             inBerechtigung = true;
                             break;
                         }
                     }
 
-                    if (inBerechtigung)
+                    if (inBerechtigung && (inv.Warengruppe != null))
                     {
                         inBerechtigung = false;
                         List<ZenraVo.BLL.Warengruppe> ws = Global.Warengruppen.get_Values_Berechtigt(Global.UserRights);
