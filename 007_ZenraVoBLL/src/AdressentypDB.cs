@@ -345,7 +345,8 @@ namespace ZenraVo.BLL
             }
             if (pSuchstring.Length > 0)
             {
-                lStmt.Append(" aBezeichnung " + pSuchstring);
+                lStmt.Append(" aBezeichnung LIKE @SUCHSTRING");
+                pc.Add("@SUCHSTRING", pSuchstring + "%", SqlDbType.VarChar);
             }
 
             if (pSuchstring.Length > 0 && (pSelectedAdressentypID != null && pSelectedAdressentypID.Length > 0))

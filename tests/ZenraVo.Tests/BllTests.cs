@@ -224,5 +224,21 @@ namespace ZenraVo.Tests
             db.deleteKostenstelle(lang.ID);
             Assert.Null(db.GetKostenstelle(lang.ID));
         }
+
+        /// <summary>Stand-in: the address list and its count find an address by the start of its name as typed.</summary>
+        [Fact]
+        public void AdressenListAndCountFindAnAddressByTheTypedName()
+        {
+            DataAccessSQLClient dal = Dal();
+            AdressentypDB db = new AdressentypDB(dal);
+            string name = "O'Brien " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            db.AddAdresstyp(null, "Typ " + name);
+            DataAccessParameterCollection p = new DataAccessParameterCollection();
+            p.Add("@p0", "Typ " + name, SqlDbType.VarChar);
+            int typ = Convert.ToInt32(dal.getScalar("SELECT ID FROM aTBL_ADRESSENTYP WHERE Bezeichnung = @p0", p));
+            db.addAdresse(name, new List<int> { typ });
+
+            Assert.Equal(1, db.GetAdressenCount(name, "aBezeichnung", "ASC", null));
+        }
     }
 }
