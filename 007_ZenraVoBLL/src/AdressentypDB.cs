@@ -376,7 +376,8 @@ namespace ZenraVo.BLL
             }
             if (pSuchstring.Length > 0)
             {
-                lStmt.Append(" AND aBezeichnung " + pSuchstring);
+                lStmt.Append(" AND aBezeichnung LIKE @SUCHSTRING");
+                pc.Add("@SUCHSTRING", pSuchstring + "%", SqlDbType.VarChar);
             }
             
             if (pSelectedAdressentypID != null && pSelectedAdressentypID.Length > 0)

@@ -239,6 +239,9 @@ namespace ZenraVo.Tests
             db.addAdresse(name, new List<int> { typ });
 
             Assert.Equal(1, db.GetAdressenCount(name, "aBezeichnung", "ASC", null));
+            DataTable adressen = db.GetAdressen(name, 1, 1000, "aBezeichnung", "ASC", null, typ.ToString());
+            Assert.Equal(1, adressen.Rows.Count);
+            Assert.Equal(name, adressen.Rows[0]["aBezeichnung"]);
         }
     }
 }
