@@ -242,9 +242,10 @@ WHERE (pTBL_QUALIFIKATIONEN.ID = @ID) AND (pTBL_PERSONAL_QUALIFIKATIONEN.Persona
                 foreach (SelectedSearchParameter spLehrgang in pSelectedSuchparameter)
                 {
                     Int32 iFieldDefinitionsID = 0;
-                    if (spLehrgang.Wert.Contains("'"))
+                    string sWert = spLehrgang.Wert;
+                    if (sWert.Contains("'"))
                     {
-                        spLehrgang.Wert = spLehrgang.Wert.Replace("'", "''");
+                        sWert = sWert.Replace("'", "''");
                     }
                     if (spLehrgang.Spalte.Contains(";"))
                     { //DataDefinitionen;ID
@@ -260,43 +261,43 @@ WHERE (pTBL_QUALIFIKATIONEN.ID = @ID) AND (pTBL_PERSONAL_QUALIFIKATIONEN.Persona
                         switch (spLehrgang.Spalte)
                     {
                         case "Personalnummer":
-                            strWHERE = " AND (P.Personalnummer LIKE '" + spLehrgang.Wert + "%')";
+                            strWHERE = " AND (P.Personalnummer LIKE '" + sWert + "%')";
                             break;
                         case "Nachname":
-                            strWHERE = " AND (P.Nachname LIKE '" + spLehrgang.Wert + "%')";
+                            strWHERE = " AND (P.Nachname LIKE '" + sWert + "%')";
                             break;
                         case "Vorname":
-                            strWHERE = " AND (P.Vorname LIKE '" + spLehrgang.Wert + "%')";
+                            strWHERE = " AND (P.Vorname LIKE '" + sWert + "%')";
                             break;
                         case "Geburtsdatum":
-                            strWHERE = " AND (P.Geburtsdatum = CONVERT(DATETIME, '" + spLehrgang.Wert + "', 104)) ";
+                            strWHERE = " AND (P.Geburtsdatum = CONVERT(DATETIME, '" + sWert + "', 104)) ";
                             break;
                         case "Geburtsort":
-                            strWHERE = " AND (P.Geburtsort LIKE '" + spLehrgang.Wert + "%')";
+                            strWHERE = " AND (P.Geburtsort LIKE '" + sWert + "%')";
                             break;
                         case "NaechsterGeburtstag":
-                            strWHERE = " AND (dbo.fn_GetNaechsterGeburtstag(P.Geburtsdatum) = CONVERT(DATETIME, '" + spLehrgang.Wert + "', 104)) ";
+                            strWHERE = " AND (dbo.fn_GetNaechsterGeburtstag(P.Geburtsdatum) = CONVERT(DATETIME, '" + sWert + "', 104)) ";
                             break;
                         case "Familienstand":
-                            strWHERE = " AND (P.Familienstand LIKE '" + spLehrgang.Wert + "%')";
+                            strWHERE = " AND (P.Familienstand LIKE '" + sWert + "%')";
                             break;
                         case "Eintrittsdatum":
-                            strWHERE = " AND (P.Eintrittsdatum = CONVERT(DATETIME, '" + spLehrgang.Wert + "', 104)) ";
+                            strWHERE = " AND (P.Eintrittsdatum = CONVERT(DATETIME, '" + sWert + "', 104)) ";
                             break;
                         case "Austrittsdatum":
-                            strWHERE = " AND (P.Austrittsdatum = CONVERT(DATETIME, '" + spLehrgang.Wert + "', 104)) ";
+                            strWHERE = " AND (P.Austrittsdatum = CONVERT(DATETIME, '" + sWert + "', 104)) ";
                             break;
                         case "StatusBezeichnung":
-                            strWHERE = " AND ( (SELECT Status FROM pTBL_STATUS WHERE pTBL_STATUS.ID = P.Status) LIKE '" + spLehrgang.Wert + "%')";
+                            strWHERE = " AND ( (SELECT Status FROM pTBL_STATUS WHERE pTBL_STATUS.ID = P.Status) LIKE '" + sWert + "%')";
                             break;
                         case "Abteilung":
-                            strWHERE = " AND (dbo.fnGetAbteilungsName(P.AbteilungsID) LIKE '" + spLehrgang.Wert + "%')";
+                            strWHERE = " AND (dbo.fnGetAbteilungsName(P.AbteilungsID) LIKE '" + sWert + "%')";
                             break;
                         default:
                             if (iFieldDefinitionsID > 0)
                             {
                                 strWHERE = " AND (SELECT PD.Wert FROM pTBL_PERSONAL_DATEN AS PD WHERE PD.FeldDefinitionenID = " + iFieldDefinitionsID + " AND PD.PersonalID = P.ID) = '" +
-                                           spLehrgang.Wert + "'";
+                                           sWert + "'";
                             }
                             break;
                     }
@@ -341,9 +342,10 @@ WHERE (pTBL_QUALIFIKATIONEN.ID = @ID) AND (pTBL_PERSONAL_QUALIFIKATIONEN.Persona
                 foreach (SelectedSearchParameter spLehrgang in pSelectedSuchparameter)
                 {
                     Int32 iFieldDefinitionsID = 0;
-                    if (spLehrgang.Wert.Contains("'"))
+                    string sWert = spLehrgang.Wert;
+                    if (sWert.Contains("'"))
                     {
-                        spLehrgang.Wert = spLehrgang.Wert.Replace("'", "''");
+                        sWert = sWert.Replace("'", "''");
                     }
                     if (spLehrgang.Spalte.Contains(";"))
                     { //DataDefinitionen;ID
@@ -359,7 +361,7 @@ WHERE (pTBL_QUALIFIKATIONEN.ID = @ID) AND (pTBL_PERSONAL_QUALIFIKATIONEN.Persona
                     {
                         case "Bezeichnung":
                             if (spLehrgang.Tabelle.Equals("pTBL_LEHRGAENGE"))
-                                strWHERE = " AND (pTBL_LEHRGAENGE.Bezeichnung LIKE '" + spLehrgang.Wert + "%')";
+                                strWHERE = " AND (pTBL_LEHRGAENGE.Bezeichnung LIKE '" + sWert + "%')";
                             break;
                     }
                     #endregion
@@ -393,9 +395,10 @@ WHERE (pTBL_QUALIFIKATIONEN.ID = @ID) AND (pTBL_PERSONAL_QUALIFIKATIONEN.Persona
                 foreach (SelectedSearchParameter spQualifikation in pSelectedSuchparameter)
                 {
                     Int32 iFieldDefinitionsID = 0;
-                    if (spQualifikation.Wert.Contains("'"))
+                    string sWert = spQualifikation.Wert;
+                    if (sWert.Contains("'"))
                     {
-                        spQualifikation.Wert = spQualifikation.Wert.Replace("'", "''");
+                        sWert = sWert.Replace("'", "''");
                     }
                     if (spQualifikation.Spalte.Contains(";"))
                     { //DataDefinitionen;ID
@@ -411,7 +414,7 @@ WHERE (pTBL_QUALIFIKATIONEN.ID = @ID) AND (pTBL_PERSONAL_QUALIFIKATIONEN.Persona
                     {
                         case "Bezeichnung":
                             if (spQualifikation.Tabelle.Equals("pTBL_QUALIFIKATIONEN"))
-                                strWHERE = " AND (dbo.pTBL_QUALIFIKATIONEN.Bezeichnung LIKE '" + spQualifikation.Wert + "%') ";
+                                strWHERE = " AND (dbo.pTBL_QUALIFIKATIONEN.Bezeichnung LIKE '" + sWert + "%') ";
                             break;
                     }
                     #endregion

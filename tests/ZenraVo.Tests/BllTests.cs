@@ -243,5 +243,29 @@ namespace ZenraVo.Tests
             Assert.Equal(1, adressen.Rows.Count);
             Assert.Equal(name, adressen.Rows[0]["aBezeichnung"]);
         }
+
+        /// <summary>Stand-in: a cell value chosen in the staff list keeps finding its person when the list is read again.</summary>
+        [Fact]
+        public void PersonalListFindsTheChosenCellValueEachTimeItIsRead()
+        {
+            DataAccessSQLClient dal = Dal();
+            string merker = Guid.NewGuid().ToString("N").Substring(0, 6);
+            int abt = Insert(dal, "INSERT INTO TBL_ABTEILUNGEN (Name)", "Abteilung " + merker);
+            int person = Insert(dal, "INSERT INTO TBL_PERSONAL (Personalnummer, Nachname, AbteilungsID)", merker, "O'Brien", abt);
+            AbteilungCollection abteilungen = new AbteilungCollection();
+            abteilungen.Add(abt, new Abteilung(abt, "Abteilung " + merker, "", true, null, new AbteilungCollection()));
+            DataTable zellen = new DataTable();
+            zellen.Columns.Add("Nachname");
+            List<SelectedSearchParameter> auswahl = new List<SelectedSearchParameter> { new SelectedSearchParameter("TBL_PERSONAL", "Nachname", "O'Brien", zellen.Rows.Add("O'Brien")) };
+            PersonalDB db = new PersonalDB(dal);
+
+            for (int i = 0; i < 2; i++)
+            {
+                DataTable personal = db.GetPersonal_Dataset_ForSelectedCell("", null, null, abteilungen, null, null, null, null, "", 50, 1, "Nachname", "ASC",
+                    new List<ColumnDefinition>(), null, false, false, "ZenraVo.BLL.Abteilung", auswahl).Tables["TBL_PERSONAL"];
+                Assert.Equal(1, personal.Rows.Count);
+                Assert.Equal(person, Convert.ToInt32(personal.Rows[0]["ID"]));
+            }
+        }
     }
 }
