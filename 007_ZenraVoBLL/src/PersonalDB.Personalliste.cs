@@ -262,8 +262,7 @@ namespace ZenraVo.BLL
 
         /// <summary>
         /// Returns the number of matching rows. When search parameters are selected, the count
-        /// comes from the selected-cell query built with count false, so this path depends on what
-        /// that query returns as its first scalar.
+        /// comes from the selected-cell query built with count true.
         /// </summary>
         public int GetPersonalCount(string filter, DienstgradDictionary pDienstgrade, PersonalgruppeDictionary pGruppen, AbteilungCollection pAbteilungen, LehrgangDictionary pLehrgaenge, QualifikationsDictionary pQualifikationen, FunktionDictionary pFunktionen, Dictionary<int, string> pStati, string pSearchstring, int pPageSize, int pPageIndex, string pOrderBy, string pOrderDirection, List<ColumnDefinition> pColumns, Rights pUserRights, bool pLehrgaengeFlach, bool pQualifikationenFlach, string sRightCodeKey, List<SelectedSearchParameter> pSelectedSuchparameter)
         {
@@ -271,7 +270,7 @@ namespace ZenraVo.BLL
 
             if (pSelectedSuchparameter.Count > 0)
             {
-                sSQL = buildSQLStatementForSelectedCell(false, filter, pDienstgrade, pGruppen, pAbteilungen, pLehrgaenge, pQualifikationen,
+                sSQL = buildSQLStatementForSelectedCell(true, filter, pDienstgrade, pGruppen, pAbteilungen, pLehrgaenge, pQualifikationen,
            pFunktionen, pStati, pSearchstring, pPageSize, pPageIndex,
            pOrderBy, pOrderDirection, pColumns, pUserRights, pLehrgaengeFlach, pQualifikationenFlach, sRightCodeKey, pSelectedSuchparameter);
 
@@ -283,8 +282,7 @@ namespace ZenraVo.BLL
                 pOrderBy, pOrderDirection, pColumns, pUserRights, pLehrgaengeFlach, pQualifikationenFlach, sRightCodeKey);
             }
 
-            // getScalar reads the first column of the first row, which is the COUNT(*) on the
-            // normal path.
+            // getScalar reads the first column of the first row, which is the COUNT(*).
             return Convert.ToInt32(dal.getScalar(sSQL, new DAL.DataAccessParameterCollection()));
         }
 

@@ -267,5 +267,24 @@ namespace ZenraVo.Tests
                 Assert.Equal(person, Convert.ToInt32(personal.Rows[0]["ID"]));
             }
         }
+
+        /// <summary>Stand-in: the count of the staff list's chosen cells is the number of people found.</summary>
+        [Fact]
+        public void PersonalCountOfTheChosenCellsCountsThePeopleFound()
+        {
+            DataAccessSQLClient dal = Dal();
+            string merker = Guid.NewGuid().ToString("N").Substring(0, 6);
+            int abt = Insert(dal, "INSERT INTO TBL_ABTEILUNGEN (Name)", "Abteilung " + merker);
+            Insert(dal, "INSERT INTO TBL_PERSONAL (Personalnummer, Nachname, AbteilungsID)", merker + "1", "Brandt", abt);
+            Insert(dal, "INSERT INTO TBL_PERSONAL (Personalnummer, Nachname, AbteilungsID)", merker + "2", "Brandt", abt);
+            AbteilungCollection abteilungen = new AbteilungCollection();
+            abteilungen.Add(abt, new Abteilung(abt, "Abteilung " + merker, "", true, null, new AbteilungCollection()));
+            DataTable zellen = new DataTable();
+            zellen.Columns.Add("Nachname");
+            List<SelectedSearchParameter> auswahl = new List<SelectedSearchParameter> { new SelectedSearchParameter("TBL_PERSONAL", "Nachname", "Brandt", zellen.Rows.Add("Brandt")) };
+
+            Assert.Equal(2, new PersonalDB(dal).GetPersonalCount("", null, null, abteilungen, null, null, null, null, "", 50, 1, "Nachname", "ASC",
+                new List<ColumnDefinition>(), null, false, false, "ZenraVo.BLL.Abteilung", auswahl));
+        }
     }
 }
