@@ -127,6 +127,27 @@ namespace ZenraVo.Tests
             finally { form.Close(); }
         }
 
+        /// <summary>A server report that can't be opened (the report server set as a bare name, not an address): the error is shown and the wait window closes.</summary>
+        [Fact]
+        public void Serverbericht_mit_Fehler_schliesst_sein_Wartefenster()
+        {
+            IPlugin plugin = Plugin();
+            Form form = plugin.Form;
+            form.Show();
+            string server = GlobalData.ReportServername;
+            GlobalData.ReportServername = "berichte";
+            List<string> meldungen = new List<string>();
+            try
+            {
+                // a button of Berichte ▸ Serverberichte, as the overview builds it for a report of the server
+                ToolStripButton bericht = new ToolStripButton { Tag = "Personal.Personalübersicht.Liste" + t };
+                using (ImDialog.Meldungen(meldungen)) Aufruf(form, "ServerReportBtn_Click", bericht, EventArgs.Empty);
+                Assert.NotEmpty(meldungen);
+                Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is frmWait && f.Visible);
+            }
+            finally { GlobalData.ReportServername = server; form.Close(); }
+        }
+
         [Fact]
         public void Neues_Personal_speichern_und_aendern()
         {

@@ -398,6 +398,7 @@ namespace EvriRo.Forms
             }
             catch (Exception ex)
             {
+                GlobalData.frmWait.Hide();
                 GarbeRa.GarbeRa exc = new GarbeRa.GarbeRa(ex.Message, GarbeRa.GarbeRaLevel.Exception, ex);
                 new GarbeRaHandler().Handle(exc);
             }
