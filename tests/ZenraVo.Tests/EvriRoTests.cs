@@ -637,6 +637,21 @@ namespace ZenraVo.Tests
             Assert.Equal(0, id("SELECT COUNT(*) FROM pTBL_PLANSTELLEN_FUNKTIONEN WHERE PlanstellenID = " + ps));
         }
 
+        /// <summary>"Hinzufügen" in a position's "Funktionen" tab: a new function is saved and assigned to the position.</summary>
+        [Fact]
+        public void Neue_Funktion_wird_der_Planstelle_zugeordnet()
+        {
+            IPlugin plugin = Plugin();
+            sql("INSERT INTO pTBL_PLANSTELLEN (Planstellennummer, Bezeichnung) VALUES ('PN" + t + "', 'Wache')");
+            int ps = id("SELECT ID FROM pTBL_PLANSTELLEN WHERE Planstellennummer = 'PN" + t + "'");
+            Form f = (Form)Activator.CreateInstance(Assembly(plugin).GetType("EvriRo.Forms.Planstellen.Funktions_Hinzufuegen", true), new PersonalDB(dal).GetPlanstellen()[ps]);
+            ((HuDatenfeldDyn)f.GetType().GetField("feld_Funktionsbezeichnung").GetValue(f)).Wert = "Wachführer" + t;
+            ((HuDatenfeldDyn)Privat(f, "feld_Bezeichnung_m")).Wert = "Wachführer";
+            ((HuDatenfeldDyn)Privat(f, "feld_Bezeichnung_f")).Wert = "Wachführerin";
+            Aufruf(f, "btn_Speichern_Click", null, EventArgs.Empty);
+            Assert.Equal(id("SELECT ID FROM pTBL_FUNKTIONEN WHERE Funktionsbezeichnung = 'Wachführer" + t + "'"), id("SELECT FunktionsID FROM pTBL_PLANSTELLEN_FUNKTIONEN WHERE PlanstellenID = " + ps));
+        }
+
         [Fact]
         public void Planstellen_Dienst_oeffnet_die_Planstelle_im_Hauptfenster()
         {

@@ -234,8 +234,9 @@ namespace EvriRo.Forms.Planstellen
                 // something_hasChanged. The description may be null.
                 ZenraVo.BLL.Funktion neu = GlobalData.personalDB.addFunktion(feld_Funktionsbezeichnung.Wert.ToString(), feld_Bezeichnung_m.Wert.ToString(), feld_Bezeichnung_f.Wert.ToString(), beschreibung, dienstgradgruppenID, ranghoehe, notwendigeLehrgaenge, notwendigeQualifikationen);
                 // The new function goes into the global cache first, so the post's collection
-                // below refers to the cached instance.
-                GlobalData.Funktionen.Add(neu.ID, neu);
+                // below refers to the cached instance. The cache may have reloaded it already, as
+                // the insert changed its timestamp, so the entry is set rather than added.
+                GlobalData.Funktionen[neu.ID] = neu;
                 GlobalData.personalDB.Add_Funktion_toPlanstelle(Planstelle.ID, neu.ID);
                 Planstelle.ausgefuehrte_Funktionen.Add(neu.ID, GlobalData.Funktionen[neu.ID]);
                 this.Close();
