@@ -652,6 +652,27 @@ namespace ZenraVo.Tests
             Assert.Equal(id("SELECT ID FROM pTBL_FUNKTIONEN WHERE Funktionsbezeichnung = 'Wachführer" + t + "'"), id("SELECT FunktionsID FROM pTBL_PLANSTELLEN_FUNKTIONEN WHERE PlanstellenID = " + ps));
         }
 
+        /// <summary>A new function of a position needs a sub-qualification whose main qualification is left unticked: it is saved with it.</summary>
+        [Fact]
+        public void Neue_Funktion_speichert_die_angehakte_Unterqualifikation()
+        {
+            IPlugin plugin = Plugin();
+            sql("INSERT INTO pTBL_PLANSTELLEN (Planstellennummer, Bezeichnung) VALUES ('PQ" + t + "', 'Atemschutz')");
+            int ps = id("SELECT ID FROM pTBL_PLANSTELLEN WHERE Planstellennummer = 'PQ" + t + "'");
+            int haupt = id("INSERT INTO pTBL_QUALIFIKATIONEN (Bezeichnung) OUTPUT INSERTED.ID VALUES ('Atemschutz" + t + "')");
+            int unter = id("INSERT INTO pTBL_QUALIFIKATIONEN (ParentID, Bezeichnung) OUTPUT INSERTED.ID VALUES (" + haupt + ", 'Geräteträger" + t + "')");
+            // the qualifications' table read anew, as their admin area does after a change
+            new PersonalDB(dal).UpdateQualifikationTBL();
+            Form f = (Form)Activator.CreateInstance(Assembly(plugin).GetType("EvriRo.Forms.Planstellen.Funktions_Hinzufuegen", true), new PersonalDB(dal).GetPlanstellen()[ps]);
+            ((HuDatenfeldDyn)f.GetType().GetField("feld_Funktionsbezeichnung").GetValue(f)).Wert = "Truppmann" + t;
+            ((HuDatenfeldDyn)Privat(f, "feld_Bezeichnung_m")).Wert = "Truppmann";
+            ((HuDatenfeldDyn)Privat(f, "feld_Bezeichnung_f")).Wert = "Truppfrau";
+            ((TreeView)Privat(f, "TV_Qualifikationen")).Nodes.Find(unter.ToString(), true).Single().Checked = true;
+            Aufruf(f, "btn_Speichern_Click", null, EventArgs.Empty);
+            int funktion = id("SELECT ID FROM pTBL_FUNKTIONEN WHERE Funktionsbezeichnung = 'Truppmann" + t + "'");
+            Assert.Equal(unter, id("SELECT QualifikationsID FROM pTBL_FUNKTIONEN_QUALIFIKATIONEN WHERE FunktionsID = " + funktion));
+        }
+
         [Fact]
         public void Planstellen_Dienst_oeffnet_die_Planstelle_im_Hauptfenster()
         {

@@ -209,11 +209,10 @@ namespace EvriRo.Forms.Planstellen
                     {
                         ZenraVo.BLL.Qualifikation q = (Qualifikation)node.Tag;
                         notwendigeQualifikationen.Add(q.ID,q );
-
-                        // Child nodes are searched only beneath checked top-level nodes.
-                        if (node.Nodes.Count > 0)
-                            searchChildNodes(node, notwendigeQualifikationen);
                     }
+                    // Child nodes are searched beneath every top-level node, checked or not.
+                    if (node.Nodes.Count > 0)
+                        searchChildNodes(node, notwendigeQualifikationen);
                 }
                                 // Without a chosen group the ID defaults to 1. Without a checked
                                 // rank the rank height stays 0, for example group 1 with rank
