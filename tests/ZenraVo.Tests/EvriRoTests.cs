@@ -673,6 +673,24 @@ namespace ZenraVo.Tests
             Assert.Equal(unter, id("SELECT QualifikationsID FROM pTBL_FUNKTIONEN_QUALIFIKATIONEN WHERE FunktionsID = " + funktion));
         }
 
+        /// <summary>"Hinzufügen" in a position's "Funktionen" tab: the new function is listed in the tab once its dialog is saved.</summary>
+        [Fact]
+        public void Neue_Funktion_steht_im_Reiter_der_Planstelle()
+        {
+            IPlugin plugin = Plugin();
+            sql("INSERT INTO pTBL_PLANSTELLEN (Planstellennummer, Bezeichnung) VALUES ('PR" + t + "', 'Gruppe')");
+            int ps = id("SELECT ID FROM pTBL_PLANSTELLEN WHERE Planstellennummer = 'PR" + t + "'");
+            Control c = (Control)Activator.CreateInstance(Assembly(plugin).GetType("EvriRo.Forms.Planstellen.Planstelle_Funktionen", true), new PersonalDB(dal).GetPlanstellen()[ps]);
+            ImDialog.Beantworten<Form>(() => Aufruf(c, "tsbtnHinzufuegen_Click", null, EventArgs.Empty), f =>
+            {
+                ((HuDatenfeldDyn)f.GetType().GetField("feld_Funktionsbezeichnung").GetValue(f)).Wert = "Gruppenführer" + t;
+                ((HuDatenfeldDyn)Privat(f, "feld_Bezeichnung_m")).Wert = "Gruppenführer";
+                ((HuDatenfeldDyn)Privat(f, "feld_Bezeichnung_f")).Wert = "Gruppenführerin";
+                Aufruf(f, "btn_Speichern_Click", null, EventArgs.Empty);
+            }, "Funktions_Hinzufuegen");
+            Assert.Equal(new[] { "Gruppenführer" + t }, ((ListView)Privat(c, "lvFunktionen")).Items.Cast<ListViewItem>().Select(i => i.Text));
+        }
+
         [Fact]
         public void Planstellen_Dienst_oeffnet_die_Planstelle_im_Hauptfenster()
         {

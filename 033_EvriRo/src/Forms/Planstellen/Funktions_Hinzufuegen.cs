@@ -238,6 +238,7 @@ namespace EvriRo.Forms.Planstellen
                 GlobalData.Funktionen[neu.ID] = neu;
                 GlobalData.personalDB.Add_Funktion_toPlanstelle(Planstelle.ID, neu.ID);
                 Planstelle.ausgefuehrte_Funktionen.Add(neu.ID, GlobalData.Funktionen[neu.ID]);
+                this.DialogResult = DialogResult.OK;
                 this.Close();
             }
                         
@@ -304,6 +305,7 @@ namespace EvriRo.Forms.Planstellen
                 {
                     Planstelle.ausgefuehrte_Funktionen[funktion.ID] = funktion;
                 }
+                this.DialogResult = DialogResult.OK;
                 this.Close();
                
             }
