@@ -359,5 +359,38 @@ namespace ZenraVo.Tests
             }
             finally { main.Close(); System.Threading.Thread.CurrentThread.CurrentCulture = kultur; }
         }
+
+        /// <summary>
+        /// A new report in the editor: the user (who may open a department) types the number of an item of
+        /// his single-unit product group at his location, an item without a department, and presses Enter;
+        /// it becomes the report's item.
+        /// </summary>
+        [Fact]
+        public void ReportEditor_NewReport_ItemWithoutDepartmentIsTaken()
+        {
+            int abteilung, warengruppe;
+            int inv = inventar("K" + t, out abteilung, out warengruppe);
+            sql("UPDATE TBL_INVENTAR SET AbteilungsID = 0 WHERE ID = @p0", inv);
+            sql("INSERT INTO TBL_ATTRIBUTE (Code) SELECT 'EINZEL' WHERE NOT EXISTS (SELECT 1 FROM TBL_ATTRIBUTE WHERE Code = 'EINZEL')");
+            sql("INSERT INTO TBL_WARENGRUPPEN_ATTRIBUTE (WarengruppenID, AttributID) SELECT @p0, MIN(ID) FROM TBL_ATTRIBUTE WHERE Code = 'EINZEL'", warengruppe);
+            int standort = DatabaseTests.StandortMitTyp(GlobalData.DB.DAL, "K" + t);
+            sql("INSERT INTO TBL_INVENTAR_STANDORTE (InventarID, StandortID, Menge) VALUES (@p0, @p1, 1)", inv, standort);
+            anmelden("Abteilung", abteilung, "Warengruppe", warengruppe, "Standort", standort);
+            GlobalData.refreshStandorte(true);
+            foreach (Type s in new[] { typeof(ElnoNoIvContent.Contract.IContentManager), typeof(ElnoNoIvLOG.Contract.ILogService) })
+                GlobalData.ServiceContainer.RemoveService(s);
+            Forms.Main.Main main = new AngemeldetesMain();
+            main.Show();
+            try
+            {
+                Control details = editor(laden(), -1, 0);
+                HuDatenfeldDyn feld = (HuDatenfeldDyn)details.Controls.Find("HFldInventarnummer4New", true)[0];
+                TextBox eingabe = (TextBox)feld.Controls.Find("txtData", true)[0];
+                eingabe.Text = "K" + t;
+                typeof(TextBox).GetMethod("OnKeyPress", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(eingabe, new object[] { new KeyPressEventArgs('\r') });
+                Assert.Equal(inv, Convert.ToInt32(feld.WertID));
+            }
+            finally { main.Close(); }
+        }
     }
 }

@@ -792,7 +792,8 @@ namespace TalviTec.Controls
 
                             var abteilungen = GlobalData.abteilungen.get_Values_Berechtigt(GlobalData.UserRights);
 
-                            Predicate<Abteilung> abtDelegate = (Abteilung abt) => { return abt.ID == inventar.Abteilung.ID; };
+                            ok = (inventar.Abteilung == null);
+                            Predicate<Abteilung> abtDelegate = (Abteilung abt) => { return (inventar.Abteilung != null) && (abt.ID == inventar.Abteilung.ID); };
                             var abteilung = abteilungen.Find(abtDelegate);
                             if (abteilung != null)
                             {
