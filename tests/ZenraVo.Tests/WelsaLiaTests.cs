@@ -158,6 +158,34 @@ namespace ZenraVo.Tests
             Assert.Equal(id, Sql("SELECT ID FROM MOD_DB_Dienstbuch WHERE ID = " + id));
         }
 
+        /// <summary>While another user saves entries, each new entry the editor saves is the one it goes on with.</summary>
+        [Fact]
+        public void EditorGoesOnWithItsOwnEntryWhileAnotherUserSavesEntries()
+        {
+            IPlugin p = plugin();
+            int anderer = Id("INSERT INTO TBL_BENUTZER (LoginAccount, Vorname, Nachname) VALUES ('" + n + "b', 'Max', 'Muster');");
+            DataAccessSQLClient zweiter = new DataAccessSQLClient(dal.ConnectionString);
+            bool fertig = false;
+            System.Threading.Thread andererBenutzer = new System.Threading.Thread(() =>
+            {
+                while (!fertig)
+                    zweiter.sendStatement("INSERT INTO MOD_DB_Dienstbuch (AbteilungID, DienstartID, Start, Ende, ErstelltVon) VALUES ("
+                        + abteilung + ", " + dienstart + ", '2024-05-01', '2024-05-01', " + anderer + ")", new DataAccessParameterCollection());
+            });
+            andererBenutzer.Start();
+            try
+            {
+                for (int i = 0; i < 20; i++)
+                    Assert.Equal(GlobalData.CurrentUser.ID.ToString(), Sql("SELECT ErstelltVon FROM MOD_DB_Dienstbuch WHERE ID = " + neuerEintrag(p)));
+            }
+            finally
+            {
+                fertig = true;
+                andererBenutzer.Join();
+                Sql("DELETE FROM MOD_DB_Dienstbuch WHERE ErstelltVon = " + anderer);
+            }
+        }
+
         /// <summary>
         /// An item of the user's goods group without a department, assigned to an entry: the editor
         /// passes it on to be opened.

@@ -74,7 +74,7 @@ namespace WelsaLia.BLL
         /// Abgeschlossen, AbgeschlossenAm, AbgeschlossenVon, Imported and ErstelltAm are not set
         /// here. Their values for a new row come from the table definition.
         /// </summary>
-        public static string DienstbuchInsert = "Insert into MOD_DB_Dienstbuch (AbteilungID, DienstartID, EinsatzleiterID, Start, Ende, Ort, Memo, Bemerkung, ErstelltVon) VALUES (@ABTEILUNGID, @DienstartID, @EinsatzleiterID, @Start, @Ende, @ORT, @Memo, @BEMERKUNG, @ErstelltVon)";
+        public static string DienstbuchInsert = "Insert into MOD_DB_Dienstbuch (AbteilungID, DienstartID, EinsatzleiterID, Start, Ende, Ort, Memo, Bemerkung, ErstelltVon) OUTPUT INSERTED.ID VALUES (@ABTEILUNGID, @DienstartID, @EinsatzleiterID, @Start, @Ende, @ORT, @Memo, @BEMERKUNG, @ErstelltVon)";
 
         /// <summary>
         /// ErstelltVon and the closing fields are left unchanged, and the statement has no

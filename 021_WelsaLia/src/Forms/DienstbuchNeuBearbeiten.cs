@@ -1320,10 +1320,9 @@ namespace WelsaLia.Forms
             if (String.IsNullOrEmpty(this.M_DienstbuchID))
             {
                 // anlegen
-                WelsaLia.BLL.Zugriff.clsDienstbuch.AddDienstbuch(hdfAbteilung.WertID, hdfEinsatzleiter.WertID, hdfDienstart.WertID, hdfOrt.Wert, newStart, newEnd, hdfNotizen.Wert, hdfBemerkung.Wert);
-                // The new ID is read back right after the insert. The history row, the reloads,
+                // The insert returns the new ID. The history row, the reloads,
                 // the document binding and the Saved event below all key on it.
-                this.M_DienstbuchID = WelsaLia.BLL.Zugriff.clsDienstbuch.GetLastRowID().ToString();
+                this.M_DienstbuchID = WelsaLia.BLL.Zugriff.clsDienstbuch.AddDienstbuch(hdfAbteilung.WertID, hdfEinsatzleiter.WertID, hdfDienstart.WertID, hdfOrt.Wert, newStart, newEnd, hdfNotizen.Wert, hdfBemerkung.Wert).ToString();
 
                 WelsaLia.BLL.Zugriff.clsDienstbuchHistorie.AddDienstbuchHistorie(M_DienstbuchID, "Angelegt", "", "Dienstbuch angelegt.", Global.BenutzerID, Global.Host.Benutzer.Vorname + " " + Global.Host.Benutzer.Nachname);
 

@@ -83,7 +83,7 @@ namespace WelsaLia.BLL.Zugriff
 
         #region Add Funktionen
 
-        public static void AddDienstbuch(object AbteilungID, object EinsatzleiterID, object DienstartID, object Ort, object Start, object Ende, object Memo, object Bemerkung)
+        public static long AddDienstbuch(object AbteilungID, object EinsatzleiterID, object DienstartID, object Ort, object Start, object Ende, object Memo, object Bemerkung)
         {
             DataAccessParameterCollection parameter = new DataAccessParameterCollection();
 
@@ -98,7 +98,10 @@ namespace WelsaLia.BLL.Zugriff
             parameter.Add("@Bemerkung", Bemerkung, SqlDbType.VarChar);
             parameter.Add("@ErstelltVon", Global.BenutzerID, SqlDbType.Int);
 
-            Global.DAL.sendStatement(clsSQLBefehle.DienstbuchInsert, parameter);
+            // The insert returns the ID of its own row, not the newest ID of the table.
+            string strID = Global.DAL.getScalarAllowNullParams(clsSQLBefehle.DienstbuchInsert, parameter);
+
+            return string.IsNullOrEmpty(strID) ? -1 : Convert.ToInt64(strID);
         }
 
         #endregion
