@@ -8,15 +8,14 @@ namespace WelsaLia.BLL.Zugriff
     {
 
         /// <summary>
-        /// Runs the same last-ID query as clsEinsatzkraefte. Returns -1 when the scalar is null or
-        /// empty.
+        /// Returns -1 when the scalar is null or empty.
         /// </summary>
         public static Int64 GetLastRowID()
         {
             Int64 ID = -1;
 
             DataAccessParameterCollection Parameters = new DataAccessParameterCollection();
-            string DIString = Global.DAL.getScalar(clsSQLBefehle.EinsatzkraefteGetLastID, Parameters);
+            string DIString = Global.DAL.getScalar(clsSQLBefehle.InventarGetLastID, Parameters);
             if (!string.IsNullOrEmpty(DIString))
             {
                 ID = Convert.ToInt64(DIString);
