@@ -258,6 +258,43 @@ namespace ZenraVo.Tests
             Assert.Equal("0", dal.getScalar(anzahl, parameter(new object[] { "LLBericht." + alt })));
         }
 
+        /// <summary>While another user saves reports, each new report the dialog saves is the one it goes on with.</summary>
+        [Fact]
+        public void DatasetDialog_GoesOnWithItsOwnReportWhileAnotherUserSavesReports()
+        {
+            IPlugin plugin = anmelden();
+            System.Reflection.Assembly a = plugin.GetType().Assembly;
+            object typ = Enum.Parse(a.GetType("NorveLix.Global+Formtyp"), "Neu");
+            string anderer = Kennung + " Anderer";
+            DataAccessSQLClient zweiter = new DataAccessSQLClient(dal.ConnectionString);
+            bool fertig = false;
+            System.Threading.Thread andererBenutzer = new System.Threading.Thread(() =>
+            {
+                while (!fertig)
+                    zweiter.sendStatement("INSERT INTO MOD_BERICHTE_DATASETS (NAME, TYP, BESCHREIBUNG) VALUES (@p0, 'Inventardetails', '')", parameter(new object[] { anderer }));
+            });
+            andererBenutzer.Start();
+            try
+            {
+                for (int i = 0; i < 20; i++)
+                    using (Form dialog = (Form)Activator.CreateInstance(a.GetType("NorveLix.Controls.DatasetNeuBearbeiten"), null, typ))
+                    {
+                        dialog.Show();
+                        string name = Kennung + " Eigener " + i;
+                        alle(dialog).OfType<TextBox>().First(t => t.Name == "txtName").Text = name;
+                        alle(dialog).OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).First(s => s.Name == "tsbtnSpeichern").PerformClick();
+                        object id = dialog.GetType().GetField("_iID", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(dialog);
+                        Assert.Equal(name, dal.getScalar("SELECT NAME FROM MOD_BERICHTE_DATASETS WHERE ID = @p0", parameter(new object[] { id })));
+                    }
+            }
+            finally
+            {
+                fertig = true;
+                andererBenutzer.Join();
+                dal.sendStatement("DELETE FROM MOD_BERICHTE_DATASETS WHERE NAME = @p0", parameter(new object[] { anderer }));
+            }
+        }
+
         [Fact]
         public void Admin_ListsTheStatementsAndTheReportsOfAType()
         {

@@ -34,9 +34,9 @@ namespace NorveLix.BLL
 
         // Datasets
         public static string BerichteDatasetsAll = "SELECT ID, TYP, NAME, BESCHREIBUNG FROM MOD_BERICHTE_DATASETS WITH (NOLOCK) WHERE TYP = @TYP";
-        public static string BerichteDatasetAdd = "INSERT INTO MOD_BERICHTE_DATASETS (NAME, TYP, BESCHREIBUNG) VALUES (@NAME, @TYP, @BESCHREIBUNG)";
+        public static string BerichteDatasetAdd = "INSERT INTO MOD_BERICHTE_DATASETS (NAME, TYP, BESCHREIBUNG) OUTPUT INSERTED.ID VALUES (@NAME, @TYP, @BESCHREIBUNG)";
         /// <summary>
-        /// Same as BerichteDatasetAdd but also stores the layout file in BERICHT in one insert.
+        /// Same as BerichteDatasetAdd but also stores the layout file in BERICHT in one insert, and returns no ID.
         /// </summary>
         public static string BerichteDatasetAddComplete = "INSERT INTO MOD_BERICHTE_DATASETS (NAME, TYP, BESCHREIBUNG, BERICHT) VALUES (@NAME, @TYP, @BESCHREIBUNG, @BERICHT)";
         public static string BerichteDatasetUpdate = "UPDATE MOD_BERICHTE_DATASETS SET NAME = @NAME, TYP = @TYP, BESCHREIBUNG = @BESCHREIBUNG WHERE ID = @ID";

@@ -797,10 +797,8 @@ namespace NorveLix.Controls
                 }
                 else
                 {
-                    NorveLix.BLL.Zugriff.Berichte.AddDataset(txtName.Text, cbTyp.Text, txtBeschreibung.Text);
-                    // The new ID is read back through GetIDENT_CURRENT on the dataset table, right
-                    // after the insert.
-                    string sID = NorveLix.BLL.Zugriff.Berichte.GetIDENT_CURRENT("MOD_BERICHTE_DATASETS");
+                    // The insert returns the new dataset's own ID.
+                    string sID = NorveLix.BLL.Zugriff.Berichte.AddDataset(txtName.Text, cbTyp.Text, txtBeschreibung.Text);
                     // If parsing fails, TryParse sets _iID to 0, so the buttons below stay
                     // disabled and no Bericht entry is inserted.
                     int.TryParse(sID, out _iID);

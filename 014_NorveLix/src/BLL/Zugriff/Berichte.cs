@@ -298,7 +298,7 @@ namespace NorveLix.BLL.Zugriff
             }
         }
 
-        public static bool AddDataset(string sName, string sTyp, string sBeschreibung)
+        public static string AddDataset(string sName, string sTyp, string sBeschreibung)
         {
             try
             {
@@ -307,16 +307,12 @@ namespace NorveLix.BLL.Zugriff
                 paras.Add("@TYP", sTyp, System.Data.SqlDbType.Text);
                 paras.Add("@BESCHREIBUNG", sBeschreibung, System.Data.SqlDbType.Text); 
 
-                int iRowsAffected = Global.BerichteDB.ExecuteNonQuery(clsSQLBefehle.BerichteDatasetAdd, paras);
-                if (iRowsAffected > 0)
-                {
-                    return true;
-                }
-                return false;
+                // The insert returns the ID of its own row, not the newest ID of the table.
+                return Global.BerichteDB.getScalarAllowNullParams(clsSQLBefehle.BerichteDatasetAdd, paras);
             }
             catch (Exception)
             {
-                return false;
+                return null;
             }
         }
 
