@@ -149,6 +149,49 @@ namespace ZenraVo.Tests
             Assert.Equal("2", Sql("SELECT StatusID FROM MOD_BESTELLWESEN_BESTELLUNGEN WHERE ID = " + id));
         }
 
+        /// <summary>While another user saves orders, each new order the editor saves is the one it goes on with.</summary>
+        [Fact]
+        public void Editor_GoesOnWithItsOwnNewOrderWhileAnotherUserSavesOrders()
+        {
+            string n; int id;
+            IPlugin p = plugin(out n, out id);
+            string firma = Sql("SELECT FirmaID FROM MOD_BESTELLWESEN_BESTELLUNGEN WHERE ID = " + id);
+            int kst = Convert.ToInt32(Sql("SELECT KostenstellenID FROM MOD_BESTELLWESEN_BESTELLUNGEN WHERE ID = " + id));
+            string benutzer = Sql("SELECT BenutzerID FROM MOD_BESTELLWESEN_BESTELLUNGEN WHERE ID = " + id);
+            int anderer = Id("INSERT INTO TBL_BENUTZER (LoginAccount, Vorname, Nachname) VALUES ('" + n + "b', 'Max', 'Muster');");
+            Type global = p.GetType().Assembly.GetType("DalveDor.Global");
+            Type formtyp = global.GetNestedType("Formtyp");
+            KostenstelleDictionary kostenstellen = (KostenstelleDictionary)global.GetField("Kostenstellen").GetValue(null);
+            DataAccessSQLClient zweiter = new DataAccessSQLClient(dal.ConnectionString);
+            bool fertig = false;
+            System.Threading.Thread andererBenutzer = new System.Threading.Thread(() =>
+            {
+                while (!fertig)
+                    zweiter.sendStatement("INSERT INTO MOD_BESTELLWESEN_BESTELLUNGEN (BenutzerID, Datum, FirmaID, KostenstellenID, StatusID, MwStNormal, MwStReduziert, Summe) VALUES ("
+                        + anderer + ", GETDATE(), " + firma + ", " + kst + ", 1, 19, 7, 0)", new DataAccessParameterCollection());
+            });
+            andererBenutzer.Start();
+            try
+            {
+                for (int i = 0; i < 20; i++)
+                    using (Form editor = (Form)neu(p, "DalveDor.Forms.BestellungNeuBearbeiten", Enum.Parse(formtyp, "Neu"), null))
+                    {
+                        feld<HuDatenfeldDyn>(editor, "feldFirma").bindControlByID(firma);
+                        feld<HuDatenfeld<Kostenstelle>>(editor, "feldKostenstelle").bindControl(kostenstellen[kst]);
+                        feld<HuDatenfeldDyn>(editor, "feldAngebot").bindControl(false);
+                        editor.GetType().GetMethod("SaveDaten", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, null);
+                        Assert.Equal(benutzer, Sql("SELECT BenutzerID FROM MOD_BESTELLWESEN_BESTELLUNGEN WHERE ID = " + feld<object>(editor, "_BestellungID")));
+                    }
+            }
+            finally
+            {
+                fertig = true;
+                andererBenutzer.Join();
+                Sql("DELETE FROM MOD_BESTELLWESEN_HISTORIE WHERE BestellungID IN (SELECT ID FROM MOD_BESTELLWESEN_BESTELLUNGEN WHERE BenutzerID = " + anderer + ")");
+                Sql("DELETE FROM MOD_BESTELLWESEN_BESTELLUNGEN WHERE BenutzerID = " + anderer);
+            }
+        }
+
         /// <summary>The account types' search box finds an account type with an asterisk in it.</summary>
         [Fact]
         public void AccountTypes_SearchFindsATextWithAnAsterisk()

@@ -1633,8 +1633,8 @@ namespace DalveDor.BLL
         }
         /// <summary>
         /// Inserts an order from loose values. The column list must stay in step with the
-        /// clsBestellung overload below and with UpdateBestellung. The new ID is not returned, so
-        /// callers use GetIDENT_CURRENT for it.
+        /// clsBestellung overload below and with UpdateBestellung. The new ID is not returned; the
+        /// clsBestellung overload returns it.
         /// </summary>
         public void AddBestellung(object BenutzerID, object Datum, object AngebotVom, object AngebotsNummer, object AktenzeichenID,
             object MwStNormal, object MwStReduziert, object Summe, object FirmaID, object KostenstellenID, object PSPElementID,
@@ -1694,9 +1694,9 @@ namespace DalveDor.BLL
         }
         /// <summary>
         /// Inserts an order from the object. The _ID field is not written, because the database
-        /// assigns the key.
+        /// assigns the key; the insert returns the ID of its own row.
         /// </summary>
-        public void AddBestellung(clsBestellung Bestellung)
+        public string AddBestellung(clsBestellung Bestellung)
         {
             DataAccessParameterCollection pc = new DataAccessParameterCollection();
 
@@ -1704,7 +1704,7 @@ namespace DalveDor.BLL
                 MwStReduziert, Summe, FirmaID, KostenstellenID, PSPElementID, COAuftragID, StatusID,
                 ZahlungsbedingungID, Belegdatum, Kopftext, Fusstext, Notiz, RabattProzent,	
                 Rabatt, SendToSAP, SendToSAPBenutzerID, SendToSAPOk, SAPError, SAPErrorMessage, Deleted, WareneingangErfolgt, SachkontoID)
-                VALUES
+                OUTPUT INSERTED.ID VALUES
                 (@BenutzerID, @Datum, @AngebotVom, @AngebotsNummer, @AktenzeichenID, @MwStNormal,
                 @MwStReduziert, @Summe, @FirmaID, @KostenstellenID, @PSPElementID, @COAuftragID, @StatusID,
                 @ZahlungsbedingungID, @Belegdatum, @Kopftext, @Fusstext, @Notiz, @RabattProzent,	
@@ -1743,7 +1743,7 @@ namespace DalveDor.BLL
 
 
 
-            Dal.sendStatement(sql, pc);
+            return Dal.getScalarAllowNullParams(sql, pc);
         }
         /// <summary>
         /// Overwrites every column of the order identified by _ID. Fields the object leaves unset

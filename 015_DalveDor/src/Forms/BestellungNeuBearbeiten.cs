@@ -497,10 +497,7 @@ namespace DalveDor.Forms
                 this.actBestellung._PSPElementID = this.feldPSPElement.WertID;
                 this.actBestellung._SachkontoID = this.feldSachkonto.WertID;
 
-                Global.DB.AddBestellung(this.actBestellung);
-
-
-                this.actBestellung._ID = Global.DB.GetIDENT_CURRENT("MOD_BESTELLWESEN_BESTELLUNGEN");
+                this.actBestellung._ID = Global.DB.AddBestellung(this.actBestellung);
                 this._BestellungID = this.actBestellung._ID;
 
                 // Switching to edit mode makes the next save update this order instead of
