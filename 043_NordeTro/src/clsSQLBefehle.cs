@@ -61,7 +61,7 @@ namespace NordeTro.BLL.Zugriff
                                                                             "@Bezeichnung,@MangelartID,@Beschreibung)";
 
         public static string InsertBegehung = "Insert into MOD_VB_Begehungen " +
-                                                            "(Datum,Erinnerung,ObjektID,Beginn,Ende,Nummer,NachschauNoetig, SonstAufwand, AusstellerID, PKWKilometer, PKWAnzahl) " +
+                                                            "(Datum,Erinnerung,ObjektID,Beginn,Ende,Nummer,NachschauNoetig, SonstAufwand, AusstellerID, PKWKilometer, PKWAnzahl) OUTPUT INSERTED.ID " +
                                                             "Values " +
                                                             "(@Datum,@Erinnerung,@ObjektID,@Beginn,@Ende,@Nummer,@NachschauNoetig, @Aufwand, @AusstellerID, @PKWKilometer, @PKWAnzahl)";
 

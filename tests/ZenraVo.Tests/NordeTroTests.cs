@@ -198,6 +198,45 @@ namespace ZenraVo.Tests
             p.Dispose(); main.Dispose();
         }
 
+        /// <summary>While another user saves inspections, each new inspection the editor saves is the one it goes on with.</summary>
+        [Fact]
+        public void EditorGoesOnWithItsOwnInspectionWhileAnotherUserSavesInspections()
+        {
+            IPlugin p = plugin();
+            int o = objekt("Kita", "NULL");
+            int andere = objekt("Halle", "NULL");
+            Type editor = p.GetType().Assembly.GetType("NordeTro.Forms.BegehungNeuBearbeiten");
+            object neu = Enum.Parse(p.GetType().Assembly.GetType("NordeTro.Global+Status"), "NEW");
+            DataAccessSQLClient zweiter = new DataAccessSQLClient(dal.ConnectionString);
+            bool fertig = false;
+            System.Threading.Thread andererBenutzer = new System.Threading.Thread(() =>
+            {
+                while (!fertig)
+                    zweiter.sendStatement("INSERT INTO MOD_VB_BEGEHUNGEN (ObjektID, Datum) VALUES (" + andere + ", '2021-05-04')", new DataAccessParameterCollection());
+            });
+            andererBenutzer.Start();
+            try
+            {
+                for (int i = 0; i < 20; i++)
+                    using (Form f = (Form)Activator.CreateInstance(editor, "", neu))
+                    using (dialoge(k => k.Close()))
+                    {
+                        f.Show();
+                        ((HuDatenfeldDyn)feld(f, "feldObjekte")).bindControl(o.ToString(), "Kita " + n);
+                        ((HuDatenfeldDyn)feld(f, "feldDatum")).bindControl(new DateTime(2021, 5, 4));
+                        klick(f, "tsbtnSave_Click");
+                        Assert.Equal(o.ToString(), Sql("SELECT ObjektID FROM MOD_VB_BEGEHUNGEN WHERE ID = " + feld(f, "M_BegehungsID")));
+                    }
+            }
+            finally
+            {
+                fertig = true;
+                andererBenutzer.Join();
+                Sql("DELETE FROM MOD_VB_BEGEHUNGEN WHERE ObjektID = " + andere);
+                p.Dispose(); main.Dispose();
+            }
+        }
+
         [Fact]
         public void EditorRefusesAReminderBeforeTheInspection()
         {

@@ -221,8 +221,7 @@ namespace NordeTro.BLL.Zugriff
         /// <returns>Long</returns>
         public static long AddBegehung(object Datum, object Erinnerung, object ObjektID, string Beginn, string Ende, object Nummer, object NachschauNoetig, object aufwand, object ausstellerID, object pkwKilometer, object pkwAnzahl)
         {
-            // Returns the id read back by GetLastRowID after the insert; -1 if that read returns
-            // nothing.
+            // Returns the id the insert returns for its own row; -1 if it returns nothing.
             long returnID = 0;
 
             // A null reminder date is stored as SQL NULL; other arguments are passed as given.
@@ -256,10 +255,9 @@ namespace NordeTro.BLL.Zugriff
             else
                 aParameterCollection.Add("@PKWAnzahl", DBNull.Value, SqlDbType.Int);
 
-            // The new id is read by a separate query after the insert, so both calls must run back
-            // to back for the id to belong to this row.
-            Global.DAL.sendStatement(NordeTro.BLL.Zugriff.clsSQLBefehle.InsertBegehung, aParameterCollection);
-            returnID = GetLastRowID();
+            // The insert returns the ID of its own row, not the newest ID of the table.
+            string sNewID = Global.DAL.getScalarAllowNullParams(NordeTro.BLL.Zugriff.clsSQLBefehle.InsertBegehung, aParameterCollection);
+            returnID = string.IsNullOrEmpty(sNewID) ? -1 : Convert.ToInt64(sNewID);
 
             return returnID;
         }
