@@ -40,7 +40,7 @@ namespace NordeTro.BLL.Zugriff
 
         public static string InsertMangel = "Insert into MOD_VB_BegehungenMaengel (" +
                                                                             "MangeltypID,MangelartID,Mangeltext,Vorschlagtext,MangelstatusID,BegehungID," +
-                                                                            "Ort,Fristende,Unverzueglich) " +
+                                                                            "Ort,Fristende,Unverzueglich) OUTPUT INSERTED.ID " +
                                                "Values (" +
                                                                    "@MangeltypID,@MangeartID,@Mangeltext,@Vorschlagtext,@MangelstatusID,@BegehungID," + 
                                                                    "@Ort,@Fristende,@Unverzueglich)";

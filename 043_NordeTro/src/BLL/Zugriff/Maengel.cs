@@ -170,8 +170,7 @@ namespace NordeTro.BLL.Zugriff
         /// <returns>Long</returns>
         public static long AddMangel(string MangeltypID, string MangelartID, string Mangeltext, string Vorschlagtext, string StatusID, string BegehungsID, string Fristende, string Ort, string Unverzueglich)
         {
-            // Returns the id read by GetLastRowID straight after the insert, or -1 if nothing
-            // comes back.
+            // Returns the id the insert returns for its own row, or -1 if nothing comes back.
             long returnID = 0;
 
             DataAccessParameterCollection aParameterCollection = new DataAccessParameterCollection();
@@ -189,10 +188,9 @@ namespace NordeTro.BLL.Zugriff
             aParameterCollection.Add("@Ort", Ort, SqlDbType.VarChar);
             aParameterCollection.Add("@Unverzueglich", Unverzueglich, SqlDbType.Bit);
 
-            Global.DAL.sendStatement(NordeTro.BLL.Zugriff.clsSQLBefehle.InsertMangel, aParameterCollection);
-            // The last-id lookup runs as its own statement after the insert, so the two calls have
-            // to stay in this order.
-            returnID = GetLastRowID();
+            // The insert returns the ID of its own row, not the newest ID of the table.
+            string sNewID = Global.DAL.getScalarAllowNullParams(NordeTro.BLL.Zugriff.clsSQLBefehle.InsertMangel, aParameterCollection);
+            returnID = string.IsNullOrEmpty(sNewID) ? -1 : Convert.ToInt64(sNewID);
 
             return returnID;
         }
