@@ -34,7 +34,7 @@ namespace NordeTro.BLL.Zugriff
                                                                             "@Bezeichnung)";
        
         public static string InsertMangeltext = "Insert into MOD_VB_Mangeltexte (" +
-                                                                            "Bezeichnung,MangelartID,Beschreibung) " +
+                                                                            "Bezeichnung,MangelartID,Beschreibung) OUTPUT INSERTED.ID " +
                                         "Values (" +
                                                             "@Bezeichnung, @MangelartID, @Beschreibung)";
 

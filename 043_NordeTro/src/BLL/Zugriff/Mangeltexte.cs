@@ -66,11 +66,9 @@ namespace NordeTro.BLL.Zugriff
             aParameterCollection.Add("@Beschreibung", Beschreibung, SqlDbType.VarChar);
             aParameterCollection.Add("@MangelartID", ParentID, SqlDbType.Int);
 
-            // The new id is read by a separate query after the insert and returned as a string; it
-            // may be null or empty if that query returns nothing.
-            Global.DAL.sendStatement(clsSQLBefehle.InsertMangeltext, aParameterCollection);
-
-            NewID = GetLastID();
+            // The insert returns the id of its own row as a string; it may be null or empty if it
+            // returns nothing.
+            NewID = Global.DAL.getScalarAllowNullParams(clsSQLBefehle.InsertMangeltext, aParameterCollection);
 
             return NewID;
         }
