@@ -56,7 +56,7 @@ namespace NordeTro.BLL.Zugriff
                                                                             "@Bezeichnung,@Farbe)";
 
         public static string InsertVorschlagtext = "Insert into MOD_VB_Vorschlagtexte (" +
-                                                                            "Bezeichnung,MangelartID,Beschreibung) " +
+                                                                            "Bezeichnung,MangelartID,Beschreibung) OUTPUT INSERTED.ID " +
                                                          "Values (" +
                                                                             "@Bezeichnung,@MangelartID,@Beschreibung)";
 

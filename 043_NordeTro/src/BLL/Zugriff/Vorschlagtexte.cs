@@ -50,12 +50,8 @@ namespace NordeTro.BLL.Zugriff
             Parameter.Add("@Bezeichnung", Bezeichnung, SqlDbType.VarChar);
             Parameter.Add("@Beschreibung", Beschreibung, SqlDbType.VarChar);
             Parameter.Add("@MangelartID", ParentID, SqlDbType.Int);
-            // The new ID is fetched by a separate query after the insert, not returned by the
-            // insert itself.
-            Global.DAL.sendStatement(clsSQLBefehle.InsertVorschlagtext, Parameter);
-            // Runs as a second statement, so the ID comes from whatever
-            // SelectVorschlagtextGetLastID reports at that moment.
-            Result = GetLastID();
+            // The insert returns the ID of its own row, not the newest ID of the table.
+            Result = Global.DAL.getScalarAllowNullParams(clsSQLBefehle.InsertVorschlagtext, Parameter);
             return Result;
         }
 
