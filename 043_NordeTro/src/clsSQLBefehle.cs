@@ -46,7 +46,7 @@ namespace NordeTro.BLL.Zugriff
                                                                    "@Ort,@Fristende,@Unverzueglich)";
                                                 
         public static string InsertMangelarten = "Insert into MOD_VB_Mangelarten (" +
-                                                                            "Bezeichnung,ParentID) " +
+                                                                            "Bezeichnung,ParentID) OUTPUT INSERTED.ID " +
                                                          "Values (" +
                                                                             "@Bezeichnung, @ParentID)";
 

@@ -58,7 +58,7 @@ namespace NordeTro.BLL.Zugriff
         /// <returns></returns>
         public static string AddMangelart(string Bezeichnung, string ParentID)
         {
-            // Returns the id as the raw scalar string from GetLastID, with no numeric conversion.
+            // Returns the id as the raw scalar string the insert returns, with no numeric conversion.
             string NewID = string.Empty;
             DataAccessParameterCollection aParameterCollection = new DataAccessParameterCollection();
 
@@ -66,11 +66,8 @@ namespace NordeTro.BLL.Zugriff
             // ParentID is sent as VarChar, unlike the Int used when reading by ParentID.
             aParameterCollection.Add("@ParentID", ParentID, SqlDbType.VarChar);
 
-            // The new id is read by a separate statement right after the insert, so the two calls
-            // must stay in this order.
-            Global.DAL.sendStatement(clsSQLBefehle.InsertMangelarten, aParameterCollection);
-
-            NewID = GetLastID();
+            // The insert returns the id of its own row, not the newest id of the table.
+            NewID = Global.DAL.getScalarAllowNullParams(clsSQLBefehle.InsertMangelarten, aParameterCollection);
 
             return NewID;
         }
