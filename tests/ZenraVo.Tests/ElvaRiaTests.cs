@@ -119,6 +119,16 @@ namespace ZenraVo.Tests
         }
 
         /// <summary>The plugin's own WacheDB (frmMain's, made in Initialize).</summary>
+        /// <summary>The person dropped on the module grid's cell, as a drag from the staff list ends there.</summary>
+        private static void ablegen(DataGridView grid, int spalte, int zeile, int person)
+        {
+            Rectangle zelle = grid.GetCellDisplayRectangle(spalte, zeile, false);
+            Point p = grid.PointToScreen(new Point(zelle.X + zelle.Width / 2, zelle.Y + zelle.Height / 2));
+            DataObject daten = new DataObject(DataFormats.StringFormat, person.ToString());
+            Control modul = grid.Parent;
+            modul.GetType().GetMethod("dataGridView1_DragDrop", Privat).Invoke(modul, new object[] { grid, new DragEventArgs(daten, 0, p.X, p.Y, DragDropEffects.All, DragDropEffects.All) });
+        }
+
         private static object wacheDB(IPlugin plugin)
         {
             return plugin.GetType().GetField("WacheDB", Privat).GetValue(plugin);
@@ -139,11 +149,7 @@ namespace ZenraVo.Tests
                 DataGridView grid = modulGrid(form);
                 Assert.NotNull(grid);
                 int spalte = grid.Columns.Cast<DataGridViewColumn>().First(col => col.HeaderText == "HLF" + t).Index;
-                Rectangle zelle = grid.GetCellDisplayRectangle(spalte, 0, false);
-                Point p = grid.PointToScreen(new Point(zelle.X + zelle.Width / 2, zelle.Y + zelle.Height / 2));
-                DataObject daten = new DataObject(DataFormats.StringFormat, person.ToString());
-                Control modul = grid.Parent;
-                modul.GetType().GetMethod("dataGridView1_DragDrop", Privat).Invoke(modul, new object[] { grid, new DragEventArgs(daten, 0, p.X, p.Y, DragDropEffects.All, DragDropEffects.All) });
+                ablegen(grid, spalte, 0, person);
 
                 Assert.Equal("1", wert("SELECT COUNT(*) FROM MOD_WACHE_WACHZUORDNUNG WHERE ModulpositionID = @p0 AND PersonalID = @p1 AND Datum = @p2", position, person, DateTime.Today));
                 Assert.Equal("1", wert("SELECT COUNT(*) FROM MOD_WACHE_WACHZUORDNUNG_HISTORIE H JOIN MOD_WACHE_WACHZUORDNUNG Z ON Z.ID = H.WachZuordnungID WHERE Z.ModulpositionID = @p0", position));
@@ -172,11 +178,7 @@ namespace ZenraVo.Tests
                 DataGridView grid = modulGrid(form);
                 int spalte = grid.Columns.Cast<DataGridViewColumn>().First(col => col.HeaderText == "HLF" + t).Index;
                 // row 0 is the call sign, row 1 the first field
-                Rectangle zelle = grid.GetCellDisplayRectangle(spalte, 1, false);
-                Point p = grid.PointToScreen(new Point(zelle.X + zelle.Width / 2, zelle.Y + zelle.Height / 2));
-                DataObject daten = new DataObject(DataFormats.StringFormat, person.ToString());
-                Control modul = grid.Parent;
-                modul.GetType().GetMethod("dataGridView1_DragDrop", Privat).Invoke(modul, new object[] { grid, new DragEventArgs(daten, 0, p.X, p.Y, DragDropEffects.All, DragDropEffects.All) });
+                ablegen(grid, spalte, 1, person);
 
                 ((ToolStripButton)((ToolStrip)form.Controls.Find("toolBarFunktionen", true)[0]).Items["tsbtnRefresh"]).PerformClick();
                 Application.DoEvents();

@@ -30,6 +30,15 @@ namespace ZenraVo.Tests
         static string Sql(string sql) { return dal.getScalar(sql, new DataAccessParameterCollection()); }
         static int Id(string sql) { return Convert.ToInt32(Sql(sql + " SELECT SCOPE_IDENTITY()")); }
 
+        /// <summary>Waits until the overview, which fills its list in the background, lists the item.</summary>
+        static void gelistet(VirtualTree tree, int inventar)
+        {
+            Func<bool> gelistet = () => tree.DataSource is System.Data.DataView
+                && ((System.Data.DataView)tree.DataSource).Cast<System.Data.DataRowView>().Any(r => Convert.ToInt32(r["ID"]) == inventar);
+            for (int i = 0; i < 200 && !gelistet(); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+            Assert.True(gelistet());
+        }
+
         static IEnumerable<Control> alle(Control c)
         {
             foreach (Control k in c.Controls) { yield return k; foreach (Control e in alle(k)) yield return e; }
@@ -235,11 +244,7 @@ namespace ZenraVo.Tests
             {
                 overview.Show();
                 VirtualTree tree = alle(overview).OfType<VirtualTree>().First();
-                // the list is filled in the background
-                Func<bool> gelistet = () => tree.DataSource is System.Data.DataView
-                    && ((System.Data.DataView)tree.DataSource).Cast<System.Data.DataRowView>().Any(r => Convert.ToInt32(r["ID"]) == inventar);
-                for (int i = 0; i < 200 && !gelistet(); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
-                Assert.True(gelistet());
+                gelistet(tree, inventar);
             }
         }
 
@@ -252,10 +257,7 @@ namespace ZenraVo.Tests
             {
                 overview.Show();
                 VirtualTree tree = alle(overview).OfType<VirtualTree>().First();
-                Func<bool> gelistet = () => tree.DataSource is System.Data.DataView
-                    && ((System.Data.DataView)tree.DataSource).Cast<System.Data.DataRowView>().Any(r => Convert.ToInt32(r["ID"]) == inventar);
-                for (int i = 0; i < 200 && !gelistet(); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
-                Assert.True(gelistet());
+                gelistet(tree, inventar);
                 // the item as the only row, then the tree scrolled by the width of the indent and both icons and a little more
                 ((System.Data.DataView)tree.DataSource).RowFilter = "ID = " + inventar;
                 ScrollBar quer = tree.Controls.OfType<HScrollBar>().Single();
