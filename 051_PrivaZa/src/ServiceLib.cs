@@ -15,7 +15,11 @@ namespace PrivaZa
         /// </summary>
         static IDictionary<Type, Type> interfaceClassMap = new Dictionary<Type, Type>();
         
-        public static void Load(string assemblyName, IServiceProvider parentServiceProvider)
+        /// <summary>
+        /// Returns the assembly's container, which holds the services that are not promoted, or null
+        /// when the assembly has none.
+        /// </summary>
+        public static IServiceContainer Load(string assemblyName, IServiceProvider parentServiceProvider)
         {
             IServiceContainer serviceContainer = null;
 
@@ -43,6 +47,7 @@ namespace PrivaZa
                         }
                     }
                 }
+                return serviceContainer;
             }
             catch (Exception e)
             {

@@ -61,5 +61,22 @@ namespace ZenraVo.Tests
             }
             removeHostServices();
         }
+
+        /// <summary>A service with the attribute's default setting, not promoted to the parent.</summary>
+        [PrivaZa.Service]
+        internal class Vorlage : ICloneable
+        {
+            internal Vorlage(IServiceProvider provider) { }
+            public object Clone() { return this; }
+        }
+
+        [Fact]
+        public void ServiceNotPromotedIsReachedThroughTheContainerOfItsAssembly()
+        {
+            System.ComponentModel.Design.IServiceContainer container =
+                PrivaZa.ServiceLib.Load(typeof(Vorlage).Assembly.Location, GlobalData.ServiceContainer);
+            Assert.NotNull(container.GetService(typeof(ICloneable)));
+            Assert.Null(GlobalData.ServiceContainer.GetService(typeof(ICloneable)));
+        }
     }
 }
