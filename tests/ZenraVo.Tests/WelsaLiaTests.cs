@@ -158,6 +158,27 @@ namespace ZenraVo.Tests
             Assert.Equal(id, Sql("SELECT ID FROM MOD_DB_Dienstbuch WHERE ID = " + id));
         }
 
+        /// <summary>An entry with a leader, closed, opened again by a user with the close right: it cannot be closed a second time.</summary>
+        [Fact]
+        public void EditorKeepsAClosedEntryFromClosingAgain()
+        {
+            IPlugin p = plugin();
+            string id = neuerEintrag(p);
+            int leiter = Id("INSERT INTO TBL_PERSONAL (Personalnummer, Vorname, Nachname) VALUES ('" + n + "', 'Max', 'Muster');");
+            using (Form f = editor(p, id))
+            {
+                f.Show();
+                ((HuDatenfeldDyn)feld(f, "hdfEinsatzleiter")).bindControl(leiter, "Max Muster");
+                klick(f, "tsbtnSave_Click");
+                klick(f, "tsbtnAbschliessen_Click");
+            }
+            using (Form f = editor(p, id))
+            {
+                f.Show();
+                Assert.False(((ToolStripButton)feld(f, "tsbtnAbschliessen")).Enabled);
+            }
+        }
+
         /// <summary>While another user saves entries, each new entry the editor saves is the one it goes on with.</summary>
         [Fact]
         public void EditorGoesOnWithItsOwnEntryWhileAnotherUserSavesEntries()

@@ -249,12 +249,13 @@ namespace WelsaLia.Forms
             Historie.DienstbuchID = this.M_DienstbuchID;
             Historie.LoadData();
             
-            // The close button needs a stored entry, the close right, department, duty type and
-            // both dates, plus a leader for main operations. Without the right it is hidden
-            // entirely. bHaupteinsatz is already final here because loadStammdaten ran above.
+            // The close button needs a stored entry not yet closed, the close right, department,
+            // duty type and both dates, plus a leader for main operations. Without the right it is
+            // hidden entirely. bAbgeschlossen and bHaupteinsatz are already final here because
+            // loadStammdaten ran above.
             if (  (!String.IsNullOrEmpty(M_DienstbuchID)) && (Global.bRight_CloseDienstbuch))
             {
-                if ((hdfDienstart.Wert != null) && (hdfAbteilung.Wert != null) && (hdfStartdatum.Wert != null) && (hdfEnddatum.Wert != null))
+                if (!bAbgeschlossen && (hdfDienstart.Wert != null) && (hdfAbteilung.Wert != null) && (hdfStartdatum.Wert != null) && (hdfEnddatum.Wert != null))
                 {
                     tsbtnAbschliessen.Enabled = true;
 
