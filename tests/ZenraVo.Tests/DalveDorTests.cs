@@ -192,6 +192,25 @@ namespace ZenraVo.Tests
             }
         }
 
+        /// <summary>
+        /// The order-based legacy totals of a position priced per 10 (12 € per 10, 25 pieces, normal
+        /// VAT 19 %): 30 € net and 5.70 € VAT, as the other overloads give.
+        /// </summary>
+        [Fact]
+        public void Totals_LegacyOrderBasedDividesByThePricingUnit()
+        {
+            string n; int id;
+            IPlugin p = plugin(out n, out id);
+            Sql("INSERT INTO MOD_BESTELLWESEN_BESTELLPOSITIONEN (BestellungID, Bezeichnung, Anzahl, Preis, PreisProEinheit, MwStSatz) VALUES ("
+                + id + ", 'Schrauben', 25, 12, 10, 2)");
+            System.Data.DataTable positionen = dal.getDataTable("SELECT * FROM MOD_BESTELLWESEN_BESTELLPOSITIONEN WHERE BestellungID = " + id, new DataAccessParameterCollection());
+            object summen = neu(p, "DalveDor.BLL.clsSummen");
+            summen.GetType().GetMethod("LoadSummenOrig", new[] { typeof(System.Data.DataTable), p.GetType().Assembly.GetType("DalveDor.BLL.clsBestellung") })
+                .Invoke(summen, new[] { positionen, bestellung(p, id) });
+            Assert.Equal(30m, feld<decimal>(summen, "dcSumme"));
+            Assert.Equal(5.7m, feld<decimal>(summen, "dcMwStNormal"));
+        }
+
         /// <summary>The account types' search box finds an account type with an asterisk in it.</summary>
         [Fact]
         public void AccountTypes_SearchFindsATextWithAnAsterisk()

@@ -389,17 +389,22 @@ namespace DalveDor.BLL
 
                 decimal dcPreis = (decimal)dr["Preis"];
                 int iAnzahl = (int)dr["Anzahl"];
-                // This overload ignores PreisProEinheit entirely, so its net sum can differ from
-                // the four-argument LoadSummenOrig for the same rows.
-                dcSumme += dcPreis * iAnzahl;
+                int iPreisProEinheit = 1;
+                if (dr["PreisProEinheit"] != DBNull.Value)
+                {
+                    iPreisProEinheit = (int)dr["PreisProEinheit"];
+                    if (iPreisProEinheit < 1) iPreisProEinheit = 1;
+                }
+
+                dcSumme += dcPreis * iAnzahl / iPreisProEinheit;
                 int iMwStSatz = (int)dr["MwStSatz"];
                 if (iMwStSatz == 1)
                 {
-                    dcMwStRedu += dcPreis * iAnzahl / 100 * (decimal)Bestellung._MwStReduziert;
+                    dcMwStRedu += dcPreis * iAnzahl / iPreisProEinheit / 100 * (decimal)Bestellung._MwStReduziert;
                 }
                 if (iMwStSatz == 2)
                 {
-                    dcMwStNormal += dcPreis * iAnzahl / 100 * (decimal)Bestellung._MwStNormal;
+                    dcMwStNormal += dcPreis * iAnzahl / iPreisProEinheit / 100 * (decimal)Bestellung._MwStNormal;
                 }
             }
 
