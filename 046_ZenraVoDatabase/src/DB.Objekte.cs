@@ -46,7 +46,7 @@ namespace ZenraVo.Database
                 _conditionClause += " AND " + _whereClauseBezeichnung;
              
 
-            _DataAccessParameterCollection.Add("@SEARCHSTRING", pSearchstring, SqlDbType.Text);
+            _DataAccessParameterCollection.Add("@SEARCHSTRING", pSearchstring, SqlDbType.NVarChar);
             pOrderDirection = sqlSortDirection(pOrderDirection);
 
             // Summary Parameter

@@ -300,6 +300,8 @@ namespace ZenraVo.Database
 			}
 			if (strWhere.Length > 0 && !string.IsNullOrEmpty(pSearchstring))
 				return strWhere + " AND " + strWhereSuchstring;
+			else if (!string.IsNullOrEmpty(pSearchstring))
+				return strWhereSuchstring;
 			else
 				return strWhere;
 		}

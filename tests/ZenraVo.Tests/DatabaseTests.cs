@@ -227,5 +227,20 @@ namespace ZenraVo.Tests
             DataSet ds = db.getObjekteSelectedCell(null, null, null, 50, 1, "Bezeichnung", "ASC", new List<ColumnDefinition>(), zellen);
             Assert.Equal(new[] { objekt }, ds.Tables[0].Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["ID"])));
         }
+
+        /// <summary>The same cell search with a name typed in the search box finds only the object of that name.</summary>
+        [Fact]
+        public void ObjectCellSearchByUsageTypeKeepsTheTypedName()
+        {
+            DB db = new DB(Connection, "SqlClient");
+            string n = "M" + DateTime.Now.Ticks % 100000;
+            int nutzungsart = Neu(db.DAL, "INSERT INTO TBL_NUTZUNGSARTEN (Name) OUTPUT INSERTED.ID VALUES (@p0)", n);
+            int standort = StandortMitTyp(db.DAL, n);
+            int objekt = Neu(db.DAL, "INSERT INTO TBL_OBJEKTE (StandortID, NutzungsartID, Bezeichnung) OUTPUT INSERTED.ID VALUES (@p0, @p1, @p2)", standort, nutzungsart, n + "A");
+            Neu(db.DAL, "INSERT INTO TBL_OBJEKTE (StandortID, NutzungsartID, Bezeichnung) OUTPUT INSERTED.ID VALUES (@p0, @p1, @p2)", standort, nutzungsart, n + "B");
+            var zellen = new List<SelectedSearchParameter> { new SelectedSearchParameter(null, "NutzungsartName", n, null) };
+            DataSet ds = db.getObjekteSelectedCell(null, null, n + "A", 50, 1, "Bezeichnung", "ASC", new List<ColumnDefinition>(), zellen);
+            Assert.Equal(new[] { objekt }, ds.Tables[0].Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["ID"])));
+        }
     }
 }
