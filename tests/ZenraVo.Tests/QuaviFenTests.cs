@@ -50,6 +50,8 @@ namespace ZenraVo.Tests
 
         private static T find<T>(Control c, string name) where T : Control { return (T)c.Controls.Find(name, true)[0]; }
 
+        private static void klicken(Control c, string name) { ((ToolStripItem)c.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(c)).PerformClick(); }
+
         [Fact]
         public void Designer_ListsTheBarcodeTemplatesAndPreviewsTheFirst()
         {
@@ -95,12 +97,29 @@ namespace ZenraVo.Tests
                     datei = Path.Combine(Environment.CurrentDirectory, "Resources", name.Substring(name.LastIndexOf('\\') + 1));
                     find<ComboBox>(c, "cmbAlignment").SelectedItem = "Free";
                     find<NumericUpDown>(c, "numPositionX").Value = 7;
-                    ((ToolStripButton)c.GetType().GetField("tsbtnSave", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(c)).PerformClick();
+                    klicken(c, "tsbtnSave");
                 });
                 Assert.True(File.Exists(datei));
                 designer(c => Assert.Equal(7.0, ((IBarcodeElement)find<ListView>(c, "lvElements").SelectedItems[0].Tag).PositionX));
             }
             finally { if (datei != null) File.Delete(datei); }
+        }
+
+        [Fact]
+        public void DataMatrixSizeChangedAfterTheLastElementIsRemoved_IsIgnored()
+        {
+            designer(c =>
+            {
+                ListView elemente = find<ListView>(c, "lvElements");
+                while (elemente.Items.Count > 1) klicken(c, "elementEntfernenToolStripMenuItem");
+                find<CheckBox>(c, "cbDataMatrix").Checked = true;
+                klicken(c, "elementEntfernenToolStripMenuItem");
+                NumericUpDown groesse = find<NumericUpDown>(c, "numDataMatrix");
+                Assert.Empty(elemente.Items);
+                Assert.True(groesse.Enabled);
+
+                groesse.Value = groesse.Value + 1;
+            });
         }
     }
 }

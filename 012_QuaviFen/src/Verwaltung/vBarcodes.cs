@@ -635,16 +635,19 @@ namespace QuaviFen.Verwaltung
 		
 		private void numDataMatrix_ValueChanged(object sender, EventArgs e)
 		{
-			doRefresh = false;
-			
-			IBarcode barcode = (IBarcode)lvBarcodeTemplates.SelectedItems[0].Tag;
-			IBarcodeElement element = (IBarcodeElement)lvElements.SelectedItems[0].Tag;
-			
-			element.FontSize = (float)numDataMatrix.Value;
-			
-			doRefresh = true;
-			
-			this.pbBarcodePreview.Image = this._barcodeBuilder.GetBarcodeImage(barcode);
+			if (lvElements.SelectedItems.Count > 0)
+			{
+				doRefresh = false;
+				
+				IBarcode barcode = (IBarcode)lvBarcodeTemplates.SelectedItems[0].Tag;
+				IBarcodeElement element = (IBarcodeElement)lvElements.SelectedItems[0].Tag;
+				
+				element.FontSize = (float)numDataMatrix.Value;
+				
+				doRefresh = true;
+				
+				this.pbBarcodePreview.Image = this._barcodeBuilder.GetBarcodeImage(barcode);
+			}
 		}
 		
 		private void cbBold_CheckedChanged(object sender, EventArgs e)
