@@ -106,6 +106,23 @@ namespace ZenraVo.Tests
         }
 
         [Fact]
+        public void SelectingAnElementAfterADataMatrix_KeepsItsFont()
+        {
+            designer(c =>
+            {
+                ListView elemente = find<ListView>(c, "lvElements");
+                find<CheckBox>(c, "cbDataMatrix").Checked = true;
+                IBarcodeElement barcode128 = (IBarcodeElement)elemente.Items[1].Tag;
+                elemente.Items[1].Selected = true;
+
+                Assert.Equal("DataMatrix", ((IBarcodeElement)elemente.Items[0].Tag).FontName);
+                Assert.Equal("ElnoNo Barcode 128", barcode128.FontName);
+                Assert.Equal(24f, barcode128.FontSize);
+                Assert.Equal("ElnoNo Barcode 128; 24", find<TextBox>(c, "txtFont").Text);
+            });
+        }
+
+        [Fact]
         public void DataMatrixSizeChangedAfterTheLastElementIsRemoved_IsIgnored()
         {
             designer(c =>

@@ -616,11 +616,12 @@ namespace QuaviFen.Verwaltung
 					element.FontName = "DataMatrix";
 					element.FontSize = (float)numDataMatrix.Value;
 				}
-				else
+				else if (element.FontName.Contains("DataMatrix"))
 				{
 					btnSelectFont.Enabled = true;
 					numDataMatrix.Enabled = false;
-					// Leaving DataMatrix always falls back to Arial, size 8.
+					// Leaving DataMatrix always falls back to Arial, size 8. Selecting an element that
+					// is no DataMatrix also unchecks the box, and that element keeps its font.
 					txtFont.Text = "Arial; 8";
 					
 					element.FontName = "Arial";
