@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using ElnoNoIvContent.Contract;
 using IxnoRix;
@@ -103,6 +104,32 @@ namespace ZenraVo.Tests
                 designer(c => Assert.Equal(7.0, ((IBarcodeElement)find<ListView>(c, "lvElements").SelectedItems[0].Tag).PositionX));
             }
             finally { if (datei != null) File.Delete(datei); }
+        }
+
+        /// <summary>
+        /// A host whose settings name no printer: the label comes out on the machine's default printer
+        /// (the queue "PDF"), its bitmap on the page.
+        /// </summary>
+        [Fact]
+        public void PrintWithoutAPrinterSetting_PrintsTheLabelOnTheDefaultPrinter()
+        {
+            string drucker = GlobalData.PrinterName;
+            GlobalData.PrinterName = null;
+            try
+            {
+                designer(c =>
+                {
+                    string[] seiten = PdfDrucker.Drucken(() => klicken(c, "tsbtnPrintPreview"));
+                    Assert.NotEmpty(seiten);
+                    // pdfimages (poppler-utils, with CUPS) lists the pages' images after two heading lines
+                    Assert.NotEmpty(seiten.SelectMany(seite =>
+                    {
+                        System.Diagnostics.Process bilder = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdfimages", "-list \"" + seite + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
+                        return bilder.StandardOutput.ReadToEnd().Split('\n').Skip(2).Where(z => z.Trim() != "");
+                    }));
+                });
+            }
+            finally { GlobalData.PrinterName = drucker; }
         }
 
         [Fact]

@@ -77,9 +77,9 @@ namespace QuaviFen.Verwaltung
 					// PaperSize takes hundredths of an inch.
 					document.DefaultPageSettings.PaperSize = new PaperSize("Konfigurierte Groesse", labelBreite, labelHoehe);
 				}
-				
-				document.PrintPage += new PrintPageEventHandler(document_PrintPage);
 			}
+			
+			document.PrintPage += new PrintPageEventHandler(document_PrintPage);
 		}
 		#endregion
 		
