@@ -165,5 +165,25 @@ namespace ZenraVo.Tests
                 groesse.Value = groesse.Value + 1;
             });
         }
+
+        /// <summary>
+        /// A click on the empty space of the template list leaves no template selected; the element
+        /// editor stays, and ticking Bold there changes nothing.
+        /// </summary>
+        [Fact]
+        public void BoldWithNoTemplateSelected_IsIgnored()
+        {
+            designer(c =>
+            {
+                ListView vorlagen = find<ListView>(c, "lvBarcodeTemplates");
+                IBarcodeElement element = (IBarcodeElement)find<ListView>(c, "lvElements").SelectedItems[0].Tag;
+                bool fett = element.FontStyleBold;
+                vorlagen.SelectedItems.Clear();
+                Assert.Empty(vorlagen.SelectedItems);
+
+                find<CheckBox>(c, "cbBold").Checked = !fett;
+                Assert.Equal(fett, element.FontStyleBold);
+            });
+        }
     }
 }

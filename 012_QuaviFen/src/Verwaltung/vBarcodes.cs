@@ -320,7 +320,7 @@ namespace QuaviFen.Verwaltung
 			// so X would otherwise be overwritten with the previous element's X.
 			doRefresh = false;
 			
-			if (lvElements.SelectedIndices.Count == 1)
+			if (lvBarcodeTemplates.SelectedItems.Count == 1 && lvElements.SelectedIndices.Count == 1)
 			{
 				IBarcode barcode = (IBarcode)lvBarcodeTemplates.SelectedItems[0].Tag;
 				IBarcodeElement element = (IBarcodeElement)lvElements.SelectedItems[0].Tag;
@@ -506,7 +506,7 @@ namespace QuaviFen.Verwaltung
 		
 		private void elementEntfernenToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			if (lvElements.SelectedItems.Count == 1)
+			if (lvBarcodeTemplates.SelectedItems.Count == 1 && lvElements.SelectedItems.Count == 1)
 			{
 				IBarcodeElement element = (IBarcodeElement)lvElements.SelectedItems[0].Tag;
 				IBarcode barcode = (IBarcode)lvBarcodeTemplates.SelectedItems[0].Tag;
@@ -598,7 +598,7 @@ namespace QuaviFen.Verwaltung
 		
 		private void cbDataMatrix_CheckedChanged(object sender, EventArgs e)
 		{
-			if (lvElements.SelectedItems.Count > 0)
+			if (lvBarcodeTemplates.SelectedItems.Count == 1 && lvElements.SelectedItems.Count > 0)
 			{
 				// Setting txtFont.Text below fires ElementChanged, so write-back is suspended
 				// until the element is updated.
@@ -636,7 +636,7 @@ namespace QuaviFen.Verwaltung
 		
 		private void numDataMatrix_ValueChanged(object sender, EventArgs e)
 		{
-			if (lvElements.SelectedItems.Count > 0)
+			if (lvBarcodeTemplates.SelectedItems.Count == 1 && lvElements.SelectedItems.Count > 0)
 			{
 				doRefresh = false;
 				
@@ -653,7 +653,7 @@ namespace QuaviFen.Verwaltung
 		
 		private void cbBold_CheckedChanged(object sender, EventArgs e)
 		{
-			if (lvElements.SelectedItems != null && lvElements.SelectedItems.Count > 0)
+			if (lvBarcodeTemplates.SelectedItems.Count == 1 && lvElements.SelectedItems != null && lvElements.SelectedItems.Count > 0)
 			{
 				doRefresh = false;
 				
