@@ -69,7 +69,7 @@ namespace NordeTro.BLL.Zugriff
         /// Links each photo to its finding through MangelID. Use -1 while the finding is not yet
         /// saved.
         /// </summary>
-        public static string InsertMangelFoto = "Insert into MOD_VB_MangelBilder (MangelID, Bild, Dateiname) values (@MangelID, @Bild, @Dateiname)";
+        public static string InsertMangelFoto = "Insert into MOD_VB_MangelBilder (MangelID, Bild, Dateiname) OUTPUT INSERTED.ID values (@MangelID, @Bild, @Dateiname)";
 
         public static string DeleteTeilnehmerbyID = "Delete FROM MOD_VB_BegehungenTeilnehmer Where ID= @ID";
 
@@ -107,7 +107,7 @@ namespace NordeTro.BLL.Zugriff
         
         public static string DeleteMangelFotobyID = "DELETE FROM MOD_VB_MangelBilder Where ID=@ID";
 
-        public static string UpdateFotoMangelIDs = "UPDATE MOD_VB_MangelBilder SET MangelID = @ID Where MangelID=-1";
+        public static string UpdateFotoMangelIDs = "UPDATE MOD_VB_MangelBilder SET MangelID = @ID Where MangelID=-1 AND ID=@FotoID";
 
         public static string UpdateBegehungsTeilnehmerbyID = "Update MOD_VB_BegehungenTeilnehmer Set TeilnehmerID=@NewTeilnehmerID Where ID=@ID";
 
@@ -395,7 +395,7 @@ namespace NordeTro.BLL.Zugriff
 
         public static string SelectCustomTeilnehmerbyID = "SELECT * FROM MOD_VB_BegehungenCustomTeilnehmer WHERE ID=@ID";
 
-        public static string SelectFotosByMangelID = "SELECT * FROM MOD_VB_MangelBilder WHERE MangelID = @MangelID OR MangelID = -1";
+        public static string SelectFotosByMangelID = "SELECT * FROM MOD_VB_MangelBilder WHERE MangelID = @MangelID";
 
         public static string SelectDokumentByDokumentID = "SELECT Daten FROM TBL_DOKUMENTE WHERE ID = @DokumentID";
 

@@ -399,6 +399,32 @@ namespace ZenraVo.Tests
             p.Dispose(); main.Dispose();
         }
 
+        /// <summary>Two users add photos to new defects; the one saved first takes only its own waiting photo.</summary>
+        [Fact]
+        public void NewDefectSavedFirstTakesOnlyItsOwnWaitingPhoto()
+        {
+            IPlugin p = plugin();
+            Type mangel = p.GetType().Assembly.GetType("NordeTro.Forms.F_Mangel");
+            int begehung = Id("INSERT INTO MOD_VB_BEGEHUNGEN (ObjektID, Datum) VALUES (0, GETDATE());");
+            string bildA = Path.Combine(Path.GetTempPath(), n + "a.png"), bildB = Path.Combine(Path.GetTempPath(), n + "b.png");
+            new Bitmap(4, 4).Save(bildA, ImageFormat.Png);
+            new Bitmap(4, 4).Save(bildB, ImageFormat.Png);
+
+            using (Form a = (Form)Activator.CreateInstance(mangel, begehung.ToString()))
+            using (Form b = (Form)Activator.CreateInstance(mangel, begehung.ToString()))
+            {
+                ((TextBox)feld(a, "txtMangeltext")).Text = "A " + n;
+                ((TextBox)feld(b, "txtMangeltext")).Text = "B " + n;
+                mangel.GetMethod("AddFoto").Invoke(a, new object[] { bildA });
+                mangel.GetMethod("AddFoto").Invoke(b, new object[] { bildB });
+                mangel.GetMethod("Save").Invoke(a, null);
+                mangel.GetMethod("Save").Invoke(b, null);
+            }
+            Assert.Equal("1", Sql("SELECT count(*) FROM MOD_VB_MANGELBILDER WHERE MangelID = (SELECT ID FROM MOD_VB_BEGEHUNGENMAENGEL WHERE Mangeltext = 'A " + n + "')"));
+            Assert.Equal(n + "b.png", Sql("SELECT Dateiname FROM MOD_VB_MANGELBILDER WHERE MangelID = (SELECT ID FROM MOD_VB_BEGEHUNGENMAENGEL WHERE Mangeltext = 'B " + n + "')"));
+            p.Dispose(); main.Dispose();
+        }
+
         [Fact]
         public void NextInspectionFollowsTheIntervalInMinutes()
         {

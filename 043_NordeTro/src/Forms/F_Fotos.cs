@@ -14,6 +14,8 @@ namespace NordeTro.Forms
 		string m_MangelID = null;
 		PictureBox m_pb;
 		int m_percent = 0;
+		/// <summary>The photos added in this dialog, so a defect not yet saved can take them when it is saved.</summary>
+		public readonly System.Collections.Generic.List<string> NeueFotoIDs = new System.Collections.Generic.List<string>();
 		private delegate void RefreshPanelDelegate();
 		private delegate void RefreshProgressBarDelegate();
 
@@ -175,7 +177,7 @@ namespace NordeTro.Forms
 				try
 				{
 					byte[] fotoDaten = GetDocument(fullPath);
-					NordeTro.BLL.Zugriff.Maengel.AddMangelFoto(m_MangelID, fotoDaten, fileName);						
+					NeueFotoIDs.Add(NordeTro.BLL.Zugriff.Maengel.AddMangelFoto(m_MangelID, fotoDaten, fileName));						
 				}
 				catch (Exception ex)
 				{

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.IO;
@@ -11,14 +12,16 @@ namespace NordeTro.Forms
     /// <summary>
     /// One defect of an inspection (MOD_VB_BEGEHUNGENMAENGEL), opened from the inspection editor as
     /// a tab: type, category with its default defect and suggestion texts, status, place, deadline,
-    /// "immediately", and photos. Photos taken before the first save wait under MangelID -1 and are
-    /// given the new ID when the defect is saved.
+    /// "immediately", and photos. Photos taken before the first save wait under MangelID -1 and those
+    /// this form added are given the new ID when the defect is saved.
     /// </summary>
     public class F_Mangel : DockContent
     {
         /// <summary>Empty until the defect is saved for the first time.</summary>
         private string M_MangelID;
         private string M_BegehungsID;
+        /// <summary>The photos added through this form; the first save gives them the new ID.</summary>
+        private readonly List<string> M_FotoIDs = new List<string>();
 
         /// <summary>Raised after the defect was saved, so the inspection editor reloads its list.</summary>
         public event EventHandler MangelChanged;
@@ -135,7 +138,7 @@ namespace NordeTro.Forms
                 M_MangelID = id.ToString();
                 this.Name = "Mangel#" + M_MangelID;
                 // photos added before the first save
-                Maengel.UpdateFotoMangelIDs(M_MangelID);
+                foreach (string fotoID in M_FotoIDs) Maengel.UpdateFotoMangelIDs(M_MangelID, fotoID);
             }
             else
             {
@@ -165,13 +168,16 @@ namespace NordeTro.Forms
         /// <summary>Stores a picture file for this defect, or under -1 while the defect is new.</summary>
         public void AddFoto(string datei)
         {
-            Maengel.AddMangelFoto(string.IsNullOrEmpty(M_MangelID) ? "-1" : M_MangelID, File.ReadAllBytes(datei), Path.GetFileName(datei));
+            M_FotoIDs.Add(Maengel.AddMangelFoto(string.IsNullOrEmpty(M_MangelID) ? "-1" : M_MangelID, File.ReadAllBytes(datei), Path.GetFileName(datei)));
         }
 
         private void tsbtnFotos_Click(object sender, EventArgs e)
         {
             using (F_Fotos f = new F_Fotos(string.IsNullOrEmpty(M_MangelID) ? "-1" : M_MangelID))
+            {
                 f.ShowDialog(this);
+                M_FotoIDs.AddRange(f.NeueFotoIDs);
+            }
         }
 
         private void tsbtnClose_Click(object sender, EventArgs e)

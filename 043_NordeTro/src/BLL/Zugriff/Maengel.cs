@@ -148,10 +148,10 @@ namespace NordeTro.BLL.Zugriff
         }
 
         /// <summary>
-        ///  Add Mangelfoto
+        ///  Add Mangelfoto and return its new ID
         /// </summary>
         /// <returns></returns>
-        public static void AddMangelFoto(string MangelID, object Bild, string dateiname)
+        public static string AddMangelFoto(string MangelID, object Bild, string dateiname)
         {
             DataAccessParameterCollection aParameterCollection = new DataAccessParameterCollection();
 
@@ -161,7 +161,7 @@ namespace NordeTro.BLL.Zugriff
             aParameterCollection.Add("@Bild", Bild, SqlDbType.Binary);
             aParameterCollection.Add("@Dateiname", dateiname, SqlDbType.VarChar);
 
-            Global.DAL.sendStatement(NordeTro.BLL.Zugriff.clsSQLBefehle.InsertMangelFoto, aParameterCollection);
+            return Global.DAL.getScalarAllowNullParams(NordeTro.BLL.Zugriff.clsSQLBefehle.InsertMangelFoto, aParameterCollection);
         }
 
         /// <summary>
@@ -262,14 +262,13 @@ namespace NordeTro.BLL.Zugriff
         ///  Update Foto MangelIDs
         /// </summary>
         /// <returns></returns>
-        public static void UpdateFotoMangelIDs(string ID)
+        public static void UpdateFotoMangelIDs(string ID, string FotoID)
         {
             DataAccessParameterCollection aParameterCollection = new DataAccessParameterCollection();
 
             aParameterCollection.Add("@ID", ID, SqlDbType.Int);
-
-            // Only the id is passed; which photo rows get linked is decided entirely by the
-            // UpdateFotoMangelIDs statement.
+            // Only this photo is linked, and only while it still waits under -1.
+            aParameterCollection.Add("@FotoID", FotoID, SqlDbType.Int);
             Global.DAL.sendStatement(NordeTro.BLL.Zugriff.clsSQLBefehle.UpdateFotoMangelIDs, aParameterCollection);
         }
 
