@@ -296,6 +296,20 @@ namespace ZenraVo.Tests
                     bild.DrawToBitmap(gemalt, new Rectangle(Point.Empty, bild.Size));
             }
         }
+
+        /// <summary>
+        /// A language file exported to XML: a text with an ampersand or angle brackets is kept as
+        /// the entry's text.
+        /// </summary>
+        [Fact]
+        public void LanguageFileExportKeepsAmpersandAndAngleBracketsAsText()
+        {
+            ZenraVo.CTR.Sprache.CfgFile datei = new ZenraVo.CTR.Sprache.CfgFile(new List<string> { "[VALUES]", "SPEICHERN=Speichern & Schließen", "KLEINER=Menge < 5" });
+            datei.fileName = "de.lang";
+            System.Xml.XmlDocument xml = datei.exportToXml();
+            Assert.Equal("Speichern & Schließen", xml.DocumentElement["VALUES"]["SPEICHERN"].InnerText);
+            Assert.Equal("Menge < 5", xml.DocumentElement["VALUES"]["KLEINER"].InnerText);
+        }
     }
     /// <summary>What the user does in the modal dialogs the program opens.</summary>
     internal static class ImDialog

@@ -373,9 +373,8 @@ namespace ZenraVo.CTR.Sprache
                 else if (mi.Success)
                 {
                     XmlElement actEntry = document.CreateElement(mi.Groups["entry"].Value.Trim());
-                    // InnerXml parses the value as markup, so a value containing '<' or '&' is
-                    // read as XML, not as text.
-                    actEntry.InnerXml = mi.Groups["value"].Value.Trim();
+                    // The value is stored as text, so '<' or '&' in it is escaped, not read as XML.
+                    actEntry.InnerText = mi.Groups["value"].Value.Trim();
                     // Entries before the first section header are attached directly to the root.
                     if (actCaption == null)
                         root.AppendChild(actEntry);
