@@ -206,6 +206,7 @@ namespace ZenraVo.CTR
 			set 
 			{
 				_bezeichnung = value;
+				lblBezeichnung.Text = value;
 				this.Invalidate();
 			}
 		}

@@ -310,6 +310,17 @@ namespace ZenraVo.Tests
             Assert.Equal("Speichern & Schließen", xml.DocumentElement["VALUES"]["SPEICHERN"].InnerText);
             Assert.Equal("Menge < 5", xml.DocumentElement["VALUES"]["KLEINER"].InnerText);
         }
+
+        /// <summary>A script field given its label after it was made shows that label.</summary>
+        [Fact]
+        public void ScriptFieldShowsALabelGivenAfterItWasMade()
+        {
+            using (HuDatenfeldScript feld = new HuDatenfeldScript())
+            {
+                feld.Bezeichnung = "Prüfskript";
+                Assert.Equal("Prüfskript", feld.Controls.Find("lblBezeichnung", true).Single().Text);
+            }
+        }
     }
     /// <summary>What the user does in the modal dialogs the program opens.</summary>
     internal static class ImDialog
