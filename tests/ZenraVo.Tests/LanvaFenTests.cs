@@ -274,6 +274,29 @@ namespace ZenraVo.Tests
             }
         }
 
+        /// <summary>The overview's report per location, asked for with no location chosen: the dialog says so and stays open.</summary>
+        [Fact]
+        public void Overview_ReportPerLocationWithoutALocationShowsTheErrorAndStaysOpen()
+        {
+            IPlugin p = plugin(out _, out _, out _);
+            if (Sql("SELECT ID FROM MOD_BERICHTE_DATASETS WHERE Name = 'Prüfungen_nach_Standort'") == null)
+                Sql("INSERT INTO MOD_BERICHTE_DATASETS (Name, Typ) VALUES ('Prüfungen_nach_Standort', 'Pruefungen')");
+            List<string> meldungen = new List<string>();
+            DialogResult ergebnis = DialogResult.None;
+            using (Form overview = p.Form)
+            {
+                overview.Show();
+                ImDialog.Beantworten<Form>(() => ((ToolStripMenuItem)get(overview, "tsmiAbgeschlossenAnStandort")).PerformClick(), dialog =>
+                {
+                    using (ImDialog.Meldungen(meldungen)) ((Button)get(dialog, "btnCreateReport")).PerformClick();
+                    ergebnis = dialog.DialogResult;
+                    ((Button)get(dialog, "btnAbbrechen")).PerformClick();
+                }, "frmBerichtStandortWaehlen");
+            }
+            Assert.NotEqual(DialogResult.OK, ergebnis);
+            Assert.Single(meldungen);
+        }
+
         /// <summary>A saved filter naming a person: opening it selects the person, and closing the overview afterwards keeps its own settings.</summary>
         [Fact]
         public void Overview_SavedFilterSelectsItsPersonAndClosingStoresTheOverviewsSettings()

@@ -75,13 +75,12 @@ namespace LanvaFen.Controls.Forms
         }
         /// <summary>
         /// The report is found by its dataset name, and the chosen location's ID is passed as its
-        /// int parameter. Any exception is written to the console only.
+        /// int parameter. Any exception, also for no location chosen, is shown and the form stays open.
         /// </summary>
         private void btnCreateReport_Click(object sender, EventArgs e)
         {
             try
             {
-                this.DialogResult = DialogResult.OK;
                 Console.WriteLine(this.HuDatenfeldStandort.Wert.ID);
 
                 ZenraVo.DAL.DataAccessParameterCollection myParameter = new ZenraVo.DAL.DataAccessParameterCollection();
@@ -92,11 +91,12 @@ namespace LanvaFen.Controls.Forms
                 reportParams.Add("@int:STANDORTID", this.HuDatenfeldStandort.Wert.ID);
                 NorveLix.BLL.Zugriff.LLVorschau llv = new NorveLix.BLL.Zugriff.LLVorschau();
                 llv.LoadReport(idBericht, reportParams, true);
+                this.DialogResult = DialogResult.OK;
                 this.Close();
             }
             catch (Exception ex)
             {
-                Console.WriteLine(ex);
+                new GarbeRa.GarbeRaHandler().Handle(new GarbeRa.GarbeRa(ex.Message, GarbeRa.GarbeRaLevel.Error, ex));
             }
         }
 
