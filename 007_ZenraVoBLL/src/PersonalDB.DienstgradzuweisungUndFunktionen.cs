@@ -64,14 +64,7 @@ namespace ZenraVo.BLL
                 lstParams.Add("@ZUGEWIESENBIS", ZugewiesenBis, System.Data.SqlDbType.DateTime);
             else
                 lstParams.Add("@ZUGEWIESENBIS", System.DBNull.Value, System.Data.SqlDbType.DateTime);
-            try
-            {
-                dal.sendStatement(strSQLAnweisung, lstParams);
-            }
-            catch (Exception)
-            {
-            }
-
+            dal.sendStatement(strSQLAnweisung, lstParams);
         }
         #endregion
 

@@ -286,5 +286,20 @@ namespace ZenraVo.Tests
             Assert.Equal(2, new PersonalDB(dal).GetPersonalCount("", null, null, abteilungen, null, null, null, null, "", 50, 1, "Nachname", "ASC",
                 new List<ColumnDefinition>(), null, false, false, "ZenraVo.BLL.Abteilung", auswahl));
         }
+
+        /// <summary>Stand-in: a first rank that cannot be stored, as the database is gone, is reported to the caller.</summary>
+        [Fact]
+        public void FirstRankOfAGroupThatIsNotStoredIsReported()
+        {
+            DataAccessSQLClient dal = Dal();
+            string merker = Guid.NewGuid().ToString("N").Substring(0, 6);
+            Personal person = new PersonalDB(dal).GetPersonal(Insert(dal, "INSERT INTO TBL_PERSONAL (Personalnummer, Nachname)", merker, "Rang"));
+            int gruppe = Insert(dal, "INSERT INTO pTBL_DIENSTGRADGRUPPEN (Gruppenname)", "Gruppe " + merker);
+            int rang = Insert(dal, "INSERT INTO pTBL_DIENSTGRADE (DienstgradGruppenID, Bezeichnung_M, Bezeichnung_F, Ranghoehe)", gruppe, "Brandmeister", "Brandmeisterin", 1);
+            // the connection is lost before the rank is saved: no server answers on port 1
+            PersonalDB weg = new PersonalDB(new DataAccessSQLClient("Data Source=127.0.0.1,1;Initial Catalog=ZenraVo;User ID=zenravo;Password=zenravo;Connect Timeout=2"));
+
+            Assert.ThrowsAny<Exception>(() => weg.AddDienstGrad_ToPersonal(person, new Dienstgradgruppe(gruppe, "Gruppe " + merker, new DienstgradDictionary()), rang, new DateTime(2020, 1, 1), null));
+        }
     }
 }
