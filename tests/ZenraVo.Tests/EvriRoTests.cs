@@ -148,6 +148,26 @@ namespace ZenraVo.Tests
             finally { GlobalData.ReportServername = server; form.Close(); }
         }
 
+        /// <summary>A local report of the overview's type, the user without the report server's plugin: Berichte stays shown, also when opened, and offers the report.</summary>
+        [Fact]
+        public void Lokaler_Bericht_bleibt_ohne_Serverberichte_erreichbar()
+        {
+            IPlugin plugin = Plugin();
+            sql("INSERT INTO MOD_BERICHTE_DATASETS (NAME, TYP, BESCHREIBUNG) VALUES ('Liste" + t + "', 'Personalübersicht', '')");
+            Form form = plugin.Form;
+            try
+            {
+                form.Show();
+                ToolStripDropDownButton berichte = (ToolStripDropDownButton)Privat(form, "tsBTnBerichte");
+                Assert.True(berichte.Available);
+                Aufruf(form, "tsBTnBerichte_DropDownOpening", berichte, EventArgs.Empty);
+                Assert.True(berichte.Available);
+                ToolStripMenuItem lokal = berichte.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == "LL Berichte");
+                Assert.Contains(lokal.DropDownItems.Cast<ToolStripItem>(), i => i.Text == "Liste" + t);
+            }
+            finally { form.Close(); sql("DELETE FROM MOD_BERICHTE_DATASETS WHERE NAME = 'Liste" + t + "'"); }
+        }
+
         [Fact]
         public void Neues_Personal_speichern_und_aendern()
         {

@@ -283,7 +283,8 @@ namespace EvriRo.Forms
         private void loadServerBerichte()
         {
             // The SSRS plugin must be loaded and the user must hold rights for it. Otherwise no
-            // server is queried and the reports button is hidden.
+            // server is queried and the reports button is hidden unless it holds local reports
+            // (an item besides the server-reports entry).
             bool noAccess = (!(GlobalData.Host.isPluginLoaded_and_gotRights("MivaLia")));
 
             if (!noAccess)
@@ -327,10 +328,10 @@ namespace EvriRo.Forms
                     }
                 }
                 else
-                    tsBTnBerichte.Visible = false;
+                    tsBTnBerichte.Visible = tsBTnBerichte.DropDownItems.Count > 1;
             }
             else
-                tsBTnBerichte.Visible = false;
+                tsBTnBerichte.Visible = tsBTnBerichte.DropDownItems.Count > 1;
 
             this.serverberichteToolStripMenuItem.Visible = !noAccess;
         }
@@ -718,9 +719,11 @@ namespace EvriRo.Forms
                 ToolStripMenuItem LL_Berichte = new ToolStripMenuItem();
 
                 // The "LL Berichte" submenu is attached only when at least one dataset exists.
-                // With an empty result the drop-down gets no empty entry.
+                // With an empty result the drop-down gets no empty entry. The reports button,
+                // hidden when no server reports are offered, is shown for the submenu.
                 if (Typen.Rows.Count > 0)
                 {
+                    tsBTnBerichte.Visible = true;
                     LL_Berichte.Text = "LL Berichte";
                     LL_Berichte.Size = new Size(158, 22);
                     tsBTnBerichte.DropDownItems.Add(LL_Berichte);
