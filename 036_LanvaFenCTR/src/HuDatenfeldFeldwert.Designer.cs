@@ -50,7 +50,7 @@ namespace LanvaFen.CTR
             this.comboBoxCodeFlags.FormattingEnabled = true;
             resources.ApplyResources(this.comboBoxCodeFlags, "comboBoxCodeFlags");
             this.comboBoxCodeFlags.Name = "comboBoxCodeFlags";
-            this.comboBoxCodeFlags.Sorted = true;
+            this.comboBoxCodeFlags.Sorted = false;
             this.comboBoxCodeFlags.SelectedIndexChanged += new System.EventHandler(this.comboBoxCodeFlags_SelectedIndexChanged);
             // 
             // txtData

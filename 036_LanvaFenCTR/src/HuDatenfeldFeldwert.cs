@@ -76,7 +76,8 @@ namespace LanvaFen.CTR
         public void SetData(DataTable dtCodeFlags)
         {
             // The table must have "Name" and "CodeFlag" columns, since SelectedCodeFlag reads
-            // "CodeFlag" from each row.
+            // "CodeFlag" from each row. The list keeps the table's order (the query sorts by name),
+            // as a combo box with a data source cannot be Sorted.
             comboBoxCodeFlags.DataSource = dtCodeFlags;
             comboBoxCodeFlags.DisplayMember = "Name";
             comboBoxCodeFlags.ValueMember = "CodeFlag";
