@@ -163,7 +163,7 @@ namespace DrareVo {
             this.parameterChoice1.Grund = null;
             this.parameterChoice1.Kostenstelle = null;
             resources.ApplyResources(this.parameterChoice1, "parameterChoice1");
-            this.parameterChoice1.Menge = 0;
+            this.parameterChoice1.Menge = 1;
             this.parameterChoice1.Name = "parameterChoice1";
             this.parameterChoice1.Standort = null;
             this.parameterChoice1.OnParameterSelected += new ParameterChoice.ParameterSelectedDelegate(this.parameterChoice_OnParameterSelected);

@@ -22,7 +22,7 @@ namespace DrareVo
         private ToolStripMenuItem _everKostenstelleParameter;
         private bool _Kostenstelle4all;
         private ZenraVo.BLL.Grund _selectedGrund;
-        private int _menge;
+        private int _menge = 1;
 
         public delegate void ParameterSelectedDelegate(object sender, ParameterSelectedEventArgs pse);
 
@@ -147,8 +147,8 @@ namespace DrareVo
         }
         /// <summary>
         /// Setting Menge neither moves the spin box nor raises an event. Until the spin box
-        /// changes, the field keeps its default of 0, because the designer sets Value before
-        /// attaching the handler.
+        /// changes, the field keeps its default of 1, the spin box's starting value, because the
+        /// designer sets Value before attaching the handler.
         /// </summary>
         public int Menge
         {

@@ -282,5 +282,18 @@ namespace ZenraVo.Tests
                 Assert.Equal(ziel, ((Standort)auswahl.GetType().GetProperty("Standort").GetValue(auswahl)).ID);
             });
         }
+
+        /// <summary>The quantity the form reads before the user touches the spin box is the 1 it shows.</summary>
+        [Fact]
+        public void QuantityUntouched_IsTheOneTheSpinBoxShows()
+        {
+            anmelden();
+            standortwechsel(form =>
+            {
+                Control auswahl = form.Controls.Find("parameterChoice1", true)[0];
+                Assert.Equal(1m, ((NumericUpDown)auswahl.Controls.Find("numericUpDownMenge", true)[0]).Value);
+                Assert.Equal(1, auswahl.GetType().GetProperty("Menge").GetValue(auswahl));
+            });
+        }
     }
 }
