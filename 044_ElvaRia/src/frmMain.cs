@@ -195,7 +195,7 @@ namespace ElvaRia
         /// <summary>
         /// Fills lvPersonal and the type filter for one date, and sets the controls to archived or
         /// editable. Returns false only when the table has no rows, after showing the info panel; a
-        /// null table returns true. Callers load modules and header only on true.
+        /// null table returns true. Callers load modules only on true, and the header for any day.
         /// </summary>
         private bool LoadMitarbeiter(DateTime date, string filter)
         {
@@ -513,8 +513,8 @@ namespace ElvaRia
             if (LoadMitarbeiter(dtpWache.Value, ""))
             {
                 LoadModule(dtpWache.Value);
-                LoadHeader(dtpWache.Value);
             }
+            LoadHeader(dtpWache.Value);
             // Reattached only after loading, so the picker keeps reacting to the user's own edits.
             dtpWache.ValueChanged += dtpWache_ValueChanged;
         }
@@ -529,8 +529,8 @@ namespace ElvaRia
             if (LoadMitarbeiter(dtpWache.Value, ""))
             {
                 LoadModule(dtpWache.Value);
-                LoadHeader(dtpWache.Value);
             }
+            LoadHeader(dtpWache.Value);
             dtpWache.ValueChanged += dtpWache_ValueChanged;
         }
 
@@ -548,8 +548,8 @@ namespace ElvaRia
             if (LoadMitarbeiter(dtpWache.Value, ""))
             {
                 LoadModule(dtpWache.Value);
-                LoadHeader(dtpWache.Value);
             }
+            LoadHeader(dtpWache.Value);
         }
 
         private void frmMain_Resize(object sender, EventArgs e)
@@ -595,8 +595,8 @@ namespace ElvaRia
             if (LoadMitarbeiter(DateTime.Now, ""))
             {
                 LoadModule(dtpWache.Value);
-                LoadHeader(dtpWache.Value);
             }
+            LoadHeader(dtpWache.Value);
         }
 
         private void ddlTypen_SelectedIndexChanged(object sender, EventArgs e)
@@ -929,8 +929,8 @@ namespace ElvaRia
             if (LoadMitarbeiter(dtpWache.Value, ""))
             {
                 LoadModule(dtpWache.Value);
-                LoadHeader(dtpWache.Value);
             }
+            LoadHeader(dtpWache.Value);
             tsbtnRefresh.Enabled = true;
         }
 

@@ -188,6 +188,43 @@ namespace ZenraVo.Tests
         }
 
         [Fact]
+        public void DayWithoutStaff_ShowsItsOwnStrengthAndSavesNoneOfThePreviousDays()
+        {
+            anmelden();
+            // staff from the roster's own duty plan, where a day may have none
+            sql("DELETE FROM TBL_Anwendung WHERE Schluessel = 'WA_UseZenravoPersonal'");
+            sql("INSERT INTO TBL_Anwendung (Schluessel, Wert) VALUES ('WA_UseZenravoPersonal', 'False')");
+            DateTime tag = new DateTime(2000, 1, 1).AddDays(long.Parse(t) % 20000);
+            sql("INSERT INTO TBL_PERSONAL (Personalnummer, Vorname, Nachname) VALUES (@p0, 'Anna', @p1)", "P" + t, "Wache" + t);
+            sql("INSERT INTO MOD_WACHE_DIENSTPLAN_MITARBEITER (PersonalID, Datum, Typ) SELECT ID, @p1, '' FROM TBL_PERSONAL WHERE Personalnummer = @p0", "P" + t, tag);
+            sql("INSERT INTO MOD_WACHE_DIENSTPLAN (Datum, Staerke1) VALUES (@p0, '7')", tag);
+            try
+            {
+                wache(plugin =>
+                {
+                    Form form = plugin.Form;
+                    form.Show();
+                    Application.DoEvents();
+                    DateTimePicker datum = (DateTimePicker)form.Controls.Find("dtpWache", true)[0];
+                    TextBox staerke = (TextBox)form.Controls.Find("txtStaerke1", true)[0];
+                    datum.Value = tag;
+                    Assert.Equal("7", staerke.Text);
+                    // the next day has no one on duty
+                    datum.Value = tag.AddDays(1);
+                    Assert.Equal("", staerke.Text);
+                    ((Button)form.Controls.Find("btnStaerkeSpeichern", true)[0]).PerformClick();
+                    Assert.Equal("", wert("SELECT Staerke1 FROM MOD_WACHE_DIENSTPLAN WHERE Datum = @p0", tag.AddDays(1)));
+                    form.Close();
+                });
+            }
+            finally
+            {
+                sql("DELETE FROM TBL_Anwendung WHERE Schluessel = 'WA_UseZenravoPersonal'");
+                Assembly.LoadFrom(Path.Combine(Plugins, "ElnoNoIvCTRElvaRia.dll")).GetType("ElvaRia.Global").GetField("bUseZenravoPersonal").SetValue(null, true);
+            }
+        }
+
+        [Fact]
         public void QualificationCheck_OnlyAHeldQualificationNotRunOutPasses()
         {
             anmelden();
