@@ -385,10 +385,13 @@ namespace ElvaRia.Verwaltung
                             foreach (DataRow r in this.dtQuali.Rows)
                             {
                                 // A matching row is a change still pending in this dialog, so it
-                                // is dropped instead of queuing a delete. Field<string> requires
-                                // the column to be typed string.
+                                // is dropped instead of queuing a delete; an update of a stored
+                                // row (Tag 2) leaves that row, so its old ID is queued for delete.
+                                // Field<string> requires the column to be typed string.
                                 if (r.Field<string>("QualifikationID") == qID)
                                 {
+                                    hasTagZero = r["Tag"].ToString() != "2";
+                                    if (!hasTagZero) qID = r["QIDAlt"].ToString();
                                     try
                                     {
                                         r.Delete();
@@ -397,7 +400,6 @@ namespace ElvaRia.Verwaltung
                                     {
                                         Console.WriteLine(ex);
                                     }
-                                    hasTagZero = true;
                                     // Leaving the loop at once keeps the enumeration from
                                     // continuing over a collection that Delete may have changed.
                                     break;
