@@ -162,6 +162,31 @@ namespace ZenraVo.Tests
         }
 
         [Fact]
+        public void PersonDroppedOnAPositionWhosePersonWasRemoved_IsAssignedToThatPosition()
+        {
+            anmelden();
+            int position = modul(false);
+            sql("INSERT INTO TBL_PERSONAL (Personalnummer, Vorname, Nachname) VALUES (@p0, 'Otto', 'Alt'), (@p1, 'Anna', @p2)", "Q" + t, "P" + t, "Wache" + t);
+            int alt = id("SELECT ID FROM TBL_PERSONAL WHERE Personalnummer = @p0", "Q" + t);
+            int person = id("SELECT ID FROM TBL_PERSONAL WHERE Personalnummer = @p0", "P" + t);
+            // the day's assignment of a person since removed from the personnel table
+            sql("INSERT INTO MOD_WACHE_WACHZUORDNUNG (ModulID, ModulpositionID, PersonalID, Datum, Kennung) SELECT ID, @p1, @p2, @p3, '' FROM MOD_WACHE_MODULE WHERE Name = @p0", "HLF" + t, position, alt, DateTime.Today);
+            sql("DELETE FROM TBL_PERSONAL WHERE ID = @p0", alt);
+            wache(plugin =>
+            {
+                Form form = plugin.Form;
+                form.Show();
+                Application.DoEvents();
+                DataGridView grid = modulGrid(form);
+                int spalte = grid.Columns.Cast<DataGridViewColumn>().First(col => col.HeaderText == "HLF" + t).Index;
+                Assert.Equal("", Convert.ToString(grid.Rows[0].Cells[spalte].Value));
+                ablegen(grid, spalte, 0, person);
+                form.Close();
+            });
+            Assert.Equal("1", wert("SELECT COUNT(*) FROM MOD_WACHE_WACHZUORDNUNG WHERE ModulpositionID = @p0 AND PersonalID = @p1 AND Datum = @p2", position, person, DateTime.Today));
+        }
+
+        [Fact]
         public void PersonDroppedUnderTheCallSignOfAModuleWithoutPositions_StaysInItsFieldAfterReload()
         {
             anmelden();

@@ -156,14 +156,14 @@ namespace ElvaRia.Controls
                                     {
                                         Global.dicZuweisungen.Add(iPersID, 1);
                                     }
-                                    // If the person is not in dtPersonal, the cell keeps no name
-                                    // and no Tag.
+                                    // If the person is not in dtPersonal, the cell keeps no name,
+                                    // but its Tag still names the position a drop writes to.
+                                    cellCell.Tag = iPosID;
                                     DataRow[] r = dtPersonal.Select("ID = " + iPersID);
                                     if (r != null && r.Length > 0)
                                     {
                                         string sName = r[0]["MaName"].ToString();
                                         cellCell.Value = sName;
-                                        cellCell.Tag = iPosID;
                                     }
                                 }
                                 else
