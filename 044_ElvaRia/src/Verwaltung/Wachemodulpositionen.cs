@@ -262,8 +262,8 @@ namespace ElvaRia.Verwaltung
                         parameters.Add("@ID", id, SqlDbType.Int);
                     }
 
-                    // Each statement runs on its own. A failure is only written to the console,
-                    // the loop goes on, and the dialog still closes with OK.
+                    // Each statement runs on its own. A failure is shown to the user, the loop
+                    // goes on, and the dialog still closes with OK, so the list shows what was stored.
                     try
                     {
                         Dal.sendStatement(sql, parameters);
@@ -271,6 +271,7 @@ namespace ElvaRia.Verwaltung
                     catch (Exception ex)
                     {
                         Console.WriteLine(ex);
+                        MessageBox.Show("Eine Änderung der Qualifikationen konnte nicht gespeichert werden.\r\n" + ex.Message, "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
             }
