@@ -423,6 +423,50 @@ namespace ZenraVo.Tests
         }
 
         [Fact]
+        public void StoredQualificationDeletedAddedAgainAndDeletedInThePositionEditor_IsGoneAfterSaving()
+        {
+            anmelden();
+            int position = modul(false);
+            sql("INSERT INTO pTBL_QUALIFIKATIONEN (Bezeichnung) VALUES (@p0)", "Maschinist" + t);
+            int maschinist = id("SELECT ID FROM pTBL_QUALIFIKATIONEN WHERE Bezeichnung = @p0", "Maschinist" + t);
+            sql("INSERT INTO MOD_WACHE_QUALIFIKATIONEN (ModulpositionID, QualifikationID, QualifikationPflicht) VALUES (@p0, @p1, 0)", position, maschinist);
+            wache(plugin =>
+            {
+                Type typ = plugin.GetType().Assembly.GetType("ElvaRia.Verwaltung.vWacheModulpositionen");
+                using (Form verwaltung = new Form())
+                {
+                    UserControl liste = (UserControl)Activator.CreateInstance(typ);
+                    typ.GetMethod("setDAL").Invoke(liste, new object[] { GlobalData.DB.DAL });
+                    verwaltung.Controls.Add(liste);
+                    verwaltung.Show();
+                    ((ListView)liste.Controls.Find("listView1", true)[0]).Items.Cast<ListViewItem>().Single(i => i.Text == "Maschinist" + t).Selected = true;
+                    ToolStripItem bearbeiten = ((ToolStrip)liste.Controls.Find("toolStripModulPositionen", true)[0]).Items["tsbtnModulpositionBearbeiten"];
+                    ImDialog.Beantworten<Form>(bearbeiten.PerformClick, dialog =>
+                    {
+                        DataGridView grid = (DataGridView)dialog.Controls.Find("dgvQualifikationen", true)[0];
+                        Button loeschen = (Button)dialog.Controls.Find("btnDelete", true)[0];
+                        grid.CurrentCell = grid.Rows[0].Cells["Qualifikation"];
+                        using (ImDialog.Meldungen(null, DialogResult.Yes))
+                            loeschen.PerformClick();
+                        // the same qualification added again, then deleted again
+                        ImDialog.Beantworten<Form>(((Button)dialog.Controls.Find("btnAdd", true)[0]).PerformClick, quali =>
+                        {
+                            TreeView baum = (TreeView)quali.Controls.Find("tvQualifikationen", true)[0];
+                            baum.SelectedNode = baum.Nodes.Find(maschinist.ToString(), true)[0];
+                            ((Button)quali.Controls.Find("btnAktion", true)[0]).PerformClick();
+                        }, "WacheQualifikationen");
+                        grid.CurrentCell = grid.Rows[0].Cells["Qualifikation"];
+                        using (ImDialog.Meldungen(null, DialogResult.Yes))
+                            loeschen.PerformClick();
+                        Assert.Equal(0, grid.Rows.Count);
+                        ((Button)dialog.Controls.Find("btnAktion", true)[0]).PerformClick();
+                    }, "WacheModulpositionen");
+                }
+            });
+            Assert.Equal("0", wert("SELECT COUNT(*) FROM MOD_WACHE_QUALIFIKATIONEN WHERE ModulpositionID = @p0", position));
+        }
+
+        [Fact]
         public void RosterExport_ShowsACallSignUnderItsModuleOfATypeWithoutPositions()
         {
             anmelden();

@@ -388,8 +388,9 @@ namespace ElvaRia.Verwaltung
                                 // A matching row is a change still pending in this dialog, so it
                                 // is dropped instead of queuing a delete; an update of a stored
                                 // row (Tag 2) leaves that row, so its old ID is queued for delete.
+                                // A queued delete (Tag 1) is not the grid's row and stays.
                                 // Field<string> requires the column to be typed string.
-                                if (r.Field<string>("QualifikationID") == qID)
+                                if (r["Tag"].ToString() != "1" && r.Field<string>("QualifikationID") == qID)
                                 {
                                     hasTagZero = r["Tag"].ToString() != "2";
                                     if (!hasTagZero) qID = r["QIDAlt"].ToString();
