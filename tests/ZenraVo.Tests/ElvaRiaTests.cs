@@ -129,6 +129,42 @@ namespace ZenraVo.Tests
             modul.GetType().GetMethod("dataGridView1_DragDrop", Privat).Invoke(modul, new object[] { grid, new DragEventArgs(daten, 0, p.X, p.Y, DragDropEffects.All, DragDropEffects.All) });
         }
 
+        /// <summary>
+        /// The admin list of positions open, the test's position opened in its editor there, and
+        /// the job run on that dialog, which is disposed afterwards (the list leaves it to the
+        /// finalizer, where Mono fails to dispose a form).
+        /// </summary>
+        private void positionBearbeiten(IPlugin plugin, Action<Form> job)
+        {
+            Type typ = plugin.GetType().Assembly.GetType("ElvaRia.Verwaltung.vWacheModulpositionen");
+            using (Form verwaltung = new Form())
+            {
+                UserControl liste = (UserControl)Activator.CreateInstance(typ);
+                typ.GetMethod("setDAL").Invoke(liste, new object[] { GlobalData.DB.DAL });
+                verwaltung.Controls.Add(liste);
+                verwaltung.Show();
+                ((ListView)liste.Controls.Find("listView1", true)[0]).Items.Cast<ListViewItem>().Single(i => i.Text == "Maschinist" + t).Selected = true;
+                ToolStripItem bearbeiten = ((ToolStrip)liste.Controls.Find("toolStripModulPositionen", true)[0]).Items["tsbtnModulpositionBearbeiten"];
+                Form editor = null;
+                ImDialog.Beantworten<Form>(bearbeiten.PerformClick, dialog => { editor = dialog; job(dialog); }, "WacheModulpositionen");
+                editor.Dispose();
+            }
+        }
+
+        /// <summary>The qualification chosen in the dialog that the editor's button opens, and taken over.</summary>
+        private static void qualifikationWaehlen(Button knopf, int qualifikation)
+        {
+            Form gewaehlt = null;
+            ImDialog.Beantworten<Form>(knopf.PerformClick, quali =>
+            {
+                gewaehlt = quali;
+                TreeView baum = (TreeView)quali.Controls.Find("tvQualifikationen", true)[0];
+                baum.SelectedNode = baum.Nodes.Find(qualifikation.ToString(), true)[0];
+                ((Button)quali.Controls.Find("btnAktion", true)[0]).PerformClick();
+            }, "WacheQualifikationen");
+            gewaehlt.Dispose();
+        }
+
         private static object wacheDB(IPlugin plugin)
         {
             return plugin.GetType().GetField("WacheDB", Privat).GetValue(plugin);
@@ -360,26 +396,13 @@ namespace ZenraVo.Tests
             int position = modul(true);
             sql("INSERT INTO pTBL_QUALIFIKATIONEN (Bezeichnung) VALUES (@p0)", "Pflicht-Quali" + t);
             sql("INSERT INTO MOD_WACHE_QUALIFIKATIONEN (ModulpositionID, QualifikationID, QualifikationPflicht) SELECT @p0, ID, 1 FROM pTBL_QUALIFIKATIONEN WHERE Bezeichnung = @p1", position, "Pflicht-Quali" + t);
-            wache(plugin =>
+            wache(plugin => positionBearbeiten(plugin, dialog =>
             {
-                Type typ = plugin.GetType().Assembly.GetType("ElvaRia.Verwaltung.vWacheModulpositionen");
-                using (Form verwaltung = new Form())
-                {
-                    UserControl liste = (UserControl)Activator.CreateInstance(typ);
-                    typ.GetMethod("setDAL").Invoke(liste, new object[] { GlobalData.DB.DAL });
-                    verwaltung.Controls.Add(liste);
-                    verwaltung.Show();
-                    ((ListView)liste.Controls.Find("listView1", true)[0]).Items.Cast<ListViewItem>().Single(i => i.Text == "Maschinist" + t).Selected = true;
-                    ToolStripItem bearbeiten = ((ToolStrip)liste.Controls.Find("toolStripModulPositionen", true)[0]).Items["tsbtnModulpositionBearbeiten"];
-                    ImDialog.Beantworten<Form>(bearbeiten.PerformClick, dialog =>
-                    {
-                        DataGridViewCell pflicht = ((DataGridView)dialog.Controls.Find("dgvQualifikationen", true)[0]).Rows[0].Cells["Pflicht"];
-                        // as the grid draws it: ticked
-                        Assert.Equal(true, pflicht.FormattedValue);
-                        dialog.Close();
-                    }, "WacheModulpositionen");
-                }
-            });
+                DataGridViewCell pflicht = ((DataGridView)dialog.Controls.Find("dgvQualifikationen", true)[0]).Rows[0].Cells["Pflicht"];
+                // as the grid draws it: ticked
+                Assert.Equal(true, pflicht.FormattedValue);
+                dialog.Close();
+            }));
         }
 
         [Fact]
@@ -390,35 +413,17 @@ namespace ZenraVo.Tests
             sql("INSERT INTO pTBL_QUALIFIKATIONEN (Bezeichnung) VALUES (@p0), (@p1)", "Maschinist" + t, "Fahrer" + t);
             int fahrer = id("SELECT ID FROM pTBL_QUALIFIKATIONEN WHERE Bezeichnung = @p0", "Fahrer" + t);
             sql("INSERT INTO MOD_WACHE_QUALIFIKATIONEN (ModulpositionID, QualifikationID, QualifikationPflicht) SELECT @p0, ID, 0 FROM pTBL_QUALIFIKATIONEN WHERE Bezeichnung = @p1", position, "Maschinist" + t);
-            wache(plugin =>
+            wache(plugin => positionBearbeiten(plugin, dialog =>
             {
-                Type typ = plugin.GetType().Assembly.GetType("ElvaRia.Verwaltung.vWacheModulpositionen");
-                using (Form verwaltung = new Form())
-                {
-                    UserControl liste = (UserControl)Activator.CreateInstance(typ);
-                    typ.GetMethod("setDAL").Invoke(liste, new object[] { GlobalData.DB.DAL });
-                    verwaltung.Controls.Add(liste);
-                    verwaltung.Show();
-                    ((ListView)liste.Controls.Find("listView1", true)[0]).Items.Cast<ListViewItem>().Single(i => i.Text == "Maschinist" + t).Selected = true;
-                    ToolStripItem bearbeiten = ((ToolStrip)liste.Controls.Find("toolStripModulPositionen", true)[0]).Items["tsbtnModulpositionBearbeiten"];
-                    ImDialog.Beantworten<Form>(bearbeiten.PerformClick, dialog =>
-                    {
-                        DataGridView grid = (DataGridView)dialog.Controls.Find("dgvQualifikationen", true)[0];
-                        grid.CurrentCell = grid.Rows[0].Cells["Qualifikation"];
-                        // the stored qualification changed to another one, then deleted
-                        ImDialog.Beantworten<Form>(((Button)dialog.Controls.Find("btnEdit", true)[0]).PerformClick, quali =>
-                        {
-                            TreeView baum = (TreeView)quali.Controls.Find("tvQualifikationen", true)[0];
-                            baum.SelectedNode = baum.Nodes.Find(fahrer.ToString(), true)[0];
-                            ((Button)quali.Controls.Find("btnAktion", true)[0]).PerformClick();
-                        }, "WacheQualifikationen");
-                        using (ImDialog.Meldungen(null, DialogResult.Yes))
-                            ((Button)dialog.Controls.Find("btnDelete", true)[0]).PerformClick();
-                        Assert.Equal(0, grid.Rows.Count);
-                        ((Button)dialog.Controls.Find("btnAktion", true)[0]).PerformClick();
-                    }, "WacheModulpositionen");
-                }
-            });
+                DataGridView grid = (DataGridView)dialog.Controls.Find("dgvQualifikationen", true)[0];
+                grid.CurrentCell = grid.Rows[0].Cells["Qualifikation"];
+                // the stored qualification changed to another one, then deleted
+                qualifikationWaehlen((Button)dialog.Controls.Find("btnEdit", true)[0], fahrer);
+                using (ImDialog.Meldungen(null, DialogResult.Yes))
+                    ((Button)dialog.Controls.Find("btnDelete", true)[0]).PerformClick();
+                Assert.Equal(0, grid.Rows.Count);
+                ((Button)dialog.Controls.Find("btnAktion", true)[0]).PerformClick();
+            }));
             Assert.Equal("0", wert("SELECT COUNT(*) FROM MOD_WACHE_QUALIFIKATIONEN WHERE ModulpositionID = @p0", position));
         }
 
@@ -430,39 +435,21 @@ namespace ZenraVo.Tests
             sql("INSERT INTO pTBL_QUALIFIKATIONEN (Bezeichnung) VALUES (@p0)", "Maschinist" + t);
             int maschinist = id("SELECT ID FROM pTBL_QUALIFIKATIONEN WHERE Bezeichnung = @p0", "Maschinist" + t);
             sql("INSERT INTO MOD_WACHE_QUALIFIKATIONEN (ModulpositionID, QualifikationID, QualifikationPflicht) VALUES (@p0, @p1, 0)", position, maschinist);
-            wache(plugin =>
+            wache(plugin => positionBearbeiten(plugin, dialog =>
             {
-                Type typ = plugin.GetType().Assembly.GetType("ElvaRia.Verwaltung.vWacheModulpositionen");
-                using (Form verwaltung = new Form())
-                {
-                    UserControl liste = (UserControl)Activator.CreateInstance(typ);
-                    typ.GetMethod("setDAL").Invoke(liste, new object[] { GlobalData.DB.DAL });
-                    verwaltung.Controls.Add(liste);
-                    verwaltung.Show();
-                    ((ListView)liste.Controls.Find("listView1", true)[0]).Items.Cast<ListViewItem>().Single(i => i.Text == "Maschinist" + t).Selected = true;
-                    ToolStripItem bearbeiten = ((ToolStrip)liste.Controls.Find("toolStripModulPositionen", true)[0]).Items["tsbtnModulpositionBearbeiten"];
-                    ImDialog.Beantworten<Form>(bearbeiten.PerformClick, dialog =>
-                    {
-                        DataGridView grid = (DataGridView)dialog.Controls.Find("dgvQualifikationen", true)[0];
-                        Button loeschen = (Button)dialog.Controls.Find("btnDelete", true)[0];
-                        grid.CurrentCell = grid.Rows[0].Cells["Qualifikation"];
-                        using (ImDialog.Meldungen(null, DialogResult.Yes))
-                            loeschen.PerformClick();
-                        // the same qualification added again, then deleted again
-                        ImDialog.Beantworten<Form>(((Button)dialog.Controls.Find("btnAdd", true)[0]).PerformClick, quali =>
-                        {
-                            TreeView baum = (TreeView)quali.Controls.Find("tvQualifikationen", true)[0];
-                            baum.SelectedNode = baum.Nodes.Find(maschinist.ToString(), true)[0];
-                            ((Button)quali.Controls.Find("btnAktion", true)[0]).PerformClick();
-                        }, "WacheQualifikationen");
-                        grid.CurrentCell = grid.Rows[0].Cells["Qualifikation"];
-                        using (ImDialog.Meldungen(null, DialogResult.Yes))
-                            loeschen.PerformClick();
-                        Assert.Equal(0, grid.Rows.Count);
-                        ((Button)dialog.Controls.Find("btnAktion", true)[0]).PerformClick();
-                    }, "WacheModulpositionen");
-                }
-            });
+                DataGridView grid = (DataGridView)dialog.Controls.Find("dgvQualifikationen", true)[0];
+                Button loeschen = (Button)dialog.Controls.Find("btnDelete", true)[0];
+                grid.CurrentCell = grid.Rows[0].Cells["Qualifikation"];
+                using (ImDialog.Meldungen(null, DialogResult.Yes))
+                    loeschen.PerformClick();
+                // the same qualification added again, then deleted again
+                qualifikationWaehlen((Button)dialog.Controls.Find("btnAdd", true)[0], maschinist);
+                grid.CurrentCell = grid.Rows[0].Cells["Qualifikation"];
+                using (ImDialog.Meldungen(null, DialogResult.Yes))
+                    loeschen.PerformClick();
+                Assert.Equal(0, grid.Rows.Count);
+                ((Button)dialog.Controls.Find("btnAktion", true)[0]).PerformClick();
+            }));
             Assert.Equal("0", wert("SELECT COUNT(*) FROM MOD_WACHE_QUALIFIKATIONEN WHERE ModulpositionID = @p0", position));
         }
 
