@@ -454,6 +454,24 @@ namespace ZenraVo.Tests
         }
 
         [Fact]
+        public void QualificationListedAlreadyAndAddedAgainInThePositionEditor_IsStoredOnce()
+        {
+            anmelden();
+            int position = modul(false);
+            sql("INSERT INTO pTBL_QUALIFIKATIONEN (Bezeichnung) VALUES (@p0)", "Maschinist" + t);
+            int maschinist = id("SELECT ID FROM pTBL_QUALIFIKATIONEN WHERE Bezeichnung = @p0", "Maschinist" + t);
+            sql("INSERT INTO MOD_WACHE_QUALIFIKATIONEN (ModulpositionID, QualifikationID, QualifikationPflicht) VALUES (@p0, @p1, 0)", position, maschinist);
+            wache(plugin => positionBearbeiten(plugin, dialog =>
+            {
+                DataGridView grid = (DataGridView)dialog.Controls.Find("dgvQualifikationen", true)[0];
+                qualifikationWaehlen((Button)dialog.Controls.Find("btnAdd", true)[0], maschinist);
+                Assert.Equal(1, grid.Rows.Count);
+                ((Button)dialog.Controls.Find("btnAktion", true)[0]).PerformClick();
+            }));
+            Assert.Equal("1", wert("SELECT COUNT(*) FROM MOD_WACHE_QUALIFIKATIONEN WHERE ModulpositionID = @p0", position));
+        }
+
+        [Fact]
         public void RosterExport_ShowsACallSignUnderItsModuleOfATypeWithoutPositions()
         {
             anmelden();

@@ -350,6 +350,12 @@ namespace ElvaRia.Verwaltung
                             dtQuali.Rows[i]["Bezeichnung"].ToString(),
                             Convert.ToBoolean(dtQuali.Rows[i]["Pflicht"])   }); 
                         }
+                        else
+                        {
+                            // A qualification the grid lists already is not inserted a second
+                            // time on save.
+                            dtQuali.Rows.RemoveAt(dtQuali.Rows.Count - 1);
+                        }
 
                         // Re-evaluates the save button after the list changed.
                         huDatenfeldDyn_HasChanged(sender, e);
