@@ -332,6 +332,42 @@ namespace ZenraVo.Tests
         }
 
         [Fact]
+        public void Warengruppe_EditDialog_FormAssignedThenSearchTyped_StaysAssignedAndIsSaved()
+        {
+            Forms.Main.Main main = anmelden(new string[0, 2]);
+            try
+            {
+                // a main group and two forms for product groups, neither assigned to it yet
+                int gruppe = wert("INSERT INTO TBL_WARENGRUPPEN (Name) VALUES (@p0); SELECT IDENT_CURRENT('TBL_WARENGRUPPEN')", n);
+                int maske = 0;
+                foreach (string name in new[] { n + "a", n + "b" })
+                {
+                    maske = wert("INSERT INTO TBL_MASKEN (Name, Bezeichnung) VALUES (@p0, @p0); SELECT IDENT_CURRENT('TBL_MASKEN')", name);
+                    wert("INSERT INTO TBL_MASKENTYPEN (MaskenID, Typ) VALUES (@p0, 'WG'); SELECT 0", maske);
+                }
+                GlobalData.refreshWarengruppen(true);
+                Warengruppe wg = GlobalData.Warengruppen.Values.Single(w => w.Bezeichnung == n);
+                using (Forms.Verwaltung2.Warengruppen.WarengruppeVerwalten dlg = new Forms.Verwaltung2.Warengruppen.WarengruppeVerwalten(Forms.Verwaltung2.Warengruppen.WarengruppeVerwalten.Status.Aktualisieren, wg))
+                {
+                    dlg.Show();
+                    // the second form double-clicked into the assigned list, then the forms' common
+                    // beginning typed in the search box, and saved
+                    ListView frei = (ListView)alle(dlg).Single(c => c.Name == "lv_Masken_nicht_zugewiesen");
+                    frei.Items.Cast<ListViewItem>().Single(i => i.Text == n + "b").Selected = true;
+                    typeof(Control).GetMethod("OnDoubleClick", Privat).Invoke(frei, new object[] { EventArgs.Empty });
+                    alle(dlg).Single(c => c.Name == "txtSearch").Text = n;
+                    Assert.Equal(new[] { n + "a" }, frei.Items.Cast<ListViewItem>().Select(i => i.Text));
+                    ((Button)alle(dlg).Single(c => c.Name == "btnAktion")).PerformClick();
+                }
+                Assert.Equal(1, wert("SELECT COUNT(*) FROM TBL_WARENGRUPPEN_MASKEN WHERE WarengruppenID = @p0 AND MaskenID = @p1", gruppe, maske));
+            }
+            finally
+            {
+                schliessen(main);
+            }
+        }
+
+        [Fact]
         public void MaskenWizard_UsageTypeTickedOnTheLastPage_StaysTickedAfterSwitchingToGroupsAndBack_AndIsStored()
         {
             Forms.Main.Main main = anmelden(new string[0, 2]);

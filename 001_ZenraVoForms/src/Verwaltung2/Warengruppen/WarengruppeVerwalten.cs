@@ -38,6 +38,8 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen
         private ListView lv_Masken_zugewiesen;
         private System.Collections.Generic.List<ListViewItem> draggedItems;
         private System.Collections.Generic.List<ListViewItem> zugewiesen_draggedItems;
+        // Unassigned items that the search text hides. They come back when the text matches again.
+        private System.Collections.Generic.List<ListViewItem> ausgefiltert = new System.Collections.Generic.List<ListViewItem>();
         private Panel pnlFooter;
         private SplitContainer splitContainer_Masken;
         private System.Windows.Forms.Splitter splitter1;
@@ -163,6 +165,7 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen
         {
             this.lv_Masken_nicht_zugewiesen.Items.Clear();
             this.lv_Masken_zugewiesen.Items.Clear();
+            this.ausgefiltert.Clear();
             if (this.myStatus == WarengruppeVerwalten.Status.Neu)
             {
                 System.Data.DataTable tbl_Masken = new System.Data.DataTable();
@@ -174,14 +177,14 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen
                     tbl_Masken = GlobalData.DB.getExtraMaskenByWarenGruppeID(this.warengruppeVater.ID);
                 foreach (System.Data.DataRow row in tbl_Masken.Rows)
                 {
+                    ListViewItem item = new ListViewItem(row["Name"].ToString());
+                    item.ImageIndex = 0;
+                    item.Tag = row;
                     // Case-insensitive prefix match. An empty search text matches every name.
                     if (row["Name"].ToString().ToUpper().StartsWith(searchtext.ToUpper()))
-                    {
-                        ListViewItem item = new ListViewItem(row["Name"].ToString());
-                        item.ImageIndex = 0;
-                        item.Tag = row;
                         this.lv_Masken_nicht_zugewiesen.Items.Add(item);
-                    }
+                    else
+                        this.ausgefiltert.Add(item);
                 }
                 // A new child group starts with the parent's assigned screens in the parent's
                 // order, so saving copies them.
@@ -206,13 +209,13 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen
                 tbl_Masken_nicht_zugewiesen = GlobalData.DB.getExtraMaskenByWarenGruppeID(this.warengruppe.ID);
                 foreach (System.Data.DataRow row in tbl_Masken_nicht_zugewiesen.Rows)
                 {
+                    ListViewItem item = new ListViewItem(row["Name"].ToString());
+                    item.ImageIndex = 0;
+                    item.Tag = row;
                     if (row["Name"].ToString().ToUpper().StartsWith(searchtext.ToUpper()))
-                    {
-                        ListViewItem item = new ListViewItem(row["Name"].ToString());
-                        item.ImageIndex = 0;
-                        item.Tag = row;
                         this.lv_Masken_nicht_zugewiesen.Items.Add(item);
-                    }
+                    else
+                        this.ausgefiltert.Add(item);
                 }
                 System.Data.DataTable tbl_Masken_zugewiesen = new System.Data.DataTable();
                 tbl_Masken_zugewiesen = GlobalData.DB.getMaskenByWarengruppe(this.warengruppe.ID);
@@ -703,9 +706,22 @@ namespace ZenraVo.Forms.Verwaltung2.Warengruppen
 
         }
 
+        /// <summary>
+        /// Filters the unassigned list as it stands, so moves not yet saved are kept in both lists.
+        /// </summary>
         private void txtSearch_TextChanged(object sender, EventArgs e)
         {
-            this.fillMasken(this.txtSearch.Text);
+            this.lv_Masken_nicht_zugewiesen.Items.AddRange(this.ausgefiltert.ToArray());
+            this.ausgefiltert.Clear();
+            foreach (ListViewItem item in this.lv_Masken_nicht_zugewiesen.Items)
+            {
+                if (!item.Text.ToUpper().StartsWith(this.txtSearch.Text.ToUpper()))
+                    this.ausgefiltert.Add(item);
+            }
+            foreach (ListViewItem item in this.ausgefiltert)
+            {
+                this.lv_Masken_nicht_zugewiesen.Items.Remove(item);
+            }
         }
 
         protected override void Dispose(bool disposing)
