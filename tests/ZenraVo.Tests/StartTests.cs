@@ -163,6 +163,17 @@ namespace ZenraVo.Tests
         }
 
         [Fact]
+        public void Overview_AssetDeletedBeforeAnyLoad_IsIgnored()
+        {
+            anmelden();
+            GlobalData.License = new LIC.LicenseKeyReader("");
+            // the overview made, as the main form makes it, and told of a deleted asset before it has
+            // read any (not disposed: that needs its Load to have run)
+            Forms.Overview.Overview overview = new Forms.Overview.Overview(CTR.VirtualTreeBuilderInventar.Sicht.Inventar);
+            overview.Inventardeleted(1);
+        }
+
+        [Fact]
         public void Main_OpensStartPageAndInventoryOverview()
         {
             anmelden();

@@ -120,19 +120,22 @@ namespace ZenraVo.Forms.Overview
 
         /// <summary>
         /// Deletes the matching rows from the loaded asset table so the tree no longer shows them.
-        /// It assumes the table "TBL_INVENTAR" exists, unlike the stock change handlers, which
-        /// check for it first.
+        /// Like the stock change handlers, it does nothing before the first load or after a load
+        /// without the table "TBL_INVENTAR".
         /// </summary>
         public void Inventardeleted(int InventarID)
         {
-            DataRow[] rowInventar = dsInventar.Tables["TBL_INVENTAR"].Select("ID = " + InventarID);
-            if (rowInventar != null)
+            if (dsInventar != null && dsInventar.Tables.Contains("TBL_INVENTAR"))
             {
-                foreach (DataRow r in rowInventar)
+                DataRow[] rowInventar = dsInventar.Tables["TBL_INVENTAR"].Select("ID = " + InventarID);
+                if (rowInventar != null)
                 {
-                    // Delete only marks the row as deleted in the DataSet. It is not removed while
-                    // iterating, so the foreach over the array returned by Select stays valid.
-                    r.Delete();
+                    foreach (DataRow r in rowInventar)
+                    {
+                        // Delete only marks the row as deleted in the DataSet. It is not removed while
+                        // iterating, so the foreach over the array returned by Select stays valid.
+                        r.Delete();
+                    }
                 }
             }
         }
