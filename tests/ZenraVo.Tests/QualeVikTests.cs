@@ -133,5 +133,16 @@ namespace ZenraVo.Tests
             while ((neu.Length == 0 || neu.Any(f => !File.ReadAllText(f).TrimEnd().EndsWith("%%EOF"))) && DateTime.Now < bis);
             return neu;
         }
+
+        /// <summary>The images on the printed pages as pdfimages (poppler-utils, with CUPS) lists them, a row of columns each.</summary>
+        public static List<string[]> Bilder(string[] seiten)
+        {
+            return seiten.SelectMany(seite =>
+            {
+                System.Diagnostics.Process bilder = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdfimages", "-list \"" + seite + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
+                // two heading lines before the images
+                return bilder.StandardOutput.ReadToEnd().Split('\n').Skip(2).Where(z => z.Trim() != "").Select(z => z.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries));
+            }).ToList();
+        }
     }
 }

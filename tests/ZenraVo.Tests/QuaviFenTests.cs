@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Windows.Forms;
 using ElnoNoIvContent.Contract;
 using IxnoRix;
@@ -121,12 +120,7 @@ namespace ZenraVo.Tests
                 {
                     string[] seiten = PdfDrucker.Drucken(() => klicken(c, "tsbtnPrintPreview"));
                     Assert.NotEmpty(seiten);
-                    // pdfimages (poppler-utils, with CUPS) lists the pages' images after two heading lines
-                    Assert.NotEmpty(seiten.SelectMany(seite =>
-                    {
-                        System.Diagnostics.Process bilder = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdfimages", "-list \"" + seite + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
-                        return bilder.StandardOutput.ReadToEnd().Split('\n').Skip(2).Where(z => z.Trim() != "");
-                    }));
+                    Assert.NotEmpty(PdfDrucker.Bilder(seiten));
                 });
             }
             finally { GlobalData.PrinterName = drucker; }

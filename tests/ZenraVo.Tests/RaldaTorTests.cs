@@ -269,13 +269,8 @@ namespace ZenraVo.Tests
                     try
                     {
                         string[] seiten = PdfDrucker.Drucken(() => ausgabeOderRuecknahme(form));
-                        // pdfimages (poppler-utils, with CUPS) lists the pages' images: their pixels, and their pixels per inch on the page
-                        Assert.Contains("531 236 300 300", seiten.SelectMany(seite =>
-                        {
-                            System.Diagnostics.Process bilder = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdfimages", "-list \"" + seite + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
-                            return bilder.StandardOutput.ReadToEnd().Split('\n').Skip(2).Select(z => z.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
-                                .Where(z => z.Length > 13).Select(z => string.Join(" ", z[3], z[4], z[12], z[13]));
-                        }));
+                        // the pages' images: their pixels, and their pixels per inch on the page
+                        Assert.Contains("531 236 300 300", PdfDrucker.Bilder(seiten).Where(z => z.Length > 13).Select(z => string.Join(" ", z[3], z[4], z[12], z[13])));
                     }
                     finally { drucken.SetValue(null, false); }
                 });
