@@ -472,6 +472,28 @@ namespace ZenraVo.Tests
         }
 
         [Fact]
+        public void LastQualificationDeletedInThePositionEditor_LeavesNoRowToEditOrDelete()
+        {
+            anmelden();
+            int position = modul(false);
+            sql("INSERT INTO pTBL_QUALIFIKATIONEN (Bezeichnung) VALUES (@p0)", "Maschinist" + t);
+            sql("INSERT INTO MOD_WACHE_QUALIFIKATIONEN (ModulpositionID, QualifikationID, QualifikationPflicht) SELECT @p0, ID, 0 FROM pTBL_QUALIFIKATIONEN WHERE Bezeichnung = @p1", position, "Maschinist" + t);
+            wache(plugin => positionBearbeiten(plugin, dialog =>
+            {
+                DataGridView grid = (DataGridView)dialog.Controls.Find("dgvQualifikationen", true)[0];
+                Button loeschen = (Button)dialog.Controls.Find("btnDelete", true)[0];
+                grid.CurrentCell = grid.Rows[0].Cells["Qualifikation"];
+                using (ImDialog.Meldungen(null, DialogResult.Yes))
+                    loeschen.PerformClick();
+                Assert.Equal(0, grid.Rows.Count);
+                // edit and delete again with no row left
+                ((Button)dialog.Controls.Find("btnEdit", true)[0]).PerformClick();
+                loeschen.PerformClick();
+                dialog.Close();
+            }));
+        }
+
+        [Fact]
         public void RosterExport_ShowsACallSignUnderItsModuleOfATypeWithoutPositions()
         {
             anmelden();

@@ -285,7 +285,7 @@ namespace ElvaRia.Verwaltung
 
         /// <summary>
         /// Edit and delete start disabled in the designer and become available once any grid row
-        /// has been entered.
+        /// has been entered, until deleting leaves no current row.
         /// </summary>
         private void dgvQualifikationen_RowEnter(object sender, DataGridViewCellEventArgs e)
         {
@@ -446,6 +446,8 @@ namespace ElvaRia.Verwaltung
                         }
                     
                         dgvQualifikationen.Rows.Remove(row);  
+                        // With the last row gone no row is current to edit or delete.
+                        btnDelete.Enabled = btnEdit.Enabled = dgvQualifikationen.CurrentRow != null;
                         huDatenfeldDyn_HasChanged(sender, e);
                     }
                 }
