@@ -494,6 +494,38 @@ namespace ZenraVo.Tests
         }
 
         [Fact]
+        public void PersonLackingAMandatoryQualificationDroppedOnAnOccupiedPosition_DoesNotReplaceItsPerson()
+        {
+            anmelden();
+            int position = modul(true);
+            sql("INSERT INTO pTBL_QUALIFIKATIONEN (Bezeichnung) VALUES (@p0)", "Maschinist" + t);
+            int maschinist = id("SELECT ID FROM pTBL_QUALIFIKATIONEN WHERE Bezeichnung = @p0", "Maschinist" + t);
+            sql("INSERT INTO MOD_WACHE_QUALIFIKATIONEN (ModulpositionID, QualifikationID, QualifikationPflicht) VALUES (@p0, @p1, 1)", position, maschinist);
+            sql("INSERT INTO TBL_PERSONAL (Personalnummer, Vorname, Nachname) VALUES (@p0, 'Otto', @p2), (@p1, 'Anna', @p2)", "Q" + t, "P" + t, "Wache" + t);
+            int qualifiziert = id("SELECT ID FROM TBL_PERSONAL WHERE Personalnummer = @p0", "Q" + t);
+            int person = id("SELECT ID FROM TBL_PERSONAL WHERE Personalnummer = @p0", "P" + t);
+            sql("INSERT INTO pTBL_PERSONAL_QUALIFIKATIONEN (PersonalID, QualifikationsID) VALUES (@p0, @p1)", qualifiziert, maschinist);
+            sql("INSERT INTO MOD_WACHE_WACHZUORDNUNG (ModulID, ModulpositionID, PersonalID, Datum, Kennung) SELECT ID, @p1, @p2, @p3, '' FROM MOD_WACHE_MODULE WHERE Name = @p0", "HLF" + t, position, qualifiziert, DateTime.Today);
+            List<string> meldungen = new List<string>();
+            wache(plugin =>
+            {
+                Form form = plugin.Form;
+                form.Show();
+                Application.DoEvents();
+                DataGridView grid = modulGrid(form);
+                int spalte = grid.Columns.Cast<DataGridViewColumn>().First(col => col.HeaderText == "HLF" + t).Index;
+                Assert.Equal("Wache" + t + ", Otto", grid.Rows[0].Cells[spalte].Value);
+                // the user would confirm an overwrite
+                using (ImDialog.Meldungen(meldungen, DialogResult.Yes))
+                    ablegen(grid, spalte, 0, person);
+                Assert.Equal("Wache" + t + ", Otto", grid.Rows[0].Cells[spalte].Value);
+                form.Close();
+            });
+            Assert.Contains(meldungen, m => m.Contains("Qualifikation"));
+            Assert.Equal("1", wert("SELECT COUNT(*) FROM MOD_WACHE_WACHZUORDNUNG WHERE ModulpositionID = @p0 AND PersonalID = @p1 AND Datum = @p2", position, qualifiziert, DateTime.Today));
+        }
+
+        [Fact]
         public void RosterExport_ShowsACallSignUnderItsModuleOfATypeWithoutPositions()
         {
             anmelden();

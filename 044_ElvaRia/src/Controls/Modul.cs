@@ -414,6 +414,14 @@ namespace ElvaRia.Controls
                             // Dropping the same name onto its own cell does nothing.
                             if (cellValue != maName)
                             {
+                                // A person lacking a mandatory qualification is refused here as on an empty cell.
+                                if (hasQual && isMandatory)
+                                {
+                                    MessageBox.Show("Die von Ihnen ausgewählte Person hat nicht die benötigte Qualifikation '" + QualName + "' um diese Position auszufüllen",
+                                                    "Fehlende Qualifikation",
+                                                    MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                    return;
+                                }
                                 DialogResult dr = MessageBox.Show("Es ist bereits ein Eintrag vorhanden. " +
                                                                   "\r\nSoll dieser überschrieben werden?", "Überschreiben",
                                                                   MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
