@@ -333,7 +333,8 @@ namespace ElvaRia.Controls
                         if (dtModQual != null && dtModQual.Rows.Count > 0)
                         {
                             // The loop stops at the first mandatory qualification the person
-                            // holds. Otherwise hasQual ends as the result for the last row.
+                            // lacks (CheckQualifikation is true then). Otherwise hasQual ends as
+                            // the result for the last row.
                             foreach (DataRow row in dtModQual.Rows)
                             {
                                 int iQualID = Convert.ToInt32(row["QualifikationID"]);
