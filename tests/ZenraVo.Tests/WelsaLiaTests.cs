@@ -231,6 +231,27 @@ namespace ZenraVo.Tests
             Assert.Equal("öffne Inventar", ((Label)feld(GlobalData.frmWait, "lblMessage")).Text);
         }
 
+        /// <summary>
+        /// An imported entry that is not the main operation, without leader and remark: a remark
+        /// typed in enables Save, and saving stores it with its history row.
+        /// </summary>
+        [Fact]
+        public void EditorSavesTheFirstRemarkOfAnImportedEntryWithoutLeader()
+        {
+            IPlugin p = plugin();
+            string id = neuerEintrag(p);
+            Sql("UPDATE MOD_DB_Dienstbuch SET Imported = 1, Haupteinsatz = 0 WHERE ID = " + id);
+            using (Form f = editor(p, id))
+            {
+                f.Show();
+                ((HuDatenfeldDyn)feld(f, "hdfBemerkung")).txtData.Text = "Nachgetragen";
+                Assert.True(((ToolStripButton)feld(f, "tsbtnSave")).Enabled);
+                klick(f, "tsbtnSave_Click");
+            }
+            Assert.Equal("Nachgetragen", Sql("SELECT Bemerkung FROM MOD_DB_Dienstbuch WHERE EinsatzleiterID IS NULL AND ID = " + id));
+            Assert.Equal("1", Sql("SELECT COUNT(*) FROM MOD_DB_Dienstbuch_HISTORIE WHERE WertNeu = 'Nachgetragen' AND DienstbuchID = " + id));
+        }
+
         [Fact]
         public void WidgetListsOnlyOpenEntriesOfTheChosenType()
         {

@@ -2026,7 +2026,7 @@ namespace WelsaLia.Forms
 
             if ( hdfOrt.WurdeGeaendert )
             {
-                WelsaLia.BLL.Zugriff.clsDienstbuchHistorie.AddDienstbuchHistorie(M_DienstbuchID, hdfOrt.Bezeichnung, hdfOrt.WertAlt.ToString(), hdfOrt.Wert.ToString(), Global.BenutzerID, Global.Host.Benutzer.Vorname + " " + Global.Host.Benutzer.Nachname);
+                WelsaLia.BLL.Zugriff.clsDienstbuchHistorie.AddDienstbuchHistorie(M_DienstbuchID, hdfOrt.Bezeichnung, Convert.ToString(hdfOrt.WertAlt), Convert.ToString(hdfOrt.Wert), Global.BenutzerID, Global.Host.Benutzer.Vorname + " " + Global.Host.Benutzer.Nachname);
             }
 
             if ( hdfNotizen.WurdeGeaendert )
@@ -2036,7 +2036,7 @@ namespace WelsaLia.Forms
 
             if ( hdfBemerkung.WurdeGeaendert )
             {
-                WelsaLia.BLL.Zugriff.clsDienstbuchHistorie.AddDienstbuchHistorie(M_DienstbuchID, hdfBemerkung.Bezeichnung, hdfBemerkung.WertAlt.ToString(), hdfBemerkung.Wert.ToString(), Global.BenutzerID, Global.Host.Benutzer.Vorname + " " + Global.Host.Benutzer.Nachname);
+                WelsaLia.BLL.Zugriff.clsDienstbuchHistorie.AddDienstbuchHistorie(M_DienstbuchID, hdfBemerkung.Bezeichnung, Convert.ToString(hdfBemerkung.WertAlt), Convert.ToString(hdfBemerkung.Wert), Global.BenutzerID, Global.Host.Benutzer.Vorname + " " + Global.Host.Benutzer.Nachname);
             }
 
             // A start change is logged when either spinner differs from the loaded time or the
