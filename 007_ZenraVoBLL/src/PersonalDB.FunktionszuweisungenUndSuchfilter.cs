@@ -167,9 +167,9 @@ namespace ZenraVo.BLL
         }
 
         /// <summary>
-        /// Overwrites start, end and remarks of every assignment this person has on the post-duty
-        /// link. The old start is not part of the match, so several periods for the same person all
-        /// receive the same values.
+        /// Overwrites end and remarks of the one assignment this person has on the post-duty link
+        /// that starts exactly at ZugewiesenVon; the start identifies the period, as in
+        /// RemoveFunktion_From_Personal, so the person's other periods keep their values.
         /// </summary>
         public void Update_Funktion_ToPersonal(int FunktionsID, int PlanstellenID, int PersonalID, DateTime ZugewiesenVon, DateTime? ZugewiesenBis, String pBemerkungen)
         {
@@ -182,7 +182,7 @@ namespace ZenraVo.BLL
             // A new collection is started, so only the parameters of the update statement are sent
             // with it.
             paramCollection = new DAL.DataAccessParameterCollection();
-            string sqlString2 = "Update pTBL_PERSONAL_FUNKTIONEN set ZugewiesenVon = @ZugewiesenVon, ZugewiesenBis = @ZugewiesenBis, Bemerkungen = @Bemerkungen where PlanstellenFunktionsID = @PlanstellenFunktionsID AND PersonalID = @PersonalID";
+            string sqlString2 = "Update pTBL_PERSONAL_FUNKTIONEN set ZugewiesenVon = @ZugewiesenVon, ZugewiesenBis = @ZugewiesenBis, Bemerkungen = @Bemerkungen where PlanstellenFunktionsID = @PlanstellenFunktionsID AND PersonalID = @PersonalID AND ZugewiesenVon = @ZugewiesenVon";
             paramCollection.Add("@PlanstellenFunktionsID", PlanstellenFunktionsID, SqlDbType.Int);
             paramCollection.Add("@PersonalID", PersonalID, SqlDbType.Int);
             paramCollection.Add("@ZugewiesenVon", ZugewiesenVon, SqlDbType.DateTime);

@@ -301,5 +301,31 @@ namespace ZenraVo.Tests
 
             Assert.ThrowsAny<Exception>(() => weg.AddDienstGrad_ToPersonal(person, new Dienstgradgruppe(gruppe, "Gruppe " + merker, new DienstgradDictionary()), rang, new DateTime(2020, 1, 1), null));
         }
+
+        /// <summary>Stand-in: editing one of two periods a person held on the same post-duty link leaves the other period as it was.</summary>
+        [Fact]
+        public void EditingOnePeriodOfADutyKeepsThePersonsOtherPeriod()
+        {
+            DataAccessSQLClient dal = Dal();
+            string merker = Guid.NewGuid().ToString("N").Substring(0, 6);
+            int person = Insert(dal, "INSERT INTO TBL_PERSONAL (Personalnummer, Nachname)", merker, "Funktion");
+            int stelle = Insert(dal, "INSERT INTO pTBL_PLANSTELLEN (Planstellennummer, Bezeichnung)", merker, "Stelle " + merker);
+            int funktion = Insert(dal, "INSERT INTO pTBL_FUNKTIONEN (Funktionsbezeichnung)", "Funktion " + merker);
+            int link = Insert(dal, "INSERT INTO pTBL_PLANSTELLEN_FUNKTIONEN (PlanstellenID, FunktionsID)", stelle, funktion);
+            PersonalDB db = new PersonalDB(dal);
+            db.Add_Funktion_ToPersonal(funktion, stelle, person, new DateTime(2018, 1, 1), new DateTime(2018, 12, 31), "erste");
+            db.Add_Funktion_ToPersonal(funktion, stelle, person, new DateTime(2020, 1, 1), null, "zweite");
+
+            db.Update_Funktion_ToPersonal(funktion, stelle, person, new DateTime(2020, 1, 1), new DateTime(2021, 6, 30), "geändert");
+
+            DataAccessParameterCollection p = new DataAccessParameterCollection();
+            p.Add("@p0", link, SqlDbType.Int);
+            DataTable zeiten = dal.getDataTable("SELECT ZugewiesenVon, ZugewiesenBis, Bemerkungen FROM pTBL_PERSONAL_FUNKTIONEN WHERE PlanstellenFunktionsID = @p0 ORDER BY ZugewiesenVon", p);
+            Assert.Equal(2, zeiten.Rows.Count);
+            Assert.Equal(new DateTime(2018, 1, 1), zeiten.Rows[0]["ZugewiesenVon"]);
+            Assert.Equal("erste", zeiten.Rows[0]["Bemerkungen"]);
+            Assert.Equal(new DateTime(2021, 6, 30), zeiten.Rows[1]["ZugewiesenBis"]);
+            Assert.Equal("geändert", zeiten.Rows[1]["Bemerkungen"]);
+        }
     }
 }
