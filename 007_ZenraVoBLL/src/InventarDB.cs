@@ -1957,11 +1957,11 @@ namespace ZenraVo.BLL
                         {
                             case (int)DBReturnValue.StandortwechselReturnValueStatus.NichtGenugInventarVorhanden:
                                 {
-                                    break;
+                                    throw new Exception("Am Quellort ist nicht genug Inventar für den Standortwechsel vorhanden.");
                                 }
                             case (int)DBReturnValue.StandortwechselReturnValueStatus.NichtGenugStandortvorhanden:
                                 {
-                                    break;
+                                    throw new Exception("Das Inventar ist am Quellort nicht vorhanden.");
                                 }
                         }
                     }
@@ -1988,11 +1988,11 @@ namespace ZenraVo.BLL
                     {
                         case (int)DBReturnValue.StandortwechselReturnValueStatus.NichtGenugInventarVorhanden:
                             {
-                                break;
+                                throw new Exception("Am Quellort ist nicht genug Inventar für den Standortwechsel vorhanden.");
                             }
                         case (int)DBReturnValue.StandortwechselReturnValueStatus.NichtGenugStandortvorhanden:
                             {
-                                break;
+                                throw new Exception("Das Inventar ist am Quellort nicht vorhanden.");
                             }
                     }
                 }     

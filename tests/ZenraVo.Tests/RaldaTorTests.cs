@@ -200,6 +200,29 @@ namespace ZenraVo.Tests
         }
 
         [Fact]
+        public void ArticleGoneFromTheStoreBeforeTheConfirm_IsNotReportedAsIssued()
+        {
+            kleiderkammer(1, 0);
+            oeffnen(form =>
+            {
+                Control barcode = form.Controls.Find("txtBarcode", true)[0], tab = barcode;
+                while (tab.GetType().Name != "ctrlAusgabeAnPerson") tab = tab.Parent;
+                foreach (string code in new[] { "PO" + "KP" + t, "KI" + t })
+                {
+                    barcode.Text = code;
+                    aufrufen(tab, "txtBarcode_KeyPress", barcode, new KeyPressEventArgs('\r'));
+                }
+                // another desk issues the store's last piece between the scan and the confirm
+                sql("DELETE FROM TBL_INVENTAR_STANDORTE WHERE InventarID = @p0", inv);
+
+                Assert.ThrowsAny<Exception>(() => aufrufen(tab.Controls.Find("ctrlAusgabeAnPerson_Info1", true)[0], "btnAusgabe_Click", null, EventArgs.Empty));
+                Assert.Equal("", menge("TBL_INVENTAR_PERSONAL", "PersonalID", person));
+                ListView protokoll = (ListView)tab.Controls.Find("lvList", true)[0];
+                Assert.DoesNotContain(protokoll.Items.Cast<ListViewItem>(), eintrag => eintrag.ForeColor == Color.Green && eintrag.Text.Contains("KI" + t));
+            });
+        }
+
+        [Fact]
         public void Overview_ListsTheClothingArticlesWithTheirStock()
         {
             kleiderkammer(1, 2);
