@@ -248,5 +248,40 @@ namespace ZenraVo.Tests
                 GlobalData.frmWait = new CTR.frmWait();
             }
         }
+
+        /// <summary>
+        /// The mass-entry wizard (new items of the overview), numbers typed by hand: one item with
+        /// a number that is taken and has a separator after its letters. Saving would count it up,
+        /// which that form does not allow, so the numbers page refuses it as it does for several.
+        /// </summary>
+        [Fact]
+        public void Massenerfassung_OneTakenNumberWithASeparator_IsRefusedOnTheNumbersPage()
+        {
+            anmelden();
+            string nummer = "FW" + DateTime.Now.Ticks % 100000 + "/1";
+            wert("INSERT INTO TBL_INVENTAR (Inventarnummer, Bezeichnung) VALUES (@p0, 'Schlauch'); SELECT 0", nummer);
+            bool automatisch = GlobalData.AutomatischeInventarnummernvergabe;
+            GlobalData.AutomatischeInventarnummernvergabe = false;
+            try
+            {
+                using (Forms.InventarMassenerfassung.Wizard.MassenerfassungWiz wizard = new Forms.InventarMassenerfassung.Wizard.MassenerfassungWiz())
+                {
+                    wizard.Show();
+                    // the wizard's Next button, in its button bar
+                    System.Windows.Forms.Button weiter = wizard.Controls.Cast<System.Windows.Forms.Control>().SelectMany(c => c.Controls.OfType<System.Windows.Forms.Button>()).Single(b => b.Text == "Weiter >");
+                    // the number typed on the first page (count 1), then Next
+                    wizard.Pages[0].Controls.Find("feldInventarnummer", true).Single().Controls.Find("txtData", true).Single().Text = nummer;
+                    weiter.PerformClick();
+                    Assert.IsType<Forms.InventarMassenerfassung.Wizard.Inventarnummern>(wizard.Pages[wizard.GetActiveIndex()]);
+                    System.Windows.Forms.ListView liste = (System.Windows.Forms.ListView)wizard.Pages[1].Controls.Find("lvInventarnummern", true).Single();
+                    Assert.Contains(liste.Items.Cast<System.Windows.Forms.ListViewItem>(), i => i.Text.StartsWith("Abbruch beim Erstellen der Inventarnummern"));
+                    Assert.False(weiter.Enabled);
+                }
+            }
+            finally
+            {
+                GlobalData.AutomatischeInventarnummernvergabe = automatisch;
+            }
+        }
     }
 }

@@ -42,8 +42,9 @@ namespace ZenraVo.Forms.InventarMassenerfassung.Wizard
             {
                 // This is a dry run of the same increment, used only to catch parse errors first.
                 // If there is no numeric part, a non-digit after the letters, or the number passes
-                // int.MaxValue, the page shows the error and Next stays disabled.
-                for (int i = 0; i < _Anzahl - 1; i++)
+                // int.MaxValue, the page shows the error and Next stays disabled. A single start
+                // number is tried once as well when it is taken, since saving then counts it up.
+                for (int i = 0; i < _Anzahl - 1 || (i == 0 && idb.existsInventarnummer(Inventarnummer)); i++)
                 {
                     string strPattern = @"^[a-zA-Z]+";
 

@@ -249,7 +249,8 @@ namespace ZenraVo.Forms.InventarMassenerfassung.Wizard
           while (iDB.existsInventarnummer(inventarnummer))
           {
             // Only a leading run of letters is treated as prefix; the rest must be plain digits,
-            // or int.Parse throws, e.g. for "AB-12".
+            // or int.Parse throws, e.g. for "AB/12". The Inventarnummern page tries this parse
+            // on a number that saving counts up from and refuses one that fails.
             string InvPattern = "^[a-zA-Z]+";//prefix bzw. ^ = vorne und alles was  ist
             string InvPref= System.Text.RegularExpressions.Regex.Match(inventarnummer, InvPattern).Value;
             string InvSuff = System.Text.RegularExpressions.Regex.Replace(inventarnummer, InvPattern, "");//esrsetze prefix mit nix suffix wird dann wieder aufaddiert
